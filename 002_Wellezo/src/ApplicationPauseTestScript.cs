@@ -1,0 +1,6 @@
+using UnityEngine;
+using Wellezo.Casino.Unity;
+
+public class ApplicationPauseTestScript : Behavior {
+
+}

@@ -1,0 +1,15 @@
+using UnityEngine;
+using Wellezo.Casino.Logging;
+using Wellezo.Casino.Unity;
+using Wellezo.Casino.Unity.UI;
+
+public class BackButton : Behavior
+{
+	private void OnPress(bool isDown)
+	{
+	}
+
+	private void Update()
+	{
+	}
+}

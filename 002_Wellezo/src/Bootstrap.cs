@@ -1,0 +1,183 @@
+using System;
+using UnityEngine;
+using Wellezo.Casino.Detection;
+using Wellezo.Casino.FeatureFramework;
+using Wellezo.Casino.Performance;
+using Wellezo.Casino.Tracking;
+using Wellezo.Casino.Unity;
+
+/// <summary>
+/// Provides native/extension hooks at important stages in the
+/// application lifecycle.
+/// </summary>
+public class Bootstrap : Behavior
+{
+  #region constants
+  public const string Channel = "Bootstrap";
+  #endregion
+
+  #region Inspector Exposed Properties
+  public NetReachabilityMonitor netReachabilityMonitor;
+  #endregion
+
+  #region callbacks
+  /// <summary>
+  /// Delegate for application pause and resume.
+  /// </summary>
+  public delegate void AppPauseResumeHandler();
+
+  /// <summary>
+  /// Delegate for application quit notification.
+  /// </summary>
+  public delegate void AppQuitHandler();
+  #endregion
+
+  #region fields
+  private AppPauseResumeHandler m_OnPaused;
+
+  private AppPauseResumeHandler m_OnResume;
+
+  private AppQuitHandler m_OnQuit;
+
+  private MarkerManager m_markerManager;
+
+  private CrashReporter m_crashReporter;
+  #endregion
+
+  #region important properties and methods
+  protected static Bootstrap internalInstance = null;
+  #endregion
+
+  #region properties
+  protected MarkerManager markerManager
+  {
+    get { return m_markerManager; }
+    private set { }
+  }
+
+  protected CrashReporter crashReporter
+  {
+    get { return m_crashReporter; }
+    private set { }
+  }
+  #endregion
+
+  #region events
+  /// <summary>
+  /// Occurs when application paused.
+  /// </summary>
+  public event AppPauseResumeHandler AppPaused
+  {
+    add { }
+    remove { }
+  }
+
+  /// <summary>
+  /// Occurs when application resumed.
+  /// </summary>
+  public event AppPauseResumeHandler AppResumed
+  {
+    add { }
+    remove { }
+  }
+
+  /// <summary>
+  /// Occurs when application quit.
+  /// </summary>
+  public event AppQuitHandler AppQuit
+  {
+    add { }
+    remove { }
+  }
+  #endregion
+
+  #region singleton method
+  /// <summary>
+  /// Sets the instance.
+  /// </summary>
+  /// <param name='newInstance'>
+  /// New instance.
+  /// </param>
+  private static void SetInstance(Bootstrap newInstance)
+  {
+  }
+
+  /// <summary>
+  /// Releases the instance.
+  /// </summary>
+  public static void ReleaseInstance()
+  {
+  }
+  #endregion
+
+  #region unity lifecycle
+  /// <summary>
+  /// Awake this instance.
+  /// </summary>
+  public void Awake()
+  {
+  }
+
+  /// <summary>
+  /// Called when the game object is destroyed.
+  /// </summary>
+  public void OnDestroy()
+  {
+  }
+
+  /// <summary>
+  /// Calls the applications on application pause event.
+  /// </summary>
+  /// <param name='paused'>
+  /// Is paused.
+  /// </param>
+  public void OnApplicationPause(bool paused)
+  {
+  }
+
+  public void DoApplicationPause(bool paused)
+  {
+  }
+
+  /// <summary>
+  /// Ons the application quit.
+  /// </summary>
+  public void OnApplicationQuit()
+  {
+  }
+
+  public void DoApplicationQuit()
+  {
+  }
+
+  public virtual void BootstrapAwake()
+  {
+  }
+
+  public virtual void BootstrapUpdate()
+  {
+  }
+
+  public virtual void BootstrapOnDestroy()
+  {
+  }
+  #endregion
+
+  #region static utility methods
+  /// <summary>
+  /// Helper method to check that a bootstrap singleton instance is ready.
+  /// </summary>
+  public static void ValidateLoaded()
+  {
+  }
+  #endregion
+
+  #region new player prefs notification
+  /// <summary>
+  /// Called when new player prefs are set.
+  /// </summary>
+  protected virtual void OnNewPlayerPrefs()
+  {
+  }
+  #endregion
+}

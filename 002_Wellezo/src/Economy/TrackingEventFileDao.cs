@@ -1,0 +1,76 @@
+using System.Collections.Generic;
+using UnityEngine;
+using Flare;
+
+namespace Economy
+{
+	public class TrackingEventFileDao : TrackingEventDataAccessObject
+	{
+		private readonly object eventLock = new object();
+		private Dictionary<string, TrackingEvent> eventsCached = new Dictionary<string, TrackingEvent>();
+		private bool eventsHaveChanged;
+
+		public TrackingEventFileDao ()
+		{
+		}
+
+		public void wipeAll()
+		{
+			ConfigurationDataFileDao.DeleteFile(FileUtil.DatabaseType.CurrentEvents);
+			ConfigurationDataFileDao.DeleteFile(FileUtil.DatabaseType.UnsentEvents);
+		}
+
+		public void DeleteEventsFromQueue(List<TrackingEvent> events)
+		{
+			object obj = eventLock;
+			lock (obj) {
+				foreach (TrackingEvent current in events) {
+					RemoveEventFromQueue(current);
+				}
+				eventsHaveChanged = true;
+			}
+		}
+
+		private void RemoveEventFromQueue(TrackingEvent current)
+		{
+			object obj = eventLock;
+			lock (obj) {
+				eventsCached.Remove(current.eventCode);
+				eventsHaveChanged = true;
+			}
+		}
+
+		public void AddEventToQueue(TrackingEvent current)
+		{
+			object obj = eventLock;
+			lock (obj) {
+				eventsCached[current.eventCode] = current;
+				eventsHaveChanged = true;
+			}
+		}
+
+		public void UpdateEventInQueue(TrackingEvent current)
+		{
+			object obj = eventLock;
+			lock (obj) {
+				eventsCached[current.eventCode] = current;
+				eventsHaveChanged = true;
+			}
+		}
+
+		public void DeleteAllEvents()
+		{
+			Dictionary<string, TrackingEvent> events;
+			object obj = eventLock;
+			lock (obj) {
+				events = new Dictionary<string, TrackingEvent>();
+				eventsCached = events;
+				eventsHaveChanged = true;
+			}
+		}
+
+		private void WriteEventsToFile(Dictionary<string, TrackingEvent> events, FileUtil.DatabaseType dbType)
+		{
+		}
+	}
+}

@@ -1,0 +1,66 @@
+/*
+ * One economy transaction: its identifier, date, status, list of account adjustments, optional
+ * purchase and reason. It also carries a checkpoint and track, a receiver, a transfer flag and an
+ * economy digest. The short constructor leaves out everything from checkpoint onward.
+ * AddAdjustment takes one record at a time.
+ */
+using System;
+using System.Collections.Generic;
+
+namespace Economy
+{
+  public class TransactionRecord
+  {
+    private string transactionIdentifier;
+    private TransactionStatus status;
+    private List<AccountAdjustmentRecord> adjustmentRecords;
+    private Purchase purchase;
+    private string reason;
+    private int checkpoint;
+    private int track;
+    private Snid receiverSnid;
+    private string receiverZid;
+    private bool transfer;
+    private string economyDigest;
+    
+    public TransactionRecord(string transactionIdentifier, DateTime date, TransactionStatus status, Purchase purchase, string reason)
+    {
+    }
+    
+    public TransactionRecord(string transactionIdentifier, DateTime date, TransactionStatus status, Purchase purchase, string reason, int checkpoint, int track, Snid receiverSnid, string receiverZid, bool transfer, string economyDigest)
+    {
+    }
+    
+    public string TransactionIdentifier { private set; get; }
+    
+    public DateTime Date { private set; get; }
+    
+    /// <summary>
+    /// Status, AdjustmentRecords, Purchase, Track and EconomyDigest have public setters, so these
+    /// can change after the record is built. The rest are fixed at construction.
+    /// </summary>
+    public TransactionStatus Status { set; get; }
+    
+    public List<AccountAdjustmentRecord> AdjustmentRecords { set; get; }
+    
+    public Purchase Purchase { set; get; }
+    
+    public string Reason { private set; get; }
+    
+    public int Checkpoint { private set; get; }
+    
+    public int Track { set; get; }
+    
+    public Snid ReceiverSnid { private set; get; }
+    
+    public string ReceiverZid { private set; get; }
+    
+    public bool IsTransfer { private set; get; }
+    
+    public string EconomyDigest { set; get; }
+    
+    public void AddAdjustment(AccountAdjustmentRecord adjustment)
+    {
+    }
+  }
+}

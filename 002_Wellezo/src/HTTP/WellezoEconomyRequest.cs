@@ -1,0 +1,60 @@
+/*
+ * Abstract base for economy HTTP requests. It holds the method, protocol and body bytes, the
+ * response, a done flag, redirect limit, gzip and cache options, any exception, state, headers and
+ * a cookie switch. Subclasses supply the hash function and both send methods. The parameterless
+ * Send sits next to a private sent flag.
+ */
+using System;
+using System.Net;
+
+namespace HTTP
+{
+  public abstract class WellezoEconomyRequest
+  {
+    /// <summary>
+    /// Static, so one end-of-line byte array is shared by every request.
+    /// </summary>
+    public static byte[] EOL = null;
+    public string method;
+    public string protocol;
+    public byte[] bytes;
+    public WellezoEconomyResponse response;
+    public bool isDone;
+    public int maximumRedirects;
+    public bool acceptGzip;
+    public bool useCache;
+    public Exception exception;
+    public WellezoEconomyRequestState state;
+    public WellezoEconomyHeaders headers;
+    public bool enableCookies;
+    /// <summary>
+    /// Static, so every request shares one cookie container, and cookies set by one response are
+    /// visible to later requests.
+    /// </summary>
+    public static CookieContainer cookies;
+    private bool sent;
+    
+    public abstract string CalculateHash(string input);
+    
+    public WellezoEconomyRequest(string method, string uri)
+    {
+    }
+    
+    public WellezoEconomyRequest(string method, string uri, byte[] bytes)
+    {
+    }
+    
+    public void Send()
+    {
+    }
+    
+    /// <summary>
+    /// Setter-only: text can be assigned but not read back through this property.
+    /// </summary>
+    public string Text { set { } }
+    
+    public abstract void SendAsync();
+    
+    public abstract void Send(Action<WellezoEconomyResponse> responseHandler);
+  }
+}

@@ -1,0 +1,18 @@
+using UnityEngine;
+
+
+/// <summary>
+/// Command that processes mesh renderers (which meshes are being rendered).
+/// </summary>
+public class MeshCoordinateCalculator : ICoordenateCalculatorCommand
+{
+    /// <summary>
+    /// The name of the calculator required for processing in the commands
+    /// </summary>
+    private static string CALCULATOR_NAME;
+    
+    /// <summary>
+    /// Used as an id to validate the type of node
+    /// </summary>
+    private static int SHOW_MESH_FILTER = 0;
+}

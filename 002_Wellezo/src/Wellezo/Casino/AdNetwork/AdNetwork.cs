@@ -1,0 +1,178 @@
+/*
+ * Defines the abstract base for a rewarded-video ad provider. Subclasses implement Initialize,
+ * ShowVideo and IsV4VCVideoAvailable, and they get protected methods whose parameters mirror the
+ * four public delegate types: video started, video finished, reward result and availability
+ * change. A set of static tracking methods sits beside the instance API, so they can be called
+ * without any provider instance. The public Dispose and protected virtual Dispose(bool) follow the
+ * standard .NET dispose shape, so subclasses add their own cleanup by overriding the bool
+ * overload.
+ */
+using System;
+using System.Runtime.CompilerServices;
+using Wellezo.Casino.Network;
+using Wellezo.Casino.Performance;
+using Wellezo.Casino.Tracking;
+
+namespace Wellezo.Casino.AdNetwork
+{
+	public abstract class AdNetwork : IDisposable
+	{
+		/// <summary>
+		/// Availability is reported per zone, so one provider can announce different states for
+		/// different zoneId values.
+		/// </summary>
+		public delegate void AdNetworkAdAvailabilityChangeDelegate(bool available, string zoneId);
+
+		/// <summary>
+		/// Carries the reward outcome as a success flag, a name and an integer amount.
+		/// </summary>
+		public delegate void AdNetworkV4VCResultDelegate(bool success, string name, int amount);
+
+		public delegate void AdNetworkVideoFinishedDelegate(bool adWasShown);
+
+		public delegate void AdNetworkVideoStartedDelegate();
+
+		public const string Channel = "AdNetwork";
+
+		public const string DefaultZtrackPhylum = "app_entry";
+
+		/// <summary>
+		/// Private, so a subclass cannot see it and has to keep its own flag.
+		/// </summary>
+		private bool disposed;
+
+		private AdNetwork.AdNetworkVideoStartedDelegate videoStartedHandler;
+
+		private AdNetwork.AdNetworkVideoFinishedDelegate videoFinishedHandler;
+
+		private AdNetwork.AdNetworkV4VCResultDelegate v4vcResultHandler;
+
+		private AdNetwork.AdNetworkAdAvailabilityChangeDelegate adAvailabilityChangedHandler;
+
+		/// <summary>
+		/// Synchronized on an instance accessor locks on the provider object itself, so concurrent
+		/// add and remove calls on one instance run one at a time; the same holds for the other
+		/// three events.
+		/// </summary>
+		public event AdNetwork.AdNetworkVideoStartedDelegate OnAdNetworkVideoStarted
+		{
+			[MethodImpl(MethodImplOptions.Synchronized)]
+			add
+			{
+			}
+			[MethodImpl(MethodImplOptions.Synchronized)]
+			remove
+			{
+			}
+		}
+
+		public event AdNetwork.AdNetworkVideoFinishedDelegate OnAdNetworkVideoFinished
+		{
+			[MethodImpl(MethodImplOptions.Synchronized)]
+			add
+			{
+			}
+			[MethodImpl(MethodImplOptions.Synchronized)]
+			remove
+			{
+			}
+		}
+
+		public event AdNetwork.AdNetworkV4VCResultDelegate OnAdNetworkV4VCResult
+		{
+			[MethodImpl(MethodImplOptions.Synchronized)]
+			add
+			{
+			}
+			[MethodImpl(MethodImplOptions.Synchronized)]
+			remove
+			{
+			}
+		}
+
+		public event AdNetwork.AdNetworkAdAvailabilityChangeDelegate OnAdNetworkAdAvailabilityChanged
+		{
+			[MethodImpl(MethodImplOptions.Synchronized)]
+			add
+			{
+			}
+			[MethodImpl(MethodImplOptions.Synchronized)]
+			remove
+			{
+			}
+		}
+
+		public abstract void Initialize();
+
+		public abstract void ShowVideo(bool showAdNetworkResultPopup);
+
+		public abstract bool IsV4VCVideoAvailable();
+
+		protected AdNetwork()
+		{
+		}
+
+		public void Dispose()
+		{
+		}
+
+		protected virtual void Dispose(bool disposing)
+		{
+		}
+
+		/// <summary>
+		/// Each of these four protected methods takes the same parameters as its matching delegate.
+		/// </summary>
+		protected void VideoStarted()
+		{
+		}
+
+		protected void VideoFinished(bool adWasShown)
+		{
+		}
+
+		protected void V4VCResult(bool success, string name, int amount)
+		{
+		}
+
+		protected void AdAvailabilityChanged(bool available, string zoneId)
+		{
+		}
+
+		/// <summary>
+		/// These three public query trackers take no arguments, while the private TrackAdQueryEvent
+		/// below takes a genus string.
+		/// </summary>
+		public static void TrackAdQuerySent()
+		{
+		}
+
+		public static void TrackAdQuerySucceeded()
+		{
+		}
+
+		public static void TrackAdQueryFailed()
+		{
+		}
+
+		private static void TrackAdQueryEvent(string genus)
+		{
+		}
+
+		/// <summary>
+		/// The private overload of the same name takes a string failureCase, and overload
+		/// resolution picks by argument type, so a call with a bool always binds here.
+		/// </summary>
+		public static void TrackAdNetworkFailure(bool internalError)
+		{
+		}
+
+		public static void TrackLP20822()
+		{
+		}
+
+		private static void TrackAdNetworkFailure(string failureCase)
+		{
+		}
+	}
+}

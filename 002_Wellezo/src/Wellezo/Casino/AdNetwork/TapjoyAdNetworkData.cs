@@ -1,0 +1,31 @@
+/*
+ * Holds Tapjoy settings for both platforms, read from a CheckableDictionary in the constructor:
+ * logging flags, app ids, secret keys, an event name and a streaming flag.
+ */
+using Wellezo.Casino.Utility;
+
+namespace Wellezo.Casino.AdNetwork
+{
+	public class TapjoyAdNetworkData
+	{
+		public bool enableAndroidLogging;
+
+		public bool enableIOSLogging;
+
+		public string androidAppId;
+
+		public string androidSecretKey;
+
+		public string iOSAppId;
+
+		public string iOSSecretKey;
+
+		public string eventName;
+
+		public bool isStreaming;
+
+		public TapjoyAdNetworkData(CheckableDictionary data)
+		{
+		}
+	}
+}

@@ -1,0 +1,12 @@
+using Wellezo.Casino.Network;
+
+namespace Wellezo.Casino.Config
+{
+    /// <summary>
+    /// This request loads the app config for an authenticated user.
+    /// </summary>
+	public class PostAuthAppConfigRequest : AjaxRequest
+	{
+        private const string PostAuthRequestmarker = "PostAuthAjaxRequestMarker";
+	}
+}

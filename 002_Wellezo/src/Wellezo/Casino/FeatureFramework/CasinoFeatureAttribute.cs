@@ -1,0 +1,34 @@
+using System;
+
+namespace Wellezo.Casino.FeatureFramework
+{
+    [AttributeUsage(
+        AttributeTargets.All,
+        Inherited = false,
+        AllowMultiple = true)]
+    public class CasinoFeatureAttribute : Attribute
+    {
+        public readonly string appName;
+        public readonly string name;
+        public readonly uint variant;
+
+        public const string CasinoLabel = "Casino";
+
+        public CasinoFeatureAttribute(string name, uint variant = 0)
+        {
+            this.appName = CasinoLabel;
+            this.name = name;
+            this.variant = variant;
+        }
+
+        protected CasinoFeatureAttribute(
+            string app,
+            string name,
+            uint variant)
+        {
+            appName = app;
+            this.name = name;
+            this.variant = variant;
+        }
+    }
+}

@@ -1,0 +1,172 @@
+namespace Wellezo.Casino.FeatureFramework
+{
+    using System;
+    using System.Collections;
+    using System.Collections.Generic;
+    using System.Runtime.CompilerServices;
+    using Wellezo.Casino.Platform;
+
+    public partial class FeatureRegistry : ClassRegistry<Feature, CasinoFeatureAttribute>
+    {
+        private Dictionary<string, Dictionary<string, FeatureVariantSet>> featureMap;
+        private Dictionary<string, FeatureInitializedHandler> events;
+        public const string LogChannel = "FeatureRegistry";
+
+        public event FeaturesRefreshedHandler featuresRefreshed;
+
+        public FeatureRegistry()
+        {
+        }
+
+        public void Request<T>(string name, FeatureInitializedHandler handler, bool forceNew = false) where T: Feature
+        {
+            if (handler != null)
+            {
+                FeatureInitializedHandler existingHandler;
+                if (!this.events.TryGetValue(name + "_delegate", out existingHandler))
+                {
+                    existingHandler = null;
+                }
+                if (existingHandler == null || Array.IndexOf(existingHandler.GetInvocationList(), handler) < 0)
+                {
+                    if (forceNew || !this.instanceCache.ContainsKey(name))
+                    {
+                        if (forceNew && this.instanceCache.ContainsKey(name))
+                        {
+                            base.instanceCache.Remove(name);
+                        }
+                        this.events[name + "_delegate"] = (FeatureInitializedHandler) Delegate.Combine(existingHandler, handler);
+                        object[] activationArgs = new object[] { name };
+                        Feature feature = base.Create<T>(activationArgs);
+                        feature.Initialize(new FeatureInitializedHandler(this.FeatureCompletedLoading));
+                    }
+                    else
+                    {
+                        Feature cachedInstance = base.GetCachedInstance(name);
+                        if (cachedInstance.isInitialized)
+                        {
+                            handler(cachedInstance, name, true);
+                        }
+                        else
+                        {
+                            this.events[name + "_delegate"] = (FeatureInitializedHandler) Delegate.Combine(existingHandler, handler);
+                            base.StartCoroutine(this.MonitorFeatureInstance(cachedInstance, name));
+                        }
+                    }
+                }
+            }
+        }
+
+        public void RemoveInitializationHandlerForFeature(string featureName, FeatureInitializedHandler handler)
+        {
+            FeatureInitializedHandler handler2;
+            if (this.events.TryGetValue(featureName + "_delegate", out handler2))
+            {
+                handler2 = (FeatureInitializedHandler) Delegate.Remove(handler2, handler);
+                this.events[featureName + "_delegate"] = handler2;
+            }
+        }
+
+        public void ResetFeature(string featureName)
+        {
+            if (this.instanceCache.ContainsKey(featureName))
+            {
+                IFeatureMetadata metadata = this.instanceCache[featureName] as IFeatureMetadata;
+                if (metadata != null)
+                {
+                    metadata.Dispose();
+                }
+                this.instanceCache.Remove(featureName);
+            }
+        }
+
+        public void RefreshFeatures(FeatureRefreshReason reason)
+        {
+            if (this.featuresRefreshed != null)
+            {
+                FeaturesRefreshedHandler featuresRefreshed = this.featuresRefreshed;
+                this.featuresRefreshed = (FeaturesRefreshedHandler) Delegate.RemoveAll(this.featuresRefreshed, featuresRefreshed);
+                featuresRefreshed(reason);
+            }
+            base.StartCoroutine(this.DelayedFeatureFunction(1f, reason, new Action<FeatureRefreshReason>(this.DestroyOnFeaturesRefresh)));
+        }
+
+        private void DestroyOnFeaturesRefresh(FeatureRefreshReason reason)
+        {
+            if ((reason != FeatureRefreshReason.Login) && (reason != FeatureRefreshReason.Logout))
+            {
+                base.StopAllCoroutines();
+                this.events.Clear();
+            }
+        }
+
+        public override void ClearInstanceCache()
+        {
+            base.instanceCache.Clear();
+        }
+
+        protected override void Init()
+        {
+            this.featureMap = new Dictionary<string, Dictionary<string, FeatureVariantSet>>();
+            this.events = new Dictionary<string, FeatureInitializedHandler>();
+        }
+
+        protected override void AddClass(Type type, CasinoFeatureAttribute featureAttribute)
+        {
+            Dictionary<string, FeatureVariantSet> dictionary;
+            FeatureVariantSet set;
+            if (!this.featureMap.TryGetValue(featureAttribute.appName, out dictionary))
+            {
+                dictionary = new Dictionary<string, FeatureVariantSet>();
+                this.featureMap[featureAttribute.appName] = dictionary;
+            }
+            if (!dictionary.TryGetValue(featureAttribute.name, out set))
+            {
+                set = new FeatureVariantSet();
+                dictionary[featureAttribute.name] = set;
+            }
+            set.SetVariant(featureAttribute.variant, type);
+        }
+
+        private void FeatureCompletedLoading(Feature feature, string name, bool successful)
+        {
+            FeatureInitializedHandler handler;
+            if (this.events.TryGetValue(name + "_delegate", out handler))
+            {
+                if (handler != null)
+                {
+                    handler(feature, name, successful);
+                }
+                this.events.Remove(name + "_delegate");
+            }
+        }
+
+        private class FeatureVariantSet
+        {
+            public FeatureVariantSet()
+            {
+                this.types = new ArrayList();
+            }
+
+            public void SetVariant(uint variant, Type type)
+            {
+                if (variant >= this.types.Count)
+                {
+                    while (variant > this.types.Count)
+                    {
+                        this.types.Add(null);
+                    }
+                    this.types.Add(type);
+                }
+                else
+                {
+                    this.types[(int) variant] = type;
+                }
+            }
+
+            private ArrayList types;
+        }
+
+        public delegate void FeaturesRefreshedHandler(FeatureRefreshReason reason);
+    }
+}

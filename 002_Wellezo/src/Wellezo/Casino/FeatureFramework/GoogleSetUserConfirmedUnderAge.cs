@@ -1,0 +1,25 @@
+using Wellezo.Casino.Network;
+using Wellezo.Casino.Utility;
+
+namespace Wellezo.Casino.FeatureFramework
+{
+    [CasinoFeature(GoogleSetUserConfirmedUnderAge.Name)]
+    public partial class GoogleSetUserConfirmedUnderAge : AjaxFeature
+    {
+        public const string Name = "GoogleSetUserConfirmedUnderAge";
+
+        public GoogleSetUserConfirmedUnderAge() : base()
+        {
+        }
+
+        protected override void HandleSuccess(AjaxResponse response)
+        {
+            // Nothing else to do here or in UUM at the moment
+        }
+
+        protected override void HandleFailure(AjaxResponse response)
+        {
+            throw new EPConnectionException(response, Logger.Level.WARNING);
+        }
+    }
+}

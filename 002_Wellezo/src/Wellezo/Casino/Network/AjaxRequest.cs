@@ -1,0 +1,166 @@
+namespace Wellezo.Casino.Network
+{
+    using Wellezo.Casino.Auth;
+    using Wellezo.Casino.Utility;
+    using System;
+    using System.Collections.Generic;
+    using System.Runtime.CompilerServices;
+
+    public abstract class AjaxRequest : ServerRequest
+    {
+        public AjaxRequest(string action)
+        {
+            this.url = "https://www.game-server.example/poker/pokerkit/api/";
+            this.actionName = action;
+        }
+
+        public AjaxRequest(string action, string ajaxPath)
+        {
+            this.url = "https://www.game-server.example" + ajaxPath;
+            this.actionName = action;
+        }
+
+        public override void Send(int priority = 0x5dc)
+        {
+            this.Send(null, null, null, priority);
+        }
+
+        public void Send(AjaxResponseDataValidator validator, AjaxResponseHandler onSuccess, AjaxResponseHandler onFailure, int priority = 0x5dc)
+        {
+            this.validatorCallback = validator;
+            this.successCallback = onSuccess;
+            this.failureCallback = onFailure;
+            base.Send(priority);
+        }
+
+        protected void AddParameter(string key, object value)
+        {
+            this.requestData[key] = value;
+        }
+
+        protected void SetActionOption(string key, object value)
+        {
+            this.actionOptions[key] = value;
+        }
+
+        protected override void HandleRawResponse(bool success, int errorCode, byte[] rawData)
+        {
+            try
+            {
+                string jsonStr = EncodingUtil.GetString(rawData);
+                AjaxResponse response = new AjaxResponse(jsonStr);
+                if (!response.success)
+                {
+                    this.HandleFailure(response);
+                }
+                else
+                {
+                    if (this.validatorCallback != null)
+                    {
+                        if (!this.validatorCallback(response))
+                        {
+                            string str2;
+                            if (response.responseData.TryGetValueAs<string>("code", "null", out str2))
+                            {
+                                this.HandleFailure(response);
+                                return;
+                            }
+                            string str3 = "Unexpected action: " + this.actionName + " Response= ";
+                            str2 = str3 + response.responseData.ToJson();
+                            Logger.Log(Logger.DefaultChannel, str2);
+                        }
+                    }
+                    if (this.successCallback != null)
+                    {
+                        this.successCallback(response);
+                    }
+                }
+            }
+            catch (Exception)
+            {
+                CheckableDictionary errorData = new CheckableDictionary();
+                errorData["success"] = false;
+                errorData["code"] = -24;
+                errorData["message"] = EncodingUtil.GetString(rawData);
+                AjaxResponse response2 = new AjaxResponse(errorData);
+                this.HandleFailure(response2);
+            }
+        }
+
+        private void HandleFailure(AjaxResponse response)
+        {
+            AjaxResponseHandler handler;
+            if (this.failureCallback != null)
+            {
+                handler = this.failureCallback;
+            }
+            else
+            {
+                handler = new AjaxResponseHandler(this.DefaultFailureHandler);
+            }
+            handler(response);
+        }
+
+        protected override void AssembleParameters()
+        {
+            this.VerifyCallbacks();
+            this.urlParameters["action"] = this.actionName;
+            foreach (KeyValuePair<string, object> pair in this.actionOptions)
+            {
+                this.requestData["@" + pair.Key] = pair.Value;
+            }
+            if (this.accessToken != null)
+            {
+                this.requestData["access_token"] = this.accessToken.content;
+            }
+            if (this.signedRequest != null)
+            {
+                this.requestData["signed_request"] = this.signedRequest.content;
+            }
+            this.requestData["@action"] = this.actionName;
+            this.requestData["reqid"] = ++Wellezo.Casino.Network.AjaxRequest.sRequestCount;
+            if (Wellezo.Casino.Session.SessionHelper.instance != null)
+            {
+                this.requestData["sid"] = Wellezo.Casino.Session.SessionHelper.instance.internalSessionToken;
+            }
+            this.urlParameters["ajax"] = WEBUTF8.dataToJson(this.requestData);
+        }
+
+        private void VerifyCallbacks()
+        {
+            if (this.successCallback == null)
+            {
+                this.successCallback = new AjaxResponseHandler(this.DefaultSuccessHandler);
+            }
+            if (this.failureCallback == null)
+            {
+                this.failureCallback = new AjaxResponseHandler(this.DefaultFailureHandler);
+            }
+        }
+
+        private void DefaultSuccessHandler(AjaxResponse response)
+        {
+            Logger.Log(Logger.DefaultChannel, this.actionName + "\n success= " + response.success);
+        }
+
+        private void DefaultFailureHandler(AjaxResponse response)
+        {
+            Dictionary<string, object> loggedData = new Dictionary<string, object>(this.requestData);
+            loggedData.Remove("access_token");
+            loggedData.Remove("signed_request");
+            loggedData.Remove("sid");
+            string[] messageContents = new string[] { string.Format("Code: {0} {1}", response.code, error403CodeAsMessages(response.code)), Logger.Format(string.Empty, " Message: ", response.message), Logger.Format(string.Empty, " URL: ", this.actionName, "\n", WEBUTF8.dataToJson(loggedData)) };
+            Logger.Log(Logger.DefaultChannel, messageContents);
+        }
+
+        public const string Channel = "AJAX";
+        private Wellezo.Casino.Auth.AuthCredential signedRequest;
+        private Wellezo.Casino.Auth.AuthCredential accessToken;
+        private AjaxResponseDataValidator validatorCallback;
+        private AjaxResponseHandler successCallback;
+        private AjaxResponseHandler failureCallback;
+        public string actionName { get; private set; }
+        private Dictionary<string, object> actionOptions = new Dictionary<string, object>();
+        private Dictionary<string, object> requestData = new Dictionary<string, object>();
+    }
+}

@@ -1,0 +1,285 @@
+using Wellezo.Casino.Performance;
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using UnityEngine;
+
+namespace Wellezo.Casino.Network
+{
+	/// <summary>
+	/// The base class for Server Requests.
+	/// </summary>
+	public abstract class ServerRequest : System.IDisposable
+	{
+		public const string Channel = "WWW";
+
+		/// <summary>
+		/// The default initial retry backoff duration in milliseconds.
+		/// </summary>
+		private const long DefaultInitialBackoffInMilliseconds = 100;
+
+		/// <summary>
+		/// The default retry backoff multiplier.
+		/// </summary>
+		private const int DefaultBackoffMultiplier = 1;
+
+		/// <summary>
+		/// The default maximum number of retries that a request will make.
+		/// </summary>
+		private const int DefaultMaximumRetries = 2;
+
+		/// <summary>
+		/// The default boolean indicating whether the request should automatically retry on timeout.
+		/// </summary>
+		private const bool DefaultAutomaticallyRetry = true;
+
+		protected bool isDisposed;
+		public bool enableManualMarker;
+		public string manualMarkerName = "Server Request";
+		private ManualMarker serverRequestPerformanceMarker;
+		public long serverRequestElapsedTime;
+
+		/// <summary>
+		/// A dictionary of HTTP query parameters.
+		/// </summary>
+		private Dictionary<string, object> queryParameters;
+		public IEnumerable<KeyValuePair<string, object>> QueryParameters
+		{
+			get
+			{
+				foreach(KeyValuePair<string, object> entry in queryParameters)
+				{
+					yield return entry;
+				}
+			}
+		}
+
+		/// <summary>
+		/// A dictionary of HTTP POST parameters.
+		/// </summary>
+		private Dictionary<string, object> postParameters;
+		public IEnumerable<KeyValuePair<string, object>> PostParameters
+		{
+			get
+			{
+				foreach (KeyValuePair<string, object> entry in postParameters)
+				{
+					yield return entry;
+				}
+			}
+		}
+
+		/// <summary>
+		/// The initial retry backoff duration in milliseconds.
+		/// </summary>
+		protected long initialBackoffInMilliseconds;
+
+		/// <summary>
+		/// The retry backoff multiplier.
+		/// </summary>
+		protected int backoffMultiplier;
+
+		/// <summary>
+		/// The maximum number of retries that a request will make.
+		/// </summary>
+		protected int maximumRetries;
+
+		/// <summary>
+		/// Boolean indicating whether the request should retry after a certain number of milliseconds.
+		/// </summary>
+		protected bool automaticallyRetry;
+
+		/// <summary>
+		/// The current request timeout in milliseconds.
+		/// </summary>
+		private long currentTimeoutInMilliseconds;
+
+		/// <summary>
+		/// The amount of times this request had been sent out.
+		/// </summary>
+		private uint sendCount;
+
+		/// <summary>
+		/// The priority of this request.
+		/// </summary>
+		private int m_priority;
+		public int priority
+		{
+			get
+			{
+				return m_priority;
+			}
+			private set
+			{
+				m_priority = value;
+			}
+		}
+
+		/// <summary>
+		/// The handler for responses to this request.
+		/// </summary>
+		private ServerRequestResponseHandler m_responseHandler;
+		public ServerRequestResponseHandler responseHandler
+		{
+			get
+			{
+				return m_responseHandler;
+			}
+			private set
+			{
+				m_responseHandler = value;
+			}
+		}
+
+		/// <summary>
+		/// The base URL address for request.
+		/// </summary>
+		private string m_baseUrl;
+		protected string baseUrl
+		{
+			private get
+			{
+				return m_baseUrl;
+			}
+			set
+			{
+				m_baseUrl = value;
+			}
+		}
+
+		protected ServerRequest()
+		{
+
+		}
+
+		/// <summary>
+		/// Initializes a new instance of the <see cref="ServerRequest"/> class.
+		/// </summary>
+		/// <param name="baseUrl">The base URL for this request.</param>
+		protected ServerRequest(string baseUrl)
+		{
+
+		}
+
+		/// <summary>
+		/// Sets the backoff related variables.
+		/// </summary>
+		/// <param name="initialBackoffInMilliseconds">Initial backoff in milliseconds.</param>
+		/// <param name="backoffMultiplier">Backoff multiplier.</param>
+		/// <param name="maximumRetries">Maximum retries.</param>
+		/// <param name="automaticallyRetry">If set to <c>true</c> automatically retry.</param>
+		public void SetBackoff(long initialBackoffInMilliseconds, int backoffMultiplier = 2, int maximumRetries = 10, bool automaticallyRetry = DefaultAutomaticallyRetry)
+		{
+
+		}
+
+		/// <summary>
+		/// Disposes this instance.
+		/// </summary>
+		public void Dispose()
+		{
+
+		}
+
+		/// <summary>
+		/// Disposes of resources used by this server request
+		/// </summary>
+		/// <param name="disposing">True if this method is called as part of an explicit disposal, false if it is called as part of deferred GC.  Almost all cleanup should be done in explicit disposal, because deferred GC is not guaranteed to ever occur and runs the risk of trying to deallocate already destroyed fields.</param>
+		protected virtual void Dispose(bool disposing)
+		{
+
+		}
+
+		/// <summary>
+		/// Sends this request.
+		/// </summary>
+		/// <param name="priority">Base priority value to differentiate this request from others. Default is ServerRequestPriority.Medium.</param>
+		public virtual void Send(int priority = ServerRequestPriority.Medium)
+		{
+
+		}
+
+		/// <summary>
+		/// Adds the query parameter.
+		/// </summary>
+		/// <param name="key">Key.</param>
+		/// <param name="val">Value. If null, requests that this query parameter be ignored.</param>
+		protected void AddQueryParameter(string key, object val)
+		{
+
+		}
+
+		/// <summary>
+		/// Adds the post parameter.
+		/// </summary>
+		/// <param name="key">Key.</param>
+		/// <param name="val">Value. If null, requests that this post parameter be ignored.</param>
+		protected void AddPostParameter(string key, object val)
+		{
+
+		}
+
+		/// <summary>
+		/// Response callback.
+		/// </summary>
+		/// <param name="success">Specifies whether or not request was a success.</param>
+		/// <param name="errorCode">Error code generated by the request.</param>
+		/// <param name="rawData">Raw data returned by a successful response.</param>
+		private void OnResponse(bool success, int errorCode, byte[] rawData)
+		{
+
+		}
+
+		/// <summary>
+		/// A channel for subclasses to give vital request failure information to the server request manager.
+		/// </summary>
+		/// <param name="name"><c>ServerRequest</c> name to include with the failure message.</param>
+		protected void FailedVitalRequestHandler(string name)
+		{
+
+		}
+
+		/// <summary>
+		/// Starts the request performance marker.
+		/// </summary>
+		protected void StartRequestMarker()
+		{
+
+		}
+
+		/// <summary>
+		/// Stops the request marker.
+		/// </summary>
+		protected void StopRequestMarker()
+		{
+
+		}
+
+		/// <summary>
+		/// Sets up the server request performance marker.
+		/// </summary>
+		void CreateRequestMarker()
+		{
+
+		}
+
+		/// <summary>
+		/// Assembles any parameters that are specific for the request type.
+		/// </summary>
+		protected abstract void AssembleParameters();
+
+		/// <summary>
+		/// Handles response data for this request.
+		/// </summary>
+		/// <param name="success">Specifies whether or not request was a success.</param>
+		/// <param name="errorCode">Error code generated by the request.</param>
+		/// <param name="rawData">Raw data returned by a successful response.</param>
+		protected abstract void HandleRawResponse(bool success, int errorCode, byte[] rawData);
+
+		/// <summary>
+		/// A flag indicating whether or not this request is considered vital for the various aspects of the application running after its failure.
+		/// </summary>
+		/// <returns><c>true</c> if this ServerRequest is vital, <c>false</c> otherwise.</returns>
+		public abstract bool IsVital();
+	}
+}

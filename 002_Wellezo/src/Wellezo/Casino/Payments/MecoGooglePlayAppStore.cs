@@ -1,0 +1,13 @@
+namespace Wellezo.Casino.Payments
+{
+	/// <summary>
+	/// A MECO implementation of an Google Play app store.
+	/// </summary>
+    public class MecoGooglePlayAppStore : MecoAppStore
+	{
+		public MecoGooglePlayAppStore()
+		{
+
+		}
+	}
+}

@@ -1,0 +1,58 @@
+using System.Collections.Generic;
+
+namespace Wellezo.Casino.Platform {
+	public class Card {
+
+		public enum Suit {
+			Diamonds = 0,
+			Hearts = 1,
+			Spades = 2,
+			Clubs = 3,
+			Unknown = -1
+		}
+		
+		public enum Rank {
+			LowAce = 1,
+			Two = 2,
+			Three = 3,
+			Four = 4,
+			Five = 5,
+			Six = 6,
+			Seven = 7,
+			Eight = 8,
+			Nine = 9,
+			Ten = 10,
+			Jack = 11,
+			Queen = 12,
+			King = 13,
+			Ace = 14,
+			Unknown = -1,
+		}
+
+		// All of cards string symbols
+		
+		public const string SuitSymbolClubs = "card.symbol.suit.clubs";
+		public const string SuitSymbolDiamonds = "card.symbol.suit.diamonds";
+		public const string SuitSymbolHearts = "card.symbol.suit.hearts";
+		public const string SuitSymbolSpades = "card.symbol.suit.spades";
+
+		// This dictionary can be extended to store local language symbols for card ranks.
+		static Dictionary<string, int> rankSymbols;
+
+		// This dictionary can be extended to store local language symbols for card suits.
+		static Dictionary<string, int> suitSymbols;
+
+		public Card () {
+		}
+		
+		public Card (Rank rank, Suit suit) {
+		}
+
+		public Card(int rank, int suit) {
+		}
+
+		// Property setters
+		public Suit suit { get; private set; }
+		public Rank rank { get; private set; }
+	}
+}

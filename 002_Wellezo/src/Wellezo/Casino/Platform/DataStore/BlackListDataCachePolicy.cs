@@ -1,0 +1,9 @@
+namespace Wellezo.Casino.Platform.DataStore
+{
+	public class BlackListDataCachePolicy : SimpleListDataCachePolicy
+	{
+		public BlackListDataCachePolicy()
+		{
+		}
+	}
+}

@@ -1,0 +1,9 @@
+namespace Wellezo.Casino.Platform.DataStore
+{
+	public class WhiteListDataCachePolicy : SimpleListDataCachePolicy
+	{
+		public WhiteListDataCachePolicy ()
+		{
+		}
+	}
+}

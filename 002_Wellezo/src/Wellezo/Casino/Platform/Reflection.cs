@@ -1,0 +1,8 @@
+namespace Wellezo.Casino.Platform {
+	public class Reflection {
+
+		public Reflection() 
+		{
+		}
+	}
+}

@@ -1,0 +1,12 @@
+using Wellezo.Casino.Platform;
+using Wellezo.Casino.Platform.PacketParsing;
+
+namespace Wellezo.Casino.Platform.SmartFox.Handler
+{
+	abstract class BaseHandler : ISmartFoxMessageHandler
+	{
+		protected ISmartFoxPacketCollection packetCollection;
+
+		public abstract ISmartFoxPacket Process(string rawData);
+	}
+}

@@ -1,0 +1,17 @@
+using System.Reflection;
+using MiniJSON;
+using Wellezo.Casino.Platform.PacketParsing;
+
+namespace Wellezo.Casino.Platform.SmartFox.Handler
+{
+	class JsonHandler : BaseHandler
+	{
+		private const string CommandFormat = "{0}-{1}";
+	
+		public JsonHandler()
+		{
+			packetCollection = new SmartFoxPacketCollection();
+			packetCollection.RegisterPacketInAssembly(Assembly.GetCallingAssembly());
+		}
+	}
+}

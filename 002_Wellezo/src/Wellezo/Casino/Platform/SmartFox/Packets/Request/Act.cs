@@ -1,0 +1,25 @@
+using System;
+
+namespace Wellezo.Casino.Platform.SmartFox.Packets.Request
+{
+	public abstract class Act : XtRequestBase
+	{
+		public enum Action
+		{
+			Fold,
+			Call,
+			Raise
+		}
+		
+		public const string FoldString = "f";
+		public const string CallString = "c";
+		public const string RaiseString = "r";
+	
+		public Action action;
+		public long? chipAmount;
+		
+		protected override void PopulateDataObject (SmartFoxDataObject dataObject)
+		{
+		}
+	}
+}

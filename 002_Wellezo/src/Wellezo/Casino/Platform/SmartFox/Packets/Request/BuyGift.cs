@@ -1,0 +1,26 @@
+namespace Wellezo.Casino.Platform.SmartFox.Packets.Request
+{
+    /// <summary>
+    /// This request implements the 'buyGift' SFX request.
+    /// </summary>
+	public class BuyGift : XtRequestBase
+	{
+		public string categoryId ;
+		public string giftId;
+		public string toZid;
+		public string name;
+	
+		public BuyGift()
+		{
+		}
+		
+		/// <summary>
+		/// Fills the supplied data object with data
+		/// being stored in this request object.
+		/// </summary>
+		/// <param name="dataObject"></param>
+		protected override void PopulateDataObject(SmartFoxDataObject dataObject)
+		{
+		}
+	}
+}

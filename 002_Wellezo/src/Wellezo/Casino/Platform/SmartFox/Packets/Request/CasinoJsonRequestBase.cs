@@ -1,0 +1,9 @@
+namespace Wellezo.Casino.Platform.SmartFox.Packets.Request
+{
+	public abstract class CasinoJsonRequestBase : XtJsonRequestBase
+	{
+		public CasinoJsonRequestBase()
+		{
+		}
+	}
+}

@@ -1,0 +1,22 @@
+namespace Wellezo.Casino.Platform.SmartFox.Packets.Request
+{
+	public class CasinoLogin : Login
+	{
+		public CasinoLogin() : base()
+		{
+		}
+		
+		/// <summary>
+		/// Fills the supplied data object with data 
+		/// being stored in this request object.
+		/// </summary>
+		/// <param name="dataObject">Data object.</param>
+		protected override void PopulateDataObject(SmartFoxDataObject dataObject)
+		{
+		}
+		
+		private void AddCommand(SmartFoxDataObject smartFoxData)
+		{
+		}
+	}
+}

@@ -1,0 +1,20 @@
+namespace Wellezo.Casino.Platform.SmartFox.Packets.Request
+{
+	public class CasinoRoomList : CasinoRequestBase
+	{
+		public string gameType;
+		
+		public CasinoRoomList()
+		{
+		}
+		
+		/// <summary>
+		/// Fills the supplied data object with data
+		/// being stored in this request object.
+		/// </summary>
+		/// <param name="dataObject"></param>
+		protected override void PopulateDataObject(SmartFoxDataObject dataObject)
+		{
+		}
+	}
+}

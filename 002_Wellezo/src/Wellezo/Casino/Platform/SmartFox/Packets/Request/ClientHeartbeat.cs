@@ -1,0 +1,32 @@
+using System.Collections.Generic;
+
+namespace Wellezo.Casino.Platform.SmartFox.Packets.Request
+{
+	/// <summary>
+	/// This request implements the client 'hb' xml/json extension request.
+	/// </summary>
+	public class ClientHeartbeat : XtJsonRequestBase
+	{
+		public const string ZoneLobby = "texasLogin";
+		public const string ZoneGameRoom = "gameRoom";
+	
+		private const int DefaultRoom = -1;
+		
+		private readonly bool tableRequest;
+		private readonly int id;
+		private readonly long ping;
+		private readonly long timeStamp;
+		
+		public ClientHeartbeat() : this(0, 0, 0)
+		{
+		}
+		
+		public ClientHeartbeat(int id, long ping, long timeStamp, int roomId = DefaultRoom, bool tableRequest = true)
+		{
+		}
+
+		protected override void PopulateParameters (Dictionary<string, object> parameters)
+		{
+		}
+	}
+}

@@ -1,0 +1,25 @@
+namespace Wellezo.Casino.Platform.SmartFox.Packets.Request
+{
+    /// <summary>
+    /// This request implements the 'getGiftPrices' SFX request.
+    /// </summary>
+    public class GetGiftPrices : XtRequestBase
+	{
+		public int categoryId;
+		public string toZid;
+		public string name;
+	
+		public GetGiftPrices()
+		{
+		}
+		
+		/// <summary>
+		/// Fills the supplied data object with data
+		/// being stored in this request object.
+		/// </summary>
+		/// <param name="dataObject"></param>
+		protected override void PopulateDataObject(SmartFoxDataObject dataObject)
+		{
+		}
+	}
+}

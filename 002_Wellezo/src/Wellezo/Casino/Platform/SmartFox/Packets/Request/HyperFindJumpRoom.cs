@@ -1,0 +1,20 @@
+namespace Wellezo.Casino.Platform.SmartFox.Packets.Request
+{
+	public class HyperFindJumpRoom : XtRequestBase
+	{
+		public long smallBlind;
+
+		public HyperFindJumpRoom()
+		{
+		}
+		
+		/// <summary>
+		/// Fills the supplied data object with data
+		/// being stored in this request object.
+		/// </summary>
+		/// <param name="dataObject"></param>
+		protected override void PopulateDataObject(SmartFoxDataObject dataObject)
+		{
+		}
+	}
+}

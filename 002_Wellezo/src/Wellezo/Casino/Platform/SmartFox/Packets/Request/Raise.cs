@@ -1,0 +1,9 @@
+namespace Wellezo.Casino.Platform.SmartFox.Packets.Request
+{
+	public class Raise : Act
+	{
+		public Raise(long amount)
+		{
+		}
+	}
+}

@@ -1,0 +1,29 @@
+using System.Collections.Generic;
+
+namespace Wellezo.Casino.Platform.SmartFox.Packets.Request
+{
+	[SmartFoxPacket]
+	public class SendPrivateMessage : XtJsonRequestBase
+	{
+		public const string ZoneLobby = "texasLogin";
+
+		private const int DefaultRoom = -1;
+
+		private readonly HashSet<long> recipientZids;
+		private readonly string chatMessage;
+
+		public SendPrivateMessage()
+		{
+		}
+
+		public SendPrivateMessage(long zid, string chatMessage, int clientMessageId)
+		{
+		}
+
+		public int clientMessageId { get; private set; }
+
+		protected override void PopulateParameters(Dictionary<string, object> parameters)
+		{
+		}
+	}
+}

@@ -1,0 +1,9 @@
+namespace Wellezo.Casino.Platform.SmartFox.Packets.Request
+{
+	public abstract class SystemRequestBase : RequestBase
+	{
+		public SystemRequestBase()
+		{
+		}
+	}
+}

@@ -1,0 +1,23 @@
+using Wellezo.Casino.Platform.PacketParsing;
+
+namespace Wellezo.Casino.Platform.SmartFox.Packets.Response
+{
+	[SmartFoxPacket]
+	public class AllIn : StringXtResponseBase, ISmartFoxStringResponsePacket
+	{
+		public const string Command = "allin";
+
+		[SPath(4)]
+		public int seatNumber;
+
+		[SPath(5)]
+		public long betAmount;
+
+		[SPath(6)]
+		public long remainingChips;
+
+		public AllIn()
+		{
+		}
+	}
+}

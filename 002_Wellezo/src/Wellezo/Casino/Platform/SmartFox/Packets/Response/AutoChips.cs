@@ -1,0 +1,13 @@
+using Wellezo.Casino.Platform.PacketParsing;
+
+namespace Wellezo.Casino.Platform.SmartFox.Packets.Response
+{
+    [SmartFoxPacket]
+    public class AutoChips : StringXtResponseBase, ISmartFoxStringResponsePacket
+    {
+        public const string Command = "autoChips";
+
+        [SPath(4)]
+        private SmartFoxDataObject data = new SmartFoxDataObject();
+    }
+}

@@ -1,0 +1,13 @@
+using Wellezo.Casino.Platform.PacketParsing;
+
+namespace Wellezo.Casino.Platform.SmartFox.Packets.Response
+{
+    [SmartFoxPacket]
+    public class BlindsChange : StringXtResponseBase, ISmartFoxStringResponsePacket
+    {
+        public const string Command = "bC";
+
+        [SPath(4)]
+        public long newBigBlind;
+    }
+}

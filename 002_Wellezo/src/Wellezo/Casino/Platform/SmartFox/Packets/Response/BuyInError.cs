@@ -1,0 +1,13 @@
+using Wellezo.Casino.Platform.PacketParsing;
+
+namespace Wellezo.Casino.Platform.SmartFox.Packets.Response
+{
+    [SmartFoxPacket]
+    public class BuyInError : StringXtResponseBase, ISmartFoxStringResponsePacket
+    {
+        public const string Command = "buyinError";
+
+        [SPath(4)]
+        public long availableAmount;
+    }
+}

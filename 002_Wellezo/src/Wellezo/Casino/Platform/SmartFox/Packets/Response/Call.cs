@@ -1,0 +1,18 @@
+using Wellezo.Casino.Platform.PacketParsing;
+
+namespace Wellezo.Casino.Platform.SmartFox.Packets.Response
+{
+    [SmartFoxPacket]
+    public class Call : StringXtResponseBase, ISmartFoxStringResponsePacket
+    {
+        public const string Command = "call";
+
+        public int seatNumber;
+
+        [SPath(5)]
+        public long betAmount;
+
+        [SPath(6)]
+        public long callingPlayerChipTotal;
+    }
+}

@@ -1,0 +1,67 @@
+using System;
+using Wellezo.Casino.Platform.PacketParsing;
+
+namespace Wellezo.Casino.Platform.SmartFox.Packets.Response
+{
+    [SmartFoxPacket]
+    public class CardOptions : StringXtResponseBase, ISmartFoxStringResponsePacket
+    {
+        public static string Command = null;
+
+        private const string PossibleBuddy = "addBuddy";
+
+        private const string RequestIgnored = "ignoreBuddy";
+
+        private const string IgnoringAllRequests = "ignoreAllBuddy";
+
+        [SPath(4)]
+        public string zid;
+
+        [SPath(5)]
+        public string rawBuddyRequestStatus;
+
+        private bool isRawBuddyRequestParsed;
+
+        private CardOptions.BuddyRequestStatus internalBuddyRequestStatus;
+
+        public enum BuddyRequestStatus
+        {
+            PossibleBuddy,
+            RequestIgnored,
+            IgnoringAllRequests,
+            Unknown
+        }
+
+        private void DetermineBuddyRequestStatus()
+        {
+            bool flag = false;
+            if (!this.isRawBuddyRequestParsed && !string.IsNullOrEmpty(this.rawBuddyRequestStatus))
+            {
+                this.isRawBuddyRequestParsed = true;
+                if (RequestIgnored.Equals(this.rawBuddyRequestStatus))
+                {
+                    this.internalBuddyRequestStatus = BuddyRequestStatus.RequestIgnored;
+                    flag = true;
+                }
+                else
+                {
+                    if (PossibleBuddy.Equals(this.rawBuddyRequestStatus))
+                    {
+                        this.internalBuddyRequestStatus = BuddyRequestStatus.PossibleBuddy;
+                        flag = true;
+                    }
+                    else if (IgnoringAllRequests.Equals(this.rawBuddyRequestStatus))
+                    {
+                        this.internalBuddyRequestStatus = BuddyRequestStatus.IgnoringAllRequests;
+                        flag = true;
+                    }
+                 }
+                if (flag)
+                {
+                    return;
+                }
+            }
+            this.internalBuddyRequestStatus = BuddyRequestStatus.Unknown;
+        }
+    }
+}

@@ -1,0 +1,12 @@
+namespace Wellezo.Casino.Platform.SmartFox.Packets.Response
+{
+    public class CasinoLoginOk : XmlXtResponseBase, ISmartFoxXmlResponsePacket, IXmlXtResponse
+    {
+        public const string Command = "loginRequest";
+
+
+        public CasinoLoginOk()
+        {
+        }
+    }
+}

@@ -1,0 +1,8 @@
+namespace Wellezo.Casino.Platform.SmartFox.Packets.Response
+{
+    [SmartFoxPacket]
+    public class CasinoZoneLogin : JsonXtResponseBase, ISmartFoxJsonResponsePacket
+    {
+        public const string Command = "loginRequest";
+    }
+}

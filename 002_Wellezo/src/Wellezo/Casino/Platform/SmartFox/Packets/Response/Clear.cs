@@ -1,0 +1,8 @@
+namespace Wellezo.Casino.Platform.SmartFox.Packets.Response
+{
+    [SmartFoxPacket]
+    public class Clear : StringXtResponseBase, ISmartFoxStringResponsePacket
+    {
+        public const string Command = "clear";
+    }
+}

@@ -1,0 +1,32 @@
+using Wellezo.Casino.Platform.PacketParsing;
+using Wellezo.Casino.Platform.Profiling;
+
+namespace Wellezo.Casino.Platform.SmartFox.Packets.Response
+{
+    [SmartFoxPacket]
+    public class ClientHeartbeat : StringXtResponseBase, ISmartFoxStringResponsePacket
+    {
+        public const string Command = "clientHeartbeat";
+
+        [SPath(4)]
+        private SmartFoxDataObject data = new SmartFoxDataObject();
+
+        public int id
+        {
+            get;
+            protected set;
+        }
+
+        public long timeStamp
+        {
+            get;
+            protected set;
+        }
+
+        public long ping
+        {
+            get;
+            protected set;
+        }
+    }
+}

@@ -1,0 +1,40 @@
+using System.Collections.Generic;
+using Wellezo.Casino.Platform.PacketParsing;
+
+namespace Wellezo.Casino.Platform.SmartFox.Packets.Response
+{
+    [SmartFoxPacket]
+    public class DealHoleCards : StringXtResponseBase, ISmartFoxStringResponsePacket
+    {
+        public const string Command = "dealHoles";
+
+        [SPath(4)]
+        public int seatNumber;
+
+        public Card[] holeCards;
+
+        [SPath(9)]
+        public int smallBlindSeatNumber;
+
+        private const int FirstCardRankIndex = 5;
+
+        private const int FirstCardSuitIndex = 6;
+
+        private const int SecondCardRankIndex = 7;
+
+        private const int SecondCardSuitIndex = 8;
+
+        private const int SeatsDealtStartingIndex = 10;
+
+        public List<int> seatsDealt
+        {
+            get;
+            private set;
+        }
+
+        public DealHoleCards()
+        {
+            this.holeCards = new Card[2];
+        }
+    }
+}

@@ -1,0 +1,8 @@
+namespace Wellezo.Casino.Platform.SmartFox.Packets.Response
+{
+    [SmartFoxPacket]
+    public class DisplayRoomLists : XmlXtResponseBase, ISmartFoxXmlResponsePacket, IXmlXtResponse
+    {
+        public const string Command = "displayRoomList";
+   }
+}

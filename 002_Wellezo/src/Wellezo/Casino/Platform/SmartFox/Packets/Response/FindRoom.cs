@@ -1,0 +1,125 @@
+namespace Wellezo.Casino.Platform.SmartFox.Packets.Response
+{
+    [SmartFoxPacket]
+    public class FindRoom : XmlXtResponseBase, ISmartFoxXmlResponsePacket, IXmlXtResponse
+    {
+        public const string Command = "findRoom";
+
+        private const float MaxPrize = 100f;
+
+        private const int ExpectedDataLength = 23;
+
+        public string roomName
+        {
+            get;
+            private set;
+        }
+
+        public int roomIdToJoin
+        {
+            get;
+            private set;
+        }
+
+        public int userCount
+        {
+            get;
+            private set;
+        }
+
+        public int maximumUserCount
+        {
+            get;
+            private set;
+        }
+
+        public int numberOfPlayers
+        {
+            get;
+            private set;
+        }
+
+        public long smallBlind
+        {
+            get;
+            private set;
+        }
+
+        public long bigBlind
+        {
+            get;
+            private set;
+        }
+
+        public string gameType
+        {
+            get;
+            private set;
+        }
+
+        public long entryFee
+        {
+            get;
+            private set;
+        }
+
+        public long hostFee
+        {
+            get;
+            private set;
+        }
+
+        public long maximumBuyIn
+        {
+            get;
+            private set;
+        }
+
+        public int maximumPlayers
+        {
+            get;
+            private set;
+        }
+
+        public float[] prizeDistribution
+        {
+            get;
+            private set;
+        }
+
+        public bool isRunningTournamentTable
+        {
+            get;
+            private set;
+        }
+
+        public bool isPublic
+        {
+            get;
+            private set;
+        }
+
+        public string roomGroup
+        {
+            get;
+            private set;
+        }
+
+        public bool hasGameStarted
+        {
+            get;
+            private set;
+        }
+        public long minimumBuyIn
+        {
+            get;
+            private set;
+        }
+
+        public int roomTypeId
+        {
+            get;
+            private set;
+        }
+    }
+}

@@ -1,0 +1,31 @@
+using Wellezo.Casino.Platform.PacketParsing;
+
+namespace Wellezo.Casino.Platform.SmartFox.Packets.Response
+{
+    [SmartFoxPacket]
+    public class Flop : StringXtResponseBase, ISmartFoxStringResponsePacket
+    {
+        public const string Command = "flop";
+
+        public const int CardCount = 3;
+
+        public Card[] cards;
+
+        private const int Card1RankIndex = 4;
+
+        private const int Card1SuitIndex = 5;
+
+        private const int Card2RankIndex = 6;
+
+        private const int Card2SuitIndex = 7;
+
+        private const int Card3RankIndex = 8;
+
+        private const int Card3SuitIndex = 9;
+
+        public Flop()
+        {
+            this.cards = new Card[3];
+        }
+    }
+}

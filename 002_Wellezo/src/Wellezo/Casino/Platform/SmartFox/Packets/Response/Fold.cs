@@ -1,0 +1,12 @@
+using Wellezo.Casino.Platform.PacketParsing;
+
+namespace Wellezo.Casino.Platform.SmartFox.Packets.Response
+{
+    [SmartFoxPacket]
+    public class Fold : StringXtResponseBase, ISmartFoxStringResponsePacket
+    {
+        public const string Command = "fold";
+
+        public int seatNumber;
+    }
+}

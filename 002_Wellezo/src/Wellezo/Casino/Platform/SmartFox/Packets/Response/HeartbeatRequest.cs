@@ -1,0 +1,13 @@
+using Wellezo.Casino.Platform.PacketParsing;
+
+namespace Wellezo.Casino.Platform.SmartFox.Packets.Response
+{
+    [SmartFoxPacket]
+    public class HeartbeatRequest : StringXtResponseBase, ISmartFoxStringResponsePacket
+    {
+        public const string Command = "heartBeatRequest";
+
+        [SPath(4)]
+        private SmartFoxDataObject Data;
+    }
+}

@@ -1,0 +1,28 @@
+using System.Collections.Generic;
+using Wellezo.Casino.Platform.PacketParsing;
+
+namespace Wellezo.Casino.Platform.SmartFox.Packets.Response
+{
+    [SmartFoxPacket]
+    public class InitiateTournament : StringXtResponseBase, ISmartFoxStringResponsePacket
+    {
+        public const string Command = "initTourney";
+
+        private const int ParseStartIndex = 5;
+
+        private const int PlayerBlockMinimumLength = 23;
+
+        private const int PlayerBlockOptionalLength = 24;
+
+        private const string TournamentHasStartedString = "play";
+
+        [SPath(4)]
+        public string internalHasTournamentStarted;
+
+        public List<SitStructure.SeatedPlayer> SeatedPlayers
+        {
+            get;
+            private set;
+        }
+    }
+}

@@ -1,0 +1,10 @@
+using Wellezo.Casino.Platform.Parsing.Json;
+using Wellezo.Casino.Platform.PacketParsing;
+
+namespace Wellezo.Casino.Platform.SmartFox.Packets.Response
+{
+    public abstract class JsonXtResponseBase : JsonResponseBase
+    {
+        
+    }
+}

@@ -1,0 +1,32 @@
+using System.Collections.Generic;
+
+namespace Wellezo.Casino.Platform.SmartFox.Packets.Response
+{
+    [SmartFoxPacket]
+    public class LogKo : XmlXtResponseBase, ISmartFoxXmlResponsePacket, IXmlXtResponse
+    {
+        public enum LogKoError
+        {
+            None,
+            SessionExpired,
+            InvalidUserName,
+            WrongPassword,
+            ClientNoLongerSupported,
+            UserNameAlreadyInUse
+        }
+
+        public const string Command = "logKO";
+
+        private const string SESSION_EXPIRED = "Session expired.  Please reload the application to continue.";
+
+        private const string INVALID_USERNAME = "Invalid Username. Try removing and reinstalling the application. If the problem persists, email support@helpdesk.example";
+
+        private const string WRONG_PASSWORD = "Wrong password. Email support@helpdesk.example to report this bug.";
+
+        private const string CLIENT_END_OF_LIFE = "Client version no longer supported. Please reload the application to try again.";
+
+        private const string ALREADY_IN_USE = "Your username is already in use. Please close all browser windows and try again. If the error persists, contact support@helpdesk.example";
+
+        private static Dictionary<string, int> errorCodes;
+    }
+}

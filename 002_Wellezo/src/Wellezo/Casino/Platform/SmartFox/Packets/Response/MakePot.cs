@@ -1,0 +1,104 @@
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Reflection;
+using Wellezo.Casino.Platform.PacketParsing;
+
+namespace Wellezo.Casino.Platform.SmartFox.Packets.Response
+{
+    [SmartFoxPacket]
+    public class MakePot : StringXtResponseBase, ISmartFoxStringResponsePacket
+    {
+        public class PotList : IEnumerable<long>, IEnumerable
+        {
+            private MakePot packet;
+
+            public long this[int index]
+            {
+                get
+                {
+                    return this.packet.potList[index].value;
+                }
+            }
+            public PotList(MakePot packet)
+            {
+                this.packet = packet;
+            }
+
+            public IEnumerator<long> GetEnumerator()
+            {
+                foreach (MakePot.Pot pot in this.packet.potList)
+                {
+                    yield return pot.value;
+                }
+            }
+
+            IEnumerator IEnumerable.GetEnumerator()
+            {
+                return this.GetEnumerator();
+            }
+        }
+        private class Pot
+        {
+            private static Dictionary<MemberInfo, Attribute> attributeCache;
+
+            [SPath(0)]
+            public long value;
+
+            static Pot()
+            {
+                MakePot.Pot.attributeCache = new Dictionary<MemberInfo, Attribute>();
+            }
+
+            public Pot(string[] dataObject, int startingIndex)
+            {
+                foreach (MemberInfo current in base.GetType().GetFields())
+                {
+                    object[] customAttributes = current.GetCustomAttributes(false);
+                    for (int i = 0; i < customAttributes.Length; i++)
+                    {
+                        object obj = customAttributes[i];
+                        Attribute attribute = obj as Attribute;
+                        if (!MakePot.Pot.attributeCache.ContainsKey(current))
+                        {
+                            MakePot.Pot.attributeCache.Add(current, attribute);
+                        }
+                    }
+                }
+                foreach (MemberInfo current2 in MakePot.Pot.attributeCache.Keys)
+                {
+                    if (MakePot.Pot.attributeCache[current2] is SPath)
+                    {
+                        SPath sPath = MakePot.Pot.attributeCache[current2] as SPath;
+                        ISmartFoxParser smartFoxParser;
+                        if (SmartFoxParserFactory.TryGetParserForType(((FieldInfo)current2).FieldType, out smartFoxParser))
+                        {
+                            smartFoxParser.ParseAndFillInDestinationObject(startingIndex + sPath.Path, dataObject, current2, this);
+                        }
+                    }
+                }
+            }
+        }
+        public const string Command = "makePot";
+
+        private const int PotStartIndex = 5;
+
+        private const int PotEndOffset = 2;
+
+        private MakePot.PotList indexableList;
+
+        private List<MakePot.Pot> potList;
+
+        [SPath(4)]
+        public int numberOfPots
+        {
+            get;
+            private set;
+        }
+
+        public MakePot()
+        {
+            this.indexableList = new MakePot.PotList(this);
+        }
+    }
+}

@@ -1,0 +1,21 @@
+using System.Xml.XPath;
+using Wellezo.XmlRpcLib;
+using Wellezo.Casino.Platform.PacketParsing;
+
+namespace Wellezo.Casino.Platform.SmartFox.Packets.Response
+{
+	[SmartFoxPacket]
+	public class PointsUpdate : StringXtResponseBase, ISmartFoxStringResponsePacket
+	{
+		public const string Command = "pointsUpdate";
+		
+		public const int ReasonIndex = 5;
+		public const int LengthWithReasonIncluded = 7;
+		
+		
+		[SPath(4)]
+		public long points;
+		
+		public string reason;
+	}
+}

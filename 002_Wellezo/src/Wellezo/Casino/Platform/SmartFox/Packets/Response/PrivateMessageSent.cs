@@ -1,0 +1,52 @@
+using System.Collections.Generic;
+using System.Xml.XPath;
+using Wellezo.XmlRpcLib;
+using Wellezo.Casino.Platform.PacketParsing;
+
+namespace Wellezo.Casino.Platform.SmartFox.Packets.Response
+{
+	[SmartFoxPacket]
+	public class PrivateMessageSent : StringXtResponseBase, ISmartFoxStringResponsePacket 
+	{
+		public const string Command = "privateMessageSent";
+		
+		[SPath(4)]
+		private SmartFoxDataObject data;
+		private bool _success;
+		private int _messageId;
+		private List<long> _zLiveIds;
+		private int _clientMessageId;
+
+		public bool success
+		{
+			set
+			{
+				this._success = value;
+			}
+		}
+		
+		public int messageId
+		{
+			set
+			{
+				this._messageId = value;
+			}
+		}
+		
+		public List<long> zLiveIds
+		{
+			set
+			{
+				this._zLiveIds = value;
+			}
+		}
+		
+		public int clientMessageId
+		{
+			set
+			{
+				this._clientMessageId = value;
+			}
+		}
+	}
+}

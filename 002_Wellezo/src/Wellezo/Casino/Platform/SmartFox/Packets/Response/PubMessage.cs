@@ -1,0 +1,18 @@
+using System.Xml.XPath;
+using Wellezo.XmlRpcLib;
+using Wellezo.Casino.Platform.PacketParsing;
+
+namespace Wellezo.Casino.Platform.SmartFox.Packets.Response
+{
+	[SmartFoxPacket]
+	public class PubMessage : XmlResponseBase, ISmartFoxXmlResponsePacket
+	{
+		public const string Command = "pubMsg";
+
+		[XPath("/msg/body/user/@id")]
+		public string userId;
+
+		[XPath("/msg/body/txt/text()")]
+		public string message;
+	}
+}

@@ -1,0 +1,15 @@
+using System.Xml.XPath;
+using Wellezo.XmlRpcLib;
+using Wellezo.Casino.Platform.PacketParsing;
+
+namespace Wellezo.Casino.Platform.SmartFox.Packets.Response
+{
+	[SmartFoxPacket]
+	public class RakeEnabled : StringXtResponseBase, ISmartFoxStringResponsePacket
+	{
+		public const string Command = "rakeEnabled";
+		
+		[SPath(4)]
+		private SmartFoxDataObject data;
+	}
+}

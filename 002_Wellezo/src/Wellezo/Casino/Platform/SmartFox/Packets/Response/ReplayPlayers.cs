@@ -1,0 +1,15 @@
+using System.Collections.Generic;
+using System.Xml.XPath;
+using Wellezo.XmlRpcLib;
+using Wellezo.Casino.Platform.PacketParsing;
+
+namespace Wellezo.Casino.Platform.SmartFox.Packets.Response
+{
+	[SmartFoxPacket]
+	public class ReplayPlayers : StringXtResponseBase, ISmartFoxStringResponsePacket
+	{
+		public const string Command = "replayPlayers";
+		private const int DataStartIndex = 4;
+		private List<int> seatIndeces;
+	}
+}

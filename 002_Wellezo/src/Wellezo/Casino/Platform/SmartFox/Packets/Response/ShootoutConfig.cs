@@ -1,0 +1,101 @@
+using System;
+using System.Collections.Generic;
+using System.Xml.XPath;
+using Wellezo.Casino.Platform.PacketParsing;
+using Wellezo.Casino.Platform.SmartFox;
+using Wellezo.Casino.Platform.PacketParsing.ExplicitConversions;
+using Wellezo.XmlRpcLib;
+
+namespace Wellezo.Casino.Platform.SmartFox.Packets.Response
+{
+	[SmartFoxPacket]
+	public class ShootoutConfig : StringXtResponseBase, ISmartFoxStringResponsePacket
+	{
+		public const string Command = "shootoutConfig";
+		
+		[SPath(4)]
+		private SmartFoxDataObject tournamentData;
+		
+		private int _shootoutId;
+		private int _shootoutIdVersion;
+		private int _numberOfShootoutRounds;
+		private int[] _playersPerRound;
+		private int[] _winnersPerRound;
+		private List<long>[] _payoutsPerRound;
+		private DateTime _lastModified;
+		private long _buyIn;
+		private ShootoutUserState _userState;
+
+		public int shootoutId
+		{
+			set
+			{
+				this._shootoutId = value;
+			}
+		}
+		
+		public int shootoutIdVersion
+		{
+			set
+			{
+				this._shootoutIdVersion = value;
+			}
+		}
+		
+		public int numberOfShootoutRounds
+		{
+			set
+			{
+				this._numberOfShootoutRounds = value;
+			}
+		}
+		
+		public int[] playersPerRound
+		{
+			set
+			{
+				this._playersPerRound = value;
+			}
+		}
+		
+		public int[] winnersPerRound
+		{
+			set
+			{
+				this._winnersPerRound = value;
+			}
+		}
+		
+		public List<long>[] payoutsPerRound
+		{
+			set
+			{
+				this._payoutsPerRound = value;
+			}
+		}
+		
+		public DateTime lastModified
+		{
+			set
+			{
+				this._lastModified = value;
+			}
+		}
+		
+		public long buyIn
+		{
+			set
+			{
+				this._buyIn = value;
+			}
+		}
+		
+		public ShootoutUserState userState
+		{
+			set
+			{
+				this._userState = value;
+			}
+		}
+	}
+}

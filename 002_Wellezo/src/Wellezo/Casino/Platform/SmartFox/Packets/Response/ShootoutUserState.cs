@@ -1,0 +1,73 @@
+using System;
+using System.Xml.XPath;
+using Wellezo.Casino.Platform.PacketParsing;
+using Wellezo.Casino.Platform.SmartFox;
+using Wellezo.Casino.Platform.PacketParsing.ExplicitConversions;
+using Wellezo.XmlRpcLib;
+
+namespace Wellezo.Casino.Platform.SmartFox.Packets.Response
+{
+	[SmartFoxPacket]
+	public class ShootoutUserState : StringXtResponseBase, ISmartFoxStringResponsePacket
+	{
+		public const string Command = "userShootoutState";
+		
+		[SPath(4)]
+		public SmartFoxDataObject stateData;
+		
+		private int _currentRound;
+		private bool _isCurrentlyPlaying;
+		private int _totalWinCount;
+		private DateTime _lastPlayedTime;
+		private long _currentUserBuyIn;
+		private int[] _skippedRounds;
+
+		public int currentRound
+		{
+			set
+			{
+				this._currentRound = value;
+			}
+		}
+		
+		public bool isCurrentlyPlaying
+		{
+			set
+			{
+				this._isCurrentlyPlaying = value;
+			}
+		}
+		
+		public int totalWinCount
+		{
+			set
+			{
+				this._totalWinCount = value;
+			}
+		}
+		
+		public DateTime lastPlayedTime
+		{
+			set
+			{
+				this._lastPlayedTime = value;
+			}
+		}
+		
+		public long currentUserBuyIn
+		{
+			set
+			{
+				this._currentUserBuyIn = value;
+			}
+		}
+		
+		public int[] skippedRounds
+		{
+			set
+			{
+				this._skippedRounds = value;
+			}
+		}
+	}
+}

@@ -1,0 +1,24 @@
+using System.Collections.Generic;
+using System.Xml.XPath;
+using Wellezo.XmlRpcLib;
+using Wellezo.Casino.Platform.PacketParsing;
+
+namespace Wellezo.Casino.Platform.SmartFox.Packets.Response
+{
+	[SmartFoxPacket]
+	public class ShowAllHoleCards : StringXtResponseBase, ISmartFoxStringResponsePacket
+	{
+		public const string Command = "showallholes";
+		
+		private const int HoleCardsStartingIndex = 4;
+		private const int HoleCardsInfoLength = 5;
+		
+		private const int SeatNumberIndexOffset = 0;
+		private const int HoleCard1RankIndexOffset = 1;
+		private const int HoleCard1SuitIndexOffset = 2;
+		private const int HoleCard2RankIndexOffset = 3;
+		private const int HoleCard2SuitIndexOffset = 4;
+		
+		public Dictionary<int, Card[]> holeCards;
+	}
+}

@@ -1,0 +1,15 @@
+using System.Xml.XPath;
+using Wellezo.XmlRpcLib;
+using Wellezo.Casino.Platform.PacketParsing;
+
+namespace Wellezo.Casino.Platform.SmartFox.Packets.Response
+{
+	[SmartFoxPacket]
+	public class ShowedGift : StringXtResponseBase, ISmartFoxStringResponsePacket 
+	{
+		public const string Command = "showedGift2";
+		
+		[SPath(5)]
+		private SmartFoxDataObject Data;
+	}
+}

@@ -1,0 +1,13 @@
+using Wellezo.Casino.Platform.PacketParsing;
+
+namespace Wellezo.Casino.Platform.SmartFox.Packets.Response
+{
+	[SmartFoxPacket]
+	public class SitTaken : StringXtResponseBase, ISmartFoxStringResponsePacket 
+	{
+		public const string Command = "sitTaken";
+		
+		[SPath(4)]
+		public int seatNumber;
+	}
+}

@@ -1,0 +1,16 @@
+using System.Xml.XPath;
+using Wellezo.Casino.Platform.PacketParsing;
+using Wellezo.Casino.Platform.SmartFox;
+using Wellezo.XmlRpcLib;
+
+namespace Wellezo.Casino.Platform.SmartFox.Packets.Response
+{
+	[SmartFoxPacket]
+	public class SpecJoined : StringXtResponseBase, ISmartFoxStringResponsePacket
+	{
+		public const string Command = "specJoined";
+		
+		[SPath(4)]
+		private SmartFoxDataObject Data;
+	}
+}

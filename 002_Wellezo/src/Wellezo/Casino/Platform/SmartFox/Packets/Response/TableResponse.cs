@@ -1,0 +1,201 @@
+using System.Collections.Generic;
+using Wellezo.Casino.Platform.PacketParsing;
+using Wellezo.Casino.Platform.SmartFox;
+using Wellezo.Casino.Platform.PacketParsing.ExplicitConversions;
+using Wellezo.XmlRpcLib;
+using Wellezo.Casino.Platform.PacketParsing.ExplicitConversions.Card;
+
+namespace Wellezo.Casino.Platform.SmartFox.Packets.Response
+{
+	[SmartFoxPacket]
+	public class TableResponse : StringXtResponseBase, ISmartFoxStringResponsePacket
+	{
+		public const string Command = "tableState";
+
+		public const int HoleCardCount = 2;
+		
+		private const int NoSeat = -1;
+		
+		[SPath(4)]
+		private SmartFoxDataObject data;
+		
+		private List<TableResponse.Player> _players;
+		private List<long> _pots;
+		private int _dealerSeatNumber;
+		private int _seatNumberWithAction;
+		private double _timeElapsed;
+		private double _turnTimeout;
+		private Card[] _holeCards;
+		private List<Card> _communityCards;
+		private long _bigBlind;
+		private long _smallBlind;
+		private bool _inProgress;
+		private long _callAmount;
+		private long _minimumRaiseAmount;
+		private long _maximumRaiseAmount;
+		private UnreachableProtectInfo _unreachableProtectInfo;
+
+		public class Player
+		{
+			public int seatNumber;
+			public string zid;
+			public long tableStack;
+			public long bankroll;
+			public string pictureUrl;
+			public string largePictureUrl;
+			public int achievementRank;
+			public int socialNetworkId;
+			public int giftId;
+			public long currentBet;
+			public string betAction;
+			public int level;
+			public int xp;
+			public int rank;
+			public bool isInHand;
+		}
+		
+		public List<TableResponse.Player> players
+		{
+			set
+			{
+				this._players = value;
+			}
+		}
+		public List<long> pots
+		{
+			set
+			{
+				this._pots = value;
+			}
+		}
+		public int dealerSeatNumber
+		{
+			set
+			{
+				this._dealerSeatNumber = value;
+			}
+		}
+		public int seatNumberWithAction
+		{
+			set
+			{
+				this._seatNumberWithAction = value;
+			}
+		}
+		public double timeElapsed
+		{
+			set
+			{
+				this._timeElapsed = value;
+			}
+		}
+		public double turnTimeout
+		{
+			set
+			{
+				this._turnTimeout = value;
+			}
+		}
+		public Card[] holeCards
+		{
+			set
+			{
+				this._holeCards = value;
+			}
+		}
+		public List<Card> communityCards
+		{
+			set
+			{
+				this._communityCards = value;
+			}
+		}
+		public long bigBlind
+		{
+			set
+			{
+				this._bigBlind = value;
+			}
+		}
+		public long smallBlind
+		{
+			set
+			{
+				this._smallBlind = value;
+			}
+		}
+		
+		public bool inProgress
+		{
+			set
+			{
+				this._inProgress = value;
+			}
+		}
+		public long callAmount
+		{
+			set
+			{
+				this._callAmount = value;
+			}
+		}
+		public long minimumRaiseAmount
+		{
+			set
+			{
+				this._minimumRaiseAmount = value;
+			}
+		}
+		public long maximumRaiseAmount
+		{
+			set
+			{
+				this._maximumRaiseAmount = value;
+			}
+		}
+		
+		public UnreachableProtectInfo unreachableProtectInfo
+		{
+			set
+			{
+				this._unreachableProtectInfo = value;
+			}
+		}
+		
+		private void ParsePlayers()
+		{
+		}
+
+		private void ParsePots()
+		{
+		}
+
+		private void ParseHoles()
+		{
+		}
+
+		private void ParseCommunityCards()
+		{
+		}
+
+		private void ParseTurn()
+		{
+		}
+
+		private void ParseRaiseOption()
+		{
+		}
+
+		private void ParseUnreachableProtect()
+		{
+		}
+
+		public class UnreachableProtectInfo
+		{
+			public bool handCompleted;
+			public int usedUnreachableProtects;
+			public int maxUnreachableProtects;
+			public long chipDelta;
+		}
+	}
+}

@@ -1,0 +1,36 @@
+using System.Xml.XPath;
+using Wellezo.Casino.Platform.PacketParsing;
+using Wellezo.Casino.Platform.PacketParsing.ExplicitConversions;
+using Wellezo.Casino.Platform.SmartFox;
+using Wellezo.XmlRpcLib;
+
+namespace Wellezo.Casino.Platform.SmartFox.Packets.Response
+{
+	[SmartFoxPacket]
+	public class TimeoutWarning : StringXtResponseBase, ISmartFoxStringResponsePacket
+	{
+		public const string Command = "timeoutWarning";
+
+		[SPath(4)]
+		private SmartFoxDataObject data;
+		
+		private int _missedTurns;
+		private int _maxMissedTurns;
+
+		public int missedTurns
+		{
+			set
+			{
+				this._missedTurns = value;
+			}
+		}
+		
+		public int maxMissedTurns
+		{
+			set
+			{
+				this._maxMissedTurns = value;
+			}
+		}
+	}
+}

@@ -1,0 +1,26 @@
+using System.Xml.Serialization;
+using Wellezo.Casino.Platform;
+using Wellezo.Casino.Platform.PacketParsing;
+
+namespace Wellezo.Casino.Platform.SmartFox.Packets.Response
+{
+	[SmartFoxPacketAttribute]
+	public class TournamentOver : StringXtResponseBase, ISmartFoxStringResponsePacket
+	{		
+		public const string Command = "tover";
+
+		private const string NoChipsWon = "nothing.";
+
+		// This is just used to indicate that the chips won variable was not set.
+		private const long ChipsWonNotSet = -1;
+
+		[SPath(4)]
+		public int playersLeftInRoom;
+		[SPath(5)]
+		public string chipsWonAsString;
+		[SPath(6)]
+		public long? experienceEarned;
+
+		private long internalChipsWon;
+	}
+}

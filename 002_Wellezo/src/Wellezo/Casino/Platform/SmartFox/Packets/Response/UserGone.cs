@@ -1,0 +1,16 @@
+using System.Xml.Serialization;
+using Wellezo.Casino.Platform;
+using Wellezo.Casino.Platform.PacketParsing;
+
+namespace Wellezo.Casino.Platform.SmartFox.Packets.Response
+{
+	[SmartFoxPacketAttribute]
+	public class UserGone : XmlResponseBase, ISmartFoxXmlResponsePacket
+    {		
+		public const string Command = "userGone";
+		
+		// This is the player ID and not the server zid in smartfox
+		[XPath("/msg/body/user/@id")]
+		public int userRoomId;
+	}
+}

@@ -1,0 +1,12 @@
+using System.Xml.Serialization;
+using Wellezo.Casino.Platform;
+using Wellezo.Casino.Platform.PacketParsing;
+
+namespace Wellezo.Casino.Platform.SmartFox.Packets.Response
+{
+	[SmartFoxPacketAttribute]
+	public class VersionCheckKO : XmlResponseBase, ISmartFoxXmlResponsePacket
+	{
+		public const string Command = "apiKO";
+	}
+}

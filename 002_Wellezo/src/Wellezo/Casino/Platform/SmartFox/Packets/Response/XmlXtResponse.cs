@@ -1,0 +1,7 @@
+namespace Wellezo.Casino.Platform.SmartFox.Packets.Response
+{
+    public class XmlXtResponse : XmlXtResponseBase, ISmartFoxXmlResponsePacket
+    {
+       
+    }
+}

@@ -1,0 +1,8 @@
+namespace Wellezo.Casino.Platform.SmartFox.Packets.Response
+{
+    public abstract class XmlXtResponseBase : XmlResponseBase
+    {      
+        [XPath("/msg/body/text()")]
+        public SmartFoxDataObject dataObject;
+    }
+}

@@ -1,0 +1,13 @@
+using System;
+
+namespace Wellezo.Casino.Platform.SmartFox
+{
+	[AttributeUsage(AttributeTargets.Class, Inherited = false, AllowMultiple = false)]
+	internal class SmartFoxPacketAttribute : Attribute
+	{
+		public SmartFoxPacketAttribute()
+		{
+			
+		}
+	}
+}

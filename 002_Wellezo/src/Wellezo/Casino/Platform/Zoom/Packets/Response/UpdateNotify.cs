@@ -1,0 +1,30 @@
+using System.Xml.Serialization;
+using Wellezo.Casino.Platform.PacketParsing;
+
+namespace Wellezo.Casino.Platform.Zoom.Packets.Response
+{
+	[ZoomPacketAttribute]
+	public class UpdateNotify : ZoomResponsePacket, IZoomPacket
+	{	
+		public const string Command = "updateNotify";
+
+		[SPath(1)]
+		public string snUid;
+
+		private const int GameInfoIndex = 2;
+		
+		private const int ServerIdIndex = 0;
+		private const int RoomIdIndex = 1;
+		private const int RoomDescriptionIndex = 2;
+		private const int RoomStakesIndex = 3;
+		private const int ChipStackIndex = 4;
+		private const int LevelIndex = 5;
+
+		public int serverId;
+		public int roomId;
+		public string roomStakes;
+		public string roomDescription;
+		public long chipStack;
+		public int level;
+	}
+}

@@ -1,0 +1,7 @@
+namespace Wellezo.Casino.StateMachine
+{
+    public interface IStateEventHandler
+    {
+        void Execute(State requestingState, string eventKey, object eventData);
+    }
+}

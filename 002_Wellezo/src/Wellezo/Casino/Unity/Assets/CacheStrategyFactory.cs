@@ -1,0 +1,42 @@
+using System;
+using System.Collections.Generic;
+using Wellezo.Casino.Platform;
+
+namespace Wellezo.Casino.Unity.Assets
+{
+	/// <summary>
+	/// Cache strategy factory. Class responsible for creating cacheStrategies used by the DiskCache to delete existing cachedFiles.
+	/// A couple default cache strategies are provided and the manager will look at the list of registered strategies to find what cached
+	/// files to remove while applying that strategy.
+	///
+	/// @see DiskCache
+	/// @see DefaultCacheStrategy
+	/// @see ExpiringCacheStrategy
+	/// </summary>
+	public class CacheStrategyFactory : ClassRegistry<ICacheStrategy, CacheStrategyAttribute>
+	{
+		// cached types
+		private readonly Dictionary<string, Type> cacheStrategyTypes;
+
+		/// <summary>
+		/// Initializes a new instance of the <see cref="CacheStrategyFactory"/> class.
+		/// </summary>
+		public CacheStrategyFactory() : base()
+		{
+		}
+
+		protected override void Init()
+		{
+			// Add cache strategies from our base class.
+			// Derived classes will be added via the AddClass method
+			// and first preference is given to any explicity registered types
+			RegisterAssembly(typeof(ExpiringCacheStrategy).Assembly);
+			base.Init();
+		}
+
+		protected override void AddClass(Type type, CacheStrategyAttribute attribute)
+		{
+			base.AddClass(type, attribute);
+		}
+	}
+}

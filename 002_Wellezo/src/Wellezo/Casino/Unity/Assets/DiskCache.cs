@@ -1,0 +1,197 @@
+using System;
+using System.Collections.Generic;
+using System.Diagnostics;
+using System.IO;
+using System.Security.Cryptography;
+using UnityEngine;
+using Wellezo.Core.Util;
+using Wellezo.Core.Logging;
+using Wellezo.Casino.Utility;
+using Wellezo.Casino.Platform;
+
+using SaferIO.Wellezo;
+
+
+namespace Wellezo.Casino.Unity.Assets
+{
+	/// <summary>
+	/// Disk cache.  Maintains a disk cache of all cached data.
+	/// </summary>
+	public class DiskCache : Singleton<DiskCache>
+	{
+		/// <summary>
+		/// Cache entry. Represents a file on disk to keep track of.
+		/// </summary>
+		public class CacheEntry
+		{
+			/// <summary>
+			/// The name of the file.
+			/// </summary>
+			public string name = null;
+
+			/// <summary>
+			/// The number of times this file has been used.
+			/// </summary>
+			public int useCount = 0;
+
+			/// <summary>
+			/// The last timestamp the file was used.
+			/// </summary>
+			public double timestamp = 0.0f;
+
+			/// <summary>
+			/// The timestamp the file was added to the disk cache.
+			/// </summary>
+			public double creationDate = 0.0f;
+
+			/// <summary>
+			/// The size of the file on disk.
+			/// </summary>
+			public long size = 0L;
+
+			/// <summary>
+			/// The cache category the cached file belongs to.
+			/// </summary>
+			public string cacheCategory = null;
+
+			/// <summary>
+			/// Creates a new instance of <see cref="DiskCache.CacheEntry"/>.
+			/// </summary>
+			public CacheEntry()
+			{
+			}
+
+			/// <summary>
+			/// Creates a new instance of <see cref="DiskCache.CacheEntry"/>.
+			/// </summary>
+			public CacheEntry(string name, long size, string cacheCategory)
+			{
+				this.name = name;
+				this.size = size;
+				this.creationDate = TimeU.now;
+				this.cacheCategory = cacheCategory;
+			}
+
+			/// <summary>
+			/// Touch this cache entry.
+			/// </summary>
+			public void Touch()
+			{
+				timestamp = TimeU.now;
+			}
+		}
+		
+		/// <summary>
+		/// Property for the disk cache path.
+		/// </summary>
+		/// <value>The path where all disk cached data is stored.</value>
+		public string cachePath { protected set; get; }
+
+		private static readonly CacheStrategyFactory CacheStrategyFactory;
+		private static readonly ICacheStrategy FallbackCacheStrategy = new DefaultCacheStrategy(null);
+
+		public delegate void IOExceptionHandler(IOException e);
+		
+		public static event IOExceptionHandler globalIOExceptionHandler;
+
+		// the internal path of the cache to favor
+		private string internalCachePath;
+
+		// indicator that the disk cache is initialized
+		private bool isInitialized = false;
+
+		// cache manifest contains all the items in the cache
+		private DiskCacheManifest cacheManifest;
+
+		// cache startegies contains custom logic to delete cached items
+		private Dictionary<string, ICacheStrategy> cacheStrategies;
+
+		// MD5 hash used to determine hash of the file on disk
+		private MD5 md5Hash;
+
+		public const string defaultCacheManifestFile = "cacheManifest.bin";
+
+		/// <summary>
+		/// Creates a new instance of <see cref="DiskCache"/>.
+		/// </summary>
+		public DiskCache()
+		{
+		}
+
+		/// <summary>
+		/// Initializes this instance of <see cref="DiskCache"/>.
+		/// </summary>
+		public void Initialize()
+		{
+		}
+
+		public void Initialize(string cacheManifestPath)
+		{
+		}
+
+		public void Initialize(string cacheManifestPath, string rootCacheFolder)
+		{
+		}
+
+		/// <summary>
+		/// Removes a file from cache.
+		/// </summary>
+		/// <param name="path">Path at which to remove file.</param>
+		public void RemoveFileFromCache(string path)
+		{
+		}
+
+		/// <summary>
+		/// Removes all files from cache.
+		/// </summary>
+		public void ClearCache()
+		{
+		}
+
+		/// <summary>
+		/// Registers a file caching strategy.
+		/// </summary>
+		/// <param name="cacheCategory">Category of cache strategy to register.</param>
+		/// <param name="cacheStrategy">File cache strategy to use for deleting files from the cache.</param>
+		public void RegisterCacheStrategy(string cacheCategory, ICacheStrategy cacheStrategy)
+		{
+		}
+
+		public void RegisterCacheStrategy(string cacheCategory, string cacheStrategyTypeName, CheckableDictionary cacheStrategyParameters)
+		{
+		}
+
+		/// <summary>
+		/// Notfies the DiskCache of a caching error.  In a game play scenario, this is a critical error and should be dealt with
+		/// gracefully.
+		/// </summary>
+		/// <param name="e">Exception.</param>
+		public void NotifyIOException(IOException e)
+		{
+		}
+
+		/// <summary>
+		/// Validates that a cacheStrategy has been registered with the specified cacheCategory
+		/// </summary>
+		/// <param name="cacheCategory">Cache category whose strategy should be registered</param>
+		[Conditional("CASINO_ASSERT_ENABLED")]
+		protected void ValidateCacheStrategyExists(string cacheCategory)
+		{
+		}
+		
+		/// <summary>
+		/// Removes a file from cache.
+		/// </summary>
+		/// <param name="fileName">Path at which to remove file.</param>
+		protected void RemoveFileFromCache_Internal(string fileName)
+		{
+		}
+		
+		/// <summary>
+		/// Removes all files from cache.
+		/// </summary>
+		protected void ClearCache_Internal()
+		{
+		}
+	}
+}

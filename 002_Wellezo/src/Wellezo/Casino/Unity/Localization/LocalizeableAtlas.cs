@@ -1,0 +1,15 @@
+using UnityEngine;
+using Wellezo.Casino.Unity.Assets;
+using Wellezo.Casino.Unity.Config;
+
+namespace Wellezo.Casino.Unity.Localization
+{
+  public class LocalizeableAtlas : Wellezo.Casino.Unity.Localization.LocalizeableResource
+  {
+    public UIAtlas targetAtlas;
+
+    protected override void UpdateResource(string locale)
+    {
+    }
+  }
+}

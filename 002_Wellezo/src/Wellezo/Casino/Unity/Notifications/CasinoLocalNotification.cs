@@ -1,0 +1,37 @@
+using System;
+using System.Collections;
+
+namespace Wellezo.Casino.Unity.Notifications
+{
+	public class CasinoLocalNotification
+	{
+		public string alertTitle;
+
+		public string alertBody;
+
+		public DateTime fireDate
+		{
+			set
+			{
+			}
+		}
+
+		public int id;
+
+		public string alertLaunchImage;
+
+		public int applicationIconBadgeNumber;
+
+		public bool hasAction;
+
+		public string soundName;
+
+		public global::Wellezo.Casino.Unity.Notifications.CasinoNotificationWrappers.CasinoNotificationCalendarIdentifier repeatCalendar;
+
+		public global::Wellezo.Casino.Unity.Notifications.CasinoNotificationWrappers.CasinoNotificationCalendarUnit repeatInterval;
+
+		public string timeZone;
+
+		public IDictionary userInfo;
+	}
+}

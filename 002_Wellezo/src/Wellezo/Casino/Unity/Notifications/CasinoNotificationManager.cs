@@ -1,0 +1,108 @@
+using Wellezo.Casino.Auth;
+using Wellezo.Casino.Network;
+
+namespace Wellezo.Casino.Unity.Notifications
+{
+	public class CasinoNotificationManager : Singleton<CasinoNotificationManager>
+	{
+		public delegate void LocalNotificationRegistrationHandler();
+
+		public const int ResetAppBadgeNumber = -1;
+
+		public const int DefaultAppBadgeNumber = 1;
+
+		public const string DeviceTokenSentKey = "DeviceTokenSentKey";
+
+		public const string DeviceTokenStorageKey = "PushNotificationDeviceTokenKey";
+
+		public const string Channel = "CasinoNotificationManager";
+
+		private const string PNFlagOn = "on";
+
+		private const string PNFlagOff = "off";
+
+		private const string PNCounter = "player";
+
+		private const string PNKingdom = "settings";
+
+		public static event CasinoNotificationManager.LocalNotificationRegistrationHandler localNotificationRegistration;
+
+		protected bool didSendDeviceToken;
+
+		protected bool isHandlingDeviceTokenReceived;
+
+		public PlatformNotificationWrapper platformWrapper;
+
+		public CasinoPushNotification pushNotificationClicked;
+
+		public CasinoLocalNotification localNotificationClicked;
+
+		public virtual void HandleRemoteNotification(CasinoPushNotification pushNotification)
+		{
+		}
+
+		public virtual void HandleLocalNotification(CasinoLocalNotification localNotification)
+		{
+		}
+
+		public static void RegisterLocalNotifications()
+		{
+		}
+
+		private void SubscribeTrackPNSetting()
+		{
+		}
+
+		private void UnsubscribeTrackPNSetting()
+		{
+		}
+
+		private void OnUserLoginComplete(User user)
+		{
+		}
+
+		private void OnAppUserChanged(User oldUser, User newUser)
+		{
+		}
+
+		public void TrackPNSettings()
+		{
+		}
+
+		public void ScheduleLocalNotification(CasinoLocalNotification localNotification)
+		{
+		}
+
+		public void SendPushNotificaton(CasinoPushNotification pushNotification)
+		{
+		}
+
+		public void SetAppBadgeNumber(int badgeNumber)
+		{
+		}
+
+		public void CheckForNotificationsOnStartup()
+		{
+		}
+
+		public void CancelAllScheduledLocalNotifications()
+		{
+		}
+
+		public void RegisterForRemoteNotifications(CasinoNotificationWrappers.CasinoPushNotificationType notificationTypes)
+		{
+		}
+
+		private void HandleDeviceTokenSetRequestFailure(EPResponse response)
+		{
+		}
+
+		private void HandleDeviceTokenSetRequestSuccess(EPResponse response)
+		{
+		}
+
+		public void CheckDeviceRegistration()
+		{
+		}
+	}
+}

@@ -1,0 +1,9 @@
+using UnityEngine;
+
+namespace Wellezo.Casino.Unity
+{
+	public class PrefabDependency : Behavior
+	{
+		public string[] PrefabNames;
+	}
+}

@@ -1,0 +1,9 @@
+namespace Wellezo.Casino.Unity
+{
+	public class QualitySettingHelpers
+	{
+		public QualitySettingHelpers()
+		{
+		}
+	}
+}

@@ -1,0 +1,8 @@
+namespace Wellezo.Casino.Unity.UI.DynamicTable
+{
+    public enum DynamicTableOrientation
+    {
+        Vertical,
+        Horizontal
+    }
+}

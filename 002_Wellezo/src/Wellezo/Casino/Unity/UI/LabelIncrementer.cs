@@ -1,0 +1,11 @@
+using UnityEngine;
+using Wellezo.Casino.Unity;
+
+namespace Wellezo.Casino.Unity.UI
+{
+	public class LabelIncrementer : Behavior
+	{
+		[SerializeField]
+		private UILabel label;
+	}
+}

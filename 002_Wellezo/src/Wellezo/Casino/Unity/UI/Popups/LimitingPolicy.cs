@@ -1,0 +1,44 @@
+using System;
+using UnityEngine;
+
+namespace Wellezo.Casino.Unity.UI.Popups
+{
+	public partial class LimitingPolicy : PopupPolicy
+	{
+		public string limitTag;
+		
+		public int maxNumberOfPopups;
+		
+		private int numberOfPopups;
+		
+		public LimitingPolicy()
+		{
+			numberOfPopups = 0;
+		}
+		
+		public override void OnPopupDisplayActionTaken (Popup popup, PopupContext.DisplayAction action)
+		{
+			foreach (string _tag in popup.descriptorTags)
+			{
+				if (_tag.Equals(limitTag))
+				{
+					switch (action) 
+					{
+					case PopupContext.DisplayAction.Show:
+						numberOfPopups++;
+						
+						if (numberOfPopups >= maxNumberOfPopups)
+						{
+							context.DiscardQueuedPopupsByTag(limitTag);
+							context.DiscardStoredPopupsByTag(limitTag);
+						}
+						break;
+						
+					default:
+						break;
+					}
+				}
+			}
+		}
+	}
+}

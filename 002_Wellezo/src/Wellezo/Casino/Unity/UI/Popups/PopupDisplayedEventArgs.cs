@@ -1,0 +1,10 @@
+using UnityEngine;
+using System;
+
+namespace Wellezo.Casino.Unity.UI.Popups
+{
+	public class PopupDisplayedEventArgs : EventArgs
+	{
+		public static PopupDisplayedEventArgs EmptyInstance = null;
+	}
+}

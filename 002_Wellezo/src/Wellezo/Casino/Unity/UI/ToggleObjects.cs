@@ -1,0 +1,30 @@
+using UnityEngine;
+using System.Collections.Generic;
+
+namespace Wellezo.Casino.Unity.UI
+{
+	public class ToggleObjects : Behavior
+	{
+		public List<GameObject> activated;
+		public List<GameObject> deactivated;
+		
+		#region Private member variables
+		
+		bool toggleState = false;
+		#endregion
+		public void Toggle()
+		{
+			foreach (var objToToggle in activated)
+			{
+				objToToggle.SetActive(toggleState);
+			}
+			
+			foreach (var objToToggle in deactivated)
+			{
+				objToToggle.SetActive(!toggleState);
+			}
+			
+			toggleState = !toggleState;
+		}
+	}
+}

@@ -1,0 +1,62 @@
+using UnityEngine;
+using System;
+using Wellezo.Casino.Network;
+using Wellezo.Casino.Utility;
+using ascLogger;
+
+namespace Wellezo.Casino.Unity
+{
+	public class WWWBehavior : BehaviorSingleton<WWWBehavior>, IRequestDispatcher
+	{
+		private const string Channel = "WWW";
+
+		private byte[] emptyByteArray = new byte[0];
+		private int Timeout;
+		private int MinTimeout;
+		private int MaxTimeout;
+
+		#region Request exceptions
+		public delegate void WWWBehaviorExceptionHandler(Exception e);
+		public static event WWWBehaviorExceptionHandler requestExceptionHandler;
+		#endregion
+
+		#region IRequestDispatcher methods
+		void IRequestDispatcher.SendRequest(ServerRequest serverRequest, ServerRequestResponseHandler callback)
+		{
+			TimedHTTPRequest request = new TimedHTTPRequest(serverRequest.Method, serverRequest.Url, serverRequest.PostData ?? emptyByteArray);
+
+			request.Send(delegate(HTTP.Response response)
+			{
+				RequestFinished(request, callback);
+			});
+		}
+		#endregion
+
+		#region Public methods
+		public void UpdateTimeoutLevers()
+		{
+			Timeout = Mathf.Clamp(Timeout, MinTimeout, MaxTimeout);
+		}
+		#endregion
+
+		#region Private methods
+		private void RequestFinished(HTTP.Request request, ServerRequestResponseHandler callback)
+		{
+			if (request.exception != null)
+			{
+				ascLogger.Log.Warning(LogUtil.ChanneledMessage(Channel, request.exception.Message));
+
+				if (requestExceptionHandler != null)
+				{
+					requestExceptionHandler(request.exception);
+				}
+
+				callback(null);
+				return;
+			}
+
+			callback(request.response);
+		}
+		#endregion
+	}
+}

@@ -1,0 +1,4 @@
+namespace Wellezo.Casino.Utility
+{
+    public delegate void InvocationHandler();
+}

@@ -1,0 +1,9 @@
+using Wellezo.Casino.Network;
+
+namespace Wellezo.Poker.Features.FriendPresence
+{
+    public class FriendPresenceRequest : AjaxRequest
+    {
+        private const string BaseAjaxRequest = "FriendPresence_FriendPresence";
+    }
+}

@@ -1,0 +1,12 @@
+using Wellezo.Casino.Network;
+
+namespace Wellezo.Poker.Features.LuckyBonus
+{
+	/// <summary>
+	/// This Request object gets the payout tables for the game
+	/// </summary>
+	public class GetPayTableRequest : AjaxRequest
+	{
+		private const string MegaLuckyBonusKey = "isMegaLuckyBonus";
+	}
+}

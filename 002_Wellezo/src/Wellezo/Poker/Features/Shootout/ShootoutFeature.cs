@@ -1,0 +1,337 @@
+using System.Linq;
+using System.Text;
+using Wellezo.Casino;
+using Wellezo.Casino.FeatureFramework;
+using Wellezo.Casino.Network;
+using Wellezo.Casino.Platform.SmartFox;
+using Wellezo.Casino.Platform.SmartFox.Packets;
+using Wellezo.Casino.Platform.SmartFox.Packets.Definitions;
+using Wellezo.Casino.Platform.SmartFox.Packets.Request;
+using Wellezo.Casino.Platform.SmartFox.Packets.Response;
+using Wellezo.Casino.Smartfox;
+using Wellezo.Casino.Unity;
+using Wellezo.Casino.Unity.UI;
+using Wellezo.Casino.Zoom;
+using Wellezo.Poker;
+using Wellezo.Poker.Application;
+using Wellezo.Poker.Configuration.ClientData;
+using Wellezo.Poker.Navigation;
+using Wellezo.Poker.Navigation.MessageTypes;
+using Wellezo.Poker.Upsell.Unity;
+using Wellezo.Poker.Virality;
+using Wellezo.Dravalin.Log;
+
+namespace Wellezo.Poker.Features.Shootout
+{
+    [CasinoFeature(Name)]
+    public class ShootoutFeature : AjaxFeature
+    {
+        public const string DestinationName = "FindShootoutTournament";
+        public const string FindTableFailedDestination = "FindShootoutFailed";
+        public const string Name = "Shootout";
+
+        private const string DefaultFailureReason = "shootoutFailed";
+        private const int NumShootOutRounds = 3;
+
+        public delegate void UserInformationUpdatedHandler();
+
+        public bool isTrackingResit;
+        public int placeAtStartOfResit;
+        public string roundAtStartOfResit;
+        public string ztrackKingdom;
+
+        private ShootoutConfig internalShootoutConfig;
+        private bool ajaxRequestFinished;
+        private bool smartfoxRequestFinished;
+        private bool isJoiningAShootoutTable;
+
+        public event UserInformationUpdatedHandler ShootoutUpdated;
+
+        public ShootoutConfig shootoutConfig
+        {
+            get { return this.internalShootoutConfig; }
+            set { this.internalShootoutConfig = value; }
+        }
+
+
+        protected override void Init()
+        {
+            base.Init();
+            this.AddShootoutDestination();
+            Service.Get<ILockManager>().AddUnlockListener(LockRegionNames.TOURNAMENT_LOBBY, this.JoinShootoutRoom);
+            Service.Get<CasinoApp>().OnTournamentPlaceChanged += this.RequestUserInformation;
+            base.GetComponent<IZoomFeature>().AddSessionCreatedListener(this.NewActiveSmartfoxSession);
+        }
+
+        private void NewActiveSmartfoxSession(SmartfoxSession oldSession, SmartfoxSession newSession)
+        {
+            this.AddHandlersToSmartfoxSession(newSession);
+            if (oldSession != null)
+            {
+                this.RemoveHandlersFromSmartfoxSession(oldSession);
+            }
+        }
+
+        private void DetermineIfDoneInitializing()
+        {
+            if (this.ajaxRequestFinished && this.smartfoxRequestFinished)
+            {
+                this.smartfoxRequestFinished = false;
+                this.ajaxRequestFinished = false;
+                if (this.ShootoutUpdated != null)
+                {
+                    this.ShootoutUpdated();
+                }
+            }
+        }
+
+        private void JoinShootoutRoom()
+        {
+            if (this.internalShootoutConfig.userConfig.isCurrentlyPlaying && !this.isJoiningAShootoutTable)
+            {
+                NavigationDestinationData data = new NavigationDestinationData();
+                Service.Get<INavigationController>().NavigateTo("FindTable", data);
+                this.isJoiningAShootoutTable = true;
+            }
+        }
+
+        protected override void HandleFailure(AjaxResponse response)
+        {
+        }
+
+        protected override void HandleSuccess(AjaxResponse response)
+        {
+            this.ajaxRequestFinished = true;
+            ShootoutUserState data = response.Data as ShootoutUserState;
+            if (data != null)
+            {
+                this.isJoiningAShootoutTable = false;
+                this.placeAtStartOfResit = Service.Get<CasinoApp>().PlayerTournamentPlace;
+                this.roundAtStartOfResit = Service.Get<CasinoApp>().PlayerTournamentRound.ToString();
+                NavigationDestinationData data2 = new NavigationDestinationData();
+                data2.AddColumn<string, int>("rank", data.Rank);
+                data2.AddColumn<string, int>("score", data.Score);
+                data2.AddColumn<string, int>("round", data.Round);
+                data2.AddColumn<string, bool>("playing_now", data.PlayingNow);
+                data2.AddColumn<string, int>("tries_left", data.TriesLeft);
+                data2.AddColumn<string, int>("rank", data.Rank);
+                data2.AddColumn<string, int>("tournament_size", data.TournamentSize);
+                data2.AddColumn<string, int>("global_rank", data.GlobalRank);
+                Service.Get<CasinoApp>().ClearAllMessages();
+                Service.Get<INavigationController>().NavigateTo("ShootoutStatusPopup", data2);
+                if (!this.isTrackingResit)
+                {
+                    ShootoutStatTracking.instance.tournamentPlace = data.Rank;
+                    ShootoutStatTracking.instance.round = data.Round.ToString();
+                    if (this.internalShootoutConfig.userConfig.currentRound == 0 && !data.PlayingNow && (data.TriesLeft == 0 || data.Score > 0))
+                    {
+                        ShootoutStatTracking.instance.TrackTournamentOverPopupView();
+                    }
+                }
+                else if (data.Round != this.internalShootoutConfig.userConfig.currentRound)
+                {
+                    if (data.Round > 0)
+                    {
+                        ShootoutStatTracking.instance.TrackKnockedOutBannerView();
+                    }
+                    else
+                    {
+                        ShootoutStatTracking.instance.TrackResitSuccess(this.ztrackKingdom, this.roundAtStartOfResit, this.placeAtStartOfResit);
+                    }
+                    this.isTrackingResit = false;
+                }
+                this.DetermineIfDoneInitializing();
+                if (this.ShootoutUpdated != null)
+                {
+                    this.ShootoutUpdated();
+                }
+            }
+            else
+            {
+                this.HandleFailure(response);
+            }
+        }
+
+        protected override void Dispose(bool isDisposing)
+        {
+            if (isDisposing)
+            {
+                this.RemoveShootoutDestination();
+            }
+        }
+
+        public void RequestUserInformation()
+        {
+            this.SendShootoutUserStateRequest();
+        }
+
+        private void SendShootoutUserStateRequest()
+        {
+            ShootoutUserStateRequest request = new ShootoutUserStateRequest();
+            SmartfoxSession session = this.zoomFeature.session;
+            if (session != null)
+            {
+                session.SendRequest(request);
+            }
+        }
+
+        private void AddHandlersToSmartfoxSession(SmartfoxSession session)
+        {
+            session.AddHandler("ShootoutUserResponse", new SmartfoxSession.PacketHandlerDelegate(this.OnShootoutUserState));
+            session.AddHandler("JoinLobbyResponse", new SmartfoxSession.PacketHandlerDelegate(this.OnJoinLobbySendShootoutRequest));
+            session.AddHandler("JoinRoomResponse", new SmartfoxSession.PacketHandlerDelegate(this.OnJoinShootoutRoomSendZtrackCall));
+        }
+
+        private void RemoveHandlersFromSmartfoxSession(SmartfoxSession session)
+        {
+            session.RemoveHandler("ShootoutUserResponse", new SmartfoxSession.PacketHandlerDelegate(this.OnShootoutUserState));
+            session.RemoveHandler("JoinLobbyResponse", new SmartfoxSession.PacketHandlerDelegate(this.OnJoinLobbySendShootoutRequest));
+            session.RemoveHandler("JoinRoomResponse", new SmartfoxSession.PacketHandlerDelegate(this.OnJoinShootoutRoomSendZtrackCall));
+        }
+
+        private void OnShootoutUserState(string commandName, ISmartFoxPacket packet)
+        {
+            ShootoutUserState userState = packet as ShootoutUserState;
+            this.internalShootoutConfig.userConfig = default(ShootoutConfig.UserConfig);
+            if ((userState != null) && (userState.ErrorCode == SmartFoxErrorCode.Ok))
+            {
+                this.internalShootoutConfig.userConfig = new ShootoutConfig.UserConfig(userState);
+            }
+            Service.Get<CasinoApp>().PlayerTournamentRound = this.internalShootoutConfig.userConfig.currentRound;
+            this.smartfoxRequestFinished = true;
+            this.DetermineIfDoneInitializing();
+        }
+
+        private void OnJoinLobbySendShootoutRequest(string commandName, ISmartFoxPacket packet)
+        {
+            this.JoinShootoutRoom();
+        }
+
+        private void OnJoinShootoutRoomSendZtrackCall(string commandName, ISmartFoxPacket packet)
+        {
+            ZTrackAction action = new ZTrackAction
+            {
+                sigDatas = new ZTrackSigData[0]
+            };
+            string[] parameters = new string[2];
+            parameters[0] = Service.Get<INavigationController>().activeNavState.nexusPrefix;
+            parameters[1] = Service.Get<INavigationController>().activeNavState.activeScreen.GetHashCode().ToString();
+            action.kingdom = string.Join("/", parameters);
+            action.family = "feature";
+            action.genus = "view";
+            action.phylum = "shootout";
+            action.species = "join_lobby";
+            CasinoApp.Get().Trackit(action);
+        }
+
+        public void FindShootoutTournament(string destination, object data)
+        {
+            this.RequestUserInformation();
+        }
+
+        private void FindTableFailed(string destination, object data)
+        {
+            NavigationDestinationData data2 = new NavigationDestinationData
+            {
+                genericFailureTitleKey = "shootout.findfailedtitle",
+                genericFailureBodyKey = "shootout.findfailedmessage"
+            };
+            data2.AddColumn<string, string>("reason", SFSDataConverter.GetString(data, "shootoutFailed"));
+            Service.Get<INavigationController>().NavigateTo("FindShootoutFailed", data2);
+        }
+
+        private void AddShootoutDestination()
+        {
+            Service.Get<INavigationController>().AddDestination("FindShootoutTournament", new NavigateDestination(this.FindShootoutTournament));
+            Service.Get<INavigationController>().AddDestination("FindShootoutFailed", new NavigateDestination(this.FindTableFailed));
+        }
+
+        private void RemoveShootoutDestination()
+        {
+            Service.Get<INavigationController>().RemoveDestination("FindShootoutTournament", new NavigateDestination(this.FindShootoutTournament));
+            Service.Get<INavigationController>().RemoveDestination("FindShootoutFailed", new NavigateDestination(this.FindTableFailed));
+        }
+    }
+
+
+    public class ShootoutStatTracking : Singleton<ShootoutStatTracking>
+    {
+        public string round;
+        public int tournamentPlace;
+
+        public void TrackKnockedOutBannerView()
+        {
+            ZTrackAction tracKit = new ZTrackAction
+            {
+                kingdom = "plaza/shootout",
+                family = "feature",
+                genus = "view",
+                phylum = "shootout",
+                species = "knocked_out_round_" + this.round
+            };
+            CasinoApp.Get().Trackit(tracKit);
+        }
+
+        public void TrackKnockedOutBannerPlayNow()
+        {
+            ZTrackAction tracKit = new ZTrackAction
+            {
+                kingdom = "plaza/shootout",
+                family = "feature",
+                genus = "click",
+                phylum = "shootout",
+                species = "knocked_out_round_" + this.round + "_play_now"
+            };
+            CasinoApp.Get().Trackit(tracKit);
+        }
+
+        public void TrackTournamentOverPopupView()
+        {
+            ZTrackAction tracKit = new ZTrackAction
+            {
+                family = "feature",
+                genus = "view",
+                phylum = "shootout",
+                species = "tournament_over_popup_rank_" + this.tournamentPlace
+            };
+            CasinoApp.Get().Trackit(tracKit);
+        }
+
+        public void TrackTournamentOverPopupDismiss()
+        {
+            ZTrackAction tracKit = new ZTrackAction
+            {
+                family = "feature",
+                genus = "click",
+                phylum = "shootout",
+                species = "tournament_over_popup_rank_" + this.tournamentPlace + "_dismiss"
+            };
+            CasinoApp.Get().Trackit(tracKit);
+        }
+
+        public void TrackTournamentOverPopupPlayNow()
+        {
+            ZTrackAction tracKit = new ZTrackAction
+            {
+                family = "feature",
+                genus = "click",
+                phylum = "shootout",
+                species = "tournament_over_popup_rank_" + this.tournamentPlace + "_play_now"
+            };
+            CasinoApp.Get().Trackit(tracKit);
+        }
+
+        public void TrackResitSuccess(string kingdom, string tournamentRound, int placeInTournament)
+        {
+            ZTrackAction tracKit = new ZTrackAction
+            {
+                kingdom = kingdom,
+                family = "feature",
+                genus = "success",
+                phylum = "shootout",
+                species = "used_resit_in_round_" + tournamentRound + "_at_place_" + placeInTournament
+            };
+            CasinoApp.Get().Trackit(tracKit);
+        }
+    }
+}

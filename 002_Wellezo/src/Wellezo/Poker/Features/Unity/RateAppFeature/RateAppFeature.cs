@@ -1,0 +1,22 @@
+using Wellezo.Casino.FeatureFramework;
+using Wellezo.Casino.Unity;
+using Wellezo.Facebook;
+using Wellezo.Facebook.FB;
+using Wellezo.Poker;
+using Wellezo.Viking;
+using Wellezo.Viking.ObjectModel;
+
+namespace Wellezo.Poker.Features.Unity.RateAppFeature
+{
+    [CasinoFeature(Name)]
+    public class RateAppFeature : InstantFeature
+    {
+        public const string Name = "RateApp";
+
+        private const string OSRateAppDestination = "OSRateApp";
+
+        public RateAppFeature()
+        {
+        }
+    }
+}

@@ -1,0 +1,45 @@
+using Wellezo.Casino.Unity;
+using UnityEngine;
+
+namespace Wellezo.Poker.Gifts
+{
+    public class BasicTableGift : Behavior
+    {
+        public delegate void GiftImageLoadHandler();
+
+        private GiftImageLoadHandler imageLoadedHandler;
+        private int giftId = -1;
+        private string giftImageUrl = string.Empty;
+        private Texture2D defaultTexture;
+
+        public UITexture image;
+
+        public void Start()
+        {
+        }
+
+        public void ResetGiftToDefaultGift()
+        {
+        }
+
+        public void UpdateGift(int id, string url)
+        {
+        }
+
+        public void UpdateGift(int id, string url, GiftImageLoadHandler callback)
+        {
+        }
+
+        public void OnDestroy()
+        {
+        }
+
+        private void LoadAndUpdateGiftImage()
+        {
+        }
+
+        private void OnGiftImageLoaded(string assetPath, Object asset)
+        {
+        }
+    }
+}

@@ -1,0 +1,18 @@
+using Wellezo.Casino;
+
+namespace Wellezo.Poker
+{
+   public class PokerApp : CasinoApp
+   {
+      public const string AppIdKey = "AppId";
+      public const string GameSkuKey = "GameSku";
+      
+      public PokerApp()
+      {
+
+      }
+      public override void SetupDefaultLevers()
+      {
+      }
+   }
+}

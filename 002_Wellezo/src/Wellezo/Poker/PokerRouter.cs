@@ -1,0 +1,898 @@
+using UnityEngine;
+using System;
+using Wellezo.Casino;
+using Wellezo.Casino.Auth;
+using System.Collections.Generic;
+using Wellezo.Poker.PokerTable;
+using Wellezo.Casino.Kontagent;
+using Wellezo.Poker.Smartfox;
+using Wellezo.Casino.Smartfox;
+using Wellezo.Casino.Market;
+using Wellezo.Poker.Popup;
+using Wellezo.Poker.Popup.Helper;
+using Wellezo.Casino.Platform;
+using Wellezo.Casino.Unity.Notifications;
+using Wellezo.Casino.Utility.JSONClasses;
+using Wellezo.Casino.Unity;
+using Wellezo.Casino.Unity.UI.Popups;
+using Wellezo.Casino.Unity.Promotions;
+using Wellezo.Casino.StateMachine;
+using Wellezo.Casino.Tracking.ZTrack.Tracker;
+using Wellezo.Casino.Unity.Assets;
+using Wellezo.Casino.Poker.Promotions;
+using Wellezo.FeatureSystem;
+using Wellezo.Casino.FeatureFramework;
+using Wellezo.Casino.Features;
+using Wellezo.Casino.Utility;
+using Wellezo.Casino.Zlog;
+using Wellezo.Casino.Platform.Utility;
+using Wellezo.Casino.Heartbeat;
+using Wellezo.Casino.Network;
+using Wellezo.Casino.Payments;
+using Wellezo.Casino.Platform.Network;
+using Wellezo.Casino.Platform.Performance;
+using Wellezo.Platform.IO;
+using Wellezo.Poker.StatTracking;
+using Wellezo.Casino.FTUE;
+using Wellezo.Platform;
+using Debug = Wellezo.Core.Util.Log;
+using System.Linq;
+using Wellezo.Casino.Unity.Assets.Managers;
+using Wellezo.Casino.Unity.ObjectPool;
+using Wellezo.Casino.Storage;
+
+namespace Wellezo.Poker
+{
+    public class PokerRouter : Singleton<PokerRouter>, IStateEventHandler, IDisposable
+    {
+        public int sessionNumber { get; private set; }
+        public event OnReconnectAttemptHandler ReconnectAttempted;
+        public delegate void OnReconnectAttemptHandler();
+        public event SmartfoxSessionSourceChangeHandler SmartfoxSessionSourceChanged;
+        public delegate void SmartfoxSessionSourceChangeHandler(SessionSource source, double secondsSincePaused);
+        public event NewSmartfoxSessionCreationHandler NewSmartfoxSessionCreated;
+        public delegate void NewSmartfoxSessionCreationHandler();
+        public event SmartfoxSessionReuseHandler SmartfoxSessionReused;
+        public delegate void SmartfoxSessionReuseHandler();
+        public event OnLeversLoaded leversLoaded;
+        public delegate void OnLeversLoaded();
+
+
+        public delegate void ReconnectStartingHandler(bool showReconnectingBanner);
+
+        public event ReconnectStartingHandler ReconnectStarting;
+
+        public event ReconnectBannerDismissalHandler ReconnectBannerDismissalReadied;
+
+        public delegate void ReconnectBannerDismissalHandler();
+        public const string WebDestination = "url";
+        public const string LobbyDestination = "Lobby";
+        public const string ResetupTableDestination = "ResetupTableDestination";
+        public const string Channel = "Router";
+        public const string TableTypeKey = "tableType";
+        public const string FindTableFailureReasonKey = "failureReason";
+        public const string FindTableFailureKickUserFlagKey = "kickToLobby";
+        public const string FindTableFailureDestinationSuffix = "Failed";
+        public const string PostAuthFailedMessage = "Failed to retrieve required post auth feature={0}";
+
+        private Wellezo.Casino.Auth.User failedUser;
+        private int failedErrorCode;
+        private CheckableDictionary failedPayload;
+
+        private const string UnableToJoinTitle = "table.connectionerror.title";
+        private const string UnableToJoinBody = "table.connectionerror.message";
+        private const string FindRoomErrorTitle = "table.findroomerror.title";
+        private const string FindRoomErrorBody = "table.findroomerror.message";
+
+        protected InfinitePopup currentlyDisplayedGameUnavailablePopup;
+        private string lastRequestedScreen;
+        private TimeSpan timeSincePaused;
+        private int atlasesToLoad;
+        private bool leverFetchCompleted = false;
+        private bool experimentsFetchCompleted = false;
+        private bool postAuthCompleted = false;
+        private bool shouldShowBannedPopup = false;
+        private CheckableDictionary banPayload;
+        private string failureReason = "unknown";
+
+        private Wellezo.Poker.StatTracking.SmartfoxTracker smartfoxTracker;
+
+        private int reconnectAttemptCount;
+
+        private bool loginAttemptInProgress;
+
+        private bool isLoggingInToNewSession;
+
+        private const string LoginFailedPopupTitle = "errorcode.title";
+        private const string DefaultLoginFailedBody = "errorcode.message.-1";
+        private Dictionary<string, DestinationDelegate> destinationDelegates = new Dictionary<string, DestinationDelegate>();
+
+        private const string DisconnectPopupTitle = "login.networkfailure.title";
+        private const string DisconnectPopupBody = "login.networkfailure.message";
+        private const string DisconnectPopupButton = "login.networkfailure.button";
+
+        private const string AssertionFailedPopupName = "Banner Popup";
+        private const string ReconnectPopupName = "ReconnectBanner";
+        private const string RtlLoadingScreenName = "ScreenChangeOverlay";
+        private const string AssertionFailedPopupBody = "assertionFailed.messageBody";
+
+        private const long ERROR_HANDLE_DISK_FULL = 39L;
+        private const long ERROR_DISK_FULL = 112L;
+
+        private const string DisconnectTimeStampFormat = "yyyy-MM-dd-HH:mm:ss";
+        private const string SessionStorageKey = "UnifiedClient.SessionCount";
+        private const string FindTableFailureReasonUnknown = "unknown";
+
+        public PokerRouter()
+        {
+        }
+
+        public void Dispose() { }
+
+        string purchasedItemId;
+        private const CasinoNotificationWrappers.CasinoPushNotificationType PushNotificationTypes = CasinoNotificationWrappers.CasinoPushNotificationType.Alert
+                                                          | CasinoNotificationWrappers.CasinoPushNotificationType.Badge
+                                                          | CasinoNotificationWrappers.CasinoPushNotificationType.Sound;
+
+        public void RegisterEventHandlers() { }
+        public void DeregisterEventHandlers() { }
+
+        /// <summary>
+        /// Determine server status and go to the appropriate screen (Login or Lobby).
+        /// </summary>
+        public void GoToAppropriateScreen()
+        {
+        }
+
+        public void RequestDestination(string destination, object data = null)
+        {
+            if (destination == null)
+            {
+                destination = LobbyDestination;
+            }
+            if ("url" == destination)
+            {
+                if (destinationDelegates.ContainsKey(WebDestination))
+                {
+                    destinationDelegates[WebDestination](destination, data);
+                }
+            }
+            else if (destination == LobbyDestination)
+            {
+                ReturnToLobby();
+            }
+            else
+            {
+                if (destinationDelegates.ContainsKey(destination))
+                {
+                    destinationDelegates[destination](destination, data);
+                }
+            }
+        }
+
+        public void AddDestination(string destination, DestinationDelegate destinationDelegate)
+        {
+            if (!string.IsNullOrEmpty(destination) && destinationDelegate != null)
+            {
+                destinationDelegates[destination] = destinationDelegate;
+            }
+        }
+
+        public delegate void DestinationDelegate(string destination, object data);
+
+        /// <summary>
+        /// This method pops a popup to inform the user that the Poker game is offline for maintenance.
+        /// </summary>
+        public void OnGameUnavailable(string title, string body)
+        {
+            ShowGameUnavailable(title, body);
+        }
+
+        /// <summary>
+        /// This method dismisses the popup displayed when OnGameUnavailable occurs.
+        /// </summary>
+        public void OnGameAvailable()
+        {
+            DismissGameUnavailablePopup();
+        }
+
+        private void GoToAppropriateScreen(bool shouldValidateScreenName)
+        {
+        }
+
+        /// <summary>
+        /// Track an exception, restart the app by going to the bootstrapper scene.
+        /// </summary>
+        /// <param name='exceptionMessage'>
+        /// Exception message, usually from a System.Exception.
+        /// </param>
+        private void HandleUnrecoverableFailure(string exceptionMessage, string name = null)
+        {
+        }
+
+        private void TrackException(string errorMsg, string flow, string result, string details = null)
+        {
+        }
+
+        private void TrackNetworkException(string flow, string error)
+        {
+        }
+
+        /// <summary>
+        /// Notifying PokerRouter that the user session restoration has failed and user needs to log back in.
+        /// </summary>
+        public void FailedToRestoreUserSession()
+        {
+        }
+
+        private void GoToExceptionScreen(string exceptionMessage)
+        {
+        }
+
+        private void HandleAssert(string message)
+        {
+        }
+
+        /// <summary>
+        /// Kicks to logout screen on an unexpected assert.
+        /// </summary>
+        /// <param name='message'>
+        /// Message.
+        /// </param>
+        private void KickToLoginOnAssert(string message)
+        {
+            TrackException(ZLog.ExceptionType.ExpectedAssertion.ToString(), GetType().ToString(), "HandleAssert");
+            GoToExceptionScreen(message);
+        }
+
+        /// <summary>
+        /// Displays the assert popup on an expected assert.
+        /// </summary>
+        /// <param name='message'>
+        /// Message.
+        /// </param>
+        private void HandleFailureDueToAssert(string message)
+        {
+        }
+
+        private void HandleException(System.Exception e)
+        {
+        }
+
+        private void HandleVitalRequestFailure(string reason, string name)
+        {
+        }
+
+        /// <summary>
+        /// Kicks to login screen on an unexpected exception.
+        /// </summary>
+        /// <param name='exception'>
+        /// Exception.
+        /// </param>
+
+        private void KickToLoginOnException(System.Exception exception)
+        {
+            TrackException(ZLog.ExceptionType.Expected.ToString(), GetType().ToString(), "HandleException");
+            GoToExceptionScreen(exception.Message);
+        }
+
+        /// <summary>
+        /// Displays the error popup on an expected exception.
+        /// </summary>
+        /// <param name='message'>
+        /// Message.
+        /// </param>
+        private void HandleFailureDueToException(System.Exception e)
+        {
+        }
+
+        private void HandleIOException(System.IO.IOException exception)
+        {
+        }
+
+        private void OnDismissIOExceptionPopup(Wellezo.Casino.Unity.UI.Popups.Popup sender, PopupDismissedEventArgs args)
+        {
+        }
+
+        private void KickToLoginOnDismissIOExceptionPopup(Wellezo.Casino.Unity.UI.Popups.Popup sender, PopupDismissedEventArgs args)
+        {
+        }
+
+        private void HandleFailureDueToIOException(Wellezo.Casino.Unity.UI.Popups.Popup sender, PopupDismissedEventArgs args)
+        {
+        }
+
+        private void HandleResume()
+        {
+        }
+
+        private void ResetSmartfoxSession(string reason)
+        {
+        }
+
+        public enum SessionSource
+        {
+            Source_ColdStart,
+            Source_WarmStart,
+            Source_AutoNetworkReconnect,
+            Source_ManualNetworkReconnect,
+            Source_LogoutLogin
+        }
+
+        private void HandlePaused()
+        {
+        }
+        /// <summary>
+        /// This method attaches user login event handlers.
+        /// </summary>
+        public void RegisterLoginEventHandlers()
+        {
+        }
+
+        /// <summary>
+        /// Removes the event handlers for login.
+        /// </summary>
+        public void DeregisterLoginEventHanders(Wellezo.Casino.Auth.User user = null)
+        {
+        }
+
+        // Connects to the last login user to start login flow.
+        // If the last login user is a facebook user, it'll authorize the last
+        // login user via facebook flow before logging the user into Unified.
+        // Once a possible facebook flow and Unified login succeed,
+        // loads lobby and table config before connecting the user to Smartfox.
+        public void StartNetworkReconnect()
+        {
+        }
+
+        public void BeginAuthFlow()
+        {
+        }
+
+        public void BeginAuthFlow(bool isUsingSavedCredential)
+        {
+        }
+
+        public void BeginAuthFlow(AuthFlowTracker.AuthFlowSource source)
+        {
+        }
+
+        private void BeginAuthFlow(AuthFlowTracker.AuthFlowSource source, bool isUsingSavedCredential)
+        {
+        }
+
+        // When problem happens in POST_BOOT flow, only available option is hit refresh button
+        // If there is an issue in the login flow then, we have an option to retry
+        private void OnScreenLoaded(string screenName)
+        {
+        }
+
+        private void OnScreenLoadedAfterLoginCancelled(string screenName)
+        {
+        }
+
+        private void OnScreenLoadedAfterAssertionFailure(string screenName)
+        {
+        }
+
+        public void OnLoginInitiatedByUser()
+        {
+        }
+
+        /// <summary>
+        /// This method will be called when the login sequence starts
+        /// </summary>
+        /// <param name='user'>
+        /// User.
+        /// </param>
+        public void OnLoginStarted(Wellezo.Casino.Auth.User user)
+        {
+        }
+
+        public void OnLoginCompletedNoUI(Wellezo.Casino.Auth.User user)
+        {
+            OnLoginCompleted(user, false);
+        }
+
+        public void OnLoginCompleted(Wellezo.Casino.Auth.User user)
+        {
+            OnLoginCompleted(user, true);
+        }
+
+        private void OnLoginCompleted(Wellezo.Casino.Auth.User user, bool showUI)
+        {
+        }
+
+        /// <summary>
+        /// Function for when login fails
+        /// </summary>
+        public void OnLoginFailed(Wellezo.Casino.Auth.User user, int errorCode, CheckableDictionary payload)
+        {
+        }
+
+        /// <summary>
+        /// Handles on logout.
+        /// </summary>
+        /// <param name='user'>
+        /// User.
+        /// </param>
+        /// <param name='reason'>
+        /// Reason.
+        /// </param>
+        public void OnLogout(Wellezo.Casino.Auth.User user, Wellezo.Casino.Auth.User.LogoutReason reason)
+        {
+        }
+
+        /// <summary>
+        /// Tracks a similar PLAYERCENTRIC-68 event from REST
+        /// </summary>
+        /// <param name='user'>
+        /// User.
+        /// </param>
+        /// <param name='reason'>
+        /// Reason.
+        /// </param>
+        private void TrackUserLogout(Wellezo.Casino.Auth.User user, Wellezo.Casino.Auth.User.LogoutReason reason)
+        {
+        }
+
+        public void OnLoginCancelled(Wellezo.Casino.Auth.User user)
+        {
+        }
+
+        /// <summary>
+        /// This function gets called when the user got hardgated after clicking login button
+        /// </summary>
+        /// <param name='result'>Login config response</param>
+        protected void OnHardgate(CheckableDictionary result)
+        {
+        }
+
+        /// <summary>
+        /// Function to handle tracking or custom logic after Hardgate popup has shown to the user
+        /// </summary>
+        protected void OnHardgateDisplayed(Wellezo.Casino.Unity.UI.Popups.Popup sender, PopupDisplayedEventArgs e)
+        {
+        }
+        /// <summary>
+        /// Function to handle tracking or custom logic after user has clicked on the Hardgate popup
+        /// </summary>
+        protected void OnHardgateClicked(Wellezo.Casino.Unity.UI.Popups.Popup sender, PopupDismissedEventArgs e, string upgradeURL)
+        {
+        }
+
+        /// <summary>
+        /// This function gets called when the user got banned after clicking login button
+        /// </summary>
+        /// <param name='result'>Login config response</param>
+        protected void OnBanned(CheckableDictionary result)
+        {
+        }
+
+        private void CreateBannedPopup(string screenName)
+        {
+        }
+
+        /// <summary>
+        /// kick the user after they've accepted their penalty
+        /// </summary>
+        protected void OnAcceptPenalty()
+        {
+        }
+
+        protected void HandleUnbanRequestSucceeded(EPResponse response)
+        {
+        }
+
+        protected void HandleUnbanRequestFailure(EPResponse response)
+        {
+        }
+
+        /// <summary>
+        /// Sends a request to the server to mark the banned popup acknowledged
+        /// </summary>
+        protected void OnWarningAcknowledged()
+        {
+        }
+
+        private void HandleWarningAcknowledgedRequestSucceeded(EPResponse response)
+        {
+        }
+
+        private void HandleWarningAcknowledgedRequestFailed(EPResponse response)
+        {
+        }
+
+        private void HandleUserLoginFailure(Wellezo.Casino.Auth.User user, int errorCode, CheckableDictionary payload)
+        {
+            failedErrorCode = errorCode;
+            failedPayload = payload;
+
+            //When the user comes back after the loading the login screen, we must do this so that after login error is shown
+            screenManager.ViewManager.AddScreenPrefabLoadedHandler(LoginScreenLoadedAfterAuthFailure);
+
+            //store this information to display the popup until we get the complete screen prefab
+            if (user.type == User.UserType.Unknown)
+            {
+                HandleUnknownUserLoginFailure();
+            }
+            else if (user.type == User.UserType.Guest)
+            {
+                HandleGuestUserLoginFailure(user, errorCode, payload);
+            }
+
+            else if (user.type.IsSecureGuestUser())
+            {
+                HandleSecureGuestUserLoginFailure(user, errorCode, payload);
+            }
+            else if (user.type == User.UserType.Fb)
+            {
+                HandleFacebookUserLoginFailure(user, errorCode, payload);
+            }
+            else
+            {
+                Debug.KillWithStackTrace("Unknown user type.");
+            }
+        }
+
+        private void LoginScreenLoadedAfterAuthFailure(string screenName)
+        {
+        }
+
+        void HandleUnknownUserLoginFailure()
+        {
+        }
+
+        private void HandleGuestUserLoginFailure(Wellezo.Casino.Auth.User user, int errorCode, CheckableDictionary payload)
+        {
+        }
+
+        private void HandleSecureGuestUserLoginFailure(
+            Wellezo.Casino.Auth.User user,
+            int errorCode, 
+            CheckableDictionary result
+        )
+        {
+        }
+
+        private void HandleFacebookUserLoginFailure(Wellezo.Casino.Auth.User user, int errorCode, CheckableDictionary result)
+        {
+        }
+
+        protected void DismissGameUnavailablePopup()
+        {
+        }
+
+        protected void ShowGameUnavailable(string title, string body)
+        {
+        }
+
+        public void OnSmartfoxConnect()
+        {
+        }
+
+        public void OnSmartfoxLoginCompleted()
+        {
+        }
+
+        public void OnSmartfoxConnectionTimedOut(bool wasResuming)
+        {
+        }
+
+        public void OnSmartfoxLoginFailed(string reason)
+        {
+        }
+
+        public void OnSmartfoxLogout()
+        {
+        }
+
+        public void OnSmartfoxDisconnect(DisconnectReason reason, Exception e)
+        {
+        }
+
+        // Notify that one of Smartfox events is unhandled or internal error occurs
+        // so the best (and even only) thing to do is nuke whole session and
+        // start again.
+        public void SmartfoxErrorOccurred(Exception exception)
+        {
+        }
+
+        public void UnhandledSfxEvent(State requestingState, string eventKey, object eventData)
+        {
+            if (requestingState.parentStateMachine == RKSmartfoxRouter.Instance.loginStateMachine)
+            {
+                RKSmartfoxRouter.Instance.loginStateMachine.Pop();
+            }
+        }
+        
+        //This method will be called when app receives button press on network error dialog
+        private void OnNetworkFailure()
+        {
+        }
+
+        private void UsePopupOnNetworkFailure(string popupName)
+        {
+        }
+
+        private void UseScreenOnNetworkFailure()
+        {
+        }
+
+        public void AttemptManualReconnect()
+        {
+        }
+
+        private void CreateNewSmartfoxSession()
+        {
+        }
+
+        private void AddListenersToSession(PokerSession session)
+        {
+        }
+
+        private void RemoveListenersFromSession(PokerSession session)
+        {
+        }
+
+        private void OnNewActiveSession(SmartfoxSession oldSfxSession, SmartfoxSession newSfxSession)
+        {
+        }
+
+        // End of Smartfox event handlers
+
+
+        private void HandleTableSetupStateComplete()
+        {
+        }
+
+        public void ReturnToLobby()
+        {
+        }
+
+        public void ReturnToLobby(string destination, object data)
+        {
+        }
+
+        private void RequestPostAuthConfigCalls()
+        {
+            ResetPostAuthFlags();
+        }
+                
+        private void OnBuyPageAssetsLoaded(AssetManager.BundleStatusCode bundleStatus ,CasinoAssetBundle loadedBundle)
+        {
+        }
+
+        private void OnUnrequiredAssetsLoaded(AssetManager.BundleStatusCode bundleStatus, CasinoAssetBundle loadedBundle)
+        {
+        }
+
+        private void OnBuyPageAtlasLoaded(GameObject prefab)
+        {
+        }
+
+        private void RemoveFeatureInitializers()
+        {
+        }
+
+        private void ResetPostAuthFlags()
+        {
+        }
+        
+        private void OnGetLeversCompleted(Feature feature, string name, bool successful)
+        {
+        }
+
+        private void OnGetExperimentsCompleted(Feature feature, string name, bool successful)
+        {
+        }
+
+        private void OnPostAuthAppConfigCompleted(Feature feature, string name, bool successful)
+        {
+        }
+
+        private void OnSmartHammerFeatureLoaded(Feature feature, string name, bool successful)
+        {
+        }
+
+        private void OnTableListFeatureLoaded(Feature feature, string name, bool successful)
+        {
+        }
+
+        private void OnAdNetworkFeatureLoaded(Feature feature, string name, bool successful)
+        {
+        }
+
+        private void OnPostAuthFailed(string featureName)
+        {
+        }
+
+        private void CheckForPostAuthCompletion()
+        {
+        }
+
+        public void Execute(State requestingState, string eventKey, object eventData)
+        {
+        }
+
+        public void ShowFindTableFailurePopup(StateMachine requestingStateMachine, string failureReason)
+        {
+        }
+
+        private void OnFindTableFailed(State requestingState, object eventData)
+        {
+        }
+
+        /// <summary>
+        /// Function to handle when reconnect is starting (e.g. when to show the reconnect banner)
+        /// </summary>
+        private void OnLobbyScreenLoaded(string screenName)
+        {
+        }
+
+        private void OnFindingTableStateExit()
+        {
+        }
+
+        public void JoinTable(int maxPlayers)
+        {
+        }
+
+        private void SubscribeNetReachabilityMonitor()
+        {
+        }
+
+        private void UnsubscribeNetReachabilityMonitor()
+        {
+        }
+
+        private void HandleNetReachabilityChanged()
+        {
+        }
+        
+        private void HandleReachabilityChangesForSession()
+        {
+        }
+        private void HandleReachabilityChangesForHeartbeat()
+        {
+        }
+
+        /// <summary>
+        /// This method resets the permission refresh flow status to false
+        /// </summary>
+        public void OnFacebookPermissionRefreshFlowInitiatedByUser()
+        {
+        }
+        /// <summary>
+        /// This method gets called when a permission refresh flow has been triggered
+        /// </summary>
+        public void PermissionRefreshFlowStarted()
+        {
+        }
+
+        /// <summary>
+        /// This method gets called when the permission refresh flow has ended
+        /// </summary>
+        public void PermissionRefreshFlowFinished()
+        {
+        }
+
+        #region ------------ Payment ------------
+
+        protected void InitPayment()
+        {
+        }
+
+        protected void OnLoginCompletedPayment(Wellezo.Casino.Auth.User user)
+        {
+        }
+
+        protected void OnLoginFailedPayment(Wellezo.Casino.Auth.User user)
+        {
+        }
+
+        protected void OnLogoutPayment(Wellezo.Casino.Auth.User user)
+        {
+        }
+
+        protected Wellezo.Casino.Unity.UI.Popups.Popup purchaseInProgressPopup;
+
+        protected void DismissPurchaseInProgressPopup()
+        {
+        }
+
+        public void ShowPurchaseInProgressPopup()
+        {
+        }
+
+        public void AddPurchaseManagerEventHandlers()
+        {
+        }
+
+        public void RemovePurchaseManagerEventHandlers()
+        {
+        }
+        
+        private void OnDailyDripFeatureLoaded(Feature feature, string name, bool successful)
+        {
+        }
+
+        private void OnPurchaseCompleted(long amount, long quantity, PurchaseableItem.ProductType productType, string purchasedItemId, PurchaseableItem item)
+        {
+        }
+
+        private void OnPurchaseFailedPreAppstore(Wellezo.Casino.Payments.PurchaseableItem purchaseItem, string message)
+        {
+        }
+
+        private const string PurchaseConfirmationPopupName = "PurchaseConfirmation";
+        private const string PurchaseFailedPopupName = "PurchaseFailed";
+        private const string PurchaseInProgressPopupName = "PurchaseInProgress";
+
+        private const string PurchasePhaseDefaultValue = "post_pkg_click";
+        private const string TimeElapsedDefaultValue = "0";
+
+        private const string PurchasePhaseKey = "purchasePhase";
+        private const string TimeElapsedKey = "timeElapsed";
+        private const string ErrorCodeKey = "errorCode";
+
+        private const string PreAppstoreErrorGenus = "fail_pre_meco";
+        private const string PurchaseVerificationFailedGenus = "fail_post_meco";
+        private const string PurchaseFailedGenus = "fail";
+        private const string PurchaseWarningGenus = "meco_warning";
+        private const string PurchaseAttemptedGenus = "purchase_attempt";
+        private const string PurchaseCancelGenus = "cancel";
+        private const string PurchaseApprovedByAppStoreGenus = "meco_success";
+        private const string PurchaseConsumedGenus = "purchase_consumed";
+        private const string PurchasePendingApprovalGenus = "parent_approval";
+
+        private void OnPurchaseFailed(Wellezo.Casino.Payments.PurchaseableItem purchaseItem, string message,
+                                     System.Collections.Generic.Dictionary<string, string> failureDetails)
+        {
+        }
+
+        private void OnPurchaseVerificationFailed(Wellezo.Casino.Payments.PurchaseableItem purchaseItem, string message)
+        {
+        }
+
+        private void OnPurchaseWarning(PurchaseableItem purchaseItem)
+        {
+        }
+
+        private void OnPurchasePendingApproval(PurchaseableItem purchaseItem)
+        {
+        }
+
+        public void OnPurchaseAttempted(Wellezo.Casino.Payments.PurchaseableItem item)
+        {
+        }
+
+        private void AdditionalPurchaseFailureTracking(System.Collections.Generic.Dictionary<string, string> failureDetails,
+                                                       Wellezo.Casino.Payments.PurchaseableItem failedPurchaseItem)
+        {
+        }
+
+        private void TrackApplePurchaseFailure(System.Collections.Generic.Dictionary<string, string> failureDetails,
+                                               Wellezo.Casino.Payments.PurchaseableItem failedPurchaseItem)
+        {
+        }
+
+        private void OnPurchaseCanceled(Wellezo.Casino.Payments.PurchaseableItem purchaseItem)
+        {
+        }
+
+        public void OnPurchaseApprovedByAppstore(Wellezo.Casino.Payments.PurchaseableItem item)
+        {
+        }
+
+        public void OnPurchaseConsumed(PurchaseableItem item)
+        {
+        }
+
+        private void TrackPurchaseEvent(Wellezo.Casino.Payments.PurchaseableItem purchaseItem, string milestoneValue, string genusName)
+        {
+        }
+        #endregion ---------- payment--------
+
+    }
+}

@@ -1,0 +1,32 @@
+/*
+ * Declares a slots state that derives from SlotsState and is built with its owning state machine.
+ * It holds a private name constant and a private method that receives a SlotsSpin object.
+ */
+using Wellezo.Casino.Platform.Smartfox.Packets;
+using Wellezo.Casino.Platform.Smartfox.Packets.Response;
+using Wellezo.Poker.Slots.Common.Smartfox.Packets.Response;
+using Wellezo.Poker.Slots.Common.WMS.Model;
+
+namespace Wellezo.Poker.Slots.Common.Smartfox.State
+{
+    /// <summary>
+    /// *** SHARED ***
+    /// This state will ask a slot server to spin using the WMS data structures.
+    /// While this is a primary state that is used while spinning the reels, this
+    /// state is also used to activate the free game mode.
+    /// </summary>
+    public class SlotsSpinState : SlotsState
+    {
+        private const string Name = "SlotsSpinState";
+
+        /// <summary>
+        /// The machine is forwarded to the SlotsState constructor without being stored here.
+        /// </summary>
+        public SlotsSpinState(SlotsStateMachine machine) : base(machine) { }
+
+        /// <summary>
+        /// Receives the whole SlotsSpin object; it is private, so only this class can call it.
+        /// </summary>
+        private void NotifySlotsSpinRecieved(SlotsSpin spinResponse) { }
+    }
+}

@@ -1,0 +1,25 @@
+/*
+ * A SlotsLabelIncrementer for the player's balance label. It overrides Start and defines
+ * OnDestroy, which Unity calls when the object is destroyed.
+ */
+using Wellezo.Casino.Core.Util;
+using Wellezo.Casino.Unity.Audio;
+using Wellezo.Poker.Slots.Common.ScriptableComponents.Wallet;
+using Wellezo.Poker.Slots.Common.Smartfox;
+
+namespace Wellezo.Poker.Slots.Common.UI.Listeners
+{
+    /// <summary>
+    /// Script for updating a label of the users current balance when user
+    /// balances change based on 'SlotsEvent.Event.SLOTS_BALANCE_CHANGED'.
+    /// </summary>
+    public class SlotsChipChangedListener : SlotsLabelIncrementer
+    {
+        public override void Start() { }
+
+        /// <summary>
+        /// Public, so other scripts can call it as well as Unity.
+        /// </summary>
+        public void OnDestroy() { }
+    }
+}

@@ -1,0 +1,19 @@
+/*
+ * A SlotsBehavior for a decrease-bet control. It exposes one public method that takes no
+ * arguments, so a button can call it.
+ */
+using Wellezo.Poker.Slots.Common.ScriptableComponents.Wallet;
+
+namespace Wellezo.Poker.Slots.Common.UI.Listeners
+{
+    /// <summary>
+    /// Script for managing events that fire when a user wants to decrease their
+    /// bet amount.
+    /// </summary>
+    public class SlotsDecreaseBetListener : SlotsBehavior
+    {
+        public void DecreaseBet()
+        {
+        }
+    }
+}

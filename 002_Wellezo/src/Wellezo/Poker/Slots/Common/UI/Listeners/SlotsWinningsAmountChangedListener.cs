@@ -1,0 +1,43 @@
+/*
+ * A SlotsLabelIncrementer for the winnings label. It overrides Start and defines OnDestroy, a
+ * protected handler that receives the old and new winnings, and public methods that refresh the
+ * label and apply a payout. A constant holds the name of its log channel.
+ */
+using UnityEngine;
+using Wellezo.BuildingBlocks;
+using Wellezo.Casino.Unity.Audio;
+using Wellezo.Poker.Slots.Common.ScriptableComponents.Wallet;
+using Wellezo.Poker.Slots.Common.Smartfox;
+using Wellezo.Poker.Slots.Common.WMS.Model;
+
+namespace Wellezo.Poker.Slots.Common.UI.Listeners
+{
+    /// <summary>
+    /// Script for updating a label with a natural counting sound based on the users
+    /// winnings when their winnings change.
+    /// </summary>
+    public class SlotsWinningsAmountChangedListener : SlotsLabelIncrementer
+    {
+        /// <summary>
+        /// The log channel name for this class, kept in one constant.
+        /// </summary>
+        private const string LogChannel = "SlotsDebug";
+
+        public override void Start() { }
+
+        private void OnDestroy() { }
+
+        /// <summary>
+        /// Both values are long, for example 0 to 500 after a win, so the handler sees the size of
+        /// the change.
+        /// </summary>
+        protected void OnWinningsChanged(long oldWinnings, long newWinnings) { }
+
+        public void UpdateWinLabel() { }
+
+        /// <summary>
+        /// Takes the payout index, whether auto spin is running and the machine type as a string.
+        /// </summary>
+        public void UpdatePayout(int payoutIndex, bool isInAutoSpin, string machineType) { }
+    }
+}

@@ -1,0 +1,12 @@
+using System;
+
+namespace Wellezo.Poker.Slots.Common.UI
+{
+	[Serializable]
+	public partial class SlotsEnterSpinModePopupInfo : SlotsSpinModePopupInfo
+	{
+		public float displayTime;
+		public string title;
+		public string body;
+	}
+}

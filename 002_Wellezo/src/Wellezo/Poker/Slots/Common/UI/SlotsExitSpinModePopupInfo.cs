@@ -1,0 +1,13 @@
+using System;
+
+namespace Wellezo.Poker.Slots.Common.UI
+{
+	[Serializable]
+	public partial class SlotsExitSpinModePopupInfo : SlotsSpinModePopupInfo
+	{
+		public string lostTitle;
+		public string winTitle;
+		public string lostBody;
+		public string winBody;
+	}
+}

@@ -1,0 +1,7 @@
+namespace Wellezo.Poker.Slots.Common.UI
+{
+	public class SlotsUIConfig : SlotsBehavior
+	{
+		public SlotsMachineConfig machineConfig;
+	}
+}

@@ -1,0 +1,23 @@
+using UnityEngine;
+
+using Wellezo.Casino.Unity;
+using Wellezo.Casino.Unity.UI.Popups;
+using Wellezo.Poker.Slots.Common.Model;
+
+
+
+namespace Wellezo.Poker.Slots.Common.UI.States
+{
+	public partial class SlotsUISpinStoppingState : SlotsUIState
+	{
+		private const string Name = "SlotsUISpinStoppingState";
+
+		public override void OnEnter()
+		{
+		}
+
+		private void RemoveListeners()
+		{
+		}
+	}
+}

@@ -1,0 +1,41 @@
+using UnityEngine;
+using Wellezo.Casino.Platform.Network;
+using Wellezo.Casino.Platform.SmartFox;
+using Wellezo.Casino.Platform.SmartFox.Packets.Response;
+using Wellezo.Casino.StateMachine;
+using Wellezo.Casino.Utility;
+using Wellezo.Poker.Smartfox;
+using Wellezo.Poker.Table;
+using Wellezo.Poker.Unity.Table;
+
+namespace Wellezo.Poker.Smartfox.States
+{
+	public class AtTableState : State, IStateEventHandler
+	{
+		public new const string Name = "SFXAtTable";
+
+		public const int JumpSitCheckDelayMilliseconds = 3000;
+
+		public AtTableState(IGameAbstractionLayer game) : base(game)
+		{
+		}
+
+		override public void OnEnter()
+		{
+		}
+		
+		override public void OnExit()
+		{
+		}
+
+		public void Execute(State requestingState, string eventKey, object eventData)
+		{
+
+		}
+
+		public void OnJoinOk(string commandKey, ISmartFoxPacket packet)
+		{
+
+		}
+	}
+}

@@ -1,0 +1,12 @@
+namespace Wellezo.Poker.Table
+{
+	public enum PendingTableAction
+	{
+		NoSelection,
+		Fold,
+		CheckFold,
+		CheckOrCall,
+		CallAny,
+		AllIn
+	}
+}

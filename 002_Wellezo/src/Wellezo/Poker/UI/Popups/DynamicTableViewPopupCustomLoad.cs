@@ -1,0 +1,40 @@
+using Wellezo.Casino.Unity.UI.Popups;
+using UnityEngine;
+using Wellezo.Casino.Unity.UI;
+using Wellezo.Casino.Unity.UI.DynamicTable;
+
+namespace Wellezo.Poker.UI.Popups
+{
+	public class DynamicTableViewPopupCustomLoad : PopupCustomLoad
+	{
+		public DynamicTableDataSource dynamicTableDataSource;
+
+		private PopupCustomLoad.PopupLoaded customLoadCompleteCallback;
+		private GameObject currentPopupInstance = null;
+
+		public void Awake()
+		{
+		}
+
+		/// <summary>
+		/// Callback on each clean up when popup is fully completed to remove all event listeners and such
+		/// </summary>
+		public void OnDestroy()
+		{
+		}
+
+		/// <summary>
+		/// Start to handle what is specific to custom load for this popup - get a component of interest and start listening for a specific event 
+		/// and call the customLoadCompleteCallback once that happens to enable the popup and close the loading screen.
+		/// </summary>
+		/// <param name="popupInstance">Popup instance.</param>
+		/// <param name="popupLoaded">Popup loaded.</param>
+		public override void DoCustomLoad(GameObject popupInstance, PopupCustomLoad.PopupLoaded popupLoaded)
+		{
+		}
+
+		private void TableViewInitialized(DynamicViewDataSource dataSource)
+		{
+		}
+	}
+}

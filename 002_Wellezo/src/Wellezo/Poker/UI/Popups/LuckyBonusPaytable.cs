@@ -1,0 +1,32 @@
+using Wellezo.Casino.Unity;
+using Wellezo.Casino.Unity.Localization;
+using Wellezo.Casino.Unity.UI.Popups;
+using Wellezo.Casino.Utility;
+using Wellezo.Poker.Features.LuckyBonus;
+
+namespace Wellezo.Poker.UI.Popups
+{
+	public class LuckyBonusPaytable : Popup, ILocalizeDataSource
+	{
+		private const string LuckyBonusPayTableTitleKey = "slots.payout.main_title";
+		private const string MegaLuckyBonusPayTableTitleKey = "slots.payout.mega_lucky_bonus";
+
+		private LuckyBonusFeature luckyBonusFeature;
+
+		[UnityEngine.HideInInspector]
+		public int goldAmountSelected = LuckyBonus.DefaultGoldAmount;
+
+		[UnityEngine.HideInInspector]
+		public bool isMegaLuckyBonus;
+
+		/********************************************************
+		*                           Start
+		********************************************************/
+		/// <summary>
+		/// Use this for initialization
+		/// </summary>
+		public override void Start()
+		{
+		}
+	}
+}

@@ -1,0 +1,60 @@
+using UnityEngine;
+using Wellezo.Casino.FeatureFramework;
+using Wellezo.Casino.UI;
+using Wellezo.Casino.Unity.Localization;
+using Wellezo.Casino.Unity.UI.Popups;
+using Wellezo.Poker.Features.Shootout;
+using Behaviour = Wellezo.Casino.Unity.Behavior;
+
+namespace Wellezo.Poker.UI.Popups
+{
+	public class ShootoutPopup : global::Wellezo.Casino.Unity.UI.Popups.Popup
+	{
+		public GameObject button;
+		public GameObject shootoutInfoPanel;
+		public ButtonFSMDriver infoButtonDriver;
+		private const string TargetScreen = "ShootoutScreen";
+		/// <summary>
+		/// Popup data buttons - is returned with the popup.dismiss event.
+		/// </summary>
+		public const int SingleButtonClicked = 0;
+
+		private ShootoutFeature feature;
+		private int buttonPressed;
+
+		private void FeatureLoaded(Feature feature, string name, bool successful)
+		{
+		}
+		
+		/// <summary>
+		/// Intercepts the back button on Android
+		/// </summary>
+		public override void BackButtonPressed()
+		{
+
+		}
+
+		/// <summary>
+		/// Closes popup and returns single button clicked as parameter for the popup.dismiss event.
+		/// </summary>
+		public void OnButtonClick()
+		{
+		}
+
+		public void OnCancelClick()
+		{
+		}
+
+		public void OnPlayNow()
+		{
+		}
+		
+		public void OnBuyChips()
+		{
+		}
+
+		public override void OnDestroy()
+		{
+		}
+	}
+}

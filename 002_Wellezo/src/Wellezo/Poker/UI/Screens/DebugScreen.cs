@@ -1,0 +1,37 @@
+using Wellezo.Casino.Analytics;
+using Wellezo.Casino.Platform;
+using Wellezo.Casino.Unity.UI;
+using Wellezo.Casino.Unity.UI.Screens;
+using Wellezo.Casino.Unity.Flash;
+using Wellezo.Poker.Analytics;
+using Wellezo.Poker.Awards;
+using Wellezo.Poker.Unity.Table;
+using Wellezo.Poker.Zoom;
+using Wellezo.Poker.Zoom.LeaveReasons;
+using Wellezo.Poker.ZTrack;
+using Wellezo.Xcom.UI;
+using Wellezo.Xcom.UI.Zstrip;
+
+using UnityEngine;
+
+namespace Wellezo.Poker.UI.Screens
+{
+    [ScreenName("DebugScreen")]
+    public class DebugScreen : CasinoScreen
+    {
+        public const string Name = "DebugScreen";
+
+        public void EnableZTrack()
+        {
+            Service.Get<ZTrackTracker>().ZTrackLogToConsole = true;
+            Log.LogMessageTraceMsg("Debug Utilities: ZTrace set to Console log.");
+        }
+
+        public void DisableSmarthammer()
+        {
+            //This is not a true shut down but should continue to work for the current situation.
+            Log.LogMessageTraceMsg("Debug Utilities: SmartHammer launched and shutting down.");
+            Service.Get<SmartHammerManager>().IncentiveModeEnabled = false;
+        }
+    }
+}

@@ -1,0 +1,107 @@
+using Wellezo.Casino.Tracking;
+using Wellezo.Casino.Unity;
+using Wellezo.Casino.Unity.Audio;
+using Wellezo.Casino.Unity.UI.Popups;
+using Wellezo.Poker.Features.DailyDrip;
+using Wellezo.Poker.Features.HoleCardFake;
+using Wellezo.Casino.Utility;
+using Wellezo.Poker.Auth;
+using Wellezo.Poker.Features.TexasHoldem;
+using Wellezo.Poker.PurchaseFlow;
+using Wellezo.Poker.Tracking;
+using Wellezo.Poker.UI.Popups;
+using Wellezo.Poker.WalletPurchase;
+using UnityEngine;
+using Wellezo.Poker.ChipGifts;
+using Wellezo.Poker.Features;
+
+namespace Wellezo.Poker.UI.Screens
+{
+	public class GetChipsButton : Behavior
+	{
+		public const string GetChipsDestination = "BuyPage";
+		public const string GetChipsDestinationNoCustomizedSale = "BuyPageNoCustomizedSale";
+		public const string GetChipsDestinationForJump = "JumpBuyPage";
+		public const string ChipsPage = "chips";
+		public const string GoldPage = "gold";
+		public const string PurchaseCategoryKey = "purchaseCategory";
+		public const string ShouldOverlayKey = "shouldOverlay";
+
+		private const string BuyPagePopupName = "BuyPagePopup";
+		private const string BuyPagePopupNameForJump = "JumpBuyPagePopup";
+
+		public enum BadgeState
+		{
+			Free,
+			New,
+			Sale,
+			None,
+		}
+
+		public GameObject pillFree;
+		public GameObject pillNew;
+		public GameObject pillSale;
+		private DailyDripFeature dailyDripFeature;
+		private BadgeState currentBadgeState;
+
+		private bool isRequestingPopup;
+		private BuyPagePopup buyPagePopup;
+		private StatTimeTracker buyPageLoadingTimer;
+
+		public void Start()
+		{
+		}
+        
+		public void OnDestroy()
+		{
+		}
+
+		public void OnPress(bool isDown)
+		{
+		}
+
+		public void GenerateChipStorePopup()
+		{
+		}
+
+		private void DailyDripFeatureReady(Casino.FeatureFramework.Feature feature, string name, bool successful)
+		{
+		}
+
+		private void OnDailyDripUpdated(DailyDripFeature newData)
+		{
+		}
+
+		private void UpdateBadgeFromDailyDripData(DailyDripFeature feature)
+		{
+		}
+
+		public void ShowBuyPagePopup(string destination, object data)
+		{
+		}
+
+		private void CreateBuyPopupFromPrefabName(string prefabName, bool shouldOverlay, PopupFactory.PopupLoadedHandler popupLoadedHandler)
+		{
+		}
+        
+		private void CustomizedSalePopupLoaded(GameObject popup)
+		{
+		}
+
+		private void BuyPagePopupLoaded(GameObject popup)
+		{
+		}
+        
+		private void SetPillStates(bool isFreeActive, bool isNewActive, bool isSaleActive)
+		{
+		}
+
+		public void SetBadge(BadgeState state)
+		{
+		}
+
+		private void OnBuyPagePopupDismissed(Popup sender, PopupDismissedEventArgs e)
+		{
+		}
+	}
+}

@@ -1,0 +1,7 @@
+namespace Wellezo.Poker.UI.Screens
+{
+	public interface ICanSwapAnchors
+	{
+		void SetSeatManager(SeatManager manager);
+	}
+}

@@ -1,0 +1,14 @@
+using UnityEngine;
+
+using Wellezo.Casino.FeatureFramework;
+using Wellezo.Casino.LobbyManagement;
+using Wellezo.Poker.Features.FriendPresence;
+
+namespace Wellezo.Poker.UI
+{
+	public class ShowFriendListDependencyCheck : FeatureDependencyCheck
+	{
+		public override void Awake() {
+		}
+	}
+}

@@ -1,0 +1,40 @@
+using Wellezo.Casino.Unity;
+using Wellezo.Casino.Unity.UI;
+
+namespace Wellezo.Poker.UI.Tracking
+{
+	public class ButtonClickTracker: Behavior
+	{
+		#region inspector fields
+		public string counter;
+		public string value;
+		
+		//local variables that should persist between app versions
+		public string kingdom;
+		public string phylum;
+		public string classValue;
+		
+		//non-persistent local variables
+		public string family;
+		public string genus;
+		public string milestone;
+		public int sampleDenominator;
+		
+		//overrides (should be false other than in special cases)
+		public bool useAppVersionAsFamily;		
+		public bool useAuthFlowTracker;
+		#endregion
+
+		#region monobehavior methods
+		private void Start() 
+        {
+        }
+		#endregion
+
+		#region ZTrack stuff
+		public void OnClick() 
+        {
+        }
+		#endregion
+	}
+}

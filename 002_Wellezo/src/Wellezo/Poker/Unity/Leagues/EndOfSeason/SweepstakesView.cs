@@ -1,0 +1,164 @@
+using System.Collections.Generic;
+
+using UnityEngine;
+
+using Wellezo.Casino.FeatureFramework;
+using Wellezo.Casino.Unity;
+using Wellezo.Framework.Lib.Tracking;
+using Wellezo.Poker.Features.Leagues;
+using Wellezo.Zap.Platform;
+
+namespace Wellezo.Poker.Unity.Leagues.EndOfSeason
+{
+  public class SweepstakesView : Behavior
+  {
+    private const string EnterSweepstakesButtonTextKey = "enterSweepstakesButtonText";
+    private const string SubmitEmailButtonTextKey = "submitEmailButtonText";
+    private const string DoneButtonTextKey = "doneButtonText";
+    private const string UpdateButtonTextEvent = "UpdateButtonText";
+
+    public UIInput emailEntryField;
+    private int seasonIdForSweepstakes;
+    public UILabel headerLabel;
+    public UILabel subHeaderLabel;
+    public UILabel entryPointLabel;
+    public UILabel emailHeaderLabel;
+    public UILabel emailConfirmationHeaderLabel;
+    public UILabel emailConfirmationMessageLabel;
+    public UILabel finePrintLabel;
+
+    public PlayMakerFSM fsm;
+    private bool didLoadFeature;
+
+    private void Start()
+    {
+      FeatureManager.Instance.AddInitializationListener(LeaguesFeature.PrefabName, OnLeaguesFeatureInitialized);
+    }
+
+    private void OnDestroy()
+    {
+      FeatureManager.Instance.RemoveInitializationListener(LeaguesFeature.PrefabName, OnLeaguesFeatureInitialized);
+    }
+
+    public void OptInToSweepstakes()
+    {
+      fsm.SendEventSafe("HandleOptInSweepsRequest");
+
+      IListener listener = MainThreadListener.Instance()
+                                             .CreateRelativeDelayListener(1f);
+      listener.For(
+          delegate
+          {
+            string email = emailEntryField.value;
+            LeaguesFeature leaguesFeature = FeatureManager.Instance.GetFeatureByName(LeaguesFeature.PrefabName) as LeaguesFeature;
+
+            if (null != leaguesFeature)
+            {
+              leaguesFeature.SendOptInSweepstakesRequest(email);
+            }
+
+            fsm.SendEventSafe("HandleOptInSweepsResponse");
+          });
+
+      Dictionary<string, string> userDetails = new Dictionary<string, string>();
+
+      StatsManager.Instance.LogCount(StatsConfigUnity.LeaguesBoard, StatsConfigUnity.SweepstakesKingdom,
+                                     string.Empty, StatsConfigUnity.OptInSweepstakesPhylum, string.Empty,
+                                     StatsConfigUnity.ClickFamily, !string.IsNullOrEmpty(emailEntryField.value) ? StatsConfigUnity.SweepstakesRequestEmail : StatsConfigUnity.SweepstakesRequestSocial, userDetails);
+    }
+
+    public void OptOutOfSweepstakes()
+    {
+      fsm.SendEventSafe("HandleOptOutSweepsRequest");
+
+      IListener listener = MainThreadListener.Instance()
+                                             .CreateRelativeDelayListener(1f);
+      listener.For(
+          delegate
+          {
+            LeaguesFeature leaguesFeature = FeatureManager.Instance.GetFeatureByName(LeaguesFeature.PrefabName) as LeaguesFeature;
+
+            if (null != leaguesFeature)
+            {
+              leaguesFeature.SendOptOutSweepstakesRequest();
+            }
+          });
+
+      Dictionary<string, string> userDetails = new Dictionary<string, string>();
+
+      StatsManager.Instance.LogCount(StatsConfigUnity.LeaguesBoard, StatsConfigUnity.SweepstakesKingdom,
+                                     string.Empty, StatsConfigUnity.OptOutSweepstakesPhylum, string.Empty,
+                                     StatsConfigUnity.ClickFamily, string.Empty, userDetails);
+    }
+
+    // Called by the Feature when it is ready.
+    private void OnLeaguesFeatureInitialized(Feature genericFeature, string name, bool successful)
+    {
+      FeatureManager.Instance.RemoveInitializationListener(LeaguesFeature.PrefabName, OnLeaguesFeatureInitialized);
+
+      LeaguesFeature leaguesFeature = genericFeature as LeaguesFeature;
+
+      if (leaguesFeature != null)
+      {
+        leaguesFeature.GetOptInSweepsTextByEmail(0, AddButtonTexts);
+      }
+    }
+
+    private void AddButtonTexts(SweepstakesEosTexts sweepstakesEosTexts)
+    {
+      NOTNGUITween[] tweens = GetComponents<NOTNGUITween>();
+
+      foreach (NOTNGUITween tween in tweens)
+      {
+        const string delimiter = ".";
+        string[] nameSplit = tween.Name.Split('.');
+
+        if (nameSplit.Length == 2 && nameSplit[0] == name)
+        {
+          string listenerKey = nameSplit[1];
+          string triggerKey = tween.TriggerKey;
+
+          if (listenerKey == EnterSweepstakesButtonTextKey)
+          {
+            string buttonText = sweepstakesEosTexts.emailOptInButton ?? sweepstakesEosTexts.socialOptInButton;
+
+            if (!string.IsNullOrEmpty(triggerKey))
+            {
+              buttonText = string.Concat(triggerKey, delimiter, buttonText);
+            }
+
+            Interaction interaction = new Interaction(UpdateButtonTextEvent, buttonText);
+
+            tween.AddInteraction(interaction);
+          }
+          else if (listenerKey == SubmitEmailButtonTextKey)
+          {
+            string buttonText = (sweepstakesEosTexts.submitOptInRequestButton);
+
+            if (!string.IsNullOrEmpty(triggerKey))
+            {
+              buttonText = string.Concat(triggerKey, delimiter, buttonText);
+            }
+
+            Interaction interaction = new Interaction(UpdateButtonTextEvent, buttonText);
+
+            tween.AddInteraction(interaction);
+          }
+          else if (listenerKey == DoneButtonTextKey)
+          {
+            string buttonText = sweepstakesEosTexts.eosLetterDone ?? sweepstakesEosTexts.emailCaptureConfirmationButton;
+
+            if (!string.IsNullOrEmpty(triggerKey))
+            {
+              buttonText = string.Concat(triggerKey, delimiter, buttonText);
+            }
+
+            Interaction interaction = new Interaction(UpdateButtonTextEvent, buttonText);
+
+            tween.AddInteraction(interaction);
+          }
+        }
+      }
+    }
+  }
+}

@@ -1,0 +1,166 @@
+using UnityEngine;
+
+using Wellezo.Casino.FeatureFramework;
+using Wellezo.Casino.Unity;
+using Wellezo.Casino.Unity.UI;
+using Wellezo.Casino.Unity.UI.Popups;
+using Wellezo.Framework.Lib.Tracking;
+using Wellezo.Poker.Features.Leagues;
+using Wellezo.Poker.Unity.Leagues.EndOfSeason;
+using Wellezo.Poker.Unity.Leagues.Ftue;
+
+namespace Wellezo.Poker.Unity.Leagues
+{
+  public class LeaguesContainerPopup : Popup
+  {
+    [System.Serializable]
+    public class LeagueUserStatusToView
+    {
+      public LeaguesFeature.UserStatus userStatus;
+      public string prefabName;
+    }
+
+    public const string RewardsPopupDestination = "LeaguesRewardsInformation";
+    public const string RewardsPopupName = "Rewards_Sweeps";
+
+    public string startOfNewIntervalView;
+    public LeagueUserStatusToView[] views;
+    public Transform viewRoot;
+    public GameObject loadingSpinnerRoot;
+    public UILabel leaguePointsLabel;
+    public GameObject leagueRewardsRoot;
+
+    // The over all view that we are currently in.
+    private string currentViewPrefabName;
+
+    // The current page.
+    private GameObject currentView;
+
+    public override void Start()
+    {
+      FeatureManager.Instance.AddInitializationListener(LeaguesFeature.PrefabName, LeaguesFeatureInitialized);
+
+      DataMonitor.Instance.OpenView(LeaguesFeature.PrefabName);
+    }
+
+    public override void OnDestroy()
+    {
+      base.OnDestroy();
+
+      FeatureManager.Instance.RemoveInitializationListener(LeaguesFeature.PrefabName, LeaguesFeatureInitialized);
+
+      DataMonitor.Instance.CloseView(LeaguesFeature.PrefabName);
+    }
+
+    public void ClearView()
+    {
+      currentViewPrefabName = string.Empty;
+
+      if (null != currentView)
+      {
+        Destroy(currentView);
+      }
+    }
+
+    public void Refresh()
+    {
+      currentViewPrefabName = string.Empty;
+
+      OnViewLoaded(currentView);
+    }
+
+    private void LeaguesFeatureInitialized(Feature genericFeature, string name, bool successful)
+    {
+      FeatureManager.Instance.RemoveInitializationListener(LeaguesFeature.PrefabName, LeaguesFeatureInitialized);
+
+      LeaguesFeature leaguesFeature = genericFeature as LeaguesFeature;
+
+      loadingSpinnerRoot.SetActive(false);
+
+      if (null != leaguesFeature)
+      {
+        OnNewLeagueUserStatus(leaguesFeature.LeagueUserStatus);
+        OnBucketLeaderboardChanged();
+        leagueRewardsRoot.SetActive(true);
+
+        leaguesFeature.OnNewLeagueStatus.For(OnNewLeagueUserStatus);
+        leaguesFeature.GetBucketLeaderboard(true).OnScoreChanged.For(OnBucketLeaderboardChanged);
+        leaguesFeature.GetCurrentUserLeaguesInfo().OnScoreUpdateForSignificantIntervalEvent.For(OnBucketLeaderboardChanged);
+      }
+      else
+      {
+        leagueRewardsRoot.SetActive(false);
+        leaguePointsLabel.text = LocalizationManager.Instance.GetLocalizedText("leagues.leaguepoints.na");
+      }
+    }
+
+    private void OnNewLeagueUserStatus(LeaguesFeature.UserStatus userStatus)
+    {
+      LeagueUserStatusToView statusToView = null;
+
+      foreach (LeagueUserStatusToView status in views)
+      {
+        if (status.userStatus == userStatus)
+        {
+          statusToView = status;
+
+          break;
+        }
+      }
+
+      if (null != statusToView)
+      {
+        if (statusToView.prefabName != currentViewPrefabName)
+        {
+          currentViewPrefabName = statusToView.prefabName;
+
+          GameObject viewPrefab = PrefabManager.CreateAndCachePrefab(currentViewPrefabName);
+
+          viewPrefab.transform.parent = viewRoot;
+
+          viewPrefab.transform.localScale = Vector3.one;
+          viewPrefab.transform.localPosition = Vector3.zero;
+
+          OnViewLoaded(viewPrefab);
+        }
+      }
+    }
+
+    private void OnBucketLeaderboardChanged()
+    {
+      LeaguesFeature leaguesFeature = FeatureManager.Instance.GetFeatureByName(LeaguesFeature.PrefabName) as LeaguesFeature;
+
+      if (leaguesFeature != null)
+      {
+        string rank = leaguesFeature.GetBucketLeaderboard().UserInfo.Rank + 1 + "-" + leaguesFeature.GetBucketLeaderboard().Bucket.Size;
+
+        leaguePointsLabel.text = LocalizationManager.Instance.GetLocalizedText("leagues.leaguepoints.counterpart", rank, string.Empty);
+      }
+    }
+
+    private void OnViewLoaded(GameObject view)
+    {
+      if (null != view)
+      {
+        GameObject viewCopy = Instantiate(view) as GameObject;
+
+        viewCopy.transform.parent = viewRoot;
+
+        viewCopy.transform.localScale = Vector3.one;
+        viewCopy.transform.localPosition = Vector3.zero;
+
+        loadingSpinnerRoot.SetActive(false);
+      }
+    }
+
+    private void OnRewardsPopup(string destination, object data)
+    {
+      Close();
+    }
+
+    public void RewardsButtonPressed()
+    {
+      HandleClosePopup(OnRewardsPopup, LeaguesContainerPopup.RewardsPopupName);
+    }
+  }
+}

@@ -1,0 +1,187 @@
+using UnityEngine;
+
+using Wellezo.Casino.FeatureFramework;
+using Wellezo.Casino.LocalPush;
+using Wellezo.Casino.Slots.LocalPush;
+using Wellezo.Casino.Unity;
+using Wellezo.Poker.Features.Leagues;
+
+namespace Wellezo.Poker.Unity.Leagues
+{
+  public class LeaguesNotificationsScheduler : Behavior
+  {
+    private void Start()
+    {
+      FeatureManager.Instance.AddInitializationListener(LeaguesFeature.PrefabName, LeaguesFeatureInitialized);
+    }
+
+    private void OnDestroy()
+    {
+      FeatureManager.Instance.RemoveInitializationListener(LeaguesFeature.PrefabName, LeaguesFeatureInitialized);
+    }
+
+    private void LeaguesFeatureInitialized(Feature genericFeature, string name, bool successful)
+    {
+      FeatureManager.Instance.RemoveInitializationListener(LeaguesFeature.PrefabName, LeaguesFeatureInitialized);
+
+      LeaguesFeature leaguesFeature = FeatureManager.Instance.GetFeatureByName(LeaguesFeature.PrefabName) as LeaguesFeature;
+
+      if (null != leaguesFeature)
+      {
+        leaguesFeature.GetBucketLeaderboard().OnScoreChanged.For(OnBucketLeaderboardChanged);
+      }
+    }
+
+    private void OnBucketLeaderboardChanged()
+    {
+      CancelLocalNotificationPacket cancelLocalNotification = new CancelLocalNotificationPacket(LeaguesNotificationData.NotificationName);
+      SmartfoxClient.Instance.SendPacket(cancelLocalNotification);
+
+      LeaguesFeature leaguesFeature = FeatureManager.Instance.GetFeatureByName(LeaguesFeature.PrefabName) as LeaguesFeature;
+
+      if (null != leaguesFeature)
+      {
+        if (leaguesFeature.GetCurrentPlayerRank() >= 1)
+        {
+          if (leaguesFeature.LeagueUserStatus == LeaguesFeature.UserStatus.NewSeasonVet)
+          {
+            ScheduleMidWeekLocalNotification();
+          }
+          else
+          {
+            ScheduleMidWeekLocalNotification();
+          }
+        }
+        else
+        {
+          if (leaguesFeature.LeagueUserStatus == LeaguesFeature.UserStatus.NewSeasonVet)
+          {
+            ScheduleMidWeekLocalNotification();
+          }
+          else
+          {
+            ScheduleMidWeekLocalNotification();
+          }
+        }
+      }
+    }
+
+    private void ScheduleEndOfIntervalLocalNotification()
+    {
+      LeaguesFeature leaguesFeature = FeatureManager.Instance.GetFeatureByName(LeaguesFeature.PrefabName) as LeaguesFeature;
+      IBucket bucket = leaguesFeature.GetBucketLeaderboard();
+      int currentRank = bucket.UserInfo.Rank + 1;
+      string promoteDemoteKey = string.Empty;
+      string rank = currentRank + "-" + bucket.Size;
+      float endTime = leaguesFeature.SecondsRemainingInInterval;
+
+      if (leaguesFeature.LeagueUserStatus == LeaguesFeature.UserStatus.NewSeasonVet || leaguesFeature.LeagueUserStatus == LeaguesFeature.UserStatus.NewSeasonRookie)
+      {
+        promoteDemoteKey = "endOfIntervalNew";
+      }
+      else
+      {
+        if (currentRank <= bucket.PromotionZoneSize)
+        {
+          promoteDemoteKey = "endOfIntervalPromote";
+        }
+        else if (currentRank >= (bucket.Size - (bucket.DemotionZoneSize - 1)))
+        {
+          promoteDemoteKey = "endOfIntervalDemote";
+        }
+        else
+        {
+          promoteDemoteKey = "endOfIntervalMiddle";
+        }
+      }
+
+      string placeLocText = LocalizationManager.Instance.GetLocalizedText(promoteDemoteKey, rank, currentRank.ToString());
+
+      LocalNotificationData leaguesNotificationData = new LeaguesNotificationData(placeLocText, TimeSpanEx.CreateFromSeconds(endTime));
+
+      WellezoLocalPushManager.Instance.ScheduleLocalNotification(leaguesNotificationData);
+    }
+
+    private void ScheduleMidWeekLocalNotification()
+    {
+      LeaguesFeature leaguesFeature = FeatureManager.Instance.GetFeatureByName(LeaguesFeature.PrefabName) as LeaguesFeature;
+      IBucket bucket = leaguesFeature.GetBucketLeaderboard();
+      int currentRank = bucket.UserInfo.Rank + 1;
+      string promoteDemoteKey = string.Empty;
+      string rank = currentRank + "-" + bucket.Size;
+      float endTime = leaguesFeature.SecondsRemainingInInterval / 2.0f;
+
+      if (leaguesFeature.LeagueUserStatus == LeaguesFeature.UserStatus.NewSeasonVet || leaguesFeature.LeagueUserStatus == LeaguesFeature.UserStatus.NewSeasonRookie)
+      {
+        promoteDemoteKey = "midWeekNew";
+      }
+      else
+      {
+        if (currentRank <= bucket.PromotionZoneSize)
+        {
+          promoteDemoteKey = "midWeekPromote";
+        }
+        else if (currentRank >= (bucket.Size - (bucket.DemotionZoneSize - 1)))
+        {
+          promoteDemoteKey = "midWeekDemote";
+        }
+        else
+        {
+          promoteDemoteKey = "midWeekMiddle";
+        }
+      }
+
+      string placeLocText = LocalizationManager.Instance.GetLocalizedText(promoteDemoteKey, rank, currentRank.ToString());
+      LeaguesNotificationData leaguesNotificationData = new LeaguesNotificationData(placeLocText, TimeSpanEx.CreateFromSeconds(endTime));
+
+      WellezoLocalPushManager.Instance.ScheduleLocalNotification(leaguesNotificationData);
+    }
+
+    private void ScheduleComeBackLocalNotification()
+    {
+      TimeSpanEx comeBackTime = TimeSpanEx.CreateFromSeconds(60 * 60 * 8);
+
+      string comeBackText = LocalizationManager.Instance.GetLocalizedText("comeBack");
+
+      LocalNotificationData leaguesNotificationData = new LeaguesNotificationData(comeBackText, comeBackTime);
+
+      WellezoLocalPushManager.Instance.ScheduleLocalNotification(leaguesNotificationData);
+    }
+
+    private void ScheduleEndOfSeasonLocalNotification()
+    {
+      LeaguesFeature leaguesFeature = FeatureManager.Instance.GetFeatureByName(LeaguesFeature.PrefabName) as LeaguesFeature;
+      IBucket bucket = leaguesFeature.GetBucketLeaderboard();
+      int currentRank = bucket.UserInfo.Rank + 1;
+      string promoteDemoteKey = string.Empty;
+      string rank = currentRank + "-" + bucket.Size;
+      float endTime = leaguesFeature.SecondsRemainingInInterval;
+
+      if (leaguesFeature.LeagueUserStatus == LeaguesFeature.UserStatus.NewSeasonVet || leaguesFeature.LeagueUserStatus == LeaguesFeature.UserStatus.NewSeasonRookie)
+      {
+        promoteDemoteKey = "endOfSeasonNew";
+      }
+      else
+      {
+        if (currentRank <= bucket.PromotionZoneSize)
+        {
+          promoteDemoteKey = "endOfSeasonPromote";
+        }
+        else if (currentRank >= (bucket.Size - (bucket.DemotionZoneSize - 1)))
+        {
+          promoteDemoteKey = "endOfSeasonDemote";
+        }
+        else
+        {
+          promoteDemoteKey = "endOfSeasonMiddle";
+        }
+      }
+
+      string placeLocText = LocalizationManager.Instance.GetLocalizedText(promoteDemoteKey, rank, currentRank.ToString());
+
+      LocalNotificationData leaguesNotificationData = new LeaguesNotificationData(placeLocText, TimeSpanEx.CreateFromSeconds(endTime));
+
+      WellezoLocalPushManager.Instance.ScheduleLocalNotification(leaguesNotificationData);
+    }
+  }
+}

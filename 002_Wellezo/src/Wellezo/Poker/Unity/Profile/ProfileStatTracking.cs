@@ -1,0 +1,18 @@
+using Wellezo.Casino.Unity;
+using Wellezo.Casino.Utility;
+using Wellezo.Framework.Tracking.Unity3D;
+using Wellezo.Poker.Unity;
+
+namespace Wellezo.Poker.Unity.Profile
+{
+    public class ProfileStatTracking
+    {
+        public ProfileStatTracking()
+        {
+        }
+
+        public static void TrackBuddyChipGiftButton(bool isButtonShowing)
+        {
+        }
+    }
+}

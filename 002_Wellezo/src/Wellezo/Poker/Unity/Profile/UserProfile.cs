@@ -1,0 +1,286 @@
+using System;
+using System.Collections.Generic;
+using UnityEngine;
+
+using Wellezo.Casino.Auth;
+using Wellezo.Casino.Core.App;
+using Wellezo.Casino.Core.Service;
+using Wellezo.Casino.FacebookSupport;
+using Wellezo.Casino.FeatureFramework;
+using Wellezo.Casino.FriendManagement;
+using Wellezo.Casino.Hydra;
+using Wellezo.Casino.Hydra.DataTransfer.ObjectModel;
+using Wellezo.Casino.Messaging;
+using Wellezo.Casino.Network;
+using Wellezo.Casino.Platform;
+using Wellezo.Casino.Platform.DataStore;
+using Wellezo.Casino.Unity;
+using Wellezo.Casino.Unity.UI;
+using Wellezo.Casino.Unity.UI.Popups;
+using Wellezo.Casino.Unity.UI.ZAnimation;
+using Wellezo.Casino.Utility;
+using Wellezo.FacebookSupport;
+using Wellezo.Poker.Config;
+using Wellezo.Poker.Features.BuddyRequests;
+using Wellezo.Poker.Network;
+using Wellezo.Poker.Player;
+
+using ECP;
+
+namespace Wellezo.Poker.Unity.Profile
+{
+    /// <summary>
+    /// UserProfile
+    /// </summary>
+    [CasinoFeature("UserProfile", 0u)]
+    public class UserProfile : InstantFeature
+    {
+        public const string Name = "UserProfile";
+        public const string Channel = "UserProfile";
+
+        public const uint DefaultNextLevel = 0;
+
+        public const string NameKey =               "name";
+        public const string ZidKey =                "zid";
+        public const string UidKey =                "uid";
+        public const string SnidKey =               "snid";
+        
+        public const string XpLevelKey =            "xpLevel";
+        public const string XpTitleKey =            "xpTitle";
+        public const string LevelNumberColonLevelNameKey = "levelNumberAndLevelName";
+        public const string XpToNextLevelKey =      "xpToNextLevel";
+        public const string LevelForNextTitleKey =  "levelForNextTitle";
+        public const string ChipRewardForNextLevel = "chipRewardForNextLevel";
+
+        public const string BuddyCountKey =         "buddies";
+
+        public const string StatsKey =              "stats";
+        public const string CompareStatsKey =       "stats2";
+        public const string HandsPlayedKey =        "hands_played";
+        public const string HandsWonKey =           "hands_won";
+        public const string BestHandKey =           "best_hand";
+        public const string BestHandNameKey =       "bestHandName";
+        public const string BestHandCardsKey =      "bestHandCards";
+        public const string BiggestPotWonKey =      "biggest_pot";
+
+        // SFS request data key for UserProfile requests.
+        public const string DataKey =               "userProfile";
+
+        public const string PicUrlKey =             "profile_pic";
+        public const string ProfileTypeKey =        "profileType";
+        public const string ProfileTypeSelfKey =    "profileTypeSelf";
+        public const string ProfileTypeOtherKey =   "profileTypeOther";
+        public const string ProfileTypeBuddyKey =   "profileTypeBuddy";
+        public const string ProfileTypePendingBuddyKey = "profileTypePendingBuddy";
+        public const string ProfileTypeOpponentKey = "profileTypeOpponent";
+        public const string IsAtTableKey =          "atTable";
+        public const string IsBuddyRemovableKey =   "isBuddyRemovable";
+
+        // Localization keys
+        private const string XpToNextLevelLocKey = "playerProfile.xpToNextLevel";
+        private const string LevelNumberColonLevelNameLocKey = "playerProfile.levelNumberAndLevelName";
+
+        private const string ShowStatsPopupDestination = "ShowStatsComparison";
+        private const string CompareStatsPopupName = "CompareStatsPopup";
+        private const string FullScreenProfilePopupName = "ProfilePopup";
+        private const string HalfScreenProfilePopupName = "SideProfilePopup";
+
+        private const string LargeProfilePicUrlKey = "profile_pic_large";
+
+        /// <summary>
+        /// Delegate for a callback being invoked by the profile cache.
+        /// </summary>
+        private delegate void CacheRequestCallback(CheckableDictionary data);
+        
+        // The different types of profile showings the user might do
+        public enum ProfileType
+        {
+            Self,
+            SnFriend,
+            Buddy,
+            Rival,
+            Opponent,
+            PendingBuddy
+        }
+
+        // The index for the best hand
+        private const int BestHandNameIndex = 0;
+        private const int BestHandCardsIndex = 1;
+
+        private PlayMakerFSM profilePopupFsm;
+        private FriendListFeature friendList;
+
+        private bool useNewProfile = false;
+
+        private BasicDataCache userDataCache = null;
+
+        private CacheRequestCallback inflightCacheRequestCallback = null;
+
+        private string zidOfCurrentInflightRequest = string.Empty;
+        private BasicDataCache.DataRetreivalHandler inflightDataStoreRequest = null;
+
+        private CheckableDictionary currentProfileData = null;
+        private CheckableDictionary currentCompareData = null;
+
+        private bool isBuddyRequestFinished = true;
+        private Popup currentPopup = null;
+        private bool isAjaxRequestFinished = true;
+
+        private bool alreadyDisplayingProfile = false;
+
+        public Snid sn             { get; private set; }
+        public Uid uid             { get; private set; }
+        public int avatarId        { get; private set; }
+        public string playerName   { get; private set; }
+        public string pictureUrl      { get; private set; }
+        public string largePictureUrl { get; private set; }
+        public string totalChips   { get; private set; }
+        public uint xpLevel        { get; private set; }
+        public long xp             { get; private set; }
+        public long xpLevelEnd     { get; private set; }
+        public string xpTitle      { get; private set; }
+        public uint levelForNextTitle { get; private set; }
+        public long chipRewardForNextLevel { get; private set; }
+        public uint buddyCount     { get; private set; }
+
+        public ulong handsPlayed     { get; private set; }
+        public ulong handsWon        { get; private set; }
+
+        public ulong biggestPotWon   { get; private set; }
+
+        // Results
+        public string bestHandName { get; private set; }
+        public List<Card> bestHandCards { get; private set; }
+
+        public ProfileType profileType { get; private set; }
+        public bool isBuddyRemovable { get; private set; }
+
+        #region Feature Lifecycle (Shutdown)
+
+        /// <summary>
+        /// Dispose this feature
+        /// </summary>
+        protected override void Dispose(bool disposed)
+        {
+        }
+
+        #endregion
+
+        #region Public Methods       
+        /// <summary>
+        /// Starts the request for the user profile for the current player.
+        /// </summary>
+        public void ShowProfileForSelf()
+        {
+        }
+
+        private void HandleFailedUserProfileRequest(AjaxResponse response)
+        {
+        }
+
+        private void HandleSuccessfulUserProfileRequest(AjaxResponse response)
+        {
+        }
+       
+        /// <summary>
+        /// Load the profile for another user
+        /// </summary>
+        public void ShowProfileForUser(Snid snid, Uid uid, PlayerData player)
+        {
+        }
+        #endregion
+
+        #region Private Methods
+
+        private void PopulateFullscreenProfilePopup(GameObject popup)
+        {
+        }
+
+        private void PopulateHalfScreenProfilePopup(GameObject popup)
+        {
+        }
+
+        private void SetTypeForProfilePopupFsm()
+        {
+        }
+
+        private void BuddyRequestFeatureLoaded(Feature genericFeature, string name, bool successful)
+        {
+        }
+
+        private void CreatePopup()
+        {
+        }
+               
+        private void CreateStatsCompareDestinationHandler(string destination, object data)
+        {
+        }
+
+        private void StatsCompareRequestComplete(CheckableDictionary data)
+        {            
+        }
+
+        private void CreateStatsPopup()
+        {
+        }
+
+        private void PopulateStatsPopup(GameObject popup)
+        {            
+        }
+
+        public void InvalidateCacheForZid(string zidString)
+        {
+        }
+
+        private void OnProfileRequestComplete(CheckableDictionary data)
+        {
+        }        
+
+        private void GetFromDataStore(string zidString, CacheRequestCallback callback)
+        {
+        }
+
+        private void OnDataRetrievedFromDataStore(string zidString, object data)
+        {
+        }
+
+        private void GetDataFromEndpoint(string zidString, BasicDataCache.DataRetreivalHandler callback)
+        {
+        }
+
+        private void HandleSuccessfulEndpointResponse(AjaxResponse response)
+        {           
+        }
+
+        private void HandleFailedEndpointResponse(AjaxResponse response)
+        {            
+        }
+        #endregion
+
+        #region User Profile Image Methods
+        private void RegisterForUserProfilePictureChanged()
+        {
+        }
+
+        private void UnregisterForUserProfilePictureChanged()
+        {
+        } 
+
+        private void HandleProfilePictureChanged(UserData userData, string propertyName, string oldValue, string newValue)
+        {
+        }
+
+        private void HandleScreenChange(string fromScreen, string toScreen)
+        {
+        }
+        #endregion
+
+        public void SetAlreadyDisplayingProfile(bool alreadyDisplaying)
+        {
+        }
+
+        public void ProfilePopupDismissed(Popup sender, PopupDismissedEventArgs e)
+        {
+        }
+    }
+}

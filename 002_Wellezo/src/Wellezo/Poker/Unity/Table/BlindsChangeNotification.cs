@@ -1,0 +1,28 @@
+using UnityEngine;
+
+using Wellezo.Casino.Unity;
+using Wellezo.Casino.Unity.UI.Popups;
+using Wellezo.Casino.User;
+using Wellezo.Casino.Utility;
+using Wellezo.Framework.Tracking.Unity3D;
+
+namespace Wellezo.Poker.Unity.Table
+{
+    public class BlindsChangeNotification : Behavior
+    {
+        [SerializeField]
+        private string blindsChangeLocalizationKey;
+        [SerializeField]
+        private string blindsChangePopupName;
+
+        public BlindsChangeNotification()
+        {
+        }
+
+        #region Public Methods
+        public void ShowBlindsChangeBanner(int smallBlind, int bigBlind)
+        {
+        }
+        #endregion
+    }
+}

@@ -1,0 +1,11 @@
+using Wellezo.Poker.Messaging;
+
+namespace Wellezo.Poker.Unity.Table
+{
+	public interface ITableGreetingReceiver
+	{
+		void DisplayTableGreetingText(bool displayed);
+
+		void SetTableGreetingText(string text);
+	}
+}

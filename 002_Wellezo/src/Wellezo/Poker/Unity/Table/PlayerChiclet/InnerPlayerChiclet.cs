@@ -1,0 +1,146 @@
+using UnityEngine;
+using Wellezo.Casino.FeatureFramework;
+using Wellezo.Casino.Unity;
+using Wellezo.Casino.Unity.ObjectPool;
+using Wellezo.Casino.Unity.StateMachines;
+using Wellezo.Casino.User;
+using Wellezo.Casino.Utility;
+using Wellezo.Framework.Tracking.Unity3D;
+using Wellezo.Poker.Features.Tournaments;
+using Wellezo.Poker.Table;
+using Wellezo.Poker.UI.Screens;
+using Wellezo.Poker.Unity.Profile;
+
+using Logger = Wellezo.Casino.Logging.Logger;
+
+namespace Wellezo.Poker.Unity.Table.PlayerChiclet
+{
+    public class InnerPlayerChiclet : SeatNumberListener, IPoolable
+    {
+        // FSM event
+        private const string CardsLoadedFsmEvent = "CARD_PREFABS_LOADED";
+        private const int NumberOfCardsToLoad = 2; // Left and Right
+
+        public PlayMakerFSM finiteStateMachine;
+        public GameObject leftCardAnchor;
+        public GameObject rightCardAnchor;
+        public GameObject picture;
+        public ChicletProfilePicture profilePicture;
+        public FeatureDependentPrefabLoader statsLoader;
+
+        [SerializeField]
+        public FadeableWidgetGroup fadeableWidgetGroup;
+
+        private int seatNumber;
+        private bool isTryingToDisplayStats = false;
+        private BaseChicletStats stats;
+        private CardSprite leftCardSprite;
+        private CardSprite rightCardSprite;
+        private int cardsLoaded;
+
+        [SerializeField]
+        private GameObject unreachableProtectOverlay;
+
+        public InnerPlayerChiclet()
+        {
+        }
+
+        #region Unity API
+
+        private void Awake()
+        {
+        }
+
+        private void Start()
+        {
+        }
+
+        private void OnDestroy()
+        {
+        }
+        #endregion
+
+        #region SeatNumberListener API
+        public override void SetSeatNumber(int seatNumber)
+        {
+        }
+        #endregion
+
+        #region Callbacks
+
+        private void OnCardLoaded(GameObject prefabLoaded)
+        {
+        }
+
+        public void CheckIfCardsAreLoaded()
+        {
+        }
+
+        public void SetIsUnderUnreachableProtect(bool enabled)
+        {
+        }
+
+        private void OnCardsLoaded()
+        {
+        }
+
+        private void OnStatsLoaded(GameObject statsObject)
+        {
+        }
+
+        /// <summary>
+        /// A tap is detected when a finger briefly starts touching the collider attached to this game object
+        /// </summary>
+        private void OnPress(bool isDown)
+        {
+        }
+
+        private void RetrievedProfileFeature(Feature feature, string name, bool successful)
+        {
+        }
+        #endregion
+
+        #region Helpers
+
+        public void OnShowPlayerStats()
+        {
+        }
+
+        public void OnShowPlayerPicture()
+        {
+        }
+
+        public void OnShowHoleCards()
+        {
+        }
+
+        private void SetHoleCardVisibility(bool showHoleCards)
+        {
+        }
+
+        private void OnSelectIntEvents(string eventName, string varName, int val, CheckableDictionary data)
+        {
+        }
+        #endregion
+
+        #region IPoolable methods
+        public void OnRetrievedFromPool()
+        {
+        }
+
+        public void OnReturnedToPool()
+        {
+        }
+        #endregion
+
+        #region Tracking
+        private void TrackOtherProfileClick()
+        {
+        }
+
+        private void TrackSelfProfileClick()
+        {
+        }
+        #endregion
+    }
+}

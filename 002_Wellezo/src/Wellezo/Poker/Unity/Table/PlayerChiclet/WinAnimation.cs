@@ -1,0 +1,23 @@
+using Wellezo.Casino.Unity;
+using Wellezo.Casino.Unity.UI.Popups;
+using Wellezo.Framework.Distribution.Configuration;
+using Wellezo.Poker.Analytics;
+using UnityEngine;
+
+namespace Wellezo.Poker.Unity.Table.PlayerChiclet
+{
+	public class WinAnimation : Behavior
+	{
+        public Animation[] animations;
+        public ParticleSystem[] particleSystems;
+        public string[] masterAudioSoundGroups;
+
+        public void Play()
+        {
+        }
+
+        public void Stop()
+        {
+        }
+	}
+}

@@ -1,0 +1,10 @@
+namespace Wellezo.Poker.Unity.Table
+{
+	public enum ReconnectCase
+	{
+		SameTableStillSeated,
+		SameTableStillStanding,
+		SameTableStoodUp,
+		NewTable
+	}
+}

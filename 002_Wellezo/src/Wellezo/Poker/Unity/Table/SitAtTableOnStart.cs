@@ -1,0 +1,145 @@
+using UnityEngine;
+using Wellezo.Casino.Platform.SmartFox;
+using Wellezo.Casino.Platform.SmartFox.Packets;
+using Wellezo.Casino.Smartfox;
+using Wellezo.Casino.Unity;
+using Wellezo.Casino.Unity.UI;
+using Wellezo.Casino.Unity.UI.Popups;
+using Wellezo.Casino.Utility;
+using Wellezo.Casino.FeatureFramework;
+using Wellezo.Poker.Features.Zoom;
+using Wellezo.Poker.Player;
+using Wellezo.Poker.RoomList;
+using Wellezo.Poker.Smartfox.Packets;
+using Wellezo.Poker.Smartfox.Packets.Request;
+using Wellezo.Poker.Smartfox.Packets.Response;
+using Wellezo.Poker.Unity.UI;
+using Wellezo.Poker.Unity.UI.Controllers;
+using UnreachableMessages = Wellezo.Casino.Platform.SmartFox.Packets.Response.UserUnderUnreachableProtect;
+
+namespace Wellezo.Poker.Unity.Table
+{
+    public class SitAtTableOnStart : Behavior
+    {
+        public const int AnyAvailableSeat = -1;
+        
+        public IScreen myScreen;
+        private PokerTableFeature pokerTableFeature;
+        private bool screenLoaded = false;
+        private TableResponses tableResponseHandler = new TableResponses();
+
+        private void Start()
+        {
+            StartCoroutine(FeatureRegistry.GetFeature<ServerConfigurationFeature>(ServerConfigurationFeature.LoadFeature(), OnTableFeatureLoaded));
+
+            // Listen for new Smartfox Session; when we're reconnected we usually want to sit at the table again
+            ApplicationMonoBehaviour.sessionMgr.newSessionEvent += OnNewSmartfoxSession;
+        }
+
+        private void OnTableFeatureLoaded(Feature feature, string name, bool successful)
+        {
+            if (cachedComponent != null)
+            {
+                cachedComponent.enabled = true;
+            }
+
+            StartCoroutine(FeatureRegistry.GetFeature<PokerTableFeature>(PokerTableFeature.LoadFeature(), OnShootoutFeatureLoaded));
+        }
+
+        private void OnShootoutFeatureLoaded(Feature feature, string name, bool successful)
+        {
+            pokerTableFeature = (PokerTableFeature)feature;
+            pokerTableFeature.RegisterCommand(ResponseCommands.SitInCommand, this.OnJoinOk);
+            pokerTableFeature.RegisterCommand(ResponseCommands.UnreachableProtectTableReconnect, (string commandKey, ISmartFoxPacket packet) => OnReconnectAfterUnreachableProtect(new UnreachableProtectTableReconnectInfo((JoinOkPacket)packet)));
+        }
+
+        private void OnDestroy()
+        {
+            if (pokerTableFeature != null)
+            {
+                pokerTableFeature.UnregisterCommand(ResponseCommands.SitInCommand, this.OnJoinOk);
+            }
+
+            ApplicationMonoBehaviour.sessionMgr.newSessionEvent -= OnNewSmartfoxSession;
+        }
+
+        public void ScreenLoaded()
+        {
+            screenLoaded = true;
+            SitAtTable();
+        }
+
+        #region Packet handlers
+
+        void OnJoinOk(string commandKey, ISmartFoxPacket packet)
+        {
+            UnreachableProtectTableReconnectInfo reconnectInfo = new UnreachableProtectTableReconnectInfo((JoinOkPacket)packet);
+            OnReconnectAfterUnreachableProtect(reconnectInfo);
+        }
+
+        void OnReconnectAfterUnreachableProtect(UnreachableProtectTableReconnectInfo reconnectInfo)
+        {
+            if (reconnectInfo.reachable)
+            {
+                tableResponseHandler.OnSitDown(reconnectInfo.tableId, reconnectInfo.isTournamentHand, reconnectInfo.tournProps, -1, new UserInfo(), reconnectInfo.currentTurnZid, reconnectInfo.turn, reconnectInfo.timerValue, reconnectInfo.smallBlind, reconnectInfo.dealerPosition, reconnectInfo.communityCards, reconnectInfo.pot, reconnectInfo.subPots, reconnectInfo.winners, reconnectInfo.isRestAfterHand, reconnectInfo.isShowDown, reconnectInfo.queuePosition, reconnectInfo.roundId, reconnectInfo.muckSuccess, reconnectInfo.playerGestureData, reconnectInfo.players);
+            }
+        }
+
+        private void OnPlayerUnderUnreachableProtect(PlayerData player, UnreachableMessages.Reason reason)
+        {
+            if (reason == UnreachableMessages.Reason.CHAIR_REASSIGNED)
+                ReSitAtTableAfterUP();
+        }
+
+        #endregion
+
+        void ReSitAtTableAfterUP()
+        {
+            TableFeature tableFeature = (TableFeature)FeatureRegistry.GetTableFeature(gameObject);
+
+            ApplicationMonoBehaviour.modalStackController.BlockRequestForModalInput(this);
+
+            // revert back to joining a table, don't pass on the table guid from reconnect info
+            tableFeature.SendJoin();
+            tableFeature.RegisterSuccessCommand(ResponseCommands.SitInCommand, delegate(string commandKey, ISmartFoxPacket packet)
+            {
+                ApplicationMonoBehaviour.modalStackController.UnblockRequestForModalInput(this);
+            });
+        }
+
+        /// <summary>
+        /// Tell all other components that we're ready to start playing.
+        /// </summary>
+        void SitAtTable()
+        {
+            if (!screenLoaded)
+            {
+                return;
+            }
+            
+            TableFeature tableFeature = (TableFeature)FeatureRegistry.GetTableFeature(gameObject);
+            if(tableFeature.HasJoinUrl()){
+                
+                PokerZoomFeature zoomFeature = FeatureRegistry.GetFeature<PokerZoomFeature>(gameObject);
+                zoomFeature.RegisterJoinScreenrefeshCommand(() => {
+                    tableFeature.SendJoin();
+                    zoomFeature.UnregisterJoinScreenrefeshCommand();
+                });
+                
+                zoomFeature.SendGetJoinMetaRequest();
+
+            }else{
+                tableFeature.SendJoin();
+            }
+
+        }
+
+        void OnNewSmartfoxSession(SmartfoxSession oldSession, SmartfoxSession newSession)
+        {
+            if (!pokerTableFeature.CommandRegistered(ResponseCommands.SitInCommand, this.OnJoinOk))
+            {
+                pokerTableFeature.RegisterCommand(ResponseCommands.SitInCommand, this.OnJoinOk);
+            }
+        }
+    }
+}

@@ -1,0 +1,163 @@
+using System;
+using System.Collections.Generic;
+using UnityEngine;
+using Wellezo.Casino.FeatureFramework;
+using Wellezo.Casino.Unity;
+using Wellezo.Casino.Unity.UI;
+using Wellezo.Casino.Unity.UI.DynamicTable;
+using Wellezo.Casino.Utility;
+using Wellezo.Poker.Analytics;
+using Wellezo.Poker.Features.Gifts;
+using Wellezo.Poker.Features.TableGifts;
+using Wellezo.Poker.Unity.UI;
+using Wellezo.Poker.Features.TableGiftsWithZoom;
+using Wellezo.Poker.Features.Zoom;
+using Wellezo.Poker.UserData;
+using Wellezo.Casino.Platform.SmartFox.Packets.Parsers;
+using Wellezo.Poker.Features.TableGifts.Smartfox;
+using Wellezo.Casino.Platform.SmartFox.Packets.Response;
+using Wellezo.Casino.Platform.SmartFox;
+using Wellezo.Poker.Smartfox.Packets.Response;
+
+
+namespace Wellezo.Poker.Unity.Table.TableGift
+{
+    public class TableGiftsDataSource : DynamicTableDataSource
+    {
+        public const string GiftImageKey = "giftImage";
+        public const string GiftImageCacheStrategyKey = "giftImageCacheStrategy";
+        public const string GiftNameKey = "giftName";
+        public const string GiftPriceKey = "giftPrice";
+        public const string GiftPriceRawKey = "giftPriceRaw";
+        public float cellBufferRatio;
+        public UIScrollView scrollView;
+        public string cellPrefabName;
+        public int numberOfColumns;
+
+        private List<GiftInfo> giftInfoList;
+        private List<GiftInfo> popularGiftList = null;
+        private List<GiftInfo> allGiftList = null;
+        private int selectedGiftIndex;
+
+        public delegate void GiftSelectionEvent(GiftInfo selectedGift);
+        public delegate void GiftDeSelectionEvent(GiftInfo deselectedGift);
+      
+        private GiftSelectionEvent giftSelectionEvent;
+        private GiftDeSelectionEvent giftDeSelectionEvent;
+       
+        public event GiftSelectionEvent giftSelected
+        {
+            add
+            {
+                giftSelectionEvent += value;
+            }
+            remove
+            {
+                giftSelectionEvent -= value;
+            }
+        }
+       
+        public event GiftDeSelectionEvent giftDeselected
+        {
+            add
+            {
+                giftDeSelectionEvent += value;
+            }
+
+            remove
+            {
+                giftDeSelectionEvent -= value;
+            }
+        }
+
+        private void Start()
+        {
+            if (PokerTableFeature.GetFeature() != null)
+            {
+                StartCoroutine(FeatureRegistry.GetFeature<TableGiftsFeature>(TableGiftsFeature.LoadFeature(), TableGiftsFeatureReady));
+            }
+        }
+
+        private void OnDestroy()
+        {
+        }
+
+        private void TableGiftsFeatureReady(Feature feature, string name, bool successful)
+        {
+            if (successful)
+            {
+                InitializeCategoryLists();
+            }
+        }
+
+        private void InitializeCategoryLists()
+        {
+            if ((giftInfoList == null) || (giftInfoList.Count == 0))
+            {
+                return;
+            }
+
+            popularGiftList = giftInfoList.FindAll(delegate (GiftInfo info)
+            {
+                return info.popular == true;
+            });
+            allGiftList = giftInfoList.FindAll(delegate (GiftInfo info)
+            {
+                return !info.giftId.Contains(PokerShoutoutShopData.PremiumItemData.identifier);
+            });
+        }
+
+        public override void HandleCellsSelected(HashSet<int> cellIndices)
+        {
+            GiftInfo selectedGift = giftInfoList[GetApplicationCellIndex(selectedGiftIndex)];
+            if (selectedGift == null)
+            {
+                return;
+            }
+
+            //SEND a GiftSelectionEvent
+            //Send the selected GiftInfo through the event.
+            if (giftSelectionEvent != null)
+            {
+                giftSelectionEvent(selectedGift);
+            }
+        }
+
+        public override void HandleCellsDeselected(HashSet<int> cellIndices)
+        {
+            GiftInfo deselectedGift = giftInfoList[GetApplicationCellIndex(selectedGiftIndex)];
+            if (deselectedGift == null)
+            {
+                return;
+            }
+
+            //SEND a GiftDeselectionEvent
+            //Send the selected GiftInfo through the event.
+            if (giftDeSelectionEvent != null)
+            {
+                giftDeSelectionEvent(deselectedGift);
+            }
+        }
+
+        //TAB specific Methods
+        public void LoadPopular()
+        {
+            giftInfoList = popularGiftList;
+            InitializeDataSource();
+        }
+
+        public void LoadAll()
+        {
+            giftInfoList = allGiftList;
+            InitializeDataSource();
+        }
+        
+        public void DeselectAllGifts()
+        {
+            HandleCellsDeselected(null);
+            scrollView.currentMomentum -= (2000 * scrollView.currentMomentum);
+            scrollView.transform.localPosition = new Vector3(0, scrollView.transform.localPosition.y, 0.0f);
+        }
+        
+    }
+}

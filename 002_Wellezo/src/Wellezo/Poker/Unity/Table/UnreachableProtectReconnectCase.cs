@@ -1,0 +1,9 @@
+namespace Wellezo.Poker.Unity.Table
+{
+	public enum UnreachableProtectReconnectCase
+	{
+		HandInProgress,
+		HandComplete,
+		HandCompleteSpectating
+	}
+}

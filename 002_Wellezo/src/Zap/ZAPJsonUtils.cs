@@ -1,0 +1,8 @@
+using UnityEngine;
+
+namespace Zap
+{
+public class ZAPJsonUtils
+{
+}
+}
