@@ -1,0 +1,1 @@
+// Stand-in for NGUI: filled by the build issue.

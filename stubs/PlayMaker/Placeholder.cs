@@ -1,0 +1,1 @@
+// Stand-in for PlayMaker: filled by the build issue.
