@@ -1,5 +1,4 @@
 using UnityEngine;
-using Wellezo.Casino.Logging;
 using Wellezo.Casino.Unity;
 using Wellezo.Casino.Unity.UI;
 

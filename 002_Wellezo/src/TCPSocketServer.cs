@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Net.Sockets;
 using System.Text;
-using Wellezo.Framework.Logging;
 
 /// <summary>
 /// TCP Socket server with very simple message delivering capabilities, used by the Hierarchy Manager class.

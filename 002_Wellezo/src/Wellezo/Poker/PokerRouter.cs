@@ -24,7 +24,7 @@ using Wellezo.FeatureSystem;
 using Wellezo.Casino.FeatureFramework;
 using Wellezo.Casino.Features;
 using Wellezo.Casino.Utility;
-using Wellezo.Casino.Zlog;
+using ZLog = Wellezo.Core.Util.Log;
 using Wellezo.Casino.Platform.Utility;
 using Wellezo.Casino.Heartbeat;
 using Wellezo.Casino.Network;

@@ -3,6 +3,7 @@ namespace Wellezo.Casino.FeatureFramework
     using System;
     using System.Runtime.CompilerServices;
     using Wellezo.Casino.Performance;
+    using Wellezo.Core.Util;
 
     public delegate void FeatureInitializedHandler(Feature feature, string name, bool successful);
 

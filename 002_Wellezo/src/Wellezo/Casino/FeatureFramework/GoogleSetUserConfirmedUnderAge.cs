@@ -1,5 +1,6 @@
 using Wellezo.Casino.Network;
 using Wellezo.Casino.Utility;
+using Wellezo.Core.Util;
 
 namespace Wellezo.Casino.FeatureFramework
 {

@@ -5,6 +5,7 @@ namespace Wellezo.Casino.Network
     using System;
     using System.Collections.Generic;
     using System.Runtime.CompilerServices;
+    using Wellezo.Core.Util;
 
     public abstract class AjaxRequest : ServerRequest
     {

@@ -1,6 +1,7 @@
 using UnityEngine;
 using Wellezo.Casino.Platform;
 using Wellezo.Casino.Unity;
+using Wellezo.Core.Util;
 
 namespace Wellezo.Casino.UI
 {

@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using UnityEngine;
 using Wellezo.Casino.Utility;
-using Wellezo.Core.Logging;
 
 namespace Wellezo.Casino.Unity
 {

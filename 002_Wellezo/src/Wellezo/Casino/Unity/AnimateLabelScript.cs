@@ -1,5 +1,4 @@
 using UnityEngine;
-using Wellezo.Casino.Logging;
 
 namespace Wellezo.Casino.Unity
 {

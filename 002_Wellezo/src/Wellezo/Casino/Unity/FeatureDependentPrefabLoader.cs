@@ -1,5 +1,7 @@
 using UnityEngine;
 using Wellezo.Casino.FeatureFramework;
+using Wellezo.Core.Util;
+using LogLevel = Wellezo.Core.Util.Logger.Level;
 
 namespace Wellezo.Casino.Unity
 {

@@ -5,6 +5,7 @@ using System.Collections.Generic;
 using Wellezo;
 using Wellezo.Casino.Network;
 using Wellezo.Casino.Unity.UI;
+using Wellezo.Core.Util;
 
 namespace Wellezo.Casino.Unity
 {

@@ -1,7 +1,6 @@
 using UnityEngine;
 using System.Collections.Generic;
 using Wellezo.Casino.Utility;
-using ascLogger;
 
 namespace Wellezo.Casino.Unity
 {

@@ -2,7 +2,7 @@ using UnityEngine;
 using System;
 using Wellezo.Casino.Network;
 using Wellezo.Casino.Utility;
-using ascLogger;
+using Wellezo.Core.Util;
 
 namespace Wellezo.Casino.Unity
 {
@@ -44,7 +44,7 @@ namespace Wellezo.Casino.Unity
 		{
 			if (request.exception != null)
 			{
-				ascLogger.Log.Warning(LogUtil.ChanneledMessage(Channel, request.exception.Message));
+				Log.Warning(LogUtil.ChannelMessage(Channel, request.exception.Message));
 
 				if (requestExceptionHandler != null)
 				{

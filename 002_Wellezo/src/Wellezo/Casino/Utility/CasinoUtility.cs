@@ -6,7 +6,6 @@ using Wellezo.Casino.Unity;
 using Wellezo.Casino.Unity.UI;
 using Wellezo.Suite.ProcessChain.System;
 using Wellezo.Suite.ProcessChain.Model;
-using ascLogger;
 
 namespace Wellezo.Casino.Utility
 {

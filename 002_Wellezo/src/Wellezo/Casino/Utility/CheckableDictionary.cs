@@ -1,5 +1,5 @@
 using System.Collections.Generic;
-using ascLogger;
+using Wellezo.Core.Util;
 
 namespace Wellezo.Casino.Utility
 {

@@ -1,6 +1,6 @@
 using System.Collections;
 using System.Collections.Generic;
-using ascLogger;
+using Wellezo.Core.Util;
 
 namespace Wellezo.Casino.Utility
 {

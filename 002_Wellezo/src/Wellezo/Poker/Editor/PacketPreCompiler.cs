@@ -1,5 +1,4 @@
 using Wellezo.Casino.Config;
-using Wellezo.Casino.Logging;
 using Wellezo.Casino.Platform;
 using Wellezo.Casino.Unity;
 

@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using Wellezo.Dravalin.Log;
 using Wellezo.Casino;
 using Wellezo.Casino.Unity;
 using UnityEngine;

@@ -28,6 +28,7 @@ using Wellezo.Dravalin.Services.CasualGame;
 using Wellezo.Dravalin.Services.CasualGame.StateMachine;
 
 using EventHandler = Wellezo.Casino.StateMachine.EventHandler;
+using Wellezo.Core.Util;
 
 namespace Wellezo.Poker.Table
 {

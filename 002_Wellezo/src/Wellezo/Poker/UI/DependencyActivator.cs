@@ -8,6 +8,7 @@ using System.Collections;
 using UnityEngine;
 
 using Wellezo.Casino.Unity;
+using Wellezo.Core.Util;
 
 namespace Wellezo.Poker.UI
 {

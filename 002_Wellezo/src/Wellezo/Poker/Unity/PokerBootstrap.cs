@@ -6,6 +6,7 @@ using Wellezo.Casino.Unity;
 using Wellezo.Casino.Unity.Assets;
 using Wellezo.Core.XPromo;
 using Wellezo.Core.DRAVALIN.CommonUI.TempModal;
+using Wellezo.Core.Util;
 using Wellezo.Payments;
 using Wellezo.Poker.Campaigns;
 using Wellezo.Poker.Dialog;

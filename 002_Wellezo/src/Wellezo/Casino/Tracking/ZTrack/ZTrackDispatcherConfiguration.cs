@@ -1,5 +1,3 @@
-using Wellezo.Casino.Logger;
-using Wellezo.Casino.Logger.Channels;
 using Wellezo.Casino.Utility;
 
 namespace Wellezo.Casino.Tracking.ZTrack

@@ -1,7 +1,5 @@
 using System;
 using System.Collections.Generic;
-using Wellezo.Casino.Logger;
-using Wellezo.Casino.Logger.Channels;
 
 namespace Wellezo.Casino.Tracking.ZTrack
 {

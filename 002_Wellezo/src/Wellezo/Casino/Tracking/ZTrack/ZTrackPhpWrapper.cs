@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
-using Wellezo.Casino.Logger;
-using Wellezo.Casino.Logger.Channels;
+using Wellezo.Core.Util;
 
 namespace Wellezo.Casino.Tracking.ZTrack
 {

@@ -4,8 +4,7 @@ using System.Linq;
 using System.Security.Cryptography;
 using System.Text;
 using UnityEngine;
-using Wellezo.Casino.Logger;
-using Wellezo.Casino.Logger.Channels;
+using Wellezo.Core.Util;
 using Wellezo.Casino.Network;
 using Wellezo.Casino.Utility;
 

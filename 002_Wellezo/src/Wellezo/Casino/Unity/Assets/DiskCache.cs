@@ -5,7 +5,6 @@ using System.IO;
 using System.Security.Cryptography;
 using UnityEngine;
 using Wellezo.Core.Util;
-using Wellezo.Core.Logging;
 using Wellezo.Casino.Utility;
 using Wellezo.Casino.Platform;
 

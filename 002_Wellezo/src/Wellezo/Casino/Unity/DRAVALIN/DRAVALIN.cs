@@ -6,7 +6,6 @@ using Wellezo.Casino.Auth;
 using Wellezo.Casino.Titles;
 using Wellezo.Casino.Unity;
 using Wellezo.Casino.Utility;
-using ascLogger;
 using System; 
 using Wellezo.Poker.Unity.Session;
 

@@ -8,7 +8,7 @@ using Wellezo.Poker.Unity.Session;
 using Wellezo.Casino.Unity.DRAVALIN;
 using Wellezo.Dravalin;
 using Wellezo.Casino.Utility;
-using ascLogger;
+using ascLogger = Wellezo.Core.Util;
 
 namespace Wellezo.Casino.Unity.DRAVALIN
 {

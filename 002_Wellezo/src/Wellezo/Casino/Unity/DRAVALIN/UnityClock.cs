@@ -2,6 +2,7 @@ using UnityEngine;
 using System;
 using Wellezo.Casino.Network;
 using Wellezo.Dravalin;
+using Wellezo.Core.Util;
 
 namespace Wellezo.Casino.Unity.DRAVALIN
 {
@@ -25,10 +26,10 @@ namespace Wellezo.Casino.Unity.DRAVALIN
                                 ManagedSecureTime managedSecureTime = new ManagedSecureTime(secureTimestampResponse);
                                 Dravalin.TimeManager.getInstance().setSecureTimeManager(managedSecureTime);
                             } catch (FormatException formatException) {
-                                ascLogger.Log.Exception(formatException);
+                                Log.Exception(formatException);
                             }
                         } else {
-                            Log.ErrorCB(LogUtil.ChanneledMessage("WWW", "Unable to sync to secure time, switching to local"));
+                            Log.ErrorCB(LogUtil.ChannelMessage("WWW", "Unable to sync to secure time, switching to local"));
                             Dravalin.TimeManager.getInstance().setSecureTimeManager(null);
                         }
                     });

@@ -1,6 +1,5 @@
 using System;
 using UnityEngine;
-using Wellezo.Casino.Logging;
 using Wellezo.Casino.Unity.Localization;
 
 namespace Wellezo.Casino.Unity.UI

@@ -1,4 +1,3 @@
-using Wellezo.Casino.Logging;
 using Wellezo.Casino.Performance;
 using Wellezo.Casino.Unity.Platform;
 

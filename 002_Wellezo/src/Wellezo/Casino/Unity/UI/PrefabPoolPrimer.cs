@@ -1,5 +1,6 @@
 using UnityEngine;
 using Wellezo.Casino.Unity.ObjectPool;
+using ascLogger = Wellezo.Core.Util;
 
 namespace Wellezo.Casino.Unity.UI
 {

@@ -4,6 +4,8 @@ using System.Linq;
 using System.Collections.Generic;
 using Wellezo.Casino.FeatureFramework;
 using Wellezo.Casino.Network;
+using Wellezo.Core.Util;
+using ascLogger = Wellezo.Core.Util;
 
 namespace Wellezo.Casino.Unity.UI
 {
@@ -47,7 +49,7 @@ namespace Wellezo.Casino.Unity.UI
 
 			ScreenNameAttribute screenNameAttribute = (ScreenNameAttribute)Attribute.GetCustomAttribute(GetType(), typeof(ScreenNameAttribute));
 			if ( screenNameAttribute == null ) {
-				ascLogger.Log.ErrorCB(LogUtil.ChanneledMessage(Channel, "*** FAILURE *** - " + GetType() + " must declare screen name attribute."));
+				ascLogger.Log.ErrorCB(LogUtil.ChannelMessage(Channel, "*** FAILURE *** - " + GetType() + " must declare screen name attribute."));
 
 				screenNameAttribute = new ScreenNameAttribute("test_screen");
 			}

@@ -4,6 +4,7 @@ using System.Collections.Generic;
 using Wellezo.Casino.Network;
 using Wellezo.Casino.Utility;
 using Wellezo.Casino.Unity.UI.DynamicTable;
+using Wellezo.Core.Util;
 
 namespace Wellezo.Casino.Unity.UI
 {

@@ -13,7 +13,6 @@ using Wellezo.Casino.FriendManagement;
 using Wellezo.Casino.Platform.Zoom;
 using Wellezo.Casino.Platform.Zoom.Commands;
 using Wellezo.Casino.GameManagement;
-using Wellezo.Casino.Logging;
 using Wellezo.Casino.Network;
 using Wellezo.Poker.VORP.Entities;
 using Wellezo.Casino.Shell;

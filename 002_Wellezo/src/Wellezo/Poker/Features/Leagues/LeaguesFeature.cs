@@ -7,7 +7,7 @@ using Wellezo.Casino.Ajax.Platform;
 using Wellezo.Casino.Auth;
 using Wellezo.Casino.FeatureFramework;
 using Wellezo.Casino.Localization.V2;
-using Wellezo.Casino.Logging;
+using Wellezo.Core.Util;
 using Wellezo.Casino.Network;
 using Wellezo.Casino.Platform.SmartFox;
 using Wellezo.Casino.ScreenFramework.ScreenRequests;

@@ -2,7 +2,6 @@ using System.Collections.Generic;
 using Wellezo.Casino.FeatureFramework;
 using Wellezo.Casino.Network;
 using Wellezo.Casino.Utility;
-using Wellezo.Core.Logger;
 
 namespace Wellezo.Poker.Features.LuckyBonus
 {

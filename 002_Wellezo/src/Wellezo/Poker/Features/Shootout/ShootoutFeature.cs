@@ -19,7 +19,6 @@ using Wellezo.Poker.Navigation;
 using Wellezo.Poker.Navigation.MessageTypes;
 using Wellezo.Poker.Upsell.Unity;
 using Wellezo.Poker.Virality;
-using Wellezo.Dravalin.Log;
 
 namespace Wellezo.Poker.Features.Shootout
 {

@@ -6,6 +6,7 @@ using UnityEngine;
 
 using Wellezo.Casino.Unity;
 using Wellezo.Casino.Unity.UI.Buttons;
+using Wellezo.Core.Util;
 
 namespace Wellezo.Poker.UI.Chat
 {

@@ -7,6 +7,7 @@ using UnityEngine;
 using Wellezo.Casino.Unity;
 
 using Wellezo.Poker.Karma;
+using Wellezo.Core.Util;
 
 namespace Wellezo.Poker.UI.Chat
 {

@@ -14,6 +14,7 @@ using Wellezo.Foundation.Configuration;
 using Wellezo.Foundation;
 using Wellezo.Poker.Features.Store;
 using Wellezo.Casino.Payments;
+using Wellezo.Core.Util;
 
 namespace Wellezo.Poker.UI.DailyDrip
 {

@@ -7,6 +7,7 @@ using Wellezo.Poker.Economy;
 using Wellezo.Poker.Sweepstakes;
 using Wellezo.Poker.UI.Screens;
 using Wellezo.Poker.Unity.Table;
+using Wellezo.Core.Util;
 
 namespace Wellezo.Poker.UI.Popups
 {

@@ -13,6 +13,7 @@ using Wellezo.Xcom.UI;
 using Wellezo.Xcom.UI.Zstrip;
 
 using UnityEngine;
+using Wellezo.Core.Util;
 
 namespace Wellezo.Poker.UI.Screens
 {

@@ -1,6 +1,7 @@
 using Wellezo.Casino.Platform;
 using Wellezo.Casino.Unity;
 using Wellezo.Poker.Social;
+using Wellezo.Core.Util;
 
 namespace Wellezo.Poker.UI.Screens
 {

@@ -1,4 +1,4 @@
-using Wellezo.Casino.Unity.Diagnostics;
+using Wellezo.Core.Util;
 
 using UnityEngine;
 

@@ -1,5 +1,5 @@
 using Wellezo.Casino.Analytics;
-using Wellezo.Casino.Diagnostics;
+using Wellezo.Core.Util;
 using Wellezo.Casino.Platform;
 using Wellezo.Casino.Unity;
 using Wellezo.Casino.Unity.AutoFinder;

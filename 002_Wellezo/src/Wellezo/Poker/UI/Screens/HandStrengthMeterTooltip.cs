@@ -8,6 +8,7 @@ using Wellezo.Poker.Analytics;
 using Wellezo.Poker.UI.Popups;
 using Wellezo.Poker.UI.Screens;
 using UnityEngine;
+using Wellezo.Core.Util;
 
 namespace Wellezo.Poker.UI.Screens
 {

@@ -1,8 +1,7 @@
 using System;
 using UnityEngine;
 using Wellezo.Casino.FeatureFramework;
-using Wellezo.Casino.Logger;
-using Wellezo.Casino.Logger.Channels;
+using Wellezo.Core.Util;
 using Wellezo.Casino.Page;
 using Wellezo.Casino.Tracking;
 using Wellezo.Casino.Tracking.ZTrack;

@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using UnityEngine;
-using Wellezo.Casino.Logger;
+using Wellezo.Core.Util;
 using Wellezo.Casino.Storage;
 using Wellezo.Casino.Unity;
 using Wellezo.Casino.Utility;

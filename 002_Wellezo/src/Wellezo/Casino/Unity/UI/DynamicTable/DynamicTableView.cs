@@ -1,6 +1,7 @@
 using System.Collections.Generic;
 using UnityEngine;
 using Wellezo.Casino.Unity.UI;
+using Wellezo.Core.Util;
 
 namespace Wellezo.Casino.Unity.UI.DynamicTable
 {

@@ -1,7 +1,5 @@
 using System;
 using Wellezo.Casino.AdaptiveCommunicationLayer;
-using Wellezo.Casino.Logger;
-using Wellezo.Casino.Logger.Channels;
 using Wellezo.Casino.Tracking.ZTrack;
 using Wellezo.Casino.Utility;
 using Wellezo.Casino.Network;

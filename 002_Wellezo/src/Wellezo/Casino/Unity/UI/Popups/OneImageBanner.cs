@@ -1,5 +1,4 @@
 using UnityEngine;
-using Wellezo.Casino.Logger;
 
 namespace Wellezo.Casino.Unity.UI.Popups
 {

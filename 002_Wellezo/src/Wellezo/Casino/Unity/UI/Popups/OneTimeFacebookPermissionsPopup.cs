@@ -6,8 +6,7 @@ using Wellezo.Casino.FeatureFramework;
 
 using Wellezo.Poker.UI;
 using Wellezo.Poker.UI.Messaging;
-using Wellezo.Casino.Logger;
-using Wellezo.Casino.Logger.Channels;
+using Wellezo.Core.Util;
 using Wellezo.Casino.SocialIntegration;
 
 

@@ -17,7 +17,6 @@ using System.Collections.Generic;
 using System;
 using Wellezo.Casino.FeatureFramework;
 using Wellezo.Casino.Platform;
-using Cs.Logs;
 using Wellezo.Core.Util;
 using UnityEngine;
 using SpinResponse = Wellezo.Poker.Slots.Common.Smartfox.Packets.Response.SlotsSpin;

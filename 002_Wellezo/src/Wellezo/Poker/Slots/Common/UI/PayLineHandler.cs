@@ -3,6 +3,7 @@ namespace Wellezo.Poker.Slots.Common.UI
 	using HutongGames.PlayMaker;
 	using Wellezo.Common;
 	using Wellezo.Poker.Slots.Common.Smartfox.Packets.Response;
+	using Wellezo.Core.Util;
 	
 	[UnityEngine.RequireComponent(typeof(PayLineGenerator))]
 	[UnityEngine.RequireComponent(typeof(PlayMakerFSM))]

@@ -7,6 +7,7 @@ using Wellezo.Common;
 namespace Wellezo.Poker.Slots.Common.UI
 {
 	using UnityEngine;
+	using Wellezo.Core.Util;
 	
 	public class PrefabLoader : Behavior
 	{

@@ -4,6 +4,7 @@ using System.Collections.Generic;
 using Wellezo.Casino.Unity;
 using Wellezo.Poker.Slots.Common.Model;
 using Wellezo.Poker.Slots.Common.Smartfox.Packets.Response;
+using Wellezo.Core.Util;
 
 
 

@@ -4,6 +4,7 @@ using UnityEngine;
 
 using Wellezo.Casino.Unity;
 using Wellezo.Casino.Utility;
+using Wellezo.Core.Util;
 
 
 

@@ -8,6 +8,7 @@ using Wellezo.Casino.Unity.ObjectPool;
 using Wellezo.Casino.Utility;
 using Wellezo.Poker.Slots.Common.Asset;
 using Wellezo.Poker.Slots.Common.Model;
+using Wellezo.Core.Util;
 
 
 

@@ -10,6 +10,7 @@ using Wellezo.Casino.Unity.UI;
 using Wellezo.Poker.Login;
 using Wellezo.Poker.Slots.Common.Model;
 using Wellezo.Poker.Slots.Common.Smartfox;
+using Wellezo.Core.Util;
 
 
 

@@ -3,6 +3,7 @@ using UnityEngine;
 using Wellezo.Casino.Unity;
 using Wellezo.Poker.Slots.Common.Model;
 using Wellezo.Poker.Slots.Common.Smartfox;
+using Wellezo.Core.Util;
 
 
 namespace Wellezo.Poker.Slots.Common.UI

@@ -3,6 +3,7 @@ using UnityEngine;
 using Wellezo.Casino.Unity;
 using Wellezo.Casino.Unity.ObjectPool;
 using Wellezo.Poker.Slots.Common.Model;
+using Wellezo.Core.Util;
 
 
 

@@ -2,6 +2,7 @@ using UnityEngine;
 
 using Wellezo.Casino.Unity;
 using Wellezo.Poker.Slots.Common.Model;
+using Wellezo.Core.Util;
 
 
 

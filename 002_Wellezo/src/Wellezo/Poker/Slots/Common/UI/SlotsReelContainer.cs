@@ -6,6 +6,7 @@ using UnityEngine;
 using Wellezo.Casino.Unity;
 using Wellezo.Casino.Utility;
 using Wellezo.Poker.Slots.Common.Model;
+using Wellezo.Core.Util;
 
 
 

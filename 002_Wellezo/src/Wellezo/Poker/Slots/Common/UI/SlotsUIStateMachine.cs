@@ -13,6 +13,7 @@ using Wellezo.Poker.Slots.Common.Smartfox.Packets.Request;
 using Wellezo.Poker.Slots.Common.Smartfox.Packets.Response;
 using Wellezo.Poker.Slots.Common.UI.States;
 using Wellezo.Slots.Model;
+using Wellezo.Core.Util;
 
 
 

@@ -11,7 +11,6 @@ using Wellezo.Poker.Table;
 using Wellezo.Poker.UI.Screens;
 using Wellezo.Poker.Unity.Profile;
 
-using Logger = Wellezo.Casino.Logging.Logger;
 
 namespace Wellezo.Poker.Unity.Table.PlayerChiclet
 {

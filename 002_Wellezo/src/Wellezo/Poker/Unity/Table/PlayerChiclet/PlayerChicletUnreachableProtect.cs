@@ -1,6 +1,5 @@
 using UnityEngine;
 using Wellezo.Casino.Utility;
-using Wellezo.Poker.Logging;
 using Wellezo.Poker.UI.Screens;
 
 namespace Wellezo.Poker.Unity.Table.PlayerChiclet

@@ -6,6 +6,7 @@ using UnityEngine;
 using Wellezo.Common;
 using Wellezo.Poker.Slots.Common.Smartfox.Packets.Response;
 using Wellezo.Slot.Mechanics;
+using Wellezo.Core.Util;
 
 namespace Wellezo.Poker.Slots.Common.UI.PlayMaker
 {

@@ -5,6 +5,7 @@ using UnityEngine;
 
 using Wellezo.Common;
 using Wellezo.Poker.Slots.Common.Model;
+using Wellezo.Core.Util;
 
 namespace Wellezo.Poker.Slots.Common.UI.PlayMaker
 {

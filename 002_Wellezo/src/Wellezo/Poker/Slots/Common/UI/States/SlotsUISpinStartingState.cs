@@ -5,7 +5,7 @@ using UnityEngine;
 using Wellezo.Casino.Unity;
 using Wellezo.Casino.Unity.UI;
 using Wellezo.Casino.Unity.UI.Popups;
-using Wellezo.Core.Logging;
+using Wellezo.Core.Util;
 using Wellezo.Poker.Slots.Common.Model;
 using Wellezo.Poker.Slots.Common.Smartfox.Helpers;
 using Wellezo.Poker.Slots.Common.Smartfox.Packets.Response;

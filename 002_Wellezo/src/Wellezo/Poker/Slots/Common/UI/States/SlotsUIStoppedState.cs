@@ -5,7 +5,7 @@ using Wellezo.Casino.StateMachine;
 using Wellezo.Casino.Unity;
 using Wellezo.Casino.Unity.UI;
 using Wellezo.Casino.Unity.UI.Popups;
-using Wellezo.Core.Logging;
+using Wellezo.Core.Util;
 using Wellezo.Poker.Login;
 using Wellezo.Poker.Slots.Common.Model;
 
