@@ -43,7 +43,7 @@ namespace Wellezo.Casino.Unity.DRAVALIN
 
         private static void FinishLogin(ZDKSNID snid, Dictionary<string,object> data, DRAVALINCasinoAuthCallback callback)
 		{
-			DRAVALIN.getInstance().Setup(GlobalConfig.current.DRAVALINId, GlobalConfig.current.DRAVALINSkuid, Service.Get<WellezoEventManager>());
+			DRAVALIN.Instance.Setup(GlobalConfig.current.DRAVALINId, GlobalConfig.current.DRAVALINSkuid, Service.Get<WellezoEventManager>());
 
 			Service.Get<WellezoEventManager>().doSignIn(snid);
 

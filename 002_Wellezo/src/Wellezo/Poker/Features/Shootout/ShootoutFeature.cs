@@ -120,22 +120,22 @@ namespace Wellezo.Poker.Features.Shootout
                 Service.Get<INavigationController>().NavigateTo("ShootoutStatusPopup", data2);
                 if (!this.isTrackingResit)
                 {
-                    ShootoutStatTracking.instance.tournamentPlace = data.Rank;
-                    ShootoutStatTracking.instance.round = data.Round.ToString();
+                    ShootoutStatTracking.Instance.tournamentPlace = data.Rank;
+                    ShootoutStatTracking.Instance.round = data.Round.ToString();
                     if (this.internalShootoutConfig.userConfig.currentRound == 0 && !data.PlayingNow && (data.TriesLeft == 0 || data.Score > 0))
                     {
-                        ShootoutStatTracking.instance.TrackTournamentOverPopupView();
+                        ShootoutStatTracking.Instance.TrackTournamentOverPopupView();
                     }
                 }
                 else if (data.Round != this.internalShootoutConfig.userConfig.currentRound)
                 {
                     if (data.Round > 0)
                     {
-                        ShootoutStatTracking.instance.TrackKnockedOutBannerView();
+                        ShootoutStatTracking.Instance.TrackKnockedOutBannerView();
                     }
                     else
                     {
-                        ShootoutStatTracking.instance.TrackResitSuccess(this.ztrackKingdom, this.roundAtStartOfResit, this.placeAtStartOfResit);
+                        ShootoutStatTracking.Instance.TrackResitSuccess(this.ztrackKingdom, this.roundAtStartOfResit, this.placeAtStartOfResit);
                     }
                     this.isTrackingResit = false;
                 }

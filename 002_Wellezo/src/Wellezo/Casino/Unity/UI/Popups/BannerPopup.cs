@@ -27,12 +27,12 @@ namespace Wellezo.Casino.Unity.UI.Popups
 
 		public void PopupDisplayed(Popup sender, PopupDisplayedEventArgs e)
 		{
-			PopupManager.instance.EnableHud(false);
+			PopupManager.Instance.EnableHud(false);
 		}
 
 		public void PopupDismissed(Popup sender, PopupDismissedEventArgs e)
 		{
-			PopupManager.instance.EnableHud(true);
+			PopupManager.Instance.EnableHud(true);
 		}
 		
 		public virtual void DismissButtonClicked()
