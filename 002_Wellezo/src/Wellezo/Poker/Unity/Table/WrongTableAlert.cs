@@ -1,4 +1,5 @@
 using Wellezo.Casino.Platform.SmartFox;
+using Wellezo.Casino.Unity;
 using Wellezo.Casino.Unity.UI;
 using Wellezo.Casino.Unity.UI.Popups;
 using UnityEngine;

@@ -1,5 +1,6 @@
 using System.Linq;
 using UnityEngine;
+using Wellezo.Core.Util;
 
 namespace Wellezo.Casino.Unity.UI.Popups
 {
@@ -23,26 +24,26 @@ namespace Wellezo.Casino.Unity.UI.Popups
 		{
 			if (string.IsNullOrEmpty(popupPrefabName))
 			{
-				Log("Invalid popup prefab [Name is null]");
+				Log.Info("Invalid popup prefab [Name is null]");
 				return;
 			}
 			if (currentlyShowingPopup != null)
 			{
 				if (showBehavior == ShowBehavior.OneShot)
 				{
-					Log("Skipping - already showing, and consumer requested one-shot behavior");
+					Log.Info("Skipping - already showing, and consumer requested one-shot behavior");
 					return;
 				}
 				if (showBehavior == ShowBehavior.OneAtATime)
 				{
-					Log("Destroying current popup to clear the way for a new one...");
+					Log.Info("Destroying current popup to clear the way for a new one...");
 					GameObject.Destroy(currentlyShowingPopup);
 				}
 			}
 
 			if (showBehavior == ShowBehavior.NoLimit)
 			{
-				Log("Showing new popup NO LIMIT");
+				Log.Info("Showing new popup NO LIMIT");
 				CreatePopup();
 			}
 			else
@@ -50,13 +51,13 @@ namespace Wellezo.Casino.Unity.UI.Popups
 				Popup popup = GetComponentInChildren<Popup>();
 				if (popup != null)
 				{
-					Log("Showing new popup from scene");
+					Log.Info("Showing new popup from scene");
 					popup.Display();
 					currentlyShowingPopup = popup.gameObject;
 				}
 				else
 				{
-					Log("Showing new popup from prefab");
+					Log.Info("Showing new popup from prefab");
 					CreatePopup();
 				}
 			}
