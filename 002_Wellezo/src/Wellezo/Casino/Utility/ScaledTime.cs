@@ -33,6 +33,10 @@ namespace Wellezo.Casino.Utility
 
         public ScaledTime(Scale scale, long amount)
         {
+            this.scale = scale;
+            this.amount = amount;
+            this.amountInSeconds = AmountNotConverted;
+            this.amountInMilliseconds = AmountNotConverted;
         }
 
         public ScaledTime(CheckableDictionary data)
