@@ -1,5 +1,6 @@
 using UnityEngine;
 using Wellezo.Casino.Unity;
+using Wellezo.Casino.Unity.Localization;
 using Wellezo.Casino.Utility;
 
 /// <summary>
@@ -21,9 +22,12 @@ public class LocalizeLabelFromDataSource : Behavior
 
   void Start()
   {
+    this.label = GetComponent<UILabel>();
+    Localize();
   }
 
   private void Localize()
   {
+    this.label.text = ((ILocalizeDataSource)this.source).GetLocalizedTextFromKey(this.key);
   }
 }

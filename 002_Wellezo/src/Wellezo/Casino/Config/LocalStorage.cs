@@ -1,4 +1,5 @@
 using UnityEngine;
+using UnityLocalStorage = Wellezo.Casino.Unity.PlayerPrefsStorage;
 
 namespace Wellezo.Casino.Config
 {

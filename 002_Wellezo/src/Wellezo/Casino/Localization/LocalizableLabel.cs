@@ -13,6 +13,12 @@ namespace Wellezo.Casino.Localization
 
     public override void Localize()
     {
+      if (this.label == null)
+      {
+        this.label = GetComponent<UILabel>();
+      }
+
+      this.label.text = LocalizationService.Get(this.key);
     }
   }
 }

@@ -12,6 +12,12 @@ namespace Wellezo.Casino.Localization
 
     public override void Localize()
     {
+      if (this.textMesh == null)
+      {
+        this.textMesh = GetComponent<UnityEngine.TextMesh>();
+      }
+
+      this.textMesh.text = LocalizationService.Get(this.key);
     }
   }
 }

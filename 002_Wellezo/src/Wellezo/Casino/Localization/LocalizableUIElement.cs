@@ -14,14 +14,17 @@ namespace Wellezo.Casino.Localization
     
     public virtual void OnLocalize()
     {
+      Localize();
     }
     
     public virtual void OnEnable()
     {
+      Localize();
     }
     
     public virtual void Start()
     {
+      Localize();
     }
   }
 }

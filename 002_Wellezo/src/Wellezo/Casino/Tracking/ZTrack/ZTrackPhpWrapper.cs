@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using Wellezo.Casino.Logger;
 using Wellezo.Casino.Logger.Channels;
+using Language = Wellezo.Casino.Localization.LocalizationService;
 
 namespace Wellezo.Casino.Tracking.ZTrack
 {

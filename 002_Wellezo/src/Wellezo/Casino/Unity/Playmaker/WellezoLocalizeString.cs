@@ -1,7 +1,7 @@
 using UnityEngine;
 using System.Collections.Generic;
 using HutongGames.PlayMaker;
-using Wellezo.Casino.Localize;
+using ZLocalization = Wellezo.Casino.Localization.LocalizationService;
 
 namespace Wellezo.Casino.Unity.Playmaker
 {

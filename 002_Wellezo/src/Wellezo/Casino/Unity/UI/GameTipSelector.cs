@@ -6,6 +6,7 @@ using UnityEngine;
 
 using Wellezo.Casino.Unity.UI;
 using Wellezo.Casino.Utility;
+using Localize = Wellezo.Casino.Localization.LocalizationService;
 
 namespace Wellezo.Casino.Unity.UI
 {

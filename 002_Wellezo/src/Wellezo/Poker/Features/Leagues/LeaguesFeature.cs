@@ -6,7 +6,6 @@ using Wellezo.Casino.Ajax;
 using Wellezo.Casino.Ajax.Platform;
 using Wellezo.Casino.Auth;
 using Wellezo.Casino.FeatureFramework;
-using Wellezo.Casino.Localization.V2;
 using Wellezo.Casino.Logging;
 using Wellezo.Casino.Network;
 using Wellezo.Casino.Platform.SmartFox;

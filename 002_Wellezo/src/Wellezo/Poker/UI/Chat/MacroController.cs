@@ -87,7 +87,7 @@ namespace Wellezo.Poker.UI.Chat
                 if (i >= newListCount)
                 {
                     chatMacro.macroLabel.fontSize = 20;
-                    chatMacro.SetMacroText(ApplicationShell.AppShell.Instance.TranslationService.GetText("new_chat_macro_default_options"));
+                    chatMacro.SetMacroText(Wellezo.Casino.Localization.LocalizationService.Get("new_chat_macro_default_options"));
                 }
 
                 // Only the first index of each button subscribes, so each existing button is

@@ -3,6 +3,7 @@ using Wellezo.Casino.Analytics;
 using Wellezo.Casino.Unity.UI.Popups;
 using Wellezo.Poker.Analytics;
 using Wellezo.Poker.Unity.Table;
+using Localizer = Wellezo.Casino.Localization.LocalizationService;
 
 namespace Wellezo.Poker.UI.Popups
 {

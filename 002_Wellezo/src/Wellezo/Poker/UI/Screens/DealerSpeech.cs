@@ -1,6 +1,7 @@
 using Wellezo.Casino.Unity;
 using Wellezo.Poker.Player;
 using UnityEngine;
+using Localizer = Wellezo.Casino.Localization.LocalizationService;
 
 namespace Wellezo.Poker.UI.Screens
 {

@@ -8,6 +8,7 @@ using Wellezo.Poker.Analytics;
 using Wellezo.Poker.UI.Popups;
 using Wellezo.Poker.UI.Screens;
 using UnityEngine;
+using Localizer = Wellezo.Casino.Localization.LocalizationService;
 
 namespace Wellezo.Poker.UI.Screens
 {

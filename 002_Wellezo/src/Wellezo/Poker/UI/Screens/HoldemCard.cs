@@ -8,7 +8,6 @@ using UnityEngine;
 using Wellezo.Poker.Features.PlayNow.Unity;
 using Wellezo.Poker.Features.TexasHoldem;
 using Wellezo.Casino.Utility;
-using Wellezo.Casino.Unity.UI.ZLocalization;
 using Wellezo.Casino.Json;
 using Wellezo.Poker.Features.TexasHoldem.Data.Presets;
 using Wellezo.Poker.Game.Buyin.Unity.Popup;

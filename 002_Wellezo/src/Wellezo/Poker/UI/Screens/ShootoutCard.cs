@@ -5,7 +5,6 @@ using Wellezo.Casino.Auth;
 using Wellezo.Casino.Unity;
 using Wellezo.Casino.Unity.UI;
 using Wellezo.Casino.Unity.UI.Popups;
-using Wellezo.Casino.Unity.UI.ZLocalization;
 using Wellezo.Casino.Unity.Audio;
 using Wellezo.Casino.Utility;
 using UnityEngine;

@@ -4,7 +4,6 @@ using Wellezo.Poker.Localization;
 using UnityEngine;
 using Wellezo.Poker.Auth;
 using Wellezo.Casino.Auth;
-using Wellezo.Casino.Unity.UI.ZLocalization;
 
 namespace Wellezo.Poker.UI.Screens
 {

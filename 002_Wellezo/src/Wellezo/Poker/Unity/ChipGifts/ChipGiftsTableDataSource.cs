@@ -148,10 +148,10 @@ namespace Wellezo.Poker.Unity.ChipGifts
 					currZid = (int)gift.properties[ChipGiftConstants.DictionaryKeysChipGiftZidKey];
 					string currFirstName = (string)gift.properties[ChipGiftConstants.DictionaryKeysChipGiftFirstNameKey];
 
-					friendMessage = String.Format(Wellezo.Casino.Localzr._(FriendChipGiftMessage), currFirstName);
+					friendMessage = String.Format(Wellezo.Casino.Localization.LocalizationService.Get(FriendChipGiftMessage), currFirstName);
 				}
 				else {
-					friendMessage = Wellezo.Casino.Localzr._(DefaultChipGiftMessage);
+					friendMessage = Wellezo.Casino.Localization.LocalizationService.Get(DefaultChipGiftMessage);
 				}
 
 				Dictionary<string, object> giftT = new Dictionary<string, object>();

@@ -2,6 +2,7 @@ using System;
 using UnityEngine;
 using Unity.ZTools.Analytics;
 using Wellezo.Casino.Bucks.ModelObjects;
+using Wellezo.Casino.Config;
 using Wellezo.Poker.Features.Analytics.Constants;
 using Wellezo.Casino.FeatureFramework;
 using Wellezo.Casino.Global;
@@ -76,7 +77,7 @@ namespace Wellezo.Poker.Unity.FriendPresence
 			}
 
 			double currentTime = Wellezo.Casino.Utility.TimeManager.Instance.ServerClientCurrentTime();
-			LocalStorageManager.SetDouble(LastAnyBannerTimeKey, currentTime);
+			LocalStorage.instance.SetDouble(LastAnyBannerTimeKey, currentTime);
 				
 			ShowInvitationBanner(zoomData);
 		}
@@ -122,7 +123,7 @@ namespace Wellezo.Poker.Unity.FriendPresence
 
 		private void DisplayLiveJoinBanner()
 		{
-			double liveJoinTime = Casino.Unity.Utility.LocalStorageManager.GetDouble (LastAnyBannerTimeKey);
+			double liveJoinTime = LocalStorage.instance.GetDouble (LastAnyBannerTimeKey);
 			
 			var liveBannerPeriod = CasinoApp.Instance.FeatureRegistry.GetConfigLeverValue (GloablBannerTimeLeverKey, 
 			                                                                               DefaultGlobalBannerTime);
@@ -139,14 +140,14 @@ namespace Wellezo.Poker.Unity.FriendPresence
 			
 			if (this.zoomFriendData != null) 
 			{
-				double lastBannerTime = Casino.Unity.Utility.LocalStorageManager.GetDouble (LastBannerTimeKey + this.zoomFriendData.snUid);
+				double lastBannerTime = LocalStorage.instance.GetDouble (LastBannerTimeKey + this.zoomFriendData.snUid);
 				
 				if (lastBannerTime + bannerPeriod > currentTime) 
 				{
 					return;
 				}
 				
-				Casino.Unity.Utility.LocalStorageManager.SetDouble (LastBannerTimeKey + this.zoomFriendData.snUid, TimeManager.Instance.ServerClientCurrentTime ());
+				LocalStorage.instance.SetDouble (LastBannerTimeKey + this.zoomFriendData.snUid, TimeManager.Instance.ServerClientCurrentTime ());
 			}
 			
 			CreateFriendBanner (LiveJoinPopupName, SetupLiveJoinPopup);
@@ -213,7 +214,7 @@ namespace Wellezo.Poker.Unity.FriendPresence
 			//load and update profiipic image in 
 			this.LoadProfilePic(banner);
 			banner.topnameLabel.text = this.zoomFriendData.firstName;
-			banner.rightnameLabel.text = Wellezo.Casino.Localzr._(FriendJoinedLocKey);
+			banner.rightnameLabel.text = Wellezo.Casino.Localization.LocalizationService.Get(FriendJoinedLocKey);
 			banner.backgroundButton.onClick = this.DisplayBuddyJoinedBanner;
 			this.liveJoinPopup = null;
 
@@ -225,7 +226,7 @@ namespace Wellezo.Poker.Unity.FriendPresence
 			//load and update profiipic image in 
 			this.LoadProfilePic(banner);
 			banner.topnameLabel.text = this.zoomFriendData.firstName;
-			banner.rightnameLabel.text = Wellezo.Casino.Localzr._(FriendAbsentLocKey);
+			banner.rightnameLabel.text = Wellezo.Casino.Localization.LocalizationService.Get(FriendAbsentLocKey);
 			banner.backgroundButton.onClick = delegate { this.DisplayBuddyAbsentOnLiveJoinBanner(this.zoomFriendData.snUid); };
 			this.liveJoinPopup = null;
 		}
@@ -235,7 +236,7 @@ namespace Wellezo.Poker.Unity.FriendPresence
 			//load and update profiipic image in 
 			this.LoadProfilePic(banner);
 			banner.topnameLabel.text = this.zoomFriendData.firstName;
-			banner.rightnameLabel.text = Wellezo.Casino.Localzr._(FriendSpectatingLocKey);
+			banner.rightnameLabel.text = Wellezo.Casino.Localization.LocalizationService.Get(FriendSpectatingLocKey);
 			banner.backgroundButton.onClick = delegate { this.DisplayBuddySpectatingBanner(this.zoomFriendData.snUid); };
 			this.liveJoinPopup = null;
 		}
@@ -277,7 +278,7 @@ namespace Wellezo.Poker.Unity.FriendPresence
 			
 			this.LoadProfilePic(banner);
 			banner.topnameLabel.text = this.zoomFriendData.firstName;
-			banner.rightnameLabel.text = string.Format(Wellezo.Casino.Localzr._(FriendInvitationKey), this.zoomFriendData.firstName);
+			banner.rightnameLabel.text = string.Format(Wellezo.Casino.Localization.LocalizationService.Get(FriendInvitationKey), this.zoomFriendData.firstName);
 			banner.backgroundButton.onClick = this.DisplayInvitationBanner;
 			this.liveJoinPopup = null;
 		}

@@ -100,8 +100,8 @@ namespace Wellezo.Poker.Unity.FriendPresence
 					if(CasinoApp.Instance.IsOffline || !LoginController.IsLoggedIn)
 					{
                         Hashtable notConnectedData = new Hashtable();
-                        notConnectedData[Popup.PopupCreateTitleKey] = Casino.Localzr._("notConnectedTitleLabelPokerKey");
-                        notConnectedData[Popup.PopupCreateMessageOption] = Casino.Localzr._("notConnectedMessageLabelPokerKey");
+                        notConnectedData[Popup.PopupCreateTitleKey] = Casino.Localization.LocalizationService.Get("notConnectedTitleLabelPokerKey");
+                        notConnectedData[Popup.PopupCreateMessageOption] = Casino.Localization.LocalizationService.Get("notConnectedMessageLabelPokerKey");
                         notConnectedData[Popup.PopupCreateCloseButtonOption] = false;
 						notConnectedData[Popup.PopupCreateLeftButtonOption] = true;
 						PopupFactory.Instance.CreateErrorPopup(notConnectedData);
@@ -178,8 +178,8 @@ namespace Wellezo.Poker.Unity.FriendPresence
 			}
 
             Hashtable notConnectedData = new Hashtable();
-            notConnectedData[Popup.PopupCreateTitleKey] = Casino.Localzr._("notConnectedTitleLabelPokerKey");
-            notConnectedData[Popup.PopupCreateMessageOption] = Casino.Localzr._("notConnectedMessageLabelPokerKey");
+            notConnectedData[Popup.PopupCreateTitleKey] = Casino.Localization.LocalizationService.Get("notConnectedTitleLabelPokerKey");
+            notConnectedData[Popup.PopupCreateMessageOption] = Casino.Localization.LocalizationService.Get("notConnectedMessageLabelPokerKey");
             notConnectedData[Popup.PopupCreateCloseButtonOption] = false;
 			notConnectedData[Popup.PopupCreateLeftButtonOption] = true;
 			// This call will show 'not connected' popup  

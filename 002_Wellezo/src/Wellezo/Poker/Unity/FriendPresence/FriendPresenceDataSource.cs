@@ -148,7 +148,7 @@ namespace Wellezo.Poker.Unity.FriendPresence
 			}
 			else
 			{
-				dict[TableStakesKey] = string.Format(Wellezo.Casino.Localzr._(TableStakesLocKey), text);
+				dict[TableStakesKey] = string.Format(Wellezo.Casino.Localization.LocalizationService.Get(TableStakesLocKey), text);
 			}
 		}
 	}

@@ -8,6 +8,7 @@ using Wellezo.Framework.Lib.Tracking;
 using Wellezo.Poker.Features.Leagues;
 using Wellezo.Poker.Unity.Leagues.EndOfSeason;
 using Wellezo.Poker.Unity.Leagues.Ftue;
+using LocalizationManager = Wellezo.Casino.Localization.LocalizationService;
 
 namespace Wellezo.Poker.Unity.Leagues
 {

@@ -5,6 +5,7 @@ using Wellezo.Casino.LocalPush;
 using Wellezo.Casino.Slots.LocalPush;
 using Wellezo.Casino.Unity;
 using Wellezo.Poker.Features.Leagues;
+using LocalizationManager = Wellezo.Casino.Localization.LocalizationService;
 
 namespace Wellezo.Poker.Unity.Leagues
 {

@@ -13,6 +13,7 @@ using Wellezo.Poker.UI.Messaging;
 using Wellezo.Poker.UI.Messaging.IPC;
 using Wellezo.Poker.UI.Messaging.IPC.Messages;
 using UnityEngine;
+using Language = Wellezo.Casino.Localization.LocalizationService;
 
 namespace Wellezo.Casino.Unity.UI.Popups
 {

@@ -2,6 +2,7 @@ using UnityEngine;
 using Wellezo.Casino.Network;
 using Wellezo.Casino.Payments;
 using Wellezo.Casino.Utility;
+using Language = Wellezo.Casino.Localization.LocalizationService;
 
 namespace Wellezo.Casino.Unity.UI.Popups
 {

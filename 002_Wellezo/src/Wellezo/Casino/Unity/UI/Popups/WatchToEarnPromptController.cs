@@ -4,6 +4,7 @@ using Wellezo.Casino.Unity.ResourceManaging.Ads;
 using Wellezo.Casino.UserStats;
 using Wellezo.Poker.UI.Scaleform.Components;
 using Wellezo.Poker.UI.Tracking;
+using Localize = Wellezo.Casino.Localization.LocalizationService;
 
 namespace Wellezo.Casino.Unity.UI.Popups
 {

@@ -1,0 +1,93 @@
+using System.Globalization;
+using System.Text;
+
+namespace Wellezo.Casino.Localization
+{
+  /// <summary>
+  /// Turns a localization key into display text. The game's sources ship no string table, so a key
+  /// is shown as itself (several callers pass the English text as the key), with the caller's
+  /// arguments put in its {0}, {1}… places. The other names the code uses for this service
+  /// (Language, Localize, Localizer, LocalizationManager, ZLocalization) are aliases of this class,
+  /// and their member names are kept below.
+  /// </summary>
+  public class LocalizationService
+  {
+    private static readonly LocalizationService instance = new LocalizationService();
+
+    public static LocalizationService Instance
+    {
+      get { return instance; }
+    }
+
+    public static string Get(string key)
+    {
+      return Get(key, null);
+    }
+
+    /// <summary>
+    /// Returns the text for the key; a given label is set to it as well.
+    /// </summary>
+    public static string Get(string key, UILabel label, params object[] args)
+    {
+      string text = key;
+      if (text != null && args != null && args.Length > 0)
+      {
+        text = string.Format(text, args);
+      }
+
+      if (label != null)
+      {
+        label.text = text;
+      }
+
+      return text;
+    }
+
+    public static string GetWithParams(string key, params object[] args)
+    {
+      return Get(key, null, args);
+    }
+
+    public static string GetText(string key, params string[] tokens)
+    {
+      return Get(key, null, tokens);
+    }
+
+    public static string Text(string key)
+    {
+      return Get(key);
+    }
+
+    public string Translate(string key)
+    {
+      return Get(key);
+    }
+
+    public string GetTextByKey(string key)
+    {
+      return Get(key);
+    }
+
+    public string GetLocalizedText(string key, params object[] args)
+    {
+      return Get(key, null, args);
+    }
+
+    /// <summary>
+    /// Drops the accents from letters ("é" becomes "e"), so that names can be matched as typed.
+    /// </summary>
+    public static string RemoveAccents(string text)
+    {
+      StringBuilder plain = new StringBuilder();
+      foreach (char c in text.Normalize(NormalizationForm.FormD))
+      {
+        if (CharUnicodeInfo.GetUnicodeCategory(c) != UnicodeCategory.NonSpacingMark)
+        {
+          plain.Append(c);
+        }
+      }
+
+      return plain.ToString().Normalize(NormalizationForm.FormC);
+    }
+  }
+}
