@@ -6,9 +6,9 @@ namespace Wellezo.Casino.Localization
   /// <summary>
   /// Turns a localization key into display text. The game's sources ship no string table, so a key
   /// is shown as itself (several callers pass the English text as the key), with the caller's
-  /// arguments put in its {0}, {1}… places. The other names the code uses for this service
-  /// (Language, Localize, Localizer, LocalizationManager, ZLocalization) are aliases of this class,
-  /// and their member names are kept below.
+  /// arguments put in its {0}, {1}… places. Callers that name this service Language, Localize,
+  /// Localizer, LocalizationManager or ZLocalization reach it through a using alias, and the
+  /// member names they call are kept below.
   /// </summary>
   public class LocalizationService
   {
