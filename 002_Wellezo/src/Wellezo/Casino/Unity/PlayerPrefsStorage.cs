@@ -250,12 +250,13 @@ namespace Wellezo.Casino.Unity
 		}
 
 		/// <summary>
-		/// Keys stored for the user are prefixed with the logged-in user's uid.
+		/// Keys stored for the user are prefixed with the logged-in user's uid and a dash, as
+		/// FriendListFeature builds its per-user cache keys.
 		/// </summary>
 		private static string UserKey(string key)
 		{
 			User user = CasinoApp.instance == null ? null : CasinoApp.instance.user;
-			return (user == null || user.userData == null ? string.Empty : user.userData.uid.ToString()) + "_" + key;
+			return (user == null || user.userData == null ? string.Empty : user.userData.uid.ToString()) + "-" + key;
 		}
 	}
 }
