@@ -1,0 +1,43 @@
+// Stand-in for the game's web back end (not the real server): a console program that answers the
+// ep.php endpoint and the api/ Ajax actions on a loopback port given on its command line.
+//   WebServer --port 8080 [--sfx 127.0.0.1:9339[:normal]]... [--lever name=value]... [--feature name=0|1]...
+using System;
+using System.Threading;
+
+namespace WebServer
+{
+	public static class Program
+	{
+		public static int Main(string[] args)
+		{
+			WebBackEnd server = new WebBackEnd();
+			int port = 0;
+			for (int i = 0; i + 1 < args.Length; i += 2)
+			{
+				string value = args[i + 1];
+				switch (args[i])
+				{
+					case "--port": port = int.Parse(value); break;
+					case "--sfx": server.AddSmartFoxServer(value); break;
+					case "--lever": server.levers[value.Substring(0, value.IndexOf('='))] = value.Substring(value.IndexOf('=') + 1); break;
+					case "--feature": server.featureEnables[value.Substring(0, value.IndexOf('='))] = int.Parse(value.Substring(value.IndexOf('=') + 1)); break;
+					default: Console.Error.WriteLine("unknown option " + args[i]); return 2;
+				}
+			}
+			if (port <= 0)
+			{
+				Console.Error.WriteLine("usage: WebServer --port N [--sfx host:port[:type]] [--lever name=value] [--feature name=0|1]");
+				return 2;
+			}
+			server.Start(port);
+			Console.WriteLine("web back end listening on " + server.baseUrl);
+			using (ManualResetEvent quit = new ManualResetEvent(false))
+			{
+				Console.CancelKeyPress += delegate(object s, ConsoleCancelEventArgs e) { e.Cancel = true; quit.Set(); };
+				quit.WaitOne();
+			}
+			server.Stop();
+			return 0;
+		}
+	}
+}
