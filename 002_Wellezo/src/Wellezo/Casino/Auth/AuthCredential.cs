@@ -1,6 +1,5 @@
 /*
- * Pairs a key with a token; both arrive through the constructor, and only private setters are
- * declared.
+ * Pairs a key with a token; both arrive through the constructor and are read back.
  */
 namespace Wellezo.Casino.Auth
 {
@@ -12,20 +11,32 @@ namespace Wellezo.Casino.Auth
 
 		public string key
 		{
+			get
+			{
+				return internalKey;
+			}
 			private set
 			{
+				internalKey = value;
 			}
 		}
 
 		public string token
 		{
+			get
+			{
+				return internalToken;
+			}
 			private set
 			{
+				internalToken = value;
 			}
 		}
 
 		public AuthCredential(string key, string token)
 		{
+			this.key = key;
+			this.token = token;
 		}
 	}
 }

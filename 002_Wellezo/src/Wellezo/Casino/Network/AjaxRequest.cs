@@ -10,13 +10,13 @@ namespace Wellezo.Casino.Network
     {
         public AjaxRequest(string action)
         {
-            this.url = "https://www.game-server.example/poker/pokerkit/api/";
+            this.baseUrl = ServerConfig.activeServer.baseUrl + "/poker/pokerkit/api/";
             this.actionName = action;
         }
 
         public AjaxRequest(string action, string ajaxPath)
         {
-            this.url = "https://www.game-server.example" + ajaxPath;
+            this.baseUrl = ServerConfig.activeServer.baseUrl + ajaxPath;
             this.actionName = action;
         }
 
@@ -31,6 +31,11 @@ namespace Wellezo.Casino.Network
             this.successCallback = onSuccess;
             this.failureCallback = onFailure;
             base.Send(priority);
+        }
+
+        public override bool IsVital()
+        {
+            return false;
         }
 
         protected void AddParameter(string key, object value)
@@ -104,18 +109,18 @@ namespace Wellezo.Casino.Network
         protected override void AssembleParameters()
         {
             this.VerifyCallbacks();
-            this.urlParameters["action"] = this.actionName;
+            this.AddQueryParameter("action", this.actionName);
             foreach (KeyValuePair<string, object> pair in this.actionOptions)
             {
                 this.requestData["@" + pair.Key] = pair.Value;
             }
             if (this.accessToken != null)
             {
-                this.requestData["access_token"] = this.accessToken.content;
+                this.requestData["access_token"] = this.accessToken.token;
             }
             if (this.signedRequest != null)
             {
-                this.requestData["signed_request"] = this.signedRequest.content;
+                this.requestData["signed_request"] = this.signedRequest.token;
             }
             this.requestData["@action"] = this.actionName;
             this.requestData["reqid"] = ++Wellezo.Casino.Network.AjaxRequest.sRequestCount;
@@ -123,7 +128,7 @@ namespace Wellezo.Casino.Network
             {
                 this.requestData["sid"] = Wellezo.Casino.Session.SessionHelper.instance.internalSessionToken;
             }
-            this.urlParameters["ajax"] = WEBUTF8.dataToJson(this.requestData);
+            this.AddQueryParameter("ajax", WEBUTF8.dataToJson(this.requestData));
         }
 
         private void VerifyCallbacks()
@@ -154,6 +159,15 @@ namespace Wellezo.Casino.Network
         }
 
         public const string Channel = "AJAX";
+        private static int sRequestCount;
+
+        /// <summary>
+        /// The text logged beside a failure code: the name of a 403 (Forbidden) answer.
+        /// </summary>
+        private static string error403CodeAsMessages(int code)
+        {
+            return (code == (int)WebResponseCode.Forbidden) ? WebResponseCode.Forbidden.ToString() : string.Empty;
+        }
         private Wellezo.Casino.Auth.AuthCredential signedRequest;
         private Wellezo.Casino.Auth.AuthCredential accessToken;
         private AjaxResponseDataValidator validatorCallback;

@@ -61,6 +61,11 @@ namespace Wellezo.Casino.Network
 		{
 		}
 
+		static void DebugLog(string message)
+		{
+			UnityEngine.Debug.Log(message);
+		}
+
 	    public AjaxResponse(string json)
 	    {
 	        rawJson = json;
@@ -82,6 +87,7 @@ namespace Wellezo.Casino.Network
 	        {
                 action = JsonUtils.GetString(data, "action");
                 code = JsonUtils.GetInt(data, "code");
+                message = JsonUtils.GetString(data, "message");
 	        }
 	    }
 

@@ -16,8 +16,9 @@ namespace Wellezo.Casino.Network
 
         public EPRequest(string commandName)
         {
-            this.url = "https://www.game-server.example/poker/pokerkit/endpoint/" + "ep.php";
+            this.baseUrl = ServerConfig.activeServer.baseUrl + "/poker/pokerkit/endpoint/" + "ep.php";
             this.commandName = commandName;
+            this.AddBaseParameters();
         }
 
         private void AddBaseParameters()
@@ -138,10 +139,15 @@ namespace Wellezo.Casino.Network
                 }
             }
 
-            this.urlParameters["json"] = json + str3;
+            this.AddQueryParameter("json", json + str3);
 
             // Set the POST parameter; if we don't the server will throw an error
-            this.urlParameters[PostDataKey] = "1";
+            this.AddQueryParameter(PostDataKey, "1");
+        }
+
+        public override bool IsVital()
+        {
+            return false;
         }
 
         protected void AddParameter(string key, object value)

@@ -7,6 +7,8 @@ namespace Wellezo.Casino.Network
     {
 		#region Data Access
 
+		public const string ErrorKey = "error";
+
 		private int error_ = 0;
 		CheckableDictionary responseData_ = null;
 
@@ -17,6 +19,13 @@ namespace Wellezo.Casino.Network
 		public EPResponse(CheckableDictionary data)
 		{
 			payload = data;
+
+			// A negative "error" is an EPErrorCode; a positive one means success.
+			object error;
+			if (data != null && data.TryGetValue(ErrorKey, out error) && System.Convert.ToInt32(error) < (int)EPErrorCode.Undefined)
+			{
+				errorCode = System.Convert.ToInt32(error);
+			}
 		}
 
 		public int errorCode {

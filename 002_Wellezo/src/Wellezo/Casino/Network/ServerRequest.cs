@@ -147,18 +147,89 @@ namespace Wellezo.Casino.Network
 			}
 		}
 
+		/// <summary>
+		/// The priority of the requests that load a feature at start.
+		/// </summary>
+		public const int InitPriority = ServerRequestPriority.High;
+
+		/// <summary>
+		/// The time (<c>Time.realtimeSinceStartup</c>) before which a retried request waits in the queue.
+		/// </summary>
+		internal float retryTime;
+
+		/// <summary>
+		/// The HTTP method: POST when there are post parameters, else GET.
+		/// </summary>
+		public string Method
+		{
+			get
+			{
+				return (this.postParameters.Count > 0) ? "POST" : "GET";
+			}
+		}
+
+		/// <summary>
+		/// The base URL followed by the query parameters, whose values the request types give already escaped.
+		/// </summary>
+		public string Url
+		{
+			get
+			{
+				List<string> pairs = new List<string>();
+				foreach (KeyValuePair<string, object> entry in this.queryParameters)
+				{
+					pairs.Add(entry.Key + "=" + entry.Value);
+				}
+				return (pairs.Count == 0) ? this.baseUrl : this.baseUrl + "?" + string.Join("&", pairs.ToArray());
+			}
+		}
+
+		/// <summary>
+		/// The form-encoded post parameters, or null when there are none.
+		/// </summary>
+		public byte[] PostData
+		{
+			get
+			{
+				if (this.postParameters.Count == 0)
+				{
+					return null;
+				}
+				List<string> pairs = new List<string>();
+				foreach (KeyValuePair<string, object> entry in this.postParameters)
+				{
+					pairs.Add(WWW.EscapeURL(entry.Key) + "=" + WWW.EscapeURL(entry.Value.ToString()));
+				}
+				return System.Text.Encoding.UTF8.GetBytes(string.Join("&", pairs.ToArray()));
+			}
+		}
+
+		/// <summary>
+		/// Cancels this request: it leaves the queue and its response is dropped.
+		/// </summary>
+		public void Cancel()
+		{
+			this.Dispose();
+		}
+
 		protected ServerRequest()
 		{
-
+			this.queryParameters = new Dictionary<string, object>();
+			this.postParameters = new Dictionary<string, object>();
+			this.initialBackoffInMilliseconds = DefaultInitialBackoffInMilliseconds;
+			this.backoffMultiplier = DefaultBackoffMultiplier;
+			this.maximumRetries = DefaultMaximumRetries;
+			this.automaticallyRetry = DefaultAutomaticallyRetry;
+			this.responseHandler = this.OnResponse;
 		}
 
 		/// <summary>
 		/// Initializes a new instance of the <see cref="ServerRequest"/> class.
 		/// </summary>
 		/// <param name="baseUrl">The base URL for this request.</param>
-		protected ServerRequest(string baseUrl)
+		protected ServerRequest(string baseUrl) : this()
 		{
-
+			this.baseUrl = baseUrl;
 		}
 
 		/// <summary>
@@ -170,7 +241,10 @@ namespace Wellezo.Casino.Network
 		/// <param name="automaticallyRetry">If set to <c>true</c> automatically retry.</param>
 		public void SetBackoff(long initialBackoffInMilliseconds, int backoffMultiplier = 2, int maximumRetries = 10, bool automaticallyRetry = DefaultAutomaticallyRetry)
 		{
-
+			this.initialBackoffInMilliseconds = initialBackoffInMilliseconds;
+			this.backoffMultiplier = backoffMultiplier;
+			this.maximumRetries = maximumRetries;
+			this.automaticallyRetry = automaticallyRetry;
 		}
 
 		/// <summary>
@@ -178,7 +252,8 @@ namespace Wellezo.Casino.Network
 		/// </summary>
 		public void Dispose()
 		{
-
+			this.Dispose(true);
+			GC.SuppressFinalize(this);
 		}
 
 		/// <summary>
@@ -187,7 +262,18 @@ namespace Wellezo.Casino.Network
 		/// <param name="disposing">True if this method is called as part of an explicit disposal, false if it is called as part of deferred GC.  Almost all cleanup should be done in explicit disposal, because deferred GC is not guaranteed to ever occur and runs the risk of trying to deallocate already destroyed fields.</param>
 		protected virtual void Dispose(bool disposing)
 		{
-
+			if (this.isDisposed)
+			{
+				return;
+			}
+			this.isDisposed = true;
+			if (disposing)
+			{
+				this.StopRequestMarker();
+				this.responseHandler = null;
+				this.queryParameters.Clear();
+				this.postParameters.Clear();
+			}
 		}
 
 		/// <summary>
@@ -196,7 +282,13 @@ namespace Wellezo.Casino.Network
 		/// <param name="priority">Base priority value to differentiate this request from others. Default is ServerRequestPriority.Medium.</param>
 		public virtual void Send(int priority = ServerRequestPriority.Medium)
 		{
-
+			this.priority = priority;
+			this.sendCount = 1;
+			this.currentTimeoutInMilliseconds = 0;
+			this.AssembleParameters();
+			this.CreateRequestMarker();
+			this.StartRequestMarker();
+			ServerRequestManager.Instance.SendRequest(this);
 		}
 
 		/// <summary>
@@ -206,7 +298,14 @@ namespace Wellezo.Casino.Network
 		/// <param name="val">Value. If null, requests that this query parameter be ignored.</param>
 		protected void AddQueryParameter(string key, object val)
 		{
-
+			if (val == null)
+			{
+				this.queryParameters.Remove(key);
+			}
+			else
+			{
+				this.queryParameters[key] = val;
+			}
 		}
 
 		/// <summary>
@@ -216,7 +315,14 @@ namespace Wellezo.Casino.Network
 		/// <param name="val">Value. If null, requests that this post parameter be ignored.</param>
 		protected void AddPostParameter(string key, object val)
 		{
-
+			if (val == null)
+			{
+				this.postParameters.Remove(key);
+			}
+			else
+			{
+				this.postParameters[key] = val;
+			}
 		}
 
 		/// <summary>
@@ -227,7 +333,25 @@ namespace Wellezo.Casino.Network
 		/// <param name="rawData">Raw data returned by a successful response.</param>
 		private void OnResponse(bool success, int errorCode, byte[] rawData)
 		{
-
+			if (this.isDisposed)
+			{
+				return;
+			}
+			this.StopRequestMarker();
+			if (!success && errorCode == (int)WebResponseCode.RequestTimeout && this.automaticallyRetry && this.sendCount <= this.maximumRetries)
+			{
+				this.currentTimeoutInMilliseconds = (this.currentTimeoutInMilliseconds == 0) ? this.initialBackoffInMilliseconds : this.currentTimeoutInMilliseconds * this.backoffMultiplier;
+				this.retryTime = Time.realtimeSinceStartup + this.currentTimeoutInMilliseconds / 1000f;
+				this.sendCount++;
+				this.StartRequestMarker();
+				ServerRequestManager.Instance.SendRequest(this);
+				return;
+			}
+			this.HandleRawResponse(success, errorCode, rawData ?? new byte[0]);
+			if (!success && this.IsVital())
+			{
+				this.FailedVitalRequestHandler(this.GetType().Name);
+			}
 		}
 
 		/// <summary>
@@ -236,7 +360,7 @@ namespace Wellezo.Casino.Network
 		/// <param name="name"><c>ServerRequest</c> name to include with the failure message.</param>
 		protected void FailedVitalRequestHandler(string name)
 		{
-
+			ServerRequestManager.Instance.NotifyVitalRequestFailed(string.Format("{0} failed after {1} attempts: {2}", name, this.sendCount, this.Url), name);
 		}
 
 		/// <summary>

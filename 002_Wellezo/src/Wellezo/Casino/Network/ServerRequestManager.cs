@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using UnityEngine;
 
 namespace Wellezo.Casino.Network
@@ -56,7 +57,9 @@ namespace Wellezo.Casino.Network
 		/// </summary>
 		public ServerRequestManager()
 		{
-
+			this.pendingRequests = new List<ServerRequest>();
+			this.inFlightRequests = new List<ServerRequest>();
+			this.requestComparer = new ServerRequestPriorityComparer();
 		}
 
 		/// <summary>
@@ -65,7 +68,7 @@ namespace Wellezo.Casino.Network
 		/// <param name="requestDispatcher">Request dispatcher.</param>
 		public void SetRequestDispatcher(IRequestDispatcher requestDispatcher)
 		{
-
+			this.dispatcher = requestDispatcher;
 		}
 
 		/// <summary>
@@ -74,7 +77,14 @@ namespace Wellezo.Casino.Network
 		/// </summary>
 		public void ShutDownRequests()
 		{
-
+			List<ServerRequest> requests = new List<ServerRequest>(this.pendingRequests);
+			requests.AddRange(this.inFlightRequests);
+			this.pendingRequests.Clear();
+			this.inFlightRequests.Clear();
+			foreach (ServerRequest request in requests)
+			{
+				request.Dispose();
+			}
 		}
 
 		/// <summary>
@@ -84,7 +94,10 @@ namespace Wellezo.Casino.Network
 		/// <param name="name">A name for the type of <c>ServerRequest</c> that failed.</param>
 		public void NotifyVitalRequestFailed(string failureMessage, string name)
 		{
-
+			if (this.VitalRequestFailure != null)
+			{
+				this.VitalRequestFailure(failureMessage, name);
+			}
 		}
 
 		/// <summary>
@@ -93,15 +106,34 @@ namespace Wellezo.Casino.Network
 		/// <param name="request">Request.</param>
 		public void SendRequest(ServerRequest request)
 		{
-
+			this.pendingRequests.Add(request);
 		}
 
 		/// <summary>
 		/// Used to update the state of processing pending requests
 		/// </summary>
-		void Update()
+		public void Update()
 		{
-
+			if (this.dispatcher == null)
+			{
+				return;
+			}
+			// A stable sort, so that requests of one priority go out in the order they were sent.
+			List<ServerRequest> ready = new List<ServerRequest>(this.pendingRequests);
+			ready.RemoveAll(request => request.retryTime > Time.realtimeSinceStartup);
+			ready = ready.OrderBy(request => request, this.requestComparer).ToList();
+			foreach (ServerRequest request in ready)
+			{
+				if (this.inFlightRequests.Count >= this.inFlightLimit)
+				{
+					break;
+				}
+				this.pendingRequests.Remove(request);
+				if (request.responseHandler != null)
+				{
+					this.DoSend(request);
+				}
+			}
 		}
 
 		/// <summary>
@@ -110,7 +142,15 @@ namespace Wellezo.Casino.Network
 		/// <param name="request">Request.</param>
 		private void DoSend(ServerRequest request)
 		{
-
+			this.inFlightRequests.Add(request);
+			this.dispatcher.SendRequest(request, delegate(bool successful, int errorCode, byte[] rawData)
+			{
+				this.inFlightRequests.Remove(request);
+				if (request.responseHandler != null)
+				{
+					request.responseHandler(successful, errorCode, rawData);
+				}
+			});
 		}
 
 		/// <summary>
@@ -118,7 +158,13 @@ namespace Wellezo.Casino.Network
 		/// </summary>
 		public class ServerRequestPriorityComparer : IComparer<ServerRequest>
 		{
-
+			/// <summary>
+			/// Orders the higher priority first.
+			/// </summary>
+			public int Compare(ServerRequest x, ServerRequest y)
+			{
+				return y.priority.CompareTo(x.priority);
+			}
 		}
 	}
 }

@@ -24,11 +24,26 @@ namespace Wellezo.Casino.Unity
 		void IRequestDispatcher.SendRequest(ServerRequest serverRequest, ServerRequestResponseHandler callback)
 		{
 			TimedHTTPRequest request = new TimedHTTPRequest(serverRequest.Method, serverRequest.Url, serverRequest.PostData ?? emptyByteArray);
+			request.SetReadTimeout(Timeout);
 
 			request.Send(delegate(HTTP.Response response)
 			{
 				RequestFinished(request, callback);
 			});
+		}
+		#endregion
+
+		#region Unity lifecycle
+		protected override void Awake()
+		{
+			base.Awake();
+			HTTP.Request.coroutineRunner = this;
+			ServerRequestManager.Instance.SetRequestDispatcher(this);
+		}
+
+		private void Update()
+		{
+			ServerRequestManager.Instance.Update();
 		}
 		#endregion
 
@@ -51,11 +66,11 @@ namespace Wellezo.Casino.Unity
 					requestExceptionHandler(request.exception);
 				}
 
-				callback(null);
+				callback(false, (request.exception is TimeoutException) ? (int)WebResponseCode.RequestTimeout : 0, emptyByteArray);
 				return;
 			}
 
-			callback(request.response);
+			callback(request.response.status == (int)WebResponseCode.Success, request.response.status, request.response.bytes);
 		}
 		#endregion
 	}
