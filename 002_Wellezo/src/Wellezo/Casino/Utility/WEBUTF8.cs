@@ -10,7 +10,11 @@ namespace Wellezo.Casino.Utility
     {
         public static string dataToJson(object data)
         {
-            return WWW.EscapeURL(JsonMapper.ToJson(data));
+            // A bare value (a command name, a number) is valid JSON here too.
+            JsonWriter writer = new JsonWriter();
+            writer.Validate = false;
+            JsonMapper.ToJson(data, writer);
+            return WWW.EscapeURL(writer.ToString());
         }
     }
 }
