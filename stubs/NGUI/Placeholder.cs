@@ -1,1 +1,0 @@
-// Stand-in for NGUI: filled by the build issue.
