@@ -25,7 +25,6 @@ public class UIToggle : MonoBehaviour
 {
 	private bool mValue;
 
-	/// <summary>Whether the toggle keeps its state between sessions.</summary>
 	public bool permanent;
 
 	public List<EventDelegate> onChange = new List<EventDelegate>();
