@@ -4,14 +4,14 @@
  * userChanged passes both the old and the new user, so a listener can detach from one and attach
  * to the other. Init and SetupDefaultLevers are virtual, so a subclass app can extend setup.
  */
+using System;
 using System.Runtime.CompilerServices;
+using UnityEngine;
 using Wellezo.Casino.Auth;
+using Wellezo.Casino.Config;
 using Wellezo.Casino.FeatureFramework;
-using Wellezo.Casino.Preferences;
 using Wellezo.Casino.Tracking;
-using Wellezo.Casino.Tracking.DynaTrace;
 using Wellezo.Casino.Utility;
-using Wellezo.FeatureFramework.Entities;
 
 namespace Wellezo.Casino
 {
@@ -58,65 +58,127 @@ namespace Wellezo.Casino
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			add
 			{
+				this.userChangedHandler = (UserChangedHandler)Delegate.Combine(this.userChangedHandler, value);
 			}
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			remove
 			{
+				this.userChangedHandler = (UserChangedHandler)Delegate.Remove(this.userChangedHandler, value);
 			}
 		}
 
+		public static CasinoApp Instance
+		{
+			get
+			{
+				return internalInstance;
+			}
+		}
+
+		/// <summary>
+		/// Drops the shared instance and destroys the object that holds its registries.
+		/// </summary>
 		public static void Release()
 		{
+			if (internalInstance != null)
+			{
+				if (internalInstance.internalFeatures != null)
+				{
+					UnityEngine.Object.Destroy(internalInstance.internalFeatures.gameObject);
+				}
+				internalInstance = null;
+			}
 		}
 
 		public string name
 		{
+			get
+			{
+				return this.internalName;
+			}
 			private set
 			{
+				this.internalName = value;
 			}
 		}
 
 		public Configuration levers
 		{
+			get
+			{
+				return this.internalLevers;
+			}
 			private set
 			{
+				this.internalLevers = value;
 			}
 		}
 
 		public Experiments experiments
 		{
+			get
+			{
+				return this.internalExperiments;
+			}
 			private set
 			{
+				this.internalExperiments = value;
 			}
 		}
 
 		public FeatureRegistry features
 		{
+			get
+			{
+				return this.internalFeatures;
+			}
 			private set
 			{
+				this.internalFeatures = value;
 			}
 		}
 
 		public CrashReporterFactory crashReporters
 		{
+			get
+			{
+				return this.internalCrashReporters;
+			}
 			private set
 			{
+				this.internalCrashReporters = value;
 			}
 		}
 
+		/// <summary>
+		/// Setting a new user raises userChanged with the old and the new one.
+		/// </summary>
 		public User user
 		{
+			get
+			{
+				return this.internalUser;
+			}
 			private set
 			{
+				User oldUser = this.internalUser;
+				this.internalUser = value;
+				if (this.userChangedHandler != null)
+				{
+					this.userChangedHandler(oldUser, value);
+				}
 			}
 		}
 
-		public CasinoApp()
+		public CasinoApp() : this(null)
 		{
 		}
 
 		public CasinoApp(string name)
 		{
+			internalInstance = this;
+			this.name = name;
+			this.Init();
 		}
 
 		/// <summary>
@@ -125,18 +187,42 @@ namespace Wellezo.Casino
 		/// </summary>
 		public void SetupUserInstance<T>() where T : User
 		{
+			Type userType = Type.GetType(LocalStorage.instance.GetString(EstablishedUserTypeKey, string.Empty));
+			if (userType == null || !typeof(T).IsAssignableFrom(userType))
+			{
+				userType = typeof(T);
+			}
+			this.user = (User)Activator.CreateInstance(userType);
+			LocalStorage.instance.SetString(EstablishedUserTypeKey, userType.FullName);
 		}
 
 		public void UnsetEstablishedUserType()
 		{
+			LocalStorage.instance.DeleteKey(EstablishedUserTypeKey);
 		}
 
+		/// <summary>
+		/// Makes the levers, the experiments and the two registries (on one object that outlives
+		/// scene loads), then sets the default levers.
+		/// </summary>
 		protected virtual void Init()
 		{
+			this.levers = new Configuration();
+			this.experiments = new Experiments();
+			GameObject registries = new GameObject("CasinoApp");
+			UnityEngine.Object.DontDestroyOnLoad(registries);
+			this.features = registries.AddComponent<FeatureRegistry>();
+			this.crashReporters = registries.AddComponent<CrashReporterFactory>();
+			this.SetupDefaultLevers();
 		}
 
+		/// <summary>
+		/// Declares the app's levers with no value until the server sends them.
+		/// </summary>
 		public virtual void SetupDefaultLevers()
 		{
+			this.levers.Set(FallbackAppsKey);
+			this.levers.Set(ScreenIndependentPrefabsKey);
 		}
 	}
 }

@@ -1,7 +1,9 @@
 /*
  * Keeps levers as a string-to-object map, set one at a time or cleared by name prefix.
  */
+using System;
 using System.Collections.Generic;
+using System.Globalization;
 
 namespace Wellezo.Casino
 {
@@ -11,6 +13,7 @@ namespace Wellezo.Casino
 
 		public Configuration()
 		{
+			this.entries = new Dictionary<string, object>();
 		}
 
 		/// <summary>
@@ -18,10 +21,47 @@ namespace Wellezo.Casino
 		/// </summary>
 		public void Set(string lever, object value = null)
 		{
+			this.entries[lever] = value;
 		}
 
 		public void ClearLeversStartingWithPrefix(string prefix)
 		{
+			foreach (string lever in new List<string>(this.entries.Keys))
+			{
+				if (lever.StartsWith(prefix, StringComparison.Ordinal))
+				{
+					this.entries.Remove(lever);
+				}
+			}
+		}
+
+		/// <summary>
+		/// The lever's value as a T (levers from the server come as strings), or defaultValue when
+		/// the lever is absent, has no value, or does not read as a T.
+		/// </summary>
+		public T Get<T>(string lever, T defaultValue)
+		{
+			object value;
+			if (!this.entries.TryGetValue(lever, out value) || value == null)
+			{
+				return defaultValue;
+			}
+			if (value is T)
+			{
+				return (T)value;
+			}
+			try
+			{
+				return (T)Convert.ChangeType(value, typeof(T), CultureInfo.InvariantCulture);
+			}
+			catch (FormatException)
+			{
+				return defaultValue;
+			}
+			catch (InvalidCastException)
+			{
+				return defaultValue;
+			}
 		}
 	}
 }

@@ -19,10 +19,28 @@ namespace Wellezo.Casino
 
 		public Experiments()
 		{
+			this.variants = new Dictionary<string, uint>();
 		}
 
+		/// <summary>
+		/// Takes each entry's experiment name under "n" and its variant under "v".
+		/// </summary>
 		public void LoadData(CheckableList data)
 		{
+			for (int i = 0; i < data.Count; i++)
+			{
+				CheckableDictionary experiment = data[i] as CheckableDictionary ?? new CheckableDictionary(data[i] as Dictionary<string, object>);
+				this.variants[experiment.GetChecked<string>(KeyName, null)] = experiment.GetChecked<uint>(KeyValue, Default);
+			}
+		}
+
+		/// <summary>
+		/// The variant loaded for the experiment, or Default when it has none.
+		/// </summary>
+		public uint GetVariant(string name)
+		{
+			uint variant;
+			return this.variants.TryGetValue(name, out variant) ? variant : Default;
 		}
 	}
 }

@@ -7,6 +7,7 @@ namespace Wellezo.Casino
 {
     using System;
     using UnityEngine;
+    using Wellezo.Casino.Config;
     using Wellezo.Casino.Utility;
 
     public class ServerConfig
@@ -17,14 +18,10 @@ namespace Wellezo.Casino
 
         private static Server[] cachedServerList;
 
-        /// <summary>
-        /// Write-only from outside, since the property has no getter.
-        /// </summary>
         public static Server activeServer
         {
-            set
-            {
-            }
+            get;
+            set;
         }
 
         public ServerConfig()
@@ -33,14 +30,34 @@ namespace Wellezo.Casino
 
         private static void LoadServers()
         {
+            if (cachedServerList == null)
+            {
+                ServerList serverList = AppConfig.Instance.serverList;
+                cachedServerList = serverList != null && serverList.Servers != null ? serverList.Servers : new Server[0];
+            }
         }
 
+        /// <summary>
+        /// Makes the server whose name was stored under LeverKey the active one; without a stored
+        /// name, or when no listed server has it, the first listed server.
+        /// </summary>
         public static void LoadActiveServerFromDisk()
         {
+            LoadServers();
+            string storedName = PlayerPrefs.GetString(LeverKey, null);
+            Server server = Array.Find(cachedServerList, s => s.name == storedName);
+            if (server == null && cachedServerList.Length > 0)
+            {
+                server = cachedServerList[0];
+            }
+            Log.Info(LogUtil.ChannelMessage(Channel, "Active server: {0}", server != null ? server.name : "none"));
+            activeServer = server;
         }
 
         public static void StoreServerToDisk(Server server)
         {
+            PlayerPrefs.SetString(LeverKey, server.name);
+            PlayerPrefs.Save();
         }
 
         [Serializable]
@@ -63,6 +80,12 @@ namespace Wellezo.Casino
             /// </summary>
             protected Server(string name, string baseUrl, string ajaxPath, string baseStaticUrl, string imagePath, string gameUnavailableUrl)
             {
+                this.name = name;
+                this.baseUrl = baseUrl;
+                this.ajaxPath = ajaxPath;
+                this.baseStaticUrl = baseStaticUrl;
+                this.imagePath = imagePath;
+                this.gameUnavailableUrl = gameUnavailableUrl;
             }
         }
     }

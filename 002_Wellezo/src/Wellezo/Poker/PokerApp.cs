@@ -13,6 +13,9 @@ namespace Wellezo.Poker
       }
       public override void SetupDefaultLevers()
       {
+         base.SetupDefaultLevers();
+         this.levers.Set(AppIdKey);
+         this.levers.Set(GameSkuKey);
       }
    }
 }

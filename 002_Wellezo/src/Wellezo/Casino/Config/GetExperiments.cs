@@ -2,6 +2,7 @@ namespace Wellezo.Casino.Config
 {
     using Wellezo.Casino.FeatureFramework;
     using Wellezo.Casino.Network;
+    using Wellezo.Casino.Utility;
     using Wellezo.Core.Util;
 
     [CasinoFeature(Name, (uint)Variant.Felt)]
@@ -27,6 +28,13 @@ namespace Wellezo.Casino.Config
 
         protected override void HandleSuccess(AjaxResponse response)
         {
+            CheckableList experiments = response.responseData.GetChecked<CheckableList>(ExperimentsKey, null);
+
+            if (experiments != null)
+            {
+                CasinoApp.Instance.experiments.LoadData(experiments);
+            }
+
             FinishInitialization(true);
         }
     }

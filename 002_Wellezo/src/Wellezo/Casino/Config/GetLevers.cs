@@ -39,7 +39,7 @@ namespace Wellezo.Casino.Config
             {
                 foreach (string lever in levers.Keys)
                 {
-                    PokerLeverManager.instance.SetLever(lever, levers.GetChecked<string>(lever, string.Empty));
+                    CasinoApp.Instance.levers.Set(lever, levers.GetChecked<string>(lever, string.Empty));
                 }
             }
 
@@ -47,7 +47,7 @@ namespace Wellezo.Casino.Config
             {
                 foreach (string featureName in enables.Keys)
                 {
-                    PokerLeverManager.instance.SetEnabled(featureName, enables.GetChecked<int>(featureName, 0) != 0);
+                    CasinoApp.Instance.levers.Set(featureName, enables.GetChecked<int>(featureName, 0) != 0);
                 }
             }
 

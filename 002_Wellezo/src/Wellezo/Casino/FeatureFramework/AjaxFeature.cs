@@ -36,6 +36,15 @@ namespace Wellezo.Casino.FeatureFramework
             }
         }
 
+        /// <summary>
+        /// Logs the feature's successful response, then hands it to HandleSuccess.
+        /// </summary>
+        private void HandleSuccessPreLog(AjaxResponse response)
+        {
+            Logger.Log(ChannelName, this.name, " received its response");
+            this.HandleSuccess(response);
+        }
+
         public void UpdateFeatureWithRequest()
         {
             this.request = this.GetRequest();

@@ -11,6 +11,7 @@ namespace Wellezo.Casino.FeatureFramework
         public readonly string appName;
         public readonly string name;
         public readonly uint variant;
+        public readonly Priority priority;
 
         public const string CasinoLabel = "Casino";
 
@@ -19,6 +20,12 @@ namespace Wellezo.Casino.FeatureFramework
             this.appName = CasinoLabel;
             this.name = name;
             this.variant = variant;
+        }
+
+        public CasinoFeatureAttribute(string name, Priority priority)
+            : this(name)
+        {
+            this.priority = priority;
         }
 
         protected CasinoFeatureAttribute(

@@ -3,10 +3,9 @@ namespace Wellezo.Casino.FeatureFramework
     using System;
     using System.Runtime.CompilerServices;
     using Wellezo.Casino.Performance;
+    using Wellezo.Core.Util;
 
-    public delegate void FeatureInitializedHandler(Feature feature, string name, bool successful);
-
-    public abstract partial class Feature : IDisposable
+    public abstract partial class Feature : IDisposable, IFeatureMetadata
     {
         public const string ChannelName = "Feature";
 
@@ -24,6 +23,27 @@ namespace Wellezo.Casino.FeatureFramework
             protected set;
         }
 
+        /// <summary>
+        /// The name of the feature's [CasinoFeature] attribute, else its class name.
+        /// </summary>
+        public string name
+        {
+            get
+            {
+                if (this.cachedName == null)
+                {
+                    this.cachedName = GetFeatureName(this.GetType());
+                }
+                return this.cachedName;
+            }
+        }
+
+        public static string GetFeatureName(Type type)
+        {
+            object[] attributes = type.GetCustomAttributes(typeof(CasinoFeatureAttribute), false);
+            return attributes.Length > 0 ? ((CasinoFeatureAttribute) attributes[0]).name : type.Name;
+        }
+
         public void Initialize(FeatureInitializedHandler handler)
         {
             if (handler != null)
@@ -32,7 +52,7 @@ namespace Wellezo.Casino.FeatureFramework
             }
             if (this.isInitializing)
             {
-                MonoSingleton<Console>.Instance.Log(Console.Channel.General, string.Format("Attempted to initialize {0} while already trying to initializing", this.name));
+                Log.Info(string.Format("Attempted to initialize {0} while already trying to initializing", this.name));
             }
             else
             {
@@ -113,6 +133,6 @@ namespace Wellezo.Casino.FeatureFramework
         private ManualMarker featureTimer;
         protected long featureTimerElapsedTime;
         private string cachedName;
-        private bool isInitializing;
+        internal bool isInitializing;
     }
 }

@@ -3,7 +3,9 @@ namespace Wellezo.Casino.FeatureFramework
     using System;
     using System.Collections;
     using System.Collections.Generic;
+    using System.Reflection;
     using System.Runtime.CompilerServices;
+    using UnityEngine;
     using Wellezo.Casino.Platform;
 
     public partial class FeatureRegistry : ClassRegistry<Feature, CasinoFeatureAttribute>
@@ -55,6 +57,68 @@ namespace Wellezo.Casino.FeatureFramework
                     }
                 }
             }
+        }
+
+        /// <summary>
+        /// Requests a feature by name alone: the class registered under that name, in the variant
+        /// the experiments give it (else the default one). An unknown name reports failure.
+        /// </summary>
+        public void Request(string name, FeatureInitializedHandler handler)
+        {
+            Type type = null;
+            foreach (Dictionary<string, FeatureVariantSet> features in this.featureMap.Values)
+            {
+                FeatureVariantSet set;
+                if (type == null && features.TryGetValue(name, out set))
+                {
+                    type = set.GetVariant(CasinoApp.Instance != null ? CasinoApp.Instance.experiments.GetVariant(name) : 0u);
+                }
+            }
+            if (type == null)
+            {
+                if (handler != null)
+                {
+                    handler(null, name, false);
+                }
+                return;
+            }
+            MethodInfo request = typeof(FeatureRegistry).GetMethod("Request", new Type[] { typeof(string), typeof(FeatureInitializedHandler), typeof(bool) });
+            request.MakeGenericMethod(type).Invoke(this, new object[] { name, handler, false });
+        }
+
+        public Feature GetFeature(string name)
+        {
+            return base.GetCachedInstance(name);
+        }
+
+        public T GetFeature<T>() where T : Feature
+        {
+            return this.GetFeature(Feature.GetFeatureName(typeof(T))) as T;
+        }
+
+        public T GetFeature<T>(string name) where T : Feature
+        {
+            return this.GetFeature(name) as T;
+        }
+
+        /// <summary>
+        /// Requests T under its feature name; the handler hears of it only when the predicate, if
+        /// any, accepts the feature.
+        /// </summary>
+        public void GetFeatureSafe<T>(FeatureInitializedHandler handler, Func<T, bool> predicate = null) where T : Feature
+        {
+            this.Request<T>(Feature.GetFeatureName(typeof(T)), delegate(Feature feature, string name, bool successful)
+            {
+                if (predicate == null || predicate(feature as T))
+                {
+                    handler(feature, name, successful);
+                }
+            });
+        }
+
+        public T GetConfigLeverValue<T>(string key, T defaultValue)
+        {
+            return CasinoApp.Instance.levers.Get(key, defaultValue);
         }
 
         public void RemoveInitializationHandlerForFeature(string featureName, FeatureInitializedHandler handler)
@@ -141,6 +205,21 @@ namespace Wellezo.Casino.FeatureFramework
             }
         }
 
+        private IEnumerator MonitorFeatureInstance(Feature feature, string name)
+        {
+            while (!feature.isInitialized && feature.isInitializing)
+            {
+                yield return null;
+            }
+            this.FeatureCompletedLoading(feature, name, feature.isInitialized);
+        }
+
+        private IEnumerator DelayedFeatureFunction(float delay, FeatureRefreshReason reason, Action<FeatureRefreshReason> function)
+        {
+            yield return new WaitForSeconds(delay);
+            function(reason);
+        }
+
         private class FeatureVariantSet
         {
             public FeatureVariantSet()
@@ -162,6 +241,15 @@ namespace Wellezo.Casino.FeatureFramework
                 {
                     this.types[(int) variant] = type;
                 }
+            }
+
+            /// <summary>
+            /// The class of the given variant, else the default (zero) variant's.
+            /// </summary>
+            public Type GetVariant(uint variant)
+            {
+                Type type = variant < this.types.Count ? (Type) this.types[(int) variant] : null;
+                return type ?? (this.types.Count > 0 ? (Type) this.types[0] : null);
             }
 
             private ArrayList types;

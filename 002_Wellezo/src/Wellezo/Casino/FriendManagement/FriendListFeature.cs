@@ -81,7 +81,7 @@ namespace Wellezo.Casino.FriendManagement
             CacheFriendListFeature(response);
 
             // Destroying the class because it is only use at login. Instead, we always use FriendListCache from now on.
-            MonoSingleton<FeatureRegistry>.Instance.ResetFeature(this.name);
+            CasinoApp.Instance.features.ResetFeature(this.name);
         }
 
         protected override void HandleFailure(AjaxResponse response)

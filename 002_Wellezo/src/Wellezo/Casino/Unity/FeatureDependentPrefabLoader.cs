@@ -57,10 +57,10 @@ namespace Wellezo.Casino.Unity
 		{
 			for (int i = 0; i < requiredFeatures.Length; i++)
 			{
-				Feature feature = FeatureManager.OptionalInstance.GetFeature(requiredFeatures[i]);
+				Feature feature = CasinoApp.Instance.features.GetFeature(requiredFeatures[i]);
 				if (feature != null)
 				{
-					feature.onInitialized -= FeatureInitializedHandler;
+					feature.FeatureInitialized -= FeatureInitializedHandler;
 				}
 			}
 		}
@@ -122,14 +122,14 @@ namespace Wellezo.Casino.Unity
 				for (int i = 0; i < requiredFeatures.Length; i++)
 				{
 					// Look up each feature, by its matched feature type.
-					Feature feature = FeatureManager.OptionalInstance.GetFeature(requiredFeatures[i]);
+					Feature feature = CasinoApp.Instance.features.GetFeature(requiredFeatures[i]);
 					if (feature != null)
 					{
 						// Subscribe to events.
-						feature.onInitialized += FeatureInitializedHandler;
+						feature.FeatureInitialized += FeatureInitializedHandler;
 						
 						// Request a feature load.
-						feature.RequestLoadFeature();
+						feature.Initialize(null);
 					}
 				}
 			}

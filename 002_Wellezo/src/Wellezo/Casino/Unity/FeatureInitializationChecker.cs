@@ -27,20 +27,20 @@ namespace Wellezo.Casino.Unity
 		{
 			if ( !string.IsNullOrEmpty(featureName) )
 			{
-				Feature feature = FeatureManager.OptionalInstance.GetFeature(featureName);
+				Feature feature = CasinoApp.Instance.features.GetFeature(featureName);
 				if ( feature != null )
 				{
-					if ( !feature.IsInitialized() )
+					if ( !feature.isInitialized )
 					{
-						feature.onInitialized += OnFeatureLoaded;
+						feature.FeatureInitialized += OnFeatureLoaded;
 						if ( allowFeatureRequest )
 						{
-							feature.RequestLoadFeature();
+							feature.Initialize(null);
 						}
 					}
 					else
 					{
-						OnFeatureLoaded(feature, featureName, feature.OnInitStatus);
+						OnFeatureLoaded(feature, featureName, feature.isInitialized);
 					}
 				}
 			}
@@ -53,10 +53,10 @@ namespace Wellezo.Casino.Unity
 		{
 			if ( !string.IsNullOrEmpty(featureName) )
 			{
-				Feature feature = FeatureManager.OptionalInstance.GetFeature(featureName);
+				Feature feature = CasinoApp.Instance.features.GetFeature(featureName);
 				if ( feature != null )
 				{
-					feature.onInitialized -= OnFeatureLoaded;
+					feature.FeatureInitialized -= OnFeatureLoaded;
 				}
 			}
 		}

@@ -10,5 +10,10 @@ namespace Wellezo.Poker.FeatureFramework
         /// The name of the address portion of Poker-specific Features.
         /// </summary>
         public const string PokerLabel = "Poker";
+
+        public PokerFeatureAttribute(string name, uint variant = 0)
+            : base(PokerLabel, name, variant)
+        {
+        }
     }
 }

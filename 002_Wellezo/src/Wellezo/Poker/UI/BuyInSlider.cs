@@ -11,6 +11,7 @@ using Wellezo.Casino.FeatureFramework;
 using Wellezo.Casino.Unity.UI;
 using Wellezo.Poker.Table;
 using UnityEngine;
+using Wellezo.Casino;
 
 namespace Wellezo.Poker.UI
 {
@@ -54,9 +55,9 @@ namespace Wellezo.Poker.UI
 
             // Each slider unloads the PokerTable feature when destroyed, but only while an
             // application shell exists.
-            if (ApplicationShell.AppShell.Exists)
+            if (CasinoApp.Instance != null)
             {
-                ApplicationShell.AppShell.Instance.FeatureManager.UnloadFeature(Features.FeatureName.PokerTable);
+                CasinoApp.Instance.features.ResetFeature(Features.FeatureName.PokerTable);
             }
         }
 

@@ -221,7 +221,7 @@ namespace Wellezo.Poker.Features.Shootout
             action.genus = "view";
             action.phylum = "shootout";
             action.species = "join_lobby";
-            CasinoApp.Get().Trackit(action);
+            CasinoApp.Instance.Trackit(action);
         }
 
         public void FindShootoutTournament(string destination, object data)
@@ -269,7 +269,7 @@ namespace Wellezo.Poker.Features.Shootout
                 phylum = "shootout",
                 species = "knocked_out_round_" + this.round
             };
-            CasinoApp.Get().Trackit(tracKit);
+            CasinoApp.Instance.Trackit(tracKit);
         }
 
         public void TrackKnockedOutBannerPlayNow()
@@ -282,7 +282,7 @@ namespace Wellezo.Poker.Features.Shootout
                 phylum = "shootout",
                 species = "knocked_out_round_" + this.round + "_play_now"
             };
-            CasinoApp.Get().Trackit(tracKit);
+            CasinoApp.Instance.Trackit(tracKit);
         }
 
         public void TrackTournamentOverPopupView()
@@ -294,7 +294,7 @@ namespace Wellezo.Poker.Features.Shootout
                 phylum = "shootout",
                 species = "tournament_over_popup_rank_" + this.tournamentPlace
             };
-            CasinoApp.Get().Trackit(tracKit);
+            CasinoApp.Instance.Trackit(tracKit);
         }
 
         public void TrackTournamentOverPopupDismiss()
@@ -306,7 +306,7 @@ namespace Wellezo.Poker.Features.Shootout
                 phylum = "shootout",
                 species = "tournament_over_popup_rank_" + this.tournamentPlace + "_dismiss"
             };
-            CasinoApp.Get().Trackit(tracKit);
+            CasinoApp.Instance.Trackit(tracKit);
         }
 
         public void TrackTournamentOverPopupPlayNow()
@@ -318,7 +318,7 @@ namespace Wellezo.Poker.Features.Shootout
                 phylum = "shootout",
                 species = "tournament_over_popup_rank_" + this.tournamentPlace + "_play_now"
             };
-            CasinoApp.Get().Trackit(tracKit);
+            CasinoApp.Instance.Trackit(tracKit);
         }
 
         public void TrackResitSuccess(string kingdom, string tournamentRound, int placeInTournament)
@@ -331,7 +331,7 @@ namespace Wellezo.Poker.Features.Shootout
                 phylum = "shootout",
                 species = "used_resit_in_round_" + tournamentRound + "_at_place_" + placeInTournament
             };
-            CasinoApp.Get().Trackit(tracKit);
+            CasinoApp.Instance.Trackit(tracKit);
         }
     }
 }

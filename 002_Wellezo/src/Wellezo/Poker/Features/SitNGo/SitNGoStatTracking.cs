@@ -16,7 +16,7 @@ namespace Wellezo.Poker.Features.SitNGo
                 phylum = "sng",
                 species = "knocked_out"
             };
-            CasinoApp.Get().Trackit(tracKit);
+            CasinoApp.Instance.Trackit(tracKit);
         }
 
         public void TrackKnockedOutBannerPlayNow()
@@ -29,7 +29,7 @@ namespace Wellezo.Poker.Features.SitNGo
                 phylum = "sng",
                 species = "knocked_out_play_now"
             };
-            CasinoApp.Get().Trackit(tracKit);
+            CasinoApp.Instance.Trackit(tracKit);
         }
 
         public void TrackTournamentOverPopupView()
@@ -41,7 +41,7 @@ namespace Wellezo.Poker.Features.SitNGo
                 phylum = "sng",
                 species = "tournament_over_popup"
             };
-            CasinoApp.Get().Trackit(tracKit);
+            CasinoApp.Instance.Trackit(tracKit);
         }
 
         public void TrackTournamentOverPopupDismiss()
@@ -53,7 +53,7 @@ namespace Wellezo.Poker.Features.SitNGo
                 phylum = "sng",
                 species = "tournament_over_popup_dismiss"
             };
-            CasinoApp.Get().Trackit(tracKit);
+            CasinoApp.Instance.Trackit(tracKit);
         }
 
         public void TrackTournamentOverPopupPlayNow()
@@ -65,7 +65,7 @@ namespace Wellezo.Poker.Features.SitNGo
                 phylum = "sng",
                 species = "tournament_over_popup_play_now"
             };
-            CasinoApp.Get().Trackit(tracKit);
+            CasinoApp.Instance.Trackit(tracKit);
         }
 
         public void TrackResitSuccess(string kingdom, int placeInTournament)
@@ -78,12 +78,12 @@ namespace Wellezo.Poker.Features.SitNGo
                 phylum = "sng",
                 species = "used_resit_at_place_" + placeInTournament
             };
-            CasinoApp.Get().Trackit(tracKit);
+            CasinoApp.Instance.Trackit(tracKit);
         }
 
         public void TrackTableSelector()
         {
-            SitNGoConfigRequestData tournamentConfig = CasinoApp.Get().TournamentConfig;
+            SitNGoConfigRequestData tournamentConfig = CasinoApp.Instance.TournamentConfig;
             if (tournamentConfig != null)
             {
                 ZTrackAction tracKit = new ZTrackAction
@@ -94,7 +94,7 @@ namespace Wellezo.Poker.Features.SitNGo
                     phylum = "sng",
                     species = "view_other"
                 };
-                CasinoApp.Get().Trackit(tracKit);
+                CasinoApp.Instance.Trackit(tracKit);
             }
         }
     }

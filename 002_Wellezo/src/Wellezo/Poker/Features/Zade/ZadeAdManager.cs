@@ -247,9 +247,9 @@ namespace Wellezo.Poker.Features.Zade
                 {
                     ZAP.Instance.AssignMRAIDAd(adSlotName, cachedAdStorage.Ad.LoadMRaidScreen());
                     ZadeAdScreen.CurrentScreen.SetScreen(screenName);
-                    CasinoApp.Get().ScreenManager.ScreenLoaded -= onScreenLoadCallback;
+                    CasinoApp.Instance.ScreenManager.ScreenLoaded -= onScreenLoadCallback;
                 };
-                CasinoApp.Get().ScreenManager.ScreenLoaded += onScreenLoadCallback;
+                CasinoApp.Instance.ScreenManager.ScreenLoaded += onScreenLoadCallback;
             }
             else
             {

@@ -12,6 +12,7 @@ using Wellezo.Poker.Core.Avatars;
 using Wellezo.Poker.Features.Avatar;
 using Wellezo.Poker.Models.Avatar;
 using Wellezo.Poker.UI.Popups;
+using Wellezo.Casino;
 
 
 namespace Wellezo.Poker.UI.Avatar
@@ -24,7 +25,7 @@ namespace Wellezo.Poker.UI.Avatar
 
         void OnDestroy()
         {
-            ApplicationShell.AppShell.Instance.FeatureManager.FeatureInitialized -= this.OnFeatureInitialized;
+            CasinoApp.Instance.features.RemoveInitializationHandlerForFeature(AvatarFeature.Name, this.OnFeatureInitialized);
         }
 
         public void OnPress(bool isDown)
@@ -32,7 +33,7 @@ namespace Wellezo.Poker.UI.Avatar
             // Acting only on release means one tap triggers one load request.
             if(!isDown)
             {
-                ApplicationShell.AppShell.Instance.FeatureManager.LoadFeature(AvatarFeature.Name, this.OnFeatureInitialized);
+                CasinoApp.Instance.features.Request(AvatarFeature.Name, this.OnFeatureInitialized);
             }
         }
 

@@ -8,6 +8,7 @@ using Wellezo.Casino.FeatureFramework;
 using UnityEngine;
 using Commands;
 using Wellezo.Casino.PrivateChat;
+using Wellezo.Casino;
 
 namespace Wellezo.Poker.UI.SocialHub
 {
@@ -31,12 +32,12 @@ namespace Wellezo.Poker.UI.SocialHub
 
         private void Awake() 
         {
-            FeatureManager.RegisterLoadCompleteCallback(PrivateChatFeature.Feature, PrivateChatInitialized);
+            CasinoApp.Instance.features.Request(PrivateChatFeature.Feature, PrivateChatInitialized);
         }
 
         private void OnDestroy() 
         {
-            FeatureManager.UnregisterLoadCompleteCallback(PrivateChatFeature.Feature,
+            CasinoApp.Instance.features.RemoveInitializationHandlerForFeature(PrivateChatFeature.Feature,
                 PrivateChatInitialized);
         }
 

@@ -4,6 +4,7 @@ using Wellezo.Casino.FriendManagement;
 using Wellezo.Casino.Unity.UI.DynamicTable;
 using Wellezo.Casino.Utility;
 using Wellezo.Poker.Features.ChipGift;
+using Wellezo.Casino;
 
 namespace Wellezo.Poker.Unity.ChipGifts
 {
@@ -48,7 +49,7 @@ namespace Wellezo.Poker.Unity.ChipGifts
 
 		void Awake()
 		{
-			friendList = Wellezo.Casino.Global.CasinoApp.Instance.FeatureRegistry.GetFeature (FriendListFeature.Name) as FriendListFeature;
+			friendList = Wellezo.Casino.CasinoApp.Instance.features.GetFeature (FriendListFeature.Name) as FriendListFeature;
 		}
 
 		private void OnDestroy()

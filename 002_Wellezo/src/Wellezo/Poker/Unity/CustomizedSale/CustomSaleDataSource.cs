@@ -6,7 +6,7 @@ using Wellezo.Casino.Utility;
 using Wellezo.Casino.Unity.UI.DynamicTable;
 using Wellezo.Casino.Unity.Utility;
 using Wellezo.Poker.Features.ChipStore;
-using Wellezo.Casino.Global;
+using Wellezo.Casino;
 
 namespace Wellezo.Poker.Unity.CustomizedSale
 {
@@ -40,7 +40,7 @@ namespace Wellezo.Poker.Unity.CustomizedSale
 		void Start ()
 		{
 			Wellezo.Casino.FeatureFramework.Feature feature;
-			feature = CasinoApp.Instance.FeatureRegistry.GetFeature(CustomizedSaleFeature.Name);
+			feature = CasinoApp.Instance.features.GetFeature(CustomizedSaleFeature.Name);
 			if (feature != null)
 			{
 				isFeatureInitialized = true;
@@ -201,7 +201,7 @@ namespace Wellezo.Poker.Unity.CustomizedSale
 				saleItems.Clear();
 				isAtlasLoaded = true;
 				Wellezo.Casino.FeatureFramework.Feature feature;
-				feature = CasinoApp.Instance.FeatureRegistry.GetFeature(CustomizedSaleFeature.Name);
+				feature = CasinoApp.Instance.features.GetFeature(CustomizedSaleFeature.Name);
 				if (feature != null)
 				{
 					OnFeatureLoaded(feature, CustomizedSaleFeature.Name, true);

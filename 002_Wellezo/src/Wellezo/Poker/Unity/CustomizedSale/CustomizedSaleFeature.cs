@@ -6,7 +6,7 @@ using Wellezo.Casino.Network;
 using Wellezo.Casino.Utility;
 using Wellezo.Casino.Unity.Utility;
 using Wellezo.Casino.Unity.UI.Popups;
-using Wellezo.Casino.Global;
+using Wellezo.Casino;
 using Wellezo.Poker.Features.Analytics.Constants;
 
 namespace Wellezo.Poker.Unity.CustomizedSale {

@@ -4,7 +4,7 @@ using Wellezo.Casino.Unity;
 using Wellezo.Casino.Unity.UI.Popups;
 using Wellezo.Casino.Unity.Utility;
 using Wellezo.Casino.Unity.UI.DynamicTable;
-using Wellezo.Casino.Global;
+using Wellezo.Casino;
 using Wellezo.Casino.Utility;
 using Unity.ZTools.Analytics;
 using Wellezo.Poker.Features.Analytics.Constants;
@@ -21,7 +21,7 @@ namespace Wellezo.Poker.Unity.CustomizedSale {
 		void Awake()
 		{
 			Wellezo.Casino.FeatureFramework.Feature feature;
-			feature = CasinoApp.Instance.FeatureRegistry.GetFeature (CustomizedSaleFeature.Name);
+			feature = CasinoApp.Instance.features.GetFeature (CustomizedSaleFeature.Name);
 			if(feature != null)
 				OnFeatureLoaded (feature, CustomizedSaleFeature.Name, true);
 		}

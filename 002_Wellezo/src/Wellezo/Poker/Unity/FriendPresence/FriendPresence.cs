@@ -4,7 +4,7 @@ using Unity.ZTools.Analytics;
 using Wellezo.Casino.Bucks.ModelObjects;
 using Wellezo.Poker.Features.Analytics.Constants;
 using Wellezo.Casino.FeatureFramework;
-using Wellezo.Casino.Global;
+using Wellezo.Casino;
 using Wellezo.Casino.Unity;
 using Wellezo.Casino.Unity.UI.Popups;
 using Wellezo.Casino.Unity.Utility;
@@ -48,7 +48,7 @@ namespace Wellezo.Poker.Unity.FriendPresence
 
 		private void OnFriendPresenceFeatureLoaded(Feature genericFeature, string name, bool successful)
 		{
-			CasinoApp.Instance.FeatureRegistry.GetFeatureSafe<PrivateChatFeature>(
+			CasinoApp.Instance.features.GetFeatureSafe<PrivateChatFeature>(
 				TablePrivateChatGetLoadCallback, PrivateChatFeature.PrivateChatShouldLoadDelegates);
 		}
 
@@ -56,7 +56,7 @@ namespace Wellezo.Poker.Unity.FriendPresence
 		{
 			if(CasinoApp.Instance != null)
 			{
-				var friendPresence = CasinoApp.Instance.FeatureRegistry.GetFeature<FriendPresenceFeature>();
+				var friendPresence = CasinoApp.Instance.features.GetFeature<FriendPresenceFeature>();
 				if(friendPresence != null)
 				{
 					friendPresence.BuddyCameOnline -= OnZoomMessage;
@@ -124,7 +124,7 @@ namespace Wellezo.Poker.Unity.FriendPresence
 		{
 			double liveJoinTime = Casino.Unity.Utility.LocalStorageManager.GetDouble (LastAnyBannerTimeKey);
 			
-			var liveBannerPeriod = CasinoApp.Instance.FeatureRegistry.GetConfigLeverValue (GloablBannerTimeLeverKey, 
+			var liveBannerPeriod = CasinoApp.Instance.features.GetConfigLeverValue (GloablBannerTimeLeverKey, 
 			                                                                               DefaultGlobalBannerTime);
 			
 			double currentTime = Wellezo.Casino.Utility.TimeManager.Instance.ServerClientCurrentTime ();
@@ -134,7 +134,7 @@ namespace Wellezo.Poker.Unity.FriendPresence
 				return;
 			}
 			
-			var bannerPeriod = (double)CasinoApp.Instance.FeatureRegistry.GetConfigLeverValue (BannerTimeLeverKey, 
+			var bannerPeriod = (double)CasinoApp.Instance.features.GetConfigLeverValue (BannerTimeLeverKey, 
 			                                                                                   DefaultBannerTime);
 			
 			if (this.zoomFriendData != null) 
@@ -310,7 +310,7 @@ namespace Wellezo.Poker.Unity.FriendPresence
 		private void OnSpectatingBannerTap(OneImageBanner banner)
 		{
 			this.DisplayLiveJoinBanner();
-			TableManager activeTable = CasinoApp.Instance.FeatureRegistry.GetFeature<TableManager>();
+			TableManager activeTable = CasinoApp.Instance.features.GetFeature<TableManager>();
 
 			Dictionary<string,string> trackingData = new Dictionary<string, string>();
 			trackingData.Add("buddy_action", ZoomDataTransferObject.Action.PLAYER_SPECTATING.ToString());
@@ -350,7 +350,7 @@ namespace Wellezo.Poker.Unity.FriendPresence
 			var trackingData = new Dictionary<string, string>();
 
 			this.HandleBannerClose();
-			TableManager activeTable = CasinoApp.Instance.FeatureRegistry.GetFeature<TableManager>();
+			TableManager activeTable = CasinoApp.Instance.features.GetFeature<TableManager>();
 		
 			trackingData.Add(Analytics.Key.VALUE, Analytics.Phylum.Table.ToString().ToLower());
 			

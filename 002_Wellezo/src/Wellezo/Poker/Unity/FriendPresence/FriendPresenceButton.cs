@@ -2,7 +2,7 @@ using UnityEngine;
 using Wellezo.Core.Util;
 using Wellezo.Casino.FeatureFramework;
 using Wellezo.Casino.Game;
-using Wellezo.Casino.Global;
+using Wellezo.Casino;
 using Wellezo.Casino.Unity;
 using Wellezo.Casino.Unity.UI.Popups;
 using Wellezo.Casino.Utility;
@@ -47,15 +47,15 @@ namespace Wellezo.Poker.Unity.FriendPresence
 
 		void Start()
 		{		
-			this.socialHubEnabled = CasinoApp.Instance.FeatureRegistry.GetConfigLeverValue(SocialHubFeatureLever, false) || this.useSocialHub;
+			this.socialHubEnabled = CasinoApp.Instance.features.GetConfigLeverValue(SocialHubFeatureLever, false) || this.useSocialHub;
 			FriendPresenceFeature.Create(FriendPresenceFeatureInitialized);
 		}
 
 		private void OnDestroy()
 		{
-			if(CasinoApp.Instance != null && CasinoApp.Instance.FeatureRegistry != null)
+			if(CasinoApp.Instance != null && CasinoApp.Instance.features != null)
 			{
-				PrivateChatFeature privateChat = CasinoApp.Instance.FeatureRegistry.GetFeature<PrivateChatFeature>();
+				PrivateChatFeature privateChat = CasinoApp.Instance.features.GetFeature<PrivateChatFeature>();
 				if(privateChat != null)
 				{
 					privateChat.ConversationsChanged -= OnPrivateChatMessageCountsChanged;
@@ -70,7 +70,7 @@ namespace Wellezo.Poker.Unity.FriendPresence
 
 		private void FriendPresenceFeatureInitialized(Feature genericFeature, string name, bool successful)
 		{
-			CasinoApp.Instance.FeatureRegistry.GetFeatureSafe<PrivateChatFeature>(
+			CasinoApp.Instance.features.GetFeatureSafe<PrivateChatFeature>(
 				OnPrivateChatInitialized, PrivateChatFeature.PrivateChatShouldLoadDelegates);
 		}
 			
@@ -86,7 +86,7 @@ namespace Wellezo.Poker.Unity.FriendPresence
 
 		private void OnPrivateChatMessageCountsChanged(IDictionary<long, int> messageCounts)
 		{
-			CasinoApp.Instance.FeatureRegistry.GetFeatureSafe<PrivateChatFeature>(
+			CasinoApp.Instance.features.GetFeatureSafe<PrivateChatFeature>(
 				(feature, name, success) => { RefreshDisplayedBadgeCount(((PrivateChatFeature) feature).NumUnreadConversations, PrivateChatFeatureLever); }, 
 				PrivateChatFeature.PrivateChatShouldLoadDelegates);
 		}

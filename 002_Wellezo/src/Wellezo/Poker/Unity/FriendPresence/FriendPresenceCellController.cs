@@ -3,7 +3,7 @@ using Wellezo.Casino.Unity.Utility;
 using Wellezo.Casino.Unity;
 using Wellezo.Casino.Unity.Colors.Accessors;
 using Unity.ZTools.Analytics;
-using Wellezo.Casino.Global;
+using Wellezo.Casino;
 using Wellezo.Casino.Smartfox;
 using Wellezo.Casino.Unity.UI.Popups;
 using Wellezo.Casino.Utility;

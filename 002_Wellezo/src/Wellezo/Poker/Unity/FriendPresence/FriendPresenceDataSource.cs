@@ -10,7 +10,7 @@ using Wellezo.Poker.Features.PrivateChat;
 using Wellezo.Poker.Features.ZoomActions;
 using Unity.ZTools.Analytics;
 using Wellezo.Poker.Features.Analytics.Constants;
-using Wellezo.Casino.Global;
+using Wellezo.Casino;
 
 
 
@@ -83,12 +83,12 @@ namespace Wellezo.Poker.Unity.FriendPresence
 		{
 			if(CasinoApp.Instance != null)
 			{
-				FriendPresenceFeature fpFeature = CasinoApp.Instance.FeatureRegistry.GetFeature<FriendPresenceFeature>("FriendPresenceFeature");
+				FriendPresenceFeature fpFeature = CasinoApp.Instance.features.GetFeature<FriendPresenceFeature>("FriendPresenceFeature");
 				if(fpFeature != null)
 				{
 					fpFeature.ZoomMessageReceived -= OnZoomResponseReceived;
 				}
-				PrivateChatFeature pcFeature = CasinoApp.Instance.FeatureRegistry.GetFeature<PrivateChatFeature>("PrivateChatFeature");
+				PrivateChatFeature pcFeature = CasinoApp.Instance.features.GetFeature<PrivateChatFeature>("PrivateChatFeature");
 				if(pcFeature != null)
 				{
 					pcFeature.ConversationsChanged -= OnPrivateChatMessageCountsChanged;
@@ -111,7 +111,7 @@ namespace Wellezo.Poker.Unity.FriendPresence
 		
 			this.isInitialized = true;
 
-			CasinoApp.Instance.FeatureRegistry.GetFeatureSafe<PrivateChatFeature>(OnPrivateChatLoaded, PrivateChatFeature.PrivateChatShouldLoadDelegates);
+			CasinoApp.Instance.features.GetFeatureSafe<PrivateChatFeature>(OnPrivateChatLoaded, PrivateChatFeature.PrivateChatShouldLoadDelegates);
 		}
 		
 		private void OnPrivateChatLoaded(Feature genericFeature, string name, bool successful)
@@ -122,12 +122,12 @@ namespace Wellezo.Poker.Unity.FriendPresence
 		
 		private void OnPrivateChatMessageCountsChanged(IDictionary<long, int> conversations)
 		{
-			CasinoApp.Instance.FeatureRegistry.GetFeatureSafe<ZoomActionsFeature>(OnZoomActionsFeature, x => x.Initialized);
+			CasinoApp.Instance.features.GetFeatureSafe<ZoomActionsFeature>(OnZoomActionsFeature, x => x.Initialized);
 		}
 		
 		private void OnZoomResponseReceived(ZoomDataTransferObject zoomData)
 		{
-			CasinoApp.Instance.FeatureRegistry.GetFeatureSafe<ZoomActionsFeature>(OnZoomActionsFeature, x => x.Initialized);
+			CasinoApp.Instance.features.GetFeatureSafe<ZoomActionsFeature>(OnZoomActionsFeature, x => x.Initialized);
 		}
 
 		private void SetPlayerOffline(Dictionary<string, object> dict)

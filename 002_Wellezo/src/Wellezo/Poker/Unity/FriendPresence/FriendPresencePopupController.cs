@@ -4,7 +4,7 @@ using UnityEngine;
 using Wellezo.Casino.FeatureFramework;
 using Wellezo.Casino.FriendManagement;
 using Wellezo.Casino.Game;
-using Wellezo.Casino.Global;
+using Wellezo.Casino;
 using Wellezo.Casino.Unity.UI.DynamicTable;
 using Wellezo.Casino.Utility;
 using Wellezo.Casino.Unity;
@@ -33,7 +33,7 @@ namespace Wellezo.Poker.Unity.FriendPresence
 		public override void Start()
 		{
 			base.Start();
-			CasinoApp.Instance.FeatureRegistry.GetFeatureSafe<PokerTableFeature>(PokerTableFeatureLoaded);
+			CasinoApp.Instance.features.GetFeatureSafe<PokerTableFeature>(PokerTableFeatureLoaded);
 			FriendPresenceFeature.Create(FriendPresenceFeatureInitialized);
 		}
 
@@ -52,7 +52,7 @@ namespace Wellezo.Poker.Unity.FriendPresence
 		{
 			if(CasinoApp.Instance != null)
 			{
-				var pokerTableFeature = CasinoApp.Instance.FeatureRegistry.GetFeature<PokerTableFeature>("PokerTableFeature");
+				var pokerTableFeature = CasinoApp.Instance.features.GetFeature<PokerTableFeature>("PokerTableFeature");
 
 				if(pokerTableFeature != null)
 				{

@@ -5,6 +5,7 @@ using Wellezo.Casino.Lobby;
 using Wellezo.Casino.Unity;
 using Wellezo.Framework.Lib.Tracking;
 using Wellezo.Poker.Features.Leagues;
+using Wellezo.Casino;
 
 namespace Wellezo.Poker.Unity.Leagues
 {
@@ -84,12 +85,12 @@ namespace Wellezo.Poker.Unity.Leagues
 
     public void Start()
     {
-      FeatureManager.Instance.AddInitializationListener(LeaguesFeature.PrefabName, OnFeatureInitialized);
+      CasinoApp.Instance.features.Request(LeaguesFeature.PrefabName, OnFeatureInitialized);
     }
 
     public void OnDestroy()
     {
-      FeatureManager.Instance.RemoveInitializationListener(LeaguesFeature.PrefabName, OnFeatureInitialized);
+      CasinoApp.Instance.features.RemoveInitializationHandlerForFeature(LeaguesFeature.PrefabName, OnFeatureInitialized);
     }
     private void OnFeatureInitialized(Feature feature, string name, bool successful)
     {
@@ -147,7 +148,7 @@ namespace Wellezo.Poker.Unity.Leagues
 
     private void UpdateOptInOut()
     {
-      LeaguesFeature feature = FeatureManager.Instance.GetFeatureByName(LeaguesFeature.PrefabName) as LeaguesFeature;
+      LeaguesFeature feature = CasinoApp.Instance.features.GetFeature(LeaguesFeature.PrefabName) as LeaguesFeature;
 
       if (null != feature)
       {

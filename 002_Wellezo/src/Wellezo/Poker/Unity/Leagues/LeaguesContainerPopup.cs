@@ -8,6 +8,7 @@ using Wellezo.Framework.Lib.Tracking;
 using Wellezo.Poker.Features.Leagues;
 using Wellezo.Poker.Unity.Leagues.EndOfSeason;
 using Wellezo.Poker.Unity.Leagues.Ftue;
+using Wellezo.Casino;
 
 namespace Wellezo.Poker.Unity.Leagues
 {
@@ -38,7 +39,7 @@ namespace Wellezo.Poker.Unity.Leagues
 
     public override void Start()
     {
-      FeatureManager.Instance.AddInitializationListener(LeaguesFeature.PrefabName, LeaguesFeatureInitialized);
+      CasinoApp.Instance.features.Request(LeaguesFeature.PrefabName, LeaguesFeatureInitialized);
 
       DataMonitor.Instance.OpenView(LeaguesFeature.PrefabName);
     }
@@ -47,7 +48,7 @@ namespace Wellezo.Poker.Unity.Leagues
     {
       base.OnDestroy();
 
-      FeatureManager.Instance.RemoveInitializationListener(LeaguesFeature.PrefabName, LeaguesFeatureInitialized);
+      CasinoApp.Instance.features.RemoveInitializationHandlerForFeature(LeaguesFeature.PrefabName, LeaguesFeatureInitialized);
 
       DataMonitor.Instance.CloseView(LeaguesFeature.PrefabName);
     }
@@ -71,7 +72,7 @@ namespace Wellezo.Poker.Unity.Leagues
 
     private void LeaguesFeatureInitialized(Feature genericFeature, string name, bool successful)
     {
-      FeatureManager.Instance.RemoveInitializationListener(LeaguesFeature.PrefabName, LeaguesFeatureInitialized);
+      CasinoApp.Instance.features.RemoveInitializationHandlerForFeature(LeaguesFeature.PrefabName, LeaguesFeatureInitialized);
 
       LeaguesFeature leaguesFeature = genericFeature as LeaguesFeature;
 
@@ -128,7 +129,7 @@ namespace Wellezo.Poker.Unity.Leagues
 
     private void OnBucketLeaderboardChanged()
     {
-      LeaguesFeature leaguesFeature = FeatureManager.Instance.GetFeatureByName(LeaguesFeature.PrefabName) as LeaguesFeature;
+      LeaguesFeature leaguesFeature = CasinoApp.Instance.features.GetFeature(LeaguesFeature.PrefabName) as LeaguesFeature;
 
       if (leaguesFeature != null)
       {

@@ -5,6 +5,7 @@ using Wellezo.Casino.LocalPush;
 using Wellezo.Casino.Slots.LocalPush;
 using Wellezo.Casino.Unity;
 using Wellezo.Poker.Features.Leagues;
+using Wellezo.Casino;
 
 namespace Wellezo.Poker.Unity.Leagues
 {
@@ -12,19 +13,19 @@ namespace Wellezo.Poker.Unity.Leagues
   {
     private void Start()
     {
-      FeatureManager.Instance.AddInitializationListener(LeaguesFeature.PrefabName, LeaguesFeatureInitialized);
+      CasinoApp.Instance.features.Request(LeaguesFeature.PrefabName, LeaguesFeatureInitialized);
     }
 
     private void OnDestroy()
     {
-      FeatureManager.Instance.RemoveInitializationListener(LeaguesFeature.PrefabName, LeaguesFeatureInitialized);
+      CasinoApp.Instance.features.RemoveInitializationHandlerForFeature(LeaguesFeature.PrefabName, LeaguesFeatureInitialized);
     }
 
     private void LeaguesFeatureInitialized(Feature genericFeature, string name, bool successful)
     {
-      FeatureManager.Instance.RemoveInitializationListener(LeaguesFeature.PrefabName, LeaguesFeatureInitialized);
+      CasinoApp.Instance.features.RemoveInitializationHandlerForFeature(LeaguesFeature.PrefabName, LeaguesFeatureInitialized);
 
-      LeaguesFeature leaguesFeature = FeatureManager.Instance.GetFeatureByName(LeaguesFeature.PrefabName) as LeaguesFeature;
+      LeaguesFeature leaguesFeature = CasinoApp.Instance.features.GetFeature(LeaguesFeature.PrefabName) as LeaguesFeature;
 
       if (null != leaguesFeature)
       {
@@ -37,7 +38,7 @@ namespace Wellezo.Poker.Unity.Leagues
       CancelLocalNotificationPacket cancelLocalNotification = new CancelLocalNotificationPacket(LeaguesNotificationData.NotificationName);
       SmartfoxClient.Instance.SendPacket(cancelLocalNotification);
 
-      LeaguesFeature leaguesFeature = FeatureManager.Instance.GetFeatureByName(LeaguesFeature.PrefabName) as LeaguesFeature;
+      LeaguesFeature leaguesFeature = CasinoApp.Instance.features.GetFeature(LeaguesFeature.PrefabName) as LeaguesFeature;
 
       if (null != leaguesFeature)
       {
@@ -68,7 +69,7 @@ namespace Wellezo.Poker.Unity.Leagues
 
     private void ScheduleEndOfIntervalLocalNotification()
     {
-      LeaguesFeature leaguesFeature = FeatureManager.Instance.GetFeatureByName(LeaguesFeature.PrefabName) as LeaguesFeature;
+      LeaguesFeature leaguesFeature = CasinoApp.Instance.features.GetFeature(LeaguesFeature.PrefabName) as LeaguesFeature;
       IBucket bucket = leaguesFeature.GetBucketLeaderboard();
       int currentRank = bucket.UserInfo.Rank + 1;
       string promoteDemoteKey = string.Empty;
@@ -104,7 +105,7 @@ namespace Wellezo.Poker.Unity.Leagues
 
     private void ScheduleMidWeekLocalNotification()
     {
-      LeaguesFeature leaguesFeature = FeatureManager.Instance.GetFeatureByName(LeaguesFeature.PrefabName) as LeaguesFeature;
+      LeaguesFeature leaguesFeature = CasinoApp.Instance.features.GetFeature(LeaguesFeature.PrefabName) as LeaguesFeature;
       IBucket bucket = leaguesFeature.GetBucketLeaderboard();
       int currentRank = bucket.UserInfo.Rank + 1;
       string promoteDemoteKey = string.Empty;
@@ -150,7 +151,7 @@ namespace Wellezo.Poker.Unity.Leagues
 
     private void ScheduleEndOfSeasonLocalNotification()
     {
-      LeaguesFeature leaguesFeature = FeatureManager.Instance.GetFeatureByName(LeaguesFeature.PrefabName) as LeaguesFeature;
+      LeaguesFeature leaguesFeature = CasinoApp.Instance.features.GetFeature(LeaguesFeature.PrefabName) as LeaguesFeature;
       IBucket bucket = leaguesFeature.GetBucketLeaderboard();
       int currentRank = bucket.UserInfo.Rank + 1;
       string promoteDemoteKey = string.Empty;

@@ -6,6 +6,7 @@ using Wellezo.Casino.Unity.UI;
 using Wellezo.Casino.Unity.UI.DynamicTable;
 using Wellezo.Framework.Lib.Tracking;
 using Wellezo.Poker.Features.Leagues;
+using Wellezo.Casino;
 
 namespace Wellezo.Poker.Unity.Leagues
 {
@@ -27,7 +28,7 @@ namespace Wellezo.Poker.Unity.Leagues
 
     private void Start()
     {
-      FeatureManager.Instance.AddInitializationListener(
+      CasinoApp.Instance.features.Request(
           LeaguesFeature.PrefabName,
           OnLeaguesFeatureInitialized);
 
@@ -45,13 +46,13 @@ namespace Wellezo.Poker.Unity.Leagues
     {
       base.Initialize();
 
-      FeatureManager.Instance.RemoveInitializationListener(
+      CasinoApp.Instance.features.RemoveInitializationHandlerForFeature(
           LeaguesFeature.PrefabName,
           OnLeaguesFeatureInitialized);
 
-      FeatureManager.Instance.AddInitializationListener(LeaguesFeature.PrefabName, OnLeaguesFeatureInitialized);
+      CasinoApp.Instance.features.Request(LeaguesFeature.PrefabName, OnLeaguesFeatureInitialized);
 
-      LeaguesFeature leaguesFeature = FeatureManager.Instance.GetFeatureByName(LeaguesFeature.PrefabName) as LeaguesFeature;
+      LeaguesFeature leaguesFeature = CasinoApp.Instance.features.GetFeature(LeaguesFeature.PrefabName) as LeaguesFeature;
       if (null != leaguesFeature)
       {
         badgeImageData = leaguesFeature.BadgeImageDataSource.GetDataForScore((int)leaguesFeature.LeagueUserInfo.LifetimeLeaguePoints);
@@ -67,7 +68,7 @@ namespace Wellezo.Poker.Unity.Leagues
     {
       DataMonitor.Instance.CloseView();
 
-      FeatureManager.Instance.RemoveInitializationListener(LeaguesFeature.PrefabName, OnLeaguesFeatureInitialized);
+      CasinoApp.Instance.features.RemoveInitializationHandlerForFeature(LeaguesFeature.PrefabName, OnLeaguesFeatureInitialized);
     }
 
     public void FriendButtonPressed()
@@ -98,7 +99,7 @@ namespace Wellezo.Poker.Unity.Leagues
 
     private void OnLeaguesFeatureInitialized(Feature genericFeature, string name, bool successful)
     {
-      FeatureManager.Instance.RemoveInitializationListener(
+      CasinoApp.Instance.features.RemoveInitializationHandlerForFeature(
           LeaguesFeature.PrefabName,
           OnLeaguesFeatureInitialized);
 

@@ -3,6 +3,7 @@ using HutongGames.PlayMaker;
 using Wellezo.Casino.FeatureFramework;
 using Wellezo.Casino.Unity.Playmaker;
 using Wellezo.Poker.Features.Leagues;
+using Wellezo.Casino;
 
 namespace Wellezo.Poker.Unity.Playmaker
 {
@@ -12,12 +13,12 @@ namespace Wellezo.Poker.Unity.Playmaker
   {
     protected override void SetupSource()
     {
-      FeatureManager.Instance.AddInitializationListener(LeaguesFeature.PrefabName, LeaguesFeatureInitialized);
+      CasinoApp.Instance.features.Request(LeaguesFeature.PrefabName, LeaguesFeatureInitialized);
     }
 
     private void LeaguesFeatureInitialized(Feature feature, string name, bool successful)
     {
-      FeatureManager.Instance.RemoveInitializationListener(LeaguesFeature.PrefabName, LeaguesFeatureInitialized);
+      CasinoApp.Instance.features.RemoveInitializationHandlerForFeature(LeaguesFeature.PrefabName, LeaguesFeatureInitialized);
 
       LeaguesFeature leaguesFeature = feature as LeaguesFeature;
 

@@ -15,6 +15,7 @@ using Wellezo.Poker.Smartfox.Packets.Request;
 using Wellezo.Poker.Smartfox.Packets.Response;
 using Wellezo.Poker.Unity.UI;
 using Wellezo.Poker.Unity.UI.Controllers;
+using Wellezo.Casino;
 using UnreachableMessages = Wellezo.Casino.Platform.SmartFox.Packets.Response.UserUnderUnreachableProtect;
 
 namespace Wellezo.Poker.Unity.Table
@@ -30,7 +31,7 @@ namespace Wellezo.Poker.Unity.Table
 
         private void Start()
         {
-            StartCoroutine(FeatureRegistry.GetFeature<ServerConfigurationFeature>(ServerConfigurationFeature.LoadFeature(), OnTableFeatureLoaded));
+            CasinoApp.Instance.features.GetFeatureSafe<ServerConfigurationFeature>(OnTableFeatureLoaded);
 
             // Listen for new Smartfox Session; when we're reconnected we usually want to sit at the table again
             ApplicationMonoBehaviour.sessionMgr.newSessionEvent += OnNewSmartfoxSession;
@@ -43,7 +44,7 @@ namespace Wellezo.Poker.Unity.Table
                 cachedComponent.enabled = true;
             }
 
-            StartCoroutine(FeatureRegistry.GetFeature<PokerTableFeature>(PokerTableFeature.LoadFeature(), OnShootoutFeatureLoaded));
+            CasinoApp.Instance.features.GetFeatureSafe<PokerTableFeature>(OnShootoutFeatureLoaded);
         }
 
         private void OnShootoutFeatureLoaded(Feature feature, string name, bool successful)
@@ -120,7 +121,7 @@ namespace Wellezo.Poker.Unity.Table
             TableFeature tableFeature = (TableFeature)FeatureRegistry.GetTableFeature(gameObject);
             if(tableFeature.HasJoinUrl()){
                 
-                PokerZoomFeature zoomFeature = FeatureRegistry.GetFeature<PokerZoomFeature>(gameObject);
+                PokerZoomFeature zoomFeature = CasinoApp.Instance.features.GetFeature<PokerZoomFeature>();
                 zoomFeature.RegisterJoinScreenrefeshCommand(() => {
                     tableFeature.SendJoin();
                     zoomFeature.UnregisterJoinScreenrefeshCommand();

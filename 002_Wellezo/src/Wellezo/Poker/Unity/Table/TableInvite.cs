@@ -16,6 +16,7 @@ using Wellezo.Poker.UserData;
 
 using LocalizationService = Wellezo.Casino.Localization.LocalizationService;
 using System.Linq;
+using Wellezo.Casino;
 
 namespace Wellezo.Poker.Unity.Table
 {
@@ -60,7 +61,7 @@ namespace Wellezo.Poker.Unity.Table
 
             string clean = string.Join(",", zids);
 
-            GiftFeature giftFeature = FeatureRegistry.GetFeature<GiftFeature>();
+            GiftFeature giftFeature = CasinoApp.Instance.features.GetFeature<GiftFeature>();
             giftFeature.SendSmartfoxGiftInvite(PokerUser.mainPlayer, clean);
 
             // clear invite selection after sent

@@ -5,6 +5,7 @@ using Wellezo.Casino.Utility;
 using Wellezo.Poker.Analytics;
 using Wellezo.Poker.UI;
 using UnityEngine;
+using Wellezo.Casino;
 using LocalizationService = Wellezo.Casino.Localization.LocalizationService;
 
 namespace Wellezo.Poker.Unity.Table
@@ -79,7 +80,7 @@ namespace Wellezo.Poker.Unity.Table
                 LogTimeoutWarningBanner(lastMissedTurn, trackGenus);
 
                 lastPopup.SetLabel(textToUse);
-                if (FeatureRegistry.IsFeatureRegistered(ResidentFeature.Identifier))
+                if (CasinoApp.Instance.features.GetFeature(ResidentFeature.Identifier) != null)
                 {
                     lastPopup.SetModalLayerColor(ApplicationMonoBehaviour.popupController.modalLayerColor);
                 }

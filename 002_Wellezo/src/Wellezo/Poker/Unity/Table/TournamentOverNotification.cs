@@ -4,6 +4,7 @@ using Wellezo.Casino.Unity.UI;
 using Wellezo.Casino.Unity.UI.Popups;
 using Wellezo.Casino.Utility;
 using Wellezo.Poker.Analytics;
+using Wellezo.Casino;
 using LocalizationService = Wellezo.Casino.Localization.LocalizationService;
 
 namespace Wellezo.Poker.Unity.Table
@@ -148,7 +149,7 @@ namespace Wellezo.Poker.Unity.Table
                         popupScript.SetSubTitleLabel(LocalizationService.Get(TournamentOverNotification.FinishedBaseLocalizationKey + remainder, null, playersLeftInRoom));
                     }
 
-                    if (FeatureRegistry.IsFeatureRegistered(ResidentFeature.Identifier))
+                    if (CasinoApp.Instance.features.GetFeature(ResidentFeature.Identifier) != null)
                     {
                         popupScript.SetModalLayerColor(ApplicationMonoBehaviour.popupController.modalLayerColor);
                     }

@@ -8,6 +8,7 @@ using Wellezo.Casino.FriendManagement.DataTransferObjects;
 using Wellezo.Casino.Unity;
 using Wellezo.Casino.Utility;
 using Wellezo.Poker.Auth;
+using Wellezo.Casino;
 
 namespace Wellezo.Poker.Unity.UserList
 {
@@ -23,7 +24,7 @@ namespace Wellezo.Poker.Unity.UserList
 
         public void Awake()
         {
-            StartCoroutine(FeatureRegistry.GetFeature<FriendListFeature>(FriendListFeature.LoadFeature(), FeatureReady));
+            CasinoApp.Instance.features.GetFeatureSafe<FriendListFeature>(FeatureReady);
         }
 
         public void OnDestroy()

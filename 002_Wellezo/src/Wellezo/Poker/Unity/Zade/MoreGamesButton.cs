@@ -14,6 +14,7 @@ using Wellezo.Poker.Features.Zade.Model;
 using Wellezo.Poker.Features.Zoom;
 using Wellezo.Poker.Player;
 using Wellezo.Poker.Unity.Loom;
+using Wellezo.Casino;
 
 namespace Wellezo.Poker.Unity.Zade
 {
@@ -28,7 +29,7 @@ namespace Wellezo.Poker.Unity.Zade
 
         public void Start()
         {
-            StartCoroutine(FeatureRegistry.GetFeature<ZadeAdManagerFeature>(ZadeAdManagerFeature.LoadFeature(), ZadeAdManagerFeatureLoaded));
+            CasinoApp.Instance.features.GetFeatureSafe<ZadeAdManagerFeature>(ZadeAdManagerFeatureLoaded);
         }
 
         public void OnDestroy()
@@ -51,7 +52,7 @@ namespace Wellezo.Poker.Unity.Zade
                 
                 string zoomEnabled = player.isInRoom && player.Table.roomConfig.isZoom ? "1" : "0";
                 string isHost = player.isInRoom && (player.Table.hostZid == player.zid) ? "1" : "0";
-                string inZoomWaitList = player.isInRoom && player.Table.roomConfig.isZoom && FeatureRegistry.GetFeature<PokerZoomFeature>().IsQueued ? "1" : "0";
+                string inZoomWaitList = player.isInRoom && player.Table.roomConfig.isZoom && CasinoApp.Instance.features.GetFeature<PokerZoomFeature>().IsQueued ? "1" : "0";
                 string gameName = player.isInRoom ? player.Table.roomConfig.gameName : "lobby";
 
                 Zybit.ZadeBannerInterstitial.WaitingPage.ClickBanner(true, true).

@@ -11,6 +11,7 @@ using Wellezo.Casino.Unity;
 using Wellezo.Casino.Unity.UI.Popups;
 using Wellezo.Casino.FeatureFramework;
 using Wellezo.Poker.Auth;
+using Wellezo.Casino;
 
 namespace Wellezo.Poker.Unity.Zade
 {
@@ -20,7 +21,7 @@ namespace Wellezo.Poker.Unity.Zade
 
         public void OpenImageURL()
         {
-            QuestFeature quest = FeatureRegistry.GetFeature<QuestFeature>();
+            QuestFeature quest = CasinoApp.Instance.features.GetFeature<QuestFeature>();
             if (quest != null && quest.HasAvailableQuests())
             {
                 quest.CompleteActionForQuest(PokerUser.userData,null , ZadeAdManagerFeature.AdQuestEvent, Casino.Utility.CheckableDictionary.EMPTY_DICTIONARY, null);

@@ -6,6 +6,7 @@ using Wellezo.Casino.FeatureFramework;
 using Wellezo.Casino.Unity;
 using Wellezo.Casino.Unity.UI.Popups;
 using Wellezo.Poker.Features.Zoom;
+using Wellezo.Casino;
 
 namespace Wellezo.Poker.Unity.Zoom
 {
@@ -16,7 +17,7 @@ namespace Wellezo.Poker.Unity.Zoom
         
         public void Start()
         {
-            StartCoroutine(FeatureRegistry.GetFeature<PokerZoomFeature>(PokerZoomFeature.LoadFeature(), OnZoomFeatureRetrieved));
+            CasinoApp.Instance.features.GetFeatureSafe<PokerZoomFeature>(OnZoomFeatureRetrieved);
         }
 
         public void OnDestroy()

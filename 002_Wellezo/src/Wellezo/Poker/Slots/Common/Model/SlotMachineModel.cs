@@ -20,6 +20,7 @@ using Wellezo.Casino.Platform;
 using Cs.Logs;
 using Wellezo.Core.Util;
 using UnityEngine;
+using Wellezo.Casino;
 using SpinResponse = Wellezo.Poker.Slots.Common.Smartfox.Packets.Response.SlotsSpin;
 
 namespace Wellezo.Poker.Slots.Common.Model
@@ -123,7 +124,7 @@ namespace Wellezo.Poker.Slots.Common.Model
             {
                 featureName = SlotMachineInfo.MachineTypeDefault;
             }
-            Coroutiner.StartCoroutine(FeatureManager.GetFeature(featureName, OnMachineInfoFeatureRetrieved));
+            CasinoApp.Instance.features.Request(featureName, OnMachineInfoFeatureRetrieved);
         }
 
         public void OnMachineInfoFeatureRetrieved(Feature feature, string name, bool successful)

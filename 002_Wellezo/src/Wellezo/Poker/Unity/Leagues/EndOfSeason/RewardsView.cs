@@ -4,6 +4,7 @@ using Wellezo.Casino.FeatureFramework;
 using Wellezo.Casino.Unity;
 using Wellezo.Poker.Features.Leagues;
 using Wellezo.Poker.Unity.Leagues.Ftue;
+using Wellezo.Casino;
 
 namespace Wellezo.Poker.Unity.Leagues.EndOfSeason
 {
@@ -13,12 +14,12 @@ namespace Wellezo.Poker.Unity.Leagues.EndOfSeason
 
     private void Start()
     {
-      FeatureManager.Instance.AddInitializationListener(LeaguesFeature.PrefabName, OnLeaguesFeatureInitialized);
+      CasinoApp.Instance.features.Request(LeaguesFeature.PrefabName, OnLeaguesFeatureInitialized);
     }
 
     private void OnDestroy()
     {
-      FeatureManager.Instance.RemoveInitializationListener(LeaguesFeature.PrefabName, OnLeaguesFeatureInitialized);
+      CasinoApp.Instance.features.RemoveInitializationHandlerForFeature(LeaguesFeature.PrefabName, OnLeaguesFeatureInitialized);
     }
 
     private void OnLeaguesFeatureInitialized(Feature genericFeature, string name, bool successful)

@@ -7,6 +7,7 @@ using Wellezo.Casino.Unity;
 using Wellezo.Framework.Lib.Tracking;
 using Wellezo.Poker.Features.Leagues;
 using Wellezo.Zap.Platform;
+using Wellezo.Casino;
 
 namespace Wellezo.Poker.Unity.Leagues.EndOfSeason
 {
@@ -32,12 +33,12 @@ namespace Wellezo.Poker.Unity.Leagues.EndOfSeason
 
     private void Start()
     {
-      FeatureManager.Instance.AddInitializationListener(LeaguesFeature.PrefabName, OnLeaguesFeatureInitialized);
+      CasinoApp.Instance.features.Request(LeaguesFeature.PrefabName, OnLeaguesFeatureInitialized);
     }
 
     private void OnDestroy()
     {
-      FeatureManager.Instance.RemoveInitializationListener(LeaguesFeature.PrefabName, OnLeaguesFeatureInitialized);
+      CasinoApp.Instance.features.RemoveInitializationHandlerForFeature(LeaguesFeature.PrefabName, OnLeaguesFeatureInitialized);
     }
 
     public void OptInToSweepstakes()
@@ -50,7 +51,7 @@ namespace Wellezo.Poker.Unity.Leagues.EndOfSeason
           delegate
           {
             string email = emailEntryField.value;
-            LeaguesFeature leaguesFeature = FeatureManager.Instance.GetFeatureByName(LeaguesFeature.PrefabName) as LeaguesFeature;
+            LeaguesFeature leaguesFeature = CasinoApp.Instance.features.GetFeature(LeaguesFeature.PrefabName) as LeaguesFeature;
 
             if (null != leaguesFeature)
             {
@@ -76,7 +77,7 @@ namespace Wellezo.Poker.Unity.Leagues.EndOfSeason
       listener.For(
           delegate
           {
-            LeaguesFeature leaguesFeature = FeatureManager.Instance.GetFeatureByName(LeaguesFeature.PrefabName) as LeaguesFeature;
+            LeaguesFeature leaguesFeature = CasinoApp.Instance.features.GetFeature(LeaguesFeature.PrefabName) as LeaguesFeature;
 
             if (null != leaguesFeature)
             {
@@ -94,7 +95,7 @@ namespace Wellezo.Poker.Unity.Leagues.EndOfSeason
     // Called by the Feature when it is ready.
     private void OnLeaguesFeatureInitialized(Feature genericFeature, string name, bool successful)
     {
-      FeatureManager.Instance.RemoveInitializationListener(LeaguesFeature.PrefabName, OnLeaguesFeatureInitialized);
+      CasinoApp.Instance.features.RemoveInitializationHandlerForFeature(LeaguesFeature.PrefabName, OnLeaguesFeatureInitialized);
 
       LeaguesFeature leaguesFeature = genericFeature as LeaguesFeature;
 

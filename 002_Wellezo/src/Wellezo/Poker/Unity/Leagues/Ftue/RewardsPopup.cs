@@ -10,6 +10,7 @@ using Wellezo.Casino.Unity.UI.Popups;
 using Wellezo.Framework.Lib.Tracking;
 using Wellezo.Poker.Features.Leagues;
 using Wellezo.Poker.Unity.Leagues.EndOfSeason;
+using Wellezo.Casino;
 
 namespace Wellezo.Poker.Unity.Leagues.Ftue
 {
@@ -35,14 +36,14 @@ namespace Wellezo.Poker.Unity.Leagues.Ftue
         {
             base.Start();
 
-            FeatureManager.Instance.AddInitializationListener(LeaguesFeature.PrefabName, OnLeaguesFeatureInitialized);
+            CasinoApp.Instance.features.Request(LeaguesFeature.PrefabName, OnLeaguesFeatureInitialized);
         }
 
         public override void OnDestroy()
         {
             base.OnDestroy();
 
-            FeatureManager.Instance.RemoveInitializationListener(LeaguesFeature.PrefabName, OnLeaguesFeatureInitialized);
+            CasinoApp.Instance.features.RemoveInitializationHandlerForFeature(LeaguesFeature.PrefabName, OnLeaguesFeatureInitialized);
         }
 
         public void DisplayTier(int tierToDisplay)
@@ -57,7 +58,7 @@ namespace Wellezo.Poker.Unity.Leagues.Ftue
 
         private void OnLeaguesFeatureInitialized(Feature genericFeature, string name, bool successful)
         {
-            FeatureManager.Instance.RemoveInitializationListener(LeaguesFeature.PrefabName, OnLeaguesFeatureInitialized);
+            CasinoApp.Instance.features.RemoveInitializationHandlerForFeature(LeaguesFeature.PrefabName, OnLeaguesFeatureInitialized);
 
             isLeaguesFeatureLoaded = true;
 

@@ -6,6 +6,7 @@ using Wellezo.Casino.Unity.UI;
 using Wellezo.Framework.Lib.Tracking;
 using Wellezo.Poker.Features.Leagues;
 using Wellezo.Zap.Asset;
+using Wellezo.Casino;
 
 namespace Wellezo.Poker.Unity.Leagues.Ftue
 {
@@ -21,7 +22,7 @@ namespace Wellezo.Poker.Unity.Leagues.Ftue
 
     private void Start()
     {
-      FeatureManager.Instance.AddInitializationListener(LeaguesFeature.PrefabName, OnLeaguesFeatureInitialized);
+      CasinoApp.Instance.features.Request(LeaguesFeature.PrefabName, OnLeaguesFeatureInitialized);
 
       if (null != leaguesLogo.atlas)
       {
@@ -33,7 +34,7 @@ namespace Wellezo.Poker.Unity.Leagues.Ftue
 
     private void OnDestroy()
     {
-      FeatureManager.Instance.RemoveInitializationListener(LeaguesFeature.PrefabName, OnLeaguesFeatureInitialized);
+      CasinoApp.Instance.features.RemoveInitializationHandlerForFeature(LeaguesFeature.PrefabName, OnLeaguesFeatureInitialized);
     }
 
     //This is called when the Leagues feature finishes loading.

@@ -2,6 +2,7 @@ using HutongGames.PlayMaker;
 
 using Wellezo.Casino.FeatureFramework;
 using Wellezo.Poker.Features.Leagues;
+using Wellezo.Casino;
 
 namespace Wellezo.Poker.Unity.Leagues.Playmaker
 {
@@ -11,12 +12,12 @@ namespace Wellezo.Poker.Unity.Leagues.Playmaker
   {
     public override void OnEnter()
     {
-      FeatureManager.Instance.AddInitializationListener(LeaguesFeature.PrefabName, LeaguesFeatureInitialized);
+      CasinoApp.Instance.features.Request(LeaguesFeature.PrefabName, LeaguesFeatureInitialized);
     }
 
     private void LeaguesFeatureInitialized(Feature genericFeature, string name, bool successful)
     {
-      FeatureManager.Instance.RemoveInitializationListener(LeaguesFeature.PrefabName, LeaguesFeatureInitialized);
+      CasinoApp.Instance.features.RemoveInitializationHandlerForFeature(LeaguesFeature.PrefabName, LeaguesFeatureInitialized);
 
       LeaguesFeature leaguesFeature = genericFeature as LeaguesFeature;
       if (leaguesFeature != null)

@@ -2,6 +2,7 @@ using HutongGames.PlayMaker;
 using Wellezo.Casino.FeatureFramework;
 using Wellezo.Casino.Unity;
 using Wellezo.Poker.Features.Leagues;
+using Wellezo.Casino;
 
 namespace Wellezo.Poker.Unity.Leagues.Playmaker
 {
@@ -18,7 +19,7 @@ namespace Wellezo.Poker.Unity.Leagues.Playmaker
 
     public override void OnEnter()
     {
-      FeatureManager.Instance.AddInitializationListener(LeaguesFeature.PrefabName, LeaguesFeatureInitialized);
+      CasinoApp.Instance.features.Request(LeaguesFeature.PrefabName, LeaguesFeatureInitialized);
     }
 
     public override void OnExit()
@@ -33,7 +34,7 @@ namespace Wellezo.Poker.Unity.Leagues.Playmaker
 
     private void LeaguesFeatureInitialized(Feature genericFeature, string name, bool successful)
     {
-      FeatureManager.Instance.RemoveInitializationListener(LeaguesFeature.PrefabName, LeaguesFeatureInitialized);
+      CasinoApp.Instance.features.RemoveInitializationHandlerForFeature(LeaguesFeature.PrefabName, LeaguesFeatureInitialized);
 
       LeaguesFeature leaguesFeature = genericFeature as LeaguesFeature;
 
@@ -64,9 +65,9 @@ namespace Wellezo.Poker.Unity.Leagues.Playmaker
 
     private void RemoveLeaguesEventHandlers()
     {
-      FeatureManager.Instance.RemoveInitializationListener(LeaguesFeature.PrefabName, LeaguesFeatureInitialized);
+      CasinoApp.Instance.features.RemoveInitializationHandlerForFeature(LeaguesFeature.PrefabName, LeaguesFeatureInitialized);
 
-      LeaguesFeature leaguesFeature = FeatureManager.Instance.GetFeatureByName(LeaguesFeature.PrefabName) as LeaguesFeature;
+      LeaguesFeature leaguesFeature = CasinoApp.Instance.features.GetFeature(LeaguesFeature.PrefabName) as LeaguesFeature;
 
       if (leaguesFeature != null)
       {

@@ -3,6 +3,7 @@ using Wellezo.Casino.FeatureFramework;
 using Wellezo.Casino.Localization;
 using Wellezo.Casino.Chat;
 using Wellezo.Poker.UI.Screens;
+using Wellezo.Casino;
 
 namespace Wellezo.Poker.Unity.Table.PlayerChiclet
 {
@@ -20,7 +21,7 @@ namespace Wellezo.Poker.Unity.Table.PlayerChiclet
 
         private void Start()
         {
-            StartCoroutine(FeatureRegistry.GetFeature<SmartfoxChat>(SmartfoxChat.LoadFeature(), FeatureInitializedHandler));
+            CasinoApp.Instance.features.GetFeatureSafe<SmartfoxChat>(FeatureInitializedHandler);
         }
 
         private void FeatureInitializedHandler(Feature feature, string name, bool successful)

@@ -14,6 +14,7 @@ using Wellezo.Casino.FeatureFramework;
 using Wellezo.Framework.ZTrack.Runtime.Components;
 using Wellezo.Poker.Unity.Loom;
 using Wellezo.Framework.ZTrack.Runtime;
+using Wellezo.Casino;
 using PokerUser = Wellezo.Poker.Auth.PokerUser;
 using LocalizationService = Wellezo.Casino.Localization.LocalizationService;
 
@@ -50,7 +51,7 @@ namespace Wellezo.Poker.Unity.Table.TableGift
         {
             if(FeatureRegistry.IsFeatureAvailable<PokerTableFeature>())
             {
-                StartCoroutine(FeatureRegistry.GetFeature<PokerTableFeature>(PokerTableFeature.LoadFeature(), PokerTableFeatureLoaded));
+                CasinoApp.Instance.features.GetFeatureSafe<PokerTableFeature>(PokerTableFeatureLoaded);
             }          
         }
 
@@ -214,7 +215,7 @@ namespace Wellezo.Poker.Unity.Table.TableGift
 
         public void OnBuyMoreChipsButtonClicked()
         {
-            LoomLobbyOverlayFeature loomLobbyOverlayFeature = FeatureRegistry.GetFeature<LoomLobbyOverlayFeature>(gameObject);
+            LoomLobbyOverlayFeature loomLobbyOverlayFeature = CasinoApp.Instance.features.GetFeature<LoomLobbyOverlayFeature>();
             LoomLobbyOverlayFeature.AddActiveScreen(BuyPagePopupName);
             loomLobbyOverlayFeature.OpenLoomLobbyOverlay();
         }

@@ -18,6 +18,7 @@ using Wellezo.Poker.Features.TableGifts.Smartfox;
 using Wellezo.Casino.Platform.SmartFox.Packets.Response;
 using Wellezo.Casino.Platform.SmartFox;
 using Wellezo.Poker.Smartfox.Packets.Response;
+using Wellezo.Casino;
 
 
 namespace Wellezo.Poker.Unity.Table.TableGift
@@ -74,7 +75,7 @@ namespace Wellezo.Poker.Unity.Table.TableGift
         {
             if (PokerTableFeature.GetFeature() != null)
             {
-                StartCoroutine(FeatureRegistry.GetFeature<TableGiftsFeature>(TableGiftsFeature.LoadFeature(), TableGiftsFeatureReady));
+                CasinoApp.Instance.features.GetFeatureSafe<TableGiftsFeature>(TableGiftsFeatureReady);
             }
         }
 
