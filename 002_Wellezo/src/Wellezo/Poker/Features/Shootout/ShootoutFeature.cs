@@ -220,7 +220,7 @@ namespace Wellezo.Poker.Features.Shootout
             action.genus = "view";
             action.phylum = "shootout";
             action.species = "join_lobby";
-            CasinoApp.Get().Trackit(action);
+            CasinoApp.Instance.Trackit(action);
         }
 
         public void FindShootoutTournament(string destination, object data)
@@ -268,7 +268,7 @@ namespace Wellezo.Poker.Features.Shootout
                 phylum = "shootout",
                 species = "knocked_out_round_" + this.round
             };
-            CasinoApp.Get().Trackit(tracKit);
+            CasinoApp.Instance.Trackit(tracKit);
         }
 
         public void TrackKnockedOutBannerPlayNow()
@@ -281,7 +281,7 @@ namespace Wellezo.Poker.Features.Shootout
                 phylum = "shootout",
                 species = "knocked_out_round_" + this.round + "_play_now"
             };
-            CasinoApp.Get().Trackit(tracKit);
+            CasinoApp.Instance.Trackit(tracKit);
         }
 
         public void TrackTournamentOverPopupView()
@@ -293,7 +293,7 @@ namespace Wellezo.Poker.Features.Shootout
                 phylum = "shootout",
                 species = "tournament_over_popup_rank_" + this.tournamentPlace
             };
-            CasinoApp.Get().Trackit(tracKit);
+            CasinoApp.Instance.Trackit(tracKit);
         }
 
         public void TrackTournamentOverPopupDismiss()
@@ -305,7 +305,7 @@ namespace Wellezo.Poker.Features.Shootout
                 phylum = "shootout",
                 species = "tournament_over_popup_rank_" + this.tournamentPlace + "_dismiss"
             };
-            CasinoApp.Get().Trackit(tracKit);
+            CasinoApp.Instance.Trackit(tracKit);
         }
 
         public void TrackTournamentOverPopupPlayNow()
@@ -317,7 +317,7 @@ namespace Wellezo.Poker.Features.Shootout
                 phylum = "shootout",
                 species = "tournament_over_popup_rank_" + this.tournamentPlace + "_play_now"
             };
-            CasinoApp.Get().Trackit(tracKit);
+            CasinoApp.Instance.Trackit(tracKit);
         }
 
         public void TrackResitSuccess(string kingdom, string tournamentRound, int placeInTournament)
@@ -330,7 +330,7 @@ namespace Wellezo.Poker.Features.Shootout
                 phylum = "shootout",
                 species = "used_resit_in_round_" + tournamentRound + "_at_place_" + placeInTournament
             };
-            CasinoApp.Get().Trackit(tracKit);
+            CasinoApp.Instance.Trackit(tracKit);
         }
     }
 }
