@@ -7,7 +7,6 @@ using UnityEngine;
 
 using HutongGames.PlayMaker;
 using HutongGames.PlayMaker.Actions;
-using HutongGames.Extensions;
 
 [ActionCategory(ActionCategory.Audio)]
 [HutongGames.PlayMaker.Tooltip("Fade a Bus in Master Audio to a specific volume over X seconds.")]

@@ -21,6 +21,7 @@ namespace UnityEngine
 	{
 		public Texture mainTexture { get; set; }
 		public Color color { get; set; }
+		public int renderQueue { get; set; }
 	}
 
 	public class Shader : Object
@@ -44,6 +45,8 @@ namespace UnityEngine
 		public Material material { get; set; }
 		public Material sharedMaterial { get; set; }
 		public Bounds bounds { get; set; }
+		public string sortingLayerName { get; set; }
+		public int sortingOrder { get; set; }
 	}
 
 	public class Collider : Component

@@ -3,7 +3,6 @@ using System.IO;
 using UnityEngine;
 using Wellezo.Casino.Utility;
 
-using Assert = UnityEngine.Assertions.Assert;
 
 namespace Wellezo.Casino.Unity.Assets
 {

@@ -1,0 +1,12 @@
+// Stand-in for the Master Audio plug-in's bus controls. Its buses are set up in scene assets, which are
+// not written here, and no audio is played, so there is no bus to fade or mute: these calls change nothing.
+public static class MasterAudio
+{
+	public static void FadeBusToVolume(string busName, float newVolume, float fadeTime) { }
+
+	public static void FadeAllBussesToVolume(float newVolume, float fadeTime) { }
+
+	public static void MuteBus(string busName) { }
+
+	public static void MuteAllBusses() { }
+}

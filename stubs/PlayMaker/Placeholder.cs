@@ -1,1 +1,0 @@
-// Stand-in for PlayMaker: filled by the build issue.

@@ -1,0 +1,40 @@
+// Stand-in for further UnityEngine classes the game names: particles, animation, text meshes, render
+// textures, meshes, IMGUI styles and touches. Rendering, animation and input are not rebuilt: these hold
+// the values the game sets and reads, and nothing is drawn, played or touched.
+namespace UnityEngine
+{
+	public class ParticleSystem : Component { }
+
+	public class ParticleRenderer : Renderer { }
+
+	public class Animation : Behaviour { }
+
+	public class AnimationClip : Object { }
+
+	public class TextMesh : Component { }
+
+	public class RenderTexture : Texture { }
+
+	public class Mesh : Object { }
+
+	public struct Touch { }
+
+	public class GUIContent
+	{
+		public GUIContent(string text) { this.text = text; }
+		public string text { get; set; }
+	}
+
+	public class GUIStyle
+	{
+		public Font font { get; set; }
+		public int fontSize { get; set; }
+
+		/// <summary>No font is rendered here: each character is taken as half the font size wide, a line as the font size high.</summary>
+		public Vector2 CalcSize(GUIContent content)
+		{
+			int length = content == null || content.text == null ? 0 : content.text.Length;
+			return new Vector2(length * fontSize * 0.5f, fontSize);
+		}
+	}
+}
