@@ -1,6 +1,7 @@
 using UnityEngine;
 using System;
 using HutongGames.PlayMaker;
+using Tooltip = HutongGames.PlayMaker.TooltipAttribute;
 using Wellezo.Casino;
 
 namespace Wellezo.Casino.Unity.Playmaker
