@@ -43,12 +43,22 @@ namespace Wellezo.Casino.Platform {
 		static Dictionary<string, int> suitSymbols;
 
 		public Card () {
+			this.rank = Rank.Unknown;
+			this.suit = Suit.Unknown;
 		}
 		
 		public Card (Rank rank, Suit suit) {
+			this.rank = rank;
+			this.suit = suit;
 		}
 
 		public Card(int rank, int suit) {
+			this.rank = (Rank)rank;
+			this.suit = (Suit)suit;
+		}
+
+		public int GetRank() {
+			return (int)this.rank;
 		}
 
 		// Property setters

@@ -8,6 +8,9 @@ namespace Wellezo.Casino.Platform
 
 		public CasinoRoom (int id, string gameType, string theme)
 		{
+			this.id = id;
+			this.gameType = gameType;
+			this.theme = theme;
 		}
 
 		public int id { get { return idValue; } private set { idValue = value; } }

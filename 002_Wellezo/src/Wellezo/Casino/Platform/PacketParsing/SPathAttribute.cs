@@ -2,15 +2,19 @@ using System;
 
 namespace Wellezo.Casino.Platform.PacketParsing
 {
+	/// <summary>
+	/// The index of a field in a '%'-separated string message.
+	/// </summary>
 	[AttributeUsage(AttributeTargets.Field | AttributeTargets.Property,
 		Inherited = true,
 		AllowMultiple = false)]
-	class SPathAttribute : System.Attribute 
+	class SPath : System.Attribute 
 	{
-		public int index { get; private set; }
+		public int Path { get; private set; }
 		
-		public SPathAttribute(int index)
+		public SPath(int index)
 		{
+			this.Path = index;
 		}
 	}
 }

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Reflection;
 using Wellezo.Casino.Platform.SmartFox.Packets.Response;
-using Wellezo.Casino.Unity;
 
 namespace Wellezo.Casino.Platform.SmartFox
 {
@@ -26,5 +25,15 @@ namespace Wellezo.Casino.Platform.SmartFox
         /// <param name="type">the key you are looking for metadata on</param>
         /// <returns>dictionary of MemberInfo to fieldtype objects</returns>
         Dictionary<MemberInfo, object> GetPacketFieldsByAction(string type);
+
+        /// <summary>
+        /// Returns the metadata for any packet type, registered or not.
+        /// </summary>
+        Dictionary<MemberInfo, object> GetPacketFields(Type packetType);
+
+        /// <summary>
+        /// Registers every [SmartFoxPacket] type of the assembly by its action and command keys.
+        /// </summary>
+        void RegisterPacketInAssembly(Assembly assembly);
     }
 }

@@ -23,5 +23,10 @@ namespace Wellezo.Casino.Platform.SmartFox
         /// to the packet being sent to the server.
         /// </summary>
         void AppendAsXml(StringBuilder builder);
+
+        /// <summary>
+        /// The whole message as the server reads it.
+        /// </summary>
+        string GetTextMessage();
     }
 }

@@ -12,6 +12,12 @@ namespace Wellezo.Casino.Platform.SmartFox
 		
 		public JsonPathAttribute(string path)
 		{
+			this.path = path;
+		}
+		
+		public string Path
+		{
+			get { return this.path; }
 		}
 	}
 }

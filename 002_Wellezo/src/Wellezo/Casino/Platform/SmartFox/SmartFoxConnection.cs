@@ -106,6 +106,17 @@ namespace Wellezo.Casino.Platform.SmartFox
 
         #endregion    
     
+        public SmartFoxConnection()
+        {
+            this.client = new NetworkClient(Channel);
+            this.processor = new SmartFoxPacketProcessor();
+            this.client.ConnectError += this.OnClientError;
+            this.client.Connected += this.OnClientConnected;
+            this.client.Disconnected += this.OnClientDisconnected;
+            this.client.Wrote += this.OnClientWrote;
+            this.client.IncomingMessageQueued += this.OnIncomingMessageQueued;
+        }
+
         public void Connect(string host, int port)
         {
             this.client.Connect(host, port);
@@ -113,7 +124,7 @@ namespace Wellezo.Casino.Platform.SmartFox
 
         public void SendMessage(string message)
         {
-            this.client.Write(message);
+            this.client.WriteMessage(message);
         }
 
         public void SendMessage(params ISmartFoxRequestPacket[] packets)
@@ -132,6 +143,33 @@ namespace Wellezo.Casino.Platform.SmartFox
         public virtual void SendMessage(ISmartFoxRequestPacket packet)
         {
             this.SendMessage(packet.GetTextMessage());
+        }
+
+        /// <summary>
+        /// Takes the next incoming message off the queue and parses it into its packet.
+        /// A message that fails to parse is reported through the Error event and skipped.
+        /// </summary>
+        public bool TryGetNextPacket(out ISmartFoxPacket packet)
+        {
+            string message;
+            while (this.client.TryReadMessage(out message))
+            {
+                try
+                {
+                    packet = this.processor.Process(message);
+                }
+                catch (Exception e)
+                {
+                    this.OnClientError(e);
+                    continue;
+                }
+                if (packet != null)
+                {
+                    return true;
+                }
+            }
+            packet = null;
+            return false;
         }
 
         public void Dispose()

@@ -11,6 +11,12 @@ namespace Wellezo.Casino.Platform.SmartFox
 		
 		public XPathAttribute(string xpath)
 		{
+			this.xpath = xpath;
+		}
+		
+		public string Path
+		{
+			get { return this.xpath; }
 		}
 	}
 }

@@ -8,5 +8,20 @@ namespace Wellezo.Casino.Platform.SmartFox.Handler
 		protected ISmartFoxPacketCollection packetCollection;
 
 		public abstract ISmartFoxPacket Process(string rawData);
+
+		public bool SetPacketCollection(ISmartFoxPacketCollection packetCollection)
+		{
+			if (packetCollection == null)
+			{
+				return false;
+			}
+			this.packetCollection = packetCollection;
+			return true;
+		}
+
+		public ISmartFoxPacketCollection GetPacketCollection()
+		{
+			return this.packetCollection;
+		}
 	}
 }

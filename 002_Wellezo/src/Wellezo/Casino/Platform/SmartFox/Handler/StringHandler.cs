@@ -1,8 +1,13 @@
+using System.Collections.Generic;
 using System.Reflection;
 using Wellezo.Casino.Platform.PacketParsing;
+using Wellezo.Casino.Platform.SmartFox.Packets.Response;
 
 namespace Wellezo.Casino.Platform.SmartFox.Handler
 {
+	/// <summary>
+	/// Reads '%xt%command%room%field4%field5%…%' messages; [SPath(n)] names field n.
+	/// </summary>
 	class StringHandler : BaseHandler
 	{
 		private const string PacketAction = "xtRes";
@@ -12,6 +17,32 @@ namespace Wellezo.Casino.Platform.SmartFox.Handler
 		{
 			packetCollection = new SmartFoxPacketCollection();
 			packetCollection.RegisterPacketInAssembly(Assembly.GetCallingAssembly());
+		}
+
+		public override ISmartFoxPacket Process(string rawData)
+		{
+			string[] data = (rawData.EndsWith("%") ? rawData.Substring(0, rawData.Length - 1) : rawData).Split('%');
+			if (data.Length < 3)
+			{
+				return null;
+			}
+			ISmartFoxPacket packet = packetCollection.GetPacketByAction(string.Format(CommandFormat, PacketAction, data[2])) ?? new StringXtResponse();
+			foreach (KeyValuePair<MemberInfo, object> field in packetCollection.GetPacketFields(packet.GetType()))
+			{
+				SPath path = field.Value as SPath;
+				ISmartFoxParser parser;
+				if (path != null && SmartFoxParserFactory.TryGetParserForType(SmartFoxParserFactory.GetMemberType(field.Key), out parser))
+				{
+					parser.ParseAndFillInDestinationObject(path.Path, data, field.Key, packet);
+				}
+			}
+			StringResponseBase response = packet as StringResponseBase;
+			if (response != null)
+			{
+				response.action = PacketAction;
+				response.ParseData(data);
+			}
+			return packet;
 		}
 	}
 }

@@ -1,5 +1,4 @@
 using Wellezo.Casino.Platform.PacketParsing;
-using Wellezo.Casino.Platform.Utils;
 
 namespace Wellezo.Casino.Platform.SmartFox.Packets
 {
@@ -8,6 +7,14 @@ namespace Wellezo.Casino.Platform.SmartFox.Packets
 	/// </summary>
 	public class DummyPacket : ISmartFoxPacket
 	{
-	
+		public DummyPacket(string actionKey, string commandKey)
+		{
+			this.actionKey = actionKey;
+			this.commandKey = commandKey;
+		}
+
+		public string actionKey { get; private set; }
+
+		public string commandKey { get; private set; }
 	}
 }

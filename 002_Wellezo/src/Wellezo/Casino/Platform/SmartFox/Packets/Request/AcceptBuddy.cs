@@ -5,6 +5,11 @@ namespace Wellezo.Casino.Platform.SmartFox.Packets.Request
 	/// </summary>
 	public class AcceptBuddy : XtRequestBase
 	{
+		public override string commandKey
+		{
+			get { return "acceptBuddy"; }
+		}
+
 		public string zid;
 		public string name;
 	
@@ -19,6 +24,8 @@ namespace Wellezo.Casino.Platform.SmartFox.Packets.Request
 		/// <param name="dataObject"></param>
 		protected override void PopulateDataObject(SmartFoxDataObject dataObject)
 		{
+			dataObject.PutUtfString("zid", this.zid);
+			dataObject.PutUtfString("name", this.name);
 		}
 	}
 }

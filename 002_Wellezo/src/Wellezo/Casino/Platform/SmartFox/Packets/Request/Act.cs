@@ -18,8 +18,15 @@ namespace Wellezo.Casino.Platform.SmartFox.Packets.Request
 		public Action action;
 		public long? chipAmount;
 		
+		public override string commandKey
+		{
+			get { return "act"; }
+		}
+
 		protected override void PopulateDataObject (SmartFoxDataObject dataObject)
 		{
+			dataObject.PutUtfString("action", action == Action.Fold ? FoldString : action == Action.Call ? CallString : RaiseString);
+			PutOptional(dataObject, "chips", chipAmount);
 		}
 	}
 }

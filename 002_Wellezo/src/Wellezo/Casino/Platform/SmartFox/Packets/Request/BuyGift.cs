@@ -5,6 +5,11 @@ namespace Wellezo.Casino.Platform.SmartFox.Packets.Request
     /// </summary>
 	public class BuyGift : XtRequestBase
 	{
+		public override string commandKey
+		{
+			get { return "buyGift"; }
+		}
+
 		public string categoryId ;
 		public string giftId;
 		public string toZid;
@@ -21,6 +26,10 @@ namespace Wellezo.Casino.Platform.SmartFox.Packets.Request
 		/// <param name="dataObject"></param>
 		protected override void PopulateDataObject(SmartFoxDataObject dataObject)
 		{
+			dataObject.PutUtfString("categoryId", this.categoryId);
+			dataObject.PutUtfString("giftId", this.giftId);
+			dataObject.PutUtfString("toZid", this.toZid);
+			dataObject.PutUtfString("name", this.name);
 		}
 	}
 }

@@ -5,6 +5,11 @@ namespace Wellezo.Casino.Platform.SmartFox.Packets.Request
     /// </summary>
     public class BuyMultiGift : XtRequestBase
 	{
+		public override string commandKey
+		{
+			get { return "buyMultiGift"; }
+		}
+
 		public string categoryId;
 		public string giftId;
 		public string toZids;
@@ -21,6 +26,10 @@ namespace Wellezo.Casino.Platform.SmartFox.Packets.Request
 		/// <param name="dataObject"></param>
 		protected override void PopulateDataObject(SmartFoxDataObject dataObject)
 		{
+			dataObject.PutUtfString("categoryId", this.categoryId);
+			dataObject.PutUtfString("giftId", this.giftId);
+			dataObject.PutUtfString("toZids", this.toZids);
+			dataObject.PutUtfString("name", this.name);
 		}
 	}
 }

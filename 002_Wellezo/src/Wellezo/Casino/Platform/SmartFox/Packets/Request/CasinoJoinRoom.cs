@@ -11,6 +11,7 @@ namespace Wellezo.Casino.Platform.SmartFox.Packets.Request
 		/// <param name="toRoomId">To room identifier.</param>
 		public CasinoJoinRoom(int toRoomId)
 		{
+			this.toRoomId = toRoomId.ToString();
 		}
 		
 		/// <summary>
@@ -20,6 +21,8 @@ namespace Wellezo.Casino.Platform.SmartFox.Packets.Request
 		/// <param name="dataObject">Data object.</param>
 		protected override void PopulateDataObject(SmartFoxDataObject dataObject)
 		{
+			dataObject.PutUtfString("cmd", Response.CasinoJoinRoom.Command);
+			dataObject.PutUtfString("toRoomId", this.toRoomId);
 		}
 	}
 }

@@ -13,10 +13,13 @@ namespace Wellezo.Casino.Platform.SmartFox.Packets.Request
 		/// <param name="dataObject">Data object.</param>
 		protected override void PopulateDataObject(SmartFoxDataObject dataObject)
 		{
+			base.PopulateDataObject(dataObject);
+			this.AddCommand(dataObject);
 		}
 		
 		private void AddCommand(SmartFoxDataObject smartFoxData)
 		{
+			smartFoxData.PutUtfString("cmd", Response.CasinoZoneLogin.Command);
 		}
 	}
 }

@@ -7,6 +7,11 @@ namespace Wellezo.Casino.Platform.SmartFox.Packets.Request
 		public CasinoRoomList()
 		{
 		}
+
+		public CasinoRoomList(int roomId, string gameType) : base(roomId)
+		{
+			this.gameType = gameType;
+		}
 		
 		/// <summary>
 		/// Fills the supplied data object with data
@@ -15,6 +20,8 @@ namespace Wellezo.Casino.Platform.SmartFox.Packets.Request
 		/// <param name="dataObject"></param>
 		protected override void PopulateDataObject(SmartFoxDataObject dataObject)
 		{
+			dataObject.PutUtfString("cmd", Response.CasinoRoomList.Command);
+			dataObject.PutUtfString("gameType", this.gameType);
 		}
 	}
 }

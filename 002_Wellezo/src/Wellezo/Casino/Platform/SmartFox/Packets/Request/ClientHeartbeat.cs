@@ -23,10 +23,33 @@ namespace Wellezo.Casino.Platform.SmartFox.Packets.Request
 		
 		public ClientHeartbeat(int id, long ping, long timeStamp, int roomId = DefaultRoom, bool tableRequest = true)
 		{
+			this.id = id;
+			this.ping = ping;
+			this.timeStamp = timeStamp;
+			this.roomId = roomId;
+			this.tableRequest = tableRequest;
+		}
+
+		public override string commandKey
+		{
+			get { return "hb"; }
+		}
+
+		protected override string extensionName
+		{
+			get { return tableRequest ? ZoneGameRoom : ZoneLobby; }
+		}
+
+		protected override int extensionRoomId
+		{
+			get { return roomId == DefaultRoom ? Lobby : roomId; }
 		}
 
 		protected override void PopulateParameters (Dictionary<string, object> parameters)
 		{
+			parameters["id"] = id;
+			parameters["ping"] = ping;
+			parameters["timeStamp"] = timeStamp;
 		}
 	}
 }

@@ -5,6 +5,11 @@ namespace Wellezo.Casino.Platform.SmartFox.Packets.Request
     /// </summary>
 	public class GetGiftInfo : XtRequestBase
 	{
+		public override string commandKey
+		{
+			get { return "getGiftInfo"; }
+		}
+
 		public int GiftId;
 	
 		public GetGiftInfo()
@@ -18,6 +23,7 @@ namespace Wellezo.Casino.Platform.SmartFox.Packets.Request
 		/// <param name="dataObject"></param>
 		protected override void PopulateDataObject(SmartFoxDataObject dataObject)
 		{
+			dataObject.Children["giftId"] = this.GiftId;
 		}
 	}
 }

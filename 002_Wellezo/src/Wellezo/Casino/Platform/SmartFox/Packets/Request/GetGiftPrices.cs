@@ -5,6 +5,11 @@ namespace Wellezo.Casino.Platform.SmartFox.Packets.Request
     /// </summary>
     public class GetGiftPrices : XtRequestBase
 	{
+		public override string commandKey
+		{
+			get { return "getGiftPrices"; }
+		}
+
 		public int categoryId;
 		public string toZid;
 		public string name;
@@ -20,6 +25,9 @@ namespace Wellezo.Casino.Platform.SmartFox.Packets.Request
 		/// <param name="dataObject"></param>
 		protected override void PopulateDataObject(SmartFoxDataObject dataObject)
 		{
+			dataObject.Children["categoryId"] = this.categoryId;
+			dataObject.PutUtfString("toZid", this.toZid);
+			dataObject.PutUtfString("name", this.name);
 		}
 	}
 }

@@ -5,6 +5,11 @@ namespace Wellezo.Casino.Platform.SmartFox.Packets.Request
 	/// </summary>
 	public class GetShootoutUserState : XtRequestBase
 	{
+		public override string commandKey
+		{
+			get { return "shootoutUserState"; }
+		}
+
 
 		public GetShootoutUserState()
 		{

@@ -5,6 +5,11 @@ namespace Wellezo.Casino.Platform.SmartFox.Packets.Request
 	/// </summary>
 	public class Heartbeat : XtRequestBase
 	{
+		public override string commandKey
+		{
+			get { return "Heartbeat"; }
+		}
+
 		public string id;
 	
 		public Heartbeat()
@@ -18,6 +23,7 @@ namespace Wellezo.Casino.Platform.SmartFox.Packets.Request
 		/// <param name="dataObject"></param>
 		protected override void PopulateDataObject(SmartFoxDataObject dataObject)
 		{
+			dataObject.PutUtfString("id", this.id);
 		}
 	}
 }

@@ -2,6 +2,11 @@ namespace Wellezo.Casino.Platform.SmartFox.Packets.Request
 {
 	public class HyperFindJumpRoom : XtRequestBase
 	{
+		public override string commandKey
+		{
+			get { return "hyperFindJumpRoom"; }
+		}
+
 		public long smallBlind;
 
 		public HyperFindJumpRoom()
@@ -15,6 +20,7 @@ namespace Wellezo.Casino.Platform.SmartFox.Packets.Request
 		/// <param name="dataObject"></param>
 		protected override void PopulateDataObject(SmartFoxDataObject dataObject)
 		{
+			dataObject.Children["smallBlind"] = this.smallBlind;
 		}
 	}
 }

@@ -2,6 +2,11 @@ namespace Wellezo.Casino.Platform.SmartFox.Packets.Request
 {
 	public class HyperPlayNow : XtRequestBase
 	{
+		public override string commandKey
+		{
+			get { return "hyperPlayNow"; }
+		}
+
 
 		public HyperPlayNow()
 		{

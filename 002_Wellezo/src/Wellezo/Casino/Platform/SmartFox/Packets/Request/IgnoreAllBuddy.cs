@@ -5,6 +5,11 @@ namespace Wellezo.Casino.Platform.SmartFox.Packets.Request
 	/// </summary>
 	public class IgnoreAllBuddy : XtRequestBase
 	{
+		public override string commandKey
+		{
+			get { return "ignoreAllBuddy"; }
+		}
+
 		/// <summary>
 		/// Initializes a new instance of the <see cref="Wellezo.Casino.Platform.SmartFox.Packets.Request.IgnoreAllBuddy"/> class.
 		/// </summary>

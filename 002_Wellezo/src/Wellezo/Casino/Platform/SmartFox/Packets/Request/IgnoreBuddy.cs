@@ -5,6 +5,11 @@ namespace Wellezo.Casino.Platform.SmartFox.Packets.Request
 	/// </summary>
 	public class IgnoreBuddy : XtRequestBase
 	{
+		public override string commandKey
+		{
+			get { return "ignoreBuddy"; }
+		}
+
 		/// <summary>
 		/// Zid.
 		/// </summary>
@@ -24,6 +29,7 @@ namespace Wellezo.Casino.Platform.SmartFox.Packets.Request
 		/// <param name="dataObject"></param>
 		protected override void PopulateDataObject(SmartFoxDataObject dataObject)
 		{
+			dataObject.PutUtfString("zid", this.zid);
 		}
 	}
 }

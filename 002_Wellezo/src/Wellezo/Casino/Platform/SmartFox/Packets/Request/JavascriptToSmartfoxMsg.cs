@@ -2,6 +2,11 @@ namespace Wellezo.Casino.Platform.SmartFox.Packets.Request
 {
 	public class JavascriptToSmartfoxMsg : XtRequestBase
 	{
+		public override string commandKey
+		{
+			get { return "javascriptToSmartfoxMsg"; }
+		}
+
 		public string workType;
 		public string messageName;
 
@@ -11,6 +16,8 @@ namespace Wellezo.Casino.Platform.SmartFox.Packets.Request
 
 		protected override void PopulateDataObject(SmartFoxDataObject dataObject)
 		{
+			dataObject.PutUtfString("workType", this.workType);
+			dataObject.PutUtfString("messageName", this.messageName);
 		}
 	}
 }

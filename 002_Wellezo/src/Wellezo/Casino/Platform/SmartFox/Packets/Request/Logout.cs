@@ -8,6 +8,11 @@ namespace Wellezo.Casino.Platform.SmartFox.Packets.Request
 		{
 		}
 
+		public override string actionKey
+		{
+			get { return Response.Logout.Command; }
+		}
+
 		public override void AppendAsXml(StringBuilder builder)
 		{
 		}

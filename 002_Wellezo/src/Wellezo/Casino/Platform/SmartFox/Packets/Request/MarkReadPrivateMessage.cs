@@ -15,10 +15,24 @@ namespace Wellezo.Casino.Platform.SmartFox.Packets.Request
 
 		public MarkReadPrivateMessage(long otherZid, int messageId)
 		{
+			this.otherZids = new HashSet<long> { otherZid };
+			this.messageId = messageId;
+		}
+
+		public override string commandKey
+		{
+			get { return "markReadPrivateMessage"; }
+		}
+
+		protected override string extensionName
+		{
+			get { return ZoneLobby; }
 		}
 
 		protected override void PopulateParameters(Dictionary<string, object> parameters)
 		{
+			parameters["otherZ"] = new List<long>(otherZids);
+			parameters["msgId"] = messageId;
 		}
 	}
 }

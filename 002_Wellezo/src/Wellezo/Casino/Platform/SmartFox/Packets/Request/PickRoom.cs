@@ -2,6 +2,11 @@ namespace Wellezo.Casino.Platform.SmartFox.Packets.Request
 {
 	public class PickRoom : XtRequestBase
 	{
+		public override string commandKey
+		{
+			get { return "pickRoom"; }
+		}
+
 		public int shootoutId;
 		public int shootoutVersionId;
 
@@ -11,6 +16,8 @@ namespace Wellezo.Casino.Platform.SmartFox.Packets.Request
 
 		protected override void PopulateDataObject(SmartFoxDataObject dataObject)
 		{
+			dataObject.Children["shootoutId"] = this.shootoutId;
+			dataObject.Children["shootoutVersionId"] = this.shootoutVersionId;
 		}
 	}
 }

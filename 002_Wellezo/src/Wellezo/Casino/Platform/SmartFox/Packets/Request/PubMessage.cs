@@ -10,8 +10,14 @@ namespace Wellezo.Casino.Platform.SmartFox.Packets.Request
 		{
 		}
 
+		public override string actionKey
+		{
+			get { return Response.PubMessage.Command; }
+		}
+
 		public override void AppendAsXml(StringBuilder builder)
 		{
+			builder.Append("<txt><![CDATA[").Append(this.message).Append("]]></txt>");
 		}
 	}
 }

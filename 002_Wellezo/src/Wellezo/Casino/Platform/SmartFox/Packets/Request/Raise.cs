@@ -4,6 +4,8 @@ namespace Wellezo.Casino.Platform.SmartFox.Packets.Request
 	{
 		public Raise(long amount)
 		{
+			action = Act.Action.Raise;
+			chipAmount = amount;
 		}
 	}
 }

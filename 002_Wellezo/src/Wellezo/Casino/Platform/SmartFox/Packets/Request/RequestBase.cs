@@ -15,5 +15,16 @@ namespace Wellezo.Casino.Platform.SmartFox.Packets.Request
 		}
 
 		public abstract void AppendAsXml(StringBuilder builder);
+
+		/// <summary>
+		/// &lt;msg t='messageType'&gt;&lt;body action='actionKey' r='roomId'&gt;…&lt;/body&gt;&lt;/msg&gt;
+		/// </summary>
+		public string GetTextMessage()
+		{
+			StringBuilder builder = new StringBuilder();
+			builder.Append("<msg t='").Append(this.messageType).Append("'><body action='").Append(this.actionKey).Append("' r='").Append(this.roomId).Append("'>");
+			this.AppendAsXml(builder);
+			return builder.Append("</body></msg>").ToString();
+		}
 	}
 }

@@ -18,12 +18,28 @@ namespace Wellezo.Casino.Platform.SmartFox.Packets.Request
 
 		public SendPrivateMessage(long zid, string chatMessage, int clientMessageId)
 		{
+			this.recipientZids = new HashSet<long> { zid };
+			this.chatMessage = chatMessage;
+			this.clientMessageId = clientMessageId;
+		}
+
+		public override string commandKey
+		{
+			get { return "sendPrivateMessage"; }
+		}
+
+		protected override string extensionName
+		{
+			get { return ZoneLobby; }
 		}
 
 		public int clientMessageId { get; private set; }
 
 		protected override void PopulateParameters(Dictionary<string, object> parameters)
 		{
+			parameters["otherZ"] = new List<long>(recipientZids);
+			parameters["text"] = chatMessage;
+			parameters["clientMsgId"] = clientMessageId;
 		}
 	}
 }

@@ -2,6 +2,11 @@ namespace Wellezo.Casino.Platform.SmartFox.Packets.Request
 {
 	public class StandUp : XtRequestBase
 	{
+		public override string commandKey
+		{
+			get { return "standUp"; }
+		}
+
 		public StandUp()
 		{
 		}

@@ -2,6 +2,11 @@ namespace Wellezo.Casino.Platform.SmartFox.Packets.Request
 {
 	public class SuperJoin : XtRequestBase
 	{
+		public override string commandKey
+		{
+			get { return "superJoin"; }
+		}
+
 		public int roomToJoin;
 		public bool shouldReturnRoomList;
 
@@ -11,6 +16,8 @@ namespace Wellezo.Casino.Platform.SmartFox.Packets.Request
 
 		protected override void PopulateDataObject(SmartFoxDataObject dataObject)
 		{
+			dataObject.Children["roomToJoin"] = this.roomToJoin;
+			dataObject.Children["shouldReturnRoomList"] = this.shouldReturnRoomList;
 		}
 	}
 }

@@ -5,5 +5,15 @@ namespace Wellezo.Casino.Platform.SmartFox.Packets.Request
 		public SystemRequestBase()
 		{
 		}
+
+		public override string messageType
+		{
+			get { return "sys"; }
+		}
+
+		public override string commandKey
+		{
+			get { return this.actionKey; }
+		}
 	}
 }

@@ -2,6 +2,11 @@ namespace Wellezo.Casino.Platform.SmartFox.Packets.Request
 {
 	public class TipTheDealer : XtRequestBase
 	{
+		public override string commandKey
+		{
+			get { return "tipTheDealer"; }
+		}
+
 		public long amount;
 		public int seatNumber;
 
@@ -11,6 +16,8 @@ namespace Wellezo.Casino.Platform.SmartFox.Packets.Request
 
 		protected override void PopulateDataObject(SmartFoxDataObject dataObject)
 		{
+			dataObject.Children["amount"] = this.amount;
+			dataObject.Children["seatNumber"] = this.seatNumber;
 		}
 	}
 }

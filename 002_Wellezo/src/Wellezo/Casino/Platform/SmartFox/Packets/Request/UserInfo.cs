@@ -2,6 +2,11 @@ namespace Wellezo.Casino.Platform.SmartFox.Packets.Request
 {
 	public class UserInfo : XtRequestBase
 	{
+		public override string commandKey
+		{
+			get { return "userInfo"; }
+		}
+
 		public int? xp;
 		public int? casinoGold;
 		public int? rake;
@@ -13,6 +18,10 @@ namespace Wellezo.Casino.Platform.SmartFox.Packets.Request
 
 		protected override void PopulateDataObject(SmartFoxDataObject dataObject)
 		{
+			PutOptional(dataObject, "xp", this.xp);
+			PutOptional(dataObject, "casinoGold", this.casinoGold);
+			PutOptional(dataObject, "rake", this.rake);
+			PutOptional(dataObject, "celebrateWinnerPrice", this.celebrateWinnerPrice);
 		}
 	}
 }

@@ -10,8 +10,14 @@ namespace Wellezo.Casino.Platform.SmartFox.Packets.Request
 		{
 		}
 
+		public override string actionKey
+		{
+			get { return "versionCheck"; }
+		}
+
 		public override void AppendAsXml(StringBuilder builder)
 		{
+			builder.Append("<ver v='").Append(this.versionNumber).Append("' />");
 		}
 	}
 }

@@ -16,10 +16,26 @@ namespace Wellezo.Casino.Platform.SmartFox.Packets.Request
 
 		public ViewPrivateConversation(long otherZid, int lastViewedMessageId, bool viewing)
 		{
+			this.otherZids = new HashSet<long> { otherZid };
+			this.lastViewedMessageId = lastViewedMessageId;
+			this.viewing = viewing;
+		}
+
+		public override string commandKey
+		{
+			get { return "viewPrivateConversation"; }
+		}
+
+		protected override string extensionName
+		{
+			get { return ZoneLobby; }
 		}
 
 		protected override void PopulateParameters(Dictionary<string, object> parameters)
 		{
+			parameters["otherZ"] = new List<long>(otherZids);
+			parameters["lastMsgId"] = lastViewedMessageId;
+			parameters["viewing"] = viewing;
 		}
 	}
 }

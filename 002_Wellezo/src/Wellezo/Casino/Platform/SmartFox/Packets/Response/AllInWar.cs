@@ -13,6 +13,11 @@ namespace Wellezo.Casino.Platform.SmartFox.Packets.Response
     {
         public const string Command = "allinwar";
 
+        public override string commandKey
+        {
+            get { return Command; }
+        }
+
         public class Hand
         {
             private static Dictionary<MemberInfo, Attribute> attributeCache;

@@ -4,5 +4,10 @@ namespace Wellezo.Casino.Platform.SmartFox.Packets.Response
     public class AllInWonShout : StringXtResponseBase, ISmartFoxStringResponsePacket
     {
         public const string Command = "allInWonShout";
+
+        public override string commandKey
+        {
+            get { return Command; }
+        }
     }
 }

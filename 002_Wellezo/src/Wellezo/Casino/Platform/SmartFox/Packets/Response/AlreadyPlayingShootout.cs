@@ -4,5 +4,10 @@ namespace Wellezo.Casino.Platform.SmartFox.Packets.Response
     public class AlreadyPlayingShootout : StringXtResponseBase, ISmartFoxStringResponsePacket
     {
         public const string Command = "alreadyPlayingShootout";
+
+        public override string commandKey
+        {
+            get { return Command; }
+        }
     }
 }

@@ -8,6 +8,11 @@ namespace Wellezo.Casino.Platform.SmartFox.Packets.Response
     {
         public static string Command = null;
 
+        public override string commandKey
+        {
+            get { return Command; }
+        }
+
         private const string PossibleBuddy = "addBuddy";
 
         private const string RequestIgnored = "ignoreBuddy";

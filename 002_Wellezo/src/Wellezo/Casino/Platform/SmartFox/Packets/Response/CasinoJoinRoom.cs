@@ -4,5 +4,10 @@ namespace Wellezo.Casino.Platform.SmartFox.Packets.Response
     public class CasinoJoinRoom : JsonXtResponseBase, ISmartFoxJsonResponsePacket
     {
         public const string Command = "JoinCasinoRoom";
+
+        public override string commandKey
+        {
+            get { return Command; }
+        }
     }
 }

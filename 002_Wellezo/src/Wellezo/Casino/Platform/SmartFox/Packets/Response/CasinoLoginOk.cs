@@ -4,6 +4,11 @@ namespace Wellezo.Casino.Platform.SmartFox.Packets.Response
     {
         public const string Command = "loginRequest";
 
+        public override string commandKey
+        {
+            get { return Command; }
+        }
+
 
         public CasinoLoginOk()
         {

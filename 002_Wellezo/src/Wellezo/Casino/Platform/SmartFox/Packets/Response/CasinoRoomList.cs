@@ -7,6 +7,11 @@ namespace Wellezo.Casino.Platform.SmartFox.Packets.Response
     {
         public const string Command = "RoomList";
 
+        public override string commandKey
+        {
+            get { return Command; }
+        }
+
         [JsonPath("rooms")]
         public List<CasinoRoom> rooms
         {

@@ -4,5 +4,10 @@ namespace Wellezo.Casino.Platform.SmartFox.Packets.Response
     public class CasinoZoneLogin : JsonXtResponseBase, ISmartFoxJsonResponsePacket
     {
         public const string Command = "loginRequest";
+
+        public override string commandKey
+        {
+            get { return Command; }
+        }
     }
 }

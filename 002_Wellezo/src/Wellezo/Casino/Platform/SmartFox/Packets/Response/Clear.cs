@@ -4,5 +4,10 @@ namespace Wellezo.Casino.Platform.SmartFox.Packets.Response
     public class Clear : StringXtResponseBase, ISmartFoxStringResponsePacket
     {
         public const string Command = "clear";
+
+        public override string commandKey
+        {
+            get { return Command; }
+        }
     }
 }

@@ -1,5 +1,4 @@
 using Wellezo.Casino.Platform.PacketParsing;
-using Wellezo.Casino.Platform.Profiling;
 
 namespace Wellezo.Casino.Platform.SmartFox.Packets.Response
 {
@@ -7,6 +6,11 @@ namespace Wellezo.Casino.Platform.SmartFox.Packets.Response
     public class ClientHeartbeat : StringXtResponseBase, ISmartFoxStringResponsePacket
     {
         public const string Command = "clientHeartbeat";
+
+        public override string commandKey
+        {
+            get { return Command; }
+        }
 
         [SPath(4)]
         private SmartFoxDataObject data = new SmartFoxDataObject();

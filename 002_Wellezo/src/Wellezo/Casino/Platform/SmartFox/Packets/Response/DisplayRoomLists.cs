@@ -4,5 +4,10 @@ namespace Wellezo.Casino.Platform.SmartFox.Packets.Response
     public class DisplayRoomLists : XmlXtResponseBase, ISmartFoxXmlResponsePacket, IXmlXtResponse
     {
         public const string Command = "displayRoomList";
+
+        public override string commandKey
+        {
+            get { return Command; }
+        }
    }
 }

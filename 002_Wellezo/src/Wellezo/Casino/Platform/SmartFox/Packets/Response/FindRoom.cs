@@ -5,6 +5,11 @@ namespace Wellezo.Casino.Platform.SmartFox.Packets.Response
     {
         public const string Command = "findRoom";
 
+        public override string commandKey
+        {
+            get { return Command; }
+        }
+
         private const float MaxPrize = 100f;
 
         private const int ExpectedDataLength = 23;

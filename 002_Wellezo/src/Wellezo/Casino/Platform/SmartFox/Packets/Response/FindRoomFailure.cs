@@ -4,5 +4,10 @@ namespace Wellezo.Casino.Platform.SmartFox.Packets.Response
     public class FindRoomFailure : XmlXtResponseBase, ISmartFoxXmlResponsePacket, IXmlXtResponse
     {
         public const string Command = "findRoomFailure";
+
+        public override string commandKey
+        {
+            get { return Command; }
+        }
     }
 }

@@ -7,6 +7,11 @@ namespace Wellezo.Casino.Platform.SmartFox.Packets.Response
     {
         public const string Command = "flop";
 
+        public override string commandKey
+        {
+            get { return Command; }
+        }
+
         public const int CardCount = 3;
 
         public Card[] cards;

@@ -7,6 +7,11 @@ namespace Wellezo.Casino.Platform.SmartFox.Packets.Response
     {
         public const string Command = "fold";
 
+        public override string commandKey
+        {
+            get { return Command; }
+        }
+
         public int seatNumber;
     }
 }

@@ -9,6 +9,11 @@ namespace Wellezo.Casino.Platform.SmartFox.Packets.Response
     {
         public const string Command = "getConversation";
 
+        public override string commandKey
+        {
+            get { return Command; }
+        }
+
         [SPath(4)]
         private SmartFoxDataObject data;
 

@@ -31,6 +31,11 @@ namespace Wellezo.Casino.Platform.SmartFox.Packets.Response
     public class GiftPrices : StringXtResponseBase, ISmartFoxStringResponsePacket
     {
         public const string Command = "giftPrices2";
+
+        public override string commandKey
+        {
+            get { return Command; }
+        }
         public const string CategoryIdKey = "categoryId";
         public const string GiftsKey = "gifts";
         public const string CategoriesKey = "categories";
@@ -44,6 +49,11 @@ namespace Wellezo.Casino.Platform.SmartFox.Packets.Response
     public class GetGiftInfo : StringXtResponseBase, ISmartFoxStringResponsePacket
     {
         public const string Command = "giftInfo3";
+
+        public override string commandKey
+        {
+            get { return Command; }
+        }
 
         [SPath(4)]
         public SmartFoxDataList Gifts = new SmartFoxDataList();

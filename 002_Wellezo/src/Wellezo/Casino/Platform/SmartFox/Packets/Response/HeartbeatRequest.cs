@@ -7,6 +7,11 @@ namespace Wellezo.Casino.Platform.SmartFox.Packets.Response
     {
         public const string Command = "heartBeatRequest";
 
+        public override string commandKey
+        {
+            get { return Command; }
+        }
+
         [SPath(4)]
         private SmartFoxDataObject Data;
     }

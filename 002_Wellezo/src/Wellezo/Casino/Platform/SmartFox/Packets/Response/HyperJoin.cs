@@ -6,6 +6,11 @@ namespace Wellezo.Casino.Platform.SmartFox.Packets.Response
     public class HyperJoin : StringXtResponseBase, ISmartFoxStringResponsePacket
     {
         public static string Command = null;
+
+        public override string commandKey
+        {
+            get { return Command; }
+        }
         
         [SPath(4)]
         public int? server;

@@ -8,6 +8,11 @@ namespace Wellezo.Casino.Platform.SmartFox.Packets.Response
     {
         public const string Command = "initTourney";
 
+        public override string commandKey
+        {
+            get { return Command; }
+        }
+
         private const int ParseStartIndex = 5;
 
         private const int PlayerBlockMinimumLength = 23;

@@ -25,6 +25,16 @@ namespace Wellezo.Casino.Platform.SmartFox.Packets.Response
 
         public const string Command = "joinOK";
 
+        public override string commandKey
+        {
+            get { return Command; }
+        }
+
+        public override string actionKey
+        {
+            get { return "sys"; }
+        }
+
         private const int ZidNodeIndex = 0;
 
         private const int VariablesNodeIndex = 1;

@@ -4,5 +4,10 @@ namespace Wellezo.Casino.Platform.SmartFox.Packets.Response
     public class LadderGameHighScore : StringXtResponseBase, ISmartFoxStringResponsePacket
     {
         public const string Command = "ladderGameHighScore";
+
+        public override string commandKey
+        {
+            get { return Command; }
+        }
     }
 }

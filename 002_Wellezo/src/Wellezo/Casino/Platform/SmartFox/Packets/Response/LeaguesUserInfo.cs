@@ -16,6 +16,11 @@ namespace Wellezo.Casino.Platform.SmartFox.Packets.Response
         }
         public const string Command = "leaguesUserInfo";
 
+        public override string commandKey
+        {
+            get { return Command; }
+        }
+
         [SPath(4)]
         private SmartFoxDataList userInfoData;
 

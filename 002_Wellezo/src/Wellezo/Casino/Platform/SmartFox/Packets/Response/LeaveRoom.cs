@@ -5,6 +5,16 @@ namespace Wellezo.Casino.Platform.SmartFox.Packets.Response
     {
         public const string Command = "leaveRoom";
 
+        public override string commandKey
+        {
+            get { return Command; }
+        }
+
+        public override string actionKey
+        {
+            get { return "sys"; }
+        }
+
         [XPath("/msg/body/rm/@id")]
         public string roomId;
     }

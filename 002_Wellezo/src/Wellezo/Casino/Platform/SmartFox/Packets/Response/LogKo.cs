@@ -17,6 +17,11 @@ namespace Wellezo.Casino.Platform.SmartFox.Packets.Response
 
         public const string Command = "logKO";
 
+        public override string commandKey
+        {
+            get { return Command; }
+        }
+
         private const string SESSION_EXPIRED = "Session expired.  Please reload the application to continue.";
 
         private const string INVALID_USERNAME = "Invalid Username. Try removing and reinstalling the application. If the problem persists, email support@helpdesk.example";

@@ -5,6 +5,11 @@ namespace Wellezo.Casino.Platform.SmartFox.Packets.Response
     {
         public const string Command = "logOK";
 
+        public override string commandKey
+        {
+            get { return Command; }
+        }
+
         private const int RejoinTypeNone = -1;
 
         public const int RejoinRoomNone = -1;

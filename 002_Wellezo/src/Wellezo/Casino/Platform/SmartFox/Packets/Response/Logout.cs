@@ -4,5 +4,15 @@ namespace Wellezo.Casino.Platform.SmartFox.Packets.Response
     public class Logout : XmlResponseBase, ISmartFoxXmlResponsePacket
     {
         public const string Command = "logout";
+
+        public override string commandKey
+        {
+            get { return Command; }
+        }
+
+        public override string actionKey
+        {
+            get { return "sys"; }
+        }
     }
 }

@@ -81,6 +81,11 @@ namespace Wellezo.Casino.Platform.SmartFox.Packets.Response
         }
         public const string Command = "makePot";
 
+        public override string commandKey
+        {
+            get { return Command; }
+        }
+
         private const int PotStartIndex = 5;
 
         private const int PotEndOffset = 2;

@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using System.Xml.XPath;
-using Wellezo.XmlRpcLib;
 using Wellezo.Casino.Platform.PacketParsing;
 
 namespace Wellezo.Casino.Platform.SmartFox.Packets.Response
@@ -9,6 +8,11 @@ namespace Wellezo.Casino.Platform.SmartFox.Packets.Response
 	public class PrivateMessageSent : StringXtResponseBase, ISmartFoxStringResponsePacket 
 	{
 		public const string Command = "privateMessageSent";
+
+		public override string commandKey
+		{
+			get { return Command; }
+		}
 		
 		[SPath(4)]
 		private SmartFoxDataObject data;

@@ -1,5 +1,4 @@
 using System.Xml.XPath;
-using Wellezo.XmlRpcLib;
 using Wellezo.Casino.Platform.PacketParsing;
 
 namespace Wellezo.Casino.Platform.SmartFox.Packets.Response
@@ -8,6 +7,16 @@ namespace Wellezo.Casino.Platform.SmartFox.Packets.Response
 	public class PubMessage : XmlResponseBase, ISmartFoxXmlResponsePacket
 	{
 		public const string Command = "pubMsg";
+
+		public override string commandKey
+		{
+			get { return Command; }
+		}
+
+		public override string actionKey
+		{
+			get { return "sys"; }
+		}
 
 		[XPath("/msg/body/user/@id")]
 		public string userId;

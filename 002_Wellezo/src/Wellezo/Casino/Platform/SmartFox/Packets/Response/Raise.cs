@@ -1,5 +1,4 @@
 using System.Xml.XPath;
-using Wellezo.XmlRpcLib;
 using Wellezo.Casino.Platform.PacketParsing;
 
 namespace Wellezo.Casino.Platform.SmartFox.Packets.Response
@@ -8,6 +7,11 @@ namespace Wellezo.Casino.Platform.SmartFox.Packets.Response
 	public class Raise : StringXtResponseBase, ISmartFoxStringResponsePacket
 	{
 		public const string Command = "raise";
+
+		public override string commandKey
+		{
+			get { return Command; }
+		}
 		
 		[SPath(4)]
 		public int seatNumber;

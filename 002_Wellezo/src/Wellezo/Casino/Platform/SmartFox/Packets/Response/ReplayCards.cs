@@ -1,5 +1,4 @@
 using System.Xml.XPath;
-using Wellezo.XmlRpcLib;
 using Wellezo.Casino.Platform.PacketParsing;
 
 namespace Wellezo.Casino.Platform.SmartFox.Packets.Response
@@ -8,6 +7,11 @@ namespace Wellezo.Casino.Platform.SmartFox.Packets.Response
 	public class ReplayCards : StringXtResponseBase, ISmartFoxStringResponsePacket
 	{
 		public const string Command = "replayCards";
+
+		public override string commandKey
+		{
+			get { return Command; }
+		}
 		
 		private const int FlopIndex = 4;
 		private const int StreetIndex = 10;

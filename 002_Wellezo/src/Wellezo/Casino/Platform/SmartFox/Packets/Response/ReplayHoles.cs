@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using System.Xml.XPath;
-using Wellezo.XmlRpcLib;
 using Wellezo.Casino.Platform.PacketParsing;
 
 namespace Wellezo.Casino.Platform.SmartFox.Packets.Response
@@ -9,6 +8,11 @@ namespace Wellezo.Casino.Platform.SmartFox.Packets.Response
 	public class ReplayHoles : StringXtResponseBase, ISmartFoxStringResponsePacket
 	{
 		public const string Command = "replayHoles";
+
+		public override string commandKey
+		{
+			get { return Command; }
+		}
 		
 		private const int SeatIndex = 4;
 		private const int CardStartIndex = 5;

@@ -1,6 +1,5 @@
 using System;
 using System.Xml.XPath;
-using Wellezo.XmlRpcLib;
 using Wellezo.Casino.Platform.PacketParsing;
 
 namespace Wellezo.Casino.Platform.SmartFox.Packets.Response
@@ -9,6 +8,16 @@ namespace Wellezo.Casino.Platform.SmartFox.Packets.Response
 	public class RoomList : XmlResponseBase, ISmartFoxXmlResponsePacket
 	{
 		public const string Command = "rmList";
+
+		public override string commandKey
+		{
+			get { return Command; }
+		}
+
+		public override string actionKey
+		{
+			get { return "sys"; }
+		}
 
 		[XPath("/msg/body/rmList/rm/@id")]
 		public int roomId;

@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using System.Xml.XPath;
-using Wellezo.XmlRpcLib;
 using Wellezo.Casino.Platform.PacketParsing;
 
 namespace Wellezo.Casino.Platform.SmartFox.Packets.Response
@@ -9,6 +8,16 @@ namespace Wellezo.Casino.Platform.SmartFox.Packets.Response
 	public class RoomVariablesUpdate : XmlResponseBase, ISmartFoxXmlResponsePacket
 	{
 		public const string Command = "rVarsUpdate";
+
+		public override string commandKey
+		{
+			get { return Command; }
+		}
+
+		public override string actionKey
+		{
+			get { return "sys"; }
+		}
 
 		[XPath("/msg/body/@r")]
 		public int room;

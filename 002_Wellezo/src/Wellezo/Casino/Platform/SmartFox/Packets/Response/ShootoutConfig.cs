@@ -3,8 +3,6 @@ using System.Collections.Generic;
 using System.Xml.XPath;
 using Wellezo.Casino.Platform.PacketParsing;
 using Wellezo.Casino.Platform.SmartFox;
-using Wellezo.Casino.Platform.PacketParsing.ExplicitConversions;
-using Wellezo.XmlRpcLib;
 
 namespace Wellezo.Casino.Platform.SmartFox.Packets.Response
 {
@@ -12,6 +10,11 @@ namespace Wellezo.Casino.Platform.SmartFox.Packets.Response
 	public class ShootoutConfig : StringXtResponseBase, ISmartFoxStringResponsePacket
 	{
 		public const string Command = "shootoutConfig";
+
+		public override string commandKey
+		{
+			get { return Command; }
+		}
 		
 		[SPath(4)]
 		private SmartFoxDataObject tournamentData;

@@ -2,8 +2,6 @@ using System;
 using System.Xml.XPath;
 using Wellezo.Casino.Platform.PacketParsing;
 using Wellezo.Casino.Platform.SmartFox;
-using Wellezo.Casino.Platform.PacketParsing.ExplicitConversions;
-using Wellezo.XmlRpcLib;
 
 namespace Wellezo.Casino.Platform.SmartFox.Packets.Response
 {
@@ -11,6 +9,11 @@ namespace Wellezo.Casino.Platform.SmartFox.Packets.Response
 	public class ShootoutUserState : StringXtResponseBase, ISmartFoxStringResponsePacket
 	{
 		public const string Command = "userShootoutState";
+
+		public override string commandKey
+		{
+			get { return Command; }
+		}
 		
 		[SPath(4)]
 		public SmartFoxDataObject stateData;

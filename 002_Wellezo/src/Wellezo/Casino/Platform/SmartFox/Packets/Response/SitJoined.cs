@@ -1,5 +1,4 @@
 using System.Xml.XPath;
-using Wellezo.XmlRpcLib;
 using Wellezo.Casino.Platform.PacketParsing;
 
 namespace Wellezo.Casino.Platform.SmartFox.Packets.Response
@@ -14,6 +13,11 @@ namespace Wellezo.Casino.Platform.SmartFox.Packets.Response
 		public const    long 	DefaultHandsWon         = 0;
 
 		public const string Command = "sitJoined";
+
+		public override string commandKey
+		{
+			get { return Command; }
+		}
 		
 		[SPath(4)]
 		public string name;

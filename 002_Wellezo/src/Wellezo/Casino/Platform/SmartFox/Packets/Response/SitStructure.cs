@@ -9,6 +9,11 @@ namespace Wellezo.Casino.Platform.SmartFox.Packets.Response
 	public partial class SitStructure : StringXtResponseBase, ISmartFoxStringResponsePacket
 	{
 		public const string Command = "sitStructure";
+
+		public override string commandKey
+		{
+			get { return Command; }
+		}
 		
 		private const int PlayersStartingIndex = 4;
 		private const int PlayerBlockMinimumLength = 23;

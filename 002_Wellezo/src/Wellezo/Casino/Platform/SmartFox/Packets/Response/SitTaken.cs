@@ -6,6 +6,11 @@ namespace Wellezo.Casino.Platform.SmartFox.Packets.Response
 	public class SitTaken : StringXtResponseBase, ISmartFoxStringResponsePacket 
 	{
 		public const string Command = "sitTaken";
+
+		public override string commandKey
+		{
+			get { return Command; }
+		}
 		
 		[SPath(4)]
 		public int seatNumber;

@@ -1,7 +1,6 @@
 using System.Xml.XPath;
 using Wellezo.Casino.Platform.PacketParsing;
 using Wellezo.Casino.Platform.SmartFox;
-using Wellezo.XmlRpcLib;
 
 namespace Wellezo.Casino.Platform.SmartFox.Packets.Response
 {
@@ -9,6 +8,11 @@ namespace Wellezo.Casino.Platform.SmartFox.Packets.Response
 	public class SpecJoined : StringXtResponseBase, ISmartFoxStringResponsePacket
 	{
 		public const string Command = "specJoined";
+
+		public override string commandKey
+		{
+			get { return Command; }
+		}
 		
 		[SPath(4)]
 		private SmartFoxDataObject Data;

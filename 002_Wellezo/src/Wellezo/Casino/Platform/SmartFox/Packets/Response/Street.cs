@@ -7,6 +7,11 @@ namespace Wellezo.Casino.Platform.SmartFox.Packets.Response
 	public class Street : StringXtResponseBase, ISmartFoxStringResponsePacket 
 	{
 		public const string Command = "street";
+
+		public override string commandKey
+		{
+			get { return Command; }
+		}
 		
 		[SPath(4)]
 		private Card.Rank rank;

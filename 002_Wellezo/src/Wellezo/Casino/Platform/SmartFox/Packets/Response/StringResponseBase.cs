@@ -29,5 +29,12 @@ namespace Wellezo.Casino.Platform.SmartFox.Packets.Response
         public StringResponseBase()
         {
         }
+
+        /// <summary>
+        /// Reads what the [SPath] members don't; data holds the message's '%'-separated fields.
+        /// </summary>
+        protected internal virtual void ParseData(string[] data)
+        {
+        }
     }
 }

@@ -1,10 +1,12 @@
 using Wellezo.Casino.Platform.PacketParsing;
-using Wellezo.Casino.Platform.Profiling;
 
 namespace Wellezo.Casino.Platform.SmartFox.Packets.Response
 {
     public class StringXtResponse : StringXtResponseBase, ISmartFoxStringResponsePacket
     {
-       
+        public override string commandKey
+        {
+            get { return this.command; }
+        }
     }
 }

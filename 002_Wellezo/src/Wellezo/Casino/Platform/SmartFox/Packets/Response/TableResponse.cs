@@ -1,9 +1,6 @@
 using System.Collections.Generic;
 using Wellezo.Casino.Platform.PacketParsing;
 using Wellezo.Casino.Platform.SmartFox;
-using Wellezo.Casino.Platform.PacketParsing.ExplicitConversions;
-using Wellezo.XmlRpcLib;
-using Wellezo.Casino.Platform.PacketParsing.ExplicitConversions.Card;
 
 namespace Wellezo.Casino.Platform.SmartFox.Packets.Response
 {
@@ -11,6 +8,11 @@ namespace Wellezo.Casino.Platform.SmartFox.Packets.Response
 	public class TableResponse : StringXtResponseBase, ISmartFoxStringResponsePacket
 	{
 		public const string Command = "tableState";
+
+		public override string commandKey
+		{
+			get { return Command; }
+		}
 
 		public const int HoleCardCount = 2;
 		

@@ -1,8 +1,6 @@
 using System.Xml.XPath;
 using Wellezo.Casino.Platform.PacketParsing;
-using Wellezo.Casino.Platform.PacketParsing.ExplicitConversions;
 using Wellezo.Casino.Platform.SmartFox;
-using Wellezo.XmlRpcLib;
 
 namespace Wellezo.Casino.Platform.SmartFox.Packets.Response
 {
@@ -10,6 +8,11 @@ namespace Wellezo.Casino.Platform.SmartFox.Packets.Response
 	public class TimeoutWarning : StringXtResponseBase, ISmartFoxStringResponsePacket
 	{
 		public const string Command = "timeoutWarning";
+
+		public override string commandKey
+		{
+			get { return Command; }
+		}
 
 		[SPath(4)]
 		private SmartFoxDataObject data;

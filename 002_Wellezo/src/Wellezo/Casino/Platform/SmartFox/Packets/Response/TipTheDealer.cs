@@ -9,6 +9,11 @@ namespace Wellezo.Casino.Platform.SmartFox.Packets.Response
 	{		
 		public const string Command = "dealerTipped";
 
+		public override string commandKey
+		{
+			get { return Command; }
+		}
+
 		public const int DefaultAmount = 0;
 		public const long DefaultFromChips = 0;
 		public const int DefaultSeatNumber = -1;			

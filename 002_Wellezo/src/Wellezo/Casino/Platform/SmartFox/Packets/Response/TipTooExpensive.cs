@@ -8,5 +8,10 @@ namespace Wellezo.Casino.Platform.SmartFox.Packets.Response
 	public class TipTooExpensive : StringXtResponseBase, ISmartFoxStringResponsePacket
 	{		
 		public const string Command = "tipTooExpensive";
+
+		public override string commandKey
+		{
+			get { return Command; }
+		}
 	}
 }

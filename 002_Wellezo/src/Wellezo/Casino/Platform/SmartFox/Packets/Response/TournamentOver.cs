@@ -9,6 +9,11 @@ namespace Wellezo.Casino.Platform.SmartFox.Packets.Response
 	{		
 		public const string Command = "tover";
 
+		public override string commandKey
+		{
+			get { return Command; }
+		}
+
 		private const string NoChipsWon = "nothing.";
 
 		// This is just used to indicate that the chips won variable was not set.

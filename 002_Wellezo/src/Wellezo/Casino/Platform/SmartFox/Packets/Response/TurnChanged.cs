@@ -9,6 +9,11 @@ namespace Wellezo.Casino.Platform.SmartFox.Packets.Response
 	{		
 		public const string Command = "turnChanged";
 
+		public override string commandKey
+		{
+			get { return Command; }
+		}
+
         // No defaults; it's possible to become the dealer in position -1 (no seat)
         [SPath(4)]
         public int dealerPlayerSeatNumber;

@@ -9,6 +9,11 @@ namespace Wellezo.Casino.Platform.SmartFox.Packets.Response
 	public class UnreadMessagesCount : StringXtResponseBase, ISmartFoxStringResponsePacket
 	{		
 		public const string Command = "unreadMessagesCount";
+
+		public override string commandKey
+		{
+			get { return Command; }
+		}
 		
 		[SPath(4)]
 		private SmartFoxDataObject data;

@@ -11,6 +11,11 @@ namespace Wellezo.Casino.Platform.SmartFox.Packets.Response
     {	
 		public const string Command = "updateChips";
 
+		public override string commandKey
+		{
+			get { return Command; }
+		}
+
         private const int PlayersStartingIndex = 4;
         private const int PlayerBlockMinimumLength = 3; // seatnumber, chipcount, points
 

@@ -8,6 +8,16 @@ namespace Wellezo.Casino.Platform.SmartFox.Packets.Response
 	public class UserEnteredRoom : XmlResponseBase, ISmartFoxXmlResponsePacket
 	{		
 		public const string Command = "uER";
+
+		public override string commandKey
+		{
+			get { return Command; }
+		}
+
+		public override string actionKey
+		{
+			get { return "sys"; }
+		}
 		
 		[XPath("/msg/body/u/n/text()")]
 		public string zid;

@@ -8,6 +8,16 @@ namespace Wellezo.Casino.Platform.SmartFox.Packets.Response
 	public class UserGone : XmlResponseBase, ISmartFoxXmlResponsePacket
     {		
 		public const string Command = "userGone";
+
+		public override string commandKey
+		{
+			get { return Command; }
+		}
+
+		public override string actionKey
+		{
+			get { return "sys"; }
+		}
 		
 		// This is the player ID and not the server zid in smartfox
 		[XPath("/msg/body/user/@id")]

@@ -8,6 +8,11 @@ namespace Wellezo.Casino.Platform.SmartFox.Packets.Response
 	public class UserInfo : StringXtResponseBase, ISmartFoxStringResponsePacket
 	{		
 		public const string Command = "userInfo";
+
+		public override string commandKey
+		{
+			get { return Command; }
+		}
 		
 		[SPath(4)]
 		private SmartFoxDataObject Data;

@@ -8,6 +8,11 @@ namespace Wellezo.Casino.Platform.SmartFox.Packets.Response
 	public class UserLevelUp : StringXtResponseBase, ISmartFoxStringResponsePacket
 	{		
 		public const string Command = "userLevelUp";
+
+		public override string commandKey
+		{
+			get { return Command; }
+		}
 		
 		[SPath(4)]
 		private SmartFoxDataObject data;

@@ -8,6 +8,11 @@ namespace Wellezo.Casino.Platform.SmartFox.Packets.Response
 	public class UserLevelledUp : StringXtResponseBase, ISmartFoxStringResponsePacket
 	{
         public const string Command = "userLevelledUp";
+
+        public override string commandKey
+        {
+            get { return Command; }
+        }
         public const int NoMoreGiftUnlocks = -1;
         public const int NoMoreRoomUnlocks = -1;
         public const int NoMoreAchievementUnlocks = -1;

@@ -8,6 +8,11 @@ namespace Wellezo.Casino.Platform.SmartFox.Packets.Response
 	public class UserLost : StringXtResponseBase, ISmartFoxStringResponsePacket
 	{		
 		public const string Command = "userLost";
+
+		public override string commandKey
+		{
+			get { return Command; }
+		}
 		
 		[SPath(4)]
 		public int seatNumber;

@@ -8,6 +8,11 @@ namespace Wellezo.Casino.Platform.SmartFox.Packets.Response
 	public class UserSitOut : StringXtResponseBase, ISmartFoxStringResponsePacket
 	{		
 		public const string Command = "userSitOut";
+
+		public override string commandKey
+		{
+			get { return Command; }
+		}
         public const int NoSeat = -1;
 
 		// This can be NoSeat if it's a tournament

@@ -9,6 +9,11 @@ namespace Wellezo.Casino.Platform.SmartFox.Packets.Response
 	public class UserUnderUnreachableProtect : StringXtResponseBase, ISmartFoxStringResponsePacket
 	{		
 		public const string Command = "userUnderUP";
+
+		public override string commandKey
+		{
+			get { return Command; }
+		}
         
 		public const string TypeTimeout = "timeout";
 		public const string TypeStoodup = "stoodup";

@@ -8,5 +8,15 @@ namespace Wellezo.Casino.Platform.SmartFox.Packets.Response
 	public class VersionCheckKO : XmlResponseBase, ISmartFoxXmlResponsePacket
 	{
 		public const string Command = "apiKO";
+
+		public override string commandKey
+		{
+			get { return Command; }
+		}
+
+		public override string actionKey
+		{
+			get { return "sys"; }
+		}
 	}
 }

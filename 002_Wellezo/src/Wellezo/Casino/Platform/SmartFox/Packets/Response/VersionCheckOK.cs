@@ -8,5 +8,15 @@ namespace Wellezo.Casino.Platform.SmartFox.Packets.Response
 	public class VersionCheckOK : XmlResponseBase, ISmartFoxXmlResponsePacket
 	{
 		public const string Command = "versionCheckOK";
+
+		public override string commandKey
+		{
+			get { return Command; }
+		}
+
+		public override string actionKey
+		{
+			get { return "sys"; }
+		}
 	}
 }

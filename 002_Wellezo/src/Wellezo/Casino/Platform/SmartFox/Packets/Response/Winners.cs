@@ -13,6 +13,11 @@ namespace Wellezo.Casino.Platform.SmartFox.Packets.Response
 	{		
 		public const string Command = "winners";
 
+		public override string commandKey
+		{
+			get { return Command; }
+		}
+
         [SPath(4)]
 		public int someNumber;
 		public long someNumber2;

@@ -4,5 +4,10 @@ namespace Wellezo.Casino.Platform.SmartFox.Packets.Response
     {      
         [XPath("/msg/body/text()")]
         public SmartFoxDataObject dataObject;
+
+        public override string actionKey
+        {
+            get { return "xtRes"; }
+        }
     }
 }
