@@ -12,7 +12,10 @@ namespace Wellezo.Casino.Smartfox {
 		public const string ClientDrivenHeartbeatType = "ClientDriven";
 		public const string DefaultHeartbeatType = ServerDrivenHeartbeatType;
 		
-		private static Dictionary<string, int> SupportedTypes;
+		private static Dictionary<string, int> SupportedTypes = new Dictionary<string, int> {
+			{ ServerDrivenHeartbeatType, 0 },
+			{ ClientDrivenHeartbeatType, 1 }
+		};
 		
 		public static void Initialize(string hearbeatType) {
 			if (SupportedTypes.ContainsKey(hearbeatType)) {

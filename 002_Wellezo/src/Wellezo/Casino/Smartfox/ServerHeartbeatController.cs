@@ -83,6 +83,7 @@ namespace Wellezo.Casino.Smartfox {
 
 					Thread.Sleep(threadCheckIntervalMilliseconds);
 				}
+				timeoutThreadKillEvent.Close();
 			}
 
 			private void Dispose (bool disposing) {
@@ -93,7 +94,6 @@ namespace Wellezo.Casino.Smartfox {
 
 					if (disposing) {
 						timeoutThreadKillEvent.Set();
-						timeoutThreadKillEvent.Close();
 					}
 				}
 			}
@@ -120,43 +120,109 @@ namespace Wellezo.Casino.Smartfox {
 		
 		private string heartbeatId;
 		
+		private SmartfoxSession session;
+		private long lastPacketTicks;
+		
+		public ServerHeartbeatController (SmartfoxSession session) : this(session, TimeoutThreadMaxPacketInterval) {
+		}
+		
+		/// <summary>
+		/// Answers the server's beats for the session, and times the session out after
+		/// noSmartfoxPacketTimeout seconds without a packet.
+		/// </summary>
+		public ServerHeartbeatController (SmartfoxSession session, double noSmartfoxPacketTimeout) {
+			this.session = session;
+			mNoSmartfoxPacketTimeout = noSmartfoxPacketTimeout;
+			lastPacketTicks = DateTime.Now.Ticks;
+			session.AddResponseHandler(new string[] { Wellezo.Casino.Platform.SmartFox.Packets.Response.Heartbeat.Command, HeartbeatRequest.Command }, HandleHeartbeatResponse);
+		}
+		
 		private void HandleHeartbeatResponse (string commandKey, ISmartFoxPacket packet) {
+			Wellezo.Casino.Platform.SmartFox.Packets.Response.Heartbeat heartbeat = packet as Wellezo.Casino.Platform.SmartFox.Packets.Response.Heartbeat;
+			HeartbeatRequest request = packet as HeartbeatRequest;
+			heartbeatId = heartbeat != null ? heartbeat.id : request != null ? request.id : null;
+			SendHeartbeatRequest();
 		}
 
 		private void SendHeartbeatRequest() {
+			Wellezo.Casino.Platform.SmartFox.Packets.Request.Heartbeat beat = new Wellezo.Casino.Platform.SmartFox.Packets.Request.Heartbeat();
+			beat.id = heartbeatId;
+			session.SendMessage(beat);
 		}
 		
 		#region HeartbeatController
 		public override void OnSendMessage(ISmartFoxRequestPacket message) {
+			TimeoutChecker checker = timeoutChecker;
+			if (checker != null) {
+				checker.NewRequest();
+			}
 		}
 		
 		public override void OnSendMessage(string message) {
+			TimeoutChecker checker = timeoutChecker;
+			if (checker != null) {
+				checker.NewRequest();
+			}
 		}
 
 		public override void OnConnected() {
+			lastPacketTicks = DateTime.Now.Ticks;
+			secondsSinceLastPacketReceived = 0;
+			RecreateTimeoutChecker();
 		}
 		
 		public override void OnIncomingPacketQueued() {
+			lastPacketTicks = DateTime.Now.Ticks;
+			TimeoutChecker checker = timeoutChecker;
+			if (checker != null) {
+				checker.NewResponse();
+			}
 		}
 		
 		public override void Dispose() {
+			DisposeTimeoutChecker();
+			session.RemoveResponseHandler(new string[] { Wellezo.Casino.Platform.SmartFox.Packets.Response.Heartbeat.Command, HeartbeatRequest.Command }, HandleHeartbeatResponse);
 		}
 		
 		private void DisposeTimeoutChecker() {
+			TimeoutChecker checker = timeoutChecker;
+			timeoutChecker = null;
+			if (checker != null) {
+				checker.timeoutAlert -= OnTimeoutAlert;
+				checker.Dispose();
+			}
 		}
 		
 		public override void LoggedIn () {
+			if (timeoutChecker == null) {
+				RecreateTimeoutChecker();
+			}
 		}
 		
 		public override void LoggedOut () {
+			DisposeTimeoutChecker();
 		}
 		
 		public void PauseTimeoutChecker () {
+			secondsSinceLastPacketReceived = new TimeSpan(DateTime.Now.Ticks - lastPacketTicks).TotalSeconds;
+			DisposeTimeoutChecker();
 		}
 
 		public void RecreateTimeoutChecker () {
+			DisposeTimeoutChecker();
+			TimeoutChecker checker = new TimeoutChecker(TimeoutThreadCheckInterval, mNoSmartfoxPacketTimeout, secondsSinceLastPacketReceived);
+			checker.timeoutAlert += OnTimeoutAlert;
+			timeoutChecker = checker;
 		}
 		#endregion
+		
+		/// <summary>
+		/// Silence past the limit: the session times out and drops its connection.
+		/// </summary>
+		private void OnTimeoutAlert() {
+			DisposeTimeoutChecker();
+			session.FireConnectionTimedOutEvent(false);
+		}
 		
 		private void StubA() {
 		}

@@ -15,27 +15,54 @@ namespace Wellezo.Casino.Smartfox {
 		}
 
 		public void SetActiveSession (SmartfoxSession session) {
+			SmartfoxSession oldSession = activeSession;
+			activeSession = session;
+			NewActiveSessionHandler handler = newActiveSession;
+			if (handler != null) {
+				handler(oldSession, session);
+			}
 		}
 
 		public void ReleaseActiveSession () {
+			SetActiveSession(null);
 		}
 
 		public void AddResponseHandlerToActiveSession (string commandKey, SmartfoxSession.ResponseHandler handler) {
+			if (activeSession != null) {
+				activeSession.AddResponseHandler(commandKey, handler);
+			}
 		}
 
 		public void RemoveResponseHandlerFromActiveSession (string commandKey, SmartfoxSession.ResponseHandler handler) {
+			if (activeSession != null) {
+				activeSession.RemoveResponseHandler(commandKey, handler);
+			}
 		}
 
 		public void SendMessage(string message) {
+			if (activeSession != null) {
+				activeSession.SendMessage(message);
+			}
 		}
 
 		public void SendMessage (Wellezo.Casino.Platform.SmartFox.ISmartFoxRequestPacket message) {
+			if (activeSession != null) {
+				activeSession.SendMessage(message);
+			}
 		}
 		
 		public void HandlePaused () {
+			ServerHeartbeatController controller = activeSession != null ? activeSession.heartbeatController as ServerHeartbeatController : null;
+			if (controller != null) {
+				controller.PauseTimeoutChecker();
+			}
 		}
 		
 		public void HandleResume () {
+			ServerHeartbeatController controller = activeSession != null ? activeSession.heartbeatController as ServerHeartbeatController : null;
+			if (controller != null) {
+				controller.RecreateTimeoutChecker();
+			}
 		}
 	}
 }

@@ -8,6 +8,7 @@
  */
 using System;
 using System.Collections.Generic;
+using System.Threading;
 using Wellezo.Casino.Platform.Network;
 using Wellezo.Casino.Platform.SmartFox;
 using Wellezo.Casino.Platform.SmartFox.Packets.Request;
@@ -94,12 +95,36 @@ namespace Wellezo.Casino.Smartfox
 		protected object lockObject;
 
 		public SmartfoxSession() {
+			this.lockObject = new object();
+			this.responseHandlerTable = new Dictionary<string, ResponseHandler>();
+			// Nothing here reads the answers to client-driven beats.
+			this.packetKeysToIgnore = new List<string> { Wellezo.Casino.Platform.SmartFox.Packets.Response.ClientHeartbeat.Command };
+			this.AddResponseHandler(Wellezo.Casino.Platform.SmartFox.Packets.Response.Logout.Command, this.HandleLogoutResponse);
 		}
 		
 		public void SendMessage (ISmartFoxRequestPacket message) {
+			SmartFoxConnection current = this.connection;
+			if (current == null) {
+				return;
+			}
+			if (message.roomId == 0) {
+				message.roomId = this.roomId;
+			}
+			if (this.heartbeatController != null) {
+				this.heartbeatController.OnSendMessage(message);
+			}
+			current.SendMessage(message);
 		}
 		
 		public void SendMessage(string message) {
+			SmartFoxConnection current = this.connection;
+			if (current == null) {
+				return;
+			}
+			if (this.heartbeatController != null) {
+				this.heartbeatController.OnSendMessage(message);
+			}
+			current.SendMessage(message);
 		}
 
 		/// <summary>
@@ -110,21 +135,49 @@ namespace Wellezo.Casino.Smartfox
 		public abstract void SetSessionActivated();
 
 		public void AddResponseHandler(string[] commandKeys, ResponseHandler handler) {
+			foreach (string commandKey in commandKeys) {
+				this.AddResponseHandler(commandKey, handler);
+			}
 		}
 
 		public void AddResponseHandler(string commandKey, ResponseHandler handler) {
+			lock (this.lockObject) {
+				ResponseHandler current;
+				this.responseHandlerTable.TryGetValue(commandKey, out current);
+				this.responseHandlerTable[commandKey] = current + handler;
+			}
 		}
 
 		public void AddGlobalResponseHandler(ResponseHandler handler) {
+			lock (this.lockObject) {
+				this.globalPacketReceived += handler;
+			}
 		}
 
 		public void RemoveResponseHandler(string[] commandKeys, ResponseHandler handler) {
+			foreach (string commandKey in commandKeys) {
+				this.RemoveResponseHandler(commandKey, handler);
+			}
 		}
 
 		public void RemoveResponseHandler(string commandKey, ResponseHandler handler) {
+			lock (this.lockObject) {
+				ResponseHandler current;
+				if (this.responseHandlerTable.TryGetValue(commandKey, out current)) {
+					current -= handler;
+					if (current == null) {
+						this.responseHandlerTable.Remove(commandKey);
+					} else {
+						this.responseHandlerTable[commandKey] = current;
+					}
+				}
+			}
 		}
 
 		public void RemoveGlobalResponseHandler(ResponseHandler handler) {
+			lock (this.lockObject) {
+				this.globalPacketReceived -= handler;
+			}
 		}
 
         /// <summary>
@@ -132,75 +185,240 @@ namespace Wellezo.Casino.Smartfox
         /// </summary>
         protected void Connect(string hostname, int port)
         {
+            SmartFoxConnection current;
+            lock (this.lockObject)
+            {
+                this.DisposeCurrentConnection();
+                this.disconnectReasonSet = false;
+                this.disconnectEventRaised = false;
+                current = new SmartFoxConnection();
+                current.Connected += this.OnConnected;
+                current.Disconnected += this.OnConnectionDisconnect;
+                current.IncomingPacketQueued += this.OnIncomingPacketQueued;
+                current.Error += this.OnError;
+                this.connection = current;
+            }
+            current.Connect(hostname, port);
+            // A connection not made within the limit is given up.
+            Timer timer = null;
+            timer = new Timer(delegate {
+                timer.Dispose();
+                if (this.connection == current) {
+                    this.CheckIfConnected();
+                }
+            }, null, EstablishConnectionTimeoutMilliseconds, Timeout.Infinite);
         }
 
         private void CheckIfConnected() {
-		}
+            if (!this.isConnected && this.connection != null) {
+                this.OnDisconnect(DisconnectReason.Client_FailedToConnect, false, null);
+                this.DisposeCurrentConnection();
+                this.FireDisconnectedEvent(null);
+            }
+        }
 
 		public virtual void LogOut() {
+			this.SendMessage(new Wellezo.Casino.Platform.SmartFox.Packets.Request.Logout());
 		}
 
 		private void HandleLogoutResponse(string commandKey, ISmartFoxPacket packet) {
+			this.FireLoggedOutEvent();
 		}
 
 		protected void FireLoggedInEvent() {
+			this.isLoggedIn = true;
+			if (this.heartbeatController != null) {
+				this.heartbeatController.LoggedIn();
+			}
+			this.RaiseLoggedInEvent();
 		}
 
 		protected void FireLoggedOutEvent() {
+			this.isLoggedIn = false;
+			if (this.heartbeatController != null) {
+				this.heartbeatController.LoggedOut();
+			}
+			this.RaiseLoggedOutEvent();
 		}
 
 		protected void FireLoginFailureEvent(string reason) {
+			this.isLoggedIn = false;
+			this.RaiseLoginFailureEvent(reason);
 		}
 
 		protected void FireDisconnectedEvent(Exception e) {
+			DisconnectReason reason;
+			lock (this.lockObject) {
+				if (this.disconnectEventRaised) {
+					return;
+				}
+				this.disconnectEventRaised = true;
+				reason = this.disconnectReason;
+			}
+			DisconnectedHandler handler = this.disconnected;
+			if (handler != null) {
+				handler(reason, e);
+			}
 		}
 
 		protected void RaiseLoggedInEvent() {
+			LoginSuccessful handler = this.loggedIn;
+			if (handler != null) {
+				handler();
+			}
 		}
 
 		protected void RaiseLoggedOutEvent() {
+			LogoutSuccessful handler = this.loggedOut;
+			if (handler != null) {
+				handler();
+			}
 		}
 
 		protected void RaiseLoginFailureEvent(string reason) {
+			LoginFailed handler = this.loginFailure;
+			if (handler != null) {
+				handler(reason);
+			}
 		}
 		
 		protected virtual void OnConnected() {
+			this.isConnected = true;
+			if (this.heartbeatController != null) {
+				this.heartbeatController.OnConnected();
+			}
+			this.FireConnectedEvent();
 		}
 
 		protected void FireConnectedEvent() {
+			lock (this.lockObject) {
+				this.disconnectReasonSet = false;
+				this.disconnectEventRaised = false;
+			}
+			this.RaiseConnectedEvent();
 		}
 
 		protected void RaiseConnectedEvent() {
+			ConnectedHandler handler = this.connected;
+			if (handler != null) {
+				handler();
+			}
 		}
 
 		protected virtual void OnConnectionDisconnect(DisconnectReason reason, Exception e) {
+			this.OnDisconnect(reason, true, e);
 		}
 		
 		protected void OnDisconnect(DisconnectReason reason, bool raiseImmediately, Exception e) {
+			// The first reason given stands until the next connection.
+			lock (this.lockObject) {
+				this.isConnected = false;
+				this.isLoggedIn = false;
+				if (!this.disconnectReasonSet) {
+					this.disconnectReason = reason;
+					this.disconnectReasonSet = true;
+				}
+			}
+			if (this.heartbeatController != null) {
+				this.heartbeatController.LoggedOut();
+			}
+			if (raiseImmediately) {
+				this.FireDisconnectedEvent(e);
+			}
 		}
 
 		protected void OnIncomingPacketQueued() {
+			if (this.heartbeatController != null) {
+				this.heartbeatController.OnIncomingPacketQueued();
+			}
+			SmartFoxConnection current = this.connection;
+			ISmartFoxPacket packet;
+			while (current != null && current.TryGetNextPacket(out packet)) {
+				this.RoutePacket(packet);
+			}
 		}
 		
 		protected void RoutePacket(ISmartFoxPacket packet) {
+			// The handlers registered for the packet's command key get it, then the global handlers;
+			// an ignored key goes to neither.
+			string commandKey = packet.commandKey ?? string.Empty;
+			ResponseHandler handler;
+			ResponseHandler global;
+			lock (this.lockObject) {
+				if (this.packetKeysToIgnore.Contains(commandKey)) {
+					return;
+				}
+				this.responseHandlerTable.TryGetValue(commandKey, out handler);
+				global = this.globalPacketReceived;
+			}
+			if (handler != null) {
+				handler(commandKey, packet);
+			}
+			if (global != null) {
+				global(commandKey, packet);
+			}
 		}
 
 		private void OnError(Exception exception) {
+			ErrorHandler handler = this.error;
+			if (handler != null) {
+				handler(exception);
+			}
 		}
 
         public virtual void Dispose() {
-		}
+            this.Dispose(true);
+            GC.SuppressFinalize(this);
+        }
 
         protected virtual void Dispose(bool disposing)
         {
+            if (this.disposed)
+            {
+                return;
+            }
+            this.disposed = true;
+            if (disposing)
+            {
+                if (this.heartbeatController != null)
+                {
+                    this.heartbeatController.Dispose();
+                }
+                this.DisposeCurrentConnection();
+            }
         }
 
         protected void DisposeCurrentConnection()
         {
+            SmartFoxConnection current;
+            lock (this.lockObject)
+            {
+                current = this.connection;
+                this.connection = null;
+                this.isConnected = false;
+            }
+            if (current == null)
+            {
+                return;
+            }
+            current.Connected -= this.OnConnected;
+            current.Disconnected -= this.OnConnectionDisconnect;
+            current.IncomingPacketQueued -= this.OnIncomingPacketQueued;
+            current.Error -= this.OnError;
+            current.Dispose();
+            ConnectionDisposedHandler handler = this.connectionDisposed;
+            if (handler != null)
+            {
+                handler();
+            }
         }
 
         public void FireConnectionTimedOutEvent(bool wasResuming)
         {
+            this.OnDisconnect(DisconnectReason.Client_TimeOutChecker_Alert, false, null);
+            this.DisposeCurrentConnection();
+            this.RaiseConnectionTimedOutEvent(wasResuming);
+            this.FireDisconnectedEvent(null);
         }
 
         /// <summary>
@@ -208,6 +426,11 @@ namespace Wellezo.Casino.Smartfox
         /// </summary>
         public void RaiseConnectionTimedOutEvent(bool wasResuming = false)
         {
+            ConnectionTimeoutHandler handler = this.connectionTimedOut;
+            if (handler != null)
+            {
+                handler(wasResuming);
+            }
         }
 
 		private void StubA() {

@@ -48,8 +48,8 @@ namespace Wellezo.Casino.Platform.PacketParsing
 			parsers[typeof(double)] = new Parser(s => double.Parse(s, NumberStyles.Float, c));
 			parsers[typeof(decimal)] = new Parser(s => decimal.Parse(s, NumberStyles.Float, c));
 			parsers[typeof(bool)] = new Parser(s => SmartFoxDataObject.ToBool(s));
-			parsers[typeof(SmartFoxDataObject)] = new Parser(s => SmartFoxDataObject.Parse(s) as SmartFoxDataObject);
-			parsers[typeof(SmartFoxDataList)] = new Parser(s => SmartFoxDataObject.Parse(s) as SmartFoxDataList);
+			parsers[typeof(SmartFoxDataObject)] = new Parser(s => s.StartsWith("{") || s.StartsWith("<") ? SmartFoxDataObject.Parse(s) as SmartFoxDataObject : null);
+			parsers[typeof(SmartFoxDataList)] = new Parser(s => s.StartsWith("[") || s.StartsWith("<") ? SmartFoxDataObject.Parse(s) as SmartFoxDataList : null);
 		}
 
 		public static bool TryGetParserForType(Type type, out ISmartFoxParser parser)

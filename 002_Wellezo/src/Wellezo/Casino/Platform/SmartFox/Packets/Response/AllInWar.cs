@@ -75,9 +75,9 @@ namespace Wellezo.Casino.Platform.SmartFox.Packets.Response
                     }
                 }
                 this.holeCards = new List<Card>();
-                for (int j = startingIndex + i + 0; j < dataObj.Length; j = j + 2 + 0)
+                for (int j = startingIndex + i + 0; j + 1 < dataObj.Length; j = j + 2 + 0)
                 {
-                    this.holeCards.Add(new Card(Convert.ToInt32(dataObj[j])));
+                    this.holeCards.Add(new Card(Convert.ToInt32(dataObj[j]), Convert.ToInt32(dataObj[j + 1])));
                 }
                 this.holeCards = this.holeCards.OrderByDescending(new Func<Card, int>((Card c) => c.GetRank())).ToList<Card>();
             }

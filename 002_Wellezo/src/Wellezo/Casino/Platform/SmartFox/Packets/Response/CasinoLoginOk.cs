@@ -13,5 +13,11 @@ namespace Wellezo.Casino.Platform.SmartFox.Packets.Response
         public CasinoLoginOk()
         {
         }
+
+        public bool SetDataObject(SmartFoxDataObject data)
+        {
+            this.dataObject = data;
+            return true;
+        }
     }
 }

@@ -41,5 +41,16 @@ namespace Wellezo.Casino.Platform.SmartFox.Packets.Response
         {
             this.holeCards = new Card[2];
         }
+
+        protected internal override void ParseData(string[] data)
+        {
+            this.holeCards[0] = new Card(int.Parse(data[FirstCardRankIndex]), int.Parse(data[FirstCardSuitIndex]));
+            this.holeCards[1] = new Card(int.Parse(data[SecondCardRankIndex]), int.Parse(data[SecondCardSuitIndex]));
+            this.seatsDealt = new List<int>();
+            for (int i = SeatsDealtStartingIndex; i < data.Length; i++)
+            {
+                this.seatsDealt.Add(int.Parse(data[i]));
+            }
+        }
     }
 }

@@ -1,3 +1,8 @@
+using System;
+using System.Collections.Generic;
+using System.Globalization;
+using System.Reflection;
+
 namespace Wellezo.Casino.Platform.SmartFox.Packets.Response
 {
     [SmartFoxPacket]
@@ -125,6 +130,42 @@ namespace Wellezo.Casino.Platform.SmartFox.Packets.Response
         {
             get;
             private set;
+        }
+
+        /// <summary>
+        /// Fills each property from the data object's entry of the same name; the prize
+        /// distribution comes as a list of percentages of at most MaxPrize.
+        /// </summary>
+        public bool SetDataObject(SmartFoxDataObject data)
+        {
+            this.dataObject = data;
+            foreach (PropertyInfo property in this.GetType().GetProperties(BindingFlags.Instance | BindingFlags.Public | BindingFlags.DeclaredOnly))
+            {
+                object value;
+                if (!data.Children.TryGetValue(property.Name, out value))
+                {
+                    continue;
+                }
+                SmartFoxDataList list = value as SmartFoxDataList;
+                if (list != null)
+                {
+                    List<float> prizes = new List<float>();
+                    foreach (SmartFoxDataObject prize in list)
+                    {
+                        prizes.Add(Math.Min(MaxPrize, Convert.ToSingle(prize.Value, CultureInfo.InvariantCulture)));
+                    }
+                    property.SetValue(this, prizes.ToArray(), null);
+                }
+                else if (property.PropertyType == typeof(bool))
+                {
+                    property.SetValue(this, SmartFoxDataObject.ToBool(value), null);
+                }
+                else
+                {
+                    property.SetValue(this, Convert.ChangeType(value, property.PropertyType, CultureInfo.InvariantCulture), null);
+                }
+            }
+            return true;
         }
     }
 }

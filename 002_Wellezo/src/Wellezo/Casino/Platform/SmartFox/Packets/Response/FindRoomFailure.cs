@@ -9,5 +9,11 @@ namespace Wellezo.Casino.Platform.SmartFox.Packets.Response
         {
             get { return Command; }
         }
+
+        public bool SetDataObject(SmartFoxDataObject data)
+        {
+            this.dataObject = data;
+            return true;
+        }
     }
 }

@@ -32,5 +32,12 @@ namespace Wellezo.Casino.Platform.SmartFox.Packets.Response
         {
             this.cards = new Card[3];
         }
+
+        protected internal override void ParseData(string[] data)
+        {
+            this.cards[0] = new Card(int.Parse(data[Card1RankIndex]), int.Parse(data[Card1SuitIndex]));
+            this.cards[1] = new Card(int.Parse(data[Card2RankIndex]), int.Parse(data[Card2SuitIndex]));
+            this.cards[2] = new Card(int.Parse(data[Card3RankIndex]), int.Parse(data[Card3SuitIndex]));
+        }
     }
 }

@@ -14,5 +14,13 @@ namespace Wellezo.Casino.Platform.SmartFox.Packets.Response
 
         [SPath(4)]
         private SmartFoxDataObject Data;
+
+        /// <summary>
+        /// The beat's id, sent back in the answer.
+        /// </summary>
+        public string id
+        {
+            get { return this.Data != null ? this.Data.GetUtfString("id") : null; }
+        }
     }
 }

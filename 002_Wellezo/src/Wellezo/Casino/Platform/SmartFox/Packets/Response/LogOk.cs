@@ -15,5 +15,11 @@ namespace Wellezo.Casino.Platform.SmartFox.Packets.Response
         public const int RejoinRoomNone = -1;
 
         private const int RejoinTimeNone = -1;
+
+        public bool SetDataObject(SmartFoxDataObject data)
+        {
+            this.dataObject = data;
+            return true;
+        }
     }
 }

@@ -17,5 +17,10 @@ namespace Wellezo.Casino.Platform.SmartFox.Packets.Response
 		private const int CardSuitIndex = 5;
 		
 		public Card card;
+
+		protected internal override void ParseData(string[] data)
+		{
+			this.card = new Card(int.Parse(data[CardRankIndex]), int.Parse(data[CardSuitIndex]));
+		}
 	}
 }

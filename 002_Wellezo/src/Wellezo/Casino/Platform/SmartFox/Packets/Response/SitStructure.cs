@@ -23,12 +23,33 @@ namespace Wellezo.Casino.Platform.SmartFox.Packets.Response
 		
 		public List<SeatedPlayer> SeatedPlayers
 		{
+			get
+			{
+				return this._seatedPlayers;
+			}
 			set
 			{
 				this._seatedPlayers = value;
 			}
 		}
 
+
+		/// <summary>
+		/// Players come one block after another; a block carries the optional prototype
+		/// experience data object as its last field when that field is one.
+		/// </summary>
+		protected internal override void ParseData(string[] data)
+		{
+			List<SeatedPlayer> players = new List<SeatedPlayer>();
+			int index = PlayersStartingIndex;
+			while (index + PlayerBlockMinimumLength <= data.Length)
+			{
+				players.Add(new SeatedPlayer(data, index));
+				bool hasOptional = index + PlayerBlockOptionalLength <= data.Length && data[index + PlayerBlockMinimumLength].StartsWith("{");
+				index += hasOptional ? PlayerBlockOptionalLength : PlayerBlockMinimumLength;
+			}
+			this.SeatedPlayers = players;
+		}
 
 		public partial class SeatedPlayer
 		{
@@ -85,6 +106,7 @@ namespace Wellezo.Casino.Platform.SmartFox.Packets.Response
 			
 			public SeatedPlayer(string[] dataObj, int startingIndex)
 			{
+				this.PopulateSPathAttributeData(dataObj, startingIndex, attributeCache);
 				this.rank 				= (int)		SeatedPlayer.RetrieveAttributeTypeValue<SPath, float>	("rankAsFloat",							this, dataObj, startingIndex);
 				this.socialNetworkId 	= (int)		SeatedPlayer.RetrieveAttributeTypeValue<SPath, float> 	("socialNetworkIdAsFloat",				this, dataObj, startingIndex);
 				this.currentBet 		= (long)	SeatedPlayer.RetrieveAttributeTypeValue<SPath, float> 	("currentBetAsFloat",					this, dataObj, startingIndex);
@@ -92,6 +114,22 @@ namespace Wellezo.Casino.Platform.SmartFox.Packets.Response
 				this.pushHiddenGifts 			= SeatedPlayer.RetrieveAttributeTypeValue<SPath, float> ("pushHiddenGiftsAsFloat",				this, dataObj, startingIndex) == 1 ? true : false;
 			}
 			
+			/// <summary>
+			/// Reads the value that the named member's path attribute points at.
+			/// </summary>
+			private static TValue RetrieveAttributeTypeValue<TAttribute, TValue>(string memberName, object destination, string[] dataObj, int startingIndex) where TAttribute : SPath
+			{
+				MemberInfo member = destination.GetType().GetMember(memberName)[0];
+				TAttribute path = (TAttribute)member.GetCustomAttributes(typeof(TAttribute), true)[0];
+				ISmartFoxParser parser;
+				int index = startingIndex + path.Path;
+				if (index < dataObj.Length && SmartFoxParserFactory.TryGetParserForType(typeof(TValue), out parser))
+				{
+					return (TValue)parser.Parse(dataObj[index]);
+				}
+				return default(TValue);
+			}
+
 			[SPath(6)]
 			public float rankAsFloat
 			{
