@@ -11,8 +11,6 @@ namespace UnityEngine
 
 	public class AnimationClip : Object { }
 
-	public class TextMesh : Component { }
-
 	public class RenderTexture : Texture { }
 
 	public class Mesh : Object { }
