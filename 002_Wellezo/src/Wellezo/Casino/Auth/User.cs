@@ -10,7 +10,6 @@ using System.Collections.Generic;
 using System.Runtime.CompilerServices;
 using Wellezo.Casino.Network;
 using Wellezo.Casino.Performance;
-using Wellezo.Casino.Preferences;
 using Wellezo.Casino.Tracking;
 using Wellezo.Casino.Utility;
 
@@ -87,22 +86,37 @@ namespace Wellezo.Casino.Auth
 
 		public bool usingStoredCredentials
 		{
+			get
+			{
+				return this.internalUsingStoredCredentials;
+			}
 			protected set
 			{
+				this.internalUsingStoredCredentials = value;
 			}
 		}
 
 		public long sessionCount
 		{
+			get
+			{
+				return this.internalSessionCount;
+			}
 			private set
 			{
+				this.internalSessionCount = value;
 			}
 		}
 
 		protected bool isDisposed
 		{
+			get
+			{
+				return this.internalIsDisposed;
+			}
 			private set
 			{
+				this.internalIsDisposed = value;
 			}
 		}
 

@@ -44,6 +44,11 @@ namespace Wellezo.Casino.Config
                 this.key = key;
                 this.prefabName = prefabName;
             }
+
+            public string name
+            {
+                get { return key; }
+            }
         }
 
         [Serializable]
@@ -56,6 +61,11 @@ namespace Wellezo.Casino.Config
             Variant[] variants;
 
             Variant defaultVariant;
+
+            public string name
+            {
+                get { return prefabName; }
+            }
 
             public Variant this[int index]
             {

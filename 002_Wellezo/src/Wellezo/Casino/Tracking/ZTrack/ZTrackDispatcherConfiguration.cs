@@ -99,16 +99,16 @@ namespace Wellezo.Casino.Tracking.ZTrack
 				this.isConfigurationLoaded = true;
 			}
 
-			this.batchTimeInSeconds = ConfigurationReader.GetConfiguration(BatchTimeLeverKey,
+			this.batchTimeInSeconds = CasinoApp.Instance.levers.Get(BatchTimeLeverKey,
 				DefaultBatchTimeInSeconds);
 			
-			this.poolCapacity = ConfigurationReader.GetConfiguration(PoolCapacityLeverKey,
+			this.poolCapacity = CasinoApp.Instance.levers.Get(PoolCapacityLeverKey,
 				DefaultPoolCapacity);
 			
-			this.maxItemCountPerBatch = ConfigurationReader.GetConfiguration(MaxItemCountPerBatchLeverKey,
+			this.maxItemCountPerBatch = CasinoApp.Instance.levers.Get(MaxItemCountPerBatchLeverKey,
 				DefaultMaxItemCountPerBatch);
 			
-			this.maxItemCountStorage = ConfigurationReader.GetConfiguration(MaxItemCountStorageLeverKey,
+			this.maxItemCountStorage = CasinoApp.Instance.levers.Get(MaxItemCountStorageLeverKey,
 				DefaultMaxItemCountStorage);
 
 			this.lapsedTimeThresholdInSeconds = DefaultLapsedTimeInSeconds;
