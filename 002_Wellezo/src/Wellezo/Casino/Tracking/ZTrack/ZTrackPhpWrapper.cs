@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using Wellezo.Core.Util;
+using Language = Wellezo.Casino.Localization.LocalizationService;
 
 namespace Wellezo.Casino.Tracking.ZTrack
 {

@@ -9,6 +9,7 @@ using Wellezo.Poker.UI.Popups;
 using Wellezo.Poker.UI.Screens;
 using UnityEngine;
 using Wellezo.Core.Util;
+using Localizer = Wellezo.Casino.Localization.LocalizationService;
 
 namespace Wellezo.Poker.UI.Screens
 {

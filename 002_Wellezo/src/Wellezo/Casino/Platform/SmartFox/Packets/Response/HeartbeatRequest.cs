@@ -7,7 +7,20 @@ namespace Wellezo.Casino.Platform.SmartFox.Packets.Response
     {
         public const string Command = "heartBeatRequest";
 
+        public override string commandKey
+        {
+            get { return Command; }
+        }
+
         [SPath(4)]
         private SmartFoxDataObject Data;
+
+        /// <summary>
+        /// The beat's id, sent back in the answer.
+        /// </summary>
+        public string id
+        {
+            get { return this.Data != null ? this.Data.GetUtfString("id") : null; }
+        }
     }
 }
