@@ -4,7 +4,6 @@
  */
 using UnityEngine;
 using Wellezo.Casino.Utility;
-using Wellezo.Casino.Audio;
 
 public class AdjustLabelValue : MonoBehaviour
 {

@@ -9,13 +9,9 @@
  */
 using System;
 using UnityEngine;
-using Wellezo.Casino.Audio;
 using Wellezo.Casino.Platform;
 using Wellezo.Casino.Utility;
-using Wellezo.Framework.Audio;
 using Wellezo.Poker.UI;
-using Wellezo.Poker.Client.App.ClubChat.UI;
-using Wellezo.Poker.Client.App.Commander;
 
 /// <summary>
 /// A MonoBehaviour, so Unity calls Update and OnDestroy itself. Public fields come from the

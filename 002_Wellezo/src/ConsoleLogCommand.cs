@@ -3,7 +3,6 @@
  * text.
  */
 using UnityEngine;
-using Wellezo.Casino.Platform.Http;
 
 public class ConsoleLogCommand {
 	const string MALFORMED_COMMAND = "Command Malformed, use on to turn on a log and off to turn a log off.  Ex: log on WWW turns WWW logging on.";

@@ -3,7 +3,6 @@
  * EPResponse results.
  */
 using UnityEngine;
-using Wellezo.Casino.UI.Popups;
 using Wellezo.Casino.Network;
 using Wellezo.Casino.Utility;
 

@@ -1,12 +1,10 @@
 using UnityEngine;
-using Wellezo.Casino.UI.CommonControls;
 using Wellezo.Casino.Network;
 using Wellezo.Casino.Unity.UI.Popups;
 using Wellezo.Casino.Unity.UI;
 using Wellezo.Core.Util;
 using Wellezo.Casino.Unity;
 using Wellezo.Casino.Auth;
-using UIExtensions;
 using Wellezo.Poker.UI;
 
 public class EditFacebookPermissionsButton : Behavior 

@@ -1,7 +1,6 @@
 using Wellezo.Casino.Unity;
 using Wellezo.Casino.Unity.UI.Popups;
 using Wellezo.Poker.UI.Popups;
-using Wellezo.Poker.Unity.Util;
 
 public class SendChipGiftsTracker : Behavior
 {

@@ -4,7 +4,6 @@
  */
 using Wellezo.Casino.Unity.UI.Popups;
 using Wellezo.Casino.Unity.Assets;
-using Wellezo.Poker.Test.PackageManagement;
 using UnityEngine;
 using Wellezo.Casino.Test;
 using Wellezo.Poker.Slots.Common.UI;

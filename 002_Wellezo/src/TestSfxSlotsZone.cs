@@ -17,7 +17,6 @@ using Wellezo.Poker.Slots.Common;
 using Wellezo.Poker.Slots.Common.Smartfox;
 using Wellezo.Casino.Platform.SmartFox;
 using Wellezo.Poker.Smartfox;
-using Wellezo.Poker.Common.Smartfox;
 using Wellezo.Poker.Slots.Common.Smartfox.Packets.Response;
 
 /**

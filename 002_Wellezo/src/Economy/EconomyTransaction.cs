@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using Economy;
-using Economy.Utils;
 
 
 namespace Economy {

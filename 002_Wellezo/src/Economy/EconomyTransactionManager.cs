@@ -1,7 +1,5 @@
 using System;
 using System.Collections.Generic;
-using Economy.StoreFront;
-using Economy.Recording;
 using Economy.Utils;
 
 namespace Economy {

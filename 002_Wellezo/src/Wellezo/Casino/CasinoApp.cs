@@ -7,11 +7,8 @@
 using System.Runtime.CompilerServices;
 using Wellezo.Casino.Auth;
 using Wellezo.Casino.FeatureFramework;
-using Wellezo.Casino.Preferences;
 using Wellezo.Casino.Tracking;
-using Wellezo.Casino.Tracking.DynaTrace;
 using Wellezo.Casino.Utility;
-using Wellezo.FeatureFramework.Entities;
 
 namespace Wellezo.Casino
 {

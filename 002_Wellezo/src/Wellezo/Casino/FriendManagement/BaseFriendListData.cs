@@ -1,7 +1,6 @@
 namespace Wellezo.Casino.FriendManagement
 {
     using Wellezo.Casino.Auth;
-    using Wellezo.Casino.Avatars;
     using Wellezo.Casino.Utility;
     using Wellezo.Core.Util;
 

@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using UnityEngine;
-using Prime31;
 
 namespace Wellezo.Casino.Payments
 {

@@ -4,7 +4,6 @@
  */
 using UnityEngine;
 using Wellezo.Casino.Network;
-using Wellezo.Protobuf;
 
 namespace Wellezo.Casino.Test
 {

@@ -10,7 +10,6 @@ using System.Collections.Generic;
 
 using Wellezo.Casino.Auth;
 using Wellezo.Casino.Platform;
-using Wellezo.Casino.Platform.ScriptBridge;
 using Wellezo.Casino.Utility;
 
 namespace Wellezo.Casino.Tracking {

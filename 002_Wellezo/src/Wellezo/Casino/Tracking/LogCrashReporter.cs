@@ -8,7 +8,6 @@ using System;
 using System.Collections.Generic;
 using UnityEngine;
 
-using Wellezo.Casino.Platform.ScriptBridge;
 
 namespace Wellezo.Casino.Tracking {
 	[CrashReporter(CrashReporterAttribute.Platform.iOS, CrashReporterAttribute.ReporterType.DeviceLog)]

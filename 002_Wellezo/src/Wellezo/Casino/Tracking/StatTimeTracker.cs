@@ -6,7 +6,6 @@ using UnityEngine;
 using System;
 using System.Diagnostics;
 
-using Wellezo.Casino.Platform.ScriptBridge;
 
 /* Example usage of StatTimeTracker:
  * 

@@ -1,4 +1,3 @@
-using Wellezo.Casino.Module;
 using Wellezo.Casino.Unity;
 using UnityEngine;
 

@@ -1,5 +1,4 @@
 using UnityEngine;
-using Wellezo.Casino.Module;
 using Wellezo.Casino.Unity;
 
 namespace Wellezo.Casino.UI

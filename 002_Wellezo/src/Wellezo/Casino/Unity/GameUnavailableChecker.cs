@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using UnityEngine;
-using Wellezo.Casino.HTTP;
 using Wellezo.Casino.Unity;
 using Wellezo.Casino.Utility;
 

@@ -4,7 +4,6 @@
  */
 namespace Wellezo.Casino.Utility
 {
-    using Kampai.Main;
     using System.Collections.Generic;
     using System.Globalization;
     using UnityEngine;

@@ -15,10 +15,8 @@ namespace Wellezo.Casino.Zoom
     using Wellezo.Casino.FriendManagement;
     using Wellezo.Casino.Network;
     using Wellezo.Casino.Platform;
-    using Wellezo.Casino.Platform.Http;
     using Wellezo.Casino.Platform.Zoom;
     using Wellezo.Casino.Platform.Zoom.Packets;
-    using Wellezo.Casino.Platform.Zoom.Packets.Request;
     using Wellezo.Casino.Platform.Zoom.Packets.Response;
     using Wellezo.Casino.Utility;
 

@@ -2,7 +2,6 @@ using System.Collections.Generic;
 using Wellezo.Casino;
 using Wellezo.Casino.Unity;
 using UnityEngine;
-using Wellezo.Dravalin.Service.Dlc;
 using Wellezo.Casino.Platform;
 
 namespace Wellezo.Poker.HandStrengthMeter

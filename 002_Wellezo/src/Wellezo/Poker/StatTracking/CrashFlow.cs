@@ -1,7 +1,6 @@
 using UnityEngine;
 using Wellezo.Casino.StateMachine;
 using Wellezo.Casino.Tracking;
-using Wellezo.Poker.Scene;
 using Wellezo.Poker.Smartfox;
 
 namespace Wellezo.Poker.StatTracking

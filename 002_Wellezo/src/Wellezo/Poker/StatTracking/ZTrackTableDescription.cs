@@ -1,4 +1,3 @@
-using Wellezo.Casino.Platform.Configuration;
 using TableConfiguration = Wellezo.Poker.Table.TableConfiguration;
 
 

@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using Wellezo.Casino.Platform.Configuration;
 using Wellezo.Poker.Smartfox;
 using Wellezo.Poker.Table;
 

@@ -1,6 +1,5 @@
 using Wellezo.Casino.FeatureFramework;
 using Wellezo.Casino.Network;
-using Wellezo.Casino.Number;
 using Wellezo.Poker;
 
 namespace Wellezo.Poker.Sweepstakes

@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using Wellezo.Casino.Platform;
-using Wellezo.Casino.Platform.SmartFox.Packets.Response.Winners;
 namespace Wellezo.Poker.Table {
     /// <summary>
     /// Info on why a pot was won stored within the model

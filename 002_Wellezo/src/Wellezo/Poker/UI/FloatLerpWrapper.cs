@@ -7,7 +7,6 @@
 using System;
 using System.Runtime.CompilerServices;
 using UnityEngine;
-using Wellezo.Casino.Unity.Graphics;
 
 namespace Wellezo.Poker.UI
 {

@@ -1,18 +1,11 @@
 using UnityEngine;
 using Wellezo.Poker.Unity.Avatar;
-using Wellezo.Poker.Features.Profile.Config;
 using Wellezo.Casino.Unity.UI.Popups;
 using Wellezo.Casino.FeatureFramework;
 using Wellezo.Core.Util;
-using Wellezo.Poker.Features.Profile;
-using Wellezo.Poker.Features.Profile.UnityImpl;
 using Wellezo.Casino.Unity.UI;
-using Wellezo.Poker.UI.Leagues;
-using Wellezo.Casino.Payments.UnityImpl;
 using Wellezo.Casino.Unity;
-using Wellezo.Casino.ResourceLoader;
 using Wellezo.Casino.Localization;
-using Wellezo.Casino.Platform.UnityImpl;
 
 namespace Wellezo.Poker.UI
 {

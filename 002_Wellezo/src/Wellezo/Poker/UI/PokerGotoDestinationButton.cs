@@ -8,7 +8,6 @@
 using UnityEngine;
 using Wellezo.Poker.Features;
 using Wellezo.Casino.FeatureFramework;
-using Wellezo.Poker.Features.Tables;
 
 namespace Wellezo.Poker.UI
 {

@@ -1,7 +1,6 @@
 using UnityEngine;
 
 using Wellezo.Casino.FeatureFramework;
-using Wellezo.Casino.LobbyManagement;
 using Wellezo.Poker.Features.FriendPresence;
 
 namespace Wellezo.Poker.UI

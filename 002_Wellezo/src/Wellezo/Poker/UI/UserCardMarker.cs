@@ -3,7 +3,6 @@ using Wellezo.Casino.Unity;
 using Wellezo.Casino.Unity.Audio;
 using Wellezo.Casino.Unity.ObjectPool;
 using Wellezo.Casino.Utility;
-using Wellezo.Poker.Game;
 using Wellezo.Poker.Table;
 using UnityEngine;
 

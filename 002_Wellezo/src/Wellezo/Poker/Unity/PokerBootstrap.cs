@@ -1,20 +1,11 @@
 using Wellezo.Casino;
 using Wellezo.Casino.FeatureFramework;
 using Wellezo.Casino.Platform;
-using Wellezo.Casino.Preloading;
 using Wellezo.Casino.Unity;
 using Wellezo.Casino.Unity.Assets;
-using Wellezo.Core.XPromo;
-using Wellezo.Core.DRAVALIN.CommonUI.TempModal;
 using Wellezo.Core.Util;
-using Wellezo.Payments;
-using Wellezo.Poker.Campaigns;
-using Wellezo.Poker.Dialog;
 using Wellezo.Poker.Notifications;
-using Wellezo.Poker.Social;
-using ZTrack;
 
-using Wellezo.Poker.DRAVALIN;
 using ChatModule = Wellezo.Zrt.Chat;
 
 namespace Wellezo.Poker.Unity

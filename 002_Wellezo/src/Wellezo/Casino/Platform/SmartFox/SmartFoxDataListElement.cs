@@ -1,5 +1,4 @@
 using System.Text;
-using Wellezo.Json;
 
 namespace Wellezo.Casino.Platform.SmartFox
 {

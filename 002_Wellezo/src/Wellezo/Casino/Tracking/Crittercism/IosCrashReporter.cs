@@ -5,7 +5,6 @@
  */
 using System.Collections.Generic;
 
-using Wellezo.Casino.Platform.ScriptBridge;
 using Wellezo.Casino.Tracking.Crittercism;
 
 namespace Wellezo.Casino.Tracking.Crittercism {

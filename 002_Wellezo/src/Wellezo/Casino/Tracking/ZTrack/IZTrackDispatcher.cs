@@ -1,4 +1,3 @@
-using Wellezo.Casino.Tracking.Events;
 using Wellezo.Casino.Network;
 using Wellezo.Casino.Platform;
 using Wellezo.Casino.Unity;

@@ -1,6 +1,5 @@
 using UnityEngine;
 using Wellezo.Casino.FeatureFramework;
-using Wellezo.Casino.Unity.Builders;
 
 namespace Wellezo.Casino.Unity.Compilation
 {

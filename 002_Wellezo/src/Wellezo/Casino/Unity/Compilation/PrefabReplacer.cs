@@ -1,7 +1,4 @@
 using UnityEngine;
-using Wellezo.Core.Tracking;
-using Wellezo.Casino.Unity.Builders;
-using Wellezo.Casino.WorldSpace;
 
 namespace Wellezo.Casino.Unity.Compilation
 {

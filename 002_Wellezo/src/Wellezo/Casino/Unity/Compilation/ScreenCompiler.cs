@@ -1,10 +1,6 @@
 using UnityEngine;
 using Wellezo.Casino.FeatureFramework;
-using Wellezo.Casino.Slots.Framework;
-using Wellezo.Casino.Slots.Tokens;
 using Wellezo.Casino.Unity.Assets;
-using Wellezo.Casino.Unity.Builders;
-using Wellezo.Casino.WorldSpace;
 
 namespace Wellezo.Casino.Unity.Compilation
 {

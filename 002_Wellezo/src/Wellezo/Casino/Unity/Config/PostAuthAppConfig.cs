@@ -1,9 +1,7 @@
 using Wellezo.Casino.FeatureFramework;
 using Wellezo.Casino.Network;
-using Wellezo.Casino.Network.Utility.Buckets;
 using Wellezo.Casino.Performance;
 using Wellezo.Casino.Unity.Assets;
-using Wellezo.Casino.Unity.Framework.Tips;
 using Wellezo.Casino.Utility;
 
 namespace Wellezo.Casino.Unity.Config

@@ -1,5 +1,4 @@
 using UnityEngine;
-using UnityEngine.Assertions;
 using Wellezo.Casino.Performance;
 using Wellezo.Casino.Unity;
 using Wellezo.Casino.Unity.UI;

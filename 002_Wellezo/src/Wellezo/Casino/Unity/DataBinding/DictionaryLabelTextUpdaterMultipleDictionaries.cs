@@ -1,6 +1,4 @@
 using UnityEngine;
-using Wellezo.Casino.DataBinding;
-using Wellezo.Casino.Slots.Framework;
 using Wellezo.Casino.Unity;
 using Wellezo.Casino.Unity.UI;
 using Wellezo.Casino.Utility;

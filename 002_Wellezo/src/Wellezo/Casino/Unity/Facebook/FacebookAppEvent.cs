@@ -1,4 +1,3 @@
-using Wellezo.Casino.Facebook;
 using IUser = Wellezo.Social.Friends.IUser;
 
 namespace Wellezo.Casino.Unity.Facebook

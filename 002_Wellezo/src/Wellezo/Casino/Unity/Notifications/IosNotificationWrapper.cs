@@ -1,5 +1,4 @@
 using UnityEngine;
-using Wellezo.Casino.Unity.Platform;
 
 namespace Wellezo.Casino.Unity.Notifications
 {

@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using UnityEngine;
-using Wellezo.Casino.Unity.Platform;
 using Wellezo.Core.Util;
 
 namespace Wellezo.Casino.Unity.ObjectPool

@@ -3,7 +3,6 @@ using Wellezo.Casino.Unity.UI;
 using Wellezo.Core.Util;
 using Wellezo.Poker.UI.Screens;
 using Wellezo.Poker;
-using Wellezo.Poker.Leagues;
 
 #if UNITY_WP8
 using Task = System.Threading.Tasks.Task;

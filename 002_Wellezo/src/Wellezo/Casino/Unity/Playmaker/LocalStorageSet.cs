@@ -1,5 +1,4 @@
 using UnityEngine;
-using Wellezo.Casino.Storage;
 using HutongGames.PlayMaker;
 using Tooltip = HutongGames.PlayMaker.TooltipAttribute;
 

@@ -1,5 +1,4 @@
 using HutongGames.PlayMaker;
-using Wellezo.Casino.Unity.Feature;
 using Wellezo.Core.Util;
 
 namespace Wellezo.Casino.Unity.Playmaker

@@ -1,5 +1,4 @@
 using Wellezo.Casino.Performance;
-using Wellezo.Casino.Unity.Platform;
 
 namespace Wellezo.Casino.Unity.UI
 {

@@ -1,6 +1,5 @@
 using UnityEngine;
 using Wellezo.Casino.Unity.Localization;
-using Wellezo.Casino.Unity.Platform;
 using Wellezo.Core.Util;
 
 namespace Wellezo.Casino.Unity.UI

@@ -6,10 +6,8 @@ using Wellezo.Casino.Performance;
 using Wellezo.Casino.Unity.Transition;
 using Wellezo.Core.Util;
 using Countly = Wellezo.Analytics.Countly;
-using SwrveUnity.Messaging;
 using Asset = Wellezo.Casino.Unity.Asset;
 using THREADTYPE = System.Threading.ThreadPriority;
-using Wellezo.Analytics;
 
 #if UNITY_WP8
 using Task = System.Threading.Tasks.Task;

@@ -3,7 +3,6 @@ using System.Runtime.CompilerServices;
 
 using Wellezo.Casino.FeatureFramework;
 using Wellezo.Casino.Network;
-using Wellezo.Casino.Model;
 using Wellezo.Poker.Player;
 using Wellezo.Casino.Utility;
 

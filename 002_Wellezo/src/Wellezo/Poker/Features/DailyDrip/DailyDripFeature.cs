@@ -1,6 +1,5 @@
 using Wellezo.Casino.FeatureFramework;
 using Wellezo.Poker.Player;
-using Wellezo.Casino.Model;
 using Wellezo.Casino.Network;
 using Wellezo.Casino.Utility;
 using System.Runtime.CompilerServices;

@@ -1,13 +1,6 @@
 using Wellezo.Casino.FeatureFramework;
-using Wellezo.Casino.GameManagement;
-using Wellezo.Casino.GameSettings;
-using Wellezo.Casino.LobbyManagement;
 using Wellezo.Casino.Network;
-using Wellezo.Casino.Resolution;
-using Wellezo.Casino.SceneManagement;
 using Wellezo.Casino.Utility;
-using Wellezo.Casino.VideoManagement;
-using Wellezo.Poker.Levers;
 using Wellezo.Poker.Player;
 
 namespace Wellezo.Poker.Features.FeatureSubscription {

@@ -1,25 +1,13 @@
 using System.Collections.Generic;
 using Wellezo.Casino.FeatureFramework;
-using Wellezo.Casino.LobbyManagement;
-using Wellezo.Casino.Resolution;
-using Wellezo.Casino.ServiceRegistry;
 using Wellezo.Casino.StateMachine;
 using Wellezo.Casino.Utility;
 using Wellezo.Casino.Zoom;
 using Wellezo.Poker.FeatureFramework;
 using IZoom = Wellezo.Casino.Platform.Zoom.IZoom;
-using Wellezo.Casino.Model;
 using Wellezo.Casino.FriendManagement;
 using Wellezo.Casino.Platform.Zoom;
-using Wellezo.Casino.Platform.Zoom.Commands;
-using Wellezo.Casino.GameManagement;
 using Wellezo.Casino.Network;
-using Wellezo.Poker.VORP.Entities;
-using Wellezo.Casino.Shell;
-using Wellezo.Poker.Features.FriendList;
-using Wellezo.Poker.Features.FriendList.Actions;
-using Wellezo.Poker.Features.FriendList.Conditions;
-using Wellezo.Poker.Features.FriendList.Filters;
 using Wellezo.Poker.Player;
 using Wellezo.Poker.Table.State;
 

@@ -1,5 +1,4 @@
 using Wellezo.Casino;
-using Wellezo.Casino.Resolution;
 using Wellezo.Casino.Utility;
 
 namespace Wellezo.Poker.Features.Leagues {

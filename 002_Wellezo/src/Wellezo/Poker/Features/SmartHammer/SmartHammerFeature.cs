@@ -4,8 +4,6 @@ using Wellezo.Casino.Network;
 using Wellezo.Casino.Platform.SmartFox.Packets.Response;
 using Wellezo.Casino.Unity;
 using Wellezo.Poker;
-using Wellezo.Poker.Features.Unity.ProdigyStore;
-using Wellezo.Dravalin.Service.Dlc;
 
 namespace Wellezo.Poker.Features.SmartHammer
 {

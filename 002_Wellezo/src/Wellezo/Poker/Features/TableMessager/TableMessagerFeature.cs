@@ -3,7 +3,6 @@ using Wellezo.Casino.Platform.SmartFox.Packets;
 using Wellezo.Casino.Platform.SmartFox.Packets.Response;
 using Wellezo.Casino.Unity;
 using Wellezo.Poker;
-using Wellezo.Poker.Features.Unity.LocatorFeature;
 using Wellezo.Poker.Table;
 
 namespace Wellezo.Poker.Features.TableMessager

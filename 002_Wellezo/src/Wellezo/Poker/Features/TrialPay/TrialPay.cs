@@ -1,10 +1,7 @@
 using Wellezo.Casino.FeatureFramework;
 using Wellezo.Casino.Unity;
 using Wellezo.Casino.Unity.UI;
-using Wellezo.Casino.Virality;
 using Wellezo.Poker;
-using Wellezo.Poker.Navigation;
-using Wellezo.Dravalin.Service.Dlc;
 
 namespace Wellezo.Poker.Features.TrialPay
 {

@@ -1,5 +1,4 @@
 using Wellezo.Casino.FeatureFramework;
-using Wellezo.Casino.Network.SmartFoxAPI;
 using Wellezo.Casino.Platform.SmartFox.Packets;
 using Wellezo.Casino.Platform.SmartFox.Packets.Request;
 using Wellezo.Casino.Platform.SmartFox.Packets.Response;
@@ -7,7 +6,6 @@ using Wellezo.Casino.Smartfox;
 using Wellezo.Casino.Unity;
 using Wellezo.Casino.Zoom;
 using Wellezo.Poker.FeatureFramework;
-using Wellezo.Dravalin.Service.Configuration;
 
 namespace Wellezo.Poker.Features.Zoom
 {

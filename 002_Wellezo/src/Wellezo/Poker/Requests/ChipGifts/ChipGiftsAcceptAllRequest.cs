@@ -1,5 +1,4 @@
 using Wellezo.Casino.Utility;
-using Wellezo.Casino.Utility.JSONClasses;
 
 namespace Wellezo.Poker.Requests.ChipGifts
 {

@@ -10,8 +10,6 @@ using Wellezo.Casino.StateMachine;
 using Wellezo.Casino.Tracking;
 using Wellezo.Casino.Utility;
 using Wellezo.Poker.Lobby;
-using Wellezo.Poker.Lobby.Decks;
-using Wellezo.Poker.Lobby.Popups;
 using Wellezo.Poker.Smartfox;
 using Wellezo.Poker.Table;
 using Wellezo.Poker.Unity.Table;

@@ -5,7 +5,6 @@
 using UnityEngine;
 
 using Wellezo.Casino.Unity;
-using Wellezo.Casino.Unity.UI.Buttons;
 using Wellezo.Core.Util;
 
 namespace Wellezo.Poker.UI.Chat

@@ -6,7 +6,6 @@ using UnityEngine;
 
 using Wellezo.Casino.Unity;
 
-using Wellezo.Poker.Karma;
 using Wellezo.Core.Util;
 
 namespace Wellezo.Poker.UI.Chat

@@ -6,11 +6,8 @@
  */
 using System.Collections.Generic;
 using UnityEngine;
-using Wellezo.Casino.App.Messaging;
 using Wellezo.Casino.FeatureFramework;
 using Wellezo.Casino.Network;
-using Wellezo.Casino.Statistics;
-using Wellezo.Framework.ZTrack;
 
 namespace Wellezo.Poker.UI.Disconnect
 {

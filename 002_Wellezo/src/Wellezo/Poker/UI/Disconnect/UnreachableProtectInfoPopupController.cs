@@ -6,9 +6,6 @@
  * dismissal.
  */
 using UnityEngine;
-using UnityEngine.Events;
-using Wellezo.Casino.Services;
-using Wellezo.Casino.Statistics;
 using Wellezo.Casino.Unity.UI.Popups;
 using Wellezo.Casino.Utility;
 

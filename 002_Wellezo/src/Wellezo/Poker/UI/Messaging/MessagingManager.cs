@@ -4,17 +4,12 @@ namespace Wellezo.Poker.UI.Messaging
     using UnityEngine;
     using Wellezo.Casino.Auth;
     using Wellezo.Casino.FeatureFramework;
-    using Wellezo.Casino.Native;
     using Wellezo.Casino.Network;
-    using Wellezo.Casino.Router;
     using Wellezo.Casino.Tracking;
     using Wellezo.Casino.Unity;
-    using Wellezo.Casino.Unity.Prefabs;
     using Wellezo.Casino.Unity.UI.Messaging;
     using Wellezo.Casino.Unity.UI.Popups;
     using Wellezo.Casino.Utility;
-    using Wellezo.Poker.BuyPage;
-    using Wellezo.Poker.Features.MotD;
 
     [CasinoFeature("UnifiedMessaging", 0u)]
     public class MessagingManager : AjaxFeature

@@ -7,7 +7,6 @@ namespace Wellezo.Poker.UI.Payments
     using Wellezo.Casino.Unity;
     using Wellezo.Poker.UI.Popups;
     using Wellezo.Poker.Features;
-    using Wellezo.Poker.Utility;
 
     public class FillBuyPageScript : Behavior
     {

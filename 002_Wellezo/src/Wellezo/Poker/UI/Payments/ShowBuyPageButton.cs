@@ -1,7 +1,6 @@
 namespace Wellezo.Poker.UI.Payments
 {
     using UnityEngine;
-    using Wellezo.Casino.Router;
     using Wellezo.Casino.Unity;
 
     public class ShowBuyPageButton : Behavior

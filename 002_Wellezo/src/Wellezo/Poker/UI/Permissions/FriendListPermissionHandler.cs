@@ -1,9 +1,7 @@
 using UnityEngine;
 using Wellezo.Casino.FeatureFramework;
-using Wellezo.Casino.Social;
 using Wellezo.Casino.Unity;
 using Wellezo.Core.Util;
-using Wellezo.Poker.Features.CommonGameLogic.UnityImpl;
 using Wellezo.Poker.UI.Screens;
 
 namespace Wellezo.Poker.UI.Permissions

@@ -1,12 +1,8 @@
 using UnityEngine;
-using Wellezo.Casino.ResourceLoader;
 using Wellezo.Casino.Unity.UI.Popups;
 using Wellezo.Casino.FeatureFramework;
 using Wellezo.Core;
-using Wellezo.Core.Resource;
-using Com.Wellezo.Poker.Protobuf;
 using Wellezo.Core.Util;
-using Wellezo.Poker.Features.CommonGameLogic.UnityImpl;
 using Wellezo.Poker.Features.Avatar;
 using Wellezo.Poker.UI.Avatar;
 

@@ -4,12 +4,8 @@ using Wellezo.Poker.Features;
 using Wellezo.Casino.FeatureFramework;
 using Wellezo.Casino.Unity.UI.DynamicTable;
 using Wellezo.Poker.UI.Payments;
-using Wellezo.Core.Storage;
-using Wellezo.Casino.Payments.UnityImpl;
 using Wellezo.Casino.Payments;
-using Wellezo.Socialantenna.Module.Sweepstakes;
 using Wellezo.Poker.Features.Payments;
-using Wellezo.Poker.Features.Payments.UnityImpl;
 
 namespace Wellezo.Poker.UI.Popups
 {

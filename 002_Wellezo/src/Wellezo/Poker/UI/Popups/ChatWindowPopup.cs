@@ -1,5 +1,4 @@
 using UnityEngine;
-using Wellezo.Poker.Tables;
 using Wellezo.Poker.Auth;
 using Wellezo.Casino.Unity.UI.Popups;
 

@@ -1,11 +1,7 @@
 using UnityEngine;
 using Wellezo.Casino.Unity.UI.Popups;
-using Wellezo.Poker.Features.Gifts;
-using Wellezo.Poker.Features.CommonGameLogic.UnityImpl;
-using Wellezo.Poker.Features.Gifts.UnityImpl;
 using Wellezo.Poker.Lobby;
 using Wellezo.Casino.Unity;
-using Wellezo.Poker.Features.Profile;
 
 namespace Wellezo.Poker.UI.Popups
 {

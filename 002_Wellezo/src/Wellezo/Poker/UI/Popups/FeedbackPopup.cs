@@ -1,14 +1,10 @@
 using UnityEngine;
 using Wellezo.Casino.Unity.UI.Popups;
 using Wellezo.Core;
-using Wellezo.Poker.Protobuf;
-using Wellezo.Core.Protocol;
-using Wellezo.Casino.SDK;
 using Wellezo.Core.Util;
 using Wellezo.Casino.Utility;
 using Wellezo.Casino.Feedback;
 using Wellezo.Casino.FeatureFramework;
-using Wellezo.Poker.Features.Startup.UnityImpl;
 using Wellezo.Poker.UI.Messaging;
 
 namespace Wellezo.Poker.UI.Popups

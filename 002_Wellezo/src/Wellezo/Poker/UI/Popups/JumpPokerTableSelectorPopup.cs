@@ -6,8 +6,6 @@ using Wellezo.Poker.Features.Matchmaking;
 using Wellezo.Poker.Features.Matchmaking.UnityImpl;
 using Wellezo.Poker.Features.Profile;
 using Wellezo.Poker.Lobby;
-using Wellezo.Core.Protocol;
-using Wellezo.Core.Storage;
 using Wellezo.Poker.Auth;
 using Wellezo.Poker.Protobuf;
 using Wellezo.Poker.Unity.JumpPoker;

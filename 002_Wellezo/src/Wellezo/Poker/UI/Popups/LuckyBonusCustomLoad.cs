@@ -1,7 +1,6 @@
 using Wellezo.Casino.Unity.UI.Popups;
 using Wellezo.Casino.FeatureFramework;
 using Wellezo.Poker.Features.LuckyBonus;
-using Wellezo.SlotMachine.AwardProcessing;
 using Wellezo.Casino.Utility;
 using Wellezo.Poker.Slots.Common.Model;
 using Behaviour = Wellezo.Casino.Unity.Behavior;

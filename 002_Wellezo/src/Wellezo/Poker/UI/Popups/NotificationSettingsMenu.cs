@@ -1,8 +1,6 @@
 using UnityEngine;
 using Wellezo.Casino.FeatureFramework;
 using Wellezo.Casino.Unity;
-using Wellezo.Poker.Common.InputHandling;
-using Wellezo.Poker.Unity.Util;
 
 namespace Wellezo.Poker.UI.Popups
 {

@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using UnityEngine;
 using Wellezo.Casino.Unity;
-using Wellezo.Poker.Features.HandAnalytics.PokerCore;
 
 namespace Wellezo.Poker.UI.Popups
 {

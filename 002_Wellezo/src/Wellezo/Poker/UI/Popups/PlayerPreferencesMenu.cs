@@ -2,7 +2,6 @@ using UnityEngine;
 using Wellezo.Casino.FeatureFramework;
 using Wellezo.Casino.Unity;
 using Wellezo.Poker.Features.PlayerPreferences;
-using Wellezo.Poker.UI.Audio;
 
 namespace Wellezo.Poker.UI.Popups
 {

@@ -3,10 +3,7 @@ using Wellezo.Casino.Network;
 using Wellezo.Casino.Unity.UI.Popups;
 using Wellezo.Casino.Utility;
 using Wellezo.Poker.Auth;
-using Wellezo.Poker.Common.Utility;
-using Wellezo.Poker.Overlay.Buttons;
 using Wellezo.Poker.Requests;
-using Wellezo.Poker.Requests.Login;
 using Wellezo.Poker.UI.Disconnect;
 
 namespace Wellezo.Poker.UI.Popups

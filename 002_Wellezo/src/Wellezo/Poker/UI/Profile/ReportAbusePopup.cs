@@ -1,13 +1,8 @@
-using StrangeIoC.scripts.eventBus;
 using UnityEngine;
 using Wellezo.Casino.Network;
 using Wellezo.Casino.Unity.UI.Popups;
-using Wellezo.Casino.Unity.Utility;
 using Wellezo.Casino.Utility;
 using Wellezo.Poker.Auth;
-using Wellezo.Poker.Common.Utility;
-using Wellezo.Poker.Platform.Network.Packet.Request;
-using Wellezo.Poker.Platform.Network.Packet.Response;
 using Wellezo.Poker.UI.Profile;
 
 namespace Wellezo.Poker.UI.Profile

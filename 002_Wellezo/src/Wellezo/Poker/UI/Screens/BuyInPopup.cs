@@ -9,12 +9,7 @@ using UnityEngine;
 using Wellezo.Casino.FeatureFramework;
 using Wellezo.Casino.Unity.UI.Popups;
 using Wellezo.Casino.Utility;
-using Wellezo.Poker.Features.CommonGameLogic.UnityImpl;
-using Wellezo.Poker.Features.Payments.UnityImpl;
-using Wellezo.Poker.Features.Tables.UnityImpl;
 using Wellezo.Poker.Lobby;
-using Wellezo.Poker.Tables;
-using Wellezo.Poker.TUtility;
 using Wellezo.Poker.UI.Messaging;
 
 namespace Wellezo.Poker.UI.Screens

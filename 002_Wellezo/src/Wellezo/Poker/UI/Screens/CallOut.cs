@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using UnityEngine;
 using Wellezo.Casino.FeatureFramework;
-using Wellezo.Casino.Platform.SmartFox.Packets.Response.Winners;
 using Wellezo.Casino.Unity;
 using Wellezo.Casino.Utility;
 

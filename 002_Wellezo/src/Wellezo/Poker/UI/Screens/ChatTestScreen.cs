@@ -6,10 +6,6 @@
 using UnityEngine;
 using Wellezo.Casino.Unity.UI;
 using Wellezo.Casino.Unity.UI.Popups;
-using Com.Wellezo.Poker.Client.App.Chat.Unity;
-using Com.Wellezo.Poker.Client.App.Chat;
-using Com.Wellezo.Poker.Client.App;
-using Com.Wellezo.Service;
 
 namespace Wellezo.Poker.UI.Screens
 {

@@ -1,4 +1,3 @@
-using Wellezo.Casino.Unity.UI.Screens;
 using Wellezo.Casino.Unity.UI;
 
 namespace Wellezo.Poker.UI.Screens

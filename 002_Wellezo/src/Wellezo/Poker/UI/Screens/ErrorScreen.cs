@@ -1,6 +1,4 @@
 using Wellezo.Casino.Unity.UI;
-using Wellezo.Casino.Unity.UI.Screens;
-using Wellezo.Xcom.UI;
 
 namespace Wellezo.Poker.UI.Screens
 {

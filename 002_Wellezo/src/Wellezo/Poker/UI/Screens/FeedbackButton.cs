@@ -2,7 +2,6 @@ using Wellezo.Casino.Unity.UI.Popups;
 using Wellezo.Casino.Unity;
 using UnityEngine;
 using Wellezo.Poker.UI.Popups;
-using Wellezo.Poker.UI.Dialogs;
 
 namespace Wellezo.Poker.UI.Screens
 {

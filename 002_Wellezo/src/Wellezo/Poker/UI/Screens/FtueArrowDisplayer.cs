@@ -1,7 +1,5 @@
 using System.Collections.Generic;
 using Wellezo.Casino.Unity;
-using Wellezo.Casino.Unity.Animation;
-using Wellezo.Poker.Unity.InviteFriendsIncentive;
 using UnityEngine;
 
 namespace Wellezo.Poker.UI.Screens

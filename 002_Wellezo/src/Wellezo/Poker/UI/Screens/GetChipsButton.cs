@@ -3,16 +3,10 @@ using Wellezo.Casino.Unity;
 using Wellezo.Casino.Unity.Audio;
 using Wellezo.Casino.Unity.UI.Popups;
 using Wellezo.Poker.Features.DailyDrip;
-using Wellezo.Poker.Features.HoleCardFake;
 using Wellezo.Casino.Utility;
 using Wellezo.Poker.Auth;
-using Wellezo.Poker.Features.TexasHoldem;
-using Wellezo.Poker.PurchaseFlow;
-using Wellezo.Poker.Tracking;
 using Wellezo.Poker.UI.Popups;
-using Wellezo.Poker.WalletPurchase;
 using UnityEngine;
-using Wellezo.Poker.ChipGifts;
 using Wellezo.Poker.Features;
 
 namespace Wellezo.Poker.UI.Screens

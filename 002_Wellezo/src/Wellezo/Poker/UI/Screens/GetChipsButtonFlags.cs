@@ -2,11 +2,8 @@ using Wellezo.Casino.Unity;
 using Wellezo.Casino.Unity.UI.Popups;
 using Wellezo.Poker.Features.DailyDrip;
 using Wellezo.Casino.Utility;
-using Wellezo.Poker.PurchaseFlow;
-using Wellezo.Poker.Unity.PurchaseFlow;
 using Wellezo.Poker.UI.Popups;
 using UnityEngine;
-using Wellezo.Poker.ChipGifts;
 using Wellezo.Poker.Features;
 
 namespace Wellezo.Poker.UI.Screens

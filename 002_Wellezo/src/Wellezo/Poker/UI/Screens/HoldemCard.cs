@@ -1,4 +1,3 @@
-using Wellezo.Poker.Audio;
 using Wellezo.Casino.SmartLobby.UI;
 using Wellezo.Casino.SmartLobby;
 using Wellezo.Casino.Unity.UI.Popups;
@@ -6,12 +5,8 @@ using Wellezo.Casino.Unity;
 using Wellezo.Casino.Unity.UI;
 using UnityEngine;
 using Wellezo.Poker.Features.PlayNow.Unity;
-using Wellezo.Poker.Features.TexasHoldem;
 using Wellezo.Casino.Utility;
 using Wellezo.Casino.Unity.UI.ZLocalization;
-using Wellezo.Casino.Json;
-using Wellezo.Poker.Features.TexasHoldem.Data.Presets;
-using Wellezo.Poker.Game.Buyin.Unity.Popup;
 using Wellezo.Casino.Tracking;
 
 namespace Wellezo.Poker.UI.Screens

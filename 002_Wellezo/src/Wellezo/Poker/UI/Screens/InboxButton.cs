@@ -4,15 +4,10 @@ using Wellezo.Casino.Unity.Audio;
 using Wellezo.Casino.Unity.ObjectPool;
 using Wellezo.Casino.Unity.UI;
 using Wellezo.Casino.Unity.UI.Popups;
-using Wellezo.Poker.Achievements;
-using Wellezo.Poker.Definitions;
 using Wellezo.Poker.Localization;
 using Wellezo.Casino.Utility;
-using Wellezo.Poker.Webservice.Services;
 using Wellezo.Poker.Features.ChipGift;
 using UnityEngine;
-using Wellezo.Poker.PurchaseFlow;
-using Wellezo.Casino.Unity.UI.PopupActions;
 using Wellezo.Poker.Unity.ChipGifts;
 using Wellezo.Poker.Features;
 

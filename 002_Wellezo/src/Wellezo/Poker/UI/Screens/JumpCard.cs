@@ -1,7 +1,6 @@
 using Wellezo.Casino.SmartLobby.UI;
 using Wellezo.Casino.Unity.UI.Popups;
 using Wellezo.Casino.Unity;
-using Wellezo.Casino.Platform.General;
 using Wellezo.Casino.Platform.SmartFox;
 using Wellezo.Poker.Auth;
 using Wellezo.Poker.Unity.JumpPoker;

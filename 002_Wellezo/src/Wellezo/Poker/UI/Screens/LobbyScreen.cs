@@ -3,16 +3,7 @@ using Wellezo.Casino.Unity.UI;
 using Wellezo.Casino.Unity.UI.Popups;
 using UnityEngine;
 using Wellezo.Casino.Unity;
-using Wellezo.Poker.Screens.Transitions;
 using Wellezo.Poker.UI.Screens;
-using Wellezo.Poker.Unity.PartnerXPromo;
-using Wellezo.Poker.Unity.HiddenGame;
-using Wellezo.Poker.Features.Common;
-using Wellezo.Poker.Unity.Leveling;
-using Wellezo.Casino.BadAppDetection;
-using Wellezo.Poker.Unity.AppReviews;
-using Wellezo.Poker.Unity.Dailyspintimereminder;
-using Wellezo.Poker.Unity.InviteFriendsIncentive;
 
 namespace Wellezo.Poker.UI.Screens
 {

@@ -1,6 +1,5 @@
 using UnityEngine;
 using Wellezo.Casino.Unity.UI;
-using Wellezo.Poker.Unity.UI.Screens;
 
 namespace Wellezo.Poker.UI.Screens
 {

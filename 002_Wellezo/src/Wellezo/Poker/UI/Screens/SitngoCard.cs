@@ -1,10 +1,8 @@
-using Wellezo.Poker.Audio;
 using Wellezo.Casino.SmartLobby.UI;
 using Wellezo.Casino.Unity;
 using Wellezo.Casino.Unity.Audio;
 using Wellezo.Casino.Unity.UI.ZLocalization;
 using Wellezo.Poker.Features.SitNGo;
-using Wellezo.Poker.Unity.AppReviews;
 using UnityEngine;
 
 namespace Wellezo.Poker.UI.Screens

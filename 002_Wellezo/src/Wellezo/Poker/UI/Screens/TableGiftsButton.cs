@@ -1,21 +1,12 @@
 using Wellezo.Casino.Platform;
-using Wellezo.Poker.Achievements;
 using Wellezo.Poker.Auth;
-using Wellezo.Casino.Platform.Clients.InAppPurchase;
-using Wellezo.Casino.Json;
 using Wellezo.Casino.Tracking.ZTrack;
 using Wellezo.Casino.Tracking;
 using Wellezo.Casino.Unity;
 using Wellezo.Casino.Unity.UI.Popups;
 using Wellezo.Casino.Utility;
-using Wellezo.Poker.Game.Model;
-using Wellezo.Poker.PurchaseFlow;
-using Wellezo.Poker.Tracking;
 using Wellezo.Poker.UI.Popups;
 using UnityEngine;
-using Wellezo.Casino.Platform.Clients.InAppPurchase.Unity;
-using Wellezo.Poker.Tracking.ZTrack.ZTable;
-using Wellezo.Poker.Features.Gifting;
 
 namespace Wellezo.Poker.UI.Screens
 {

@@ -4,16 +4,8 @@ using Wellezo.Poker.Auth;
 using Wellezo.Casino.Unity;
 using Wellezo.Casino.Unity.Audio;
 using Wellezo.Casino.Unity.UI.Popups;
-using Wellezo.Casino.Unity.UI.Social.Friends;
-using Wellezo.Poker.Features.FB;
-using Wellezo.Poker.Features.TexasHoldem;
-using Wellezo.Poker.Game.Model;
-using Wellezo.Poker.Social.Friends;
-using Wellezo.Poker.Tracking;
 using Wellezo.Poker.UI.Popups;
 using UnityEngine;
-using Wellezo.Poker.Features.Frictionless.Auth;
-using Wellezo.Casino.SmartLobby.UI;
 
 namespace Wellezo.Poker.UI.Screens
 {

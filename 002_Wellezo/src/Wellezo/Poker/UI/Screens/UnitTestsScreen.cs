@@ -1,6 +1,5 @@
 using UnityEngine;
 using Wellezo.Casino.Unity.UI;
-using Commands;
 
 namespace Wellezo.Poker.UI.Screens
 {

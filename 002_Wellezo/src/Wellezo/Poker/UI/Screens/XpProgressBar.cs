@@ -3,7 +3,6 @@ using Wellezo.Casino.Unity.UI;
 using Wellezo.Poker.Localization;
 using Wellezo.Poker.UI.Screens;
 using UnityEngine;
-using Wellezo.Casino.Audio;
 using Wellezo.Poker.Auth;
 using Wellezo.Casino.Auth;
 

@@ -1,11 +1,8 @@
-using Com.Scurrilous.Circe;
 using UnityEngine;
 using Wellezo.Casino.Unity;
-using Wellezo.Casino.Unity.DataRenderer;
 using Wellezo.Casino.Unity.UI;
 using Wellezo.Core.Util;
 using Wellezo.Poker.Unity.FriendPresence;
-using Wellezo.Poker.Unity.FriendPresence.Model;
 
 namespace Wellezo.Poker.UI.SocialHub
 {

@@ -5,8 +5,6 @@ using Wellezo.Casino.Unity.UI.Popups;
 using Wellezo.Casino.Unity.UI;
 using Wellezo.Casino.Utility;
 using Wellezo.Casino.Auth;
-using Wellezo.Casino.Zlive;
-using Wellezo.Casino.Unity.Hud.Messages;
 using Wellezo.Poker.UI;
 using Wellezo.Poker.Unity.FriendPresence;
 

@@ -3,10 +3,8 @@ using Wellezo.Casino.Unity.UI;
 using Wellezo.Casino.Unity.UI.Popups;
 using Wellezo.Casino.Unity.DataBinding;
 using Wellezo.Casino.Utility;
-using Wellezo.Casino.Zlive;
 using Wellezo.Casino.FeatureFramework;
 using UnityEngine;
-using Commands;
 using Wellezo.Casino.PrivateChat;
 
 namespace Wellezo.Poker.UI.SocialHub

@@ -5,7 +5,6 @@ using Wellezo.Casino.Unity.UI.DynamicTable;
 using Wellezo.Casino.Unity.UI;
 using Wellezo.Casino.Unity.ObjectPool;
 using Wellezo.Casino.Utility;
-using Wellezo.Casino.Zup;
 using Wellezo.Poker.Unity.FriendPresence;
 
 namespace Wellezo.Poker.UI.SocialHub

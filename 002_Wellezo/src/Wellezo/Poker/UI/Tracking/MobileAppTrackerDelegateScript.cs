@@ -4,7 +4,6 @@ using Wellezo.Casino.Unity;
 using Wellezo.Casino.Unity.DataBinding;
 using Wellezo.Casino.Unity.UI;
 using Wellezo.Casino.Utility;
-using Prime31;
 
 //*Ztrack stuff
 namespace Wellezo.Poker.UI.Tracking

@@ -1,8 +1,6 @@
 using UnityEngine;
 using Wellezo.Casino.Unity;
-using Wellezo.Casino.Unity.Util;
 using Wellezo.Casino.Unity.UI;
-using Wellezo.Casino.Unity.Hud.Messages;
 using Wellezo.Poker.Unity;
 
 namespace Wellezo.Poker.Unity.Avatar

@@ -1,10 +1,8 @@
-using Commands;
 using UnityEngine;
 using Wellezo.Casino.FeatureFramework;
 using Wellezo.Casino.Unity;
 using Wellezo.Casino.Unity.UI;
 using Wellezo.Casino.Utility;
-using Wellezo.Casino.Zup;
 using Wellezo.Poker.Features.ChipGift;
 
 namespace Wellezo.Poker.Unity.ChipGifts

@@ -1,8 +1,4 @@
-using Commands;
-using Wellezo.Casino.Unity.CommandQueue;
 using System.Collections.Generic;
-using Wellezo.Casino.Unity.Hud.Messages;
-using Wellezo.Casino.Zup;
 using Wellezo.Casino.Utility;
 using Wellezo.Poker.Features.ChipGift;
 

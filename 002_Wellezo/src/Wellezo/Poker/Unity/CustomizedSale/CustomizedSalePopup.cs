@@ -2,12 +2,9 @@ using Wellezo.Casino.Payments;
 using Wellezo.Casino.FeatureFramework;
 using Wellezo.Casino.Unity;
 using Wellezo.Casino.Unity.UI.Popups;
-using Wellezo.Casino.Unity.Utility;
 using Wellezo.Casino.Unity.UI.DynamicTable;
 using Wellezo.Casino.Global;
 using Wellezo.Casino.Utility;
-using Unity.ZTools.Analytics;
-using Wellezo.Poker.Features.Analytics.Constants;
 using UnityEngine;
 
 namespace Wellezo.Poker.Unity.CustomizedSale {

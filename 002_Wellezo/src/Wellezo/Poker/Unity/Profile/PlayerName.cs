@@ -1,7 +1,6 @@
 using Wellezo.Casino.Network;
 using Wellezo.Casino.Unity;
 using Wellezo.Casino.Utility;
-using Wellezo.Framework.Tracking.Unity3D;
 using Wellezo.Poker.Unity;
 
 namespace Wellezo.Poker.Unity.Profile

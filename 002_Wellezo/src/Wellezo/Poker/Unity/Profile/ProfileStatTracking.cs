@@ -1,6 +1,5 @@
 using Wellezo.Casino.Unity;
 using Wellezo.Casino.Utility;
-using Wellezo.Framework.Tracking.Unity3D;
 using Wellezo.Poker.Unity;
 
 namespace Wellezo.Poker.Unity.Profile

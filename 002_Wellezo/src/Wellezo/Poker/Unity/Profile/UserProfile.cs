@@ -3,29 +3,17 @@ using System.Collections.Generic;
 using UnityEngine;
 
 using Wellezo.Casino.Auth;
-using Wellezo.Casino.Core.App;
-using Wellezo.Casino.Core.Service;
-using Wellezo.Casino.FacebookSupport;
 using Wellezo.Casino.FeatureFramework;
 using Wellezo.Casino.FriendManagement;
-using Wellezo.Casino.Hydra;
-using Wellezo.Casino.Hydra.DataTransfer.ObjectModel;
-using Wellezo.Casino.Messaging;
 using Wellezo.Casino.Network;
 using Wellezo.Casino.Platform;
 using Wellezo.Casino.Platform.DataStore;
 using Wellezo.Casino.Unity;
 using Wellezo.Casino.Unity.UI;
 using Wellezo.Casino.Unity.UI.Popups;
-using Wellezo.Casino.Unity.UI.ZAnimation;
 using Wellezo.Casino.Utility;
-using Wellezo.FacebookSupport;
-using Wellezo.Poker.Config;
-using Wellezo.Poker.Features.BuddyRequests;
-using Wellezo.Poker.Network;
 using Wellezo.Poker.Player;
 
-using ECP;
 
 namespace Wellezo.Poker.Unity.Profile
 {

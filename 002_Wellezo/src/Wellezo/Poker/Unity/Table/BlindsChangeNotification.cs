@@ -2,9 +2,7 @@ using UnityEngine;
 
 using Wellezo.Casino.Unity;
 using Wellezo.Casino.Unity.UI.Popups;
-using Wellezo.Casino.User;
 using Wellezo.Casino.Utility;
-using Wellezo.Framework.Tracking.Unity3D;
 
 namespace Wellezo.Poker.Unity.Table
 {

@@ -1,17 +1,8 @@
 using UnityEngine;
-using Wellezo.Casino.Messaging;
-using Wellezo.Casino.Messaging.Event;
 using Wellezo.Casino.Unity;
 using Wellezo.Casino.Unity.UI.Popups;
-using Wellezo.Casino.User;
 using Wellezo.Casino.Utility;
-using Wellezo.Framework.Tracking.Unity3D;
-using Wellezo.Poker.Features.PlayerProgression.Stakes.BuyIn;
-using Wellezo.Poker.Genomes.iOS.Messaging;
 using Wellezo.Poker.Table;
-using Wellezo.Poker.Unity.UI.Dialog;
-using Wellezo.Poker.Util;
-using Wellezo.Poker.Validators.Result;
 
 namespace Wellezo.Poker.Unity.Table
 {

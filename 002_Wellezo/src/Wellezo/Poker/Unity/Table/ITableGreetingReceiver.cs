@@ -1,4 +1,3 @@
-using Wellezo.Poker.Messaging;
 
 namespace Wellezo.Poker.Unity.Table
 {

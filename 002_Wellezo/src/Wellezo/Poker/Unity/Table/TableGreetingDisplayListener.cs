@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using Wellezo.Casino.Unity;
 using Wellezo.Casino.Utility;
-using Wellezo.Poker.Features.Loom;
 using UnityEngine;
 
 namespace Wellezo.Poker.Unity.Table

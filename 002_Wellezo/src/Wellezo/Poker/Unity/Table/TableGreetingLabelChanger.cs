@@ -1,5 +1,4 @@
 using Wellezo.Casino.Unity;
-using Wellezo.Poker.Features.Loom;
 
 namespace Wellezo.Poker.Unity.Table
 {

@@ -1,5 +1,4 @@
 using System.Reflection;
-using MiniJSON;
 using Wellezo.Casino.Platform.PacketParsing;
 
 namespace Wellezo.Casino.Platform.SmartFox.Handler

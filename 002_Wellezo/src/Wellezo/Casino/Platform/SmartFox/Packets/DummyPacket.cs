@@ -1,5 +1,4 @@
 using Wellezo.Casino.Platform.PacketParsing;
-using Wellezo.Casino.Platform.Utils;
 
 namespace Wellezo.Casino.Platform.SmartFox.Packets
 {

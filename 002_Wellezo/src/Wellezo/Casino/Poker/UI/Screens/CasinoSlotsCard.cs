@@ -5,7 +5,6 @@ using Wellezo.Casino.Unity;
 using Wellezo.Casino.Unity.Audio;
 using Wellezo.Casino.Unity.UI.Popups;
 using Wellezo.Casino.Unity.UI.ZLocalization;
-using Wellezo.Casino.WaitingAreaSlots;
 using UnityEngine;
 
 namespace Wellezo.Casino.Poker.UI.Screens

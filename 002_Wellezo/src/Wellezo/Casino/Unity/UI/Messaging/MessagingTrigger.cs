@@ -1,6 +1,5 @@
 using System.Linq;
 using UnityEngine;
-using SwrveUnity.Messaging;
 using Wellezo.Casino.Unity.Playmaker;
 using JsonUtility = Wellezo.Casino.Json.JsonUtility;
 

@@ -1,7 +1,6 @@
 using Wellezo.Casino.Utility;
 using Wellezo.Poker.UI.Messaging;
 using UnityEngine;
-using Wellezo.Casino.Unity.ResourceManaging;
 
 namespace Wellezo.Casino.Unity.UI.Popups
 {

@@ -1,7 +1,5 @@
 using Wellezo.Casino.FeatureFramework;
-using Wellezo.Poker.Features.Lobby;
 using Wellezo.Poker.Features.TableList;
-using Wellezo.Poker.Features.Trophies;
 
 namespace Wellezo.Poker.Features.PlayNow.Unity
 {

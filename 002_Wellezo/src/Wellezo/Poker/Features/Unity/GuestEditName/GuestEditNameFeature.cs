@@ -1,5 +1,4 @@
 using Wellezo.Casino.FeatureFramework;
-using Wellezo.Casino.LobbyManagement;
 
 namespace Wellezo.Poker.Features.Unity.GuestEditName {
     [CasinoFeature("GuestEditName")]

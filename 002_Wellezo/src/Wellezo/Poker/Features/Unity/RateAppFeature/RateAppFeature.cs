@@ -1,10 +1,6 @@
 using Wellezo.Casino.FeatureFramework;
 using Wellezo.Casino.Unity;
-using Wellezo.Facebook;
-using Wellezo.Facebook.FB;
 using Wellezo.Poker;
-using Wellezo.Viking;
-using Wellezo.Viking.ObjectModel;
 
 namespace Wellezo.Poker.Features.Unity.RateAppFeature
 {

@@ -7,7 +7,6 @@ using UnityEngine;
 using Wellezo.Casino.Network;
 using Wellezo.Casino.Utility;
 using Wellezo.Casino.FeatureFramework;
-using Wellezo.Casino.SlotsMachines;
 
 namespace Wellezo.Poker.Slots.Common.MachineInfoFeature
 {

@@ -1,5 +1,4 @@
 using UnityEngine;
-using Wellezo.Casino.Common;
 using Wellezo.Casino.Unity;
 
 namespace Wellezo.Poker.Slots.Common.UI

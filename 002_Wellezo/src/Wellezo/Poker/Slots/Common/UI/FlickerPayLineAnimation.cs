@@ -2,7 +2,6 @@
  * A LineRendererPayLineAnimation with settings for flicker count, on and off durations, end hold
  * time and alpha. It overrides Start, PlayOnce, PlayLoop and Stop.
  */
-using Wellezo.Casino.Core.Util;
 
 namespace Wellezo.Poker.Slots.Common.UI
 {

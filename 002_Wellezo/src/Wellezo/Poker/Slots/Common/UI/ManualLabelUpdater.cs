@@ -2,9 +2,6 @@
  * A SlotsBehavior that holds one NGUI label and offers two setters. One writes text as given, and
  * the other first resolves localization keys written in double square brackets.
  */
-using Wellezo.Casino.Unity.MacroSystem;
-using Wellezo.Casino.Unity.Util;
-using Wellezo.Poker.Slots.Common.ScriptableComponents.Wallet;
 
 namespace Wellezo.Poker.Slots.Common.UI
 {

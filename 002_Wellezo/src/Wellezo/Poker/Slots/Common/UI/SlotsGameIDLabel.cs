@@ -1,4 +1,3 @@
-using Wellezo.Casino.Unity.UI.PlayMaker;
 using UnityEngine;
 
 namespace Wellezo.Poker.Slots.Common.UI

@@ -1,10 +1,8 @@
 using System.Collections.Generic;
-using Wellezo.Casino.Zlive;
 using Wellezo.Casino.Unity;
 using Wellezo.Casino.Unity.UI;
 using Wellezo.Casino.Unity.UI.Popups;
 using Wellezo.Casino.UI.StatTracking;
-using Com.Scurrilous.Circe;
 
 namespace Wellezo.Poker.UI.Tracking.DataSource
 {

@@ -1,8 +1,6 @@
 using UnityEngine;
 using Wellezo.Casino.Auth;
-using Wellezo.Casino.Platform.Content;
 using Wellezo.Casino.Unity;
-using Wellezo.Casino.Zrtp;
 using Wellezo.Poker.Unity.Profile;
 
 namespace Wellezo.Poker.Unity.Table.PlayerChiclet

@@ -2,9 +2,7 @@ using UnityEngine;
 using Wellezo.Casino.FeatureFramework;
 using Wellezo.Casino.Unity;
 using Wellezo.Casino.Utility;
-using Wellezo.Poker.Config;
 using Wellezo.Poker.Features.Leagues;
-using Wellezo.Poker.Leagues;
 using Wellezo.Poker.Player;
 namespace Wellezo.Poker.Unity.Table.PlayerChiclet
 {

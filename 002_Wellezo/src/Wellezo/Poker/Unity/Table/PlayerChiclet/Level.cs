@@ -1,6 +1,5 @@
 using UnityEngine;
 using Wellezo.Casino.Unity;
-using Wellezo.Casino.Unity.UI.AvatarLevel.ToGen;
 
 namespace Wellezo.Poker.Unity.Table.PlayerChiclet
 {

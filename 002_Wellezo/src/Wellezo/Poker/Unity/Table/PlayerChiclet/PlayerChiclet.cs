@@ -4,7 +4,6 @@ using Wellezo.Casino.FeatureFramework;
 using Wellezo.Casino.Unity;
 using Wellezo.Casino.Unity.UI;
 using Wellezo.Casino.Utility;
-using Wellezo.Poker.Features.Tournaments;
 using Wellezo.Poker.Table;
 using Wellezo.Poker.UI.Screens;
 

@@ -1,9 +1,7 @@
 using System.Collections.Generic;
 using UnityEngine;
-using Wellezo.Casino.Messaging;
 using Wellezo.Casino.Unity;
 using Wellezo.Casino.Utility;
-using Wellezo.Poker.UI.Animation;
 
 namespace Wellezo.Poker.Unity.Table.PlayerChiclet
 {

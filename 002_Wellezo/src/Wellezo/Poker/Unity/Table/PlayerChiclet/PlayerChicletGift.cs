@@ -6,7 +6,6 @@ using Wellezo.Poker.Features.TableGifts;
 using Wellezo.Poker.Player;
 using Wellezo.Poker.UI.Screens;
 using Wellezo.Poker.Gifts;
-using Wellezo.Poker.Validators.Result;
 
 namespace Wellezo.Poker.Unity.Table.PlayerChiclet
 {

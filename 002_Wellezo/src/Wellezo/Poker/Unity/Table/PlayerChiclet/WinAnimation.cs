@@ -1,7 +1,5 @@
 using Wellezo.Casino.Unity;
 using Wellezo.Casino.Unity.UI.Popups;
-using Wellezo.Framework.Distribution.Configuration;
-using Wellezo.Poker.Analytics;
 using UnityEngine;
 
 namespace Wellezo.Poker.Unity.Table.PlayerChiclet

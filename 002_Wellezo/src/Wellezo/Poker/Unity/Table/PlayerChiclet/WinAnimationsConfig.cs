@@ -1,5 +1,4 @@
 using System;
-using Wellezo.Poker.HandStrengthMeter.BestHandCalculator;
 
 namespace Wellezo.Poker.Unity.Table.PlayerChiclet
 {

@@ -1,4 +1,3 @@
-using Wellezo.Casino.Platform.Parsing.Json;
 using Wellezo.Casino.Platform.PacketParsing;
 
 namespace Wellezo.Casino.Platform.SmartFox.Packets.Response

@@ -3,8 +3,6 @@ using System.Collections.Generic;
 using System.Xml.XPath;
 using Wellezo.Casino.Platform.PacketParsing;
 using Wellezo.Casino.Platform.SmartFox;
-using Wellezo.Casino.Platform.PacketParsing.ExplicitConversions;
-using Wellezo.XmlRpcLib;
 
 namespace Wellezo.Casino.Platform.SmartFox.Packets.Response
 {

@@ -2,8 +2,6 @@ using System;
 using System.Xml.XPath;
 using Wellezo.Casino.Platform.PacketParsing;
 using Wellezo.Casino.Platform.SmartFox;
-using Wellezo.Casino.Platform.PacketParsing.ExplicitConversions;
-using Wellezo.XmlRpcLib;
 
 namespace Wellezo.Casino.Platform.SmartFox.Packets.Response
 {

@@ -1,5 +1,4 @@
 using Wellezo.Casino.Platform.PacketParsing;
-using Wellezo.Casino.Platform.Profiling;
 
 namespace Wellezo.Casino.Platform.SmartFox.Packets.Response
 {

@@ -1,9 +1,6 @@
 using System.Collections.Generic;
 using Wellezo.Casino.Platform.PacketParsing;
 using Wellezo.Casino.Platform.SmartFox;
-using Wellezo.Casino.Platform.PacketParsing.ExplicitConversions;
-using Wellezo.XmlRpcLib;
-using Wellezo.Casino.Platform.PacketParsing.ExplicitConversions.Card;
 
 namespace Wellezo.Casino.Platform.SmartFox.Packets.Response
 {

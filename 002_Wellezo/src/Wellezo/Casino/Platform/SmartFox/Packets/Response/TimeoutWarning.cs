@@ -1,8 +1,6 @@
 using System.Xml.XPath;
 using Wellezo.Casino.Platform.PacketParsing;
-using Wellezo.Casino.Platform.PacketParsing.ExplicitConversions;
 using Wellezo.Casino.Platform.SmartFox;
-using Wellezo.XmlRpcLib;
 
 namespace Wellezo.Casino.Platform.SmartFox.Packets.Response
 {

@@ -6,10 +6,7 @@
  */
 using System.Collections.Generic;
 using System.Runtime.Remoting.Messaging;
-using SmartFox2X.Entities.Data;
-using SmartFox2X.Requests;
 using Wellezo.Casino.Platform.SmartFox;
-using Wellezo.Casino.Platform.SmartFox.Event;
 using Wellezo.Casino.Platform.SmartFox.Packets;
 using Wellezo.Casino.Platform.SmartFox.Packets.Request;
 using Wellezo.Casino.Platform.SmartFox.Packets.Response;

@@ -4,19 +4,8 @@
  * of CasinoRoom objects.
  */
 using System.Collections.Generic;
-using Wellezo.BuildingBlocks;
-using Wellezo.Casino.Core.Util;
 using Wellezo.Casino.Platform;
-using Wellezo.Casino.Platform.Model;
-using Wellezo.Casino.Platform.Smartfox;
-using Wellezo.Casino.Platform.Smartfox.Packets;
-using Wellezo.Casino.Platform.Smartfox.Packets.Request.Builder;
-using Wellezo.Casino.Platform.Smartfox.Packets.Response;
-using Wellezo.Casino.Platform.Smartfox.Packets.Response.Builder;
 using Wellezo.Poker.Slots.Common.Smartfox.Packets.Response;
-using Wellezo.Poker.Slots.Common.Smartfox.Packets.Response.Builder;
-using Wellezo.Poker.Slots.Common.WMS;
-using Wellezo.Poker.Slots.Common.WMS.Model;
 
 namespace Wellezo.Poker.Slots.Common.Smartfox.State
 {

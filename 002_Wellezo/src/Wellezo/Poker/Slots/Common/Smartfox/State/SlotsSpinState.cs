@@ -2,10 +2,7 @@
  * Declares a slots state that derives from SlotsState and is built with its owning state machine.
  * It holds a private name constant and a private method that receives a SlotsSpin object.
  */
-using Wellezo.Casino.Platform.Smartfox.Packets;
-using Wellezo.Casino.Platform.Smartfox.Packets.Response;
 using Wellezo.Poker.Slots.Common.Smartfox.Packets.Response;
-using Wellezo.Poker.Slots.Common.WMS.Model;
 
 namespace Wellezo.Poker.Slots.Common.Smartfox.State
 {

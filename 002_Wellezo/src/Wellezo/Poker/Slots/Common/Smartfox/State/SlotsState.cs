@@ -7,22 +7,12 @@
  * states, passes its SlotsStateMachine through this constructor.
  */
 using System.Collections.Generic;
-using Wellezo.Casino.Core.Util;
 using Wellezo.Casino.Platform;
-using Wellezo.Casino.Platform.Model;
-using Wellezo.Casino.Platform.Smartfox;
-using Wellezo.Casino.Platform.Smartfox.Packets;
-using Wellezo.Casino.Platform.Smartfox.Packets.Response;
 using Wellezo.Casino.StateMachine;
 using Wellezo.Casino.Unity.Audio;
-using Wellezo.Poker.Slots.Common.Asset;
 using Wellezo.Poker.Slots.Common.Model;
-using Wellezo.Poker.Slots.Common.Scripting;
 using Wellezo.Poker.Slots.Common.Smartfox;
 using Wellezo.Poker.Slots.Common.Smartfox.Packets.Response;
-using Wellezo.Poker.Slots.Common.UI.Popup;
-using Wellezo.Poker.Slots.Common.WMS.Model;
-using Wellezo.Dravalin.LocalStorage;
 
 namespace Wellezo.Poker.Slots.Common.Smartfox.State
 {

@@ -4,19 +4,13 @@
  * scripts.
  */
 using UnityEngine;
-using Wellezo.Casino.Core.Util;
 using Wellezo.Casino.Platform;
-using Wellezo.Casino.Platform.Smartfox;
 using Wellezo.Casino.Unity;
 using Wellezo.Casino.Unity.Audio;
 using Wellezo.Poker.Slots.Common.Model;
-using Wellezo.Poker.Slots.Common.ScriptableComponents.AppState;
 using Wellezo.Poker.Slots.Common.Smartfox;
 using Wellezo.Poker.Slots.Common.Smartfox.Packets.Request;
 using Wellezo.Poker.Slots.Common.Smartfox.State;
-using Wellezo.Poker.Slots.Common.UI.Popup;
-using Wellezo.Dravalin.LocalStorage;
-using Wellezo.Dravalin.Services.Session;
 
 namespace Wellezo.Poker.Slots.Common.UI.Listeners
 {

@@ -3,7 +3,6 @@
  * that receives the old and new amounts, and defines OnDestroy.
  */
 using UnityEngine;
-using Wellezo.Poker.Slots.Common.ScriptableComponents.Wallet;
 using Wellezo.Poker.Slots.Common.Smartfox;
 
 namespace Wellezo.Poker.Slots.Common.UI.Listeners

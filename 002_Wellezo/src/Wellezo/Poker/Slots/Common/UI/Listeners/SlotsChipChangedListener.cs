@@ -2,9 +2,7 @@
  * A SlotsLabelIncrementer for the player's balance label. It overrides Start and defines
  * OnDestroy, which Unity calls when the object is destroyed.
  */
-using Wellezo.Casino.Core.Util;
 using Wellezo.Casino.Unity.Audio;
-using Wellezo.Poker.Slots.Common.ScriptableComponents.Wallet;
 using Wellezo.Poker.Slots.Common.Smartfox;
 
 namespace Wellezo.Poker.Slots.Common.UI.Listeners

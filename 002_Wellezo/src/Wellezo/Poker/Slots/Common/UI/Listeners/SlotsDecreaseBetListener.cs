@@ -2,7 +2,6 @@
  * A SlotsBehavior for a decrease-bet control. It exposes one public method that takes no
  * arguments, so a button can call it.
  */
-using Wellezo.Poker.Slots.Common.ScriptableComponents.Wallet;
 
 namespace Wellezo.Poker.Slots.Common.UI.Listeners
 {

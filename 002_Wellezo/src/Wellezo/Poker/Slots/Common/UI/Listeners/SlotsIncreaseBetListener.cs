@@ -4,7 +4,6 @@
  */
 using UnityEngine;
 using Wellezo.Casino.Unity.Audio;
-using Wellezo.Poker.Slots.Common.ScriptableComponents.Wallet;
 
 namespace Wellezo.Poker.Slots.Common.UI.Listeners
 {

@@ -4,11 +4,8 @@
  * label and apply a payout. A constant holds the name of its log channel.
  */
 using UnityEngine;
-using Wellezo.BuildingBlocks;
 using Wellezo.Casino.Unity.Audio;
-using Wellezo.Poker.Slots.Common.ScriptableComponents.Wallet;
 using Wellezo.Poker.Slots.Common.Smartfox;
-using Wellezo.Poker.Slots.Common.WMS.Model;
 
 namespace Wellezo.Poker.Slots.Common.UI.Listeners
 {

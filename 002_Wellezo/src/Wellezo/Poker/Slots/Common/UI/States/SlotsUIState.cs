@@ -2,7 +2,6 @@ using System.Collections.Generic;
 
 using UnityEngine;
 
-using Wellezo.Casino.Core.ServiceLocator;
 using Wellezo.Casino.StateMachine;
 using Wellezo.Casino.Unity.UI.Popups;
 

@@ -1,12 +1,10 @@
 using UnityEngine;
 
-using Wellezo.Casino.Core.ServiceLocator;
 using Wellezo.Casino.StateMachine;
 using Wellezo.Casino.Unity;
 using Wellezo.Casino.Unity.UI;
 using Wellezo.Casino.Unity.UI.Popups;
 using Wellezo.Core.Util;
-using Wellezo.Poker.Login;
 using Wellezo.Poker.Slots.Common.Model;
 
 

@@ -3,9 +3,7 @@
  * whether it is locked from the "lock" key.
  */
 using SmartFox2X.Entities.Data;
-using Wellezo.Casino.Core.Animation;
 using Wellezo.Casino.Platform.SmartFox;
-using Wellezo.Casino.Utility.Cs.Diagnostics;
 
 namespace Wellezo.Poker.Slots.Common.Smartfox.Packets.Response
 {

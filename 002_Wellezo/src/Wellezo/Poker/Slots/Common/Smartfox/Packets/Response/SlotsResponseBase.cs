@@ -3,11 +3,8 @@
  * base. isError is nullable, so a packet on which it was never set reports null rather than false.
  * errorCode and errorMessage default to 0 and null.
  */
-using SmartFox2X.Entities.Data;
-using SmartFox2X.Requests;
 using Wellezo.Casino.Platform.SmartFox;
 using Wellezo.Casino.Platform.SmartFox.Packets.Response;
-using Wellezo.Casino.Utility.Cs.Diagnostics;
 
 namespace Wellezo.Poker.Slots.Common.Smartfox.Packets.Response
 {

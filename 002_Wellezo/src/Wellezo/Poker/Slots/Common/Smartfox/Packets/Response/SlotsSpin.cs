@@ -7,14 +7,8 @@
  * filled.
  */
 using System.Collections.Generic;
-using Bumbershoot.Utility;
-using SmartFox2X.Entities.Data;
-using SmartFox2X.Requests;
-using Wellezo.Casino.Core.Animation;
 using Wellezo.Casino.Platform.SmartFox;
 using Wellezo.Casino.Platform.SmartFox.Packets.Response;
-using Wellezo.Casino.Utility.Cs.Diagnostics;
-using Wellezo.WSAExtensions;
 
 namespace Wellezo.Poker.Slots.Common.Smartfox.Packets.Response
 {

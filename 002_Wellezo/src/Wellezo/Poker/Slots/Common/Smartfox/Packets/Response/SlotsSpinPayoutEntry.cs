@@ -6,7 +6,6 @@
  * null when the server omits them.
  */
 using Wellezo.Casino.Platform.SmartFox;
-using Wellezo.Casino.Utility.Cs.Diagnostics;
 using System.Collections.Generic;
 
 namespace Wellezo.Poker.Slots.Common.Smartfox.Packets.Response
