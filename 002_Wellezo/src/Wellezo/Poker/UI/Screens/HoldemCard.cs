@@ -6,7 +6,6 @@ using Wellezo.Casino.Unity.UI;
 using UnityEngine;
 using Wellezo.Poker.Features.PlayNow.Unity;
 using Wellezo.Casino.Utility;
-using Wellezo.Casino.Unity.UI.ZLocalization;
 using Wellezo.Casino.Tracking;
 
 namespace Wellezo.Poker.UI.Screens

@@ -1,7 +1,6 @@
 using Wellezo.Casino.SmartLobby.UI;
 using Wellezo.Casino.Unity;
 using Wellezo.Casino.Unity.Audio;
-using Wellezo.Casino.Unity.UI.ZLocalization;
 using Wellezo.Poker.Features.SitNGo;
 using UnityEngine;
 
