@@ -5,7 +5,7 @@ using Wellezo.Casino.Bucks.ModelObjects;
 using Wellezo.Casino.Config;
 using Wellezo.Poker.Features.Analytics.Constants;
 using Wellezo.Casino.FeatureFramework;
-using Wellezo.Casino.Global;
+using Wellezo.Casino;
 using Wellezo.Casino.Unity;
 using Wellezo.Casino.Unity.UI.Popups;
 using Wellezo.Casino.Unity.Utility;
@@ -49,7 +49,7 @@ namespace Wellezo.Poker.Unity.FriendPresence
 
 		private void OnFriendPresenceFeatureLoaded(Feature genericFeature, string name, bool successful)
 		{
-			CasinoApp.Instance.FeatureRegistry.GetFeatureSafe<PrivateChatFeature>(
+			CasinoApp.Instance.features.GetFeatureSafe<PrivateChatFeature>(
 				TablePrivateChatGetLoadCallback, PrivateChatFeature.PrivateChatShouldLoadDelegates);
 		}
 
@@ -57,7 +57,7 @@ namespace Wellezo.Poker.Unity.FriendPresence
 		{
 			if(CasinoApp.Instance != null)
 			{
-				var friendPresence = CasinoApp.Instance.FeatureRegistry.GetFeature<FriendPresenceFeature>();
+				var friendPresence = CasinoApp.Instance.features.GetFeature<FriendPresenceFeature>();
 				if(friendPresence != null)
 				{
 					friendPresence.BuddyCameOnline -= OnZoomMessage;
@@ -125,7 +125,7 @@ namespace Wellezo.Poker.Unity.FriendPresence
 		{
 			double liveJoinTime = LocalStorage.instance.GetDouble (LastAnyBannerTimeKey);
 			
-			var liveBannerPeriod = CasinoApp.Instance.FeatureRegistry.GetConfigLeverValue (GloablBannerTimeLeverKey, 
+			var liveBannerPeriod = CasinoApp.Instance.features.GetConfigLeverValue (GloablBannerTimeLeverKey, 
 			                                                                               DefaultGlobalBannerTime);
 			
 			double currentTime = Wellezo.Casino.Utility.TimeManager.Instance.ServerClientCurrentTime ();
@@ -135,7 +135,7 @@ namespace Wellezo.Poker.Unity.FriendPresence
 				return;
 			}
 			
-			var bannerPeriod = (double)CasinoApp.Instance.FeatureRegistry.GetConfigLeverValue (BannerTimeLeverKey, 
+			var bannerPeriod = (double)CasinoApp.Instance.features.GetConfigLeverValue (BannerTimeLeverKey, 
 			                                                                                   DefaultBannerTime);
 			
 			if (this.zoomFriendData != null) 
@@ -311,7 +311,7 @@ namespace Wellezo.Poker.Unity.FriendPresence
 		private void OnSpectatingBannerTap(OneImageBanner banner)
 		{
 			this.DisplayLiveJoinBanner();
-			TableManager activeTable = CasinoApp.Instance.FeatureRegistry.GetFeature<TableManager>();
+			TableManager activeTable = CasinoApp.Instance.features.GetFeature<TableManager>();
 
 			Dictionary<string,string> trackingData = new Dictionary<string, string>();
 			trackingData.Add("buddy_action", ZoomDataTransferObject.Action.PLAYER_SPECTATING.ToString());
@@ -351,7 +351,7 @@ namespace Wellezo.Poker.Unity.FriendPresence
 			var trackingData = new Dictionary<string, string>();
 
 			this.HandleBannerClose();
-			TableManager activeTable = CasinoApp.Instance.FeatureRegistry.GetFeature<TableManager>();
+			TableManager activeTable = CasinoApp.Instance.features.GetFeature<TableManager>();
 		
 			trackingData.Add(Analytics.Key.VALUE, Analytics.Phylum.Table.ToString().ToLower());
 			

@@ -9,6 +9,7 @@ using Wellezo.Poker.Features.Leagues;
 using Wellezo.Poker.Unity.Leagues.EndOfSeason;
 using Wellezo.Poker.Unity.Leagues.Ftue;
 using LocalizationManager = Wellezo.Casino.Localization.LocalizationService;
+using Wellezo.Casino;
 
 namespace Wellezo.Poker.Unity.Leagues
 {
@@ -39,7 +40,7 @@ namespace Wellezo.Poker.Unity.Leagues
 
     public override void Start()
     {
-      FeatureManager.Instance.AddInitializationListener(LeaguesFeature.PrefabName, LeaguesFeatureInitialized);
+      CasinoApp.Instance.features.Request(LeaguesFeature.PrefabName, LeaguesFeatureInitialized);
 
       DataMonitor.Instance.OpenView(LeaguesFeature.PrefabName);
     }
@@ -48,7 +49,7 @@ namespace Wellezo.Poker.Unity.Leagues
     {
       base.OnDestroy();
 
-      FeatureManager.Instance.RemoveInitializationListener(LeaguesFeature.PrefabName, LeaguesFeatureInitialized);
+      CasinoApp.Instance.features.RemoveInitializationHandlerForFeature(LeaguesFeature.PrefabName, LeaguesFeatureInitialized);
 
       DataMonitor.Instance.CloseView(LeaguesFeature.PrefabName);
     }
@@ -72,7 +73,7 @@ namespace Wellezo.Poker.Unity.Leagues
 
     private void LeaguesFeatureInitialized(Feature genericFeature, string name, bool successful)
     {
-      FeatureManager.Instance.RemoveInitializationListener(LeaguesFeature.PrefabName, LeaguesFeatureInitialized);
+      CasinoApp.Instance.features.RemoveInitializationHandlerForFeature(LeaguesFeature.PrefabName, LeaguesFeatureInitialized);
 
       LeaguesFeature leaguesFeature = genericFeature as LeaguesFeature;
 
@@ -129,7 +130,7 @@ namespace Wellezo.Poker.Unity.Leagues
 
     private void OnBucketLeaderboardChanged()
     {
-      LeaguesFeature leaguesFeature = FeatureManager.Instance.GetFeatureByName(LeaguesFeature.PrefabName) as LeaguesFeature;
+      LeaguesFeature leaguesFeature = CasinoApp.Instance.features.GetFeature(LeaguesFeature.PrefabName) as LeaguesFeature;
 
       if (leaguesFeature != null)
       {

@@ -6,6 +6,7 @@ using Wellezo.Casino.Slots.LocalPush;
 using Wellezo.Casino.Unity;
 using Wellezo.Poker.Features.Leagues;
 using LocalizationManager = Wellezo.Casino.Localization.LocalizationService;
+using Wellezo.Casino;
 
 namespace Wellezo.Poker.Unity.Leagues
 {
@@ -13,19 +14,19 @@ namespace Wellezo.Poker.Unity.Leagues
   {
     private void Start()
     {
-      FeatureManager.Instance.AddInitializationListener(LeaguesFeature.PrefabName, LeaguesFeatureInitialized);
+      CasinoApp.Instance.features.Request(LeaguesFeature.PrefabName, LeaguesFeatureInitialized);
     }
 
     private void OnDestroy()
     {
-      FeatureManager.Instance.RemoveInitializationListener(LeaguesFeature.PrefabName, LeaguesFeatureInitialized);
+      CasinoApp.Instance.features.RemoveInitializationHandlerForFeature(LeaguesFeature.PrefabName, LeaguesFeatureInitialized);
     }
 
     private void LeaguesFeatureInitialized(Feature genericFeature, string name, bool successful)
     {
-      FeatureManager.Instance.RemoveInitializationListener(LeaguesFeature.PrefabName, LeaguesFeatureInitialized);
+      CasinoApp.Instance.features.RemoveInitializationHandlerForFeature(LeaguesFeature.PrefabName, LeaguesFeatureInitialized);
 
-      LeaguesFeature leaguesFeature = FeatureManager.Instance.GetFeatureByName(LeaguesFeature.PrefabName) as LeaguesFeature;
+      LeaguesFeature leaguesFeature = CasinoApp.Instance.features.GetFeature(LeaguesFeature.PrefabName) as LeaguesFeature;
 
       if (null != leaguesFeature)
       {
@@ -38,7 +39,7 @@ namespace Wellezo.Poker.Unity.Leagues
       CancelLocalNotificationPacket cancelLocalNotification = new CancelLocalNotificationPacket(LeaguesNotificationData.NotificationName);
       SmartfoxClient.Instance.SendPacket(cancelLocalNotification);
 
-      LeaguesFeature leaguesFeature = FeatureManager.Instance.GetFeatureByName(LeaguesFeature.PrefabName) as LeaguesFeature;
+      LeaguesFeature leaguesFeature = CasinoApp.Instance.features.GetFeature(LeaguesFeature.PrefabName) as LeaguesFeature;
 
       if (null != leaguesFeature)
       {
@@ -69,7 +70,7 @@ namespace Wellezo.Poker.Unity.Leagues
 
     private void ScheduleEndOfIntervalLocalNotification()
     {
-      LeaguesFeature leaguesFeature = FeatureManager.Instance.GetFeatureByName(LeaguesFeature.PrefabName) as LeaguesFeature;
+      LeaguesFeature leaguesFeature = CasinoApp.Instance.features.GetFeature(LeaguesFeature.PrefabName) as LeaguesFeature;
       IBucket bucket = leaguesFeature.GetBucketLeaderboard();
       int currentRank = bucket.UserInfo.Rank + 1;
       string promoteDemoteKey = string.Empty;
@@ -105,7 +106,7 @@ namespace Wellezo.Poker.Unity.Leagues
 
     private void ScheduleMidWeekLocalNotification()
     {
-      LeaguesFeature leaguesFeature = FeatureManager.Instance.GetFeatureByName(LeaguesFeature.PrefabName) as LeaguesFeature;
+      LeaguesFeature leaguesFeature = CasinoApp.Instance.features.GetFeature(LeaguesFeature.PrefabName) as LeaguesFeature;
       IBucket bucket = leaguesFeature.GetBucketLeaderboard();
       int currentRank = bucket.UserInfo.Rank + 1;
       string promoteDemoteKey = string.Empty;
@@ -151,7 +152,7 @@ namespace Wellezo.Poker.Unity.Leagues
 
     private void ScheduleEndOfSeasonLocalNotification()
     {
-      LeaguesFeature leaguesFeature = FeatureManager.Instance.GetFeatureByName(LeaguesFeature.PrefabName) as LeaguesFeature;
+      LeaguesFeature leaguesFeature = CasinoApp.Instance.features.GetFeature(LeaguesFeature.PrefabName) as LeaguesFeature;
       IBucket bucket = leaguesFeature.GetBucketLeaderboard();
       int currentRank = bucket.UserInfo.Rank + 1;
       string promoteDemoteKey = string.Empty;

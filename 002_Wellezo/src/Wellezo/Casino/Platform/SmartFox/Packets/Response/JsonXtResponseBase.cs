@@ -4,6 +4,9 @@ namespace Wellezo.Casino.Platform.SmartFox.Packets.Response
 {
     public abstract class JsonXtResponseBase : JsonResponseBase
     {
-        
+        public override string actionKey
+        {
+            get { return "xt"; }
+        }
     }
 }

@@ -8,6 +8,16 @@ namespace Wellezo.Casino.Platform.SmartFox.Packets.Response
 	{
 		public const string Command = "pubMsg";
 
+		public override string commandKey
+		{
+			get { return Command; }
+		}
+
+		public override string actionKey
+		{
+			get { return "sys"; }
+		}
+
 		[XPath("/msg/body/user/@id")]
 		public string userId;
 

@@ -7,6 +7,11 @@ namespace Wellezo.Casino.Platform.SmartFox.Packets.Response
 	public class RaiseOption : StringXtResponseBase, ISmartFoxStringResponsePacket
 	{
 		public const string Command = "raiseOption";
+
+		public override string commandKey
+		{
+			get { return Command; }
+		}
 		
 		[SPath(4)]
 		public long callAmount;

@@ -7,6 +7,11 @@ namespace Wellezo.Casino.Platform.SmartFox.Packets.Response
 	public class RakeDisabled :  StringXtResponseBase, ISmartFoxStringResponsePacket
 	{
 		public const string Command = "rakeDisabled";
+
+		public override string commandKey
+		{
+			get { return Command; }
+		}
 		
 		[SPath(4)]
 		private SmartFoxDataObject data;

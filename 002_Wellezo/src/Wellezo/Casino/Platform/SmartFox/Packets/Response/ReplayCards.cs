@@ -7,6 +7,11 @@ namespace Wellezo.Casino.Platform.SmartFox.Packets.Response
 	public class ReplayCards : StringXtResponseBase, ISmartFoxStringResponsePacket
 	{
 		public const string Command = "replayCards";
+
+		public override string commandKey
+		{
+			get { return Command; }
+		}
 		
 		private const int FlopIndex = 4;
 		private const int StreetIndex = 10;

@@ -8,6 +8,11 @@ namespace Wellezo.Casino.Platform.SmartFox.Packets.Response
 	public class ReplayHoles : StringXtResponseBase, ISmartFoxStringResponsePacket
 	{
 		public const string Command = "replayHoles";
+
+		public override string commandKey
+		{
+			get { return Command; }
+		}
 		
 		private const int SeatIndex = 4;
 		private const int CardStartIndex = 5;

@@ -8,6 +8,11 @@ namespace Wellezo.Casino.Platform.SmartFox.Packets.Response
 	public class ReplayPlayers : StringXtResponseBase, ISmartFoxStringResponsePacket
 	{
 		public const string Command = "replayPlayers";
+
+		public override string commandKey
+		{
+			get { return Command; }
+		}
 		private const int DataStartIndex = 4;
 		private List<int> seatIndeces;
 	}

@@ -8,6 +8,11 @@ namespace Wellezo.Casino.Platform.SmartFox.Packets.Response
 	public class ReplayPots : StringXtResponseBase, ISmartFoxStringResponsePacket
 	{
 		public const string Command = "replayPots";
+
+		public override string commandKey
+		{
+			get { return Command; }
+		}
 		private const int DataStartIndex = 4;
 		List<long> potAmounts;
 	}

@@ -9,6 +9,16 @@ namespace Wellezo.Casino.Platform.SmartFox.Packets.Response
 	{
 		public const string Command = "rVarsUpdate";
 
+		public override string commandKey
+		{
+			get { return Command; }
+		}
+
+		public override string actionKey
+		{
+			get { return "sys"; }
+		}
+
 		[XPath("/msg/body/@r")]
 		public int room;
 

@@ -10,6 +10,11 @@ namespace Wellezo.Casino.Platform.SmartFox.Packets.Response
 	public class ShootoutConfig : StringXtResponseBase, ISmartFoxStringResponsePacket
 	{
 		public const string Command = "shootoutConfig";
+
+		public override string commandKey
+		{
+			get { return Command; }
+		}
 		
 		[SPath(4)]
 		private SmartFoxDataObject tournamentData;

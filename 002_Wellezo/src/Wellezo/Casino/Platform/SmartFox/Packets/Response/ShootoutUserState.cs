@@ -9,6 +9,11 @@ namespace Wellezo.Casino.Platform.SmartFox.Packets.Response
 	public class ShootoutUserState : StringXtResponseBase, ISmartFoxStringResponsePacket
 	{
 		public const string Command = "userShootoutState";
+
+		public override string commandKey
+		{
+			get { return Command; }
+		}
 		
 		[SPath(4)]
 		public SmartFoxDataObject stateData;

@@ -8,6 +8,11 @@ namespace Wellezo.Casino.Platform.SmartFox.Packets.Response
 	public class ShowAllHoleCards : StringXtResponseBase, ISmartFoxStringResponsePacket
 	{
 		public const string Command = "showallholes";
+
+		public override string commandKey
+		{
+			get { return Command; }
+		}
 		
 		private const int HoleCardsStartingIndex = 4;
 		private const int HoleCardsInfoLength = 5;

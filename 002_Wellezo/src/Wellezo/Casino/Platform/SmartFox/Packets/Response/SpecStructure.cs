@@ -7,6 +7,11 @@ namespace Wellezo.Casino.Platform.SmartFox.Packets.Response
 	public class SpecStructure : StringXtResponseBase, ISmartFoxStringResponsePacket
 	{
 		public const string Command = "specStructure";
+
+		public override string commandKey
+		{
+			get { return Command; }
+		}
 		
 		[SPath(4)]
 		private SmartFoxDataObject Data;

@@ -9,6 +9,11 @@ namespace Wellezo.Casino.Platform.SmartFox.Packets.Response
 	{
 		public const string Command = "tableState";
 
+		public override string commandKey
+		{
+			get { return Command; }
+		}
+
 		public const int HoleCardCount = 2;
 		
 		private const int NoSeat = -1;
