@@ -14,6 +14,14 @@ namespace Wellezo.Core.Util
 
 		public const string DefaultChannel = "Default";
 
+		/// <summary>
+		/// Named channels of this logger.
+		/// </summary>
+		public static class Channels
+		{
+			public static readonly ChannelLogger SlotsMachineInfo = new ChannelLogger("SlotsMachineInfo");
+		}
+
 		public static bool IsChannelEnabled(string channel, Level level)
 		{
 			return true;
@@ -65,21 +73,26 @@ namespace Wellezo.Core.Util
 			this.channel = channel;
 		}
 
+		public void Log(string message)
+		{
+			Wellezo.Core.Util.Log.Info(LogUtil.ChannelMessage(this.channel, message));
+		}
+
 		public void Debug(string message)
 		{
-			Log.Debug(this.channel, message);
+			Wellezo.Core.Util.Log.Debug(this.channel, message);
 		}
 
 		public void Warning(string message)
 		{
-			Log.Warning(this.channel, message);
+			Wellezo.Core.Util.Log.Warning(this.channel, message);
 		}
 
 		public void ErrorIf(bool condition, string message)
 		{
 			if (condition)
 			{
-				Log.Error(this.channel, message);
+				Wellezo.Core.Util.Log.Error(this.channel, message);
 			}
 		}
 	}

@@ -12,6 +12,7 @@ using Wellezo.Casino.AdNetwork;
 using Wellezo.Casino.FeatureFramework;
 using Wellezo.Casino.Network;
 using Wellezo.Casino.Utility;
+using Wellezo.Core.Util;
 using Wellezo.Poker.FeatureFramework;
 
 namespace Wellezo.Poker.Features.AdNetwork
@@ -276,7 +277,7 @@ namespace Wellezo.Poker.Features.AdNetwork
 			}
 			catch (Exception ex)
 			{
-				Service.Logger.ErrorFormat(ex.Message);
+				Log.Error(ex.Message);
 			}
 			AddEventHandlers();
 		}

@@ -218,10 +218,10 @@ namespace Wellezo.Poker.Slots.Common.Model
                     catch
                     {
                         symbol.multiplier = 0;
-                        if(Wellezo.Casino.Utility.Cs.Diagnostics.Logger.Channels.SlotsMachineInfo != null)
+                        if(Wellezo.Core.Util.Logger.Channels.SlotsMachineInfo != null)
                         {
                             // in the event of a broken string, it is better to substitute the val with 0
-                            var channel = Wellezo.Casino.Utility.Cs.Diagnostics.Logger.Channels.SlotsMachineInfo;
+                            var channel = Wellezo.Core.Util.Logger.Channels.SlotsMachineInfo;
                             channel.Log("Could not parse string : " + (info.GetString(Symbol.MultiplierKey) == null ? "null" : info.GetString(Symbol.MultiplierKey)));
                         }
                     }

@@ -48,7 +48,7 @@ namespace Wellezo.Poker.Slots.Common.UI
 		{
 			slotsSession.GetRoomListAsync(OnGetRoomListSuccess, () => S3Debug.LogWarning("GetRoomListAsync Failed"));
 
-			Service.Logger.Debug("SlotsMachinesManager.Initialized");
+			Log.Verbose("SlotsMachinesManager.Initialized");
 		}
 
 		private void LoadPrefabForTheme(string theme, CardPrefabLoadHandler onCardPrefabLoadComplete)
