@@ -87,7 +87,7 @@ namespace Wellezo.Poker.Unity.Leagues
 
     public void HelpButtonPressed()
     {
-      Debug.Log("Help stuff!");
+      UnityEngine.Debug.Log("Help stuff!");
     }
 
     private void SetDataSourceForLeaderboardTableView(DynamicTableDataSource dataSource)

@@ -166,7 +166,7 @@ namespace Wellezo.Poker.Unity.UserList
             {
                 if(Debuggable)
                 {
-                    Debug.Log("User with zid: " + zid + " was not found!");
+                    UnityEngine.Debug.Log("User with zid: " + zid + " was not found!");
                 }
             }
         }

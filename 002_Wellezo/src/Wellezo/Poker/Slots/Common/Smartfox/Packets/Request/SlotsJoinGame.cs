@@ -5,7 +5,6 @@
  */
 using Wellezo.Casino.Platform.SmartFox;
 using Wellezo.Casino.Platform.SmartFox.Packets.Request;
-using Wellezo.Casino.Utility.Cs.Diagnostics;
 using Wellezo.Poker.Slots.Common.Model;
 
 namespace Wellezo.Poker.Slots.Common.Smartfox.Packets.Request
