@@ -1,4 +1,5 @@
 using UnityEngine;
+using Tooltip = HutongGames.PlayMaker.TooltipAttribute;
 using System.Collections.Generic;
 using HutongGames.PlayMaker;
 using Wellezo.Casino.Localize;

@@ -2,6 +2,7 @@ using System;
 
 using HutongGames.PlayMaker;
 using UnityEngine;
+using Tooltip = HutongGames.PlayMaker.TooltipAttribute;
 
 using Wellezo.Common;
 using Wellezo.Poker.Slots.Common.Smartfox.Packets.Response;
