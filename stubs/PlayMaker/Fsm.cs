@@ -17,7 +17,7 @@ namespace HutongGames.PlayMaker
 			Variables = new FsmVariables();
 		}
 
-		public MonoBehaviour Owner { get; private set; }
+		internal MonoBehaviour Owner { get; private set; }
 		public string Name { get; set; }
 		public FsmVariables Variables { get; private set; }
 		public string ActiveStateName { get; private set; }
