@@ -2,7 +2,7 @@ using UnityEngine;
 using System;
 using Wellezo.Casino.Network;
 using Wellezo.Casino.Utility;
-using ascLogger;
+using Wellezo.Core.Util;
 
 namespace Wellezo.Casino.Unity
 {
@@ -24,11 +24,26 @@ namespace Wellezo.Casino.Unity
 		void IRequestDispatcher.SendRequest(ServerRequest serverRequest, ServerRequestResponseHandler callback)
 		{
 			TimedHTTPRequest request = new TimedHTTPRequest(serverRequest.Method, serverRequest.Url, serverRequest.PostData ?? emptyByteArray);
+			request.SetReadTimeout(Timeout);
 
 			request.Send(delegate(HTTP.Response response)
 			{
 				RequestFinished(request, callback);
 			});
+		}
+		#endregion
+
+		#region Unity lifecycle
+		protected override void Awake()
+		{
+			base.Awake();
+			HTTP.Request.coroutineRunner = this;
+			ServerRequestManager.Instance.SetRequestDispatcher(this);
+		}
+
+		private void Update()
+		{
+			ServerRequestManager.Instance.Update();
 		}
 		#endregion
 
@@ -44,18 +59,18 @@ namespace Wellezo.Casino.Unity
 		{
 			if (request.exception != null)
 			{
-				ascLogger.Log.Warning(LogUtil.ChanneledMessage(Channel, request.exception.Message));
+				Log.Warning(LogUtil.ChannelMessage(Channel, request.exception.Message));
 
 				if (requestExceptionHandler != null)
 				{
 					requestExceptionHandler(request.exception);
 				}
 
-				callback(null);
+				callback(false, (request.exception is TimeoutException) ? (int)WebResponseCode.RequestTimeout : 0, emptyByteArray);
 				return;
 			}
 
-			callback(request.response);
+			callback(request.response.status == (int)WebResponseCode.Success, request.response.status, request.response.bytes);
 		}
 		#endregion
 	}

@@ -2,7 +2,7 @@ using UnityEngine;
 using Tooltip = HutongGames.PlayMaker.TooltipAttribute;
 using System.Collections.Generic;
 using HutongGames.PlayMaker;
-using Wellezo.Casino.Localize;
+using ZLocalization = Wellezo.Casino.Localization.LocalizationService;
 
 namespace Wellezo.Casino.Unity.Playmaker
 {

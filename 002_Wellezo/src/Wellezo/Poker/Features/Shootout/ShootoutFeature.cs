@@ -19,7 +19,6 @@ using Wellezo.Poker.Navigation;
 using Wellezo.Poker.Navigation.MessageTypes;
 using Wellezo.Poker.Upsell.Unity;
 using Wellezo.Poker.Virality;
-using Wellezo.Dravalin.Log;
 
 namespace Wellezo.Poker.Features.Shootout
 {
@@ -121,22 +120,22 @@ namespace Wellezo.Poker.Features.Shootout
                 Service.Get<INavigationController>().NavigateTo("ShootoutStatusPopup", data2);
                 if (!this.isTrackingResit)
                 {
-                    ShootoutStatTracking.instance.tournamentPlace = data.Rank;
-                    ShootoutStatTracking.instance.round = data.Round.ToString();
+                    ShootoutStatTracking.Instance.tournamentPlace = data.Rank;
+                    ShootoutStatTracking.Instance.round = data.Round.ToString();
                     if (this.internalShootoutConfig.userConfig.currentRound == 0 && !data.PlayingNow && (data.TriesLeft == 0 || data.Score > 0))
                     {
-                        ShootoutStatTracking.instance.TrackTournamentOverPopupView();
+                        ShootoutStatTracking.Instance.TrackTournamentOverPopupView();
                     }
                 }
                 else if (data.Round != this.internalShootoutConfig.userConfig.currentRound)
                 {
                     if (data.Round > 0)
                     {
-                        ShootoutStatTracking.instance.TrackKnockedOutBannerView();
+                        ShootoutStatTracking.Instance.TrackKnockedOutBannerView();
                     }
                     else
                     {
-                        ShootoutStatTracking.instance.TrackResitSuccess(this.ztrackKingdom, this.roundAtStartOfResit, this.placeAtStartOfResit);
+                        ShootoutStatTracking.Instance.TrackResitSuccess(this.ztrackKingdom, this.roundAtStartOfResit, this.placeAtStartOfResit);
                     }
                     this.isTrackingResit = false;
                 }
@@ -221,7 +220,7 @@ namespace Wellezo.Poker.Features.Shootout
             action.genus = "view";
             action.phylum = "shootout";
             action.species = "join_lobby";
-            CasinoApp.Get().Trackit(action);
+            CasinoApp.Instance.Trackit(action);
         }
 
         public void FindShootoutTournament(string destination, object data)
@@ -269,7 +268,7 @@ namespace Wellezo.Poker.Features.Shootout
                 phylum = "shootout",
                 species = "knocked_out_round_" + this.round
             };
-            CasinoApp.Get().Trackit(tracKit);
+            CasinoApp.Instance.Trackit(tracKit);
         }
 
         public void TrackKnockedOutBannerPlayNow()
@@ -282,7 +281,7 @@ namespace Wellezo.Poker.Features.Shootout
                 phylum = "shootout",
                 species = "knocked_out_round_" + this.round + "_play_now"
             };
-            CasinoApp.Get().Trackit(tracKit);
+            CasinoApp.Instance.Trackit(tracKit);
         }
 
         public void TrackTournamentOverPopupView()
@@ -294,7 +293,7 @@ namespace Wellezo.Poker.Features.Shootout
                 phylum = "shootout",
                 species = "tournament_over_popup_rank_" + this.tournamentPlace
             };
-            CasinoApp.Get().Trackit(tracKit);
+            CasinoApp.Instance.Trackit(tracKit);
         }
 
         public void TrackTournamentOverPopupDismiss()
@@ -306,7 +305,7 @@ namespace Wellezo.Poker.Features.Shootout
                 phylum = "shootout",
                 species = "tournament_over_popup_rank_" + this.tournamentPlace + "_dismiss"
             };
-            CasinoApp.Get().Trackit(tracKit);
+            CasinoApp.Instance.Trackit(tracKit);
         }
 
         public void TrackTournamentOverPopupPlayNow()
@@ -318,7 +317,7 @@ namespace Wellezo.Poker.Features.Shootout
                 phylum = "shootout",
                 species = "tournament_over_popup_rank_" + this.tournamentPlace + "_play_now"
             };
-            CasinoApp.Get().Trackit(tracKit);
+            CasinoApp.Instance.Trackit(tracKit);
         }
 
         public void TrackResitSuccess(string kingdom, string tournamentRound, int placeInTournament)
@@ -331,7 +330,7 @@ namespace Wellezo.Poker.Features.Shootout
                 phylum = "shootout",
                 species = "used_resit_in_round_" + tournamentRound + "_at_place_" + placeInTournament
             };
-            CasinoApp.Get().Trackit(tracKit);
+            CasinoApp.Instance.Trackit(tracKit);
         }
     }
 }

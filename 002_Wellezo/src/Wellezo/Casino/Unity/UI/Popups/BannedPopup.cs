@@ -1,7 +1,5 @@
 using System;
 using Wellezo.Casino.AdaptiveCommunicationLayer;
-using Wellezo.Casino.Logger;
-using Wellezo.Casino.Logger.Channels;
 using Wellezo.Casino.Tracking.ZTrack;
 using Wellezo.Casino.Utility;
 using Wellezo.Casino.Network;
@@ -13,6 +11,7 @@ using Wellezo.Poker.UI.Messaging;
 using Wellezo.Poker.UI.Messaging.IPC;
 using Wellezo.Poker.UI.Messaging.IPC.Messages;
 using UnityEngine;
+using Language = Wellezo.Casino.Localization.LocalizationService;
 
 namespace Wellezo.Casino.Unity.UI.Popups
 {

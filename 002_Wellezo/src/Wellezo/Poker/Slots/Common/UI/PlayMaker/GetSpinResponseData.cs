@@ -7,6 +7,7 @@ using Tooltip = HutongGames.PlayMaker.TooltipAttribute;
 using Wellezo.Common;
 using Wellezo.Poker.Slots.Common.Smartfox.Packets.Response;
 using Wellezo.Slot.Mechanics;
+using Wellezo.Core.Util;
 
 namespace Wellezo.Poker.Slots.Common.UI.PlayMaker
 {

@@ -6,6 +6,7 @@ using Tooltip = HutongGames.PlayMaker.TooltipAttribute;
 
 using Wellezo.Common;
 using Wellezo.Poker.Slots.Common.Model;
+using Wellezo.Core.Util;
 
 namespace Wellezo.Poker.Slots.Common.UI.PlayMaker
 {
