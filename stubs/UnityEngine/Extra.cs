@@ -11,7 +11,7 @@ namespace UnityEngine
 
 	public class AnimationClip : Object { }
 
-	public class TextMesh : Component { }
+	public class TextMesh : Component { public string text { get; set; } }
 
 	public class RenderTexture : Texture { }
 
