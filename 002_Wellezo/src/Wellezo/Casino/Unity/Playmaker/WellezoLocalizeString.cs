@@ -2,6 +2,7 @@ using UnityEngine;
 using System.Collections.Generic;
 using HutongGames.PlayMaker;
 using ZLocalization = Wellezo.Casino.Localization.LocalizationService;
+using Tooltip = HutongGames.PlayMaker.TooltipAttribute;
 
 namespace Wellezo.Casino.Unity.Playmaker
 {
