@@ -218,7 +218,13 @@ namespace GameServerStandIn
 					this.Login(client, body);
 					break;
 				case "logout":
-					this.Remove(client);
+					lock (this.clients)
+					{
+						foreach (Room room in this.rooms)
+						{
+							room.users.Remove(client);
+						}
+					}
 					client.userId = 0;
 					client.Send(Sys("logout", -1, ""));
 					break;

@@ -1,0 +1,94 @@
+using System;
+using System.Collections.Generic;
+using System.Net;
+using System.Net.Sockets;
+using System.Text;
+using System.Threading;
+using Wellezo.Casino.Platform.SmartFox;
+using Wellezo.Casino.Platform.SmartFox.Packets.Request;
+using Wellezo.Casino.Platform.SmartFox.Packets.Response;
+using Wellezo.Casino.Smartfox;
+
+namespace Wellezo.Tests
+{
+	/// <summary>
+	/// The smallest concrete session: connects, sends the login it is given, and turns logOK and logKO
+	/// into the session's login events.
+	/// </summary>
+	public class SmartFoxTestSession : SmartfoxSession
+	{
+		public SmartFoxTestSession()
+		{
+			this.AddResponseHandler(LogOk.Command, (key, packet) => this.FireLoggedInEvent());
+			this.AddResponseHandler(LogKo.Command, (key, packet) => this.FireLoginFailureEvent(((LogKo)packet).errorMessage));
+		}
+
+		public override int lobbyId
+		{
+			get { return 1; }
+		}
+
+		public SmartFoxConnection Connection
+		{
+			get { return this.connection; }
+		}
+
+		public void Open(int port)
+		{
+			this.Connect("127.0.0.1", port);
+		}
+
+		public void UseHeartbeat(HeartbeatController controller)
+		{
+			this.heartbeatController = controller;
+		}
+
+		public override void LogIn(Login loginRequest, string zone)
+		{
+			this.zone = zone;
+			loginRequest.zone = zone;
+			this.SendMessage(loginRequest);
+		}
+
+		public override void SetSessionActivated()
+		{
+		}
+	}
+
+	/// <summary>
+	/// A loopback server that sends the given messages, each ended by a 0 byte, to the first client.
+	/// </summary>
+	public sealed class ScriptedServer : IDisposable
+	{
+		private readonly TcpListener listener;
+
+		public ScriptedServer(params string[] messages)
+		{
+			this.listener = new TcpListener(IPAddress.Loopback, 0);
+			this.listener.Start();
+			this.Port = ((IPEndPoint)this.listener.LocalEndpoint).Port;
+			new Thread(() =>
+			{
+				try
+				{
+					TcpClient client = this.listener.AcceptTcpClient();
+					foreach (string message in messages)
+					{
+						byte[] bytes = Encoding.UTF8.GetBytes(message + "\0");
+						client.GetStream().Write(bytes, 0, bytes.Length);
+					}
+				}
+				catch (SocketException)
+				{
+				}
+			}) { IsBackground = true }.Start();
+		}
+
+		public int Port { get; private set; }
+
+		public void Dispose()
+		{
+			this.listener.Stop();
+		}
+	}
+}

@@ -1,0 +1,210 @@
+using System;
+using System.Collections.Concurrent;
+using System.Collections.Generic;
+using System.Threading;
+using GameServerStandIn;
+using LitJson;
+using Wellezo.Casino.Platform;
+using Wellezo.Casino.Platform.Network;
+using Wellezo.Casino.Platform.SmartFox;
+using Wellezo.Casino.Platform.SmartFox.Packets.Request;
+using Wellezo.Casino.Platform.SmartFox.Packets.Response;
+using ClientHeartbeatRequest = Wellezo.Casino.Platform.SmartFox.Packets.Request.ClientHeartbeat;
+using ClientHeartbeat = Wellezo.Casino.Platform.SmartFox.Packets.Response.ClientHeartbeat;
+using CasinoRoomList = Wellezo.Casino.Platform.SmartFox.Packets.Response.CasinoRoomList;
+using Wellezo.Casino.Smartfox;
+using Xunit;
+
+namespace Wellezo.Tests
+{
+	public class SmartFoxTests
+	{
+		private static readonly TimeSpan Wait = TimeSpan.FromSeconds(10);
+
+		private static GameServer StartServer(double heartbeatSeconds = 0)
+		{
+			return new GameServer(0, new Dictionary<string, string> { { "alice", "secret" } }, heartbeatSeconds);
+		}
+
+		/// <summary>
+		/// Connects and logs in; returns once logged in.
+		/// </summary>
+		private static SmartFoxTestSession LogIn(GameServer server, string zid, string password, Action<SmartFoxTestSession> beforeConnect = null)
+		{
+			SmartFoxTestSession session = new SmartFoxTestSession();
+			ManualResetEventSlim loggedIn = new ManualResetEventSlim();
+			session.connected += () => session.LogIn(new Login { zid = zid, password = password }, "TexasHoldemUp");
+			session.loggedIn += loggedIn.Set;
+			if (beforeConnect != null)
+			{
+				beforeConnect(session);
+			}
+			session.Open(server.Port);
+			Assert.True(loggedIn.Wait(Wait), "not logged in");
+			return session;
+		}
+
+		[Fact]
+		public void LogInWithTheRightPasswordRaisesLoggedIn()
+		{
+			using (GameServer server = StartServer())
+			using (SmartFoxTestSession session = LogIn(server, "alice", "secret"))
+			{
+				Assert.True(session.isConnected);
+				Assert.True(session.isLoggedIn);
+			}
+		}
+
+		[Fact]
+		public void WrongPasswordRaisesLoginFailedWithTheReason()
+		{
+			using (GameServer server = StartServer())
+			using (SmartFoxTestSession session = new SmartFoxTestSession())
+			{
+				string reason = null;
+				ManualResetEventSlim failed = new ManualResetEventSlim();
+				session.connected += () => session.LogIn(new Login { zid = "alice", password = "wrong" }, "TexasHoldemUp");
+				session.loginFailure += r => { reason = r; failed.Set(); };
+				session.Open(server.Port);
+
+				Assert.True(failed.Wait(Wait));
+				Assert.StartsWith("Wrong password.", reason);
+				Assert.False(session.isLoggedIn);
+			}
+		}
+
+		[Fact]
+		public void RequestsBecomeTheTextTheServerReads()
+		{
+			Assert.Equal("<msg t='sys'><body action='versionCheck' r='0'><ver v='7' /></body></msg>",
+				new VersionCheck { versionNumber = 7 }.GetTextMessage());
+
+			Assert.Equal("<msg t='xt'><body action='xtReq' r='1'><![CDATA[<dataObj><var n='commandName' t='s'>superJoin</var><var n='roomToJoin' t='n'>2</var><var n='shouldReturnRoomList' t='b'>1</var></dataObj>]]></body></msg>",
+				new SuperJoin { roomId = 1, roomToJoin = 2, shouldReturnRoomList = true }.GetTextMessage());
+
+			JsonData json = JsonMapper.ToObject(new ClientHeartbeatRequest(5, 30, 1000, 4, true).GetTextMessage());
+			Assert.Equal("xt", (string)json["t"]);
+			Assert.Equal("gameRoom", (string)json["b"]["x"]);
+			Assert.Equal(4, (int)json["b"]["r"]);
+			Assert.Equal("hb", (string)json["b"]["o"]["commandName"]);
+			Assert.Equal(5, (int)json["b"]["o"]["id"]);
+			Assert.Equal(30, (int)json["b"]["o"]["ping"]);
+		}
+
+		[Fact]
+		public void EachInboundKindIsParsedAndRoutedByItsCommandKey()
+		{
+			using (ScriptedServer server = new ScriptedServer(
+				"<msg t='sys'><body action='rmList' r='0'><rmList><rm id='7' priv='0' temp='0' game='1' ucnt='2' scnt='0' maxu='9' maxs='0' lmb='0'><n><![CDATA[Table 7]]></n></rm></rmList></body></msg>",
+				"%xt%dealHoles%7%3%14%2%10%1%0%3%4%",
+				"{\"t\":\"xt\",\"b\":{\"r\":1,\"o\":{\"commandName\":\"RoomList\",\"rooms\":[{\"id\":4,\"gameType\":\"slots\",\"theme\":\"gold\"}]}}}",
+				"%xt%clientHeartbeat%1%{\"id\":1}%",
+				"%xt%noSuchCommand%1%x%"))
+			using (SmartFoxTestSession session = new SmartFoxTestSession())
+			{
+				ConcurrentDictionary<string, ISmartFoxPacket> routed = new ConcurrentDictionary<string, ISmartFoxPacket>();
+				List<string> global = new List<string>();
+				ManualResetEventSlim last = new ManualResetEventSlim();
+				session.AddResponseHandler(new[] { RoomList.Command, DealHoleCards.Command, CasinoRoomList.Command, ClientHeartbeat.Command }, (key, packet) => routed[key] = packet);
+				session.AddGlobalResponseHandler((key, packet) =>
+				{
+					lock (global)
+					{
+						global.Add(key);
+					}
+					if (key == "noSuchCommand")
+					{
+						last.Set();
+					}
+				});
+				session.Open(server.Port);
+				Assert.True(last.Wait(Wait));
+
+				RoomList rooms = (RoomList)routed[RoomList.Command];
+				Assert.Equal(7, rooms.roomId);
+				Assert.True(rooms.isGameRoom);
+				Assert.Equal("Table 7", rooms.roomName);
+
+				DealHoleCards deal = (DealHoleCards)routed[DealHoleCards.Command];
+				Assert.Equal(3, deal.seatNumber);
+				Assert.Equal(Card.Rank.Ace, deal.holeCards[0].rank);
+				Assert.Equal(Card.Suit.Spades, deal.holeCards[0].suit);
+				Assert.Equal(Card.Rank.Ten, deal.holeCards[1].rank);
+				Assert.Equal(0, deal.smallBlindSeatNumber);
+				Assert.Equal(new List<int> { 3, 4 }, deal.seatsDealt);
+
+				CasinoRoom room = Assert.Single(((CasinoRoomList)routed[CasinoRoomList.Command]).rooms);
+				Assert.Equal(4, room.id);
+				Assert.Equal("gold", room.theme);
+
+				Assert.False(routed.ContainsKey(ClientHeartbeat.Command));
+				Assert.Equal(new[] { RoomList.Command, DealHoleCards.Command, CasinoRoomList.Command, "noSuchCommand" }, global);
+			}
+		}
+
+		[Fact]
+		public void ServerHeartbeatsAreAnswered()
+		{
+			using (GameServer server = StartServer(0.2))
+			{
+				ManualResetEventSlim answered = new ManualResetEventSlim();
+				server.Log += line =>
+				{
+					if (line.StartsWith("heartbeat ") && line.Contains(" answered"))
+					{
+						answered.Set();
+					}
+				};
+				using (SmartFoxTestSession session = LogIn(server, "bob", "any", s => s.UseHeartbeat(new ServerHeartbeatController(s))))
+				{
+					Assert.True(answered.Wait(Wait));
+				}
+			}
+		}
+
+		[Fact]
+		public void SilencePastTheLimitTimesOutAndDisconnects()
+		{
+			using (GameServer server = StartServer())
+			{
+				ManualResetEventSlim timedOut = new ManualResetEventSlim();
+				ManualResetEventSlim disconnected = new ManualResetEventSlim();
+				DisconnectReason reason = DisconnectReason.Client_Disposed;
+				using (SmartFoxTestSession session = LogIn(server, "carol", "any", s =>
+				{
+					s.UseHeartbeat(new ServerHeartbeatController(s, 0.5));
+					s.connectionTimedOut += resuming => timedOut.Set();
+					s.disconnected += (r, e) => { reason = r; disconnected.Set(); };
+				}))
+				{
+					Assert.True(timedOut.Wait(TimeSpan.FromSeconds(15)));
+					Assert.True(disconnected.Wait(Wait));
+					Assert.Equal(DisconnectReason.Client_TimeOutChecker_Alert, reason);
+					Assert.False(session.isConnected);
+				}
+			}
+		}
+
+		[Fact]
+		public void LogOutRaisesLoggedOutAndADroppedSocketRaisesDisconnected()
+		{
+			GameServer server = StartServer();
+			using (SmartFoxTestSession session = LogIn(server, "dave", "any"))
+			{
+				ManualResetEventSlim loggedOut = new ManualResetEventSlim();
+				ManualResetEventSlim disconnected = new ManualResetEventSlim();
+				DisconnectReason reason = DisconnectReason.Client_Disposed;
+				session.loggedOut += loggedOut.Set;
+				session.disconnected += (r, e) => { reason = r; disconnected.Set(); };
+
+				session.LogOut();
+				Assert.True(loggedOut.Wait(Wait));
+				Assert.False(session.isLoggedIn);
+
+				server.Dispose();
+				Assert.True(disconnected.Wait(Wait));
+				Assert.Equal(DisconnectReason.Client_SocketError, reason);
+			}
+		}
+	}
+}
