@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
-using Wellezo.Casino.Logger;
-using Wellezo.Casino.Logger.Channels;
+using Wellezo.Core.Util;
+using Language = Wellezo.Casino.Localization.LocalizationService;
 
 namespace Wellezo.Casino.Tracking.ZTrack
 {

@@ -8,6 +8,8 @@ using Wellezo.Poker.Analytics;
 using Wellezo.Poker.UI.Popups;
 using Wellezo.Poker.UI.Screens;
 using UnityEngine;
+using Wellezo.Core.Util;
+using Localizer = Wellezo.Casino.Localization.LocalizationService;
 
 namespace Wellezo.Poker.UI.Screens
 {

@@ -1,13 +1,13 @@
 using System;
 using UnityEngine;
 using Wellezo.Casino.FeatureFramework;
-using Wellezo.Casino.Logger;
-using Wellezo.Casino.Logger.Channels;
+using Wellezo.Core.Util;
 using Wellezo.Casino.Tracking.ZTrack;
 using Wellezo.Casino.Utility;
 using Wellezo.Poker.UI;
 using Wellezo.Poker.UI.Messaging;
 using Wellezo.Poker.UI.Messaging.IPC;
+using Language = Wellezo.Casino.Localization.LocalizationService;
 
 namespace Wellezo.Casino.Unity.UI.Popups
 {
