@@ -28,7 +28,7 @@ namespace Wellezo.Casino.Platform.PacketParsing
 
 			public void ParseAndFillInDestinationObject(int index, string[] data, MemberInfo member, object destination)
 			{
-				if (data == null || index < 0 || index >= data.Length)
+				if (data == null || index < 0 || index >= data.Length || (data[index].Length == 0 && SmartFoxParserFactory.GetMemberType(member) != typeof(string)))
 				{
 					return;
 				}

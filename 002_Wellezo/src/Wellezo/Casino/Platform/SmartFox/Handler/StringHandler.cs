@@ -6,7 +6,8 @@ using Wellezo.Casino.Platform.SmartFox.Packets.Response;
 namespace Wellezo.Casino.Platform.SmartFox.Handler
 {
 	/// <summary>
-	/// Reads '%xt%command%room%field4%field5%…%' messages; [SPath(n)] names field n.
+	/// Reads '%xt%command%room%field4%field5%…%' messages; [SPath(n)] names field n. An empty field
+	/// leaves a member that is not a string as it was.
 	/// </summary>
 	class StringHandler : BaseHandler
 	{
@@ -21,7 +22,8 @@ namespace Wellezo.Casino.Platform.SmartFox.Handler
 
 		public override ISmartFoxPacket Process(string rawData)
 		{
-			string[] data = (rawData.EndsWith("%") ? rawData.Substring(0, rawData.Length - 1) : rawData).Split('%');
+			// The closing '%' leaves an empty last field, which the packets' lengths count.
+			string[] data = rawData.Split('%');
 			if (data.Length < 3)
 			{
 				return null;

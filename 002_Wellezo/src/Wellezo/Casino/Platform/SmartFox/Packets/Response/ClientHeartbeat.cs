@@ -32,5 +32,16 @@ namespace Wellezo.Casino.Platform.SmartFox.Packets.Response
             get;
             protected set;
         }
+
+        protected internal override void ParseData(string[] data)
+        {
+            if (this.data == null)
+            {
+                return;
+            }
+            this.id = this.data.GetInt("id");
+            this.timeStamp = this.data.GetLong("timeStamp");
+            this.ping = this.data.GetLong("ping");
+        }
     }
 }

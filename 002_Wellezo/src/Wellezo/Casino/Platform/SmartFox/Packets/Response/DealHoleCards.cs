@@ -47,7 +47,7 @@ namespace Wellezo.Casino.Platform.SmartFox.Packets.Response
             this.holeCards[0] = new Card(int.Parse(data[FirstCardRankIndex]), int.Parse(data[FirstCardSuitIndex]));
             this.holeCards[1] = new Card(int.Parse(data[SecondCardRankIndex]), int.Parse(data[SecondCardSuitIndex]));
             this.seatsDealt = new List<int>();
-            for (int i = SeatsDealtStartingIndex; i < data.Length; i++)
+            for (int i = SeatsDealtStartingIndex; i < data.Length && data[i].Length > 0; i++)
             {
                 this.seatsDealt.Add(int.Parse(data[i]));
             }

@@ -21,5 +21,13 @@ namespace Wellezo.Casino.Platform.SmartFox.Packets.Response
 		public long points;
 		
 		public string reason;
+
+		protected internal override void ParseData(string[] data)
+		{
+			if (data.Length >= LengthWithReasonIncluded)
+			{
+				this.reason = data[ReasonIndex];
+			}
+		}
 	}
 }

@@ -23,6 +23,10 @@ namespace Wellezo.Casino.Platform.SmartFox.Packets.Response
 
 		public bool success
 		{
+			get
+			{
+				return this._success;
+			}
 			set
 			{
 				this._success = value;
@@ -31,6 +35,10 @@ namespace Wellezo.Casino.Platform.SmartFox.Packets.Response
 		
 		public int messageId
 		{
+			get
+			{
+				return this._messageId;
+			}
 			set
 			{
 				this._messageId = value;
@@ -39,6 +47,10 @@ namespace Wellezo.Casino.Platform.SmartFox.Packets.Response
 		
 		public List<long> zLiveIds
 		{
+			get
+			{
+				return this._zLiveIds;
+			}
 			set
 			{
 				this._zLiveIds = value;
@@ -47,6 +59,10 @@ namespace Wellezo.Casino.Platform.SmartFox.Packets.Response
 		
 		public int clientMessageId
 		{
+			get
+			{
+				return this._clientMessageId;
+			}
 			set
 			{
 				this._clientMessageId = value;

@@ -23,8 +23,31 @@ namespace Wellezo.Casino.Platform.SmartFox.Packets.Response
 		private Card _street;
 		private Card _river;
 
+		protected internal override void ParseData(string[] data)
+		{
+			this.flop = new Card[] { ReadCard(data, FlopIndex), ReadCard(data, FlopIndex + 2), ReadCard(data, FlopIndex + 4) };
+			this.street = ReadCard(data, StreetIndex);
+			this.river = ReadCard(data, RiverIndex);
+		}
+
+		/// <summary>
+		/// The card whose rank and suit start at index, or null where it is Undefined.
+		/// </summary>
+		private static Card ReadCard(string[] data, int index)
+		{
+			if (index + 1 >= data.Length || data[index].Length == 0 || int.Parse(data[index]) == Undefined)
+			{
+				return null;
+			}
+			return new Card(int.Parse(data[index]), int.Parse(data[index + 1]));
+		}
+
 		public Card[] flop
 		{
+			get
+			{
+				return this._flop;
+			}
 			set
 			{
 				this._flop = value;
@@ -33,6 +56,10 @@ namespace Wellezo.Casino.Platform.SmartFox.Packets.Response
 		
 		public Card street
 		{
+			get
+			{
+				return this._street;
+			}
 			set
 			{
 				this._street = value;
@@ -41,6 +68,10 @@ namespace Wellezo.Casino.Platform.SmartFox.Packets.Response
 		
 		public Card river
 		{
+			get
+			{
+				return this._river;
+			}
 			set
 			{
 				this._river = value;

@@ -27,6 +27,10 @@ namespace Wellezo.Casino.Platform.SmartFox.Packets.Response
 
 		public int seatNumber
 		{
+			get
+			{
+				return this._seatNumber;
+			}
 			set
 			{
 				this._seatNumber = value;

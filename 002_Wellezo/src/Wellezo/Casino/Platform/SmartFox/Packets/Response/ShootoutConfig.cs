@@ -31,6 +31,10 @@ namespace Wellezo.Casino.Platform.SmartFox.Packets.Response
 
 		public int shootoutId
 		{
+			get
+			{
+				return this._shootoutId;
+			}
 			set
 			{
 				this._shootoutId = value;
@@ -39,6 +43,10 @@ namespace Wellezo.Casino.Platform.SmartFox.Packets.Response
 		
 		public int shootoutIdVersion
 		{
+			get
+			{
+				return this._shootoutIdVersion;
+			}
 			set
 			{
 				this._shootoutIdVersion = value;
@@ -47,6 +55,10 @@ namespace Wellezo.Casino.Platform.SmartFox.Packets.Response
 		
 		public int numberOfShootoutRounds
 		{
+			get
+			{
+				return this._numberOfShootoutRounds;
+			}
 			set
 			{
 				this._numberOfShootoutRounds = value;
@@ -55,6 +67,10 @@ namespace Wellezo.Casino.Platform.SmartFox.Packets.Response
 		
 		public int[] playersPerRound
 		{
+			get
+			{
+				return this._playersPerRound;
+			}
 			set
 			{
 				this._playersPerRound = value;
@@ -63,6 +79,10 @@ namespace Wellezo.Casino.Platform.SmartFox.Packets.Response
 		
 		public int[] winnersPerRound
 		{
+			get
+			{
+				return this._winnersPerRound;
+			}
 			set
 			{
 				this._winnersPerRound = value;
@@ -71,6 +91,10 @@ namespace Wellezo.Casino.Platform.SmartFox.Packets.Response
 		
 		public List<long>[] payoutsPerRound
 		{
+			get
+			{
+				return this._payoutsPerRound;
+			}
 			set
 			{
 				this._payoutsPerRound = value;
@@ -79,6 +103,10 @@ namespace Wellezo.Casino.Platform.SmartFox.Packets.Response
 		
 		public DateTime lastModified
 		{
+			get
+			{
+				return this._lastModified;
+			}
 			set
 			{
 				this._lastModified = value;
@@ -87,6 +115,10 @@ namespace Wellezo.Casino.Platform.SmartFox.Packets.Response
 		
 		public long buyIn
 		{
+			get
+			{
+				return this._buyIn;
+			}
 			set
 			{
 				this._buyIn = value;
@@ -95,6 +127,10 @@ namespace Wellezo.Casino.Platform.SmartFox.Packets.Response
 		
 		public ShootoutUserState userState
 		{
+			get
+			{
+				return this._userState;
+			}
 			set
 			{
 				this._userState = value;

@@ -27,6 +27,10 @@ namespace Wellezo.Casino.Platform.SmartFox.Packets.Response
 
 		public int currentRound
 		{
+			get
+			{
+				return this._currentRound;
+			}
 			set
 			{
 				this._currentRound = value;
@@ -35,6 +39,10 @@ namespace Wellezo.Casino.Platform.SmartFox.Packets.Response
 		
 		public bool isCurrentlyPlaying
 		{
+			get
+			{
+				return this._isCurrentlyPlaying;
+			}
 			set
 			{
 				this._isCurrentlyPlaying = value;
@@ -43,6 +51,10 @@ namespace Wellezo.Casino.Platform.SmartFox.Packets.Response
 		
 		public int totalWinCount
 		{
+			get
+			{
+				return this._totalWinCount;
+			}
 			set
 			{
 				this._totalWinCount = value;
@@ -51,6 +63,10 @@ namespace Wellezo.Casino.Platform.SmartFox.Packets.Response
 		
 		public DateTime lastPlayedTime
 		{
+			get
+			{
+				return this._lastPlayedTime;
+			}
 			set
 			{
 				this._lastPlayedTime = value;
@@ -59,6 +75,10 @@ namespace Wellezo.Casino.Platform.SmartFox.Packets.Response
 		
 		public long currentUserBuyIn
 		{
+			get
+			{
+				return this._currentUserBuyIn;
+			}
 			set
 			{
 				this._currentUserBuyIn = value;
@@ -67,6 +87,10 @@ namespace Wellezo.Casino.Platform.SmartFox.Packets.Response
 		
 		public int[] skippedRounds
 		{
+			get
+			{
+				return this._skippedRounds;
+			}
 			set
 			{
 				this._skippedRounds = value;

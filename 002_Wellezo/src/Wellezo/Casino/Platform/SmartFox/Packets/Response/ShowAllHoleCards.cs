@@ -24,5 +24,17 @@ namespace Wellezo.Casino.Platform.SmartFox.Packets.Response
 		private const int HoleCard2SuitIndexOffset = 4;
 		
 		public Dictionary<int, Card[]> holeCards;
+
+		protected internal override void ParseData(string[] data)
+		{
+			this.holeCards = new Dictionary<int, Card[]>();
+			for (int i = HoleCardsStartingIndex; i + HoleCardsInfoLength <= data.Length && data[i].Length > 0; i += HoleCardsInfoLength)
+			{
+				this.holeCards[int.Parse(data[i + SeatNumberIndexOffset])] = new Card[] {
+					new Card(int.Parse(data[i + HoleCard1RankIndexOffset]), int.Parse(data[i + HoleCard1SuitIndexOffset])),
+					new Card(int.Parse(data[i + HoleCard2RankIndexOffset]), int.Parse(data[i + HoleCard2SuitIndexOffset]))
+				};
+			}
+		}
 	}
 }

@@ -58,6 +58,10 @@ namespace Wellezo.Casino.Platform.SmartFox.Packets.Response
 		
 		public List<TableResponse.Player> players
 		{
+			get
+			{
+				return this._players;
+			}
 			set
 			{
 				this._players = value;
@@ -65,6 +69,10 @@ namespace Wellezo.Casino.Platform.SmartFox.Packets.Response
 		}
 		public List<long> pots
 		{
+			get
+			{
+				return this._pots;
+			}
 			set
 			{
 				this._pots = value;
@@ -72,6 +80,10 @@ namespace Wellezo.Casino.Platform.SmartFox.Packets.Response
 		}
 		public int dealerSeatNumber
 		{
+			get
+			{
+				return this._dealerSeatNumber;
+			}
 			set
 			{
 				this._dealerSeatNumber = value;
@@ -79,6 +91,10 @@ namespace Wellezo.Casino.Platform.SmartFox.Packets.Response
 		}
 		public int seatNumberWithAction
 		{
+			get
+			{
+				return this._seatNumberWithAction;
+			}
 			set
 			{
 				this._seatNumberWithAction = value;
@@ -86,6 +102,10 @@ namespace Wellezo.Casino.Platform.SmartFox.Packets.Response
 		}
 		public double timeElapsed
 		{
+			get
+			{
+				return this._timeElapsed;
+			}
 			set
 			{
 				this._timeElapsed = value;
@@ -93,6 +113,10 @@ namespace Wellezo.Casino.Platform.SmartFox.Packets.Response
 		}
 		public double turnTimeout
 		{
+			get
+			{
+				return this._turnTimeout;
+			}
 			set
 			{
 				this._turnTimeout = value;
@@ -100,6 +124,10 @@ namespace Wellezo.Casino.Platform.SmartFox.Packets.Response
 		}
 		public Card[] holeCards
 		{
+			get
+			{
+				return this._holeCards;
+			}
 			set
 			{
 				this._holeCards = value;
@@ -107,6 +135,10 @@ namespace Wellezo.Casino.Platform.SmartFox.Packets.Response
 		}
 		public List<Card> communityCards
 		{
+			get
+			{
+				return this._communityCards;
+			}
 			set
 			{
 				this._communityCards = value;
@@ -114,6 +146,10 @@ namespace Wellezo.Casino.Platform.SmartFox.Packets.Response
 		}
 		public long bigBlind
 		{
+			get
+			{
+				return this._bigBlind;
+			}
 			set
 			{
 				this._bigBlind = value;
@@ -121,6 +157,10 @@ namespace Wellezo.Casino.Platform.SmartFox.Packets.Response
 		}
 		public long smallBlind
 		{
+			get
+			{
+				return this._smallBlind;
+			}
 			set
 			{
 				this._smallBlind = value;
@@ -129,6 +169,10 @@ namespace Wellezo.Casino.Platform.SmartFox.Packets.Response
 		
 		public bool inProgress
 		{
+			get
+			{
+				return this._inProgress;
+			}
 			set
 			{
 				this._inProgress = value;
@@ -136,6 +180,10 @@ namespace Wellezo.Casino.Platform.SmartFox.Packets.Response
 		}
 		public long callAmount
 		{
+			get
+			{
+				return this._callAmount;
+			}
 			set
 			{
 				this._callAmount = value;
@@ -143,6 +191,10 @@ namespace Wellezo.Casino.Platform.SmartFox.Packets.Response
 		}
 		public long minimumRaiseAmount
 		{
+			get
+			{
+				return this._minimumRaiseAmount;
+			}
 			set
 			{
 				this._minimumRaiseAmount = value;
@@ -150,6 +202,10 @@ namespace Wellezo.Casino.Platform.SmartFox.Packets.Response
 		}
 		public long maximumRaiseAmount
 		{
+			get
+			{
+				return this._maximumRaiseAmount;
+			}
 			set
 			{
 				this._maximumRaiseAmount = value;
@@ -158,6 +214,10 @@ namespace Wellezo.Casino.Platform.SmartFox.Packets.Response
 		
 		public UnreachableProtectInfo unreachableProtectInfo
 		{
+			get
+			{
+				return this._unreachableProtectInfo;
+			}
 			set
 			{
 				this._unreachableProtectInfo = value;

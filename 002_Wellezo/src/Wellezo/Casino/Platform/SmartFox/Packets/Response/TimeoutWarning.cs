@@ -22,6 +22,10 @@ namespace Wellezo.Casino.Platform.SmartFox.Packets.Response
 
 		public int missedTurns
 		{
+			get
+			{
+				return this._missedTurns;
+			}
 			set
 			{
 				this._missedTurns = value;
@@ -30,6 +34,10 @@ namespace Wellezo.Casino.Platform.SmartFox.Packets.Response
 		
 		public int maxMissedTurns
 		{
+			get
+			{
+				return this._maxMissedTurns;
+			}
 			set
 			{
 				this._maxMissedTurns = value;

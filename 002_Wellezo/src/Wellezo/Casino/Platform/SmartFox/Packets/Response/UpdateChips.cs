@@ -25,6 +25,15 @@ namespace Wellezo.Casino.Platform.SmartFox.Packets.Response
             get;
         }
 
+        protected internal override void ParseData(string[] data)
+        {
+            this.PlayerChipUpdates = new List<PlayerChipUpdate>();
+            for (int i = PlayersStartingIndex; i + PlayerBlockMinimumLength <= data.Length && data[i].Length > 0; i += PlayerBlockMinimumLength)
+            {
+                this.PlayerChipUpdates.Add(new PlayerChipUpdate(data, i));
+            }
+        }
+
         public class PlayerChipUpdate
         {
             public const int DefaultSeatNumber = -1;
