@@ -74,6 +74,32 @@ namespace Wellezo.Tests
 		}
 
 		[Fact]
+		public void JoiningARoomGetsJoinOkAndAnUnknownRoomJoinKo()
+		{
+			using (GameServer server = StartServer())
+			using (SmartFoxTestSession session = LogIn(server, "erin", "any"))
+			{
+				JoinOk joined = null;
+				JoinKo refused = null;
+				ManualResetEventSlim answered = new ManualResetEventSlim();
+				session.AddResponseHandler(JoinOk.Command, (key, packet) => { joined = (JoinOk)packet; answered.Set(); });
+				session.AddResponseHandler(JoinKo.Command, (key, packet) => { refused = (JoinKo)packet; answered.Set(); });
+
+				session.SendMessage(new SuperJoin { roomId = 1, roomToJoin = 2 });
+				Assert.True(answered.Wait(Wait));
+				Assert.Equal(9, joined.maxPlayers);
+				Assert.Equal(100, joined.bigBlind);
+				Assert.Equal(1, joined.numberOfPlayers);
+				Assert.Equal(1, joined.rawUserList.Count);
+
+				answered.Reset();
+				session.SendMessage(new SuperJoin { roomId = 1, roomToJoin = 99 });
+				Assert.True(answered.Wait(Wait));
+				Assert.Equal("Room not found", refused.errorMessage);
+			}
+		}
+
+		[Fact]
 		public void RequestsBecomeTheTextTheServerReads()
 		{
 			Assert.Equal("<msg t='sys'><body action='versionCheck' r='0'><ver v='7' /></body></msg>",
