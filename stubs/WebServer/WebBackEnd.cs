@@ -4,6 +4,8 @@
 //  - api/: query "action=<name>&ajax=<json>" (AjaxRequest.AssembleParameters), the ajax object holding "@action",
 //    "@<option>", "access_token", "signed_request", "reqid" and "sid"; the reply is {"success","code","action",
 //    "message"} plus the action's data. A user action without a session or credential is refused with HTTP 403.
+//  - .../gameUnavailable (the active server's gameUnavailableUrl): {} while the game is available, else
+//    {"messageTitle","messageBody"}.
 // Any other path gets a plain-text 404.
 using System;
 using System.Collections.Generic;
@@ -27,10 +29,9 @@ namespace WebServer
 		private readonly List<Dictionary<string, object>> smartFoxServers = new List<Dictionary<string, object>>();
 		public readonly Dictionary<string, string> levers = new Dictionary<string, string>();
 		public readonly Dictionary<string, int> featureEnables = new Dictionary<string, int>();
+		/// <summary>The title and body of the game-unavailable message; null while the game is available.</summary>
+		public string[] gameUnavailableMessage;
 		private Thread thread;
-
-		/// <summary>Every request path and query received, in arrival order.</summary>
-		public readonly List<string> received = new List<string>();
 
 		public string baseUrl { get; private set; }
 
@@ -76,7 +77,6 @@ namespace WebServer
 		{
 			string path = context.Request.Url.AbsolutePath;
 			string query = context.Request.Url.Query.TrimStart('?');
-			lock (received) received.Add(path + "?" + query);
 			Dictionary<string, string> parameters = ParseForm(query);
 			if (context.Request.HasEntityBody)
 			{
@@ -94,6 +94,16 @@ namespace WebServer
 				int status;
 				Dictionary<string, object> reply = Ajax(parameters, out status);
 				Reply(context, status, "application/json", JsonSerializer.Serialize(reply));
+			}
+			else if (path.EndsWith("/gameUnavailable"))
+			{
+				Dictionary<string, object> reply = new Dictionary<string, object>();
+				if (gameUnavailableMessage != null)
+				{
+					reply["messageTitle"] = gameUnavailableMessage[0];
+					reply["messageBody"] = gameUnavailableMessage[1];
+				}
+				Reply(context, 200, "application/json", JsonSerializer.Serialize(reply));
 			}
 			else
 			{

@@ -143,6 +143,26 @@ namespace Wellezo.Tests
 		}
 
 		[Fact]
+		public void GameUnavailableCheckReportsWhatTheServerSays()
+		{
+			GameUnavailableChecker checker = GameUnavailableChecker.Instance;
+			int available = 0;
+			string[] unavailable = null;
+			checker.onGameUnavailableNotRequired += () => available++;
+			checker.onGameUnavailableRequired += (title, body) => unavailable = new[] { title, body };
+
+			checker.Check();
+			Assert.True(StandInPlayer.Run(() => available == 1, 10f));
+			server.gameUnavailableMessage = new[] { "Closed", "Back soon" };
+			checker.Check();
+			Assert.True(StandInPlayer.Run(() => unavailable != null, 10f));
+
+			Assert.Equal(new[] { "Closed", "Back soon" }, unavailable);
+			Assert.Equal(1, available);
+			GameUnavailableChecker.ReleaseInstance();
+		}
+
+		[Fact]
 		public void RequestsAreSentInPriorityOrder()
 		{
 			RecordingDispatcher recorder = new RecordingDispatcher { inner = www };

@@ -37,7 +37,6 @@ namespace Wellezo.Casino.Unity
 		protected override void Awake()
 		{
 			base.Awake();
-			HTTP.Request.coroutineRunner = this;
 			ServerRequestManager.Instance.SetRequestDispatcher(this);
 		}
 

@@ -5,17 +5,12 @@ using UnityEngine;
 namespace Wellezo.Casino.Unity.HTTP
 {
 	/// <summary>
-	/// An HTTP request sent through the engine's WWW. Send runs it as a coroutine of <see cref="coroutineRunner"/>
+	/// An HTTP request sent through the engine's WWW. Send runs it as a coroutine of <see cref="WWWBehavior"/>
 	/// and hands the <see cref="Response"/> to the callback on the main thread; a request that gets no answer
 	/// ends with <see cref="exception"/> set instead.
 	/// </summary>
 	public class Request
 	{
-		/// <summary>
-		/// The behaviour whose coroutines run the requests (set by its owner, <see cref="WWWBehavior"/>).
-		/// </summary>
-		public static MonoBehaviour coroutineRunner;
-
 		public string method = "GET";
 		public string uri;
 		public byte[] bytes;
@@ -44,7 +39,7 @@ namespace Wellezo.Casino.Unity.HTTP
 		public void Send(Action<Response> callback)
 		{
 			this.callback = callback;
-			coroutineRunner.StartCoroutine(this.Run());
+			WWWBehavior.Instance.StartCoroutine(this.Run());
 		}
 
 		/// <summary>
