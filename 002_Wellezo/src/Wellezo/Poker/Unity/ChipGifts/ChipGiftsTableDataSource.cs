@@ -4,6 +4,7 @@ using Wellezo.Casino.FriendManagement;
 using Wellezo.Casino.Unity.UI.DynamicTable;
 using Wellezo.Casino.Utility;
 using Wellezo.Poker.Features.ChipGift;
+using Wellezo.Casino;
 
 namespace Wellezo.Poker.Unity.ChipGifts
 {
@@ -48,7 +49,7 @@ namespace Wellezo.Poker.Unity.ChipGifts
 
 		void Awake()
 		{
-			friendList = Wellezo.Casino.Global.CasinoApp.Instance.FeatureRegistry.GetFeature (FriendListFeature.Name) as FriendListFeature;
+			friendList = Wellezo.Casino.CasinoApp.Instance.features.GetFeature (FriendListFeature.Name) as FriendListFeature;
 		}
 
 		private void OnDestroy()
@@ -148,10 +149,10 @@ namespace Wellezo.Poker.Unity.ChipGifts
 					currZid = (int)gift.properties[ChipGiftConstants.DictionaryKeysChipGiftZidKey];
 					string currFirstName = (string)gift.properties[ChipGiftConstants.DictionaryKeysChipGiftFirstNameKey];
 
-					friendMessage = String.Format(Wellezo.Casino.Localzr._(FriendChipGiftMessage), currFirstName);
+					friendMessage = String.Format(Wellezo.Casino.Localization.LocalizationService.Get(FriendChipGiftMessage), currFirstName);
 				}
 				else {
-					friendMessage = Wellezo.Casino.Localzr._(DefaultChipGiftMessage);
+					friendMessage = Wellezo.Casino.Localization.LocalizationService.Get(DefaultChipGiftMessage);
 				}
 
 				Dictionary<string, object> giftT = new Dictionary<string, object>();

@@ -2,9 +2,10 @@ using System;
 using UnityEngine;
 using Unity.ZTools.Analytics;
 using Wellezo.Casino.Bucks.ModelObjects;
+using Wellezo.Casino.Config;
 using Wellezo.Poker.Features.Analytics.Constants;
 using Wellezo.Casino.FeatureFramework;
-using Wellezo.Casino.Global;
+using Wellezo.Casino;
 using Wellezo.Casino.Unity;
 using Wellezo.Casino.Unity.UI.Popups;
 using Wellezo.Casino.Unity.Utility;
@@ -48,7 +49,7 @@ namespace Wellezo.Poker.Unity.FriendPresence
 
 		private void OnFriendPresenceFeatureLoaded(Feature genericFeature, string name, bool successful)
 		{
-			CasinoApp.Instance.FeatureRegistry.GetFeatureSafe<PrivateChatFeature>(
+			CasinoApp.Instance.features.GetFeatureSafe<PrivateChatFeature>(
 				TablePrivateChatGetLoadCallback, PrivateChatFeature.PrivateChatShouldLoadDelegates);
 		}
 
@@ -56,7 +57,7 @@ namespace Wellezo.Poker.Unity.FriendPresence
 		{
 			if(CasinoApp.Instance != null)
 			{
-				var friendPresence = CasinoApp.Instance.FeatureRegistry.GetFeature<FriendPresenceFeature>();
+				var friendPresence = CasinoApp.Instance.features.GetFeature<FriendPresenceFeature>();
 				if(friendPresence != null)
 				{
 					friendPresence.BuddyCameOnline -= OnZoomMessage;
@@ -76,7 +77,7 @@ namespace Wellezo.Poker.Unity.FriendPresence
 			}
 
 			double currentTime = Wellezo.Casino.Utility.TimeManager.Instance.ServerClientCurrentTime();
-			LocalStorageManager.SetDouble(LastAnyBannerTimeKey, currentTime);
+			LocalStorage.instance.SetDouble(LastAnyBannerTimeKey, currentTime);
 				
 			ShowInvitationBanner(zoomData);
 		}
@@ -122,9 +123,9 @@ namespace Wellezo.Poker.Unity.FriendPresence
 
 		private void DisplayLiveJoinBanner()
 		{
-			double liveJoinTime = Casino.Unity.Utility.LocalStorageManager.GetDouble (LastAnyBannerTimeKey);
+			double liveJoinTime = LocalStorage.instance.GetDouble (LastAnyBannerTimeKey);
 			
-			var liveBannerPeriod = CasinoApp.Instance.FeatureRegistry.GetConfigLeverValue (GloablBannerTimeLeverKey, 
+			var liveBannerPeriod = CasinoApp.Instance.features.GetConfigLeverValue (GloablBannerTimeLeverKey, 
 			                                                                               DefaultGlobalBannerTime);
 			
 			double currentTime = Wellezo.Casino.Utility.TimeManager.Instance.ServerClientCurrentTime ();
@@ -134,19 +135,19 @@ namespace Wellezo.Poker.Unity.FriendPresence
 				return;
 			}
 			
-			var bannerPeriod = (double)CasinoApp.Instance.FeatureRegistry.GetConfigLeverValue (BannerTimeLeverKey, 
+			var bannerPeriod = (double)CasinoApp.Instance.features.GetConfigLeverValue (BannerTimeLeverKey, 
 			                                                                                   DefaultBannerTime);
 			
 			if (this.zoomFriendData != null) 
 			{
-				double lastBannerTime = Casino.Unity.Utility.LocalStorageManager.GetDouble (LastBannerTimeKey + this.zoomFriendData.snUid);
+				double lastBannerTime = LocalStorage.instance.GetDouble (LastBannerTimeKey + this.zoomFriendData.snUid);
 				
 				if (lastBannerTime + bannerPeriod > currentTime) 
 				{
 					return;
 				}
 				
-				Casino.Unity.Utility.LocalStorageManager.SetDouble (LastBannerTimeKey + this.zoomFriendData.snUid, TimeManager.Instance.ServerClientCurrentTime ());
+				LocalStorage.instance.SetDouble (LastBannerTimeKey + this.zoomFriendData.snUid, TimeManager.Instance.ServerClientCurrentTime ());
 			}
 			
 			CreateFriendBanner (LiveJoinPopupName, SetupLiveJoinPopup);
@@ -213,7 +214,7 @@ namespace Wellezo.Poker.Unity.FriendPresence
 			//load and update profiipic image in 
 			this.LoadProfilePic(banner);
 			banner.topnameLabel.text = this.zoomFriendData.firstName;
-			banner.rightnameLabel.text = Wellezo.Casino.Localzr._(FriendJoinedLocKey);
+			banner.rightnameLabel.text = Wellezo.Casino.Localization.LocalizationService.Get(FriendJoinedLocKey);
 			banner.backgroundButton.onClick = this.DisplayBuddyJoinedBanner;
 			this.liveJoinPopup = null;
 
@@ -225,7 +226,7 @@ namespace Wellezo.Poker.Unity.FriendPresence
 			//load and update profiipic image in 
 			this.LoadProfilePic(banner);
 			banner.topnameLabel.text = this.zoomFriendData.firstName;
-			banner.rightnameLabel.text = Wellezo.Casino.Localzr._(FriendAbsentLocKey);
+			banner.rightnameLabel.text = Wellezo.Casino.Localization.LocalizationService.Get(FriendAbsentLocKey);
 			banner.backgroundButton.onClick = delegate { this.DisplayBuddyAbsentOnLiveJoinBanner(this.zoomFriendData.snUid); };
 			this.liveJoinPopup = null;
 		}
@@ -235,7 +236,7 @@ namespace Wellezo.Poker.Unity.FriendPresence
 			//load and update profiipic image in 
 			this.LoadProfilePic(banner);
 			banner.topnameLabel.text = this.zoomFriendData.firstName;
-			banner.rightnameLabel.text = Wellezo.Casino.Localzr._(FriendSpectatingLocKey);
+			banner.rightnameLabel.text = Wellezo.Casino.Localization.LocalizationService.Get(FriendSpectatingLocKey);
 			banner.backgroundButton.onClick = delegate { this.DisplayBuddySpectatingBanner(this.zoomFriendData.snUid); };
 			this.liveJoinPopup = null;
 		}
@@ -277,7 +278,7 @@ namespace Wellezo.Poker.Unity.FriendPresence
 			
 			this.LoadProfilePic(banner);
 			banner.topnameLabel.text = this.zoomFriendData.firstName;
-			banner.rightnameLabel.text = string.Format(Wellezo.Casino.Localzr._(FriendInvitationKey), this.zoomFriendData.firstName);
+			banner.rightnameLabel.text = string.Format(Wellezo.Casino.Localization.LocalizationService.Get(FriendInvitationKey), this.zoomFriendData.firstName);
 			banner.backgroundButton.onClick = this.DisplayInvitationBanner;
 			this.liveJoinPopup = null;
 		}
@@ -310,7 +311,7 @@ namespace Wellezo.Poker.Unity.FriendPresence
 		private void OnSpectatingBannerTap(OneImageBanner banner)
 		{
 			this.DisplayLiveJoinBanner();
-			TableManager activeTable = CasinoApp.Instance.FeatureRegistry.GetFeature<TableManager>();
+			TableManager activeTable = CasinoApp.Instance.features.GetFeature<TableManager>();
 
 			Dictionary<string,string> trackingData = new Dictionary<string, string>();
 			trackingData.Add("buddy_action", ZoomDataTransferObject.Action.PLAYER_SPECTATING.ToString());
@@ -350,7 +351,7 @@ namespace Wellezo.Poker.Unity.FriendPresence
 			var trackingData = new Dictionary<string, string>();
 
 			this.HandleBannerClose();
-			TableManager activeTable = CasinoApp.Instance.FeatureRegistry.GetFeature<TableManager>();
+			TableManager activeTable = CasinoApp.Instance.features.GetFeature<TableManager>();
 		
 			trackingData.Add(Analytics.Key.VALUE, Analytics.Phylum.Table.ToString().ToLower());
 			

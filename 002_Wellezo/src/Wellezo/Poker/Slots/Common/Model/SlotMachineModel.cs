@@ -17,9 +17,9 @@ using System.Collections.Generic;
 using System;
 using Wellezo.Casino.FeatureFramework;
 using Wellezo.Casino.Platform;
-using Cs.Logs;
 using Wellezo.Core.Util;
 using UnityEngine;
+using Wellezo.Casino;
 using SpinResponse = Wellezo.Poker.Slots.Common.Smartfox.Packets.Response.SlotsSpin;
 
 namespace Wellezo.Poker.Slots.Common.Model
@@ -123,7 +123,7 @@ namespace Wellezo.Poker.Slots.Common.Model
             {
                 featureName = SlotMachineInfo.MachineTypeDefault;
             }
-            Coroutiner.StartCoroutine(FeatureManager.GetFeature(featureName, OnMachineInfoFeatureRetrieved));
+            CasinoApp.Instance.features.Request(featureName, OnMachineInfoFeatureRetrieved);
         }
 
         public void OnMachineInfoFeatureRetrieved(Feature feature, string name, bool successful)

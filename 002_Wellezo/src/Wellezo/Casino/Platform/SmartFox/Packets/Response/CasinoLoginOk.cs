@@ -4,9 +4,20 @@ namespace Wellezo.Casino.Platform.SmartFox.Packets.Response
     {
         public const string Command = "loginRequest";
 
+        public override string commandKey
+        {
+            get { return Command; }
+        }
+
 
         public CasinoLoginOk()
         {
+        }
+
+        public bool SetDataObject(SmartFoxDataObject data)
+        {
+            this.dataObject = data;
+            return true;
         }
     }
 }

@@ -7,6 +7,11 @@ namespace Wellezo.Casino.Platform.SmartFox.Packets.Response
     {
         public const string Command = "flop";
 
+        public override string commandKey
+        {
+            get { return Command; }
+        }
+
         public const int CardCount = 3;
 
         public Card[] cards;
@@ -26,6 +31,13 @@ namespace Wellezo.Casino.Platform.SmartFox.Packets.Response
         public Flop()
         {
             this.cards = new Card[3];
+        }
+
+        protected internal override void ParseData(string[] data)
+        {
+            this.cards[0] = new Card(int.Parse(data[Card1RankIndex]), int.Parse(data[Card1SuitIndex]));
+            this.cards[1] = new Card(int.Parse(data[Card2RankIndex]), int.Parse(data[Card2SuitIndex]));
+            this.cards[2] = new Card(int.Parse(data[Card3RankIndex]), int.Parse(data[Card3SuitIndex]));
         }
     }
 }
