@@ -10,10 +10,14 @@ namespace Wellezo.Casino.Unity
 	{
 		private const string Channel = "WWW";
 
+		private const string TimeoutLeverKey = "feature.UnifiedClient.wwwTimeoutInSeconds";
+		private const string MinTimeoutLeverKey = "feature.UnifiedClient.wwwMinTimeoutInSeconds";
+		private const string MaxTimeoutLeverKey = "feature.UnifiedClient.wwwMaxTimeoutInSeconds";
+
 		private byte[] emptyByteArray = new byte[0];
-		private int Timeout;
-		private int MinTimeout;
-		private int MaxTimeout;
+		private int Timeout = 30;
+		private int MinTimeout = 10;
+		private int MaxTimeout = 60;
 
 		#region Request exceptions
 		public delegate void WWWBehaviorExceptionHandler(Exception e);
@@ -49,6 +53,9 @@ namespace Wellezo.Casino.Unity
 		#region Public methods
 		public void UpdateTimeoutLevers()
 		{
+			Timeout = CasinoApp.Instance.levers.Get(TimeoutLeverKey, Timeout);
+			MinTimeout = CasinoApp.Instance.levers.Get(MinTimeoutLeverKey, MinTimeout);
+			MaxTimeout = CasinoApp.Instance.levers.Get(MaxTimeoutLeverKey, MaxTimeout);
 			Timeout = Mathf.Clamp(Timeout, MinTimeout, MaxTimeout);
 		}
 		#endregion
