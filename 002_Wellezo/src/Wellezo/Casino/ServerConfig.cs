@@ -9,6 +9,7 @@ namespace Wellezo.Casino
     using UnityEngine;
     using Wellezo.Casino.Config;
     using Wellezo.Casino.Utility;
+    using Wellezo.Core.Util;
 
     public class ServerConfig
     {

@@ -10,10 +10,6 @@ namespace Wellezo.Casino.Unity
 	{
 		private const string Channel = "WWW";
 
-		private const string TimeoutLeverKey = "feature.UnifiedClient.wwwTimeoutInSeconds";
-		private const string MinTimeoutLeverKey = "feature.UnifiedClient.wwwMinTimeoutInSeconds";
-		private const string MaxTimeoutLeverKey = "feature.UnifiedClient.wwwMaxTimeoutInSeconds";
-
 		private byte[] emptyByteArray = new byte[0];
 		private int Timeout = 30;
 		private int MinTimeout = 10;
@@ -53,9 +49,6 @@ namespace Wellezo.Casino.Unity
 		#region Public methods
 		public void UpdateTimeoutLevers()
 		{
-			Timeout = CasinoApp.Instance.levers.Get(TimeoutLeverKey, Timeout);
-			MinTimeout = CasinoApp.Instance.levers.Get(MinTimeoutLeverKey, MinTimeout);
-			MaxTimeout = CasinoApp.Instance.levers.Get(MaxTimeoutLeverKey, MaxTimeout);
 			Timeout = Mathf.Clamp(Timeout, MinTimeout, MaxTimeout);
 		}
 		#endregion
