@@ -326,7 +326,8 @@ namespace Wellezo.Casino.Utility
 					return converted != null;
 				}
 
-				IList<object> list = raw as IList<object>;
+				CheckableList checkableList = raw as CheckableList;
+				IList<object> list = checkableList != null ? checkableList.entries : raw as IList<object>;
 				if (list != null)
 				{
 					if (type == typeof(CheckableList))
@@ -336,6 +337,10 @@ namespace Wellezo.Casino.Utility
 					else if (type == typeof(ArrayList))
 					{
 						converted = new ArrayList(new List<object>(list));
+					}
+					else if (type.IsInstanceOfType(list))
+					{
+						converted = list;
 					}
 					else if (type.IsAssignableFrom(typeof(List<object>)))
 					{

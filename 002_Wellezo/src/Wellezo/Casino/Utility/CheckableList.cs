@@ -8,7 +8,7 @@ namespace Wellezo.Casino.Utility
 	public class CheckableList
 	{
 		private const string LogChannel = "CheckableList";
-		private IList<object> entries;
+		internal IList<object> entries;
 		
 		public CheckableList() {}
 	
