@@ -196,9 +196,8 @@ namespace Wellezo.Casino.Auth
 
 		public Uid uid
 		{
-			set
-			{
-			}
+			get;
+			set;
 		}
 
 		public ZLiveId zLiveId
