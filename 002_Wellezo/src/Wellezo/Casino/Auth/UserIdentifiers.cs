@@ -22,6 +22,11 @@ namespace Wellezo.Casino.Auth
 		{
 			this.value = value;
 		}
+
+		public override string ToString()
+		{
+			return this.value.ToString();
+		}
 	}
 
 	public class ZLiveId

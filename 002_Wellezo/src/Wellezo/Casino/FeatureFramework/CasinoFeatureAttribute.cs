@@ -22,8 +22,12 @@ namespace Wellezo.Casino.FeatureFramework
             this.variant = variant;
         }
 
-        public CasinoFeatureAttribute(string name, Priority priority)
-            : this(name)
+        /// <summary>
+        /// The variant comes last and is optional, so that [CasinoFeature(name, 0)] still means
+        /// variant 0.
+        /// </summary>
+        public CasinoFeatureAttribute(string name, Priority priority, uint variant = 0)
+            : this(name, variant)
         {
             this.priority = priority;
         }

@@ -255,7 +255,7 @@ namespace Wellezo.Casino.Unity
 		/// </summary>
 		private static string UserKey(string key)
 		{
-			User user = CasinoApp.instance == null ? null : CasinoApp.instance.user;
+			User user = CasinoApp.Instance == null ? null : CasinoApp.Instance.user;
 			return (user == null || user.userData == null ? string.Empty : user.userData.uid.ToString()) + "-" + key;
 		}
 	}
