@@ -3,7 +3,7 @@ namespace Wellezo.Poker.Table.State
 	using System.Collections.Generic;
 	using State = Wellezo.Casino.StateMachine.State;
 	using Feature = Wellezo.Casino.FeatureFramework.Feature;
-	using FeatureManager = Wellezo.Casino.FeatureFramework.FeatureManager;
+	using CasinoApp = Wellezo.Casino.CasinoApp;
 	using IStateEventHandler = Wellezo.Casino.StateMachine.IStateEventHandler;
 	using SmartfoxChat = Wellezo.Casino.Chat.SmartfoxChat;
 	using SmartFoxClient = Wellezo.Casino.Platform.SmartFox.SmartFoxClient;
@@ -256,7 +256,7 @@ namespace Wellezo.Poker.Table.State
 				this.sfxChat.OnSmartFoxChatMessage -= this.ChatMessageReceivedFromServer;	// To prevent multiple delegate hookups.
 				this.sfxChat.OnSmartFoxChatMessage += this.ChatMessageReceivedFromServer;
 			}
-			FeatureManager.OnDoneLoading -= this.SmartfoxChatLoaded;
+			CasinoApp.Instance.features.RemoveInitializationHandlerForFeature(name, this.SmartfoxChatLoaded);
 		}
 
 		private void TableGiftFeatureLoaded(Feature genericFeature, string name, bool successful)
@@ -265,7 +265,7 @@ namespace Wellezo.Poker.Table.State
 			{
 				this.tableGiftsFeature = (TableGiftFeature)genericFeature;
 			}
-			FeatureManager.OnDoneLoading -= this.TableGiftFeatureLoaded;
+			CasinoApp.Instance.features.RemoveInitializationHandlerForFeature(name, this.TableGiftFeatureLoaded);
 		}
 
 		private void DisplayBoughtGiftInDealerChat(int fromSit, int toSit, int giftId, int userSit)

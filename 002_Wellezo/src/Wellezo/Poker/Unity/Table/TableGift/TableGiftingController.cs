@@ -49,7 +49,7 @@ namespace Wellezo.Poker.Unity.Table.TableGift
 
         public override void Init()
         {
-            if(FeatureRegistry.IsFeatureAvailable<PokerTableFeature>())
+            if(CasinoApp.Instance.features.GetFeature<PokerTableFeature>() != null)
             {
                 CasinoApp.Instance.features.GetFeatureSafe<PokerTableFeature>(PokerTableFeatureLoaded);
             }          
@@ -159,9 +159,9 @@ namespace Wellezo.Poker.Unity.Table.TableGift
         
         private void OnDestroy()
         {
-            if (FeatureRegistry.IsFeatureRegistered<PokerTableFeature>())
+            if (CasinoApp.Instance.features.GetFeature<PokerTableFeature>() != null)
             {
-                FeatureRegistry.UnregisterFeature<PokerTableFeature>();
+                CasinoApp.Instance.features.ResetFeature(PokerTableFeature.Name);
             }
 
             if (dataSource != null)
