@@ -196,14 +196,8 @@ namespace Wellezo.Casino.Auth
 
 		public Uid uid
 		{
-			get
-			{
-				return this.internalUid;
-			}
-			set
-			{
-				this.internalUid = value;
-			}
+			get;
+			set;
 		}
 
 		public ZLiveId zLiveId
