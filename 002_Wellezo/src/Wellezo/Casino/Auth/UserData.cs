@@ -196,8 +196,13 @@ namespace Wellezo.Casino.Auth
 
 		public Uid uid
 		{
+			get
+			{
+				return this.internalUid;
+			}
 			set
 			{
+				this.internalUid = value;
 			}
 		}
 

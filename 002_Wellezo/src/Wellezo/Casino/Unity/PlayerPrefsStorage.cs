@@ -256,7 +256,8 @@ namespace Wellezo.Casino.Unity
 		private static string UserKey(string key)
 		{
 			User user = CasinoApp.Instance == null ? null : CasinoApp.Instance.user;
-			return (user == null || user.userData == null ? string.Empty : user.userData.uid.ToString()) + "-" + key;
+			Uid uid = user == null || user.userData == null ? null : user.userData.uid;
+			return (uid == null ? string.Empty : uid.value.ToString(CultureInfo.InvariantCulture)) + "-" + key;
 		}
 	}
 }
