@@ -3,7 +3,6 @@ using Tooltip = HutongGames.PlayMaker.TooltipAttribute;
 using System.Collections.Generic;
 using HutongGames.PlayMaker;
 using ZLocalization = Wellezo.Casino.Localization.LocalizationService;
-using Tooltip = HutongGames.PlayMaker.TooltipAttribute;
 
 namespace Wellezo.Casino.Unity.Playmaker
 {
