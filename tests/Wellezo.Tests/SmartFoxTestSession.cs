@@ -56,13 +56,18 @@ namespace Wellezo.Tests
 	}
 
 	/// <summary>
-	/// A loopback server that sends the given messages, each ended by a 0 byte, to the first client.
+	/// A loopback server that sends the given messages, each ended by a 0 byte, to the first client;
+	/// or the given byte chunks, one write each, a short pause apart.
 	/// </summary>
 	public sealed class ScriptedServer : IDisposable
 	{
 		private readonly TcpListener listener;
 
-		public ScriptedServer(params string[] messages)
+		public ScriptedServer(params string[] messages) : this(ToChunks(messages))
+		{
+		}
+
+		public ScriptedServer(List<byte[]> chunks)
 		{
 			this.listener = new TcpListener(IPAddress.Loopback, 0);
 			this.listener.Start();
@@ -72,10 +77,11 @@ namespace Wellezo.Tests
 				try
 				{
 					TcpClient client = this.listener.AcceptTcpClient();
-					foreach (string message in messages)
+					client.NoDelay = true;
+					foreach (byte[] chunk in chunks)
 					{
-						byte[] bytes = Encoding.UTF8.GetBytes(message + "\0");
-						client.GetStream().Write(bytes, 0, bytes.Length);
+						client.GetStream().Write(chunk, 0, chunk.Length);
+						Thread.Sleep(50);
 					}
 				}
 				catch (SocketException)
@@ -85,6 +91,16 @@ namespace Wellezo.Tests
 		}
 
 		public int Port { get; private set; }
+
+		private static List<byte[]> ToChunks(string[] messages)
+		{
+			List<byte[]> chunks = new List<byte[]>();
+			foreach (string message in messages)
+			{
+				chunks.Add(Encoding.UTF8.GetBytes(message + "\0"));
+			}
+			return chunks;
+		}
 
 		public void Dispose()
 		{

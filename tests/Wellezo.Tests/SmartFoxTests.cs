@@ -1,6 +1,10 @@
 using System;
 using System.Collections.Concurrent;
 using System.Collections.Generic;
+using System.Linq;
+using System.Net;
+using System.Net.Sockets;
+using System.Text;
 using System.Threading;
 using GameServerStandIn;
 using LitJson;
@@ -165,6 +169,54 @@ namespace Wellezo.Tests
 
 				Assert.False(routed.ContainsKey(ClientHeartbeat.Command));
 				Assert.Equal(new[] { RoomList.Command, DealHoleCards.Command, CasinoRoomList.Command, "noSuchCommand" }, global);
+			}
+		}
+
+		[Fact]
+		public void MessagesSplitAcrossReadsOrSharingOneAreEachParsedWhole()
+		{
+			byte[] first = Encoding.UTF8.GetBytes("<msg t='sys'><body action='joinKO' r='-1'><error msg='Table \u00e9t\u00e9 full' /></body></msg>\0%xt%sitTaken%1%");
+			byte[] rest = Encoding.UTF8.GetBytes("4%\0");
+			int split = Array.IndexOf(first, (byte)0xC3) + 1;
+			List<byte[]> chunks = new List<byte[]> { first.Take(split).ToArray(), first.Skip(split).ToArray(), rest };
+			using (ScriptedServer server = new ScriptedServer(chunks))
+			using (SmartFoxTestSession session = new SmartFoxTestSession())
+			{
+				List<ISmartFoxPacket> packets = new List<ISmartFoxPacket>();
+				ManualResetEventSlim both = new ManualResetEventSlim();
+				session.AddGlobalResponseHandler((key, packet) =>
+				{
+					packets.Add(packet);
+					if (packets.Count == 2)
+					{
+						both.Set();
+					}
+				});
+				session.Open(server.Port);
+
+				Assert.True(both.Wait(Wait));
+				Assert.Equal("Table \u00e9t\u00e9 full", ((JoinKo)packets[0]).errorMessage);
+				Assert.Equal(4, ((SitTaken)packets[1]).seatNumber);
+			}
+		}
+
+		[Fact]
+		public void ConnectingToAClosedPortRaisesDisconnectedAsFailedToConnect()
+		{
+			TcpListener closed = new TcpListener(IPAddress.Loopback, 0);
+			closed.Start();
+			int port = ((IPEndPoint)closed.LocalEndpoint).Port;
+			closed.Stop();
+			using (SmartFoxTestSession session = new SmartFoxTestSession())
+			{
+				ManualResetEventSlim disconnected = new ManualResetEventSlim();
+				DisconnectReason reason = DisconnectReason.Client_Disposed;
+				session.disconnected += (r, e) => { reason = r; disconnected.Set(); };
+				session.Open(port);
+
+				Assert.True(disconnected.Wait(Wait));
+				Assert.Equal(DisconnectReason.Client_FailedToConnect, reason);
+				Assert.False(session.isConnected);
 			}
 		}
 
