@@ -11,9 +11,9 @@ namespace Wellezo.Casino.Unity
 		private const string Channel = "WWW";
 
 		private byte[] emptyByteArray = new byte[0];
-		private int Timeout;
-		private int MinTimeout;
-		private int MaxTimeout;
+		private int Timeout = 30;
+		private int MinTimeout = 10;
+		private int MaxTimeout = 60;
 
 		#region Request exceptions
 		public delegate void WWWBehaviorExceptionHandler(Exception e);
@@ -37,7 +37,6 @@ namespace Wellezo.Casino.Unity
 		protected override void Awake()
 		{
 			base.Awake();
-			HTTP.Request.coroutineRunner = this;
 			ServerRequestManager.Instance.SetRequestDispatcher(this);
 		}
 
