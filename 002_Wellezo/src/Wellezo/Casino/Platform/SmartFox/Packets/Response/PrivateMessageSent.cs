@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 using System.Xml.XPath;
 using Wellezo.Casino.Platform.PacketParsing;
@@ -20,6 +21,27 @@ namespace Wellezo.Casino.Platform.SmartFox.Packets.Response
 		private int _messageId;
 		private List<long> _zLiveIds;
 		private int _clientMessageId;
+
+		protected internal override void ParseData(string[] data)
+		{
+			if (this.data == null)
+			{
+				return;
+			}
+			this.success = this.data.GetBool("success");
+			this.messageId = this.data.GetInt("msgId");
+			this.clientMessageId = this.data.GetInt("clientMsgId");
+			List<long> ids = new List<long>();
+			SmartFoxDataList list = this.data.Children.ContainsKey("otherZ") ? this.data.Children["otherZ"] as SmartFoxDataList : null;
+			if (list != null)
+			{
+				foreach (SmartFoxDataObject id in list)
+				{
+					ids.Add(Convert.ToInt64(id.Value));
+				}
+			}
+			this.zLiveIds = ids;
+		}
 
 		public bool success
 		{

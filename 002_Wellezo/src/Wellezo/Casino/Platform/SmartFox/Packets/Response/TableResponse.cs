@@ -1,4 +1,7 @@
+using System;
 using System.Collections.Generic;
+using System.Globalization;
+using System.Reflection;
 using Wellezo.Casino.Platform.PacketParsing;
 using Wellezo.Casino.Platform.SmartFox;
 
@@ -224,32 +227,121 @@ namespace Wellezo.Casino.Platform.SmartFox.Packets.Response
 			}
 		}
 		
+		/// <summary>
+		/// The table comes as one data object whose entries are named as the members they fill;
+		/// cards are objects of rank and suit.
+		/// </summary>
+		protected internal override void ParseData(string[] data)
+		{
+			if (this.data == null)
+			{
+				return;
+			}
+			this.ParsePlayers();
+			this.ParsePots();
+			this.ParseHoles();
+			this.ParseCommunityCards();
+			this.ParseTurn();
+			this.ParseRaiseOption();
+			this.ParseUnreachableProtect();
+			this.bigBlind = this.data.GetLong("bigBlind");
+			this.smallBlind = this.data.GetLong("smallBlind");
+			this.inProgress = this.data.GetBool("inProgress");
+		}
+
+		private SmartFoxDataList GetList(string key)
+		{
+			object value;
+			return this.data.Children.TryGetValue(key, out value) && value is SmartFoxDataList ? (SmartFoxDataList)value : new SmartFoxDataList();
+		}
+
+		private static Card ReadCard(SmartFoxDataObject card)
+		{
+			return new Card(card.GetInt("rank"), card.GetInt("suit"));
+		}
+
+		private static void FillByName(object target, SmartFoxDataObject source)
+		{
+			foreach (FieldInfo field in target.GetType().GetFields())
+			{
+				object value;
+				if (source.Children.TryGetValue(field.Name, out value) && value != null)
+				{
+					field.SetValue(target, field.FieldType == typeof(bool) ? SmartFoxDataObject.ToBool(value) : Convert.ChangeType(value, field.FieldType, CultureInfo.InvariantCulture));
+				}
+			}
+		}
+
 		private void ParsePlayers()
 		{
+			List<TableResponse.Player> players = new List<TableResponse.Player>();
+			foreach (SmartFoxDataObject entry in this.GetList("players"))
+			{
+				TableResponse.Player player = new TableResponse.Player();
+				FillByName(player, entry);
+				players.Add(player);
+			}
+			this.players = players;
 		}
 
 		private void ParsePots()
 		{
+			List<long> pots = new List<long>();
+			foreach (SmartFoxDataObject pot in this.GetList("pots"))
+			{
+				pots.Add(Convert.ToInt64(pot.Value, CultureInfo.InvariantCulture));
+			}
+			this.pots = pots;
 		}
 
 		private void ParseHoles()
 		{
+			Card[] holes = new Card[HoleCardCount];
+			int i = 0;
+			foreach (SmartFoxDataObject card in this.GetList("holeCards"))
+			{
+				if (i < HoleCardCount)
+				{
+					holes[i++] = ReadCard(card);
+				}
+			}
+			this.holeCards = holes;
 		}
 
 		private void ParseCommunityCards()
 		{
+			List<Card> cards = new List<Card>();
+			foreach (SmartFoxDataObject card in this.GetList("communityCards"))
+			{
+				cards.Add(ReadCard(card));
+			}
+			this.communityCards = cards;
 		}
 
 		private void ParseTurn()
 		{
+			this.dealerSeatNumber = this.data.Children.ContainsKey("dealerSeatNumber") ? this.data.GetInt("dealerSeatNumber") : NoSeat;
+			this.seatNumberWithAction = this.data.Children.ContainsKey("seatNumberWithAction") ? this.data.GetInt("seatNumberWithAction") : NoSeat;
+			this.timeElapsed = this.data.Children.ContainsKey("timeElapsed") ? Convert.ToDouble(this.data.Children["timeElapsed"], CultureInfo.InvariantCulture) : 0;
+			this.turnTimeout = this.data.Children.ContainsKey("turnTimeout") ? Convert.ToDouble(this.data.Children["turnTimeout"], CultureInfo.InvariantCulture) : 0;
 		}
 
 		private void ParseRaiseOption()
 		{
+			this.callAmount = this.data.GetLong("callAmount");
+			this.minimumRaiseAmount = this.data.GetLong("minimumRaiseAmount");
+			this.maximumRaiseAmount = this.data.GetLong("maximumRaiseAmount");
 		}
 
 		private void ParseUnreachableProtect()
 		{
+			SmartFoxDataObject info = this.data.GetClass("unreachableProtectInfo");
+			if (info != null)
+			{
+				TableResponse.UnreachableProtectInfo protect = new TableResponse.UnreachableProtectInfo();
+				FillByName(protect, info);
+				this.unreachableProtectInfo = protect;
+			}
 		}
 
 		public class UnreachableProtectInfo

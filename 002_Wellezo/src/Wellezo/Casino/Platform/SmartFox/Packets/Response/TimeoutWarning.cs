@@ -20,6 +20,15 @@ namespace Wellezo.Casino.Platform.SmartFox.Packets.Response
 		private int _missedTurns;
 		private int _maxMissedTurns;
 
+		protected internal override void ParseData(string[] data)
+		{
+			if (this.data != null)
+			{
+				this.missedTurns = this.data.GetInt("missedTurns");
+				this.maxMissedTurns = this.data.GetInt("maxMissedTurns");
+			}
+		}
+
 		public int missedTurns
 		{
 			get
