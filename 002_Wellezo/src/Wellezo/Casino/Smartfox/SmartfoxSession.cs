@@ -201,9 +201,11 @@ namespace Wellezo.Casino.Smartfox
             current.Connect(hostname, port);
             // A connection not made within the limit is given up.
             Timer timer = null;
-            timer = new Timer(delegate {
+            timer = new Timer(delegate
+            {
                 timer.Dispose();
-                if (this.connection == current) {
+                if (this.connection == current)
+                {
                     this.CheckIfConnected();
                 }
             }, null, EstablishConnectionTimeoutMilliseconds, Timeout.Infinite);

@@ -18,6 +18,11 @@ namespace Wellezo.Casino.Platform.SmartFox.Packets.Response
         private SmartFoxDataObject data;
 
         public Conversation conversation;
+
+        protected internal override void ParseData(string[] data)
+        {
+            this.conversation = new Conversation(this.data);
+        }
     }
 
     public class Conversation
