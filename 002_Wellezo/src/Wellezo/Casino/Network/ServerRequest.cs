@@ -286,7 +286,6 @@ namespace Wellezo.Casino.Network
 			this.sendCount = 1;
 			this.currentTimeoutInMilliseconds = 0;
 			this.AssembleParameters();
-			this.CreateRequestMarker();
 			this.StartRequestMarker();
 			ServerRequestManager.Instance.SendRequest(this);
 		}
@@ -368,7 +367,7 @@ namespace Wellezo.Casino.Network
 		/// </summary>
 		protected void StartRequestMarker()
 		{
-
+			this.CreateRequestMarker();
 		}
 
 		/// <summary>
@@ -376,7 +375,12 @@ namespace Wellezo.Casino.Network
 		/// </summary>
 		protected void StopRequestMarker()
 		{
-
+			if (this.serverRequestPerformanceMarker != null)
+			{
+				this.serverRequestPerformanceMarker.End(this.manualMarkerName);
+				this.serverRequestElapsedTime = (long)this.serverRequestPerformanceMarker.MarkerData.ellapsedMilliseconds;
+				this.serverRequestPerformanceMarker = null;
+			}
 		}
 
 		/// <summary>
@@ -384,7 +388,10 @@ namespace Wellezo.Casino.Network
 		/// </summary>
 		void CreateRequestMarker()
 		{
-
+			if (this.enableManualMarker)
+			{
+				this.serverRequestPerformanceMarker = ManualMarker.Create(this.manualMarkerName);
+			}
 		}
 
 		/// <summary>
