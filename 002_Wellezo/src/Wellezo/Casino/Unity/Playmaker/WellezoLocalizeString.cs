@@ -1,7 +1,9 @@
 using UnityEngine;
+using Tooltip = HutongGames.PlayMaker.TooltipAttribute;
 using System.Collections.Generic;
 using HutongGames.PlayMaker;
 using ZLocalization = Wellezo.Casino.Localization.LocalizationService;
+using Tooltip = HutongGames.PlayMaker.TooltipAttribute;
 
 namespace Wellezo.Casino.Unity.Playmaker
 {
