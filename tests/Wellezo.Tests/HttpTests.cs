@@ -53,6 +53,7 @@ namespace Wellezo.Tests
 
 		public HttpTests()
 		{
+			StandInPlayer.Reset();
 			server.AddSmartFoxServer("127.0.0.1:9339");
 			server.levers["table.maxSeats"] = "9";
 			server.Start(FreePort());
