@@ -17,7 +17,7 @@ using System.Threading;
 
 namespace WebServer
 {
-	public class WebBackEnd
+	public partial class WebBackEnd
 	{
 		// EPErrorCode values of the client
 		public const int MissingParams = -994;
@@ -128,7 +128,7 @@ namespace WebServer
 					reply["sfxlist"] = list;
 					break;
 				default:
-					reply["error"] = InvalidCommand;
+					if (!AuthEndpoint(command, parameters, reply)) reply["error"] = InvalidCommand;
 					break;
 			}
 			return reply;

@@ -8,5 +8,13 @@ namespace Wellezo.Casino.Auth
     {
 		///<summary> Key that designates the authorization token of the user. </summary>
 		public const string AccessTokenKey = "sg_access_token";
+
+		public const string CommandName = "secureGuestAuth";
+
+		public SecureGuestAuthRequest(string email, string password) : base(CommandName)
+		{
+			this.AddParameter(SecureGuestUser.EmailKey, email);
+			this.AddParameter(SecureGuestUser.PasswordKey, password);
+		}
 	}
 }

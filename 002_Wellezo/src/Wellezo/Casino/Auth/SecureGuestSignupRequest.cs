@@ -18,5 +18,13 @@ namespace Wellezo.Casino.Auth
 		private const string EmailExistsStatName = "emailExists";
 		private const string DeviceExistsStatName = "deviceExists";
 		public const string UnknownErrorStatName = "unknownError";
+
+		public const string CommandName = "secureGuestSignup";
+
+		public SecureGuestSignupRequest(string email, string password) : base(CommandName)
+		{
+			this.AddParameter(SecureGuestUser.EmailKey, email);
+			this.AddParameter(SecureGuestUser.PasswordKey, password);
+		}
 	}
 }

@@ -8,10 +8,12 @@
 using System;
 using System.Collections.Generic;
 using System.Runtime.CompilerServices;
+using Wellezo.Casino.Config;
 using Wellezo.Casino.Network;
 using Wellezo.Casino.Performance;
 using Wellezo.Casino.Tracking;
 using Wellezo.Casino.Utility;
+using Wellezo.Core.Util;
 
 namespace Wellezo.Casino.Auth
 {
@@ -23,6 +25,17 @@ namespace Wellezo.Casino.Auth
 			UserRequested,
 			Upgrade,
 			PermissionRefreshFlow
+		}
+
+		/// <summary>
+		/// The kind of login a user is, as the router tells its login failures apart.
+		/// </summary>
+		public enum UserType
+		{
+			Unknown,
+			Guest,
+			SecureGuest,
+			Fb
 		}
 
 		private const string ValidStoredCredentialsKey = "areStoredCredentialsValid";
@@ -77,10 +90,29 @@ namespace Wellezo.Casino.Auth
 
 		private bool internalIsDisposed;
 
+		/// <summary>
+		/// Kept in local storage, so that the next start knows whether the stored credentials may log in.
+		/// </summary>
 		public bool areCachedCredentialsValid
 		{
+			get
+			{
+				return LocalStorage.instance.GetBool(ValidStoredCredentialsKey, false);
+			}
 			set
 			{
+				LocalStorage.instance.SetBool(ValidStoredCredentialsKey, value);
+			}
+		}
+
+		/// <summary>
+		/// Each login type names its own kind.
+		/// </summary>
+		public virtual User.UserType type
+		{
+			get
+			{
+				return User.UserType.Unknown;
 			}
 		}
 
@@ -129,10 +161,12 @@ namespace Wellezo.Casino.Auth
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			add
 			{
+				this.loginStartedHandler += value;
 			}
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			remove
 			{
+				this.loginStartedHandler -= value;
 			}
 		}
 
@@ -141,10 +175,12 @@ namespace Wellezo.Casino.Auth
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			add
 			{
+				this.endPointCallStartedHandler += value;
 			}
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			remove
 			{
+				this.endPointCallStartedHandler -= value;
 			}
 		}
 
@@ -153,10 +189,12 @@ namespace Wellezo.Casino.Auth
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			add
 			{
+				this.loginCompletedHandler += value;
 			}
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			remove
 			{
+				this.loginCompletedHandler -= value;
 			}
 		}
 
@@ -165,10 +203,12 @@ namespace Wellezo.Casino.Auth
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			add
 			{
+				this.loginFailedHandler += value;
 			}
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			remove
 			{
+				this.loginFailedHandler -= value;
 			}
 		}
 
@@ -177,10 +217,12 @@ namespace Wellezo.Casino.Auth
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			add
 			{
+				this.logoutHandler += value;
 			}
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			remove
 			{
+				this.logoutHandler -= value;
 			}
 		}
 
@@ -189,12 +231,19 @@ namespace Wellezo.Casino.Auth
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			add
 			{
+				this.loginCancelledHandler += value;
 			}
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			remove
 			{
+				this.loginCancelledHandler -= value;
 			}
 		}
+
+		/// <summary>
+		/// Raised for every user that logs out, for listeners that hold no user.
+		/// </summary>
+		public static event LogoutHandler LoggedOut;
 
 		public abstract void LogIn();
 
@@ -207,38 +256,89 @@ namespace Wellezo.Casino.Auth
 
 		public User()
 		{
+			this.AuthLock = new object();
+			this.perfMarkers = new Dictionary<string, ManualMarker>();
+			this.NotifyLoginCompletedKey = this.GetType().Name + ".NotifyLoginCompleted";
 		}
 
 		public void Dispose()
 		{
+			if (!this.isDisposed)
+			{
+				this.DoDispose(true);
+				this.isDisposed = true;
+			}
 		}
 
 		protected virtual void DoDispose(bool isDisposing)
 		{
+			if (isDisposing && this.userData != null)
+			{
+				this.userData.Dispose();
+				this.userData = null;
+			}
 		}
 
 		protected virtual void LogOutSocialNetwork()
 		{
 		}
 
+		/// <summary>
+		/// Forgets the saved and the held credentials, tells the listeners, then drops the user data.
+		/// </summary>
 		public virtual void LogOut(User.LogoutReason reason)
 		{
+			this.LogOutSocialNetwork();
+			this.ClearSavedCredentials();
+			this.internalIsLoggedIn = false;
+			this.usingStoredCredentials = false;
+			this.signedRequest = null;
+			this.accessToken = null;
+			this.dapiExpiry = null;
+			this.dapiSession = null;
+			this.NotifyLogout(reason);
+			if (this.userData != null)
+			{
+				this.userData.Dispose();
+				this.userData = null;
+			}
 		}
 
 		protected virtual void ClearSavedCredentials()
 		{
+			this.areCachedCredentialsValid = false;
 		}
 
 		protected void NotifyLoginStarted()
 		{
+			if (this.loginStartedHandler != null)
+			{
+				this.loginStartedHandler(this);
+			}
 		}
 
 		protected void NotifyEndpointCallStarted()
 		{
+			if (this.endPointCallStartedHandler != null)
+			{
+				this.endPointCallStartedHandler(this);
+			}
 		}
 
+		/// <summary>
+		/// A completed login counts a session and marks the stored credentials as good for the next start.
+		/// </summary>
 		protected void NotifyLoginCompleted()
 		{
+			this.internalIsLoggedIn = true;
+			this.sessionCount++;
+			this.areCachedCredentialsValid = true;
+			this.StartPerfTimer(this.NotifyLoginCompletedKey);
+			if (this.loginCompletedHandler != null)
+			{
+				this.loginCompletedHandler(this);
+			}
+			this.EndPerfTimer(this.NotifyLoginCompletedKey);
 		}
 
 		/// <summary>
@@ -247,26 +347,71 @@ namespace Wellezo.Casino.Auth
 		/// </summary>
 		protected void NotifyLoginFailed(int errorCode, CheckableDictionary result)
 		{
+			this.internalIsLoggedIn = false;
+			if (this.loginFailedHandler != null)
+			{
+				this.loginFailedHandler(this, errorCode, result);
+			}
 		}
 
 		protected void NotifyLogout(User.LogoutReason reason)
 		{
+			if (this.logoutHandler != null)
+			{
+				this.logoutHandler(this, reason);
+			}
+			if (User.LoggedOut != null)
+			{
+				User.LoggedOut(this, reason);
+			}
 		}
 
 		protected void NotifyLoginCancelled()
 		{
+			if (this.loginCancelledHandler != null)
+			{
+				this.loginCancelledHandler(this);
+			}
 		}
 
+		/// <summary>
+		/// Makes the user data of the class tagged with UserDataAttribute for this app (any tagged
+		/// class when the app has no name).
+		/// </summary>
 		protected void InstantiateUserData()
 		{
+			string appName = CasinoApp.Instance == null ? null : CasinoApp.Instance.name;
+			foreach (Type type in typeof(UserData).Assembly.GetTypes())
+			{
+				if (type.IsAbstract || !typeof(UserData).IsAssignableFrom(type))
+				{
+					continue;
+				}
+				foreach (UserDataAttribute attribute in type.GetCustomAttributes(typeof(UserDataAttribute), false))
+				{
+					if (appName == null || attribute.appName == appName)
+					{
+						this.userData = (UserData)Activator.CreateInstance(type, true);
+						return;
+					}
+				}
+			}
 		}
 
 		protected void StartPerfTimer(string markerName)
 		{
+			this.perfMarkers[markerName] = ManualMarker.Create(markerName);
 		}
 
 		protected void EndPerfTimer(string markerName)
 		{
+			ManualMarker manualMarker;
+			if (this.perfMarkers.TryGetValue(markerName, out manualMarker))
+			{
+				this.perfMarkers.Remove(markerName);
+				manualMarker.End(markerName);
+				this.LogScreenLoad(markerName, manualMarker);
+			}
 		}
 
 		/// <summary>
@@ -274,6 +419,15 @@ namespace Wellezo.Casino.Auth
 		/// </summary>
 		private void LogScreenLoad(string markerName, ManualMarker manualMarker)
 		{
+			Log.Verbose(LogUtil.ChannelMessage(markerName, "{0} ms", manualMarker.MarkerData.ellapsedMilliseconds));
+		}
+	}
+
+	public static class UserTypeExtensions
+	{
+		public static bool IsSecureGuestUser(this User.UserType type)
+		{
+			return type == User.UserType.SecureGuest;
 		}
 	}
 }

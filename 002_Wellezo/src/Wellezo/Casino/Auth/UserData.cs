@@ -96,10 +96,12 @@ namespace Wellezo.Casino.Auth
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			add
 			{
+				this.stringInfoChangedHandler += value;
 			}
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			remove
 			{
+				this.stringInfoChangedHandler -= value;
 			}
 		}
 
@@ -108,10 +110,12 @@ namespace Wellezo.Casino.Auth
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			add
 			{
+				this.boolInfoChangedHandler += value;
 			}
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			remove
 			{
+				this.boolInfoChangedHandler -= value;
 			}
 		}
 
@@ -120,10 +124,12 @@ namespace Wellezo.Casino.Auth
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			add
 			{
+				this.intInfoChangedHandler += value;
 			}
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			remove
 			{
+				this.intInfoChangedHandler -= value;
 			}
 		}
 
@@ -132,10 +138,12 @@ namespace Wellezo.Casino.Auth
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			add
 			{
+				this.unsignedIntInfoChangedHandler += value;
 			}
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			remove
 			{
+				this.unsignedIntInfoChangedHandler -= value;
 			}
 		}
 
@@ -144,10 +152,12 @@ namespace Wellezo.Casino.Auth
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			add
 			{
+				this.longInfoChangedHandler += value;
 			}
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			remove
 			{
+				this.longInfoChangedHandler -= value;
 			}
 		}
 
@@ -156,10 +166,12 @@ namespace Wellezo.Casino.Auth
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			add
 			{
+				this.unsignedLongInfoChangedHandler += value;
 			}
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			remove
 			{
+				this.unsignedLongInfoChangedHandler -= value;
 			}
 		}
 
@@ -168,10 +180,12 @@ namespace Wellezo.Casino.Auth
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			add
 			{
+				this.floatInfoChangedHandler += value;
 			}
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			remove
 			{
+				this.floatInfoChangedHandler -= value;
 			}
 		}
 
@@ -180,17 +194,24 @@ namespace Wellezo.Casino.Auth
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			add
 			{
+				this.doubleInfoChangedHandler += value;
 			}
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			remove
 			{
+				this.doubleInfoChangedHandler -= value;
 			}
 		}
 
 		public Snid snid
 		{
+			get
+			{
+				return this.internalSnid;
+			}
 			set
 			{
+				this.internalSnid = value;
 			}
 		}
 
@@ -206,31 +227,80 @@ namespace Wellezo.Casino.Auth
 			}
 		}
 
+		/// <summary>
+		/// The data of the app's current user, if one is set.
+		/// </summary>
+		public static UserData Instance
+		{
+			get
+			{
+				User user = CasinoApp.Instance == null ? null : CasinoApp.Instance.user;
+				return user == null ? null : user.userData;
+			}
+		}
+
+		/// <summary>
+		/// The zLiveId as the text the servers name the user by.
+		/// </summary>
+		public string zid
+		{
+			get
+			{
+				return this.internalZLiveId == null ? null : this.internalZLiveId.stringValue;
+			}
+		}
+
 		public ZLiveId zLiveId
 		{
+			get
+			{
+				return this.internalZLiveId;
+			}
 			set
 			{
+				this.internalZLiveId = value;
 			}
 		}
 
 		public string firstName
 		{
+			get
+			{
+				return this.internalFirstName;
+			}
 			set
 			{
+				string oldValue = this.internalFirstName;
+				this.internalFirstName = value;
+				this.OnPlayerStringInfoChanged(FirstNameKey, oldValue, value);
 			}
 		}
 
 		public string lastName
 		{
+			get
+			{
+				return this.internalLastName;
+			}
 			set
 			{
+				string oldValue = this.internalLastName;
+				this.internalLastName = value;
+				this.OnPlayerStringInfoChanged(LastNameKey, oldValue, value);
 			}
 		}
 
 		public string sex
 		{
+			get
+			{
+				return this.internalSex;
+			}
 			set
 			{
+				string oldValue = this.internalSex;
+				this.internalSex = value;
+				this.OnPlayerStringInfoChanged(SexKey, oldValue, value);
 			}
 		}
 
@@ -239,36 +309,69 @@ namespace Wellezo.Casino.Auth
 		/// </summary>
 		public bool isInstall
 		{
+			get
+			{
+				return this.internalIsInstall;
+			}
 			set
 			{
+				this.internalIsInstall = value;
 			}
 		}
 
 		public bool isAppUser
 		{
+			get
+			{
+				return this.internalIsAppUser;
+			}
 			set
 			{
+				bool oldValue = this.internalIsAppUser;
+				this.internalIsAppUser = value;
+				this.OnPlayerBoolInfoChanged(isAppUserKey, oldValue, value);
 			}
 		}
 
 		public string picSquare
 		{
+			get
+			{
+				return this.internalPicSquare;
+			}
 			set
 			{
+				string oldValue = this.internalPicSquare;
+				this.internalPicSquare = value;
+				this.OnPlayerStringInfoChanged(picSquareKey, oldValue, value);
 			}
 		}
 
 		public string picBig
 		{
+			get
+			{
+				return this.internalPicBig;
+			}
 			set
 			{
+				string oldValue = this.internalPicBig;
+				this.internalPicBig = value;
+				this.OnPlayerStringInfoChanged(picBigKey, oldValue, value);
 			}
 		}
 
 		public string picture
 		{
+			get
+			{
+				return this.internalPicture;
+			}
 			set
 			{
+				string oldValue = this.internalPicture;
+				this.internalPicture = value;
+				this.OnPlayerStringInfoChanged(pictureKey, oldValue, value);
 			}
 		}
 
@@ -310,18 +413,34 @@ namespace Wellezo.Casino.Auth
 		/// </summary>
 		protected void OnPlayerStringInfoChanged(string propertyName, string oldValue, string newValue)
 		{
+			if (this.stringInfoChangedHandler != null)
+			{
+				this.stringInfoChangedHandler(this, propertyName, oldValue, newValue);
+			}
 		}
 
 		protected void OnPlayerBoolInfoChanged(string propertyName, bool oldValue, bool newValue)
 		{
+			if (this.boolInfoChangedHandler != null)
+			{
+				this.boolInfoChangedHandler(this, propertyName, oldValue, newValue);
+			}
 		}
 
 		protected void OnPlayerIntInfoChanged(string propertyName, int oldValue, int newValue)
 		{
+			if (this.intInfoChangedHandler != null)
+			{
+				this.intInfoChangedHandler(this, propertyName, oldValue, newValue);
+			}
 		}
 
 		protected void OnPlayerUnsignedIntInfoChanged(string propertyName, uint oldValue, uint newValue)
 		{
+			if (this.unsignedIntInfoChangedHandler != null)
+			{
+				this.unsignedIntInfoChangedHandler(this, propertyName, oldValue, newValue);
+			}
 		}
 
 		/// <summary>
@@ -330,26 +449,57 @@ namespace Wellezo.Casino.Auth
 		/// </summary>
 		protected void OnPlayerLongInfoChanged(string propertyName, long oldValue, long newValue)
 		{
+			if (this.longInfoChangedHandler != null)
+			{
+				this.longInfoChangedHandler(this, propertyName, oldValue, newValue);
+			}
 		}
 
 		protected void OnPlayerUnsignedLongInfoChanged(string propertyName, ulong oldValue, ulong newValue)
 		{
+			if (this.unsignedLongInfoChangedHandler != null)
+			{
+				this.unsignedLongInfoChangedHandler(this, propertyName, oldValue, newValue);
+			}
 		}
 
 		protected void OnPlayerFloatInfoChanged(string propertyName, float oldValue, float newValue)
 		{
+			if (this.floatInfoChangedHandler != null)
+			{
+				this.floatInfoChangedHandler(this, propertyName, oldValue, newValue);
+			}
 		}
 
 		protected void OnPlayerDoubleInfoChanged(string propertyName, double oldValue, double newValue)
 		{
+			if (this.doubleInfoChangedHandler != null)
+			{
+				this.doubleInfoChangedHandler(this, propertyName, oldValue, newValue);
+			}
 		}
 
 		public void Dispose()
 		{
+			this.DoDispose(true);
 		}
 
+		/// <summary>
+		/// Drops every listener, so a disposed user's data tells no one of changes.
+		/// </summary>
 		protected virtual void DoDispose(bool isDiposing)
 		{
+			if (isDiposing)
+			{
+				this.stringInfoChangedHandler = null;
+				this.boolInfoChangedHandler = null;
+				this.intInfoChangedHandler = null;
+				this.unsignedIntInfoChangedHandler = null;
+				this.longInfoChangedHandler = null;
+				this.unsignedLongInfoChangedHandler = null;
+				this.floatInfoChangedHandler = null;
+				this.doubleInfoChangedHandler = null;
+			}
 		}
 	}
 }

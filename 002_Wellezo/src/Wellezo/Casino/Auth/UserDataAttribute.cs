@@ -12,6 +12,7 @@ namespace Wellezo.Casino.Auth
 
 		public UserDataAttribute(string appName)
 		{
+			this.appName = appName;
 		}
 	}
 }

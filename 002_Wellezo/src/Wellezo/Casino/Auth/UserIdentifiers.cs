@@ -12,6 +12,22 @@ namespace Wellezo.Casino.Auth
 		{
 			this.value = value;
 		}
+
+		public bool isNil
+		{
+			get
+			{
+				return this.value == null;
+			}
+		}
+
+		public string stringValue
+		{
+			get
+			{
+				return this.value;
+			}
+		}
 	}
 
 	public class Uid
@@ -21,6 +37,14 @@ namespace Wellezo.Casino.Auth
 		public Uid(uint value)
 		{
 			this.value = value;
+		}
+
+		public string stringValue
+		{
+			get
+			{
+				return this.value.ToString();
+			}
 		}
 
 		public override string ToString()
@@ -36,6 +60,14 @@ namespace Wellezo.Casino.Auth
 		public ZLiveId(string value)
 		{
 			this.value = value;
+		}
+
+		public string stringValue
+		{
+			get
+			{
+				return this.value;
+			}
 		}
 	}
 }

@@ -21,7 +21,7 @@ namespace Wellezo.Casino.Unity.UI.Listeners
 		{
 			if (userData != null)
 			{
-				userData.OnPlayerInfoChanged -= OnPlayerInfoChanged;
+				userData.LongInfoChanged -= OnPlayerInfoChanged;
 			}
 		}
 

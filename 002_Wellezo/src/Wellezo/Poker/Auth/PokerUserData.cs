@@ -1,0 +1,80 @@
+/*
+ * The poker app's user data: the profile fields read from the login answer, and every other
+ * field of that answer looked up by name through the typed getters.
+ */
+using Wellezo.Casino.Auth;
+using Wellezo.Casino.Utility;
+
+namespace Wellezo.Poker.Auth
+{
+    [UserData(AppName)]
+    public class PokerUserData : UserData
+    {
+        public const string AppName = "Poker";
+
+        private CheckableDictionary properties = new CheckableDictionary();
+
+        public override void InitFromGuestDictionary(CheckableDictionary dataSet)
+        {
+            this.properties = dataSet;
+            this.snid = new Snid(dataSet.GetValueOrDefault<string>(SnidKey, null));
+            this.uid = new Uid(dataSet.GetValueOrDefault<uint>(UidKey, 0));
+            this.zLiveId = new ZLiveId(dataSet.GetValueOrDefault<string>(ZidKey, null));
+            this.firstName = dataSet.GetValueOrDefault<string>(FirstNameKey, null);
+            this.lastName = dataSet.GetValueOrDefault<string>(LastNameKey, null);
+            this.sex = dataSet.GetValueOrDefault<string>(SexKey, null);
+            this.isAppUser = dataSet.GetValueOrDefault<bool>(isAppUserKey, false);
+            this.picSquare = dataSet.GetValueOrDefault<string>(picSquareKey, null);
+            this.picBig = dataSet.GetValueOrDefault<string>(picBigKey, null);
+            this.picture = dataSet.GetValueOrDefault<string>(pictureKey, null);
+        }
+
+        /// <summary>
+        /// The profile keys are the same for both sources.
+        /// </summary>
+        public override void InitFBUserFromDictionary(CheckableDictionary dataSet)
+        {
+            this.InitFromGuestDictionary(dataSet);
+        }
+
+        public override int GetIntProperty(string propertyName)
+        {
+            return this.properties.GetValueOrDefault<int>(propertyName, 0);
+        }
+
+        public override uint GetUnsignedIntProperty(string propertyName)
+        {
+            return this.properties.GetValueOrDefault<uint>(propertyName, 0);
+        }
+
+        public override long GetLongProperty(string propertyName)
+        {
+            return this.properties.GetValueOrDefault<long>(propertyName, 0);
+        }
+
+        public override ulong GetUnsignedLongProperty(string propertyName)
+        {
+            return this.properties.GetValueOrDefault<ulong>(propertyName, 0);
+        }
+
+        public override bool GetBoolProperty(string propertyName)
+        {
+            return this.properties.GetValueOrDefault<bool>(propertyName, false);
+        }
+
+        public override string GetStringProperty(string propertyName)
+        {
+            return this.properties.GetValueOrDefault<string>(propertyName, null);
+        }
+
+        public override float GetFloatProperty(string propertyName)
+        {
+            return this.properties.GetValueOrDefault<float>(propertyName, 0);
+        }
+
+        public override double GetDoubleProperty(string propertyName)
+        {
+            return this.properties.GetValueOrDefault<double>(propertyName, 0);
+        }
+    }
+}
