@@ -196,8 +196,14 @@ namespace Wellezo.Casino.Auth
 
 		public Uid uid
 		{
-			get;
-			set;
+			get
+			{
+				return this.internalUid;
+			}
+			set
+			{
+				this.internalUid = value;
+			}
 		}
 
 		public ZLiveId zLiveId
