@@ -71,7 +71,7 @@ namespace Wellezo.Casino.FeatureFramework
                 FeatureVariantSet set;
                 if (type == null && features.TryGetValue(name, out set))
                 {
-                    type = set.GetVariant(CasinoApp.Instance != null ? CasinoApp.Instance.experiments.GetVariant(name) : 0u);
+                    type = set.GetVariant(CasinoApp.Instance.experiments.GetVariant(name));
                 }
             }
             if (type == null)
