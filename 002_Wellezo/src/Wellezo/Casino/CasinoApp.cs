@@ -1,6 +1,6 @@
 /*
  * Application root holding the current User, the app name, levers, experiments, the feature
- * registry and the crash reporter factory, with a static instance field and a static Release.
+ * registry, the crash reporter factory and an alert, with a static instance field and a static Release.
  * userChanged passes both the old and the new user, so a listener can detach from one and attach
  * to the other. Init and SetupDefaultLevers are virtual, so a subclass app can extend setup.
  */
@@ -53,6 +53,8 @@ namespace Wellezo.Casino
 
 		private CrashReporterFactory internalCrashReporters;
 
+		private readonly Alert internalAlert = new Alert();
+
 		public event UserChangedHandler userChanged
 		{
 			[MethodImpl(MethodImplOptions.Synchronized)]
@@ -99,6 +101,14 @@ namespace Wellezo.Casino
 			private set
 			{
 				this.internalName = value;
+			}
+		}
+
+		public Alert alert
+		{
+			get
+			{
+				return this.internalAlert;
 			}
 		}
 
