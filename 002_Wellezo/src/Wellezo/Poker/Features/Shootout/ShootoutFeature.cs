@@ -170,22 +170,22 @@ namespace Wellezo.Poker.Features.Shootout
             SmartfoxSession session = this.zoomFeature.session;
             if (session != null)
             {
-                session.SendRequest(request);
+                session.SendMessage(request);
             }
         }
 
         private void AddHandlersToSmartfoxSession(SmartfoxSession session)
         {
-            session.AddHandler("ShootoutUserResponse", new SmartfoxSession.PacketHandlerDelegate(this.OnShootoutUserState));
-            session.AddHandler("JoinLobbyResponse", new SmartfoxSession.PacketHandlerDelegate(this.OnJoinLobbySendShootoutRequest));
-            session.AddHandler("JoinRoomResponse", new SmartfoxSession.PacketHandlerDelegate(this.OnJoinShootoutRoomSendZtrackCall));
+            session.AddResponseHandler("ShootoutUserResponse", new SmartfoxSession.ResponseHandler(this.OnShootoutUserState));
+            session.AddResponseHandler("JoinLobbyResponse", new SmartfoxSession.ResponseHandler(this.OnJoinLobbySendShootoutRequest));
+            session.AddResponseHandler("JoinRoomResponse", new SmartfoxSession.ResponseHandler(this.OnJoinShootoutRoomSendZtrackCall));
         }
 
         private void RemoveHandlersFromSmartfoxSession(SmartfoxSession session)
         {
-            session.RemoveHandler("ShootoutUserResponse", new SmartfoxSession.PacketHandlerDelegate(this.OnShootoutUserState));
-            session.RemoveHandler("JoinLobbyResponse", new SmartfoxSession.PacketHandlerDelegate(this.OnJoinLobbySendShootoutRequest));
-            session.RemoveHandler("JoinRoomResponse", new SmartfoxSession.PacketHandlerDelegate(this.OnJoinShootoutRoomSendZtrackCall));
+            session.RemoveResponseHandler("ShootoutUserResponse", new SmartfoxSession.ResponseHandler(this.OnShootoutUserState));
+            session.RemoveResponseHandler("JoinLobbyResponse", new SmartfoxSession.ResponseHandler(this.OnJoinLobbySendShootoutRequest));
+            session.RemoveResponseHandler("JoinRoomResponse", new SmartfoxSession.ResponseHandler(this.OnJoinShootoutRoomSendZtrackCall));
         }
 
         private void OnShootoutUserState(string commandName, ISmartFoxPacket packet)

@@ -148,8 +148,8 @@ namespace Wellezo.Poker.Features.SitNGo
             SmartfoxSession session = this.zoomFeature.session;
             if (session != null)
             {
-                session.AddHandler("JoinRoomResponse", new SmartfoxSession.PacketHandlerDelegate(this.OnJoinSitNGoTableZTrack));
-                session.SendRequest(packet);
+                session.AddResponseHandler("JoinRoomResponse", new SmartfoxSession.ResponseHandler(this.OnJoinSitNGoTableZTrack));
+                session.SendMessage(packet);
             }
         }
 
@@ -169,7 +169,7 @@ namespace Wellezo.Poker.Features.SitNGo
             PlayedQuickTablePacket packet2 = packet as PlayedQuickTablePacket;
             if (packet2 != null)
             {
-                this.zoomFeature.session.RemoveHandler("JoinRoomResponse", new SmartfoxSession.PacketHandlerDelegate(this.OnJoinSitNGoTableZTrack));
+                this.zoomFeature.session.RemoveResponseHandler("JoinRoomResponse", new SmartfoxSession.ResponseHandler(this.OnJoinSitNGoTableZTrack));
             }
         }
 

@@ -59,7 +59,7 @@ namespace Wellezo.Poker.Features.TableGifts
                 this.giftPriceInfoResponses[int.Parse(toZid)] = false;
             }
             GiftPriceInfoRequest packet = new GiftPriceInfoRequest(categoryId);
-            session.SendRequest(packet);
+            session.SendMessage(packet);
         }
 
         public void OnGiftPrices(string commandKey, ISmartFoxPacket packet)
@@ -82,7 +82,7 @@ namespace Wellezo.Poker.Features.TableGifts
         private void OnNewSmartfoxSession(SmartfoxSession oldSession, SmartfoxSession newSession)
         {
             this.SendTableGiftLoginRequest(newSession);
-            newSession.AddHandler("GiftPriceInfoResponse", new SmartfoxSession.PacketHandlerDelegate(this.OnGiftPrices));
+            newSession.AddResponseHandler("GiftPriceInfoResponse", new SmartfoxSession.ResponseHandler(this.OnGiftPrices));
         }
     }
 }

@@ -7,6 +7,7 @@ using Wellezo.Casino.Unity;
 using Wellezo.Poker.Features.Leagues;
 using LocalizationManager = Wellezo.Casino.Localization.LocalizationService;
 using Wellezo.Casino;
+using Wellezo.Casino.Smartfox;
 
 namespace Wellezo.Poker.Unity.Leagues
 {
@@ -37,7 +38,7 @@ namespace Wellezo.Poker.Unity.Leagues
     private void OnBucketLeaderboardChanged()
     {
       CancelLocalNotificationPacket cancelLocalNotification = new CancelLocalNotificationPacket(LeaguesNotificationData.NotificationName);
-      SmartfoxClient.Instance.SendPacket(cancelLocalNotification);
+      SmartfoxConnectionManager.Instance.SendMessage(cancelLocalNotification);
 
       LeaguesFeature leaguesFeature = CasinoApp.Instance.features.GetFeature(LeaguesFeature.PrefabName) as LeaguesFeature;
 
