@@ -38,7 +38,7 @@ namespace Wellezo.Tests
 			StandInPlayer.Reset();
 			foreach (string key in StoredKeys) PlayerPrefs.DeleteKey(key);
 			server.AddSecureGuest("ann@example.com", "s3cret");
-			server.Start(FreePort());
+			server.Start(HttpTests.FreePort());
 			ServerConfig.activeServer = new LoopbackServer(server.baseUrl);
 			SessionHelper.instance = null;
 			ServerRequestManager.Instance.ShutDownRequests();
@@ -53,15 +53,6 @@ namespace Wellezo.Tests
 			CasinoApp.Release();
 			server.Stop();
 			StandInPlayer.Reset();
-		}
-
-		private static int FreePort()
-		{
-			TcpListener probe = new TcpListener(IPAddress.Loopback, 0);
-			probe.Start();
-			int port = ((IPEndPoint)probe.LocalEndpoint).Port;
-			probe.Stop();
-			return port;
 		}
 
 		/// <summary>Logs the app's user in and runs frames until the login completes or fails.</summary>

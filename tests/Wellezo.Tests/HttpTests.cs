@@ -70,7 +70,7 @@ namespace Wellezo.Tests
 			server.Stop();
 		}
 
-		private static int FreePort()
+		internal static int FreePort()
 		{
 			TcpListener probe = new TcpListener(IPAddress.Loopback, 0);
 			probe.Start();

@@ -4,6 +4,7 @@ using Xunit;
 
 namespace Wellezo.Tests
 {
+	[Collection("StandInPlayer")]
 	public class UnityExtensionMethodsTests
 	{
 		[Fact]
