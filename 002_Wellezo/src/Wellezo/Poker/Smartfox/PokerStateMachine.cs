@@ -1,5 +1,7 @@
 using System;
+using Wellezo.Casino.Smartfox;
 using Wellezo.Casino.StateMachine;
+using Wellezo.Core.Util;
 using Wellezo.Poker.Smartfox.States;
 
 namespace Wellezo.Poker.Smartfox
@@ -41,20 +43,40 @@ namespace Wellezo.Poker.Smartfox
 
 		private bool isInitialized;
 
-		public PokerStateMachine(PokerSession session)
+		public PokerSession session { get; private set; }
+
+		public PokerStateMachine(PokerSession session) : base("PokerStateMachine")
 		{
+			this.session = session;
 		}
 		
 		public void Dispose()
 		{
+			if (this.isInitialized)
+			{
+				this.unhandledEventHandler -= this.UnhandledSfxEvent;
+				this.isInitialized = false;
+			}
+			this.RequestState(null);
 		}
 		
+		/// <summary>
+		/// Starts in the lobby; a machine already started keeps its state.
+		/// </summary>
 		public void Initialize()
 		{
+			if (this.isInitialized)
+			{
+				return;
+			}
+			this.isInitialized = true;
+			this.unhandledEventHandler += this.UnhandledSfxEvent;
+			this.RequestState(new LobbyState());
 		}
 
         private void UnhandledSfxEvent(State requestingState, string eventKey, object eventData)
         {
+            Log.Warning(SmartfoxSession.Channel, "{0} not handled in state {1}", eventKey, requestingState == null ? null : requestingState.name);
         }
     }
 }

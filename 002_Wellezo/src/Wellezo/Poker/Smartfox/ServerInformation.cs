@@ -39,6 +39,37 @@ namespace Wellezo.Poker.Smartfox
 		
 		public void DetermineServerType(string serverType)
 		{
+			switch (serverType)
+			{
+				case SitNGoServerType:
+					this.serverType = ServerType.SitNGo;
+					break;
+				case TourneyServerType:
+					this.serverType = ServerType.Tourney;
+					break;
+				case VipServerType:
+					this.serverType = ServerType.Vip;
+					break;
+				case JumpServerType:
+					this.serverType = ServerType.Jump;
+					break;
+				default:
+					// A shootout server's type names the highest round it holds, e.g. "shootout3".
+					int round;
+					if (serverType != null && serverType.StartsWith(ShootoutServerPrefix))
+					{
+						this.serverType = ServerType.Shootout;
+						if (int.TryParse(serverType.Substring(ShootoutServerPrefix.Length), out round))
+						{
+							this.maximumShootoutRoundSupported = round;
+						}
+					}
+					else
+					{
+						this.serverType = ServerType.Normal;
+					}
+					break;
+			}
 		}
 	}
 }

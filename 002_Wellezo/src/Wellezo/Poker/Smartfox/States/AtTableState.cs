@@ -18,6 +18,7 @@ namespace Wellezo.Poker.Smartfox.States
 
 		public AtTableState(IGameAbstractionLayer game) : base(game)
 		{
+			this.AddEventHandler(PokerStateMachine.ReturnToLobby, this);
 		}
 
 		override public void OnEnter()
@@ -28,9 +29,14 @@ namespace Wellezo.Poker.Smartfox.States
 		{
 		}
 
+		/// <summary>
+		/// Returning to the lobby rejoins the lobby room.
+		/// </summary>
 		public void Execute(State requestingState, string eventKey, object eventData)
 		{
-
+			PokerSession session = ((PokerStateMachine)this.parentStateMachine).session;
+			this.parentStateMachine.RequestState(new LobbyState());
+			session.JoinLobby();
 		}
 
 		public void OnJoinOk(string commandKey, ISmartFoxPacket packet)

@@ -13,6 +13,7 @@ using Wellezo.Poker.Lobby;
 using Wellezo.Poker.Smartfox;
 using Wellezo.Poker.Table;
 using Wellezo.Poker.Unity.Table;
+using HyperJoin = Wellezo.Casino.Platform.SmartFox.Packets.Request.HyperJoin;
 
 namespace Wellezo.Poker.Smartfox.States
 {
@@ -62,22 +63,101 @@ namespace Wellezo.Poker.Smartfox.States
 
 		public FindingTableState(JoinOk joinPacket) : base(null, null)
 		{
+			this.initiatingJoinOkPacket = joinPacket;
 		}
 
 		public FindingTableState(State requestingState, string eventKey, object eventData) : base(null, null)
 		{
+			this.previousState = requestingState;
+			this.initiatingEventKey = eventKey;
+			this.initiatingEventData = eventData;
+		}
+
+		private PokerSession session
+		{
+			get { return ((PokerStateMachine)this.parentStateMachine).session; }
 		}
 
 		override public void OnEnter()
 		{
+			this.session.AddResponseHandler(Wellezo.Casino.Platform.SmartFox.Packets.Response.FindRoom.Command, this.OnFindRoom);
+			this.session.AddResponseHandler(FindRoomFailure.Command, this.OnFindRoomFailure);
+			this.session.AddResponseHandler(RoomPicked.Command, this.OnRoomPicked);
+			this.session.AddResponseHandler(JoinOk.Command, this.OnJoinOk);
+			this.session.AddResponseHandler(JoinKo.Command, this.OnJoinKo);
+			if (this.initiatingJoinOkPacket != null)
+			{
+				this.OnJoinOk(JoinOk.Command, this.initiatingJoinOkPacket);
+			}
+			else
+			{
+				this.InitiateFromEventData();
+			}
 		}
 
 		override public void OnExit()
 		{
+			this.session.RemoveResponseHandler(Wellezo.Casino.Platform.SmartFox.Packets.Response.FindRoom.Command, this.OnFindRoom);
+			this.session.RemoveResponseHandler(FindRoomFailure.Command, this.OnFindRoomFailure);
+			this.session.RemoveResponseHandler(RoomPicked.Command, this.OnRoomPicked);
+			this.session.RemoveResponseHandler(JoinOk.Command, this.OnJoinOk);
+			this.session.RemoveResponseHandler(JoinKo.Command, this.OnJoinKo);
+			this.parentStateMachine.SendEvent(PokerStateMachine.FindingTableStateExit, null);
 		}
 
 		private void InitiateFromEventData()
 		{
+			CheckableDictionary eventData = this.initiatingEventData as CheckableDictionary ?? new CheckableDictionary();
+			long value;
+			int number;
+			if (eventData.TryGetValueAs(PokerStateMachine.MaxPlayersKey, 0, out number))
+			{
+				this.requestedNumPlayers = number;
+			}
+			if (eventData.TryGetValueAs(PokerStateMachine.SmallBlindKey, 0L, out value))
+			{
+				this.requestedSmallBlind = value;
+			}
+			if (eventData.TryGetValueAs(PokerStateMachine.BigBlindKey, 0L, out value))
+			{
+				this.requestedBigBlind = value;
+			}
+			if (eventData.TryGetValueAs(PokerStateMachine.BuyInKey, 0L, out value))
+			{
+				this.requestedBuyIn = value;
+			}
+			if (eventData.TryGetValueAs(PokerStateMachine.RoundKey, 0, out number))
+			{
+				this.requestedRound = number;
+			}
+			this.requestedSpeed = eventData.GetValueOrDefault<string>(PokerStateMachine.SpeedKey);
+			switch (this.initiatingEventKey)
+			{
+				case PokerStateMachine.FindAndBuy:
+					this.shouldBuyInForMax = true;
+					this.FindNormalTable();
+					break;
+				case PokerStateMachine.FindRoom:
+					this.FindNormalTable();
+					break;
+				case PokerStateMachine.PlayNow:
+					this.session.SendMessage(new HyperPlayNow());
+					break;
+				case PokerStateMachine.LiveJoinRoom:
+					this.JoinFriendAtRoom();
+					break;
+				case PokerStateMachine.FindSitNGo:
+					this.FindSitNGoTournament();
+					break;
+				case PokerStateMachine.FindShootout:
+					this.isFindingShootout = true;
+					this.FindShootoutTournament();
+					break;
+				case PokerStateMachine.FindJump:
+					this.isFindingJumpTable = true;
+					this.FindJumpTable();
+					break;
+			}
 		}
 
 		private void OnTableFeatureLoaded(Feature feature, string name, bool successful)
@@ -99,22 +179,74 @@ namespace Wellezo.Poker.Smartfox.States
 		
 		private void JoinFriendAtRoom()
 		{
+			CheckableDictionary eventData = (CheckableDictionary)this.initiatingEventData;
+			int serverId = eventData.GetValueOrDefault(PokerStateMachine.ServerIdKey, InvalidServerId);
+			this.newRoomId = eventData.GetValueOrDefault(PokerStateMachine.RoomIdKey, 0);
+			HyperJoin request = new HyperJoin();
+			request.room = this.newRoomId;
+			request.server = serverId;
+			request.friend = eventData.GetValueOrDefault<string>(PokerStateMachine.FriendZidKey);
+			if (serverId != InvalidServerId && serverId != this.session.currentServerId)
+			{
+				this.ServerTransitionFlowStart(request);
+			}
+			else
+			{
+				this.session.SendMessage(request);
+			}
 		}
 
+		/// <summary>
+		/// Asks for a room with the requested stakes; buying in at the maximum caps the buy-in at
+		/// BigBlindToMaxBuyIn big blinds.
+		/// </summary>
 		private void FindNormalTable()
 		{
+			Wellezo.Casino.Platform.SmartFox.Packets.Request.FindRoom request = new Wellezo.Casino.Platform.SmartFox.Packets.Request.FindRoom();
+			request.autoJoin = false;
+			request.maxPlayers = this.requestedNumPlayers ?? 0;
+			request.smallBlind = this.requestedSmallBlind ?? 0;
+			request.bigBlind = this.requestedBigBlind ?? 0;
+			request.buyIn = this.requestedBuyIn ?? 0;
+			request.speed = this.requestedSpeed;
+			request.buyInMaximum = this.shouldBuyInForMax ? request.bigBlind * BigBlindToMaxBuyIn : NoMaxBuyIn;
+			this.session.SendMessage(request);
 		}
 
 		public void Execute(State requestingState, string eventKey, object eventData)
 		{
 		}
 
+		/// <summary>
+		/// The room is on the server named in the packet: join it there with the packet's signature.
+		/// </summary>
 		public void OnHyperJoin(string commandKey, ISmartFoxPacket packet)
 		{
+			Wellezo.Casino.Platform.SmartFox.Packets.Response.HyperJoin hyperJoin = (Wellezo.Casino.Platform.SmartFox.Packets.Response.HyperJoin)packet;
+			HyperJoin request = new HyperJoin();
+			request.room = hyperJoin.room;
+			request.server = hyperJoin.server;
+			request.roomType = hyperJoin.roomType;
+			request.pass = hyperJoin.signature;
+			request.timestamp = hyperJoin.timestamp;
+			this.newRoomId = hyperJoin.room;
+			if (hyperJoin.server != null && hyperJoin.server.Value != this.session.currentServerId)
+			{
+				this.ServerTransitionFlowStart(request);
+			}
+			else
+			{
+				this.session.SendMessage(request);
+			}
 		}
 
 		public void OnFindRoom(string commandKey, ISmartFoxPacket packet)
 		{
+			Wellezo.Casino.Platform.SmartFox.Packets.Response.FindRoom findRoom = (Wellezo.Casino.Platform.SmartFox.Packets.Response.FindRoom)packet;
+			this.newRoomId = findRoom.roomIdToJoin;
+			SuperJoin request = new SuperJoin();
+			request.roomToJoin = findRoom.roomIdToJoin;
+			this.session.SendMessage(request);
 		}
 
 		public void OnShootoutConfig(string commandKey, ISmartFoxPacket packet)
@@ -123,10 +255,29 @@ namespace Wellezo.Poker.Smartfox.States
 
 		public void OnRoomPicked(string commandKey, ISmartFoxPacket packet)
 		{
+			RoomPicked roomPicked = (RoomPicked)packet;
+			this.newRoomId = roomPicked.roomIdToJoin;
+			SuperJoin request = new SuperJoin();
+			request.roomToJoin = roomPicked.roomIdToJoin;
+			this.session.SendMessage(request);
 		}
 
+		/// <summary>
+		/// The table is joined: later messages go to its room and the machine is at the table.
+		/// </summary>
 		public void OnJoinOk(string commandKey, ISmartFoxPacket packet)
 		{
+			if (this.currentTransitionState != ServerTransitionState.None)
+			{
+				// The lobby of the new server, joined on the way to the table.
+				return;
+			}
+			this.initiatingJoinOkPacket = (JoinOk)packet;
+			if (this.newRoomId != null)
+			{
+				this.session.roomId = this.newRoomId.Value;
+			}
+			this.parentStateMachine.RequestState(new AtTableState(null));
 		}
 
 		private void ShowSmartHammerError(string screenName)
@@ -135,11 +286,12 @@ namespace Wellezo.Poker.Smartfox.States
 
         public void OnJoinKo(string commandKey, ISmartFoxPacket packet)
 		{
-			
+			this.NotifyFailure(((JoinKo)packet).errorMessage ?? ConnectionError);
 		}
 
 		public void OnFindRoomFailure(string commandKey, ISmartFoxPacket packet)
 		{
+			this.NotifyFailure();
 		}
 		
 		private enum ServerTransitionState 
@@ -162,42 +314,77 @@ namespace Wellezo.Poker.Smartfox.States
 
         private void NotifyFailure()
 		{
+			this.NotifyFailure(ConnectionError);
 		}
 		
 		private void SetServerTransitionFlowState(ServerTransitionState state) 
 		{
+			this.currentTransitionState = state;
 		}
 		
+		/// <summary>
+		/// The room is on another server: connect and log in there, then send the request kept for it.
+		/// </summary>
 		private void ServerTransitionFlowStart(ISmartFoxRequestPacket requestToSend) 
 		{
+			HyperJoin hyperJoin = (HyperJoin)requestToSend;
+			this.toSendOnNewServerConnected = requestToSend;
+			this.SetServerTransitionFlowState(ServerTransitionState.Started);
+			this.session.connected += this.OnSmartfoxConnected;
+			this.session.disconnected += this.OnSmartfoxConnectFailed;
+			this.session.loggedIn += this.OnSmartfoxLogInSuccess;
+			this.session.loginFailure += this.OnSmartfoxLogInFailure;
+			this.SetServerTransitionFlowState(ServerTransitionState.SFXConnect);
+			this.session.ConnectToServer(hyperJoin.server ?? InvalidServerId);
 		}
 		
 		private void ServerTransitionFlowFailed() 
 		{
+			this.ServerTransitionFlowEnd();
+			this.NotifyFailure(ConnectionError);
 		}
 		
 		private void ServerTransitionFlowEnd() 
 		{
+			this.session.connected -= this.OnSmartfoxConnected;
+			this.session.disconnected -= this.OnSmartfoxConnectFailed;
+			this.session.loggedIn -= this.OnSmartfoxLogInSuccess;
+			this.session.loginFailure -= this.OnSmartfoxLogInFailure;
+			this.toSendOnNewServerConnected = null;
+			this.SetServerTransitionFlowState(ServerTransitionState.None);
 		}
 		
 		private void OnSmartfoxConnected() 
 		{
+			this.SetServerTransitionFlowState(ServerTransitionState.SFXLogin);
 		}
 		
 		private void OnSmartfoxConnectFailed(DisconnectReason reason, Exception e) 
 		{
+			this.ServerTransitionFlowFailed();
 		}
 		
 		private void OnSmartfoxLogInSuccess() 
 		{
+			ISmartFoxRequestPacket request = this.toSendOnNewServerConnected;
+			this.SetServerTransitionFlowState(ServerTransitionState.SendCacheRequest);
+			this.ServerTransitionFlowEnd();
+			this.session.SendMessage(request);
 		}
 		
 		private void OnSmartfoxLogInFailure(string reason) 
 		{
+			this.ServerTransitionFlowFailed();
 		}
 		
+		/// <summary>
+		/// Goes back to the state that asked for the table, then reports the failure to the machine's listeners.
+		/// </summary>
 		private void NotifyFailure(string failureReason) 
 		{
+			StateMachine machine = this.parentStateMachine;
+			machine.RequestState(this.previousState ?? new LobbyState());
+			machine.SendEvent(PokerStateMachine.FindTableFailure, failureReason);
 		}
 
 		private void TrackCounter(string kingdom, string family, string genus, string milestone)
