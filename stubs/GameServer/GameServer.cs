@@ -33,7 +33,7 @@ namespace GameServerStandIn
 		public List<ClientConnection> users = new List<ClientConnection>();
 	}
 
-	public class GameServer : IDisposable
+	public partial class GameServer : IDisposable
 	{
 		private readonly TcpListener listener;
 		private readonly List<ClientConnection> clients = new List<ClientConnection>();
@@ -283,6 +283,11 @@ namespace GameServerStandIn
 				case "superJoin":
 					this.Join(client, Convert.ToInt32(data["roomToJoin"], CultureInfo.InvariantCulture));
 					break;
+				case "findRoom":
+				case "hyperPlayNow":
+				case "hyperJoin":
+					this.HandleLobby(client, command, data);
+					break;
 				case "hb":
 					client.Send("%xt%clientHeartbeat%" + room + "%{\"id\":" + Convert.ToString(data["id"], CultureInfo.InvariantCulture) + ",\"ping\":" + Convert.ToString(data["ping"], CultureInfo.InvariantCulture) + ",\"timeStamp\":" + DateTimeOffset.UtcNow.ToUnixTimeMilliseconds() + "}%");
 					break;
@@ -295,7 +300,7 @@ namespace GameServerStandIn
 			}
 		}
 
-		private void Join(ClientConnection client, int roomId)
+		internal void Join(ClientConnection client, int roomId)
 		{
 			Room room = this.rooms.Find(r => r.id == roomId);
 			string error = client.userId == 0 ? "Not logged in" : room == null ? "Room not found" : room.users.Count >= room.maxUsers ? "Room is full" : null;
@@ -324,12 +329,12 @@ namespace GameServerStandIn
 			client.Send(Sys("joinOK", room.id, "<pid id='" + (room.users.Count - 1) + "' />" + vars + "<uLs r='" + room.id + "'>" + users + "</uLs>"));
 		}
 
-		private static string Sys(string action, int room, string content)
+		internal static string Sys(string action, int room, string content)
 		{
 			return "<msg t='sys'><body action='" + action + "' r='" + room + "'>" + content + "</body></msg>";
 		}
 
-		private static string Xt(string command, int room, string vars)
+		internal static string Xt(string command, int room, string vars)
 		{
 			return "<msg t='xt'><body action='xtRes' r='" + room + "'><![CDATA[<dataObj><var n='" + DataObject.CommandKey + "' t='s'>" + command + "</var>" + vars + "</dataObj>]]></body></msg>";
 		}
