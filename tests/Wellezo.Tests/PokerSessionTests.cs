@@ -28,7 +28,7 @@ namespace Wellezo.Tests
 		}
 
 		private readonly WebBackEnd web = new WebBackEnd();
-		private readonly GameServer game = new GameServer(0, new Dictionary<string, string>(), 0);
+		private readonly GameServer game = new GameServer(0, new Dictionary<string, string> { { "secure-1", "secret" } }, 0);
 		private readonly PokerSession session;
 		private readonly List<string> events = new List<string>();
 
@@ -49,6 +49,7 @@ namespace Wellezo.Tests
 			session.SmartfoxLoginRequestSent += () => Note("login sent");
 			session.loggedIn += () => Note("logged in");
 			session.loginFailure += reason => Note("login failed");
+			session.SmartfoxLogKo += message => Note("logKO " + message);
 			session.SetSessionActivated();
 		}
 
@@ -134,6 +135,17 @@ namespace Wellezo.Tests
 			Assert.True(StandInPlayer.Run(() => failure != null, 10f), "no failure reported");
 			Assert.Equal(FindingTableState.ConnectionError, failure);
 			Assert.IsType<LobbyState>(session.stateMachine.currentState);
+		}
+
+		[Fact]
+		public void ARefusedLoginRaisesLogKoAndFailsWithoutJoiningTheLobby()
+		{
+			session.LogIn(new Login { zid = "secure-1", password = "wrong" }, PokerSession.Zone);
+
+			Assert.True(StandInPlayer.Run(() => Noted("login failed"), 10f), "no login failure");
+			Assert.Contains(events, e => e.StartsWith("logKO Wrong password."));
+			Assert.False(session.isLoggedIn);
+			Assert.Empty(game.rooms.Find(r => r.isLobby).users);
 		}
 
 		[Fact]

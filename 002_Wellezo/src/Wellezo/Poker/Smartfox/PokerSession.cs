@@ -106,8 +106,19 @@ namespace Wellezo.Poker.Smartfox
 			}
 		}
 
+		/// <summary>
+		/// The kept login is dropped, so that it is not sent again on a later connection.
+		/// </summary>
 		public override void LogOut() {
+			this.loginRequest = null;
 			base.LogOut();
+		}
+
+		protected override void Dispose(bool disposing) {
+			if (disposing && !this.disposed) {
+				this.stateMachine.Dispose();
+			}
+			base.Dispose(disposing);
 		}
 
 		#region Game Commands
