@@ -80,6 +80,7 @@ namespace Wellezo.Poker.Smartfox
 			this.serverIdToInformation = new Dictionary<int, ServerInformation>();
 			this.preferredServerPerType = new Dictionary<ServerInformation.ServerType, int>();
 			this.stateMachine = new PokerStateMachine(this);
+			this.heartbeatController = new ServerHeartbeatController(this);
 			this.AddResponseHandlers();
 		}
 
