@@ -1,6 +1,5 @@
 using System;
 using UnityEngine;
-using Wellezo.Casino.Detection;
 using Wellezo.Casino.FeatureFramework;
 using Wellezo.Casino.Performance;
 using Wellezo.Casino.Tracking;
@@ -68,8 +67,8 @@ public class Bootstrap : Behavior
   /// </summary>
   public event AppPauseResumeHandler AppPaused
   {
-    add { }
-    remove { }
+    add { m_OnPaused += value; }
+    remove { m_OnPaused -= value; }
   }
 
   /// <summary>
@@ -77,8 +76,8 @@ public class Bootstrap : Behavior
   /// </summary>
   public event AppPauseResumeHandler AppResumed
   {
-    add { }
-    remove { }
+    add { m_OnResume += value; }
+    remove { m_OnResume -= value; }
   }
 
   /// <summary>
@@ -86,8 +85,8 @@ public class Bootstrap : Behavior
   /// </summary>
   public event AppQuitHandler AppQuit
   {
-    add { }
-    remove { }
+    add { m_OnQuit += value; }
+    remove { m_OnQuit -= value; }
   }
   #endregion
 
@@ -100,6 +99,7 @@ public class Bootstrap : Behavior
   /// </param>
   private static void SetInstance(Bootstrap newInstance)
   {
+    internalInstance = newInstance;
   }
 
   /// <summary>
@@ -107,6 +107,7 @@ public class Bootstrap : Behavior
   /// </summary>
   public static void ReleaseInstance()
   {
+    internalInstance = null;
   }
   #endregion
 
@@ -116,6 +117,18 @@ public class Bootstrap : Behavior
   /// </summary>
   public void Awake()
   {
+    SetInstance(this);
+    m_markerManager = new MarkerManager();
+    m_crashReporter = CrashReporter.Instance;
+    BootstrapAwake();
+  }
+
+  /// <summary>
+  /// Called once per frame.
+  /// </summary>
+  public void Update()
+  {
+    BootstrapUpdate();
   }
 
   /// <summary>
@@ -123,6 +136,11 @@ public class Bootstrap : Behavior
   /// </summary>
   public void OnDestroy()
   {
+    BootstrapOnDestroy();
+    if (internalInstance == this)
+    {
+      ReleaseInstance();
+    }
   }
 
   /// <summary>
@@ -133,10 +151,16 @@ public class Bootstrap : Behavior
   /// </param>
   public void OnApplicationPause(bool paused)
   {
+    DoApplicationPause(paused);
   }
 
   public void DoApplicationPause(bool paused)
   {
+    AppPauseResumeHandler handler = paused ? m_OnPaused : m_OnResume;
+    if (handler != null)
+    {
+      handler();
+    }
   }
 
   /// <summary>
@@ -144,10 +168,15 @@ public class Bootstrap : Behavior
   /// </summary>
   public void OnApplicationQuit()
   {
+    DoApplicationQuit();
   }
 
   public void DoApplicationQuit()
   {
+    if (m_OnQuit != null)
+    {
+      m_OnQuit();
+    }
   }
 
   public virtual void BootstrapAwake()
@@ -169,6 +198,10 @@ public class Bootstrap : Behavior
   /// </summary>
   public static void ValidateLoaded()
   {
+    if (internalInstance == null)
+    {
+      Wellezo.Core.Util.Log.Error(Wellezo.Core.Util.LogUtil.ChannelMessage(Channel, "Bootstrap is not loaded."));
+    }
   }
   #endregion
 

@@ -27,7 +27,7 @@ namespace Wellezo.Casino
 		/// Lever key for prefabs, under the same feature.UnifiedClient prefix as FacebookUser's
 		/// permissions lever.
 		/// </summary>
-		private const string ScreenIndependentPrefabsKey = "feature.UnifiedClient.PrefabsToLoad";
+		public const string ScreenIndependentPrefabsKey = "feature.UnifiedClient.PrefabsToLoad";
 
 		public const string FallbackAppsKey = "client.fallbackApps";
 

@@ -3,47 +3,29 @@ using System;
 using Wellezo.Casino;
 using Wellezo.Casino.Auth;
 using System.Collections.Generic;
-using Wellezo.Poker.PokerTable;
-using Wellezo.Casino.Kontagent;
 using Wellezo.Poker.Smartfox;
 using Wellezo.Casino.Smartfox;
-using Wellezo.Casino.Market;
-using Wellezo.Poker.Popup;
-using Wellezo.Poker.Popup.Helper;
 using Wellezo.Casino.Platform;
 using Wellezo.Casino.Unity.Notifications;
-using Wellezo.Casino.Utility.JSONClasses;
 using Wellezo.Casino.Unity;
 using Wellezo.Casino.Unity.UI.Popups;
-using Wellezo.Casino.Unity.Promotions;
 using Wellezo.Casino.StateMachine;
 using Wellezo.Casino.Tracking.ZTrack.Tracker;
 using Wellezo.Casino.Unity.Assets;
-using Wellezo.Casino.Poker.Promotions;
-using Wellezo.FeatureSystem;
 using Wellezo.Casino.FeatureFramework;
-using Wellezo.Casino.Features;
 using Wellezo.Casino.Utility;
 using ZLog = Wellezo.Core.Util.Log;
-using Wellezo.Casino.Platform.Utility;
-using Wellezo.Casino.Heartbeat;
 using Wellezo.Casino.Network;
 using Wellezo.Casino.Payments;
 using Wellezo.Casino.Platform.Network;
-using Wellezo.Casino.Platform.Performance;
-using Wellezo.Platform.IO;
 using Wellezo.Poker.StatTracking;
-using Wellezo.Casino.FTUE;
-using Wellezo.Platform;
 using Debug = Wellezo.Core.Util.Log;
 using System.Linq;
-using Wellezo.Casino.Unity.Assets.Managers;
 using Wellezo.Casino.Unity.ObjectPool;
-using Wellezo.Casino.Storage;
 
 namespace Wellezo.Poker
 {
-    public class PokerRouter : Singleton<PokerRouter>, IStateEventHandler, IDisposable
+    public partial class PokerRouter : Singleton<PokerRouter>, IStateEventHandler, IDisposable
     {
         public int sessionNumber { get; private set; }
         public event OnReconnectAttemptHandler ReconnectAttempted;
@@ -65,10 +47,7 @@ namespace Wellezo.Poker
         public event ReconnectBannerDismissalHandler ReconnectBannerDismissalReadied;
 
         public delegate void ReconnectBannerDismissalHandler();
-        public const string WebDestination = "url";
-        public const string LobbyDestination = "Lobby";
         public const string ResetupTableDestination = "ResetupTableDestination";
-        public const string Channel = "Router";
         public const string TableTypeKey = "tableType";
         public const string FindTableFailureReasonKey = "failureReason";
         public const string FindTableFailureKickUserFlagKey = "kickToLobby";
@@ -105,7 +84,6 @@ namespace Wellezo.Poker
 
         private const string LoginFailedPopupTitle = "errorcode.title";
         private const string DefaultLoginFailedBody = "errorcode.message.-1";
-        private Dictionary<string, DestinationDelegate> destinationDelegates = new Dictionary<string, DestinationDelegate>();
 
         private const string DisconnectPopupTitle = "login.networkfailure.title";
         private const string DisconnectPopupBody = "login.networkfailure.message";
@@ -133,72 +111,6 @@ namespace Wellezo.Poker
         private const CasinoNotificationWrappers.CasinoPushNotificationType PushNotificationTypes = CasinoNotificationWrappers.CasinoPushNotificationType.Alert
                                                           | CasinoNotificationWrappers.CasinoPushNotificationType.Badge
                                                           | CasinoNotificationWrappers.CasinoPushNotificationType.Sound;
-
-        public void RegisterEventHandlers() { }
-        public void DeregisterEventHandlers() { }
-
-        /// <summary>
-        /// Determine server status and go to the appropriate screen (Login or Lobby).
-        /// </summary>
-        public void GoToAppropriateScreen()
-        {
-        }
-
-        public void RequestDestination(string destination, object data = null)
-        {
-            if (destination == null)
-            {
-                destination = LobbyDestination;
-            }
-            if ("url" == destination)
-            {
-                if (destinationDelegates.ContainsKey(WebDestination))
-                {
-                    destinationDelegates[WebDestination](destination, data);
-                }
-            }
-            else if (destination == LobbyDestination)
-            {
-                ReturnToLobby();
-            }
-            else
-            {
-                if (destinationDelegates.ContainsKey(destination))
-                {
-                    destinationDelegates[destination](destination, data);
-                }
-            }
-        }
-
-        public void AddDestination(string destination, DestinationDelegate destinationDelegate)
-        {
-            if (!string.IsNullOrEmpty(destination) && destinationDelegate != null)
-            {
-                destinationDelegates[destination] = destinationDelegate;
-            }
-        }
-
-        public delegate void DestinationDelegate(string destination, object data);
-
-        /// <summary>
-        /// This method pops a popup to inform the user that the Poker game is offline for maintenance.
-        /// </summary>
-        public void OnGameUnavailable(string title, string body)
-        {
-            ShowGameUnavailable(title, body);
-        }
-
-        /// <summary>
-        /// This method dismisses the popup displayed when OnGameUnavailable occurs.
-        /// </summary>
-        public void OnGameAvailable()
-        {
-            DismissGameUnavailablePopup();
-        }
-
-        private void GoToAppropriateScreen(bool shouldValidateScreenName)
-        {
-        }
 
         /// <summary>
         /// Track an exception, restart the app by going to the bootstrapper scene.
@@ -302,10 +214,6 @@ namespace Wellezo.Poker
         {
         }
 
-        private void HandleResume()
-        {
-        }
-
         private void ResetSmartfoxSession(string reason)
         {
         }
@@ -319,9 +227,6 @@ namespace Wellezo.Poker
             Source_LogoutLogin
         }
 
-        private void HandlePaused()
-        {
-        }
         /// <summary>
         /// This method attaches user login event handlers.
         /// </summary>
@@ -342,28 +247,6 @@ namespace Wellezo.Poker
         // Once a possible facebook flow and Unified login succeed,
         // loads lobby and table config before connecting the user to Smartfox.
         public void StartNetworkReconnect()
-        {
-        }
-
-        public void BeginAuthFlow()
-        {
-        }
-
-        public void BeginAuthFlow(bool isUsingSavedCredential)
-        {
-        }
-
-        public void BeginAuthFlow(AuthFlowTracker.AuthFlowSource source)
-        {
-        }
-
-        private void BeginAuthFlow(AuthFlowTracker.AuthFlowSource source, bool isUsingSavedCredential)
-        {
-        }
-
-        // When problem happens in POST_BOOT flow, only available option is hit refresh button
-        // If there is an issue in the login flow then, we have an option to retry
-        private void OnScreenLoaded(string screenName)
         {
         }
 
@@ -559,14 +442,6 @@ namespace Wellezo.Poker
         {
         }
 
-        protected void DismissGameUnavailablePopup()
-        {
-        }
-
-        protected void ShowGameUnavailable(string title, string body)
-        {
-        }
-
         public void OnSmartfoxConnect()
         {
         }
@@ -643,14 +518,6 @@ namespace Wellezo.Poker
 
 
         private void HandleTableSetupStateComplete()
-        {
-        }
-
-        public void ReturnToLobby()
-        {
-        }
-
-        public void ReturnToLobby(string destination, object data)
         {
         }
 

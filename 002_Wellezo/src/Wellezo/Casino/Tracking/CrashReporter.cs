@@ -27,6 +27,9 @@ namespace Wellezo.Casino.Tracking {
 		/// receive it through this setter.
 		/// </summary>
 		public bool logExceptions {
+			get {
+				return mLogExceptions;
+			}
 			set {
 				mLogExceptions = value;
 				
@@ -38,6 +41,9 @@ namespace Wellezo.Casino.Tracking {
 
 		private bool mLogErrors;
 		public bool logErrors {
+			get {
+				return mLogErrors;
+			}
 			set {
 				mLogErrors = value;
 				
@@ -60,46 +66,102 @@ namespace Wellezo.Casino.Tracking {
 		#endregion
 		#region Callbacks
 		public void Init() {
+			Init(mLogExceptions, mLogErrors);
 		}
 		public void Init(bool logExceptions, bool logErrors) {
+			mLogExceptions = logExceptions;
+			mLogErrors = logErrors;
+			ResetReporters();
+			CasinoApp.Instance.userChanged += OnUserChanged;
+			LeaveDebugVersionNumber();
 		}
 
 		public void Dispose() {
+			if (CasinoApp.Instance != null) {
+				CasinoApp.Instance.userChanged -= OnUserChanged;
+			}
+			foreach(ICrashReporter reporter in crashReporters) {
+				reporter.enabled = false;
+			}
+			crashReporters.Clear();
 		}
 		#endregion
 		
 		#region methods
 		public void ResetReporters() {
+			if (crashReporters != null) {
+				foreach(ICrashReporter reporter in crashReporters) {
+					reporter.enabled = false;
+				}
+			}
+			crashReporters = new HashSet<ICrashReporter>();
+			CrashReporterFactory factory = CasinoApp.Instance.crashReporters;
+			if (useDeviceLog) {
+				AddReporter(factory.CreateReporter(CrashReporterAttribute.ReporterType.DeviceLog));
+			}
+			if (useOnlineTracker) {
+				AddReporter(factory.CreateReporter(CrashReporterAttribute.ReporterType.OnlineTracker));
+			}
+		}
+
+		private void AddReporter(ICrashReporter reporter) {
+			if (reporter != null && crashReporters.Add(reporter)) {
+				reporter.Init(mLogExceptions, mLogErrors);
+				reporter.enabled = true;
+			}
 		}
 		#endregion
 		
 		#region event handlers
 
 		public void OnUserChanged(User oldUser, User newUser) {
+			if (oldUser != null) {
+				oldUser.loginCompleted -= OnLoginCompleted;
+			}
+			if (newUser != null) {
+				newUser.loginCompleted += OnLoginCompleted;
+			}
 		}
 
 		public void OnLoginCompleted(User user) {
+			SetUserId(user.userData.uid.ToString());
 		}
 		#endregion
 		
 		#region ICrashReporter Implementation
 		
 		public void SetUserMetaData(string key, string value) {
+			foreach(ICrashReporter reporter in crashReporters) {
+				reporter.SetUserMetaData(key, value);
+			}
 		}
 		
 		public void SetUserMetaData(Dictionary<string, string> metaData) {
+			foreach(ICrashReporter reporter in crashReporters) {
+				reporter.SetUserMetaData(metaData);
+			}
 		}
 		
 		public void SetUserId(string id) {
+			foreach(ICrashReporter reporter in crashReporters) {
+				reporter.SetUserId(id);
+			}
 		}
 		
 		public void LeaveBreadcrumb(string breadcrumb) {
+			foreach(ICrashReporter reporter in crashReporters) {
+				reporter.LeaveBreadcrumb(breadcrumb);
+			}
 		}
 		
 		public void FilterUrls(List<string> urls) {
+			foreach(ICrashReporter reporter in crashReporters) {
+				reporter.FilterUrls(urls);
+			}
 		}
 		
 		private void LeaveDebugVersionNumber() {
+			LeaveBreadcrumb("version::" + Application.version);
 		}
 		#endregion = 
 	}

@@ -15,12 +15,42 @@ namespace Wellezo.Casino.Tracking {
 		private Dictionary<CrashReporterAttribute.ReporterType, Type> crashReporters;
 		
 		protected override void Init() {
+			crashReporters = new Dictionary<CrashReporterAttribute.ReporterType, Type>();
 		}
 		
+		/// <summary>
+		/// Registers the class for its kind when its tag names the platform this runs on.
+		/// </summary>
 		protected override void AddClass(Type systemType, CrashReporterAttribute crashReporterAttribute) {
+			if (crashReporterAttribute.platform == CurrentPlatform()) {
+				RegisterCrashReporter(crashReporterAttribute.reporterType, systemType);
+			}
 		}
 		
 		private void RegisterCrashReporter(CrashReporterAttribute.ReporterType reporterType, Type systemType) {
+			crashReporters[reporterType] = systemType;
+		}
+
+		/// <summary>
+		/// A new reporter of the kind registered for this platform, or null when there is none.
+		/// </summary>
+		public ICrashReporter CreateReporter(CrashReporterAttribute.ReporterType reporterType) {
+			Type systemType;
+			if (crashReporters == null || !crashReporters.TryGetValue(reporterType, out systemType)) {
+				return null;
+			}
+			return (ICrashReporter)Activator.CreateInstance(systemType);
+		}
+
+		private static CrashReporterAttribute.Platform CurrentPlatform() {
+			switch (UnityEngine.Application.platform) {
+			case UnityEngine.RuntimePlatform.IPhonePlayer:
+				return CrashReporterAttribute.Platform.iOS;
+			case UnityEngine.RuntimePlatform.Android:
+				return CrashReporterAttribute.Platform.Android;
+			default:
+				return CrashReporterAttribute.Platform.Editor;
+			}
 		}
 	}
 }

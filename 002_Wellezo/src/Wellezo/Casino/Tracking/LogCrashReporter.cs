@@ -35,6 +35,9 @@ namespace Wellezo.Casino.Tracking {
 		}
 
 		public bool logExceptions {
+			get {
+				return mLogExceptions;
+			}
 			set {
 				
 				mLogExceptions = value;
@@ -42,6 +45,9 @@ namespace Wellezo.Casino.Tracking {
 		}
 
 		public bool logErrors {
+			get {
+				return mLogErrors;
+			}
 			set {
 				mLogErrors = value;
 			}
@@ -50,28 +56,48 @@ namespace Wellezo.Casino.Tracking {
 	
 		#region ICrashReporter Implementation
 		public void Init(bool logExceptions, bool logErrors) {
+			mLogExceptions = logExceptions;
+			mLogErrors = logErrors;
+			initialized = true;
 		}
 		
 		public void SetUserMetaData(string key, string value) {
+			Console.WriteLine("CrashReporter meta " + key + "=" + value);
 		}
 		
 		public void SetUserMetaData(Dictionary<string, string> metaData) {
+			foreach (KeyValuePair<string, string> pair in metaData) {
+				SetUserMetaData(pair.Key, pair.Value);
+			}
 		}
 		
 		public void SetUserId(string id) {
+			Console.WriteLine("CrashReporter user " + id);
 		}
 		
 		public void LogException(Exception e) {
+			Console.WriteLine("CrashReporter exception " + e);
 		}
 		
 		public void FilterUrls(List<string> urls) {
 		}
 		
 		public void LeaveBreadcrumb(string breadcrumb) {
+			Console.WriteLine("CrashReporter breadcrumb " + breadcrumb);
 		}
 		#endregion
 		
+		/// <summary>
+		/// Writes exceptions and errors to the device log as the flags ask; it writes with Console,
+		/// not Debug, so that it does not feed its own callback.
+		/// </summary>
 		private void HandleLogOutput(string condition, string stackTrace, LogType type) {
+			if (!initialized) {
+				return;
+			}
+			if ((type == LogType.Exception && mLogExceptions) || ((type == LogType.Error || type == LogType.Assert) && mLogErrors)) {
+				Console.WriteLine("CrashReporter " + type + ": " + condition + "\n" + stackTrace);
+			}
 		}
 	}
 }

@@ -43,14 +43,44 @@ namespace Wellezo.Casino.Unity
 
     public void Init()
     {
+      if (started)
+      {
+        return;
+      }
+      started = true;
+      appWasClosedNormally = PlayerPrefs.GetInt(AppWasOpenKey, 0) == 0;
+      crashedOnLastRun = !appWasClosedNormally;
+      long ticks;
+      if (long.TryParse(PlayerPrefs.GetString(LastRunningKey, string.Empty), out ticks))
+      {
+        lastRunTime = new DateTime(ticks, DateTimeKind.Utc);
+      }
+      RecordAppEnter();
+      InvokeRepeating("RecordAppEnter", RecordLastPlayedPeriod, RecordLastPlayedPeriod);
     }
 
     void OnApplicationPause(bool paused)
     {
+      if (!started)
+      {
+        return;
+      }
+      if (paused)
+      {
+        RecordAppExit();
+      }
+      else
+      {
+        RecordAppEnter();
+      }
     }
 
     void OnApplicationQuit()
     {
+      if (started)
+      {
+        RecordAppExit();
+      }
     }
 
     /// <summary>
@@ -58,12 +88,20 @@ namespace Wellezo.Casino.Unity
     /// </summary>
     private void RecordAppExit()
     {
+      appWasClosedNormally = true;
+      PlayerPrefs.SetInt(AppWasOpenKey, 0);
+      PlayerPrefs.SetString(LastRunningKey, DateTime.UtcNow.Ticks.ToString());
+      PlayerPrefs.Save();
     }
     /// <summary>
     /// Records the app enter time and flag.
     /// </summary>
     private void RecordAppEnter()
     {
+      appWasClosedNormally = false;
+      PlayerPrefs.SetInt(AppWasOpenKey, 1);
+      PlayerPrefs.SetString(LastRunningKey, DateTime.UtcNow.Ticks.ToString());
+      PlayerPrefs.Save();
     }
   }
 }

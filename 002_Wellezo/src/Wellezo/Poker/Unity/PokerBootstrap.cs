@@ -1,12 +1,14 @@
 using Wellezo.Casino;
+using Wellezo.Casino.Config;
 using Wellezo.Casino.FeatureFramework;
 using Wellezo.Casino.Platform;
+using Wellezo.Casino.Tracking;
 using Wellezo.Casino.Unity;
 using Wellezo.Casino.Unity.Assets;
+using Wellezo.Casino.Unity.UI;
 using Wellezo.Core.Util;
+using Wellezo.Poker.Features.PlayerPreferences;
 using Wellezo.Poker.Notifications;
-
-using ChatModule = Wellezo.Zrt.Chat;
 
 namespace Wellezo.Poker.Unity
 {
@@ -34,20 +36,56 @@ namespace Wellezo.Poker.Unity
 
       private Log logInstance;
 
+      /// <summary>
+      /// New player prefs need the localized resources before the app is made: then the app is
+      /// spawned once the core assets are loaded.
+      /// </summary>
+      private bool spawnAppOnResourcesLoaded;
+
+      /// <summary>
+      /// Name of the pre-auth config feature (Wellezo.Casino.Unity.Config.PreAuthAppConfig.Name).
+      /// </summary>
+      private const string PreAuthAppConfigName = "PreAuthAppConfig";
+
 
       /// <summary>
       /// Initialize all Poker specific systems
       /// </summary>
       public override void BootstrapAwake()
       {
+         EnableChannelLogs();
+         Log.Info(LogUtil.ChannelMessage(Channel, "PokerBootstrap awake"));
+         SetUpQualitySetting();
+         SetUpScreenOrientation();
+         CrashDetector.Instance.Init();
+         if (loadingScreen != null)
+         {
+            ScreenManager.Instance.SetLoadingScreenObject(loadingScreen);
+         }
+         ServerConfig.LoadActiveServerFromDisk();
+         if (!LocalStorage.instance.HasKey(PlayerPreferencesFeature.GetPlayerPreferencesKey))
+         {
+            OnNewPlayerPrefs();
+         }
+         else
+         {
+            SpawnApp();
+         }
+         LoadCoreAssetBundle();
       }
 
       private void EnableChannelLogs()
       {
+         logInstance = new Log();
+         Log.Info(LogUtil.ChannelMessage(Channel, "Channel logs enabled: {0}", Logger.IsChannelEnabled(Channel, Logger.Level.LOG)));
       }
 
+      /// <summary>
+      /// The core asset bundle comes with the asset issue; until then there is none to wait for.
+      /// </summary>
       private void LoadCoreAssetBundle()
       {
+         OnCoreAssetsLoaded();
       }
 
       public void SetupDRAVALIN()
@@ -60,26 +98,64 @@ namespace Wellezo.Poker.Unity
 
       public override void BootstrapOnDestroy()
       {
+         RemoveGameUnavailableListeners();
+         if (CasinoApp.Instance != null)
+         {
+            PokerRouter.Instance.DeregisterEventHandlers();
+            crashReporter.Dispose();
+         }
       }
 
       private void CheckForGameUnavailable()
       {
+         GameUnavailableChecker.Instance.onGameUnavailableRequired += OnGameUnavailableRequired;
+         GameUnavailableChecker.Instance.onGameUnavailableNotRequired += OnGameUnavailableNotRequired;
+         GameUnavailableChecker.Instance.onGameUnavailableFailed += OnGameUnavailableFailed;
+         GameUnavailableChecker.Instance.Check();
       }
 
       public void OnGameUnavailableRequired(string title, string body)
       {
+         RemoveGameUnavailableListeners();
+         Log.Info(LogUtil.ChannelMessage(Channel, "Game unavailable: {0}", title));
+         PokerRouter.Instance.RegisterEventHandlers();
+         PokerRouter.Instance.OnGameUnavailable(title, body);
       }
 
       public void OnGameUnavailableNotRequired()
       {
+         RemoveGameUnavailableListeners();
+         StartRouter();
       }
 
+      /// <summary>
+      /// A check that gets no answer does not keep the player out.
+      /// </summary>
       public void OnGameUnavailableFailed()
       {
+         RemoveGameUnavailableListeners();
+         Log.Warning(LogUtil.ChannelMessage(Channel, "Game unavailable check failed"));
+         StartRouter();
       }
 
       private void RemoveGameUnavailableListeners()
       {
+         GameUnavailableChecker.Instance.onGameUnavailableRequired -= OnGameUnavailableRequired;
+         GameUnavailableChecker.Instance.onGameUnavailableNotRequired -= OnGameUnavailableNotRequired;
+         GameUnavailableChecker.Instance.onGameUnavailableFailed -= OnGameUnavailableFailed;
+      }
+
+      private void StartRouter()
+      {
+         Log.Info(LogUtil.ChannelMessage(Channel, "Starting the router"));
+         PokerRouter.Instance.RegisterEventHandlers();
+         PokerRouter.Instance.GoToAppropriateScreen();
+      }
+
+      private void SpawnApp()
+      {
+         new PokerApp();
+         Log.Info(LogUtil.ChannelMessage(Channel, "App root {0} created with {1} and {2}", CasinoApp.Instance.GetType().Name, CasinoApp.Instance.levers.GetType().Name, CasinoApp.Instance.features.GetType().Name));
       }
 
       /// <summary>
@@ -87,10 +163,21 @@ namespace Wellezo.Poker.Unity
       /// </summary>
       private void SetUpQualitySetting()
       {
+         bool highResolution = UnityEngine.Screen.width >= LowQualityThresholdPixels || UnityEngine.Screen.height >= LowQualityThresholdPixels;
+         if (UnityEngine.SystemInfo.systemMemorySize < LowQualityMemoryThreshold)
+         {
+            UnityEngine.QualitySettings.SetQualityLevel(0);
+         }
+         Log.Info(LogUtil.ChannelMessage(Channel, "Quality level {0} (high resolution: {1})", UnityEngine.QualitySettings.GetQualityLevel(), highResolution));
       }
 
       private void SetUpScreenOrientation()
       {
+         UnityEngine.Screen.autorotateToPortrait = false;
+         UnityEngine.Screen.autorotateToPortraitUpsideDown = false;
+         UnityEngine.Screen.autorotateToLandscapeLeft = true;
+         UnityEngine.Screen.autorotateToLandscapeRight = true;
+         UnityEngine.Screen.orientation = UnityEngine.ScreenOrientation.AutoRotation;
       }
 
       /// <summary>
@@ -100,6 +187,8 @@ namespace Wellezo.Poker.Unity
       /// </summary>
       protected override void OnNewPlayerPrefs()
       {
+         Log.Info(LogUtil.ChannelMessage(Channel, "New player prefs"));
+         spawnAppOnResourcesLoaded = true;
       }
 
       /// <summary>
@@ -107,14 +196,28 @@ namespace Wellezo.Poker.Unity
       /// </summary>
       private void OnPlayerPreferencesLoaded(Feature feature, string name, bool successful)
       {
+         if (successful && spawnAppOnResourcesLoaded)
+         {
+            ((PlayerPreferencesFeature)feature).CreateDefaultSettings();
+         }
+         CasinoApp.Instance.features.Request(PreAuthAppConfigName, OnPreAuthConfigLoaded);
       }
 
       private void OnCoreAssetsLoaded()
       {
+         if (spawnAppOnResourcesLoaded)
+         {
+            SpawnApp();
+         }
+         crashReporter.Init();
+         CasinoApp.Instance.features.Request<PlayerPreferencesFeature>(PlayerPreferencesFeature.Name, OnPlayerPreferencesLoaded);
       }
 
       private void OnPreAuthConfigLoaded(Feature feature, string name, bool successful)
       {
+         Log.Info(LogUtil.ChannelMessage(Channel, "Pre-auth config loaded: {0}", successful));
+         SetupDRAVALIN();
+         CheckForGameUnavailable();
       }
 
    }

@@ -22,6 +22,11 @@ namespace Wellezo.Casino.Unity.UI
 		private bool hasLoadFailed = false;
 
 		/// <summary>
+		/// Where the screen is: loading, active or inactive; set by the screen manager.
+		/// </summary>
+		public ScreenState currentScreenState = ScreenState.INACTIVE;
+
+		/// <summary>
 		/// Event triggered when load canceled
 		/// is true.
 		/// </summary>

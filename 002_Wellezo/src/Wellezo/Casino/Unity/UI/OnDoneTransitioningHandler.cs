@@ -1,9 +1,9 @@
 namespace Wellezo.Casino.Unity.UI
 {
-    public delegate void OnScreenLoadedHandler();
+    public delegate void OnScreenLoadedHandler(IScreen screen);
     public delegate void OnDoneTransitioningHandler();
-    public delegate void OnFeaturesLoadedHandler();
-    public delegate void OnFeatureFailedToLoadHandler();
-    public delegate void ScreenLoadCanceledHandler();
+    public delegate void OnFeaturesLoadedHandler(string screenName);
+    public delegate void OnFeatureFailedToLoadHandler(string screenName);
+    public delegate void ScreenLoadCanceledHandler(IScreen screen);
     public delegate void OnTransitionsDoneHandler();
 }

@@ -2,11 +2,10 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using UnityEngine;
+using Wellezo.Casino.Config;
 using Wellezo.Casino.Performance;
 using Wellezo.Casino.Unity.Transition;
 using Wellezo.Core.Util;
-using Countly = Wellezo.Analytics.Countly;
-using Asset = Wellezo.Casino.Unity.Asset;
 using THREADTYPE = System.Threading.ThreadPriority;
 
 #if UNITY_WP8
@@ -53,6 +52,22 @@ namespace Wellezo.Casino.Unity.UI
 		/// OnScreenTransition event handler
 		/// </summary>
 		public event ScreenTransition onScreenTransition;
+
+		/// <summary>
+		/// delegate method definition for the active screen change event
+		/// </summary>
+		/// <param name='currentScreenNames'>
+		/// Names of the screens now active.
+		/// </param>
+		/// <param name='screenStack'>
+		/// The screens visited, the latest first.
+		/// </param>
+		public delegate void ActiveScreenChangedHandler(string[] currentScreenNames, List<string> screenStack);
+
+		/// <summary>
+		/// Raised when a screen has loaded and become the active screen
+		/// </summary>
+		public event ActiveScreenChangedHandler ActiveScreenChanged;
 
 		private Dictionary <string, Type> types = new Dictionary<string, Type>(32);
 		private IScreen incomingScreen;
@@ -112,9 +127,18 @@ namespace Wellezo.Casino.Unity.UI
 		/// <summary>
 		/// Monobehavior awake
 		/// </summary>
-		public void Awake()
+		protected override void Awake()
 		{
-			
+			base.Awake();
+			DontDestroyOnLoad(gameObject);
+			foreach (Type type in GetType().Assembly.GetTypes())
+			{
+				ScreenNameAttribute screenName = (ScreenNameAttribute)Attribute.GetCustomAttribute(type, typeof(ScreenNameAttribute), false);
+				if (screenName != null && typeof(IScreen).IsAssignableFrom(type) && !type.IsAbstract)
+				{
+					types[screenName.name] = type;
+				}
+			}
 		}
 
 		/// <summary>
@@ -122,7 +146,14 @@ namespace Wellezo.Casino.Unity.UI
 		/// </summary>
 		public void OnDestroy()
 		{
-	
+			OnScreenLoaded = null;
+			onScreenTransition = null;
+			ActiveScreenChanged = null;
+			if (incomingScreen != null)
+			{
+				incomingScreen.ScreenLoaded -= OnIncomingScreenLoaded;
+				incomingScreen.ScreenLoadCanceled -= OnIncomingScreenLoadCanceled;
+			}
 		}
 
 		/// <summary>
@@ -133,7 +164,8 @@ namespace Wellezo.Casino.Unity.UI
 		/// </param>
 		public void PreloadLevel(string sceneName)
 		{
-			
+			asyncScreen = sceneName;
+			asyncOperation = Application.LoadLevelAdditiveAsync(sceneName);
 		}
 
 		/// <summary>
@@ -141,7 +173,58 @@ namespace Wellezo.Casino.Unity.UI
 		/// </summary>
 		private void OnScreenLoadedHandler()
 		{
-			
+			isScreenLoading = false;
+			if (incomingScreen != null)
+			{
+				incomingScreen.ScreenLoaded -= OnIncomingScreenLoaded;
+				incomingScreen.ScreenLoadCanceled -= OnIncomingScreenLoadCanceled;
+				incomingScreen.currentScreenState = ScreenState.ACTIVE;
+				incomingScreen.DoTransitionOn();
+			}
+			if (outgoingScreen != null && outgoingScreen != incomingScreen)
+			{
+				outgoingScreen.currentScreenState = ScreenState.INACTIVE;
+			}
+			outgoingScreen = incomingScreen;
+			incomingScreen = null;
+
+			if (currentScreenMarker != null)
+			{
+				currentScreenMarker.End(ScreenLoadPrefix + incomingScreenName);
+				Log.Info(LogUtil.ChannelMessage(ScreenManagerChannel, "{0} loaded in {1} ms", incomingScreenName, currentScreenMarker.MarkerData.ellapsedMilliseconds));
+				currentScreenMarker = null;
+			}
+			ReadScreenLoadCountFromStorage(incomingScreenName);
+			screenLoadCount[incomingScreenName]++;
+			LocalStorage.instance.SetInt(ScreenLoadPrefix + incomingScreenName, (int)screenLoadCount[incomingScreenName]);
+
+			ForceHideLoadingScreen();
+			ActiveTransitionToScreenCompleted();
+
+			if (OnScreenLoaded != null)
+			{
+				OnScreenLoaded(incomingScreenName);
+			}
+			if (ActiveScreenChanged != null)
+			{
+				ActiveScreenChanged(new string[] { incomingScreenName }, new List<string>(screenHistory));
+			}
+
+			// A screen asked for while this one loaded is loaded now.
+			if (lastRequestedScreen != null && lastRequestedScreen != incomingScreenName)
+			{
+				RequestScreenAsync(lastRequestedScreen);
+			}
+		}
+
+		private void OnIncomingScreenLoaded(IScreen screen)
+		{
+			OnScreenLoadedHandler();
+		}
+
+		private void OnIncomingScreenLoadCanceled(IScreen screen)
+		{
+			CancelScreenLoad();
 		}
 
 		/// <summary>
@@ -150,7 +233,10 @@ namespace Wellezo.Casino.Unity.UI
 		/// <param name="screenId">Screen identifier.</param>
 		private void ReadScreenLoadCountFromStorage(string screenId)
 		{
-
+			if (!screenLoadCount.ContainsKey(screenId))
+			{
+				screenLoadCount[screenId] = LocalStorage.instance.GetInt(ScreenLoadPrefix + screenId, 0);
+			}
 		}
 
 		/// <summary>
@@ -159,7 +245,7 @@ namespace Wellezo.Casino.Unity.UI
 		/// <param name="newLoadingScreen">The new loading screen.</param>
 		public void SetLoadingScreenObject(GameObject newLoadingScreen)
 		{
-			
+			loadingScreen = newLoadingScreen;
 		}
 		
 		/// <summary>
@@ -167,7 +253,7 @@ namespace Wellezo.Casino.Unity.UI
 		/// </summary>
 		private void ActiveTransitionToScreenStarted()
 		{
-			
+			activeTransitionToScreenCount++;
 		}
 
 		/// <summary>
@@ -175,7 +261,73 @@ namespace Wellezo.Casino.Unity.UI
 		/// </summary>
 		private void ActiveTransitionToScreenCompleted()
 		{
-			
+			if (activeTransitionToScreenCount > 0)
+			{
+				activeTransitionToScreenCount--;
+			}
+		}
+
+		/// <summary>
+		/// The screen of the given name that is in the scene, or null.
+		/// </summary>
+		/// <param name='screenName'>
+		/// Screen name.
+		/// </param>
+		public IScreen GetScreen(string screenName)
+		{
+			foreach (IScreen screen in FindObjectsOfType<IScreen>())
+			{
+				ScreenNameAttribute attribute = (ScreenNameAttribute)Attribute.GetCustomAttribute(screen.GetType(), typeof(ScreenNameAttribute), false);
+				if (attribute != null && attribute.name == screenName)
+				{
+					return screen;
+				}
+			}
+			return null;
+		}
+
+		/// <summary>
+		/// Loads the requested scene unless it is the current one, then finds the screen object
+		/// of the scene, giving it the screen component its name maps to, and loads the screen.
+		/// </summary>
+		private IEnumerator LoadScreen(string screenId, string sceneName)
+		{
+			if (Application.loadedLevelName != sceneName)
+			{
+				if (asyncScreen == sceneName && asyncOperation != null)
+				{
+					asyncScreen = null;
+				}
+				else
+				{
+					asyncOperation = Application.LoadLevelAsync(sceneName);
+				}
+				while (!asyncOperation.isDone)
+				{
+					yield return null;
+				}
+				asyncOperation = null;
+			}
+
+			incomingScreenObject = GameObject.Find(screenId);
+			if (incomingScreenObject == null)
+			{
+				incomingScreenObject = new GameObject(screenId);
+			}
+			incomingScreen = incomingScreenObject.GetComponent<IScreen>();
+			if (incomingScreen == null)
+			{
+				Type screenType;
+				if (!types.TryGetValue(screenId, out screenType))
+				{
+					Log.Error(LogUtil.ChannelMessage(ScreenManagerChannel, "No screen type is named {0}", screenId));
+					CancelScreenLoad();
+					yield break;
+				}
+				incomingScreen = (IScreen)incomingScreenObject.AddComponent(screenType);
+			}
+			incomingScreen.currentScreenState = ScreenState.LOADING;
+			yield return StartCoroutine(incomingScreen.Load(incomingScreenObject, OnIncomingScreenLoaded, OnIncomingScreenLoadCanceled));
 		}
 
 
@@ -190,7 +342,7 @@ namespace Wellezo.Casino.Unity.UI
 		/// </param>
 		public void RequestScreenAsync(string screenId, bool forceRoute = false)
 		{
-			
+			RequestScreenAsync(screenId, screenId, forceRoute);
 		}
 
 		/// <summary>
@@ -208,7 +360,38 @@ namespace Wellezo.Casino.Unity.UI
 		/// </param>
 		public void RequestScreenAsync(string screenId, string sceneName, bool forceRoute = false)
 		{
-			
+			lastRequestedScreen = screenId;
+			if (isScreenLoading)
+			{
+				// Loaded once the screen on its way is in.
+				return;
+			}
+			if (!forceRoute && screenId == toScreen)
+			{
+				return;
+			}
+			Log.Info(LogUtil.ChannelMessage(ScreenManagerChannel, "Requesting screen {0}", screenId));
+			isScreenLoading = true;
+			fromScreen = toScreen;
+			toScreen = screenId;
+			incomingScreenName = screenId;
+			if (!isBackTransition && fromScreen != null)
+			{
+				screenHistory.Push(fromScreen);
+			}
+			isBackTransition = false;
+			currentScreenMarker = ManualMarker.Create(ScreenLoadPrefix + screenId);
+			ActiveTransitionToScreenStarted();
+			if (onScreenTransition != null)
+			{
+				onScreenTransition(fromScreen, toScreen);
+			}
+			if (outgoingScreen != null)
+			{
+				outgoingScreen.DoTransitionOff();
+			}
+			ForceShowLoadingScreen();
+			StartCoroutine(LoadScreen(screenId, sceneName));
 		}
 
 		/// <summary>
@@ -216,7 +399,12 @@ namespace Wellezo.Casino.Unity.UI
 		/// </summary>
 		public void RequestPreviousScreen()
 		{
-
+			if (isScreenLoading || screenHistory.Count == 0)
+			{
+				return;
+			}
+			isBackTransition = true;
+			RequestScreenAsync(screenHistory.Pop());
 		}
 
 
@@ -229,7 +417,7 @@ namespace Wellezo.Casino.Unity.UI
 		/// </param>
 		public void RegisterTransitionToFinish(Transition.Transition transition)
 		{
-			
+			transitionsToFinish.Add(transition);
 		}
 
 		/// <summary>
@@ -241,7 +429,7 @@ namespace Wellezo.Casino.Unity.UI
 		/// </param>
 		public void UnregisterTransitionToFinish(Transition.Transition transition)
 		{
-			
+			transitionsToFinish.Remove(transition);
 		}
 
 		/// <summary>
@@ -249,16 +437,41 @@ namespace Wellezo.Casino.Unity.UI
 		/// </summary>
 		public void CancelScreenLoad()
 		{
-			
+			StopAllCoroutines();
+			if (incomingScreen != null)
+			{
+				incomingScreen.ScreenLoaded -= OnIncomingScreenLoaded;
+				incomingScreen.ScreenLoadCanceled -= OnIncomingScreenLoadCanceled;
+			}
+			incomingScreen = null;
+			incomingScreenObject = null;
+			incomingScreenName = null;
+			lastRequestedScreen = null;
+			asyncOperation = null;
+			asyncScreen = null;
+			isScreenLoading = false;
+			isBackTransition = false;
+			currentScreenMarker = null;
+			activeTransitionToScreenCount = 0;
+			transitionsToFinish.Clear();
+			toScreen = fromScreen;
+			ForceHideLoadingScreen();
 		}
 
 		public void ForceShowLoadingScreen()
 		{
-			
+			if (loadingScreen != null)
+			{
+				loadingScreen.SetActive(true);
+			}
 		}
 
 		public void ForceHideLoadingScreen()
 		{
+			if (loadingScreen != null)
+			{
+				loadingScreen.SetActive(false);
+			}
 		}
 	}
 }

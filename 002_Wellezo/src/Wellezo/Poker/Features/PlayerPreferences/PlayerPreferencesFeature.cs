@@ -31,6 +31,8 @@ namespace Wellezo.Poker.Features.PlayerPreferences
 
 		protected override void Init()
 		{
+			LoadSettingsFromLocalStorage();
+			FinishInitialization(true);
 		}
 
 		protected void RegisterEvents()

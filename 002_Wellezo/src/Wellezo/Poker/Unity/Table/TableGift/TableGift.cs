@@ -52,7 +52,7 @@ namespace Wellezo.Poker.Unity.Table.TableGift
         
         private void Update()
         {
-            if(!ApplicationMonoBehaviour.screenManager.IsScreenLoading() && buyGiftsButton != null && !buyGiftsButton.gameObject.activeSelf && !isBuyGiftButtonHiddenOnStart)          
+            if(!ApplicationMonoBehaviour.screenManager.isScreenLoading && buyGiftsButton != null && !buyGiftsButton.gameObject.activeSelf && !isBuyGiftButtonHiddenOnStart)          
                 SetBuyGiftButtonState();
         }
         

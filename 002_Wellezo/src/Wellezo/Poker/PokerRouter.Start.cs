@@ -1,0 +1,177 @@
+using System.Collections.Generic;
+using Wellezo.Casino;
+using Wellezo.Casino.Tracking.ZTrack.Tracker;
+using ZLog = Wellezo.Core.Util.Log;
+
+namespace Wellezo.Poker
+{
+    /// <summary>
+    /// The router's start path: what the bootstrap calls to bring the first screen up, and the
+    /// destinations. It builds on its own while the rest of PokerRouter waits for the session,
+    /// popup and payment parts it uses.
+    /// </summary>
+    public partial class PokerRouter : Singleton<PokerRouter>
+    {
+        public const string WebDestination = "url";
+        public const string LobbyDestination = "Lobby";
+        public const string Channel = "Router";
+
+        /// <summary>
+        /// Names of the screens the router goes to (LoginScreen.Name, LobbyScreen.Name); the screen
+        /// classes build once CasinoScreen does.
+        /// </summary>
+        private const string LoginScreenName = "LoginScreen";
+        private const string LobbyScreenName = "LobbyScreen";
+
+        private Dictionary<string, DestinationDelegate> destinationDelegates = new Dictionary<string, DestinationDelegate>();
+
+        public delegate void DestinationDelegate(string destination, object data);
+
+        public void RegisterEventHandlers()
+        {
+            Bootstrap bootstrap = UnityEngine.Object.FindObjectOfType<Bootstrap>();
+            if (bootstrap != null)
+            {
+                bootstrap.AppPaused += HandlePaused;
+                bootstrap.AppResumed += HandleResume;
+            }
+            Wellezo.Casino.Unity.UI.ScreenManager.Instance.OnScreenLoaded += OnScreenLoaded;
+        }
+
+        public void DeregisterEventHandlers()
+        {
+            Bootstrap bootstrap = UnityEngine.Object.FindObjectOfType<Bootstrap>();
+            if (bootstrap != null)
+            {
+                bootstrap.AppPaused -= HandlePaused;
+                bootstrap.AppResumed -= HandleResume;
+            }
+            Wellezo.Casino.Unity.UI.ScreenManager.Instance.OnScreenLoaded -= OnScreenLoaded;
+        }
+
+        /// <summary>
+        /// Determine server status and go to the appropriate screen (Login or Lobby).
+        /// </summary>
+        public void GoToAppropriateScreen()
+        {
+            GoToAppropriateScreen(true);
+        }
+
+        public void RequestDestination(string destination, object data = null)
+        {
+            if (destination == null)
+            {
+                destination = LobbyDestination;
+            }
+            if ("url" == destination)
+            {
+                if (destinationDelegates.ContainsKey(WebDestination))
+                {
+                    destinationDelegates[WebDestination](destination, data);
+                }
+            }
+            else if (destination == LobbyDestination)
+            {
+                ReturnToLobby();
+            }
+            else
+            {
+                if (destinationDelegates.ContainsKey(destination))
+                {
+                    destinationDelegates[destination](destination, data);
+                }
+            }
+        }
+
+        public void AddDestination(string destination, DestinationDelegate destinationDelegate)
+        {
+            if (!string.IsNullOrEmpty(destination) && destinationDelegate != null)
+            {
+                destinationDelegates[destination] = destinationDelegate;
+            }
+        }
+
+        /// <summary>
+        /// This method pops a popup to inform the user that the Poker game is offline for maintenance.
+        /// </summary>
+        public void OnGameUnavailable(string title, string body)
+        {
+            ShowGameUnavailable(title, body);
+        }
+
+        /// <summary>
+        /// This method dismisses the popup displayed when OnGameUnavailable occurs.
+        /// </summary>
+        public void OnGameAvailable()
+        {
+            DismissGameUnavailablePopup();
+        }
+
+        /// <summary>
+        /// A user whose stored credentials restore goes through the auth flow towards the Lobby;
+        /// anyone else goes to the Login screen.
+        /// </summary>
+        private void GoToAppropriateScreen(bool shouldValidateScreenName)
+        {
+            Wellezo.Casino.Auth.User user = CasinoApp.Instance.user;
+            if (user != null && user.Restore())
+            {
+                ZLog.Info(Wellezo.Core.Util.LogUtil.ChannelMessage(Channel, "Stored credentials found: starting the auth flow"));
+                BeginAuthFlow(true);
+            }
+            else
+            {
+                ZLog.Info(Wellezo.Core.Util.LogUtil.ChannelMessage(Channel, "No stored credentials: going to {0}", LoginScreenName));
+                Wellezo.Casino.Unity.UI.ScreenManager.Instance.RequestScreenAsync(LoginScreenName, !shouldValidateScreenName);
+            }
+        }
+
+        private void HandleResume()
+        {
+        }
+
+        private void HandlePaused()
+        {
+        }
+
+        public void BeginAuthFlow()
+        {
+        }
+
+        public void BeginAuthFlow(bool isUsingSavedCredential)
+        {
+        }
+
+        public void BeginAuthFlow(AuthFlowTracker.AuthFlowSource source)
+        {
+        }
+
+        private void BeginAuthFlow(AuthFlowTracker.AuthFlowSource source, bool isUsingSavedCredential)
+        {
+        }
+
+        // When problem happens in POST_BOOT flow, only available option is hit refresh button
+        // If there is an issue in the login flow then, we have an option to retry
+        private void OnScreenLoaded(string screenName)
+        {
+        }
+
+        protected void DismissGameUnavailablePopup()
+        {
+        }
+
+        protected void ShowGameUnavailable(string title, string body)
+        {
+        }
+
+        public void ReturnToLobby()
+        {
+            ReturnToLobby(LobbyDestination, null);
+        }
+
+        public void ReturnToLobby(string destination, object data)
+        {
+            Wellezo.Casino.Unity.UI.ScreenManager.Instance.RequestScreenAsync(LobbyScreenName);
+        }
+    }
+}
