@@ -118,6 +118,7 @@ public class Bootstrap : Behavior
   public void Awake()
   {
     SetInstance(this);
+    DontDestroyOnLoad(gameObject);
     m_markerManager = new MarkerManager();
     m_crashReporter = CrashReporter.Instance;
     BootstrapAwake();

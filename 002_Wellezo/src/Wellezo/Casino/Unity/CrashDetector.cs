@@ -48,6 +48,7 @@ namespace Wellezo.Casino.Unity
         return;
       }
       started = true;
+      DontDestroyOnLoad(gameObject);
       appWasClosedNormally = PlayerPrefs.GetInt(AppWasOpenKey, 0) == 0;
       crashedOnLastRun = !appWasClosedNormally;
       long ticks;

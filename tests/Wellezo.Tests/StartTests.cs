@@ -1,0 +1,129 @@
+using System;
+using System.Collections.Generic;
+using System.Net;
+using System.Net.Sockets;
+using UnityEngine;
+using Wellezo.Casino;
+using Wellezo.Casino.Config;
+using Wellezo.Casino.Unity;
+using Wellezo.Casino.Unity.UI;
+using Wellezo.Poker;
+using Wellezo.Poker.Unity;
+using WebServer;
+using Xunit;
+
+namespace Wellezo.Tests
+{
+	/// <summary>
+	/// The start as the host runs it: the first scene's root object wakes PokerBootstrap, which brings up the app
+	/// root, checks whether the game is available and hands over to the router.
+	/// </summary>
+	[Collection("StandInPlayer")]
+	public class StartTests : IDisposable
+	{
+		private class StartTestServer : ServerConfig.Server
+		{
+			public StartTestServer(string baseUrl) : base("start", baseUrl, "/poker/pokerkit/api/", baseUrl, "/images/", baseUrl + "/gameUnavailable") { }
+		}
+
+		private readonly WebBackEnd server = new WebBackEnd();
+		private readonly List<string> requestedScreens = new List<string>();
+		private string checkOutcome;
+
+		public StartTests()
+		{
+			StandInPlayer.Reset();
+			CasinoApp.Release();
+			PlayerPrefs.DeleteAll();
+			ScreenManager.Instance.onScreenTransition += (from, to) => requestedScreens.Add(to);
+			GameUnavailableChecker.Instance.onGameUnavailableRequired += (title, body) => checkOutcome = "required:" + title;
+			GameUnavailableChecker.Instance.onGameUnavailableNotRequired += () => checkOutcome = "not required";
+			GameUnavailableChecker.Instance.onGameUnavailableFailed += () => checkOutcome = "failed";
+		}
+
+		public void Dispose()
+		{
+			server.Stop();
+			CasinoApp.Release();
+			StandInPlayer.Reset();
+			PlayerPrefs.DeleteAll();
+		}
+
+		private static int FreePort()
+		{
+			TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
+			listener.Start();
+			int port = ((IPEndPoint)listener.LocalEndpoint).Port;
+			listener.Stop();
+			return port;
+		}
+
+		/// <summary>
+		/// The host's scene and settings: the server list with the web back end, its name stored as the active
+		/// server, then the root object with PokerBootstrap and its reachability monitor.
+		/// </summary>
+		private void StartApp(string baseUrl)
+		{
+			AppConfig.Instance.serverList = new ServerList { Servers = new ServerConfig.Server[] { new StartTestServer(baseUrl) } };
+			PlayerPrefs.SetString(ServerConfig.LeverKey, "start");
+			Host.Program.StartScene();
+			StandInPlayer.Run(() => requestedScreens.Count > 0 || (checkOutcome != null && checkOutcome.StartsWith("required")), 10f);
+		}
+
+		[Fact]
+		public void StartBringsUpTheAppAndTheRouterAsksForLogin()
+		{
+			server.Start(FreePort());
+			StartApp(server.baseUrl);
+
+			Assert.IsType<PokerApp>(CasinoApp.Instance);
+			Assert.NotNull(CasinoApp.Instance.levers);
+			Assert.NotNull(CasinoApp.Instance.features);
+			Assert.NotNull(UnityEngine.Object.FindObjectOfType<PokerBootstrap>());
+			Assert.Equal("start", ServerConfig.activeServer.name);
+			Assert.Equal("not required", checkOutcome);
+			Assert.Equal(new[] { "LoginScreen" }, requestedScreens.ToArray());
+		}
+
+		[Fact]
+		public void UnavailableGameKeepsThePlayerOffTheLoginScreen()
+		{
+			server.gameUnavailableMessage = new[] { "Down", "Back soon" };
+			server.Start(FreePort());
+			StartApp(server.baseUrl);
+
+			Assert.Equal("required:Down", checkOutcome);
+			Assert.Empty(requestedScreens);
+		}
+
+		[Fact]
+		public void UnansweredCheckStillLeadsToLogin()
+		{
+			StartApp("http://127.0.0.1:" + FreePort());
+
+			Assert.Equal("failed", checkOutcome);
+			Assert.Equal(new[] { "LoginScreen" }, requestedScreens.ToArray());
+		}
+
+		[Fact]
+		public void BootstrapRaisesPauseResumeAndQuitToItsCurrentListeners()
+		{
+			server.Start(FreePort());
+			StartApp(server.baseUrl);
+			Bootstrap bootstrap = UnityEngine.Object.FindObjectOfType<Bootstrap>();
+			List<string> heard = new List<string>();
+			Bootstrap.AppPauseResumeHandler paused = () => heard.Add("paused");
+			bootstrap.AppPaused += paused;
+			bootstrap.AppResumed += () => heard.Add("resumed");
+			bootstrap.AppQuit += () => heard.Add("quit");
+
+			StandInPlayer.SendToAll("OnApplicationPause", true);
+			bootstrap.AppPaused -= paused;
+			StandInPlayer.SendToAll("OnApplicationPause", true);
+			StandInPlayer.SendToAll("OnApplicationPause", false);
+			Application.Quit();
+
+			Assert.Equal(new[] { "paused", "resumed", "quit" }, heard.ToArray());
+		}
+	}
+}
