@@ -23,8 +23,14 @@ namespace Wellezo.Tests
 	{
 		private class StartTestServer : ServerConfig.Server
 		{
-			public StartTestServer(string baseUrl) : base("start", baseUrl, "/poker/pokerkit/api/", baseUrl, "/images/", baseUrl + "/gameUnavailable") { }
+			public StartTestServer() : base("start", null, "/poker/pokerkit/api/", null, "/images/", null) { }
 		}
+
+		/// <summary>
+		/// ServerConfig keeps the first server list it reads for the whole process, so every test points this one
+		/// entry at its own back end.
+		/// </summary>
+		private static readonly StartTestServer testServer = new StartTestServer();
 
 		private readonly WebBackEnd server = new WebBackEnd();
 		private readonly List<string> requestedScreens = new List<string>();
@@ -64,7 +70,10 @@ namespace Wellezo.Tests
 		/// </summary>
 		private void StartApp(string baseUrl)
 		{
-			AppConfig.Instance.serverList = new ServerList { Servers = new ServerConfig.Server[] { new StartTestServer(baseUrl) } };
+			testServer.baseUrl = baseUrl;
+			testServer.baseStaticUrl = baseUrl;
+			testServer.gameUnavailableUrl = baseUrl + "/gameUnavailable";
+			AppConfig.Instance.serverList = new ServerList { Servers = new ServerConfig.Server[] { testServer } };
 			PlayerPrefs.SetString(ServerConfig.LeverKey, "start");
 			Host.Program.StartScene();
 			StandInPlayer.Run(() => requestedScreens.Count > 0 || (checkOutcome != null && checkOutcome.StartsWith("required")), 10f);
