@@ -125,6 +125,7 @@ namespace Wellezo.Poker.Unity
       public void OnGameUnavailableNotRequired()
       {
          RemoveGameUnavailableListeners();
+         Log.Info(LogUtil.ChannelMessage(Channel, "Game available"));
          StartRouter();
       }
 
