@@ -193,7 +193,7 @@ namespace Wellezo.Casino
 
 		/// <summary>
 		/// T must be User or derive from it; with no new() constraint, the type argument may also
-		/// be abstract.
+		/// be abstract: then only a user of the type established by an earlier start is made.
 		/// </summary>
 		public void SetupUserInstance<T>() where T : User
 		{
@@ -201,6 +201,10 @@ namespace Wellezo.Casino
 			if (userType == null || !typeof(T).IsAssignableFrom(userType))
 			{
 				userType = typeof(T);
+			}
+			if (userType.IsAbstract)
+			{
+				return;
 			}
 			this.user = (User)Activator.CreateInstance(userType);
 			LocalStorage.instance.SetString(EstablishedUserTypeKey, userType.FullName);

@@ -36,6 +36,7 @@ namespace Wellezo.Poker
                 bootstrap.AppResumed += HandleResume;
             }
             Wellezo.Casino.Unity.UI.ScreenManager.Instance.OnScreenLoaded += OnScreenLoaded;
+            Wellezo.Casino.Smartfox.SmartfoxConnectionManager.Instance.newActiveSession += OnNewActiveSession;
         }
 
         public void DeregisterEventHandlers()
@@ -47,6 +48,7 @@ namespace Wellezo.Poker
                 bootstrap.AppResumed -= HandleResume;
             }
             Wellezo.Casino.Unity.UI.ScreenManager.Instance.OnScreenLoaded -= OnScreenLoaded;
+            Wellezo.Casino.Smartfox.SmartfoxConnectionManager.Instance.newActiveSession -= OnNewActiveSession;
         }
 
         /// <summary>
@@ -108,11 +110,15 @@ namespace Wellezo.Poker
         }
 
         /// <summary>
-        /// A user whose stored credentials restore goes through the auth flow towards the Lobby;
-        /// anyone else goes to the Login screen.
+        /// The user of the type that last logged in is set up; if its stored credentials restore, it
+        /// goes through the auth flow towards the Lobby; anyone else goes to the Login screen.
         /// </summary>
         private void GoToAppropriateScreen(bool shouldValidateScreenName)
         {
+            if (CasinoApp.Instance.user == null)
+            {
+                CasinoApp.Instance.SetupUserInstance<Wellezo.Casino.Auth.User>();
+            }
             Wellezo.Casino.Auth.User user = CasinoApp.Instance.user;
             if (user != null && user.Restore())
             {
@@ -136,18 +142,28 @@ namespace Wellezo.Poker
 
         public void BeginAuthFlow()
         {
+            BeginAuthFlow(false);
         }
 
         public void BeginAuthFlow(bool isUsingSavedCredential)
         {
+            BeginAuthFlow(AuthFlowTracker.AuthFlowSource.Cold, isUsingSavedCredential);
         }
 
         public void BeginAuthFlow(AuthFlowTracker.AuthFlowSource source)
         {
+            BeginAuthFlow(source, false);
         }
 
+        /// <summary>
+        /// The app's user logs in; its login results come back to the router, which logs in to SmartFox
+        /// once the user is logged in.
+        /// </summary>
         private void BeginAuthFlow(AuthFlowTracker.AuthFlowSource source, bool isUsingSavedCredential)
         {
+            AuthFlowTracker.Instance.BeginAuthFlow(source, isUsingSavedCredential);
+            RegisterLoginEventHandlers();
+            CasinoApp.Instance.user.LogIn();
         }
 
         // When problem happens in POST_BOOT flow, only available option is hit refresh button

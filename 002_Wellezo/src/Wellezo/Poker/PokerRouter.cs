@@ -27,13 +27,10 @@ namespace Wellezo.Poker
 {
     public partial class PokerRouter : Singleton<PokerRouter>, IStateEventHandler, IDisposable
     {
-        public int sessionNumber { get; private set; }
         public event OnReconnectAttemptHandler ReconnectAttempted;
         public delegate void OnReconnectAttemptHandler();
         public event SmartfoxSessionSourceChangeHandler SmartfoxSessionSourceChanged;
         public delegate void SmartfoxSessionSourceChangeHandler(SessionSource source, double secondsSincePaused);
-        public event NewSmartfoxSessionCreationHandler NewSmartfoxSessionCreated;
-        public delegate void NewSmartfoxSessionCreationHandler();
         public event SmartfoxSessionReuseHandler SmartfoxSessionReused;
         public delegate void SmartfoxSessionReuseHandler();
         public event OnLeversLoaded leversLoaded;
@@ -54,10 +51,6 @@ namespace Wellezo.Poker
         public const string FindTableFailureDestinationSuffix = "Failed";
         public const string PostAuthFailedMessage = "Failed to retrieve required post auth feature={0}";
 
-        private Wellezo.Casino.Auth.User failedUser;
-        private int failedErrorCode;
-        private CheckableDictionary failedPayload;
-
         private const string UnableToJoinTitle = "table.connectionerror.title";
         private const string UnableToJoinBody = "table.connectionerror.message";
         private const string FindRoomErrorTitle = "table.findroomerror.title";
@@ -77,10 +70,6 @@ namespace Wellezo.Poker
         private Wellezo.Poker.StatTracking.SmartfoxTracker smartfoxTracker;
 
         private int reconnectAttemptCount;
-
-        private bool loginAttemptInProgress;
-
-        private bool isLoggingInToNewSession;
 
         private const string LoginFailedPopupTitle = "errorcode.title";
         private const string DefaultLoginFailedBody = "errorcode.message.-1";
@@ -227,20 +216,6 @@ namespace Wellezo.Poker
             Source_LogoutLogin
         }
 
-        /// <summary>
-        /// This method attaches user login event handlers.
-        /// </summary>
-        public void RegisterLoginEventHandlers()
-        {
-        }
-
-        /// <summary>
-        /// Removes the event handlers for login.
-        /// </summary>
-        public void DeregisterLoginEventHanders(Wellezo.Casino.Auth.User user = null)
-        {
-        }
-
         // Connects to the last login user to start login flow.
         // If the last login user is a facebook user, it'll authorize the last
         // login user via facebook flow before logging the user into Unified.
@@ -263,50 +238,6 @@ namespace Wellezo.Poker
         }
 
         /// <summary>
-        /// This method will be called when the login sequence starts
-        /// </summary>
-        /// <param name='user'>
-        /// User.
-        /// </param>
-        public void OnLoginStarted(Wellezo.Casino.Auth.User user)
-        {
-        }
-
-        public void OnLoginCompletedNoUI(Wellezo.Casino.Auth.User user)
-        {
-            OnLoginCompleted(user, false);
-        }
-
-        public void OnLoginCompleted(Wellezo.Casino.Auth.User user)
-        {
-            OnLoginCompleted(user, true);
-        }
-
-        private void OnLoginCompleted(Wellezo.Casino.Auth.User user, bool showUI)
-        {
-        }
-
-        /// <summary>
-        /// Function for when login fails
-        /// </summary>
-        public void OnLoginFailed(Wellezo.Casino.Auth.User user, int errorCode, CheckableDictionary payload)
-        {
-        }
-
-        /// <summary>
-        /// Handles on logout.
-        /// </summary>
-        /// <param name='user'>
-        /// User.
-        /// </param>
-        /// <param name='reason'>
-        /// Reason.
-        /// </param>
-        public void OnLogout(Wellezo.Casino.Auth.User user, Wellezo.Casino.Auth.User.LogoutReason reason)
-        {
-        }
-
-        /// <summary>
         /// Tracks a similar PLAYERCENTRIC-68 event from REST
         /// </summary>
         /// <param name='user'>
@@ -316,10 +247,6 @@ namespace Wellezo.Poker
         /// Reason.
         /// </param>
         private void TrackUserLogout(Wellezo.Casino.Auth.User user, Wellezo.Casino.Auth.User.LogoutReason reason)
-        {
-        }
-
-        public void OnLoginCancelled(Wellezo.Casino.Auth.User user)
         {
         }
 
@@ -386,83 +313,7 @@ namespace Wellezo.Poker
         {
         }
 
-        private void HandleUserLoginFailure(Wellezo.Casino.Auth.User user, int errorCode, CheckableDictionary payload)
-        {
-            failedErrorCode = errorCode;
-            failedPayload = payload;
-
-            //When the user comes back after the loading the login screen, we must do this so that after login error is shown
-            screenManager.ViewManager.AddScreenPrefabLoadedHandler(LoginScreenLoadedAfterAuthFailure);
-
-            //store this information to display the popup until we get the complete screen prefab
-            if (user.type == User.UserType.Unknown)
-            {
-                HandleUnknownUserLoginFailure();
-            }
-            else if (user.type == User.UserType.Guest)
-            {
-                HandleGuestUserLoginFailure(user, errorCode, payload);
-            }
-
-            else if (user.type.IsSecureGuestUser())
-            {
-                HandleSecureGuestUserLoginFailure(user, errorCode, payload);
-            }
-            else if (user.type == User.UserType.Fb)
-            {
-                HandleFacebookUserLoginFailure(user, errorCode, payload);
-            }
-            else
-            {
-                Debug.KillWithStackTrace("Unknown user type.");
-            }
-        }
-
-        private void LoginScreenLoadedAfterAuthFailure(string screenName)
-        {
-        }
-
-        void HandleUnknownUserLoginFailure()
-        {
-        }
-
-        private void HandleGuestUserLoginFailure(Wellezo.Casino.Auth.User user, int errorCode, CheckableDictionary payload)
-        {
-        }
-
-        private void HandleSecureGuestUserLoginFailure(
-            Wellezo.Casino.Auth.User user,
-            int errorCode, 
-            CheckableDictionary result
-        )
-        {
-        }
-
-        private void HandleFacebookUserLoginFailure(Wellezo.Casino.Auth.User user, int errorCode, CheckableDictionary result)
-        {
-        }
-
-        public void OnSmartfoxConnect()
-        {
-        }
-
-        public void OnSmartfoxLoginCompleted()
-        {
-        }
-
         public void OnSmartfoxConnectionTimedOut(bool wasResuming)
-        {
-        }
-
-        public void OnSmartfoxLoginFailed(string reason)
-        {
-        }
-
-        public void OnSmartfoxLogout()
-        {
-        }
-
-        public void OnSmartfoxDisconnect(DisconnectReason reason, Exception e)
         {
         }
 
@@ -495,22 +346,6 @@ namespace Wellezo.Poker
         }
 
         public void AttemptManualReconnect()
-        {
-        }
-
-        private void CreateNewSmartfoxSession()
-        {
-        }
-
-        private void AddListenersToSession(PokerSession session)
-        {
-        }
-
-        private void RemoveListenersFromSession(PokerSession session)
-        {
-        }
-
-        private void OnNewActiveSession(SmartfoxSession oldSfxSession, SmartfoxSession newSfxSession)
         {
         }
 

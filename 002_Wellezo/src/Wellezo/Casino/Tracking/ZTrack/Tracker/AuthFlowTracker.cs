@@ -97,6 +97,8 @@ namespace Wellezo.Casino.Tracking.ZTrack.Tracker {
 		}
 
 		public void BeginAuthFlow(AuthFlowSource source, bool isUsingSavedCredential) {
+			this.source = source;
+			this.isUsingSavedCredential = isUsingSavedCredential;
 		}
 
 		#region Auth screen views
