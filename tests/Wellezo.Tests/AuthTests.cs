@@ -20,10 +20,6 @@ namespace Wellezo.Tests
 	[Collection("StandInPlayer")]
 	public class AuthTests : IDisposable
 	{
-		private class LoopbackServer : ServerConfig.Server
-		{
-			public LoopbackServer(string baseUrl) : base("loopback", baseUrl, "/poker/pokerkit/api/", baseUrl, "/images/", baseUrl + "/gameUnavailable") { }
-		}
 
 		private static readonly string[] StoredKeys = {
 			"lastLoggedInAs", "areStoredCredentialsValid", "ug_access_token", "ug_signed_request", "dapiSession", "dapiExpiry",
@@ -39,7 +35,7 @@ namespace Wellezo.Tests
 			foreach (string key in StoredKeys) PlayerPrefs.DeleteKey(key);
 			server.AddSecureGuest("ann@example.com", "s3cret");
 			server.Start(HttpTests.FreePort());
-			ServerConfig.activeServer = new LoopbackServer(server.baseUrl);
+			ServerConfig.activeServer = new HttpTests.LoopbackServer(server.baseUrl);
 			SessionHelper.instance = null;
 			ServerRequestManager.Instance.ShutDownRequests();
 			www = WWWBehavior.Instance;

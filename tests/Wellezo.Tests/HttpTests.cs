@@ -30,7 +30,7 @@ namespace Wellezo.Tests
 			public TestAjaxRequest(string action, string ajaxPath) : base(action, ajaxPath) { }
 		}
 
-		private class LoopbackServer : ServerConfig.Server
+		internal class LoopbackServer : ServerConfig.Server
 		{
 			public LoopbackServer(string baseUrl) : base("loopback", baseUrl, "/poker/pokerkit/api/", baseUrl, "/images/", baseUrl + "/gameUnavailable") { }
 		}

@@ -22,10 +22,6 @@ namespace Wellezo.Tests
 	[Collection("StandInPlayer")]
 	public class PokerSessionTests : IDisposable
 	{
-		private class LoopbackServer : ServerConfig.Server
-		{
-			public LoopbackServer(string baseUrl) : base("loopback", baseUrl, "/poker/pokerkit/api/", baseUrl, "/images/", baseUrl + "/gameUnavailable") { }
-		}
 
 		private readonly WebBackEnd web = new WebBackEnd();
 		private readonly GameServer game = new GameServer(0, new Dictionary<string, string> { { "secure-1", "secret" } }, 0);
@@ -36,8 +32,8 @@ namespace Wellezo.Tests
 		{
 			StandInPlayer.Reset();
 			web.AddSmartFoxServer("127.0.0.1:" + game.Port);
-			web.Start(FreePort());
-			ServerConfig.activeServer = new LoopbackServer(web.baseUrl);
+			web.Start(HttpTests.FreePort());
+			ServerConfig.activeServer = new HttpTests.LoopbackServer(web.baseUrl);
 			SessionHelper.instance = null;
 			ServerRequestManager.Instance.ShutDownRequests();
 			WWWBehavior www = WWWBehavior.Instance;
@@ -78,14 +74,6 @@ namespace Wellezo.Tests
 			}
 		}
 
-		private static int FreePort()
-		{
-			TcpListener probe = new TcpListener(IPAddress.Loopback, 0);
-			probe.Start();
-			int port = ((IPEndPoint)probe.LocalEndpoint).Port;
-			probe.Stop();
-			return port;
-		}
 
 		private void LogInToLobby()
 		{
@@ -152,10 +140,10 @@ namespace Wellezo.Tests
 		public void AnEmptyServerListFailsTheLoginWithoutConnecting()
 		{
 			WebBackEnd empty = new WebBackEnd();
-			empty.Start(FreePort());
+			empty.Start(HttpTests.FreePort());
 			try
 			{
-				ServerConfig.activeServer = new LoopbackServer(empty.baseUrl);
+				ServerConfig.activeServer = new HttpTests.LoopbackServer(empty.baseUrl);
 				session.LogIn(new Login { zid = "guest-1", password = "pw" }, PokerSession.Zone);
 
 				Assert.True(StandInPlayer.Run(() => Noted("login failed"), 10f), "no login failure");

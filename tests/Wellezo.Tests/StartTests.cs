@@ -55,14 +55,6 @@ namespace Wellezo.Tests
 			PlayerPrefs.DeleteAll();
 		}
 
-		private static int FreePort()
-		{
-			TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
-			listener.Start();
-			int port = ((IPEndPoint)listener.LocalEndpoint).Port;
-			listener.Stop();
-			return port;
-		}
 
 		/// <summary>
 		/// The host's scene and settings: the server list with the web back end, its name stored as the active
@@ -82,7 +74,7 @@ namespace Wellezo.Tests
 		[Fact]
 		public void StartBringsUpTheAppAndTheRouterAsksForLogin()
 		{
-			server.Start(FreePort());
+			server.Start(HttpTests.FreePort());
 			StartApp(server.baseUrl);
 
 			Assert.IsType<PokerApp>(CasinoApp.Instance);
@@ -98,7 +90,7 @@ namespace Wellezo.Tests
 		public void UnavailableGameKeepsThePlayerOffTheLoginScreen()
 		{
 			server.gameUnavailableMessage = new[] { "Down", "Back soon" };
-			server.Start(FreePort());
+			server.Start(HttpTests.FreePort());
 			StartApp(server.baseUrl);
 
 			Assert.Equal("required:Down", checkOutcome);
@@ -108,7 +100,7 @@ namespace Wellezo.Tests
 		[Fact]
 		public void UnansweredCheckStillLeadsToLogin()
 		{
-			StartApp("http://127.0.0.1:" + FreePort());
+			StartApp("http://127.0.0.1:" + HttpTests.FreePort());
 
 			Assert.Equal("failed", checkOutcome);
 			Assert.Equal(new[] { "LoginScreen" }, requestedScreens.ToArray());
@@ -117,7 +109,7 @@ namespace Wellezo.Tests
 		[Fact]
 		public void BootstrapRaisesPauseResumeAndQuitToItsCurrentListeners()
 		{
-			server.Start(FreePort());
+			server.Start(HttpTests.FreePort());
 			StartApp(server.baseUrl);
 			Bootstrap bootstrap = UnityEngine.Object.FindObjectOfType<Bootstrap>();
 			List<string> heard = new List<string>();
