@@ -295,7 +295,10 @@ namespace GameServerStandIn
 					this.Write("heartbeat " + Convert.ToString(data["id"], CultureInfo.InvariantCulture) + " answered by user " + client.userId);
 					break;
 				default:
-					this.Write("no answer for " + command);
+					if (!TableRoom.Handle(this, client, command, data))
+					{
+						this.Write("no answer for " + command);
+					}
 					break;
 			}
 		}

@@ -51,6 +51,8 @@ namespace Wellezo.Casino
 
 		private FeatureRegistry internalFeatures;
 
+		private readonly EventManager internalEventManager = new EventManager();
+
 		private CrashReporterFactory internalCrashReporters;
 
 		private readonly Alert internalAlert = new Alert();
@@ -133,6 +135,14 @@ namespace Wellezo.Casino
 			private set
 			{
 				this.internalExperiments = value;
+			}
+		}
+
+		public EventManager EventManager
+		{
+			get
+			{
+				return this.internalEventManager;
 			}
 		}
 

@@ -23,6 +23,14 @@ namespace Wellezo.Casino.Smartfox {
 			}
 		}
 
+		/// <summary>
+		/// True while the command's state is being preloaded, so that the values it brings wait for the
+		/// preloaded state; this client applies every command's state as it comes.
+		/// </summary>
+		public bool ShouldCheckPreload (SmartfoxPreloadableCommand command) {
+			return false;
+		}
+
 		public void ReleaseActiveSession () {
 			SetActiveSession(null);
 		}

@@ -11,6 +11,10 @@ namespace Wellezo.Poker.Player
 
       public UnreachableProtectInfo(Packets.Response.TableResponse.UnreachableProtectInfo unreachableProtectInfo)
       {
+         this.handCompleted = unreachableProtectInfo.handCompleted;
+         this.usedUnreachableProtects = unreachableProtectInfo.usedUnreachableProtects;
+         this.maxUnreachableProtects = unreachableProtectInfo.maxUnreachableProtects;
+         this.chipDelta = unreachableProtectInfo.chipDelta;
       }
 
 		#region Unreachable Protect Info properties

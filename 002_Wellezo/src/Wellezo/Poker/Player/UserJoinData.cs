@@ -9,6 +9,8 @@ namespace Wellezo.Poker.Player
 
       public UserJoinData(int chatId, string name)
       {
+         this.chatId = chatId;
+         this.name = name;
       }
 
 		#region Player Info properties

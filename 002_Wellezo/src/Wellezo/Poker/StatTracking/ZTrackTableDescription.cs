@@ -10,6 +10,8 @@ namespace Wellezo.Poker.StatTracking
 		
 		public ZTrackTableDescription(string value, string description) 
 		{
+			this.value = value;
+			this.description = description;
 		}
 	}
 }

@@ -4,7 +4,6 @@ using Wellezo.Casino.Platform.SmartFox.Packets.Response;
 using Wellezo.Casino.Utility;
 using Wellezo.Poker.Player;
 using Wellezo.Poker.Smartfox;
-using SFXTableConfiguration = Wellezo.Casino.Platform.Configuration.TableConfiguration;
 using Wellezo.Poker.Unity.Table;
 
 
@@ -14,6 +13,34 @@ namespace Wellezo.Poker.Table
 	{
 		public PokerTableData(TableResponse sfxTable, string userZid, TableConfiguration tableConfig) 
 		{
+			this.players = new PlayerData[sfxTable.players.Count];
+			this.seatsStillInHand = new List<int>();
+			this.userSeatNumber = PokerTableModel.UserNotSeated;
+			for (int i = 0; i < this.players.Length; i++)
+			{
+				this.players[i] = new PlayerData(sfxTable.players[i], sfxTable.callAmount);
+				if (sfxTable.players[i].isInHand)
+				{
+					this.seatsStillInHand.Add(sfxTable.players[i].seatNumber);
+				}
+				if (sfxTable.players[i].zid == userZid)
+				{
+					this.userSeatNumber = sfxTable.players[i].seatNumber;
+				}
+			}
+			this.dealerSeatNumber = sfxTable.dealerSeatNumber;
+			this.seatNumberWithAction = sfxTable.seatNumberWithAction;
+			this.holeCards = sfxTable.holeCards;
+			this.communityCards = sfxTable.communityCards;
+			this.pots = sfxTable.pots;
+			this.timeElapsed = sfxTable.timeElapsed;
+			this.turnTimeout = sfxTable.turnTimeout;
+			this.callAmount = sfxTable.callAmount;
+			this.minimumRaiseAmount = sfxTable.minimumRaiseAmount;
+			this.maximumRaiseAmount = sfxTable.maximumRaiseAmount;
+			this.unreachableProtectInfo = sfxTable.unreachableProtectInfo != null ? new UnreachableProtectInfo(sfxTable.unreachableProtectInfo) : null;
+			this.smallBlind = sfxTable.smallBlind;
+			this.bigBlind = sfxTable.bigBlind;
 		}
 
 		public PlayerData[] players { get; private set; }

@@ -1,7 +1,11 @@
 using System.Runtime.CompilerServices;
 using Wellezo.Casino.FeatureFramework;
+using Wellezo.Casino.Platform.SmartFox;
+using Wellezo.Casino.Platform.SmartFox.Packets.Request;
+using Wellezo.Casino.Smartfox;
 using Wellezo.Casino.StateMachine;
 using Wellezo.Casino.Utility;
+using Wellezo.Poker.Table.State;
 
 namespace Wellezo.Poker.Table
 {
@@ -14,13 +18,23 @@ namespace Wellezo.Poker.Table
 		public const string RaiseEvent = "raise";
 		public const string FoldEvent = "fold";
 
+		/// <summary>
+		/// The table data entry with the seat to sit down in on joining; any free seat when absent.
+		/// </summary>
+		public const string SeatNumberKey = "seatNumber";
+		private const int AnyAvailableSeat = -1;
+
 		public delegate void TableDisposedHandler();
 		public event TableDisposedHandler OnTableDisposed;
 
 		private bool createdByReconnect = false;
 
 		public bool isCreatedByReconnect {
+			get {
+				return createdByReconnect;
+			}
 			set {
+				createdByReconnect = value;
 			}
 		}
 		
@@ -28,56 +42,117 @@ namespace Wellezo.Poker.Table
 
 		public long lastBuyInAmount { get; private set; }
 
+		/// <summary>
+		/// Builds the table's state machine and model from the table data and starts it; the user takes a seat
+		/// when the table says to buy in on joining.
+		/// </summary>
 		public void SetUpTable(CheckableDictionary tableData)
 		{
+			TearDownTable();
+			tableStateMachine = new TableStateMachine(tableData);
+			tableStateMachine.RequestState(new TableSetupState(tableStateMachine));
+			if (tableStateMachine.table.config.shouldBuyInOnJoin)
+			{
+				SendSitMessage(System.Convert.ToInt32(tableData.GetValue<object>(SeatNumberKey, AnyAvailableSeat)), System.Convert.ToInt64(tableData.GetValue<object>(TableConfiguration.BuyInAmountKey, 0L)));
+			}
 		}
 
 		public void TearDownTable()
 		{
+			if (tableStateMachine == null)
+			{
+				return;
+			}
+			tableStateMachine.RequestState(null);
+			tableStateMachine.Dispose();
+			tableStateMachine.table.Dispose();
+			tableStateMachine = null;
+			if (OnTableDisposed != null)
+			{
+				OnTableDisposed();
+			}
 		}
 
 		protected override void Dispose(bool disposing)
 		{
+			TearDownTable();
 		}
 
 		public void CallOrCheck()
 		{
+			Send(new Call());
+			BroadcastBetAction(CallOrCheckEvent);
 		}
 
+		/// <summary>
+		/// A fold at a jump table, where the user is moved on to the next hand at once.
+		/// </summary>
 		public void JumpFold()
 		{
+			Fold();
 		}
 
 		public void Fold()
 		{
+			Send(new Fold());
+			BroadcastBetAction(FoldEvent);
 		}
 
 		public void Raise(long amount)
 		{
+			Send(new Raise(amount));
+			BroadcastBetAction(RaiseEvent);
 		}
 
 		public void StandUp()
 		{
+			Send(new StandUp());
 		}
 
 		private void BroadcastBetAction(string betActionTaken)
 		{
+			if (tableStateMachine != null)
+			{
+				tableStateMachine.FireEvent(betActionTaken, new CheckableDictionary());
+			}
 		}
 
+		/// <summary>
+		/// Gets up from the seat, if the user has one, and tears the table down.
+		/// </summary>
 		public void LeaveTable()
 		{
+			if (tableStateMachine != null && tableStateMachine.table.hasUserSeated)
+			{
+				StandUp();
+			}
+			TearDownTable();
 		}
 
 		public void TipTheDealer()
 		{
+			if (tableStateMachine == null)
+			{
+				return;
+			}
+			PokerTableModel table = tableStateMachine.table;
+			Send(new Wellezo.Casino.Platform.SmartFox.Packets.Request.TipTheDealer { amount = (long)(PokerTableModel.TipDealerRatio * table.config.bigBlind), seatNumber = table.userSeat });
 		}
 		
 		private void SendSitMessage(int seatNumber, long amount)
 		{
+			SendSitMessage(seatNumber, amount, null);
 		}
 
 		private void SendSitMessage(int seatNumber, long amount, string ztrackFamily)
 		{
+			lastBuyInAmount = amount;
+			Send(new Sit { seatNumber = seatNumber, buyInAmount = amount });
+		}
+
+		private static void Send(ISmartFoxRequestPacket request)
+		{
+			SmartfoxConnectionManager.Instance.SendMessage(request);
 		}
 	}
 }

@@ -1,14 +1,16 @@
 /*
  * Holds the settings of one poker table, such as game type, blinds, buy-in limits, tournament fee,
  * seat count, turn timer and per-player join data. Callers only read the properties: every setter
- * is private, and the constructor fills only the game type from the table data. The small-blind,
+ * is private, and the constructor fills them from the table data's room entries. The small-blind,
  * big-blind and minimum buy-in setters share a check on the Smartfox preload state. While it is
  * on, they keep the old value and register BlindsChangeHandler, which later writes all three
  * together and then unsubscribes.
  */
 using System.Collections.Generic;
 
+using Wellezo.Casino;
 using Wellezo.Casino.Platform;
+using Wellezo.Casino.Smartfox;
 using Wellezo.Casino.Utility;
 
 using Wellezo.Poker.Player;
@@ -21,6 +23,11 @@ namespace Wellezo.Poker.Table
         public const int MinBuyInBlindMultiplier = 10;
         public const int DefaultTimeLimitPerTurnSeconds = 15;
         public const int FastTimeLimitPerTurnSeconds = 10;
+
+        /// <summary>
+        /// The table data entry with the buy-in to sit down with on joining.
+        /// </summary>
+        public const string BuyInAmountKey = "buyInAmount";
 
         public enum GameType
         {
@@ -49,9 +56,9 @@ namespace Wellezo.Poker.Table
                 // While PlayerAction state is being preloaded, the incoming value is dropped here.
                 // The blinds arrive later through BlindsChangeHandler, when the
                 // EnqueuePreloadedSmartfoxState_BlindsChange event is raised.
-                if (Smartfox.SmartfoxClient.Instance.ShouldCheckPreload(SmartfoxPreloadableCommand.PlayerAction))
+                if (SmartfoxConnectionManager.Instance.ShouldCheckPreload(SmartfoxPreloadableCommand.PlayerAction))
                 {
-                    AppShell.Instance.EventManager.AddListener("EnqueuePreloadedSmartfoxState_BlindsChange", this.BlindsChangeHandler);
+                    CasinoApp.Instance.EventManager.AddListener("EnqueuePreloadedSmartfoxState_BlindsChange", this.BlindsChangeHandler);
                     return;
                 }
                 smallBlindValue = value;
@@ -66,9 +73,9 @@ namespace Wellezo.Poker.Table
         public long bigBlind {
             private set
             {
-                if (Smartfox.SmartfoxClient.Instance.ShouldCheckPreload(SmartfoxPreloadableCommand.PlayerAction))
+                if (SmartfoxConnectionManager.Instance.ShouldCheckPreload(SmartfoxPreloadableCommand.PlayerAction))
                 {
-                    AppShell.Instance.EventManager.AddListener("EnqueuePreloadedSmartfoxState_BlindsChange", this.BlindsChangeHandler);
+                    CasinoApp.Instance.EventManager.AddListener("EnqueuePreloadedSmartfoxState_BlindsChange", this.BlindsChangeHandler);
                     return;
                 }
                 bigBlindValue = value;
@@ -109,9 +116,9 @@ namespace Wellezo.Poker.Table
             {
                 // Same preload check as the blinds. While it holds, the minimum buy-in is written
                 // by BlindsChangeHandler from internalMinimumBuyIn rather than from this value.
-                if (Smartfox.SmartfoxClient.Instance.ShouldCheckPreload(SmartfoxPreloadableCommand.PlayerAction))
+                if (SmartfoxConnectionManager.Instance.ShouldCheckPreload(SmartfoxPreloadableCommand.PlayerAction))
                 {
-                    AppShell.Instance.EventManager.AddListener("EnqueuePreloadedSmartfoxState_BlindsChange", this.BlindsChangeHandler);
+                    CasinoApp.Instance.EventManager.AddListener("EnqueuePreloadedSmartfoxState_BlindsChange", this.BlindsChangeHandler);
                     return;
                 }
                 minimumBuyInValue = value;
@@ -244,13 +251,22 @@ namespace Wellezo.Poker.Table
         }
 
         /// <summary>
-        /// Only the RoomType entry is read here, with -1 as the default argument. The number is
+        /// RoomType is read with -1 as the default argument. The number is
         /// cast through TableType into GameType, so both enums must keep the same numeric values
         /// (Lobby 0, Challenge 1, Tournament 2, Jump 3). The value -1 matches no named GameType.
         /// </summary>
         public TableConfiguration(CheckableDictionary data)
         {
             gameTypeValue = (GameType)((TableType)data.GetValue("RoomType", -1));
+            smallBlind = System.Convert.ToInt64(data.GetValue<object>("smallBlind", 0L));
+            bigBlind = System.Convert.ToInt64(data.GetValue<object>("bigBlind", 0L));
+            internalMinimumBuyIn = bigBlind * MinBuyInBlindMultiplier;
+            minimumBuyIn = internalMinimumBuyIn;
+            maximumBuyIn = System.Convert.ToInt64(data.GetValue<object>("maxBuyin", 0L));
+            numberOfSeats = System.Convert.ToInt32(data.GetValue<object>("maxPlayers", 0));
+            timeLimitPerTurn = System.Convert.ToInt32(data.GetValue<object>("turnTimeout", DefaultTimeLimitPerTurnSeconds));
+            shouldBuyInOnJoin = data.ContainsKey(BuyInAmountKey);
+            playerZidToJoinData = new Dictionary<string, UserJoinData>();
         }
 
         /// <summary>
@@ -263,7 +279,7 @@ namespace Wellezo.Poker.Table
             smallBlindValue = newSmallBlind;
             bigBlindValue = newBigBlind;
             minimumBuyInValue = this.internalMinimumBuyIn;
-            AppShell.Instance.EventManager.RemoveListener("EnqueuePreloadedSmartfoxState_BlindsChange", this.BlindsChangeHandler);
+            CasinoApp.Instance.EventManager.RemoveListener("EnqueuePreloadedSmartfoxState_BlindsChange", this.BlindsChangeHandler);
         }
     }
 }

@@ -1,7 +1,7 @@
 /*
  * Table-level state machine that owns the PokerTableModel and relays events to listeners. The
  * constructor subscribes to Smartfox session changes, and each new session gets OnResponse, which
- * hands every table response to GameApiManager. FireEvent delivers game events to subscribers, or
+ * hands every table response to the current table state. FireEvent delivers game events to subscribers, or
  * queues them while nobody has subscribed. SubscribeToAllEvents replays that queue to the first
  * full listener before attaching it. The select int, bool and string events go straight to their
  * handlers with no queue, and Dispose is what detaches the static session-change subscription.
@@ -18,14 +18,9 @@ using Wellezo.Casino.Utility;
 using Wellezo.Poker.Table;
 
 using UnityEngine;
-using HoverFSM;
 
-using Wellezo.Poker.PokerCore.Platform;
 
-using Wellezo.Poker.Smartfox;
 
-using Wellezo.Dravalin.Services.CasualGame;
-using Wellezo.Dravalin.Services.CasualGame.StateMachine;
 
 using EventHandler = Wellezo.Casino.StateMachine.EventHandler;
 using Wellezo.Core.Util;
@@ -73,12 +68,13 @@ namespace Wellezo.Poker.Table
         {
             // SessionChanged is static, so this subscription keeps the machine reachable until
             // Dispose removes it.
-            Wellezo.Casino.Smartfox.SmartfoxClient.SessionChanged += this.OnNewSmartfoxSession;
+            SmartfoxConnectionManager.Instance.newActiveSession += this.OnNewSmartfoxSession;
             this.missedEventQueue = new Queue<KeyValuePair<string, CheckableDictionary>>();
 
             // The model is built from the same table data passed to the constructor; UpdateModel
             // later refreshes it from Smartfox.
             table = new PokerTableModel(tableData);
+            this.OnNewSmartfoxSession(null, SmartfoxConnectionManager.Instance.activeSession);
         }
 
         /// <summary>
@@ -89,12 +85,12 @@ namespace Wellezo.Poker.Table
         {
             if (null != oldSession)
             {
-                oldSession.RemoveResponseListener(OnResponse);
+                oldSession.RemoveGlobalResponseHandler(OnResponse);
             }
             
             if (null != newSession)
             {
-                newSession.AddResponseListener(OnResponse);
+                newSession.AddGlobalResponseHandler(OnResponse);
             }
         }
 
@@ -118,10 +114,13 @@ namespace Wellezo.Poker.Table
         /// </summary>
         public void Dispose()
         {
-            // Only the session-change subscription is removed here; event subscribers stay
-            // attached until they unsubscribe.
-            Wellezo.Casino.Smartfox.SmartfoxClient.SessionChanged -= OnNewSmartfoxSession;
-            
+            // The session-change subscription and the session's response handler are removed
+            // here; event subscribers stay attached until they unsubscribe.
+            SmartfoxConnectionManager.Instance.newActiveSession -= OnNewSmartfoxSession;
+            if (SmartfoxConnectionManager.Instance.activeSession != null)
+            {
+                SmartfoxConnectionManager.Instance.activeSession.RemoveGlobalResponseHandler(OnResponse);
+            }
         }
 
         private void OnResponse(string commandKey, ISmartFoxPacket packet)
@@ -129,7 +128,11 @@ namespace Wellezo.Poker.Table
             {
                 // Every response from the current session is passed on with its command key,
                 // without filtering here.
-                GameApiManager.Instance.HandlePokerTableResponse(commandKey, packet);
+                Wellezo.Poker.Table.State.TableState state = this.currentState as Wellezo.Poker.Table.State.TableState;
+                if (state != null)
+                {
+                    state.HandleResponse(commandKey, packet);
+                }
             }
         }
 
@@ -148,13 +151,13 @@ namespace Wellezo.Poker.Table
             while (this.missedEventQueue.Count > 0)
             {
                 KeyValuePair<string, CheckableDictionary> missedEvent = this.missedEventQueue.Dequeue();
-                listener.OnReceivedEvent(missedEvent.Key, missedEvent.Value);
+                listener.OnGameEvent(missedEvent.Key, missedEvent.Value);
             }
             // From here on gameEvent is not null, so FireEvent stops queueing.
-            this.gameEvent += listener.OnReceivedEvent;
-            this.intEvent += listener.OnReceivedSelectIntEvent;
-            this.boolEvent += listener.OnReceivedSelectBoolEvent;
-            this.stringEvent += listener.OnReceivedSelectStringEvent;
+            this.gameEvent += listener.OnGameEvent;
+            this.intEvent += listener.OnSelectInEvent;
+            this.boolEvent += listener.OnSelectBoolEvent;
+            this.stringEvent += listener.OnSelectStringEvent;
         }
 
         /// <summary>
@@ -210,7 +213,7 @@ namespace Wellezo.Poker.Table
             if (Application.isPlaying && !this.Started)
             {
                 // since we are in unity game play, it must be after starState call, return if not started.
-                Loggers.Behavior.Debug("FSM: Event blocked because FSM is not started");
+                Log.Debug(Name, "FSM: Event blocked because FSM is not started");
             }
             else
             {
@@ -276,10 +279,10 @@ namespace Wellezo.Poker.Table
         {
             // Removing the listener's handlers can leave gameEvent null again, after which
             // FireEvent resumes queueing.
-            this.gameEvent -= listener.OnReceivedEvent;
-            this.intEvent -= listener.OnReceivedSelectIntEvent;
-            this.boolEvent -= listener.OnReceivedSelectBoolEvent;
-            this.stringEvent -= listener.OnReceivedSelectStringEvent;
+            this.gameEvent -= listener.OnGameEvent;
+            this.intEvent -= listener.OnSelectInEvent;
+            this.boolEvent -= listener.OnSelectBoolEvent;
+            this.stringEvent -= listener.OnSelectStringEvent;
         }
 
         /// <summary>

@@ -102,103 +102,95 @@ public partial class PokerTableModel : IDisposable
     //We shouldn't process these events while we're replaying.
     if (isReplaying_) return;
 
-    TableEvents.Instance.SitStructure += OnSitStructure;
+    State.TableState.SitStructureReceived += OnSitStructure;
 
     //1 - Sets local ALL State information
-    TableEvents.Instance.TableState += OnTableState;
-    TableEvents.Instance.TableInfoReceived += OnTableInfoReceived;
+    State.TableState.TableStateReceived += OnTableState;
+    State.TableState.TableInfoReceived += OnTableInfoReceived;
 
     //2 - Sets local ALL State information (to clear out UI obviously)
-    TableEvents.Instance.ShowdownReady += OnShowdownReady; //I think this is legacy.
 
     //3 - Sets local ALL State information on player CHANGES - but doesn't reset board or players card data.  Could be replay.
-    TableEvents.Instance.UserSeatChange += OnUserSeatChanged;
-    TableEvents.Instance.ChatAssociated += OnUserEnteredRoom;
-    TableEvents.Instance.RoomPlayerStatusUpdate += OnPlayerJoined;
+    State.TableState.UserSeatChanged += OnUserSeatChanged;
+    State.TableState.UserEnteredRoom += OnUserEnteredRoom;
 
-    TableEvents.Instance.PlayerJoined += OnPlayerJoined;
-    TableEvents.Instance.PlayerLeft += OnPlayerLeft;
+    State.TableState.PlayerJoinedTable += OnPlayerJoined;
+    State.TableState.PlayerStoodUp += OnPlayerLeft;
 
-    TableEvents.Instance.CallDataUpdated += OnCallOption;
+    State.TableState.CallAmountUpdated += OnCallOption;
 
-    TableEvents.Instance.TurnChanged += OnTurnChanged;
-    TableEvents.Instance.PlayerCalled += OnPlayerCalled;
-    TableEvents.Instance.PlayerChecked += OnPlayerChecked;
-    TableEvents.Instance.PlayerRaised += OnRaise;
-    TableEvents.Instance.PlayerFolded += OnFold;
-    TableEvents.Instance.RaiseBoundsUpdated += OnRaiseBounds;
-    TableEvents.Instance.PlayerDealt += OnHoleCards;
-    TableEvents.Instance.BlindPosted += OnBlindPosted;
+    State.TableState.PlayerWithActionUpdated += OnActionChanged;
+    State.TableState.PlayerCalled += OnPlayerCalled;
+    State.TableState.PlayerChecked += OnPlayerChecked;
+    State.TableState.PlayerRaised += OnRaise;
+    State.TableState.PlayerFolded += OnFold;
+    State.TableState.RaiseOptionUpdated += OnRaiseBounds;
+    State.TableState.HoleCardsDealt += OnHoleCards;
+    State.TableState.BlindPosted += OnBlindPosted;
 
-    TableEvents.Instance.NewCardReceived += OnCardsReplayed;
-    TableEvents.Instance.PlayerShown += OnPlayersReplayed;
-    TableEvents.Instance.NewHandDealt += NewHandDealt;
-    TableEvents.Instance.DealerSeatChanged += OnDealerSeatChanged;
-    TableEvents.Instance.CardsRevealed += HoleCardsRevealed;
+    State.TableState.CardsReplayed += OnCardsReplayed;
+    State.TableState.PlayersInHandReplayed += OnPlayersReplayed;
+    State.TableState.NewHandDealt += NewHandDealt;
+    State.TableState.DealerSeatChanged += OnDealerSeatChanged;
+    State.TableState.CardsRevealed += HoleCardsRevealed;
 
-    TableEvents.Instance.PotUpdated += OnPotsMade;
-    TableEvents.Instance.FlopCalled += OnFlop;
-    TableEvents.Instance.TurnCalled += OnStreet;
-    TableEvents.Instance.RiverCalled += OnRiver;
-    TableEvents.Instance.Winners += OnWinners;
+    State.TableState.PotsUpdated += OnPotsMade;
+    State.TableState.FlopDealt += OnFlop;
+    State.TableState.StreetDealt += OnStreet;
+    State.TableState.RiverDealt += OnRiver;
+    State.TableState.HandWon += OnWinners;
 
-    TableEvents.Instance.CardsDealt += OnCardsDealt;
-    TableEvents.Instance.CardRevealed += OnCardRevealed;
+    State.TableState.HoleCardsReplayed += OnHoleCardsReplayed;
 
     //Poker table communication events below:
 
-    TableEvents.Instance.MultipleWinners += HandleMultipleWinners;
 
     //Handle Tournament stuff as well.
-    TableEvents.Instance.TournamentOver += OnTournamentOver;
+    State.TableState.TournamentOver += OnTournamentOver;
 
-    TableEvents.Instance.DefaultWin += OnDefaultWin;
+    State.TableState.PlayerWonByDefault += OnDefaultWin;
   }
 
   private void RemoveListeners()
   {
-    TableEvents.Instance.SitStructure -= OnSitStructure;
+    State.TableState.SitStructureReceived -= OnSitStructure;
 
-    TableEvents.Instance.TableState -= OnTableState;
-    TableEvents.Instance.TableInfoReceived -= OnTableInfoReceived;
-    TableEvents.Instance.ShowdownReady -= OnShowdownReady;
-    TableEvents.Instance.RoomPlayerStatusUpdate -= OnPlayerJoined;
+    State.TableState.TableStateReceived -= OnTableState;
+    State.TableState.TableInfoReceived -= OnTableInfoReceived;
 
-    TableEvents.Instance.UserSeatChange -= OnUserSeatChanged;
-    TableEvents.Instance.ChatAssociated -= OnUserEnteredRoom;
+    State.TableState.UserSeatChanged -= OnUserSeatChanged;
+    State.TableState.UserEnteredRoom -= OnUserEnteredRoom;
 
-    TableEvents.Instance.PlayerJoined -= OnPlayerJoined;
-    TableEvents.Instance.PlayerLeft -= OnPlayerLeft;
+    State.TableState.PlayerJoinedTable -= OnPlayerJoined;
+    State.TableState.PlayerStoodUp -= OnPlayerLeft;
 
-    TableEvents.Instance.CallDataUpdated -= OnCallOption;
-    TableEvents.Instance.TurnChanged -= OnTurnChanged;
+    State.TableState.CallAmountUpdated -= OnCallOption;
+    State.TableState.PlayerWithActionUpdated -= OnActionChanged;
 
-    TableEvents.Instance.PlayerCalled -= OnPlayerCalled;
-    TableEvents.Instance.PlayerChecked -= OnPlayerChecked;
-    TableEvents.Instance.PlayerRaised -= OnRaise;
-    TableEvents.Instance.PlayerFolded -= OnFold;
-    TableEvents.Instance.RaiseBoundsUpdated -= OnRaiseBounds;
+    State.TableState.PlayerCalled -= OnPlayerCalled;
+    State.TableState.PlayerChecked -= OnPlayerChecked;
+    State.TableState.PlayerRaised -= OnRaise;
+    State.TableState.PlayerFolded -= OnFold;
+    State.TableState.RaiseOptionUpdated -= OnRaiseBounds;
 
-    TableEvents.Instance.NewCardReceived -= OnCardsReplayed;
-    TableEvents.Instance.PlayerShown -= OnPlayersReplayed;
-    TableEvents.Instance.PlayerDealt -= OnHoleCards;
-    TableEvents.Instance.NewHandDealt -= NewHandDealt;
-    TableEvents.Instance.BlindPosted -= OnBlindPosted;
-    TableEvents.Instance.DealerSeatChanged -= OnDealerSeatChanged;
-    TableEvents.Instance.CardsRevealed -= HoleCardsRevealed;
+    State.TableState.CardsReplayed -= OnCardsReplayed;
+    State.TableState.PlayersInHandReplayed -= OnPlayersReplayed;
+    State.TableState.HoleCardsDealt -= OnHoleCards;
+    State.TableState.NewHandDealt -= NewHandDealt;
+    State.TableState.BlindPosted -= OnBlindPosted;
+    State.TableState.DealerSeatChanged -= OnDealerSeatChanged;
+    State.TableState.CardsRevealed -= HoleCardsRevealed;
 
-    TableEvents.Instance.PotUpdated -= OnPotsMade;
-    TableEvents.Instance.FlopCalled -= OnFlop;
-    TableEvents.Instance.TurnCalled -= OnStreet;
-    TableEvents.Instance.RiverCalled -= OnRiver;
-    TableEvents.Instance.Winners -= OnWinners;
+    State.TableState.PotsUpdated -= OnPotsMade;
+    State.TableState.FlopDealt -= OnFlop;
+    State.TableState.StreetDealt -= OnStreet;
+    State.TableState.RiverDealt -= OnRiver;
+    State.TableState.HandWon -= OnWinners;
 
-    TableEvents.Instance.CardsDealt -= OnCardsDealt;
-    TableEvents.Instance.CardRevealed -= OnCardRevealed;
+    State.TableState.HoleCardsReplayed -= OnHoleCardsReplayed;
 
-    TableEvents.Instance.MultipleWinners -= HandleMultipleWinners;
-    TableEvents.Instance.TournamentOver -= OnTournamentOver;
-    TableEvents.Instance.DefaultWin -= OnDefaultWin;
+    State.TableState.TournamentOver -= OnTournamentOver;
+    State.TableState.PlayerWonByDefault -= OnDefaultWin;
 
   }
   #endregion
@@ -235,19 +227,19 @@ public partial class PokerTableModel : IDisposable
       return;
     }
 
-    playersBySeat = new Player.PlayerData[config.MaxSeatCount];
+    playersBySeat = new Player.PlayerData[config.numberOfSeats];
 
     for(int i = 0; i < players.Length; i++)
     {
       Player.PlayerData player = players[i];
 
-      if(player != null && player.Seat >= 0 && player.Seat < config.MaxSeatCount)
+      if(player != null && player.seatNumber >= 0 && player.seatNumber < config.numberOfSeats)
       {
-        playersBySeat[player.Seat] = player;
+        playersBySeat[player.seatNumber] = player;
 
         if(playersByZid != null)
         {
-          playersByZid[player.Zid] = player;
+          playersByZid[player.zid] = player;
         }
       }
     }
@@ -271,7 +263,7 @@ public partial class PokerTableModel : IDisposable
     }
 
     seatsChanged_ = true;
-    playerZidsByChatId[newPlayer.ChatId] = newPlayer.Zid;
+    playerZidsByChatId[newPlayer.chatId] = newPlayer.zid;
 
     ProcessPlayerJoined(newPlayer);
   }
@@ -284,11 +276,11 @@ public partial class PokerTableModel : IDisposable
     }
 
     seatsChanged_ = true;
-    playersByZid.Remove(player.Zid);
+    playersByZid.Remove(player.zid);
 
     ProcessPlayerLeft(player);
 
-    if(player.IsUser)
+    if(player.zid == userZid)
     {
       //It's possible we should notify the game about this.
       PlayerStandUpZtrack();
@@ -423,14 +415,14 @@ public partial class PokerTableModel : IDisposable
   {
     if(playerWinData_.Count > 0)
     {
-      logger_.LogWithTag("SAP","We received a tournament over event while receiving a 30.32 hand summary!");
+      Wellezo.Core.Util.Log.Warning("SAP", "We received a tournament over event while receiving a 30.32 hand summary!");
     } 
   }
 
 
   private void OnDefaultWin(Player.PlayerData player, long newTableStack, HashSet<int> potIdsWon) {
     List<PokerWinner> winners = new List<PokerWinner>() {
-      new PokerWinner(new Casino.Platform.SmartFox.Packets.Response.Winners.Winner(player.Seat, new Casino.Platform.Card[(int) Casino.Platform.Card.Rank.Total], newTableStack, potIdsWon), 0),
+      new PokerWinner(new Casino.Platform.SmartFox.Packets.Response.Winners.Winner(player.seatNumber, new Casino.Platform.Card[0], newTableStack, potIdsWon), 0),
     };
     OnWinners(winners);
   }

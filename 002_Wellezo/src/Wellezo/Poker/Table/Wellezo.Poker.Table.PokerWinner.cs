@@ -1,18 +1,19 @@
 using System.Collections.Generic;
 using Wellezo.Casino.Platform;
+using Winner = Wellezo.Casino.Platform.SmartFox.Packets.Response.Winners.Winner;
 namespace Wellezo.Poker.Table {
     /// <summary>
     /// Info on why a pot was won stored within the model
     /// </summary>
     public class PokerWinner {
-        public PokerWinner(Winner winner, long previousTableStack) {
-            seatNumber = winner.SeatNumber;
+        public PokerWinner(Winner winner, long previousTableStack = 0) {
+            seatNumber = winner.seatNumber;
             this.previousTableStack = previousTableStack;
-            newTableStack = winner.NewTableStack;
-            chipsWon = winner.Amount;
-            handDescription = winner.HandDescription;
-            holeCards = winner.HoleCards;
-            handCards = winner.BestHand;
+            newTableStack = winner.winnerTableStack;
+            chipsWon = winner.amount;
+            handDescription = winner.handDescription;
+            holeCards = winner.holeCards;
+            handCards = winner.handCards;
         }
         
         public int seatNumber { get; private set; }

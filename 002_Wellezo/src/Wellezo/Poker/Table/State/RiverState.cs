@@ -8,5 +8,9 @@ namespace Wellezo.Poker.Table.State
 	public class RiverState : BettingRoundState
 	{
 		public new const string Name = "RiverState";
+
+		public RiverState(TableStateMachine machine) : base(machine)
+		{
+		}
 	}
 }

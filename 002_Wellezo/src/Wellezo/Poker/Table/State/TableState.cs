@@ -6,19 +6,11 @@ namespace Wellezo.Poker.Table.State
 	using CasinoApp = Wellezo.Casino.CasinoApp;
 	using IStateEventHandler = Wellezo.Casino.StateMachine.IStateEventHandler;
 	using SmartfoxChat = Wellezo.Casino.Chat.SmartfoxChat;
-	using SmartFoxClient = Wellezo.Casino.Platform.SmartFox.SmartFoxClient;
-	using CmdOnWiFeedback = Wellezo.Casino.Platform.SmartFox.Packets.Response.CmdOnWiFeedback;
-	using UserLevelUpUpdate = Wellezo.Casino.Platform.SmartFox.Packets.Response.UserLevelUpUpdate;
 	using UserUnderUnreachableProtect = Wellezo.Casino.Platform.SmartFox.Packets.Response.UserUnderUnreachableProtect;
 	using Winners = Wellezo.Casino.Platform.SmartFox.Packets.Response.Winners;
-	using IRequest = Wellezo.Casino.SmartFox.IRequest;
 	using Card = Wellezo.Casino.Platform.Card;
 	using PlayerData = Wellezo.Poker.Player.PlayerData;
 	using TableGiftFeature = Wellezo.Poker.Features.TableGifts.TableGiftFeature;
-	using UserData = Wellezo.Poker.Player.UserData;
-	using PlayerBuyInHelper = Wellezo.Poker.PlayerBuyInHelper;
-	using TournamentManager = Wellezo.Poker.Tournament.TournamentManager;
-	using PokerManager = Wellezo.Poker.Manager.PokerManager;
 
 	public abstract partial class TableState : State, IStateEventHandler
 	{
@@ -44,6 +36,7 @@ namespace Wellezo.Poker.Table.State
 
 		public TableState(TableStateMachine machine) : base("Wellezo.Poker.Table.State.TableState", machine)
 		{
+			this.AddCommonCommands();
 		}
 
 		#region events
@@ -667,8 +660,8 @@ namespace Wellezo.Poker.Table.State
 
 		protected void NotifyTournamentOver(int playersLeftInRoom, long chipsWon, long? experienceEarned)
 		{
-			Poker.PlayerPrefs.SetInt("TOURNAMENT_MTT_REBUY", 0);
-			Poker.PlayerPrefs.SetInt("TOURNAMENT_ATTACK_REBUY", 0);
+			UnityEngine.PlayerPrefs.SetInt("TOURNAMENT_MTT_REBUY", 0);
+			UnityEngine.PlayerPrefs.SetInt("TOURNAMENT_ATTACK_REBUY", 0);
 
 			if(TableState.TournamentOver != null)
 			{

@@ -1,4 +1,7 @@
 using Wellezo.Poker.Player;
+using Wellezo.Casino.Platform.SmartFox;
+using Wellezo.Casino.Platform.SmartFox.Packets.Request;
+using Response = Wellezo.Casino.Platform.SmartFox.Packets.Response;
 namespace Wellezo.Poker.Table.State {
     
     
@@ -16,7 +19,51 @@ namespace Wellezo.Poker.Table.State {
 
         public delegate void OnTableSetupStateComplete();
 
+        public TableSetupState(TableStateMachine machine) : base(machine) {
+            this.AddSupportedCommand(Response.SitStructure.Command, this.OnSitStructure);
+            this.AddSupportedCommand(Response.DealHoleCards.Command, this.OnHandStarted);
+        }
+
+        /// <summary>
+        /// Asks the server for the table as it stands: who sits where.
+        /// </summary>
+        public override void OnEnter() {
+            Send(new ReplayState());
+        }
+
         public override void OnExit() {
+            base.OnExit();
+        }
+
+        private bool OnSitStructure(string command, ISmartFoxPacket packet) {
+            Response.SitStructure sitStructure = (Response.SitStructure)packet;
+            PlayerData[] players = new PlayerData[sitStructure.SeatedPlayers.Count];
+            for (int i = 0; i < players.Length; i++) {
+                players[i] = new PlayerData(sitStructure.SeatedPlayers[i]);
+            }
+            this.receivedSitStructure = true;
+            this.NotifySitStructure(players);
+            this.Complete(null, null);
+            return true;
+        }
+
+        /// <summary>
+        /// A hand that starts before the sit structure came moves the table on with it.
+        /// </summary>
+        private bool OnHandStarted(string command, ISmartFoxPacket packet) {
+            this.hasReceivedReplayData = true;
+            this.Complete(command, packet);
+            return true;
+        }
+
+        private void Complete(string command, ISmartFoxPacket packet) {
+            if (this.nextState == null) {
+                this.nextState = new HandSetupState(this.tableMachine);
+            }
+            if (TableSetupStateComplete != null) {
+                TableSetupStateComplete();
+            }
+            this.MoveTo(this.nextState, command, packet);
         }
     }
 }

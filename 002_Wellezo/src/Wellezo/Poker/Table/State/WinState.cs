@@ -1,12 +1,10 @@
 namespace Wellezo.Poker.Table.State
 {
-	using SmartFoxClient = Wellezo.Casino.Platform.SmartFox.SmartFoxClient;
 	using Winners = Wellezo.Casino.Platform.SmartFox.Packets.Response.Winners;
-	using IRequest = Wellezo.Casino.SmartFox.IRequest;
 	using Card = Wellezo.Casino.Platform.Card;
 	using PlayerData = Wellezo.Poker.Player.PlayerData;
-	using TournamentManager = Wellezo.Poker.Tournament.TournamentManager;
-	using PokerManager = Wellezo.Poker.Manager.PokerManager;
+	using ISmartFoxPacket = Wellezo.Casino.Platform.SmartFox.ISmartFoxPacket;
+	using Response = Wellezo.Casino.Platform.SmartFox.Packets.Response;
 
 	public class WinState : TableState
 	{
@@ -17,6 +15,34 @@ namespace Wellezo.Poker.Table.State
 
 		public WinState(TableStateMachine machine) : base(machine)
 		{
+			this.AddSupportedCommand(Winners.Command, this.OnWinners);
+			this.AddSupportedCommand(Response.DefaultWinner.Command, this.OnDefaultWinner);
+			this.AddSupportedCommand(Response.Clear.Command, this.OnClear);
+		}
+
+		private bool OnWinners(string command, ISmartFoxPacket packet)
+		{
+			this.NotifyWin(((Winners)packet).winners);
+			this.ShowDealerMessage(DealerChatWinPotKey);
+			return true;
+		}
+
+		private bool OnDefaultWinner(string command, ISmartFoxPacket packet)
+		{
+			Response.DefaultWinner winner = (Response.DefaultWinner)packet;
+			this.NotifyDefaultWin(this.PlayerAt(winner.seat), winner.winnerTableStack, winner.potsWon);
+			this.ShowDealerMessage(DealerChatDefaultWinPotKey);
+			return true;
+		}
+
+		/// <summary>
+		/// The table is cleared for the next hand.
+		/// </summary>
+		private bool OnClear(string command, ISmartFoxPacket packet)
+		{
+			this.NotifyClear();
+			this.MoveTo(new HandSetupState(this.tableMachine));
+			return true;
 		}
 
 		#region analytics

@@ -20,5 +20,16 @@ namespace Wellezo.Casino.Platform.SmartFox.Packets.Response
         public long winnerTableStack;
 
         public HashSet<int> potsWon;
+
+        private const int PotsWonStartingIndex = 6;
+
+        protected internal override void ParseData(string[] data)
+        {
+            this.potsWon = new HashSet<int>();
+            for (int i = PotsWonStartingIndex; i < data.Length && data[i].Length > 0; i++)
+            {
+                this.potsWon.Add(int.Parse(data[i]));
+            }
+        }
     }
 }

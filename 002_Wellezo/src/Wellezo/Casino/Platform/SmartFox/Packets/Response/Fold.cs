@@ -12,6 +12,7 @@ namespace Wellezo.Casino.Platform.SmartFox.Packets.Response
             get { return Command; }
         }
 
+        [SPath(4)]
         public int seatNumber;
     }
 }

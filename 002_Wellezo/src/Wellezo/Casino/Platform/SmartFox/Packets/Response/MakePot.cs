@@ -105,5 +105,22 @@ namespace Wellezo.Casino.Platform.SmartFox.Packets.Response
         {
             this.indexableList = new MakePot.PotList(this);
         }
+
+        public MakePot.PotList pots
+        {
+            get { return this.indexableList; }
+        }
+
+        /// <summary>
+        /// The pots follow their count; the total of all pots comes last.
+        /// </summary>
+        protected internal override void ParseData(string[] data)
+        {
+            this.potList = new List<MakePot.Pot>();
+            for (int i = PotStartIndex; i < data.Length - PotEndOffset; i++)
+            {
+                this.potList.Add(new MakePot.Pot(data, i));
+            }
+        }
     }
 }

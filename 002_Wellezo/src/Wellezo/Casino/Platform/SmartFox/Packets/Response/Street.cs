@@ -17,5 +17,10 @@ namespace Wellezo.Casino.Platform.SmartFox.Packets.Response
 		private Card.Rank rank;
 		[SPath(5)]
 		private Card.Suit suit;
+
+		public Card card
+		{
+			get { return new Card(this.rank, this.suit); }
+		}
 	}
 }

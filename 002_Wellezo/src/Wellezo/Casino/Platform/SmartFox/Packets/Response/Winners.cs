@@ -28,6 +28,20 @@ namespace Wellezo.Casino.Platform.SmartFox.Packets.Response
             get;
         }
 
+		private const int WinnersStartingIndex = 5;
+
+		/// <summary>
+		/// [4] holds the number of winners; their blocks follow one after another.
+		/// </summary>
+		protected internal override void ParseData(string[] data)
+		{
+			this.winners = new List<Winner>();
+			for (int i = 0, index = WinnersStartingIndex; i < this.someNumber && index + Winner.BlockLength <= data.Length; i++, index += Winner.BlockLength)
+			{
+				this.winners.Add(new Winner(data, index));
+			}
+		}
+
 		public class Winner
 		{
 			public class HandDescriptionLocKeys 
@@ -52,6 +66,30 @@ namespace Wellezo.Casino.Platform.SmartFox.Packets.Response
 			public Winner( String[] dataObj, int startingIndex )
 			{
 				this.PopulateSPathAttributeData(dataObj, startingIndex, attributeCache );
+				this.holeCards = new List<Card>();
+				if (dataObj[startingIndex + HoleCard1ValueIndex].Length > 0)
+				{
+					this.holeCards.Add(new Card(int.Parse(dataObj[startingIndex + HoleCard1ValueIndex]), int.Parse(dataObj[startingIndex + HoleCard1SuitIndex])));
+					this.holeCards.Add(new Card(int.Parse(dataObj[startingIndex + HoleCard2ValueIndex]), int.Parse(dataObj[startingIndex + HoleCard2SuitIndex])));
+				}
+				this.handDescription = dataObj[startingIndex + HandDescriptionIndex];
+				this.handCards = new List<Card>();
+				for (int i = startingIndex + HandCardsIndex; i + 1 < startingIndex + BlockLength && dataObj[i].Length > 0; i += 2)
+				{
+					this.handCards.Add(new Card(int.Parse(dataObj[i]), int.Parse(dataObj[i + 1])));
+				}
+			}
+
+			/// <summary>
+			/// A winner by default: no cards shown, the pots it took.
+			/// </summary>
+			public Winner(int seatNumber, Card[] handCards, long winnerTableStack, HashSet<int> potsWon)
+			{
+				this.seatNumber = seatNumber;
+				this.handCards = new List<Card>(handCards);
+				this.holeCards = new List<Card>();
+				this.winnerTableStack = winnerTableStack;
+				this.potsWon = potsWon;
 			}
 
 			private const int HoleCard1ValueIndex = 2;
@@ -59,6 +97,8 @@ namespace Wellezo.Casino.Platform.SmartFox.Packets.Response
 			private const int HoleCard2ValueIndex = 4;
 			private const int HoleCard2SuitIndex = 5;
 			private const int HandDescriptionIndex = 6;
+			private const int HandCardsIndex = 8;
+			public const int BlockLength = 18;
 
 			[SPath(0)]
 			public int seatNumber;
@@ -69,6 +109,11 @@ namespace Wellezo.Casino.Platform.SmartFox.Packets.Response
             public List<Card> holeCards;
             public List<Card> handCards;
             public String handDescription;
+
+			[SPath(7)]
+			public long amount;
+
+			public HashSet<int> potsWon;
 
 			private static Dictionary<MemberInfo, Attribute> attributeCache = new Dictionary<MemberInfo, Attribute>();
 		}
