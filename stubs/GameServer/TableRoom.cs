@@ -196,6 +196,14 @@ namespace GameServerStandIn
 
 		private void StartHand()
 		{
+			for (int i = 0; i < this.seats.Length; i++)
+			{
+				if (this.seats[i] != null && this.seats[i].client != null && !this.room.users.Contains(this.seats[i].client))
+				{
+					this.seats[i] = null;
+					this.Broadcast("userLost", i);
+				}
+			}
 			if (this.seats.Count(s => s != null && s.stack > 0) < 2)
 			{
 				return;

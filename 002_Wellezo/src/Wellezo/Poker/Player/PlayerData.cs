@@ -164,7 +164,6 @@ namespace Wellezo.Poker.Player
 					this.lastBetActionTakenThisRound = BetAction.Fold;
 					break;
 			}
-			this.lastBetActionAmount = sfxPlayer.currentBet < callAmount ? sfxPlayer.currentBet : callAmount;
 			this.AddListeners();
 		}
 
