@@ -8,6 +8,7 @@ using Wellezo.Casino.Config;
 using Wellezo.Casino.Unity;
 using Wellezo.Casino.Unity.UI;
 using Wellezo.Poker;
+using Wellezo.Poker.UI.Screens;
 using Wellezo.Poker.Unity;
 using WebServer;
 using Xunit;
@@ -80,10 +81,15 @@ namespace Wellezo.Tests
 		}
 
 		[Fact]
-		public void StartBringsUpTheAppAndTheRouterAsksForLogin()
+		public void StartBringsUpTheAppAndLoginBecomesTheActiveScreen()
 		{
+			string[] activeScreens = null;
+			string loadedScreen = null;
+			ScreenManager.Instance.ActiveScreenChanged += (names, stack) => activeScreens = names;
+			ScreenManager.Instance.OnScreenLoaded += name => loadedScreen = name;
 			server.Start(FreePort());
 			StartApp(server.baseUrl);
+			StandInPlayer.Run(() => activeScreens != null, 10f);
 
 			Assert.IsType<PokerApp>(CasinoApp.Instance);
 			Assert.NotNull(CasinoApp.Instance.levers);
@@ -92,6 +98,9 @@ namespace Wellezo.Tests
 			Assert.Equal("start", ServerConfig.activeServer.name);
 			Assert.Equal("not required", checkOutcome);
 			Assert.Equal(new[] { "LoginScreen" }, requestedScreens.ToArray());
+			Assert.Equal(new[] { "LoginScreen" }, activeScreens);
+			Assert.Equal("LoginScreen", loadedScreen);
+			Assert.Equal(ScreenState.ACTIVE, Assert.IsType<LoginScreen>(ScreenManager.Instance.GetScreen("LoginScreen")).currentScreenState);
 		}
 
 		[Fact]

@@ -105,5 +105,16 @@ namespace Wellezo.Casino.Unity
 			}
 		}
 		#endregion
+
+		#region Debug
+
+		/// <summary>
+		/// The list's items, comma separated, in brackets, for the log.
+		/// </summary>
+		public static string CTDebugString(this List<string> list)
+		{
+			return "[" + string.Join(", ", list.ToArray()) + "]";
+		}
+		#endregion
 	}
 }

@@ -45,7 +45,7 @@ namespace Wellezo.Casino.Unity.UI
 		#region public methods
 		public void RegisterFeatureDependencies()
 		{
-			SignInFeature signInFeature = Service.Get<SignInFeature>();
+			FeatureRegistry signInFeature = CasinoApp.Instance.features;
 
 			ScreenNameAttribute screenNameAttribute = (ScreenNameAttribute)Attribute.GetCustomAttribute(GetType(), typeof(ScreenNameAttribute));
 			if ( screenNameAttribute == null ) {
@@ -67,15 +67,15 @@ namespace Wellezo.Casino.Unity.UI
 
 			foreach (string featureName in loadFeaturesQuery)
 			{
-				if (Service.Get<SignInFeature>().IsFeatureInitialized(featureName))
+				if (CasinoApp.Instance.features.IsFeatureInitialized(featureName))
 				{
-					OnFeatureLoaded(Service.Get<FeatureRequestBuilder>().GetFeature(featureName), featureName, true);
+					OnFeatureLoaded(CasinoApp.Instance.features.GetFeature(featureName), featureName, true);
 					continue;
 				}
 
-				SignInFeature.FeatureInitializationHandler handler = OnFeatureLoaded;
+				FeatureInitializedHandler handler = OnFeatureLoaded;
 
-				if (!Service.Get<SignInFeature>().OnRequestedFeatureInitialized(featureName, handler))
+				if (!CasinoApp.Instance.features.OnRequestedFeatureInitialized(featureName, handler))
 				{
 					ascLogger.Log.Info("Unable to register for load feature notification on feature:" + featureName);
 				}
@@ -94,8 +94,8 @@ namespace Wellezo.Casino.Unity.UI
 
 			foreach (string featureName in loadFeaturesQuery)
 			{
-				SignInFeature.FeatureInitializationHandler handler = OnFeatureLoaded;
-				Service.Get<SignInFeature>().OnRequestedFeatureInitializedRemove(featureName, handler);
+				FeatureInitializedHandler handler = OnFeatureLoaded;
+				CasinoApp.Instance.features.RemoveInitializationHandlerForFeature(featureName, handler);
 			}
 		}
 
@@ -103,8 +103,8 @@ namespace Wellezo.Casino.Unity.UI
 		{
 			allFeaturesPending.Remove(name);
 			requiredFeaturesPending.Remove(name);
-			SignInFeature.FeatureInitializationHandler handler = OnFeatureLoaded;
-			Service.Get<SignInFeature>().OnRequestedFeatureInitializedRemove(name, handler);
+			FeatureInitializedHandler handler = OnFeatureLoaded;
+			CasinoApp.Instance.features.RemoveInitializationHandlerForFeature(name, handler);
 
 			if (allFeaturesPending.Count == 0)
 			{

@@ -1,0 +1,13 @@
+namespace Wellezo.Casino.Unity
+{
+	/// <summary>
+	/// The scene the game's views live in: the layer they are drawn on.
+	/// </summary>
+	public class Scene : Behavior
+	{
+		public static int LayerMask
+		{
+			get { return UnityEngine.LayerMask.NameToLayer("UI"); }
+		}
+	}
+}
