@@ -8,6 +8,7 @@ using Wellezo.Casino.Config;
 using Wellezo.Casino.Unity;
 using Wellezo.Casino.Unity.UI;
 using Wellezo.Poker;
+using Wellezo.Poker.UI.Screens;
 using Wellezo.Poker.Unity;
 using WebServer;
 using Xunit;
@@ -55,14 +56,6 @@ namespace Wellezo.Tests
 			PlayerPrefs.DeleteAll();
 		}
 
-		private static int FreePort()
-		{
-			TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
-			listener.Start();
-			int port = ((IPEndPoint)listener.LocalEndpoint).Port;
-			listener.Stop();
-			return port;
-		}
 
 		/// <summary>
 		/// The host's scene and settings: the server list with the web back end, its name stored as the active
@@ -80,10 +73,15 @@ namespace Wellezo.Tests
 		}
 
 		[Fact]
-		public void StartBringsUpTheAppAndTheRouterAsksForLogin()
+		public void StartBringsUpTheAppAndLoginBecomesTheActiveScreen()
 		{
-			server.Start(FreePort());
+			string[] activeScreens = null;
+			string loadedScreen = null;
+			ScreenManager.Instance.ActiveScreenChanged += (names, stack) => activeScreens = names;
+			ScreenManager.Instance.OnScreenLoaded += name => loadedScreen = name;
+			server.Start(HttpTests.FreePort());
 			StartApp(server.baseUrl);
+			StandInPlayer.Run(() => activeScreens != null, 10f);
 
 			Assert.IsType<PokerApp>(CasinoApp.Instance);
 			Assert.NotNull(CasinoApp.Instance.levers);
@@ -92,13 +90,16 @@ namespace Wellezo.Tests
 			Assert.Equal("start", ServerConfig.activeServer.name);
 			Assert.Equal("not required", checkOutcome);
 			Assert.Equal(new[] { "LoginScreen" }, requestedScreens.ToArray());
+			Assert.Equal(new[] { "LoginScreen" }, activeScreens);
+			Assert.Equal("LoginScreen", loadedScreen);
+			Assert.Equal(ScreenState.ACTIVE, Assert.IsType<LoginScreen>(ScreenManager.Instance.GetScreen("LoginScreen")).currentScreenState);
 		}
 
 		[Fact]
 		public void UnavailableGameKeepsThePlayerOffTheLoginScreen()
 		{
 			server.gameUnavailableMessage = new[] { "Down", "Back soon" };
-			server.Start(FreePort());
+			server.Start(HttpTests.FreePort());
 			StartApp(server.baseUrl);
 
 			Assert.Equal("required:Down", checkOutcome);
@@ -108,7 +109,7 @@ namespace Wellezo.Tests
 		[Fact]
 		public void UnansweredCheckStillLeadsToLogin()
 		{
-			StartApp("http://127.0.0.1:" + FreePort());
+			StartApp("http://127.0.0.1:" + HttpTests.FreePort());
 
 			Assert.Equal("failed", checkOutcome);
 			Assert.Equal(new[] { "LoginScreen" }, requestedScreens.ToArray());
@@ -117,7 +118,7 @@ namespace Wellezo.Tests
 		[Fact]
 		public void BootstrapRaisesPauseResumeAndQuitToItsCurrentListeners()
 		{
-			server.Start(FreePort());
+			server.Start(HttpTests.FreePort());
 			StartApp(server.baseUrl);
 			Bootstrap bootstrap = UnityEngine.Object.FindObjectOfType<Bootstrap>();
 			List<string> heard = new List<string>();
