@@ -12,11 +12,7 @@ namespace Wellezo.Casino.Chat
     using Wellezo.Casino.Session;
     using Wellezo.Casino.Smartfox;
     using Wellezo.Core.Util;
-    using PokerIntegration.Game.Fork;
 
-    [CasinoFeatureAttribute(SmartfoxChat.Name, 0)]
-    [CasinoFeatureAttribute(SmartfoxChat.Name, 2)]
-    [CasinoFeatureAttribute(SmartfoxChat.Name, 1)]
     [CasinoFeatureAttribute(SmartfoxChat.Name, 0)]
     [CasinoFeatureAttribute(SmartfoxChat.Name, 2)]
     [CasinoFeatureAttribute(SmartfoxChat.Name, 1)]
@@ -113,12 +109,69 @@ namespace Wellezo.Casino.Chat
             this.mutedUsers = new HashSet<string>();
 
             string mutedUsersString = LocalStorage.instance.GetString(LocalStorageMutedUsersKey, string.Empty);
-            string[] mutedUsersArray = mutedUsersString.Split(',');
+            string[] mutedUsersArray = mutedUsersString.Split(new char[] { ',' }, StringSplitOptions.RemoveEmptyEntries);
 
             foreach (string mutedUser in mutedUsersArray)
             {
                 this.mutedUsers.Add(mutedUser);
             }
+
+            // Chat fetches no settings over Ajax: it is ready once the mute list is read.
+            this.HandleSuccess(null);
+        }
+
+        /// <summary>
+        /// Chat sends no Ajax request (Init does not call the base's).
+        /// </summary>
+        protected override AjaxRequest GetRequest()
+        {
+            return null;
+        }
+
+        protected override bool ValidateResponse(AjaxResponse response)
+        {
+            return true;
+        }
+
+        /// <summary>
+        /// A message needs text, and a private one a recipient.
+        /// </summary>
+        protected override bool IsMessageValid(ChatMessage message)
+        {
+            return message != null && !string.IsNullOrEmpty(message.text) && message.text.Trim().Length > 0
+                && (message.type != ChatMessage.MessageType.Private || message.recipientUserId != InvalidPrivateMessageRecipientId);
+        }
+
+        /// <summary>
+        /// Replaces the characters that Smartfox escapes with their Smartfox entities.
+        /// </summary>
+        protected override ChatMessage FormatMessage(ChatMessage message)
+        {
+            StringBuilder text = new StringBuilder();
+
+            foreach (char character in message.text)
+            {
+                string entity = null;
+
+                foreach (KeyValuePair<string, char> pair in this.smartfoxToDisplay)
+                {
+                    if (pair.Value == character)
+                    {
+                        entity = pair.Key;
+                    }
+                }
+
+                if (entity != null)
+                {
+                    text.Append(entity);
+                }
+                else
+                {
+                    text.Append(character);
+                }
+            }
+
+            return new ChatMessage(message.type, message.recipientUserId, text.ToString());
         }
 
         /// <summary>
@@ -127,8 +180,8 @@ namespace Wellezo.Casino.Chat
         /// <param name="isDisposing"></param>
         protected override void Dispose(bool isDisposing)
         {
-            SmartfoxSessionProvider.OnSessionCreated -= this.NewSmartfoxSession;
-            this.RemoveHandlersFromSmartfoxSession(SmartfoxSessionProvider.session);
+            SmartfoxConnectionManager.Instance.newActiveSession -= this.NewSmartfoxSession;
+            this.RemoveHandlersFromSmartfoxSession(SmartfoxConnectionManager.Instance.activeSession);
         }
 
         /// <summary>
@@ -148,7 +201,8 @@ namespace Wellezo.Casino.Chat
         {
             // Always need to subscribe for when the smartfox session
             // is created on the fly.
-            SmartfoxSessionProvider.OnSessionCreated += this.NewSmartfoxSession;
+            SmartfoxConnectionManager.Instance.newActiveSession += this.NewSmartfoxSession;
+            this.AddHandlersToSmartfoxSession(SmartfoxConnectionManager.Instance.activeSession);
 
             this.FinishInitialization(true);
         }
@@ -190,7 +244,7 @@ namespace Wellezo.Casino.Chat
                     break;
             }
 
-            SmartfoxSessionProvider.session.AddMessage("QuickChat", "sendChat", messageContents);
+            SmartfoxConnectionManager.Instance.SendMessage(new SendChat(messageContents));
         }
 
         private void NewSmartfoxSession(SmartfoxSession oldSession, SmartfoxSession newSession)
@@ -201,19 +255,23 @@ namespace Wellezo.Casino.Chat
 
         private void AddHandlersToSmartfoxSession(SmartfoxSession session)
         {
-            session.RegisterListener("QuickChat", this.SmartfoxPacketHandler);
+            if (session != null)
+            {
+                session.AddResponseHandler("QuickChat", this.SmartfoxPacketHandler);
+            }
         }
 
         private void RemoveHandlersFromSmartfoxSession(SmartfoxSession session)
         {
             if (session != null)
             {
-                session.RemoveListener("QuickChat", this.SmartfoxPacketHandler);
+                session.RemoveResponseHandler("QuickChat", this.SmartfoxPacketHandler);
             }
         }
 
-        private void SmartfoxPacketHandler(string commandKey, ISmartFoxPacket packet)
+        private void SmartfoxPacketHandler(string commandKey, ISmartFoxPacket smartfoxPacket)
         {
+            QuickChatMessage packet = (QuickChatMessage)smartfoxPacket;
             MessageReceivedEventArgs eventArgs = new MessageReceivedEventArgs();
             eventArgs.message = (string)packet.Values[0];
             if(LobbyRoomId != packet.RoomId)
@@ -232,6 +290,7 @@ namespace Wellezo.Casino.Chat
                 {
                     //Bot channel
                     eventArgs.messageType = ChatMessage.MessageType.Public;
+                    eventArgs.senderId = packet.SenderId;
                 }
             }
             this.MessageReceived(eventArgs);
@@ -260,7 +319,7 @@ namespace Wellezo.Casino.Chat
 
         public void MessageReceived(MessageReceivedEventArgs eventArgs)
         {
-            if (!this.mutedUsers.Contains(PokerGame.context.internalUsername) || eventArgs.messageType != ChatMessage.MessageType.Public)
+            if (!this.mutedUsers.Contains(eventArgs.senderId.ToString()) || eventArgs.messageType != ChatMessage.MessageType.Public)
             {
                 this.BroadcastMessageReceived(eventArgs);
             }
