@@ -291,6 +291,9 @@ namespace GameServerStandIn
 				case "hb":
 					client.Send("%xt%clientHeartbeat%" + room + "%{\"id\":" + Convert.ToString(data["id"], CultureInfo.InvariantCulture) + ",\"ping\":" + Convert.ToString(data["ping"], CultureInfo.InvariantCulture) + ",\"timeStamp\":" + DateTimeOffset.UtcNow.ToUnixTimeMilliseconds() + "}%");
 					break;
+				case "sendChat":
+					this.HandleChat(client, data, room);
+					break;
 				case "Heartbeat":
 					this.Write("heartbeat " + Convert.ToString(data["id"], CultureInfo.InvariantCulture) + " answered by user " + client.userId);
 					break;
