@@ -30,7 +30,7 @@ namespace Wellezo.Poker.Unity.Table.PlayerChiclet
 
             if (chat != null)
             {
-                chat.AddMessageReceivedListener(OnNewMessage);
+                chat.messageReceived += OnNewMessage;
             }
         }
 
@@ -38,7 +38,7 @@ namespace Wellezo.Poker.Unity.Table.PlayerChiclet
         {
             if (chat != null)
             {
-                chat.RemoveMessageReceivedListener(OnNewMessage);
+                chat.messageReceived -= OnNewMessage;
             }
         }
 
