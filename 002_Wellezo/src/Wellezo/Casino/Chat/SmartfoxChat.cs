@@ -138,7 +138,7 @@ namespace Wellezo.Casino.Chat
         /// </summary>
         protected override bool IsMessageValid(ChatMessage message)
         {
-            return message != null && !string.IsNullOrEmpty(message.text) && message.text.Trim().Length > 0
+            return message != null && message.text != null && message.text.Trim().Length > 0
                 && (message.type != ChatMessage.MessageType.Private || message.recipientUserId != InvalidPrivateMessageRecipientId);
         }
 
@@ -147,29 +147,13 @@ namespace Wellezo.Casino.Chat
         /// </summary>
         protected override ChatMessage FormatMessage(ChatMessage message)
         {
-            StringBuilder text = new StringBuilder();
-
-            foreach (char character in message.text)
-            {
-                string entity = null;
-
-                foreach (KeyValuePair<string, char> pair in this.smartfoxToDisplay)
-                {
-                    if (pair.Value == character)
-                    {
-                        entity = pair.Key;
-                    }
-                }
-
-                if (entity != null)
-                {
-                    text.Append(entity);
-                }
-                else
-                {
-                    text.Append(character);
-                }
-            }
+            // The ampersand goes first, so that the entities' own ampersands stay.
+            StringBuilder text = new StringBuilder(message.text);
+            text.Replace(DisplayAmpersand.ToString(), SmartfoxAmpersand);
+            text.Replace(DisplayLessThan.ToString(), SmartfoxLessThan);
+            text.Replace(DisplayGreaterThan.ToString(), SmartfoxGreaterThan);
+            text.Replace(DisplayQuote.ToString(), SmartfoxQuote);
+            text.Replace(DisplayApostrophe.ToString(), SmartfoxApostrophe);
 
             return new ChatMessage(message.type, message.recipientUserId, text.ToString());
         }
@@ -288,7 +272,7 @@ namespace Wellezo.Casino.Chat
                 }
                 else
                 {
-                    //Bot channel
+                    //Table or bot channel
                     eventArgs.messageType = ChatMessage.MessageType.Public;
                     eventArgs.senderId = packet.SenderId;
                 }
