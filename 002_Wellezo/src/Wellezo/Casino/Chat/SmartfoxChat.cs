@@ -12,11 +12,7 @@ namespace Wellezo.Casino.Chat
     using Wellezo.Casino.Session;
     using Wellezo.Casino.Smartfox;
     using Wellezo.Core.Util;
-    using PokerIntegration.Game.Fork;
 
-    [CasinoFeatureAttribute(SmartfoxChat.Name, 0)]
-    [CasinoFeatureAttribute(SmartfoxChat.Name, 2)]
-    [CasinoFeatureAttribute(SmartfoxChat.Name, 1)]
     [CasinoFeatureAttribute(SmartfoxChat.Name, 0)]
     [CasinoFeatureAttribute(SmartfoxChat.Name, 2)]
     [CasinoFeatureAttribute(SmartfoxChat.Name, 1)]
@@ -113,12 +109,53 @@ namespace Wellezo.Casino.Chat
             this.mutedUsers = new HashSet<string>();
 
             string mutedUsersString = LocalStorage.instance.GetString(LocalStorageMutedUsersKey, string.Empty);
-            string[] mutedUsersArray = mutedUsersString.Split(',');
+            string[] mutedUsersArray = mutedUsersString.Split(new char[] { ',' }, StringSplitOptions.RemoveEmptyEntries);
 
             foreach (string mutedUser in mutedUsersArray)
             {
                 this.mutedUsers.Add(mutedUser);
             }
+
+            // Chat fetches no settings over Ajax: it is ready once the mute list is read.
+            this.HandleSuccess(null);
+        }
+
+        /// <summary>
+        /// Chat sends no Ajax request (Init does not call the base's).
+        /// </summary>
+        protected override AjaxRequest GetRequest()
+        {
+            return null;
+        }
+
+        protected override bool ValidateResponse(AjaxResponse response)
+        {
+            return true;
+        }
+
+        /// <summary>
+        /// A message needs text, and a private one a recipient.
+        /// </summary>
+        protected override bool IsMessageValid(ChatMessage message)
+        {
+            return message != null && message.text != null && message.text.Trim().Length > 0
+                && (message.type != ChatMessage.MessageType.Private || message.recipientUserId != InvalidPrivateMessageRecipientId);
+        }
+
+        /// <summary>
+        /// Replaces the characters that Smartfox escapes with their Smartfox entities.
+        /// </summary>
+        protected override ChatMessage FormatMessage(ChatMessage message)
+        {
+            // The ampersand goes first, so that the entities' own ampersands stay.
+            StringBuilder text = new StringBuilder(message.text);
+            text.Replace(DisplayAmpersand.ToString(), SmartfoxAmpersand);
+            text.Replace(DisplayLessThan.ToString(), SmartfoxLessThan);
+            text.Replace(DisplayGreaterThan.ToString(), SmartfoxGreaterThan);
+            text.Replace(DisplayQuote.ToString(), SmartfoxQuote);
+            text.Replace(DisplayApostrophe.ToString(), SmartfoxApostrophe);
+
+            return new ChatMessage(message.type, message.recipientUserId, text.ToString());
         }
 
         /// <summary>
@@ -127,8 +164,8 @@ namespace Wellezo.Casino.Chat
         /// <param name="isDisposing"></param>
         protected override void Dispose(bool isDisposing)
         {
-            SmartfoxSessionProvider.OnSessionCreated -= this.NewSmartfoxSession;
-            this.RemoveHandlersFromSmartfoxSession(SmartfoxSessionProvider.session);
+            SmartfoxConnectionManager.Instance.newActiveSession -= this.NewSmartfoxSession;
+            this.RemoveHandlersFromSmartfoxSession(SmartfoxConnectionManager.Instance.activeSession);
         }
 
         /// <summary>
@@ -148,7 +185,8 @@ namespace Wellezo.Casino.Chat
         {
             // Always need to subscribe for when the smartfox session
             // is created on the fly.
-            SmartfoxSessionProvider.OnSessionCreated += this.NewSmartfoxSession;
+            SmartfoxConnectionManager.Instance.newActiveSession += this.NewSmartfoxSession;
+            this.AddHandlersToSmartfoxSession(SmartfoxConnectionManager.Instance.activeSession);
 
             this.FinishInitialization(true);
         }
@@ -190,7 +228,7 @@ namespace Wellezo.Casino.Chat
                     break;
             }
 
-            SmartfoxSessionProvider.session.AddMessage("QuickChat", "sendChat", messageContents);
+            SmartfoxConnectionManager.Instance.SendMessage(new SendChat(messageContents));
         }
 
         private void NewSmartfoxSession(SmartfoxSession oldSession, SmartfoxSession newSession)
@@ -201,19 +239,23 @@ namespace Wellezo.Casino.Chat
 
         private void AddHandlersToSmartfoxSession(SmartfoxSession session)
         {
-            session.RegisterListener("QuickChat", this.SmartfoxPacketHandler);
+            if (session != null)
+            {
+                session.AddResponseHandler("QuickChat", this.SmartfoxPacketHandler);
+            }
         }
 
         private void RemoveHandlersFromSmartfoxSession(SmartfoxSession session)
         {
             if (session != null)
             {
-                session.RemoveListener("QuickChat", this.SmartfoxPacketHandler);
+                session.RemoveResponseHandler("QuickChat", this.SmartfoxPacketHandler);
             }
         }
 
-        private void SmartfoxPacketHandler(string commandKey, ISmartFoxPacket packet)
+        private void SmartfoxPacketHandler(string commandKey, ISmartFoxPacket smartfoxPacket)
         {
+            QuickChatMessage packet = (QuickChatMessage)smartfoxPacket;
             MessageReceivedEventArgs eventArgs = new MessageReceivedEventArgs();
             eventArgs.message = (string)packet.Values[0];
             if(LobbyRoomId != packet.RoomId)
@@ -230,8 +272,9 @@ namespace Wellezo.Casino.Chat
                 }
                 else
                 {
-                    //Bot channel
+                    //Table or bot channel
                     eventArgs.messageType = ChatMessage.MessageType.Public;
+                    eventArgs.senderId = packet.SenderId;
                 }
             }
             this.MessageReceived(eventArgs);
@@ -260,7 +303,7 @@ namespace Wellezo.Casino.Chat
 
         public void MessageReceived(MessageReceivedEventArgs eventArgs)
         {
-            if (!this.mutedUsers.Contains(PokerGame.context.internalUsername) || eventArgs.messageType != ChatMessage.MessageType.Public)
+            if (!this.mutedUsers.Contains(eventArgs.senderId.ToString()) || eventArgs.messageType != ChatMessage.MessageType.Public)
             {
                 this.BroadcastMessageReceived(eventArgs);
             }
