@@ -37,6 +37,7 @@ namespace Wellezo.Casino.Unity
 		protected override void Awake()
 		{
 			base.Awake();
+			DontDestroyOnLoad(gameObject);
 			ServerRequestManager.Instance.SetRequestDispatcher(this);
 		}
 

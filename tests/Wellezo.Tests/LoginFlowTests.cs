@@ -1,0 +1,164 @@
+using System;
+using System.Collections.Generic;
+using GameServerStandIn;
+using UnityEngine;
+using Wellezo.Casino;
+using Wellezo.Casino.Auth;
+using Wellezo.Casino.Config;
+using Wellezo.Casino.Network;
+using Wellezo.Casino.Session;
+using Wellezo.Casino.Smartfox;
+using Wellezo.Casino.Unity;
+using Wellezo.Casino.Unity.UI;
+using Wellezo.Poker;
+using Wellezo.Poker.Smartfox;
+using Wellezo.Poker.Smartfox.States;
+using WebServer;
+using Xunit;
+
+namespace Wellezo.Tests
+{
+	/// <summary>
+	/// The router's login flow as the host runs it: the start, the user's login against the web back-end
+	/// stand-in, then the SmartFox login against the game-server stand-in, both on loopback.
+	/// </summary>
+	[Collection("StandInPlayer")]
+	public class LoginFlowTests : IDisposable
+	{
+		private class LoginFlowServer : ServerConfig.Server
+		{
+			public LoginFlowServer() : base("loginflow", null, "/poker/pokerkit/api/", null, "/images/", null) { }
+		}
+
+		private readonly WebBackEnd web = new WebBackEnd();
+		private readonly GameServer game = new GameServer(0, new Dictionary<string, string>(), 0);
+		private readonly List<string> requestedScreens = new List<string>();
+
+		public LoginFlowTests()
+		{
+			StandInPlayer.Reset();
+			CasinoApp.Release();
+			PlayerPrefs.DeleteAll();
+			SmartfoxConnectionManager.Instance.ReleaseActiveSession();
+			web.AddSmartFoxServer("127.0.0.1:" + game.Port);
+			web.Start(HttpTests.FreePort());
+			SessionHelper.instance = null;
+			ServerRequestManager.Instance.ShutDownRequests();
+			WWWBehavior.ReleaseInstance();
+			WWWBehavior www = WWWBehavior.Instance;
+			PointTheServerListAtTheWebBackEnd();
+		}
+
+		public void Dispose()
+		{
+			SmartfoxConnectionManager.Instance.ReleaseActiveSession();
+			ServerRequestManager.Instance.ShutDownRequests();
+			WWWBehavior.ReleaseInstance();
+			CasinoApp.Release();
+			StandInPlayer.Reset();
+			PlayerPrefs.DeleteAll();
+			web.Stop();
+			game.Dispose();
+		}
+
+		/// <summary>
+		/// ServerConfig keeps the first server list it reads for the whole process; whichever entry the
+		/// bootstrap will pick is pointed at this test's web back end.
+		/// </summary>
+		private void PointTheServerListAtTheWebBackEnd()
+		{
+			AppConfig.Instance.serverList = new ServerList { Servers = new ServerConfig.Server[] { new LoginFlowServer() } };
+			ServerConfig.LoadActiveServerFromDisk();
+			ServerConfig.activeServer.baseUrl = web.baseUrl;
+			ServerConfig.activeServer.baseStaticUrl = web.baseUrl;
+			ServerConfig.activeServer.gameUnavailableUrl = web.baseUrl + "/gameUnavailable";
+			PlayerPrefs.SetString(ServerConfig.LeverKey, ServerConfig.activeServer.name);
+		}
+
+		/// <summary>The host's scene: the bootstrap starts and runs frames until the router asks for a screen.</summary>
+		private void StartApp()
+		{
+			Host.Program.StartScene();
+			ScreenManager.Instance.onScreenTransition += (from, to) => requestedScreens.Add(to);
+			Assert.True(StandInPlayer.Run(() => requestedScreens.Count > 0, 10f), "no screen requested");
+		}
+
+		private bool InLobby(string zid)
+		{
+			Room lobby = game.rooms.Find(r => r.isLobby);
+			lock (lobby.users)
+			{
+				return lobby.users.Exists(u => u.zid == zid);
+			}
+		}
+
+		/// <summary>A first start that logs in as a guest from the Login screen, as its guest button does.</summary>
+		private User LogInAsANewGuest()
+		{
+			StartApp();
+			Assert.Equal(new[] { "LoginScreen" }, requestedScreens.ToArray());
+			Assert.Null(CasinoApp.Instance.user);
+
+			CasinoApp.Instance.SetupUserInstance<GuestUser>();
+			PokerRouter.Instance.BeginAuthFlow();
+			Assert.True(StandInPlayer.Run(() => requestedScreens.Contains("LobbyScreen"), 10f), "the lobby was not reached");
+			return CasinoApp.Instance.user;
+		}
+
+		[Fact]
+		public void FirstStartLogsInAsAGuestThroughSmartFoxToTheLobby()
+		{
+			User user = LogInAsANewGuest();
+
+			Assert.Equal(new[] { "LoginScreen", "LobbyScreen" }, requestedScreens.ToArray());
+			PokerSession session = Assert.IsType<PokerSession>(SmartfoxConnectionManager.Instance.activeSession);
+			Assert.True(session.isLoggedIn);
+			Assert.Equal(1, session.currentServerId);
+			Assert.IsType<LobbyState>(session.stateMachine.currentState);
+			Assert.False(string.IsNullOrEmpty(user.userData.zid));
+			Assert.True(InLobby(user.userData.zid));
+		}
+
+		[Fact]
+		public void NextStartRestoresTheStoredGuestAndGoesToTheLobbyWithoutTheLoginScreen()
+		{
+			// The previous start: a guest logged in, which stores its credentials and its user type.
+			new PokerApp();
+			CasinoApp.Instance.SetupUserInstance<GuestUser>();
+			bool loggedIn = false;
+			CasinoApp.Instance.user.loginCompleted += u => loggedIn = true;
+			CasinoApp.Instance.user.LogIn();
+			Assert.True(StandInPlayer.Run(() => loggedIn, 10f), "the previous guest login did not complete");
+			string zid = CasinoApp.Instance.user.userData.zid;
+			CasinoApp.Release();
+			StandInPlayer.Reset();
+			WWWBehavior.ReleaseInstance();
+			WWWBehavior www = WWWBehavior.Instance;
+
+			StartApp();
+			Assert.True(StandInPlayer.Run(() => requestedScreens.Contains("LobbyScreen"), 10f), "the lobby was not reached");
+
+			Assert.Equal(new[] { "LobbyScreen" }, requestedScreens.ToArray());
+			Assert.IsType<GuestUser>(CasinoApp.Instance.user);
+			Assert.Equal(zid, CasinoApp.Instance.user.userData.zid);
+			Assert.True(InLobby(zid));
+		}
+
+		[Fact]
+		public void LoggingOutEndsTheSessionAndReturnsToTheLoginScreen()
+		{
+			User user = LogInAsANewGuest();
+			string zid = user.userData.zid;
+			SmartfoxSession session = SmartfoxConnectionManager.Instance.activeSession;
+
+			user.LogOut(User.LogoutReason.UserRequested);
+
+			Assert.Equal("LoginScreen", requestedScreens[requestedScreens.Count - 1]);
+			Assert.Null(SmartfoxConnectionManager.Instance.activeSession);
+			Assert.True(session.disposed);
+			Assert.True(StandInPlayer.Run(() => !InLobby(zid), 10f), "still in the game server's lobby");
+			Assert.False(user.areCachedCredentialsValid);
+			Assert.False(new GuestUser().Restore());
+		}
+	}
+}
