@@ -145,6 +145,32 @@ namespace Wellezo.Tests
 		}
 
 		[Fact]
+		public void StoredSecureGuestCredentialsThatAreRefusedLeadToTheLoginScreenWithoutASmartFoxSession()
+		{
+			// The previous start: a secure guest logged in, which stores its email and password.
+			web.AddSecureGuest("ann@example.com", "s3cret");
+			new PokerApp();
+			CasinoApp.Instance.SetupUserInstance<SecureGuestUser>();
+			((SecureGuestUser)CasinoApp.Instance.user).SetLoginCredentials("ann@example.com", "s3cret");
+			bool loggedIn = false;
+			CasinoApp.Instance.user.loginCompleted += u => loggedIn = true;
+			CasinoApp.Instance.user.LogIn();
+			Assert.True(StandInPlayer.Run(() => loggedIn, 10f), "the previous secure-guest login did not complete");
+			CasinoApp.Release();
+			StandInPlayer.Reset();
+			WWWBehavior.ReleaseInstance();
+			WWWBehavior www = WWWBehavior.Instance;
+			// Meanwhile the password was changed elsewhere.
+			web.AddSecureGuest("ann@example.com", "changed");
+
+			StartApp();
+
+			Assert.Equal(new[] { "LoginScreen" }, requestedScreens.ToArray());
+			Assert.IsType<SecureGuestUser>(CasinoApp.Instance.user);
+			Assert.Null(SmartfoxConnectionManager.Instance.activeSession);
+		}
+
+		[Fact]
 		public void LoggingOutEndsTheSessionAndReturnsToTheLoginScreen()
 		{
 			User user = LogInAsANewGuest();
