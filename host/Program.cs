@@ -1,14 +1,20 @@
 // The start (not part of the game): does what the Unity player does for the first scene. It creates the scene's
 // root object with its components (PokerBootstrap and the NetReachabilityMonitor that its inspector field points
 // at), then drives the stand-in engine's frames until the app quits or the given seconds have passed.
-//   dotnet run --project host -- --seconds N --web-url http://127.0.0.1:PORT/
+//   dotnet run --project host -- --seconds N --web-url http://127.0.0.1:PORT/ [--prefs FILE] [--guest]
+// --prefs keeps the player's preferences (stored credentials among them) in FILE from one start to the next;
+// --guest does what the player does on the Login screen to play as a guest.
 // The web back end's address reaches the game through its own settings: the server list of AppConfig and the
 // PlayerPrefs key under which ServerConfig finds the active server.
 using System;
 using UnityEngine;
 using Wellezo.Casino;
+using Wellezo.Casino.Auth;
 using Wellezo.Casino.Config;
 using Wellezo.Casino.Unity;
+using Wellezo.Casino.Unity.UI;
+using Wellezo.Poker;
+using Wellezo.Poker.UI.Screens;
 using Wellezo.Poker.Unity;
 
 namespace Host
@@ -26,12 +32,15 @@ namespace Host
 		{
 			float seconds = 10f;
 			string webUrl = null;
-			for (int i = 0; i + 1 < args.Length; i += 2)
+			bool guest = false;
+			for (int i = 0; i < args.Length; i++)
 			{
 				switch (args[i])
 				{
-					case "--seconds": seconds = float.Parse(args[i + 1], System.Globalization.CultureInfo.InvariantCulture); break;
-					case "--web-url": webUrl = args[i + 1].TrimEnd('/'); break;
+					case "--seconds": seconds = float.Parse(args[++i], System.Globalization.CultureInfo.InvariantCulture); break;
+					case "--web-url": webUrl = args[++i].TrimEnd('/'); break;
+					case "--prefs": Environment.SetEnvironmentVariable("PLAYERPREFS_FILE", args[++i]); break;
+					case "--guest": guest = true; break;
 					default: Console.Error.WriteLine("unknown option " + args[i]); return 2;
 				}
 			}
@@ -43,13 +52,27 @@ namespace Host
 			AppConfig.Instance.serverList = new ServerList { Servers = new ServerConfig.Server[] { new HostServer(webUrl) } };
 			PlayerPrefs.SetString(ServerConfig.LeverKey, ServerName);
 
+			float end = Time.realtimeSinceStartup + seconds;
 			StartScene();
-			StandInPlayer.Run(null, seconds);
+			if (guest && StandInPlayer.Run(LoginScreenShown, seconds))
+			{
+				Console.WriteLine("[Host] Play as guest");
+				CasinoApp.Instance.SetupUserInstance<GuestUser>();
+				PokerRouter.Instance.BeginAuthFlow();
+			}
+			StandInPlayer.Run(null, end - Time.realtimeSinceStartup);
 			if (!StandInPlayer.quitRequested)
 			{
 				Application.Quit();
 			}
+			PlayerPrefs.Save();
 			return 0;
+		}
+
+		private static bool LoginScreenShown()
+		{
+			ScreenManager screens = UnityEngine.Object.FindObjectOfType<ScreenManager>();
+			return screens != null && screens.toScreen == LoginScreen.Name && !screens.isScreenLoading;
 		}
 
 		/// <summary>
