@@ -6,6 +6,9 @@ namespace Wellezo.Poker.Table.State
 	using SmartfoxConnectionManager = Wellezo.Casino.Smartfox.SmartfoxConnectionManager;
 	using Response = Wellezo.Casino.Platform.SmartFox.Packets.Response;
 	using PlayerData = Wellezo.Poker.Player.PlayerData;
+	using ChatMessage = Wellezo.Casino.Chat.ChatMessage;
+	using MessageReceivedEventArgs = Wellezo.Casino.Chat.MessageReceivedEventArgs;
+	using Log = Wellezo.Core.Util.Log;
 
 	/// <summary>
 	/// The half of the table states that takes the server's responses: each state registers the commands it
@@ -98,6 +101,22 @@ namespace Wellezo.Poker.Table.State
 			this.AddSupportedCommand(Response.BuyInError.Command);
 			this.AddSupportedCommand(Response.UserLost.Command);
 			this.AddSupportedCommand(Response.UpdateChips.Command);
+		}
+
+		/// <summary>
+		/// A chat line the user typed at the table goes out through the table chat.
+		/// </summary>
+		private void ChatMessageReceivedFromClient(string message)
+		{
+			if(this.sfxChat != null)
+			{
+				this.sfxChat.SendMessage(new ChatMessage(message));
+			}
+		}
+
+		private void ChatMessageReceivedFromServer(MessageReceivedEventArgs eventArgs)
+		{
+			Log.Debug(Channel, "chat {0}: {1}", eventArgs.messageType, eventArgs.message);
 		}
 
 		protected PlayerData PlayerAt(int seat)

@@ -174,7 +174,7 @@ namespace Wellezo.Poker.Table.State
 		{
 			if(this.sfxChat != null)
 			{
-				this.sfxChat.OnSmartFoxChatMessage -= new SmartfoxChat.SmartFoxChatMessageEventHandler(this.ChatMessageReceivedFromServer);
+				this.sfxChat.messageReceived -= new SmartfoxChat.MessageReceivedHandler(this.ChatMessageReceivedFromServer);
 				this.sfxChat = null;
 			}
 		}
@@ -218,9 +218,9 @@ namespace Wellezo.Poker.Table.State
 				return;
 			}
 
-			this.sfxChat.OnSmartFoxChatMessage -= ChatMessageReceivedFromServer;
-			this.sfxChat.OnSmartFoxChatMessage += ChatMessageReceivedFromServer;
-			this.sfxChat.ReceiveFromSaitekDealer(chat);
+			this.sfxChat.messageReceived -= ChatMessageReceivedFromServer;
+			this.sfxChat.messageReceived += ChatMessageReceivedFromServer;
+			this.sfxChat.ShowDealerMessage(chat);
 		}
 
 		protected void FlushDealerChatBuffer()
@@ -230,11 +230,11 @@ namespace Wellezo.Poker.Table.State
 				return;
 			}
 
-			this.sfxChat.OnSmartFoxChatMessage -= ChatMessageReceivedFromServer;
-			this.sfxChat.OnSmartFoxChatMessage += ChatMessageReceivedFromServer;
+			this.sfxChat.messageReceived -= ChatMessageReceivedFromServer;
+			this.sfxChat.messageReceived += ChatMessageReceivedFromServer;
 			foreach(string message in this.dealerChatBuffer)
 			{
-				this.sfxChat.ReceiveFromSaitekDealer(message);
+				this.sfxChat.ShowDealerMessage(message);
 			}
 			this.dealerChatBuffer.Clear();
 		}
@@ -246,8 +246,8 @@ namespace Wellezo.Poker.Table.State
 			if(successful)
 			{
 				this.sfxChat = (SmartfoxChat)genericFeature;
-				this.sfxChat.OnSmartFoxChatMessage -= this.ChatMessageReceivedFromServer;	// To prevent multiple delegate hookups.
-				this.sfxChat.OnSmartFoxChatMessage += this.ChatMessageReceivedFromServer;
+				this.sfxChat.messageReceived -= this.ChatMessageReceivedFromServer;	// To prevent multiple delegate hookups.
+				this.sfxChat.messageReceived += this.ChatMessageReceivedFromServer;
 			}
 			CasinoApp.Instance.features.RemoveInitializationHandlerForFeature(name, this.SmartfoxChatLoaded);
 		}
