@@ -53,18 +53,18 @@ namespace Wellezo.Poker.Features.TableGifts
 
         public void RequestGiftPrices(string toZid, int categoryId)
         {
-            SmartfoxSession session = this.zoomFeature.session;
+            SmartfoxSession session = SmartfoxConnectionManager.Instance.activeSession;
             if (!string.IsNullOrEmpty(toZid))
             {
                 this.giftPriceInfoResponses[int.Parse(toZid)] = false;
             }
-            GiftPriceInfoRequest packet = new GiftPriceInfoRequest(categoryId);
+            GetGiftPrices packet = new GetGiftPrices { categoryId = categoryId, toZid = toZid };
             session.SendMessage(packet);
         }
 
         public void OnGiftPrices(string commandKey, ISmartFoxPacket packet)
         {
-            GiftPriceInfoResponse response = packet as GiftPriceInfoResponse;
+            GiftPrices response = packet as GiftPrices;
             if (response != null)
             {
                 if ((response.ErrorCode == SmartFoxErrorCode.Ok) && (response.Price.uid != 0))
@@ -82,7 +82,7 @@ namespace Wellezo.Poker.Features.TableGifts
         private void OnNewSmartfoxSession(SmartfoxSession oldSession, SmartfoxSession newSession)
         {
             this.SendTableGiftLoginRequest(newSession);
-            newSession.AddResponseHandler("GiftPriceInfoResponse", new SmartfoxSession.ResponseHandler(this.OnGiftPrices));
+            newSession.AddResponseHandler(GiftPrices.Command, new SmartfoxSession.ResponseHandler(this.OnGiftPrices));
         }
     }
 }

@@ -1,4 +1,6 @@
+using System.Collections.Generic;
 using UnityEngine;
+using Wellezo.Casino;
 using Wellezo.Casino.Platform.Network;
 using Wellezo.Casino.Platform.SmartFox;
 using Wellezo.Casino.Platform.SmartFox.Packets.Response;
@@ -16,13 +18,40 @@ namespace Wellezo.Poker.Smartfox.States
 
 		public const int JumpSitCheckDelayMilliseconds = 3000;
 
+		/// <summary>
+		/// The joined table room's values, and the buy-in to sit down with (none: the user only watches).
+		/// </summary>
+		public JoinOk joinOk;
+		public long? buyInAmount;
+
 		public AtTableState(IGameAbstractionLayer game) : base(game)
 		{
 			this.AddEventHandler(PokerStateMachine.ReturnToLobby, this);
 		}
 
+		/// <summary>
+		/// Sets the table up from the joined room's values, the user's zid and the buy-in.
+		/// </summary>
 		override public void OnEnter()
 		{
+			if (this.joinOk == null || CasinoApp.Instance == null)
+			{
+				return;
+			}
+			Dictionary<string, object> tableData = new Dictionary<string, object>
+			{
+				{ "maxPlayers", this.joinOk.maxPlayers }, { "smallBlind", (long)this.joinOk.smallBlind }, { "bigBlind", (long)this.joinOk.bigBlind },
+				{ "maxBuyin", this.joinOk.maxBuyIn }, { "turnTimeout", this.joinOk.turnTimeout }
+			};
+			if (CasinoApp.Instance.user != null && CasinoApp.Instance.user.userData != null)
+			{
+				tableData[Wellezo.Casino.Auth.UserData.ZidKey] = CasinoApp.Instance.user.userData.zid;
+			}
+			if (this.buyInAmount != null)
+			{
+				tableData[TableConfiguration.BuyInAmountKey] = this.buyInAmount.Value;
+			}
+			CasinoApp.Instance.features.GetFeatureSafe<PokerTableFeature>((feature, name, successful) => ((PokerTableFeature)feature).SetUpTable(new CheckableDictionary(tableData)));
 		}
 		
 		override public void OnExit()

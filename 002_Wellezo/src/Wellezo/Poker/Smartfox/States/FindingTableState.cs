@@ -277,7 +277,7 @@ namespace Wellezo.Poker.Smartfox.States
 			{
 				this.session.roomId = this.newRoomId.Value;
 			}
-			this.parentStateMachine.RequestState(new AtTableState(null));
+			this.parentStateMachine.RequestState(new AtTableState(null) { joinOk = this.initiatingJoinOkPacket, buyInAmount = this.shouldBuyInForMax ? this.initiatingJoinOkPacket.maxBuyIn : this.requestedBuyIn });
 		}
 
 		private void ShowSmartHammerError(string screenName)

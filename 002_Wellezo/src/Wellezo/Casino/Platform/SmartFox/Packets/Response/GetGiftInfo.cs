@@ -1,4 +1,5 @@
 using Wellezo.Casino.Platform.PacketParsing;
+using Wellezo.Casino.Platform.SmartFox.Packets.Definitions;
 
 namespace Wellezo.Casino.Platform.SmartFox.Packets.Response
 {
@@ -21,6 +22,7 @@ namespace Wellezo.Casino.Platform.SmartFox.Packets.Response
         public const string GreyOutKey = "greyOut";
         public const string UnlockLevelKey = "unlock_level";
 
+        public int uid;
         public int giftId;
         public int price;
         public bool greyOut;
@@ -43,6 +45,27 @@ namespace Wellezo.Casino.Platform.SmartFox.Packets.Response
 
         [SPath(4)]
         public SmartFoxDataObject Data = new SmartFoxDataObject();
+
+        /// <summary>
+        /// Ok when the prices came back for a category.
+        /// </summary>
+        public SmartFoxErrorCode ErrorCode
+        {
+            get { return this.Data.Children.ContainsKey(CategoryIdKey) && this.Data.GetInt(CategoryIdKey) != InvalidCategoryId ? SmartFoxErrorCode.Ok : SmartFoxErrorCode.Failed; }
+        }
+
+        /// <summary>
+        /// The prices are per category; no one recipient's price is named.
+        /// </summary>
+        public GiftPriceInfo Price
+        {
+            get { return new GiftPriceInfo(); }
+        }
+
+        public GiftPriceCategoryInfo Category
+        {
+            get { return new GiftPriceCategoryInfo { id = this.ErrorCode == SmartFoxErrorCode.Ok ? this.Data.GetInt(CategoryIdKey) : 0 }; }
+        }
     }
 
     [SmartFoxPacket]

@@ -1,5 +1,3 @@
-// Moves into tests/Wellezo.Tests once the table state machine builds: TableState waits for SmartfoxChat (issue 9)
-// and TableGiftFeature. These pass against the stand-in with those two compiled.
 using System;
 using System.Collections.Generic;
 using System.Linq;
