@@ -47,7 +47,7 @@ namespace Wellezo.Poker.Smartfox.States
 			{
 				tableData[Wellezo.Casino.Auth.UserData.ZidKey] = CasinoApp.Instance.user.userData.zid;
 			}
-			if (this.buyInAmount != null)
+			if (this.buyInAmount != null && this.buyInAmount.Value > 0)
 			{
 				tableData[TableConfiguration.BuyInAmountKey] = this.buyInAmount.Value;
 			}
