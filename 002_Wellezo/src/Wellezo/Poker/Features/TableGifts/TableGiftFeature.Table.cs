@@ -87,12 +87,20 @@ namespace Wellezo.Poker.Features.TableGifts
             this.giftPriceInfoResponses = new Dictionary<int, bool>();
             this.giftPrices = new Dictionary<int, Wellezo.Casino.Platform.SmartFox.Packets.Response.GiftPriceInfo>();
             this.giftPriceCategories = new Dictionary<int, Wellezo.Casino.Platform.SmartFox.Packets.Response.GiftPriceCategoryInfo>();
-            SmartfoxConnectionManager.Instance.newActiveSession += this.OnNewSmartfoxSession;
-            if (SmartfoxConnectionManager.Instance.activeSession != null)
-            {
-                this.OnNewSmartfoxSession(null, SmartfoxConnectionManager.Instance.activeSession);
-            }
+            SmartfoxConnectionManager.Instance.newActiveSession += this.OnActiveSessionChanged;
+            this.OnActiveSessionChanged(null, SmartfoxConnectionManager.Instance.activeSession);
             this.FinishInitialization(true);
+        }
+
+        /// <summary>
+        /// A session that is set active gets the gift login; none is set when the active one is released.
+        /// </summary>
+        private void OnActiveSessionChanged(SmartfoxSession oldSession, SmartfoxSession newSession)
+        {
+            if (newSession != null)
+            {
+                this.OnNewSmartfoxSession(oldSession, newSession);
+            }
         }
 
         protected override AjaxRequest GetRequest()

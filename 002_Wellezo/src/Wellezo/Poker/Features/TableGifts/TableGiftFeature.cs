@@ -41,6 +41,7 @@ namespace Wellezo.Poker.Features.TableGifts
 
         protected override void Dispose(bool disposing)
         {
+            SmartfoxConnectionManager.Instance.newActiveSession -= this.OnActiveSessionChanged;
         }
 
         protected override void HandleFailure(AjaxResponse response)

@@ -37,6 +37,8 @@ namespace Wellezo.Poker.Table.State
 		public TableState(TableStateMachine machine) : base("Wellezo.Poker.Table.State.TableState", machine)
 		{
 			this.AddCommonCommands();
+			CasinoApp.Instance.features.Request(SmartfoxChat.Name, this.SmartfoxChatLoaded);
+			CasinoApp.Instance.features.Request(TableGiftFeature.Name, this.TableGiftFeatureLoaded);
 		}
 
 		#region events
@@ -248,6 +250,7 @@ namespace Wellezo.Poker.Table.State
 				this.sfxChat = (SmartfoxChat)genericFeature;
 				this.sfxChat.messageReceived -= this.ChatMessageReceivedFromServer;	// To prevent multiple delegate hookups.
 				this.sfxChat.messageReceived += this.ChatMessageReceivedFromServer;
+				this.FlushDealerChatBuffer();
 			}
 			CasinoApp.Instance.features.RemoveInitializationHandlerForFeature(name, this.SmartfoxChatLoaded);
 		}
