@@ -1,19 +1,26 @@
 // The start (not part of the game): does what the Unity player does for the first scene. It creates the scene's
 // root object with its components (PokerBootstrap and the NetReachabilityMonitor that its inspector field points
 // at), then drives the stand-in engine's frames until the app quits or the given seconds have passed.
-//   dotnet run --project host -- --seconds N --web-url http://127.0.0.1:PORT/ [--prefs FILE] [--guest]
+//   dotnet run --project host -- --seconds N --web-url http://127.0.0.1:PORT/ [--prefs FILE] [--guest] [--table]
 // --prefs keeps the player's preferences (stored credentials among them) in FILE from one start to the next;
-// --guest does what the player does on the Login screen to play as a guest.
+// --guest does what the player does on the Login screen to play as a guest; --table, what the player does in the
+// lobby to sit at a table with the most chips the table takes, and then calls or checks on each turn.
 // The web back end's address reaches the game through its own settings: the server list of AppConfig and the
 // PlayerPrefs key under which ServerConfig finds the active server.
 using System;
 using UnityEngine;
 using Wellezo.Casino;
 using Wellezo.Casino.Auth;
+using Wellezo.Casino.Platform;
 using Wellezo.Casino.Config;
 using Wellezo.Casino.Unity;
 using Wellezo.Casino.Unity.UI;
+using Wellezo.Casino.Smartfox;
 using Wellezo.Poker;
+using Wellezo.Poker.Player;
+using Wellezo.Poker.Smartfox;
+using Wellezo.Poker.Table;
+using Wellezo.Poker.Table.State;
 using Wellezo.Poker.UI.Screens;
 using Wellezo.Poker.Unity;
 
@@ -33,6 +40,7 @@ namespace Host
 			float seconds = 10f;
 			string webUrl = null;
 			bool guest = false;
+			bool table = false;
 			for (int i = 0; i < args.Length; i++)
 			{
 				switch (args[i])
@@ -41,6 +49,7 @@ namespace Host
 					case "--web-url": webUrl = args[++i].TrimEnd('/'); break;
 					case "--prefs": Environment.SetEnvironmentVariable("PLAYERPREFS_FILE", args[++i]); break;
 					case "--guest": guest = true; break;
+					case "--table": table = true; break;
 					default: Console.Error.WriteLine("unknown option " + args[i]); return 2;
 				}
 			}
@@ -54,11 +63,23 @@ namespace Host
 
 			float end = Time.realtimeSinceStartup + seconds;
 			StartScene();
-			if (guest && StandInPlayer.Run(LoginScreenShown, seconds))
+			if (guest && StandInPlayer.Run(() => ScreenShown(LoginScreen.Name), seconds))
 			{
 				Console.WriteLine("[Host] Play as guest");
 				CasinoApp.Instance.SetupUserInstance<GuestUser>();
 				PokerRouter.Instance.BeginAuthFlow();
+			}
+			if (table && StandInPlayer.Run(() => ScreenShown(LobbyScreen.Name), end - Time.realtimeSinceStartup))
+			{
+				Console.WriteLine("[Host] Sit at a table");
+				TableState.PlayerWithActionUpdated += CallOnMyTurn;
+				TableState.BlindPosted += (player, amount, stack) => Console.WriteLine("[Host] Seat {0} posts a blind of {1}", player.seatNumber, amount);
+				TableState.HoleCardsDealt += (first, second) => Console.WriteLine("[Host] My hole cards: {0}", Cards(first, second));
+				TableState.FlopDealt += cards => Console.WriteLine("[Host] Flop: {0}", Cards(cards));
+				TableState.StreetDealt += card => Console.WriteLine("[Host] Turn: {0}", Cards(card));
+				TableState.RiverDealt += card => Console.WriteLine("[Host] River: {0}", Cards(card));
+				TableState.HandWon += winners => winners.ForEach(w => Console.WriteLine("[Host] Seat {0} wins {1} with {2}; stack {3}", w.seatNumber, w.chipsWon, w.handDescription, w.newTableStack));
+				((PokerSession)SmartfoxConnectionManager.Instance.activeSession).JoinRoomAndBuyInAtMax(9, 50, 100, "normal");
 			}
 			StandInPlayer.Run(null, end - Time.realtimeSinceStartup);
 			if (!StandInPlayer.quitRequested)
@@ -69,10 +90,25 @@ namespace Host
 			return 0;
 		}
 
-		private static bool LoginScreenShown()
+		private static bool ScreenShown(string name)
 		{
 			ScreenManager screens = UnityEngine.Object.FindObjectOfType<ScreenManager>();
-			return screens != null && screens.toScreen == LoginScreen.Name && !screens.isScreenLoading;
+			return screens != null && screens.toScreen == name && !screens.isScreenLoading;
+		}
+
+		private static string Cards(params Card[] cards)
+		{
+			return string.Join(" ", Array.ConvertAll(cards, c => c.rank + "/" + c.suit));
+		}
+
+		private static void CallOnMyTurn(PlayerData player, float seconds)
+		{
+			PokerTableFeature feature = CasinoApp.Instance.features.GetFeature<PokerTableFeature>();
+			if (player != null && feature != null && player.seatNumber == feature.tableStateMachine.table.userSeat)
+			{
+				Console.WriteLine("[Host] My turn: call or check");
+				feature.CallOrCheck();
+			}
 		}
 
 		/// <summary>
