@@ -5,6 +5,7 @@ using System.Threading;
 using GameServerStandIn;
 using UnityEngine;
 using Wellezo.Casino;
+using Wellezo.Casino.Chat;
 using Wellezo.Casino.FeatureFramework;
 using Wellezo.Casino.Platform.SmartFox.Packets.Request;
 using Wellezo.Casino.Platform.SmartFox.Packets.Response;
@@ -138,9 +139,14 @@ namespace Wellezo.Tests
 		}
 
 		[Fact]
-		public void WhenIFoldMySeatIsOutOfTheHandAndTheOtherWinsByDefault()
+		public void WhenIFoldMySeatIsOutOfTheHandTheDealerSaysSoAndTheOtherWinsByDefault()
 		{
 			long standInStack = 0;
+			List<string> dealerLines = new List<string>();
+			SmartfoxChat chat = null;
+			CasinoApp.Instance.features.GetFeatureSafe<SmartfoxChat>((found, name, successful) => chat = (SmartfoxChat)found);
+			Assert.True(StandInPlayer.Run(() => chat != null, Seconds));
+			chat.dealerMessageReceived += dealerLines.Add;
 			TableState.DefaultWinnerHandler byDefault = (player, stack, pots) => standInStack = stack;
 			TableState.PlayerWonByDefault += byDefault;
 			try
@@ -150,7 +156,9 @@ namespace Wellezo.Tests
 			finally
 			{
 				TableState.PlayerWonByDefault -= byDefault;
+				chat.dealerMessageReceived -= dealerLines.Add;
 			}
+			Assert.Contains("dealerchatV2.playerfolded", dealerLines);
 			Assert.DoesNotContain(this.model.userSeat, this.model.seatsStillInHand);
 			Assert.False(this.model.GetPlayerAtSeat(this.model.userSeat).IsInHand);
 			Assert.True(StandInPlayer.Run(() => this.model.GetPlayerAtSeat(0).tableStack == standInStack, Seconds));
