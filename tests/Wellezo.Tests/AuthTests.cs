@@ -78,6 +78,12 @@ namespace Wellezo.Tests
 			Assert.Equal(user.signedRequest.token, LocalStorage.instance.GetString("ug_signed_request", null));
 			Assert.True(user.areCachedCredentialsValid);
 			Assert.Equal(1, user.sessionCount);
+
+			// A user action sent now carries the user's credentials, so the back end takes it.
+			AjaxResponse levers = null;
+			new HttpTests.TestAjaxRequest("getLevers").Send(null, r => levers = r, r => levers = r);
+			Assert.True(StandInPlayer.Run(() => levers != null, 10f));
+			Assert.True(levers.success);
 		}
 
 		[Fact]

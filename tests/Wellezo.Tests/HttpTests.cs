@@ -24,7 +24,7 @@ namespace Wellezo.Tests
 			public TestEPRequest(string command) : base(command) { }
 		}
 
-		private class TestAjaxRequest : AjaxRequest
+		internal class TestAjaxRequest : AjaxRequest
 		{
 			public TestAjaxRequest(string action) : base(action) { }
 			public TestAjaxRequest(string action, string ajaxPath) : base(action, ajaxPath) { }

@@ -13,12 +13,27 @@ namespace Wellezo.Casino.Network
         {
             this.baseUrl = ServerConfig.activeServer.baseUrl + "/poker/pokerkit/api/";
             this.actionName = action;
+            this.TakeUserCredentials();
         }
 
         public AjaxRequest(string action, string ajaxPath)
         {
             this.baseUrl = ServerConfig.activeServer.baseUrl + ajaxPath;
             this.actionName = action;
+            this.TakeUserCredentials();
+        }
+
+        /// <summary>
+        /// A request made for a logged-in user carries that user's access token and signed request.
+        /// </summary>
+        private void TakeUserCredentials()
+        {
+            User user = CasinoApp.Instance != null ? CasinoApp.Instance.user : null;
+            if (user != null)
+            {
+                this.accessToken = user.accessToken;
+                this.signedRequest = user.signedRequest;
+            }
         }
 
         public override void Send(int priority = 0x5dc)
