@@ -34,11 +34,7 @@ namespace Wellezo.Tests
 			StandInPlayer.Reset();
 			foreach (string key in StoredKeys) PlayerPrefs.DeleteKey(key);
 			server.AddSecureGuest("ann@example.com", "s3cret");
-			server.Start(HttpTests.FreePort());
-			ServerConfig.activeServer = new HttpTests.LoopbackServer(server.baseUrl);
-			SessionHelper.instance = null;
-			ServerRequestManager.Instance.ShutDownRequests();
-			www = WWWBehavior.Instance;
+			www = HttpTests.PointClientAt(server);
 			new PokerApp();
 		}
 

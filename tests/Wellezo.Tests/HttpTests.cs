@@ -56,11 +56,7 @@ namespace Wellezo.Tests
 			StandInPlayer.Reset();
 			server.AddSmartFoxServer("127.0.0.1:9339");
 			server.levers["table.maxSeats"] = "9";
-			server.Start(FreePort());
-			ServerConfig.activeServer = new LoopbackServer(server.baseUrl);
-			SessionHelper.instance = null;
-			ServerRequestManager.Instance.ShutDownRequests();
-			www = WWWBehavior.Instance;
+			www = PointClientAt(server);
 		}
 
 		public void Dispose()
@@ -68,6 +64,16 @@ namespace Wellezo.Tests
 			ServerRequestManager.Instance.ShutDownRequests();
 			WWWBehavior.ReleaseInstance();
 			server.Stop();
+		}
+
+		/// <summary>Starts the web stand-in on a free loopback port and points the client's requests at it.</summary>
+		internal static WWWBehavior PointClientAt(WebBackEnd web)
+		{
+			web.Start(FreePort());
+			ServerConfig.activeServer = new LoopbackServer(web.baseUrl);
+			SessionHelper.instance = null;
+			ServerRequestManager.Instance.ShutDownRequests();
+			return WWWBehavior.Instance;
 		}
 
 		internal static int FreePort()

@@ -32,11 +32,7 @@ namespace Wellezo.Tests
 		{
 			StandInPlayer.Reset();
 			web.AddSmartFoxServer("127.0.0.1:" + game.Port);
-			web.Start(HttpTests.FreePort());
-			ServerConfig.activeServer = new HttpTests.LoopbackServer(web.baseUrl);
-			SessionHelper.instance = null;
-			ServerRequestManager.Instance.ShutDownRequests();
-			WWWBehavior www = WWWBehavior.Instance;
+			HttpTests.PointClientAt(web);
 			session = new PokerSession();
 			session.GetServerListRequestSent += () => Note("server list sent");
 			session.GetServerListRequestSucceeded += () => Note("server list received");

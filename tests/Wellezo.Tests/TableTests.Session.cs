@@ -34,11 +34,7 @@ namespace Wellezo.Tests
 			try
 			{
 				web.AddSmartFoxServer("127.0.0.1:" + game.Port);
-				web.Start(HttpTests.FreePort());
-				ServerConfig.activeServer = new HttpTests.LoopbackServer(web.baseUrl);
-				SessionHelper.instance = null;
-				ServerRequestManager.Instance.ShutDownRequests();
-				WWWBehavior www = WWWBehavior.Instance;
+				HttpTests.PointClientAt(web);
 				session = new PokerSession();
 				bool loggedIn = false;
 				session.loggedIn += () => loggedIn = true;
