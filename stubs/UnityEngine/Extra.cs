@@ -36,3 +36,9 @@ namespace UnityEngine
 		}
 	}
 }
+
+namespace UnityEngine.Assertions
+{
+	/// <summary>Named by an alias only; nothing here calls an assertion.</summary>
+	public static class Assert { }
+}

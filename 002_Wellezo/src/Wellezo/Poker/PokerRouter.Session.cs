@@ -14,8 +14,7 @@ using Debug = Wellezo.Core.Util.Log;
 namespace Wellezo.Poker
 {
     /// <summary>
-    /// The router's session flow: the user's login results and the SmartFox session life cycle. It
-    /// builds on its own while the rest of PokerRouter waits for the popup and payment parts it uses.
+    /// The router's session flow: the user's login results and the SmartFox session life cycle.
     /// </summary>
     public partial class PokerRouter
     {

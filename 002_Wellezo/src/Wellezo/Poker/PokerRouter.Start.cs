@@ -7,8 +7,7 @@ namespace Wellezo.Poker
 {
     /// <summary>
     /// The router's start path: what the bootstrap calls to bring the first screen up, and the
-    /// destinations. It builds on its own while the rest of PokerRouter waits for the session,
-    /// popup and payment parts it uses.
+    /// destinations.
     /// </summary>
     public partial class PokerRouter : Singleton<PokerRouter>
     {

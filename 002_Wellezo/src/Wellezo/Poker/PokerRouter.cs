@@ -22,6 +22,7 @@ using Wellezo.Poker.StatTracking;
 using Debug = Wellezo.Core.Util.Log;
 using System.Linq;
 using Wellezo.Casino.Unity.ObjectPool;
+using RKSmartfoxRouter = Wellezo.Casino.Smartfox.SmartfoxConnectionManager;
 
 namespace Wellezo.Poker
 {

@@ -14,6 +14,14 @@ namespace Wellezo.Casino.Smartfox {
 			private set;
 		}
 
+		/// <summary>
+		/// The state machine that runs a session's login steps, where a session has one.
+		/// </summary>
+		public Wellezo.Casino.StateMachine.StateMachine loginStateMachine {
+			get;
+			set;
+		}
+
 		public void SetActiveSession (SmartfoxSession session) {
 			SmartfoxSession oldSession = activeSession;
 			activeSession = session;

@@ -41,6 +41,13 @@ namespace Wellezo.Casino.StateMachine {
 			}
 		}
 		
+		/// <summary>
+		/// Leaves the current state; the machine has none until the next request.
+		/// </summary>
+		public void Pop () {
+			RequestState (null);
+		}
+
 		public void SendEvent(string eventKey, object eventData) {
 			LogEventSend (eventKey, eventData);
 			if (this.globalEventHandler != null) {

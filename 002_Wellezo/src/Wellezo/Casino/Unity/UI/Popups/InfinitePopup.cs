@@ -16,5 +16,15 @@ namespace Wellezo.Casino.Unity.UI.Popups
 		}
 
 		#endregion
+
+		protected override PopupDisplayedEventArgs OnDisplayed()
+		{
+			return PopupDisplayedEventArgs.EmptyInstance;
+		}
+
+		protected override PopupDismissedEventArgs OnDismissed()
+		{
+			return PopupDismissedEventArgs.EmptyInstance;
+		}
 	}
 }

@@ -78,6 +78,8 @@ namespace Wellezo.Casino.Unity.UI.Popups
 		public PopupDismissAction dismissAction = PopupDismissAction.DismissImmediately;
 
 		public int depth;
+
+		protected bool momentaryPopup;
 		
 		public UILabel bodyLabel;
 		
