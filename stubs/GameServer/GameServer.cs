@@ -6,7 +6,8 @@
 //   JSON extension msgs   {"t":"xt","b":{"x":extension,"r":room,"o":{"commandName":command,…}}}
 //   string extension msgs %xt%command%room%field…%   (sent by the server only)
 // It answers the version check, login (logOK with the user's id and name, then the room list; logKO with a
-// reason), logout, joining a room (superJoin → joinOK/joinKO), client heartbeats (hb → clientHeartbeat),
+// reason), logout, joining a room (superJoin → joinOK/joinKO; a user whose connection dropped at a table is put
+// back there when it joins the lobby again), client heartbeats (hb → clientHeartbeat),
 // and sends server heartbeats (requestHeartBeat) that the client answers with Heartbeat. It is not a game server.
 using System;
 using System.Collections.Generic;
@@ -333,6 +334,10 @@ namespace GameServerStandIn
 				"<vars><var n='gameType' t='s'>{0}</var><var n='maxPlayers' t='n'>{1}</var><var n='smallBlind' t='n'>{2}</var><var n='bigBlind' t='n'>{3}</var><var n='maxBuyin' t='n'>{4}</var><var n='turnTimeout' t='n'>20</var><var n='sitsFilled' t='n'>0</var><var n='numberOfPlayers' t='n'>{5}</var><var n='tableType' t='s'>{6}</var><var n='serverName' t='s'>stand-in</var></vars>",
 				room.gameType ?? string.Empty, room.maxUsers, room.smallBlind, room.bigBlind, room.bigBlind * 100, room.users.Count, room.isGame ? "game" : "lobby");
 			client.Send(Sys("joinOK", room.id, "<pid id='" + (room.users.Count - 1) + "' />" + vars + "<uLs r='" + room.id + "'>" + users + "</uLs>"));
+			if (room.isLobby)
+			{
+				TableRoom.Rejoin(this, client);
+			}
 		}
 
 		internal static string Sys(string action, int room, string content)

@@ -16,6 +16,8 @@
 //   winners       count, then per winner: seat, stack, hole cards (4), hand description, chips won, best hand (10)
 //   defaultWinner seat, stack, pot ids…         updateChips  per player: seat, chips, points
 //   clear         -                             userLost   seat
+//   tableState    (to a seated user who comes back) one JSON data object: players, pots, hole and community cards,
+//                 dealer, seat with action, call and raise amounts, blinds, whether a hand is in progress
 // Cards are rank 2..14 (ace high) and suit 0..3. Bets go into one pot. It is not a game server.
 using System;
 using System.Collections.Generic;
@@ -98,7 +100,14 @@ namespace GameServerStandIn
 				switch (command)
 				{
 					case "replayState":
-						table.SendSitStructure(client);
+						if (table.seats.Any(s => s != null && s.client == client))
+						{
+							table.SendTableState(client);
+						}
+						else
+						{
+							table.SendSitStructure(client);
+						}
 						break;
 					case "sit":
 						table.Sit(client, Convert.ToInt32(data["seatNumber"], CultureInfo.InvariantCulture), Convert.ToInt64(data["buyInAmount"], CultureInfo.InvariantCulture));
@@ -112,6 +121,28 @@ namespace GameServerStandIn
 				}
 			}
 			return true;
+		}
+
+		/// <summary>
+		/// A user whose connection dropped while seated takes its seat back with its new connection and joins the table's room.
+		/// </summary>
+		public static void Rejoin(GameServer server, ClientConnection client)
+		{
+			TableRoom table;
+			lock (tables)
+			{
+				table = tables.Values.FirstOrDefault(t => t.server == server && t.seats.Any(s => s != null && s.client != null && s.zid == client.zid && !t.room.users.Contains(s.client)));
+			}
+			if (table == null)
+			{
+				return;
+			}
+			lock (table)
+			{
+				table.seats.First(s => s != null && s.client != null && s.zid == client.zid).client = client;
+			}
+			server.Write("table " + table.room.id + ": " + client.zid + " is back");
+			server.Join(client, table.room.id);
 		}
 
 		private void Send(ClientConnection client, string command, params object[] fields)
@@ -145,6 +176,36 @@ namespace GameServerStandIn
 				}
 			}
 			this.Send(client, "sitStructure", fields.ToArray());
+		}
+
+		/// <summary>
+		/// The table as it stands for a seated user, the hand in progress included, as one JSON data object.
+		/// </summary>
+		private void SendTableState(ClientConnection client)
+		{
+			Func<int, string> card = c => string.Format(CultureInfo.InvariantCulture, "{{\"rank\":{0},\"suit\":{1}}}", c / 4, c % 4);
+			Seat me = this.seats.First(s => s != null && s.client == client);
+			StringBuilder players = new StringBuilder();
+			for (int i = 0; i < this.seats.Length; i++)
+			{
+				Seat seat = this.seats[i];
+				if (seat != null)
+				{
+					players.Append(players.Length > 0 ? "," : "").AppendFormat(CultureInfo.InvariantCulture,
+						"{{\"seatNumber\":{0},\"zid\":\"{1}\",\"tableStack\":{2},\"currentBet\":{3},\"isInHand\":{4}}}", i, seat.zid, seat.stack, seat.bet, this.handInProgress && seat.inHand ? "true" : "false");
+				}
+			}
+			bool dealt = this.handInProgress && me.holes != null;
+			long toCall = Math.Min(this.currentBet - me.bet, me.stack);
+			string state = string.Format(CultureInfo.InvariantCulture,
+				"{{\"players\":[{0}],\"pots\":[{1}],\"holeCards\":[{2}],\"communityCards\":[{3}],\"dealerSeatNumber\":{4},\"seatNumberWithAction\":{5},\"timeElapsed\":0,\"turnTimeout\":{6},\"callAmount\":{7},\"minimumRaiseAmount\":{8},\"maximumRaiseAmount\":{9},\"smallBlind\":{10},\"bigBlind\":{11},\"inProgress\":{12}}}",
+				players, this.pot, dealt ? string.Join(",", me.holes.Select(card)) : "", string.Join(",", this.board.Select(card)), this.dealer, this.turn, TurnTimeout,
+				toCall, Math.Min(this.currentBet + this.lastRaise, me.bet + me.stack), me.bet + me.stack, this.room.smallBlind, this.room.bigBlind, this.handInProgress ? "true" : "false");
+			this.Send(client, "tableState", state);
+			if (this.handInProgress && this.turn >= 0 && this.seats[this.turn] == me)
+			{
+				this.MarkTurn(this.turn);
+			}
 		}
 
 		private void Sit(ClientConnection client, int seatNumber, long buyIn)

@@ -13,6 +13,8 @@ using Wellezo.Casino.Unity.UI;
 using Wellezo.Poker;
 using Wellezo.Poker.Smartfox;
 using Wellezo.Poker.Smartfox.States;
+using Wellezo.Poker.Table;
+using Wellezo.Poker.Unity.Table;
 using WebServer;
 using Xunit;
 
@@ -168,6 +170,30 @@ namespace Wellezo.Tests
 			Assert.Equal(new[] { "LoginScreen" }, requestedScreens.ToArray());
 			Assert.IsType<SecureGuestUser>(CasinoApp.Instance.user);
 			Assert.Null(SmartfoxConnectionManager.Instance.activeSession);
+		}
+
+		[Fact]
+		public void ASocketThatDropsMidHandReconnectsAndTheTableReportsTheUserStillSeatedWithTheHand()
+		{
+			string zid = LogInAsANewGuest().userData.zid;
+			PokerSession session = (PokerSession)SmartfoxConnectionManager.Instance.activeSession;
+			session.JoinRoomAndBuyInAtMax(9, 50, 100, "normal");
+			PokerTableFeature table = null;
+			Assert.True(StandInPlayer.Run(() => (table = CasinoApp.Instance.features.GetFeature<PokerTableFeature>()) != null && table.tableStateMachine != null
+				&& table.tableStateMachine.table.hasUserSeated && table.tableStateMachine.table.isHandInProgress, 10f), "no hand");
+			TableReconnectInfo reconnected = null;
+			CasinoApp.Instance.features.GetFeature<PokerTableDisconnectManager>().TableReconnected += info => reconnected = info;
+
+			Room room = game.rooms.Find(r => r.isGame && r.users.Exists(u => u.zid == zid));
+			room.users.Find(u => u.zid == zid).Close();
+
+			Assert.True(StandInPlayer.Run(() => reconnected != null, 10f), "no reconnect reported");
+			Assert.Equal(ReconnectCase.SameTableStillSeated, reconnected.reconnectCase);
+			Assert.NotSame(session, SmartfoxConnectionManager.Instance.activeSession);
+			Assert.IsType<AtTableState>(((PokerSession)SmartfoxConnectionManager.Instance.activeSession).stateMachine.currentState);
+			PokerTableModel model = table.tableStateMachine.table;
+			Assert.True(model.isHandInProgress);
+			Assert.NotNull(model.holeCardsBySeat[model.userSeat]);
 		}
 
 		[Fact]

@@ -244,8 +244,7 @@ namespace Wellezo.Poker
         }
 
         /// <summary>
-        /// A disconnect while logging in fails the login; reconnecting a logged-in session comes with
-        /// the table flow.
+        /// A disconnect while logging in fails the login; a logged-in session that drops reconnects.
         /// </summary>
         public void OnSmartfoxDisconnect(DisconnectReason reason, Exception e)
         {
@@ -253,6 +252,10 @@ namespace Wellezo.Poker
             if (isLoggingInToNewSession)
             {
                 OnSmartfoxLoginFailed(reason.ToString());
+            }
+            else
+            {
+                StartNetworkReconnect();
             }
         }
 

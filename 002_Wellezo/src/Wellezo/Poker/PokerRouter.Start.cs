@@ -36,6 +36,7 @@ namespace Wellezo.Poker
             }
             Wellezo.Casino.Unity.UI.ScreenManager.Instance.OnScreenLoaded += OnScreenLoaded;
             Wellezo.Casino.Smartfox.SmartfoxConnectionManager.Instance.newActiveSession += OnNewActiveSession;
+            Wellezo.Poker.Table.State.TableSetupState.TableSetupStateComplete += HandleTableSetupStateComplete;
         }
 
         public void DeregisterEventHandlers()
@@ -48,6 +49,7 @@ namespace Wellezo.Poker
             }
             Wellezo.Casino.Unity.UI.ScreenManager.Instance.OnScreenLoaded -= OnScreenLoaded;
             Wellezo.Casino.Smartfox.SmartfoxConnectionManager.Instance.newActiveSession -= OnNewActiveSession;
+            Wellezo.Poker.Table.State.TableSetupState.TableSetupStateComplete -= HandleTableSetupStateComplete;
         }
 
         /// <summary>

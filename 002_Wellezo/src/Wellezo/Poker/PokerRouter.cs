@@ -224,6 +224,17 @@ namespace Wellezo.Poker
         // loads lobby and table config before connecting the user to Smartfox.
         public void StartNetworkReconnect()
         {
+            reconnectAttemptCount++;
+            ZLog.Info(Wellezo.Core.Util.LogUtil.ChannelMessage(Channel, "Reconnecting (attempt {0})", reconnectAttemptCount));
+            if (ReconnectStarting != null)
+            {
+                ReconnectStarting(true);
+            }
+            if (ReconnectAttempted != null)
+            {
+                ReconnectAttempted();
+            }
+            BeginAuthFlow(AuthFlowTracker.AuthFlowSource.Reconnect, true);
         }
 
         private void OnScreenLoadedAfterLoginCancelled(string screenName)
@@ -353,8 +364,13 @@ namespace Wellezo.Poker
         // End of Smartfox event handlers
 
 
+        /// <summary>
+        /// Once a table is set up, the table's disconnect manager is there to follow a reconnect, and fires
+        /// the reconnect info it holds.
+        /// </summary>
         private void HandleTableSetupStateComplete()
         {
+            CasinoApp.Instance.features.GetFeatureSafe<Wellezo.Poker.Unity.Table.PokerTableDisconnectManager>((feature, name, successful) => ((Wellezo.Poker.Unity.Table.PokerTableDisconnectManager)feature).FireQueuedTableReconnectInfo());
         }
 
         private void RequestPostAuthConfigCalls()

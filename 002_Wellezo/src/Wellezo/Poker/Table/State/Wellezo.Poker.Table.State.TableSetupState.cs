@@ -22,6 +22,7 @@ namespace Wellezo.Poker.Table.State {
         public TableSetupState(TableStateMachine machine) : base(machine) {
             this.AddSupportedCommand(Response.SitStructure.Command, this.OnSitStructure);
             this.AddSupportedCommand(Response.DealHoleCards.Command, this.OnHandStarted);
+            this.AddSupportedCommand(Response.TableResponse.Command, this.OnTableState);
         }
 
         /// <summary>
@@ -43,6 +44,22 @@ namespace Wellezo.Poker.Table.State {
             }
             this.receivedSitStructure = true;
             this.NotifySitStructure(players);
+            this.Complete(null, null);
+            return true;
+        }
+
+        /// <summary>
+        /// The table as it stands, a hand in progress included (the server sends it to a user it puts back
+        /// at the table): the table goes on from the hand's street.
+        /// </summary>
+        private bool OnTableState(string command, ISmartFoxPacket packet) {
+            Response.TableResponse table = (Response.TableResponse)packet;
+            this.hasReceivedReplayData = true;
+            this.NotifyTableState(new PokerTableData(table, this.tableMachine.table.userZid, this.tableMachine.table.config));
+            if (table.inProgress) {
+                int cards = table.communityCards.Count;
+                this.nextState = cards == 0 ? new PreFlopState(this.tableMachine) : cards == 3 ? new FlopState(this.tableMachine) : cards == 4 ? (TableState)new StreetState(this.tableMachine) : new RiverState(this.tableMachine);
+            }
             this.Complete(null, null);
             return true;
         }

@@ -6,6 +6,7 @@ namespace Wellezo.Poker.Unity.Table
 
 		public TableReconnectInfo(ReconnectCase reconnectCase)
 		{
+			this.reconnectCase = reconnectCase;
 		}
 	}
 }

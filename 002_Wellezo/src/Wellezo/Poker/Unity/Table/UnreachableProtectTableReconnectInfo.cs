@@ -9,6 +9,8 @@ namespace Wellezo.Poker.Unity.Table
 
 		public UnreachableProtectTableReconnectInfo(UnreachableProtectReconnectCase reconnectCase, long handChipsDelta)
 		{
+			this.reconnectCase = reconnectCase;
+			this.handChipsDelta = handChipsDelta;
 		}
 	}
 }
