@@ -197,6 +197,27 @@ namespace Wellezo.Tests
 		}
 
 		[Fact]
+		public void AGameServerThatCannotBeReachedFailsTheLoginBackToTheLoginScreenWithoutReconnecting()
+		{
+			StartApp();
+			game.Dispose();
+			CasinoApp.Instance.SetupUserInstance<GuestUser>();
+			int logins = 0;
+			CasinoApp.Instance.user.loginStarted += u => logins++;
+			List<SmartfoxSession> sessions = new List<SmartfoxSession>();
+			SmartfoxConnectionManager.Instance.newActiveSession += (oldSession, newSession) => sessions.Add(newSession);
+
+			PokerRouter.Instance.BeginAuthFlow();
+			Assert.True(StandInPlayer.Run(() => sessions.Count > 1, 10f), "the failed connection led nowhere");
+			StandInPlayer.Run(() => logins > 1, 1f);
+
+			Assert.Null(sessions[1]);
+			Assert.Equal(2, sessions.Count);
+			Assert.Equal(1, logins);
+			Assert.Equal(new[] { "LoginScreen" }, requestedScreens.ToArray());
+		}
+
+		[Fact]
 		public void LoggingOutEndsTheSessionAndReturnsToTheLoginScreen()
 		{
 			User user = LogInAsANewGuest();
