@@ -100,9 +100,10 @@ namespace GameServerStandIn
 				switch (command)
 				{
 					case "replayState":
-						if (table.seats.Any(s => s != null && s.client == client))
+						Seat mine = table.seats.FirstOrDefault(s => s != null && s.client == client);
+						if (mine != null)
 						{
-							table.SendTableState(client);
+							table.SendTableState(client, mine);
 						}
 						else
 						{
@@ -128,10 +129,19 @@ namespace GameServerStandIn
 		/// </summary>
 		public static void Rejoin(GameServer server, ClientConnection client)
 		{
-			TableRoom table;
+			TableRoom table = null;
+			Seat seat = null;
 			lock (tables)
 			{
-				table = tables.Values.FirstOrDefault(t => t.server == server && t.seats.Any(s => s != null && s.client != null && s.zid == client.zid && !t.room.users.Contains(s.client)));
+				foreach (TableRoom candidate in tables.Values.Where(t => t.server == server))
+				{
+					seat = candidate.seats.FirstOrDefault(s => s != null && s.client != null && s.zid == client.zid && !candidate.room.users.Contains(s.client));
+					if (seat != null)
+					{
+						table = candidate;
+						break;
+					}
+				}
 			}
 			if (table == null)
 			{
@@ -139,7 +149,7 @@ namespace GameServerStandIn
 			}
 			lock (table)
 			{
-				table.seats.First(s => s != null && s.client != null && s.zid == client.zid).client = client;
+				seat.client = client;
 			}
 			server.Write("table " + table.room.id + ": " + client.zid + " is back");
 			server.Join(client, table.room.id);
@@ -181,10 +191,9 @@ namespace GameServerStandIn
 		/// <summary>
 		/// The table as it stands for a seated user, the hand in progress included, as one JSON data object.
 		/// </summary>
-		private void SendTableState(ClientConnection client)
+		private void SendTableState(ClientConnection client, Seat me)
 		{
 			Func<int, string> card = c => string.Format(CultureInfo.InvariantCulture, "{{\"rank\":{0},\"suit\":{1}}}", c / 4, c % 4);
-			Seat me = this.seats.First(s => s != null && s.client == client);
 			StringBuilder players = new StringBuilder();
 			for (int i = 0; i < this.seats.Length; i++)
 			{

@@ -103,13 +103,12 @@ namespace Wellezo.Poker.Unity.Table
 				return;
 			}
 			PokerSession session = SmartfoxConnectionManager.Instance.activeSession as PokerSession;
-			bool isSeatedNow = tableData.userSeatNumber != PokerTableModel.UserNotSeated;
 			ReconnectCase reconnectCase;
 			if (session == null || session.currentServerId != serverId)
 			{
 				reconnectCase = ReconnectCase.NewTable;
 			}
-			else if (isSeatedNow)
+			else if (tableData.userSeatNumber != PokerTableModel.UserNotSeated)
 			{
 				reconnectCase = ReconnectCase.SameTableStillSeated;
 			}
@@ -117,7 +116,6 @@ namespace Wellezo.Poker.Unity.Table
 			{
 				reconnectCase = isUserSeated ? ReconnectCase.SameTableStoodUp : ReconnectCase.SameTableStillStanding;
 			}
-			isUserSeated = isSeatedNow;
 			Logger("Reconnected: {0}", reconnectCase);
 			queuedTableReconnectInfo = new TableReconnectInfo(reconnectCase);
 			if (!isQueueingEnabled)
