@@ -8,19 +8,14 @@
  * used.
  */
 using Wellezo.Casino.Platform;
-using Wellezo.Casino.Platform.ObserverClient;
 using Wellezo.Casino.Unity;
 using Wellezo.Casino.FeatureFramework;
 using Wellezo.Casino.Unity.UI;
 using Wellezo.Poker.Table;
 using UnityEngine;
 
-using HoverFSM;
 
-using Wellezo.Poker.PokerCore.Platform;
 
-using Wellezo.Dravalin.Services.CasualGame;
-using Wellezo.Dravalin.Services.CasualGame.StateMachine;
 public class CardSprite : Behavior
 {
     public int numDepths;

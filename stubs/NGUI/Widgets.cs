@@ -54,6 +54,10 @@ public class UIWidget : UIRect
 
 	public int depth;
 
+	private Shader mShader;
+
+	public virtual Shader shader { get { return mShader; } set { mShader = value; } }
+
 	public Color color { get { return mColor; } set { mColor = value; } }
 
 	public override float alpha { get { return mColor.a; } set { mColor.a = value; } }

@@ -237,6 +237,9 @@ namespace Wellezo.Casino
 			UnityEngine.Object.DontDestroyOnLoad(registries);
 			this.features = registries.AddComponent<FeatureRegistry>();
 			this.crashReporters = registries.AddComponent<CrashReporterFactory>();
+			Service.Set<CasinoApp>(this);
+			Service.Set(new Wellezo.Casino.Unity.EventDispatcher());
+			Service.Set(new Wellezo.Casino.Unity.UnityPrefabLoader());
 			this.SetupDefaultLevers();
 		}
 

@@ -9,7 +9,7 @@ namespace Wellezo.Poker
     /// The router's start path: what the bootstrap calls to bring the first screen up, and the
     /// destinations.
     /// </summary>
-    public partial class PokerRouter : Singleton<PokerRouter>
+    public partial class PokerRouter : Singleton<PokerRouter>, Wellezo.Poker.Navigation.INavigationController
     {
         public const string WebDestination = "url";
         public const string LobbyDestination = "Lobby";
@@ -91,6 +91,25 @@ namespace Wellezo.Poker
             if (!string.IsNullOrEmpty(destination) && destinationDelegate != null)
             {
                 destinationDelegates[destination] = destinationDelegate;
+            }
+        }
+
+        public void NavigateTo(string destination, object data)
+        {
+            RequestDestination(destination, data);
+        }
+
+        public void AddDestination(string destination, Wellezo.Poker.Navigation.NavigateDestination destinationDelegate)
+        {
+            AddDestination(destination, (DestinationDelegate)System.Delegate.CreateDelegate(typeof(DestinationDelegate), destinationDelegate.Target, destinationDelegate.Method));
+        }
+
+        public void RemoveDestination(string destination, Wellezo.Poker.Navigation.NavigateDestination destinationDelegate)
+        {
+            DestinationDelegate current;
+            if (destinationDelegates.TryGetValue(destination, out current) && current.Target == destinationDelegate.Target && current.Method == destinationDelegate.Method)
+            {
+                destinationDelegates.Remove(destination);
             }
         }
 

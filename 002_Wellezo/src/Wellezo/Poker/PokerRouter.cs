@@ -93,6 +93,7 @@ namespace Wellezo.Poker
 
         public PokerRouter()
         {
+            Service.Set<Wellezo.Poker.Navigation.INavigationController>(this);
         }
 
         public void Dispose() { }

@@ -17,6 +17,11 @@ namespace Wellezo.Casino.FeatureFramework
 
         public event FeatureInitializedHandler FeatureInitialized;
 
+        /// <summary>
+        /// Whether the screen that waits on this feature stops loading when the feature fails.
+        /// </summary>
+        public bool RequiredToLoad;
+
         public bool isInitialized
         {
             get;

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using UnityEngine;
-using Wellezo.Casino.Slots.Events;
 using Wellezo.Casino.Unity;
 
 namespace Wellezo.Casino.Unity

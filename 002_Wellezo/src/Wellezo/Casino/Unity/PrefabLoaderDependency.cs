@@ -22,7 +22,7 @@ namespace Wellezo.Casino.Unity
 		{
 			if (Service.IsSet<UnityPrefabLoader>())
 			{
-				foreach (string prefabPath in prefabPaths)
+				foreach (string prefabPath in PrefabNames)
 				{
 					loadedPrefabCount++;
 					Service.Get<UnityPrefabLoader>().LoadPrefab(prefabPath, this);

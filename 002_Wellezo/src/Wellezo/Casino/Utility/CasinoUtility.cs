@@ -4,8 +4,6 @@ using UnityEngine;
 using Wellezo.Casino.Network;
 using Wellezo.Casino.Unity;
 using Wellezo.Casino.Unity.UI;
-using Wellezo.Suite.ProcessChain.System;
-using Wellezo.Suite.ProcessChain.Model;
 
 namespace Wellezo.Casino.Utility
 {

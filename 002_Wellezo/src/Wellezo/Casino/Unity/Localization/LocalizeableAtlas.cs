@@ -1,6 +1,5 @@
 using UnityEngine;
 using Wellezo.Casino.Unity.Assets;
-using Wellezo.Casino.Unity.Config;
 
 namespace Wellezo.Casino.Unity.Localization
 {

@@ -1,6 +1,5 @@
 using UnityEngine;
 using Wellezo.Casino.Performance;
-using Wellezo.Casino.Unity.Config;
 using Wellezo.Casino.Utility.DeviceInformation;
 
 namespace Wellezo.Casino.Unity.Localization

@@ -1,5 +1,6 @@
 using System;
 using UnityEngine;
+using Wellezo.Casino.Unity.ObjectPool;
 
 namespace Wellezo.Casino.Unity.UI
 {
@@ -45,6 +46,8 @@ namespace Wellezo.Casino.Unity.UI
 		/// </param>
 		public LoadingSpinner(GameObject baseObject)
 		{
+			transform = baseObject.transform;
+			Initialize(false);
 		}
 		
 		/// <summary>
@@ -73,24 +76,54 @@ namespace Wellezo.Casino.Unity.UI
 
 		private void Initialize(bool startSpinner)
 		{
+			assignmentInFlight = true;
+			PrefabPoolManager.Instance.RequestInstance(this, LoadingOverlayConst, transform, delegate(GameObject instance)
+			{
+				assignmentInFlight = false;
+				loadingSpinner = instance;
+				UIWidget widget = instance.GetComponent<UIWidget>();
+				if (widget != null)
+				{
+					widget.width = width;
+					widget.height = height;
+					widget.depth = depth;
+				}
+				instance.SetActive(startSpinner);
+			});
 		}
 		
 		public void Start()
 		{
+			if (loadingSpinner != null)
+			{
+				loadingSpinner.SetActive(true);
+			}
+			else if (!assignmentInFlight)
+			{
+				Initialize(true);
+			}
 		}
 		
 		public void Stop()
 		{
+			if (loadingSpinner != null)
+			{
+				loadingSpinner.SetActive(false);
+			}
 		}
 
 		public void Dispose()
 		{
 			StopPrefabPoolRequest();
-			BackgroundPrefabSpawner.Instance.ClearPoolOfPrefab("LoadingOverlay");
+			PrefabPoolManager.Instance.CleanPool(LoadingOverlayConst);
 		}
 
 		private void StopPrefabPoolRequest()
 		{
+			if (assignmentInFlight)
+			{
+				PrefabPoolManager.Instance.RemovePrefabRequest(this);
+			}
 		}
 	}
 }

@@ -2,7 +2,6 @@ using System;
 using UnityEngine;
 using Wellezo.Casino.FeatureFramework;
 using Wellezo.Core.Util;
-using Wellezo.Casino.Page;
 using Wellezo.Casino.Tracking;
 using Wellezo.Casino.Tracking.ZTrack;
 using Wellezo.Casino.Unity.UI.Popups;
@@ -10,10 +9,6 @@ using Wellezo.Casino.Utility;
 
 using Wellezo.Poker.UI;
 using Wellezo.Poker.UI.Messaging;
-using Wellezo.Poker.UI.Messaging.IPC;
-using Wellezo.Poker.Client.MessagingAdapter;
-using Wellezo.Poker.UnifiedPrivateLobby.Messaging;
-using Wellezo.Poker.UI.Messaging.IPC.Messages;
 
 namespace Wellezo.Casino.Scripts.UI.Popups
 {

@@ -1,3 +1,4 @@
+using System.Collections;
 using UnityEngine;
 using Wellezo.Casino.Unity.UI.CustomColor;
 
@@ -85,6 +86,16 @@ namespace Wellezo.Casino.Unity.UI.CustomColor
 		/// On a channel update message from CustomColorManager, gets called. This function should set up a coroutine
 		/// to change the color over time 
 		/// </summary>
+		private IEnumerator GradientRoutine(float transitionTime, float secondsBetweenUpdates, Color fromColor, Color toColor)
+		{
+			for (float elapsed = 0f; secondsBetweenUpdates > 0f && elapsed < transitionTime; elapsed += secondsBetweenUpdates)
+			{
+				SetColorOfAffectedWidgets(Color.Lerp(fromColor, toColor, elapsed / transitionTime));
+				yield return new WaitForSeconds(secondsBetweenUpdates);
+			}
+			SetColorOfAffectedWidgets(toColor);
+		}
+
 		private void HandleChannelUpdated(string channel, Color newColor)
 		{
 			StartCoroutine(GradientRoutine(transitionTimeSeconds, secondsBetweenTransitionUpdates, affectedWidgets[0].color, newColor));
@@ -95,11 +106,43 @@ namespace Wellezo.Casino.Unity.UI.CustomColor
 	public partial class CustomColorManager : Singleton<CustomColorManager> 
 	{
 		public const string Channel = "CustomColor";
+
+		public delegate void ColorUpdated(string channel, Color newColor);
+
+		private System.Collections.Generic.Dictionary<string, ColorUpdated> listeners = new System.Collections.Generic.Dictionary<string, ColorUpdated>();
+
+		private System.Collections.Generic.Dictionary<string, Color> colors = new System.Collections.Generic.Dictionary<string, Color>();
         
-		public void SubscribeToChannel(string channel, ColorUpdated eventDelegate) {}
+		public void SubscribeToChannel(string channel, ColorUpdated eventDelegate)
+		{
+			ColorUpdated current;
+			listeners.TryGetValue(channel, out current);
+			listeners[channel] = current + eventDelegate;
+		}
 
-		public void UnsubscribeFromChannel(string channel, ColorUpdated eventDelegate) {}
+		public void UnsubscribeFromChannel(string channel, ColorUpdated eventDelegate)
+		{
+			ColorUpdated current;
+			if (listeners.TryGetValue(channel, out current))
+			{
+				listeners[channel] = current - eventDelegate;
+			}
+		}
 
-		public void SetChannelColor(string channel, Color newColor) {}
+		public void SetChannelColor(string channel, Color newColor)
+		{
+			colors[channel] = newColor;
+			ColorUpdated current;
+			if (listeners.TryGetValue(channel, out current) && current != null)
+			{
+				current(channel, newColor);
+			}
+		}
+
+		public Color GetChannelColor(string channel)
+		{
+			Color color;
+			return colors.TryGetValue(channel, out color) ? color : Color.white;
+		}
 	}
 }

@@ -50,5 +50,27 @@ namespace Wellezo.Casino.Unity.UI.DynamicTable
 			/// </summary>
 			public bool useFalseForNoKey;
 		}
+
+		protected override bool Filter(CheckableDictionary dict)
+		{
+			foreach (FilterEntries entry in entries)
+			{
+				object found;
+				if (!dict.TryGetValue(entry.key, out found))
+				{
+					if (entry.useFalseForNoKey)
+					{
+						continue;
+					}
+					return false;
+				}
+				bool value = found is bool ? (bool)found : entry.useTrueForNonBoolValues;
+				if (value != entry.value)
+				{
+					return false;
+				}
+			}
+			return true;
+		}
 	}
 }

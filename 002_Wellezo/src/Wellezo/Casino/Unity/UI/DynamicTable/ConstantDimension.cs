@@ -9,5 +9,7 @@ namespace Wellezo.Casino.Unity.UI.DynamicTable
 		/// The value.
 		/// </summary>
 		public int value;
+
+		public override int dimension { get { return value; } }
 	}
 }

@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using UnityEngine;
 using Wellezo.Casino.Utility;
 
@@ -19,5 +20,12 @@ namespace Wellezo.Casino.Unity.UI.DynamicTable
 		/// <param name="dict1">First dictionary to compare.</param>
 		/// <param name="dict2">Second dictionary to compare.</param>
 		protected abstract int Compare(Wellezo.Casino.Utility.CheckableDictionary dict1, Wellezo.Casino.Utility.CheckableDictionary dict2);
+
+		public override IEnumerable<CheckableDictionary> Apply<T>(T dicts)
+		{
+			List<CheckableDictionary> sorted = new List<CheckableDictionary>(dicts);
+			sorted.Sort((dict1, dict2) => reverseOrder ? Compare(dict2, dict1) : Compare(dict1, dict2));
+			return sorted;
+		}
 	}
 }

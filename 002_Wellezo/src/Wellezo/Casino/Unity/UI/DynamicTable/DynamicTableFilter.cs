@@ -1,3 +1,5 @@
+using System.Collections.Generic;
+using System.Linq;
 using Wellezo.Casino.Utility;
 
 namespace Wellezo.Casino.Unity.UI.DynamicTable
@@ -17,5 +19,10 @@ namespace Wellezo.Casino.Unity.UI.DynamicTable
 		/// </summary>
 		/// <param name="dict">Dict to consider when filtering.</param>
 		protected abstract bool Filter(Wellezo.Casino.Utility.CheckableDictionary dict);
+
+		public override IEnumerable<CheckableDictionary> Apply<T>(T dicts)
+		{
+			return dicts.Where(dict => Filter(dict) != reverseFilter).ToList();
+		}
 	}
 }

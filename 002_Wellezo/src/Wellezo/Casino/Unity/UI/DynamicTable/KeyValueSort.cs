@@ -19,5 +19,17 @@ namespace Wellezo.Casino.Unity.UI.DynamicTable
 		/// If the dictionary containing the key should rank lower, set this to true.
 		/// </summary>
 		public bool dictWhichContainsKeyGoesSecond = false;
+
+		protected override int Compare(CheckableDictionary dict1, CheckableDictionary dict2)
+		{
+			object value1, value2;
+			bool has1 = dict1.TryGetValue(key, out value1) && value1 != null;
+			bool has2 = dict2.TryGetValue(key, out value2) && value2 != null;
+			if (has1 != has2)
+			{
+				return (has1 != dictWhichContainsKeyGoesSecond) ? -1 : 1;
+			}
+			return has1 ? ((System.IComparable)value1).CompareTo(value2) : 0;
+		}
 	}
 }

@@ -34,5 +34,32 @@ namespace Wellezo.Casino.Unity.UI.DynamicTable
 			/// </summary>
 			public bool caseSensitive;
 		}
+
+		public void Reset()
+		{
+			entries = new List<FilterEntries>();
+		}
+
+		public void Inject(string key, string value)
+		{
+			entries.Add(new FilterEntries { key = key, value = value });
+		}
+
+		/// <summary>
+		/// A dictionary passes when there is nothing to search for, or when one searched key holds the value.
+		/// </summary>
+		protected override bool Filter(CheckableDictionary dict)
+		{
+			foreach (FilterEntries entry in entries)
+			{
+				object found;
+				if (dict.TryGetValue(entry.key, out found) && found != null
+					&& found.ToString().IndexOf(entry.value, entry.caseSensitive ? System.StringComparison.Ordinal : System.StringComparison.OrdinalIgnoreCase) >= 0)
+				{
+					return true;
+				}
+			}
+			return entries.Count == 0;
+		}
 	}
 }

@@ -34,5 +34,19 @@ namespace Wellezo.Casino.Unity.UI.DynamicTable
 			/// </summary>
 			public bool caseSensitive;
 		}
+
+		protected override bool Filter(CheckableDictionary dict)
+		{
+			foreach (FilterEntries entry in entries)
+			{
+				object found;
+				if (!dict.TryGetValue(entry.key, out found) || found == null
+					|| !string.Equals(found.ToString(), entry.value, entry.caseSensitive ? System.StringComparison.Ordinal : System.StringComparison.OrdinalIgnoreCase))
+				{
+					return false;
+				}
+			}
+			return true;
+		}
 	}
 }

@@ -1,7 +1,6 @@
 using System.Linq;
 using UnityEngine;
 using Wellezo.Casino.Unity.Playmaker;
-using JsonUtility = Wellezo.Casino.Json.JsonUtility;
 
 namespace Wellezo.Casino.Unity.UI.Messaging {
     /// <summary>

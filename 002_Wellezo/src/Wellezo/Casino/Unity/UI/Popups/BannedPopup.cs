@@ -1,15 +1,10 @@
 using System;
-using Wellezo.Casino.AdaptiveCommunicationLayer;
 using Wellezo.Casino.Tracking.ZTrack;
 using Wellezo.Casino.Utility;
 using Wellezo.Casino.Network;
-using Wellezo.Casino.Network.HTTP;
 using Wellezo.Core.Util;
-using Wellezo.Framework.Cache.Core;
 using Wellezo.Poker.UI;
 using Wellezo.Poker.UI.Messaging;
-using Wellezo.Poker.UI.Messaging.IPC;
-using Wellezo.Poker.UI.Messaging.IPC.Messages;
 using UnityEngine;
 using Language = Wellezo.Casino.Localization.LocalizationService;
 

@@ -8,6 +8,11 @@ namespace Wellezo.Casino.Unity.UI.Popups
 		public string exclusiveTag;
 		public bool isPolicyEnabled;
 		
+		public override PopupContext.DisplayAction SuggestAction(Popup popup)
+		{
+			return PopupContext.DisplayAction.Show;
+		}
+
 		public override void OnPopupDisplayActionTaken ( Popup popup, PopupContext.DisplayAction action )
 		{
 			if (!isPolicyEnabled) 

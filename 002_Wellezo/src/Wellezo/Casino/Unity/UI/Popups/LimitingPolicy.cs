@@ -16,6 +16,12 @@ namespace Wellezo.Casino.Unity.UI.Popups
 			numberOfPopups = 0;
 		}
 		
+		public override PopupContext.DisplayAction SuggestAction(Popup popup)
+		{
+			bool tagged = popup.descriptorTags != null && System.Array.IndexOf(popup.descriptorTags, limitTag) >= 0;
+			return tagged && numberOfPopups >= maxNumberOfPopups ? PopupContext.DisplayAction.Discard : PopupContext.DisplayAction.Show;
+		}
+
 		public override void OnPopupDisplayActionTaken (Popup popup, PopupContext.DisplayAction action)
 		{
 			foreach (string _tag in popup.descriptorTags)

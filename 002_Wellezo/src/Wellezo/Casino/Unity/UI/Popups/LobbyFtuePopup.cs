@@ -6,7 +6,6 @@ using Wellezo.Casino.Tracking.ZTrack;
 using Wellezo.Casino.Utility;
 using Wellezo.Poker.UI;
 using Wellezo.Poker.UI.Messaging;
-using Wellezo.Poker.UI.Messaging.IPC;
 using Language = Wellezo.Casino.Localization.LocalizationService;
 
 namespace Wellezo.Casino.Unity.UI.Popups

@@ -1,13 +1,11 @@
 using UnityEngine;
 using Wellezo.Casino.Tracking.ZTrack;
 using Wellezo.Casino.Utility;
-using Social = Wellezo.Payment.Impl.Social;
 using Wellezo.Casino.FeatureFramework;
 
 using Wellezo.Poker.UI;
 using Wellezo.Poker.UI.Messaging;
 using Wellezo.Core.Util;
-using Wellezo.Casino.SocialIntegration;
 
 
 namespace Wellezo.Casino.Unity.UI.Popups

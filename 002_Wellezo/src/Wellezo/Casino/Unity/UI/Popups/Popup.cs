@@ -70,6 +70,8 @@ namespace Wellezo.Casino.Unity.UI.Popups
 		public GameObject backgroundGameObject;
 		
 		public string collectionTag;
+
+		public int collectionPriority;
 		
 		public string[] descriptorTags;
 		
@@ -93,9 +95,15 @@ namespace Wellezo.Casino.Unity.UI.Popups
 		public bool isDisplaying { get; private set; }
 		public bool hasBeenDestroyed { get; private set; }
 
-		protected abstract PopupDisplayedEventArgs OnDisplayed();
+		protected virtual PopupDisplayedEventArgs OnDisplayed()
+		{
+			return PopupDisplayedEventArgs.EmptyInstance;
+		}
 
-		protected abstract PopupDismissedEventArgs OnDismissed();
+		protected virtual PopupDismissedEventArgs OnDismissed()
+		{
+			return PopupDismissedEventArgs.EmptyInstance;
+		}
 
 		protected Popup()
 		{
@@ -127,9 +135,10 @@ namespace Wellezo.Casino.Unity.UI.Popups
 		protected virtual void NotifyDisplay()
 		{
 			// MARK: Notify internal Popup system display has hit
+			PopupDisplayedEventArgs args = OnDisplayed();
 			if (displayed != null)
 			{
-				displayed(this, PopupDisplayedEventArgs.EmptyInstance);
+				displayed(this, args);
 			}
 			
 			// MARK: Notify PlayMaker thing also
@@ -142,9 +151,10 @@ namespace Wellezo.Casino.Unity.UI.Popups
 		protected virtual void NotifyDismiss()
 		{
 			// MARK: Notify internal Popup system display has hit
+			PopupDismissedEventArgs args = OnDismissed();
 			if (dismissed != null)
 			{
-				dismissed(this, PopupDismissedEventArgs.EmptyInstance);
+				dismissed(this, args);
 			}
 			
 			// MARK: Notify PlayMaker thing also

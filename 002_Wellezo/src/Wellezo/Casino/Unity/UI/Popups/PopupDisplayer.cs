@@ -46,6 +46,7 @@ namespace Wellezo.Casino.Unity.UI.Popups
 		
 		public void Awake()
 		{
+			PopupManager.Instance.popupDisplayer = this;
 			InitializeActivePopupPerCollection();
 			SortCollections();
 		}
@@ -65,7 +66,7 @@ namespace Wellezo.Casino.Unity.UI.Popups
 					continue;
 				}
 				
-				foreach (PopupCollection collection in collections)
+				foreach (PopupCollection collection in new List<PopupCollection>(collections) { defaultCollection })
 				{
 					if (!collection.collectionTag.Equals(activePopupPair.Key))
 					{
@@ -80,7 +81,17 @@ namespace Wellezo.Casino.Unity.UI.Popups
 					}
 
 					// Check with context to see what's suggested
-					if (context.SuggestAction(popup) == PopupContext.DisplayAction.Show)
+					PopupContext.DisplayAction action = context.SuggestAction(popup);
+					context.OnPopupDisplayActionTaken(popup, action);
+					if (action == PopupContext.DisplayAction.Store)
+					{
+						context.StorePopup(popup);
+					}
+					else if (action == PopupContext.DisplayAction.Discard)
+					{
+						popup.Discard();
+					}
+					else
 					{
 						// We're going to display
 						popup.displayed += OnPopupDisplayed;
@@ -105,6 +116,7 @@ namespace Wellezo.Casino.Unity.UI.Popups
 			{
 				if (collection.collectionTag.Equals(popup.collectionTag))
 				{
+					popup.collectionPriority = collection.collectionPriority;
 					collection.Add(popup);
 					return;
 				}
@@ -182,6 +194,7 @@ namespace Wellezo.Casino.Unity.UI.Popups
 			activePopupPerCollection[sender.collectionTag] = null;
 			sender.displayed -= OnPopupDisplayed;
 			sender.dismissed -= OnPopupDismissed;
+			PopupManager.Instance.DisplayNextPopup();
 		}
 	}
 }

@@ -8,7 +8,7 @@ namespace Wellezo.Casino.Unity.UI.Popups
         public const string ErrorPopupMetadataKey = "errorPopup";
 		public const string ErrorPopupMetadataValue = "true";
 
-		private PopupContext internalContext;
+		private PopupContext context;
 		
 		private PopupDisplayer displayer;
 		

@@ -2,8 +2,6 @@ using Wellezo.Casino.Utility;
 using Wellezo.Casino.Smartfox;
 using Wellezo.Casino.StateMachine;
 using Wellezo.Core.Util;
-using Wellezo.Casino.ZQos;
-using FiniteStateMachine;
 
 namespace Wellezo.Casino.Unity.UI.Popups
 {

@@ -1,8 +1,5 @@
 using UnityEngine;
 using Wellezo.Casino.FeatureFramework;
-using Wellezo.Casino.Unity.ResourceManaging.Ads;
-using Wellezo.Casino.UserStats;
-using Wellezo.Poker.UI.Scaleform.Components;
 using Wellezo.Poker.UI.Tracking;
 using Localize = Wellezo.Casino.Localization.LocalizationService;
 

@@ -1,0 +1,69 @@
+using System.Collections.Generic;
+using UnityEngine;
+using Wellezo.Casino.Unity.ObjectPool;
+
+namespace Wellezo.Casino.Unity
+{
+	public delegate void PrefabInstanceCreateResponse(GameObject instance);
+
+	/// <summary>
+	/// Finds a prefab by its path among the resources: null when there is none.
+	/// </summary>
+	public static class PrefabLocator
+	{
+		public static GameObject LoadFromResourcesWithPath(string prefabName, string path)
+		{
+			return Resources.Load(string.IsNullOrEmpty(path) ? prefabName : path + "/" + prefabName) as GameObject;
+		}
+	}
+
+	/// <summary>
+	/// Loads prefabs for the objects that wait on them and makes their instances; each new instance
+	/// is handed to the PrefabInstanceCreateResponse listeners of the event dispatcher.
+	/// </summary>
+	public class UnityPrefabLoader
+	{
+		private readonly List<PrefabLoaderDependency> callbacks = new List<PrefabLoaderDependency>();
+
+		public void LoadPrefab(string prefabPath, PrefabLoaderDependency callback)
+		{
+			callbacks.Add(callback);
+			GameObject prefab = PrefabLocator.LoadFromResourcesWithPath(prefabPath, string.Empty);
+			if (IsRegistered(callback))
+			{
+				UnregisterCallback(callback);
+				callback.PrefabLoaded(prefabPath, prefab);
+			}
+		}
+
+		public void GetPrefab(string prefabName, PrefabLoadedHandler callback)
+		{
+			GameObject prefab = PrefabLocator.LoadFromResourcesWithPath(prefabName, string.Empty);
+			if (prefab != null)
+			{
+				callback(prefab);
+			}
+			else
+			{
+				Wellezo.Core.Util.Log.ErrorFormat("PrefabLoader", "No prefab named {0}", prefabName);
+			}
+		}
+
+		public bool IsRegistered(PrefabLoaderDependency callback)
+		{
+			return callbacks.Contains(callback);
+		}
+
+		public void UnregisterCallback(PrefabLoaderDependency callback)
+		{
+			callbacks.Remove(callback);
+		}
+
+		public GameObject CreatePrefabInstance(GameObject prefab)
+		{
+			GameObject instance = Object.Instantiate(prefab) as GameObject;
+			Service.Get<EventDispatcher>().DispatchEvent(instance);
+			return instance;
+		}
+	}
+}
