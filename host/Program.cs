@@ -63,7 +63,8 @@ namespace Host
 
 			float end = Time.realtimeSinceStartup + seconds;
 			StartScene();
-			if (guest && StandInPlayer.Run(() => ScreenShown(LoginScreen.Name), seconds))
+			// With stored credentials the router goes to the lobby without the Login screen: play as guest only when it shows.
+			if (guest && StandInPlayer.Run(() => ScreenShown(LoginScreen.Name) || ScreenShown(LobbyScreen.Name), seconds) && ScreenShown(LoginScreen.Name))
 			{
 				Console.WriteLine("[Host] Play as guest");
 				CasinoApp.Instance.SetupUserInstance<GuestUser>();

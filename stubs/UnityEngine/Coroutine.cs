@@ -36,6 +36,7 @@ namespace UnityEngine
 		private readonly Stack<IEnumerator> stack = new Stack<IEnumerator>();
 		private float waitUntil;
 		private object waitingOn;
+		private bool stepping;
 
 		internal Coroutine(MonoBehaviour owner, IEnumerator routine)
 		{
@@ -59,8 +60,19 @@ namespace UnityEngine
 			return false;
 		}
 
-		/// <summary>Runs the coroutine up to its next yield that waits.</summary>
+		/// <summary>
+		/// Runs the coroutine up to its next yield that waits. A step asked for while this one runs
+		/// (code under its enumerator reaching the frame loop) does nothing: the running step goes on.
+		/// </summary>
 		internal void Step()
+		{
+			if (stepping) return;
+			stepping = true;
+			try { StepUntilWaiting(); }
+			finally { stepping = false; }
+		}
+
+		private void StepUntilWaiting()
 		{
 			while (!done && !Waiting())
 			{
@@ -78,7 +90,7 @@ namespace UnityEngine
 					Stop();
 					return;
 				}
-				if (!more) { stack.Pop(); continue; }
+				if (!more) { if (stack.Count > 0 && stack.Peek() == top) stack.Pop(); continue; }
 				object current = top.Current;
 				if (current is WaitForSeconds)
 				{

@@ -1,18 +1,31 @@
+using System.Collections.Generic;
 using System.Globalization;
+using System.IO;
 using System.Text;
 
 namespace Wellezo.Casino.Localization
 {
   /// <summary>
-  /// Turns a localization key into display text. The game's sources ship no string table, so a key
-  /// is shown as itself (several callers pass the English text as the key), with the caller's
-  /// arguments put in its {0}, {1}… places. Callers that name this service Language, Localize,
+  /// Turns a localization key into display text from the shipped English strings
+  /// (Resources/Localization/en.json); a key that is not there is shown as itself (several callers
+  /// pass the English text as the key), with the caller's arguments put in its {0}, {1}… places. Callers that name this service Language, Localize,
   /// Localizer, LocalizationManager or ZLocalization reach it through a using alias, and the
   /// member names they call are kept below.
   /// </summary>
   public class LocalizationService
   {
     private static readonly LocalizationService instance = new LocalizationService();
+
+    private static readonly Dictionary<string, string> strings = LoadStrings();
+
+    private static Dictionary<string, string> LoadStrings()
+    {
+      using (Stream stream = typeof(LocalizationService).Assembly.GetManifestResourceStream("Localization.en.json"))
+      using (StreamReader reader = new StreamReader(stream))
+      {
+        return LitJson.JsonMapper.ToObject<Dictionary<string, string>>(reader.ReadToEnd());
+      }
+    }
 
     public static LocalizationService Instance
     {
@@ -29,7 +42,11 @@ namespace Wellezo.Casino.Localization
     /// </summary>
     public static string Get(string key, UILabel label, params object[] args)
     {
-      string text = key;
+      string text;
+      if (key == null || !strings.TryGetValue(key, out text))
+      {
+        text = key;
+      }
       if (text != null && args != null && args.Length > 0)
       {
         text = string.Format(text, args);

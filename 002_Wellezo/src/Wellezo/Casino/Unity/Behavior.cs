@@ -1,4 +1,7 @@
+using System.Collections.Generic;
 using UnityEngine;
+using Wellezo.Casino.Utility;
+using Wellezo.Casino.Unity.DataBinding;
 
 namespace Wellezo.Casino.Unity
 {
@@ -13,6 +16,22 @@ namespace Wellezo.Casino.Unity
     public void Broadcast(string methodName)
     {
       BroadcastMessage(methodName, SendMessageOptions.DontRequireReceiver);
+    }
+
+    public void Broadcast(Dictionary<string, object> data)
+    {
+      Broadcast(new CheckableDictionary(data));
+    }
+
+    /// <summary>
+    /// Hands the data to the data-bound components of this object and its children.
+    /// </summary>
+    public void Broadcast(CheckableDictionary dictionary)
+    {
+      foreach (IDictionaryDataBindingUpdater updater in GetComponentsInChildren<IDictionaryDataBindingUpdater>(true))
+      {
+        updater.UpdateFromDictionary(dictionary);
+      }
     }
   }
 }

@@ -21,6 +21,15 @@ namespace Wellezo.Casino.Unity.DataBinding
 
     public void UpdateFromDictionary(CheckableDictionary dictionary)
     {
+      object value;
+      if (dictionary.TryGetValue(dictionaryKey, out value))
+      {
+        label.text = value == null ? string.Empty : value.ToString();
+        if (notifyUIInput != null)
+        {
+          notifyUIInput.value = label.text;
+        }
+      }
     }
   }
 }

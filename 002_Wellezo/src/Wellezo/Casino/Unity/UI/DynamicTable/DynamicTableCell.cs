@@ -44,7 +44,7 @@ namespace Wellezo.Casino.Unity.UI.DynamicTable
 		/// <param name="dictionary">Dictionary.</param>
 		private void BroadcastDictionaryUpdate(CheckableDictionary dictionary)
 		{
-
+			Broadcast(dictionary);
 		}
 	}
 }

@@ -83,13 +83,19 @@ namespace Wellezo.Casino.Unity.UI.Popups
 					// Check with context to see what's suggested
 					PopupContext.DisplayAction action = context.SuggestAction(popup);
 					context.OnPopupDisplayActionTaken(popup, action);
-					if (action == PopupContext.DisplayAction.Store)
+					if (action != PopupContext.DisplayAction.Show)
 					{
-						context.StorePopup(popup);
-					}
-					else if (action == PopupContext.DisplayAction.Discard)
-					{
-						popup.Discard();
+						// A popup put aside lets the next one of its collection come up.
+						if (action == PopupContext.DisplayAction.Store)
+						{
+							context.StorePopup(popup);
+						}
+						else
+						{
+							popup.Discard();
+						}
+						DisplayNextPopup(context);
+						return;
 					}
 					else
 					{
@@ -191,7 +197,14 @@ namespace Wellezo.Casino.Unity.UI.Popups
 		
 		public void OnPopupDismissed(Popup sender, PopupDismissedEventArgs e)
 		{
-			activePopupPerCollection[sender.collectionTag] = null;
+			// A popup without a tag of its own was shown from the default collection.
+			foreach (string collectionTag in new List<string>(activePopupPerCollection.Keys))
+			{
+				if (activePopupPerCollection[collectionTag] == sender)
+				{
+					activePopupPerCollection[collectionTag] = null;
+				}
+			}
 			sender.displayed -= OnPopupDisplayed;
 			sender.dismissed -= OnPopupDismissed;
 			PopupManager.Instance.DisplayNextPopup();

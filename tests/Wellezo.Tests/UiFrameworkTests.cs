@@ -1,0 +1,124 @@
+using System;
+using System.Collections.Generic;
+using UnityEngine;
+using Wellezo.Casino;
+using Wellezo.Casino.Localization;
+using Wellezo.Casino.Unity.DataBinding;
+using Wellezo.Casino.Unity.UI;
+using Wellezo.Casino.Unity.UI.Popups;
+using Xunit;
+
+namespace Wellezo.Tests
+{
+	/// <summary>
+	/// The shared UI layer: popups shown one at a time by their context, data-bound labels, the
+	/// localized strings and the screen history.
+	/// </summary>
+	[Collection("StandInPlayer")]
+	public class UiFrameworkTests : IDisposable
+	{
+		/// <summary>The displayer's collections are set in the inspector; here they are handed in.</summary>
+		private class SceneDisplayer : PopupDisplayer
+		{
+			public void UseCollection(PopupCollection collection) { defaultCollection = collection; }
+		}
+
+		private readonly List<string> shown = new List<string>();
+
+		public UiFrameworkTests()
+		{
+			StandInPlayer.Reset();
+			CasinoApp.Release();
+		}
+
+		public void Dispose()
+		{
+			CasinoApp.Release();
+			StandInPlayer.Reset();
+		}
+
+		private Popup MakePopup(string name, params string[] tags)
+		{
+			Popup popup = new GameObject(name).AddComponent<InfinitePopup>();
+			popup.descriptorTags = tags;
+			popup.displayed += (sender, e) => shown.Add(sender.name + " shown");
+			popup.dismissed += (sender, e) => shown.Add(sender.name + " dismissed");
+			return popup;
+		}
+
+		[Fact]
+		public void PopupsRequestedTogetherShowOneAfterAnotherAsTheContextsPolicySays()
+		{
+			GameObject root = new GameObject("Popups");
+			root.SetActive(false);
+			PopupQueue queue = root.AddComponent<PopupQueue>();
+			queue.collectionTag = "Default";
+			root.AddComponent<SceneDisplayer>().UseCollection(queue);
+			root.SetActive(true);
+
+			// The lobby's context: one popup tagged "offer" at most.
+			GameObject lobby = new GameObject("LobbyPopups");
+			lobby.SetActive(false);
+			PoliciedPopupContext context = lobby.AddComponent<PoliciedPopupContext>();
+			context.identifier = "Lobby";
+			TimidPolicy timid = lobby.AddComponent<TimidPolicy>();
+			timid.limitTag = "offer";
+			context.policies = new PopupPolicy[] { timid };
+
+			Popup first = MakePopup("first", "offer");
+			MakePopup("second", "offer");
+			Popup third = MakePopup("third");
+			foreach (Popup popup in new[] { first, GameObject.Find("second").GetComponent<Popup>(), third })
+			{
+				PopupManager.Instance.EnqueuePopup(popup);
+			}
+			lobby.SetActive(true);
+			Assert.Equal(new[] { "first shown" }, shown);
+
+			first.Dismiss();
+			StandInPlayer.Frame();
+			Assert.Equal(new[] { "first shown", "first dismissed", "second dismissed", "third shown" }, shown);
+		}
+
+		[Fact]
+		public void ABoundLabelShowsItsDataSourcesValueAndFollowsAChange()
+		{
+			DynamicDataPopup popup = new GameObject("ProfilePopup").AddComponent<DynamicDataPopup>();
+			GameObject child = new GameObject("Name");
+			child.transform.parent = popup.transform;
+			DictionaryLabelTextUpdater updater = child.AddComponent<DictionaryLabelTextUpdater>();
+			updater.label = child.AddComponent<UILabel>();
+			updater.dictionaryKey = "name";
+
+			popup.Add("name", "Ann");
+			popup.BroadcastData();
+			Assert.Equal("Ann", updater.label.text);
+
+			popup.Add("name", "Bob");
+			popup.BroadcastData(true);
+			Assert.Equal("Bob", updater.label.text);
+		}
+
+		[Fact]
+		public void AKeyShowsItsShippedTextAndAMissingKeyShowsTheKey()
+		{
+			Assert.Equal("Two Pair", LocalizationService.Get("handresult.Two Pair"));
+			Assert.Equal("no.such.key", LocalizationService.Get("no.such.key"));
+		}
+
+		[Fact]
+		public void GoingForwardTwoScreensAndBackReturnsToTheFirst()
+		{
+			new CasinoApp();
+			ScreenManager screens = ScreenManager.Instance;
+			foreach (string screen in new[] { "LoginScreen", "LobbyScreen" })
+			{
+				screens.RequestScreenAsync(screen);
+				Assert.True(StandInPlayer.Run(() => !screens.isScreenLoading, 5f), screen + " did not load");
+			}
+			screens.RequestPreviousScreen();
+			Assert.True(StandInPlayer.Run(() => !screens.isScreenLoading, 5f));
+			Assert.Equal("LoginScreen", screens.toScreen);
+		}
+	}
+}
