@@ -9,5 +9,21 @@ namespace Wellezo.Poker.Profile
 	{		
 		public const string NameKey = "name";
 		public const string AvatarKey = "avatar";		
+		public const string CommandName = "guestSetting";
+
+		/// <summary>
+		/// Sends the guest's new name and avatar; a null one is left as it is.
+		/// </summary>
+		public GuestSettingRequest(string name, int? avatarId) : base(CommandName)
+		{
+			if (name != null)
+			{
+				this.AddParameter(NameKey, name);
+			}
+			if (avatarId.HasValue)
+			{
+				this.AddParameter(AvatarKey, avatarId.Value);
+			}
+		}
 	}
 }

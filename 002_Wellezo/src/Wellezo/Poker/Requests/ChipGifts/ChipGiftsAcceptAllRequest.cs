@@ -5,7 +5,16 @@ namespace Wellezo.Poker.Requests.ChipGifts
     public class ChipGiftsAcceptAllRequest : Wellezo.Casino.Network.EPRequest
     {
 #pragma warning disable 169
-        static string GiftIdsKey;
+        static string GiftIdsKey = "giftIds";
 #pragma warning restore 169
+        public const string CommandName = "chipGiftsAcceptAll";
+
+        /// <summary>
+        /// Accepts each gift in giftIds.
+        /// </summary>
+        public ChipGiftsAcceptAllRequest(string[] giftIds) : base(CommandName)
+        {
+            this.AddParameter(GiftIdsKey, giftIds);
+        }
     }
 }
