@@ -87,7 +87,10 @@ namespace WebServer
 			}
 			if (path.EndsWith("/ep.php"))
 			{
-				Reply(context, 200, "application/json", JsonSerializer.Serialize(Endpoint(parameters)));
+				ReadSession(context.Request, parameters);
+				Dictionary<string, object> reply = Endpoint(parameters);
+				StartSession(context.Response, reply);
+				Reply(context, 200, "application/json", JsonSerializer.Serialize(reply));
 			}
 			else if (path.EndsWith("/api/"))
 			{
@@ -128,7 +131,7 @@ namespace WebServer
 					reply["sfxlist"] = list;
 					break;
 				default:
-					if (!AuthEndpoint(command, parameters, reply)) reply["error"] = InvalidCommand;
+					if (!AuthEndpoint(command, parameters, reply) && !GiftsEndpoint(command, parameters, reply)) reply["error"] = InvalidCommand;
 					break;
 			}
 			return reply;

@@ -5,6 +5,7 @@ using Wellezo.Casino.FeatureFramework;
 using Wellezo.Casino.Network;
 using Wellezo.Poker.Player;
 using Wellezo.Casino.Utility;
+using Wellezo.Poker.Requests.ChipGifts;
 
 namespace Wellezo.Poker.Features.ChipGift {
     [CasinoFeature("ChipGifts")]
@@ -21,7 +22,13 @@ namespace Wellezo.Poker.Features.ChipGift {
 
         private const string MessageKey = "message";
 
-        private List<string> loadingGiftIds;
+        private const string GiftsKey = "gifts";
+
+        private const string SenderZidKey = "zid";
+
+        private List<string> loadingGiftIds = new List<string>();
+
+        private CheckableList receivedGifts;
 
         //Events
         public event ChipGiftsSentHandler ChipGiftsSent;
@@ -46,84 +53,153 @@ namespace Wellezo.Poker.Features.ChipGift {
 
         public void SetGiftAsLoading(string giftId)
         {
+            if (!this.loadingGiftIds.Contains(giftId))
+            {
+                this.loadingGiftIds.Add(giftId);
+            }
         }
 
 
         public void SendChipGifts(string[] zids)
         {
+            new ChipGiftsSendRequest(zids).Send(null, this.HandleChipGiftsSendRequestSuccess, this.HandleChipGiftsSendRequestFailure);
         }
 
         public void SendChipGift(string zid)
         {
+            this.SendChipGifts(new string[] { zid });
         }
 
 
         private void HandleChipGiftsSendRequestFailure(EPResponse response)
         {
+            Wellezo.Core.Util.Log.Warning(ChannelName, "Sending chip gifts failed: {0}", response.errorCode);
         }
 
         private void HandleChipGiftsSendRequestSuccess(EPResponse response)
         {
+            if (this.ChipGiftsSent != null)
+            {
+                this.ChipGiftsSent(ToStrings(response.payload.GetValueOrDefault<CheckableList>(FriendIdsKey)));
+            }
         }
 
         public void AcceptChipGift(string giftId)
         {
+            this.SetGiftAsLoading(giftId);
+            new ChipGiftsAcceptRequest(giftId).Send(null, this.HandleChipGiftAcceptRequestSuccess, this.HandleChipGiftAcceptRequestFailure);
         }
 
         private void HandleChipGiftAcceptRequestFailure(EPResponse response)
         {
+            this.loadingGiftIds.Clear();
         }
 
         private void HandleChipGiftAcceptRequestSuccess(EPResponse response)
         {
+            string eventId = response.payload.GetValueOrDefault<string>(EventIdKey);
+            this.loadingGiftIds.Remove(eventId);
+            if (this.ChipGiftAccepted != null)
+            {
+                this.ChipGiftAccepted(response.payload.GetValueOrDefault<long>(ChipsKey), eventId, response.payload.GetValueOrDefault<string>(MessageKey));
+            }
         }
 
         public void AcceptAllChipGifts(string[] chipGifts)
         {
+            foreach (string giftId in chipGifts)
+            {
+                this.SetGiftAsLoading(giftId);
+            }
+            new ChipGiftsAcceptAllRequest(chipGifts).Send(null, this.HandleAcceptAllChipGiftsRequestSuccess, this.HandleAcceptAllChipGiftsRequestFailure);
         }
 
         private void HandleAcceptAllChipGiftsRequestFailure(EPResponse response)
         {
+            this.loadingGiftIds.Clear();
         }
 
         private void HandleAcceptAllChipGiftsRequestSuccess(EPResponse response)
         {
+            this.loadingGiftIds.Clear();
+            if (this.AllChipGiftsAccepted != null)
+            {
+                this.AllChipGiftsAccepted(response.payload);
+            }
         }
 
         public void SendAllChipGifts()
         {
+            List<string> zids = new List<string>();
+            for (int i = 0; this.receivedGifts != null && i < this.receivedGifts.Count; i++)
+            {
+                CheckableDictionary gift;
+                if (CheckableDictionary.TryConvert(this.receivedGifts[i], out gift) && gift.ContainsKey(SenderZidKey) && !zids.Contains(gift.GetValueOrDefault<string>(SenderZidKey)))
+                {
+                    zids.Add(gift.GetValueOrDefault<string>(SenderZidKey));
+                }
+            }
+            new ChipGiftsSendRequest(zids.ToArray()).Send(null, this.HandleSendAllChipGiftsRequestSuccess, this.HandleSendAllChipGiftsRequestFailure);
         }
 
         private void HandleSendAllChipGiftsRequestFailure(EPResponse response)
         {
+            this.HandleChipGiftsSendRequestFailure(response);
         }
 
         private void HandleSendAllChipGiftsRequestSuccess(EPResponse response)
         {
+            if (this.AllChipGiftsSent != null)
+            {
+                this.AllChipGiftsSent(response.payload);
+            }
         }
 
         public void IgnoreChipGift(string giftId)
         {
+            new ChipGiftsIgnoreRequest(giftId).Send(null, this.HandleChipGiftIgnoreRequestSuccess, this.HandleChipGiftIgnoreRequestFailure);
         }
 
         private void HandleChipGiftIgnoreRequestFailure(EPResponse response)
         {
+            Wellezo.Core.Util.Log.Warning(ChannelName, "Ignoring a chip gift failed: {0}", response.errorCode);
         }
 
         private void HandleChipGiftIgnoreRequestSuccess(EPResponse response)
         {
+            if (this.ChipGiftIgnored != null)
+            {
+                this.ChipGiftIgnored(response.payload.GetValueOrDefault<string>(EventIdKey));
+            }
         }
 
         public void GetChipGifts()
         {
+            new ChipGiftsGetRequest().Send(null, this.HandleChipGiftsGetRequestSuccess, this.HandleChipGiftsGetRequestFailure);
         }
 
         private void HandleChipGiftsGetRequestFailure(EPResponse response)
         {
+            Wellezo.Core.Util.Log.Warning(ChannelName, "Getting chip gifts failed: {0}", response.errorCode);
         }
 
         private void HandleChipGiftsGetRequestSuccess(EPResponse response)
         {
+            this.receivedGifts = response.payload.GetValueOrDefault<CheckableList>(GiftsKey) ?? new CheckableList(new List<object>());
+            if (this.ChipGiftsReceived != null)
+            {
+                this.ChipGiftsReceived(this.receivedGifts);
+            }
+        }
+
+        private static string[] ToStrings(CheckableList list)
+        {
+            string[] strings = new string[list == null ? 0 : list.Count];
+            for (int i = 0; i < strings.Length; i++)
+            {
+                strings[i] = System.Convert.ToString(list[i]);
+            }
+            return strings;
         }
 
         //Events

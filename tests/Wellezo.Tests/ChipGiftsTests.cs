@@ -1,0 +1,120 @@
+using System;
+using UnityEngine;
+using Wellezo.Casino;
+using Wellezo.Casino.Auth;
+using Wellezo.Casino.Network;
+using Wellezo.Casino.Unity;
+using Wellezo.Casino.Utility;
+using Wellezo.Poker;
+using Wellezo.Poker.Features.ChipGift;
+using WebServer;
+using Xunit;
+
+namespace Wellezo.Tests
+{
+	/// <summary>
+	/// Chip gifts between two guests through ChipGiftsFeature against the web back-end stand-in.
+	/// </summary>
+	[Collection("StandInPlayer")]
+	public class ChipGiftsTests : IDisposable
+	{
+		private readonly WebBackEnd server = new WebBackEnd();
+
+		public ChipGiftsTests()
+		{
+			StandInPlayer.Reset();
+			HttpTests.PointClientAt(server);
+		}
+
+		public void Dispose()
+		{
+			ServerRequestManager.Instance.ShutDownRequests();
+			WWWBehavior.ReleaseInstance();
+			CasinoApp.Release();
+			PlayerPrefs.DeleteKey("ug_access_token");
+			server.Stop();
+			StandInPlayer.Reset();
+		}
+
+		/// <summary>Starts the app and logs in the guest of the access token (a new guest for none); answers its zid.</summary>
+		internal static string Guest(string accessToken = null)
+		{
+			CasinoApp.Release();
+			PlayerPrefs.SetString("ug_access_token", accessToken ?? string.Empty);
+			new PokerApp();
+			CasinoApp.Instance.SetupUserInstance<GuestUser>();
+			bool done = false;
+			CasinoApp.Instance.user.loginCompleted += u => done = true;
+			CasinoApp.Instance.user.LogIn();
+			Assert.True(StandInPlayer.Run(() => done, 10f));
+			return CasinoApp.Instance.user.userData.zid;
+		}
+
+		private static ChipGiftsFeature Feature()
+		{
+			ChipGiftsFeature found = null;
+			CasinoApp.Instance.features.Request<ChipGiftsFeature>(ChipGiftsFeature.Name, (feature, name, successful) => found = (ChipGiftsFeature)feature);
+			Assert.True(StandInPlayer.Run(() => found != null, 5f));
+			return found;
+		}
+
+		private static CheckableList Received(ChipGiftsFeature gifts)
+		{
+			CheckableList received = null;
+			ChipGiftsFeature.ChipGiftsReceivedHandler handler = list => received = list;
+			gifts.ChipGiftsReceived += handler;
+			gifts.GetChipGifts();
+			Assert.True(StandInPlayer.Run(() => received != null, 10f));
+			gifts.ChipGiftsReceived -= handler;
+			return received;
+		}
+
+		private static string GiftId(CheckableList gifts, int index)
+		{
+			return ((CheckableDictionary)gifts[index]).GetString("giftId");
+		}
+
+		[Fact]
+		public void AGiftSentArrivesForItsReceiverWhoAcceptsIgnoresOrAcceptsAll()
+		{
+			string receiver = Guest();
+			string receiverToken = CasinoApp.Instance.user.accessToken.token;
+			string sender = Guest();
+			ChipGiftsFeature gifts = Feature();
+			string[] sent = null;
+			gifts.ChipGiftsSent += zids => sent = zids;
+			gifts.SendChipGift(receiver);
+			gifts.SendChipGifts(new[] { receiver, receiver, receiver });
+			Assert.True(StandInPlayer.Run(() => sent != null && sent.Length == 3, 10f));
+			Assert.Equal(0, Received(gifts).Count);
+
+			Assert.Equal(receiver, Guest(receiverToken));
+			gifts = Feature();
+			CheckableList waiting = Received(gifts);
+			Assert.Equal(4, waiting.Count);
+			Assert.Equal(sender, ((CheckableDictionary)waiting[0]).GetString("zid"));
+
+			long chips = 0;
+			string accepted = null;
+			gifts.ChipGiftAccepted += (awarded, eventId, message) => { chips = awarded; accepted = eventId; };
+			gifts.AcceptChipGift(GiftId(waiting, 0));
+			Assert.True(StandInPlayer.Run(() => accepted != null, 10f));
+			Assert.Equal(GiftId(waiting, 0), accepted);
+			Assert.Equal(server.chipGiftAmount, chips);
+			Assert.Equal(server.startingChips + chips, server.Balance(receiver));
+
+			string ignored = null;
+			gifts.ChipGiftIgnored += eventId => ignored = eventId;
+			gifts.IgnoreChipGift(GiftId(waiting, 1));
+			Assert.True(StandInPlayer.Run(() => ignored != null, 10f));
+
+			CheckableDictionary all = null;
+			gifts.AllChipGiftsAccepted += result => all = result;
+			gifts.AcceptAllChipGifts(new[] { GiftId(waiting, 2), GiftId(waiting, 3) });
+			Assert.True(StandInPlayer.Run(() => all != null, 10f));
+			Assert.Equal(2 * server.chipGiftAmount, all.GetValueOrDefault<long>("chips"));
+			Assert.Equal(server.startingChips + 3 * server.chipGiftAmount, server.Balance(receiver));
+			Assert.Equal(0, Received(gifts).Count);
+		}
+	}
+}
