@@ -131,7 +131,8 @@ namespace WebServer
 					reply["sfxlist"] = list;
 					break;
 				default:
-					if (!AuthEndpoint(command, parameters, reply) && !GiftsEndpoint(command, parameters, reply)) reply["error"] = InvalidCommand;
+					if (!AuthEndpoint(command, parameters, reply) && !GiftsEndpoint(command, parameters, reply)
+						&& !ProfileEndpoint(command, parameters, reply)) reply["error"] = InvalidCommand;
 					break;
 			}
 			return reply;
