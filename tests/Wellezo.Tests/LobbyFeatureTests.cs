@@ -7,20 +7,21 @@ using Wellezo.Casino.Unity;
 using Wellezo.Casino.Utility;
 using Wellezo.Poker;
 using Wellezo.Poker.Features.ChipGift;
+using Wellezo.Poker.Unity.Profile;
 using WebServer;
 using Xunit;
 
 namespace Wellezo.Tests
 {
 	/// <summary>
-	/// Chip gifts between two guests through ChipGiftsFeature against the web back-end stand-in.
+	/// The lobby's web features (chip gifts, guest settings, ...) against the web back-end stand-in.
 	/// </summary>
 	[Collection("StandInPlayer")]
-	public class ChipGiftsTests : IDisposable
+	public class LobbyFeatureTests : IDisposable
 	{
 		private readonly WebBackEnd server = new WebBackEnd();
 
-		public ChipGiftsTests()
+		public LobbyFeatureTests()
 		{
 			StandInPlayer.Reset();
 			HttpTests.PointClientAt(server);
@@ -115,6 +116,28 @@ namespace Wellezo.Tests
 			Assert.Equal(2 * server.chipGiftAmount, all.GetValueOrDefault<long>("chips"));
 			Assert.Equal(server.startingChips + 3 * server.chipGiftAmount, server.Balance(receiver));
 			Assert.Equal(0, Received(gifts).Count);
+		}
+
+		[Fact]
+		public void AGuestsNewNameIsSentAndShownAndAnEmptyOneIsRefused()
+		{
+			string zid = Guest();
+			GameObject field = new GameObject("PlayerName");
+			UIInput input = field.AddComponent<UIInput>();
+			input.value = "Guest";
+			PlayerName playerName = field.AddComponent<PlayerName>();
+
+			input.value = " Ann ";
+			playerName.Submit();
+			Assert.True(StandInPlayer.Run(() => CasinoApp.Instance.user.userData.firstName == "Ann", 10f));
+			Assert.Equal("Ann", server.NameAndAvatar(zid).Key);
+			Assert.Equal("Ann", input.value);
+
+			input.value = "  ";
+			playerName.Submit();
+			Assert.Equal("Ann", input.value);
+			StandInPlayer.Run(() => false, 0.5f);
+			Assert.Equal("Ann", server.NameAndAvatar(zid).Key);
 		}
 	}
 }
