@@ -23,10 +23,17 @@ namespace Economy
     
     public AccountAdjustmentRecord(AccountAdjustmentRecordType type, string code, long amount)
     {
+      this.Type = type;
+      this.Code = code;
+      this.Amount = amount;
     }
     
     public AccountAdjustmentRecord(AccountAdjustmentRecordType type, string code, long amount, long duration)
     {
+      this.Type = type;
+      this.Code = code;
+      this.Amount = amount;
+      this.Duration = duration;
     }
     
     public AccountAdjustmentRecordType Type { private set; get; }
@@ -43,6 +50,8 @@ namespace Economy
     /// </summary>
     public void CombineWithAdjustment(AccountAdjustmentRecord adjustment)
     {
+      this.Amount += adjustment.Amount;
+      this.Duration += adjustment.Duration;
     }
   }
 }

@@ -19,6 +19,14 @@ namespace Economy
     
     public Campaign(string code, Dictionary<string, object> xData, string name, string description, DateTime releasesAt, DateTime expiresAt)
     {
+      this.Code = code;
+      this.XData = xData;
+      this.Name = name;
+      this.Description = description;
+      this.ReleasesAt = releasesAt;
+      this.ExpiresAt = expiresAt;
+      this.OriginalItems = new List<Item>();
+      this.OverrideItems = new List<Item>();
     }
     
     public string Code { private set; get; }
@@ -43,10 +51,17 @@ namespace Economy
     
     public void AddItem(Item item)
     {
+      this.OriginalItems.Add(item);
+      item.Campaign = this;
     }
     
     public void SetItems(List<Item> items)
     {
+      this.OriginalItems = new List<Item>();
+      foreach (Item item in items)
+      {
+        this.AddItem(item);
+      }
     }
   }
 }

@@ -17,6 +17,12 @@ namespace Economy
     
     public Category(string code, Dictionary<string, object> xData, string name, string description)
     {
+      this.Code = code;
+      this.XData = xData;
+      this.Name = name;
+      this.Description = description;
+      this.OriginalItems = new List<Item>();
+      this.OverrideItems = new List<Item>();
     }
     
     public string Code { private set; get; }
@@ -36,10 +42,17 @@ namespace Economy
     /// </summary>
     public void AddItem(Item item)
     {
+      this.OriginalItems.Add(item);
+      item.Category = this;
     }
     
     public void SetItems(List<Item> items)
     {
+      this.OriginalItems = new List<Item>();
+      foreach (Item item in items)
+      {
+        this.AddItem(item);
+      }
     }
   }
 }

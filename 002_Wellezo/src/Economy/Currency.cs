@@ -15,6 +15,9 @@ namespace Economy
     
     public Currency(string code, string singularName, string pluralName)
     {
+      this.Code = code;
+      this.SingularName = singularName;
+      this.PluralName = pluralName;
     }
     
     public string Code { private set; get; }

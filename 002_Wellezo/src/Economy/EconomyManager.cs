@@ -1,8 +1,6 @@
 using System;
 using System.Collections.Generic;
 using Economy;
-using Economy.Purchases;
-using Economy.Recording;
 using Economy.Utils;
 
 namespace Economy {

@@ -72,6 +72,36 @@ namespace Economy
     
     public Item(List<AccountAdjustmentRecord> adjustments, string sku, string originalSku, Stereotype stereotype, Price realPrice, Price defaultRealPrice, Price localizedRealPrice, Price defaultLocalizedRealPrice, string code, string name, string description, List<Price> virtualPrices, List<Price> defaultVirtualPrices, bool realPurchaseRequired, bool realPurchaseAvailable, bool virtualPurchaseRequired, bool virtualPurchaseAvailable, string categoryCode, string campaignCode, string variantCode, string variantName, string variantDescription, List<string> tags, Dictionary<string, object> userMetaData, bool free, DateTime updatedAt, int priority, bool deleted, bool original, List<AccountAdjustmentRecord> originalAdjustments)
     {
+      this.Adjustments = adjustments;
+      this.Sku = sku;
+      this.OriginalSku = originalSku;
+      this.Stereotype = stereotype;
+      this.Price = realPrice;
+      this.OriginalPrice = defaultRealPrice;
+      this.LocalizedPrice = localizedRealPrice;
+      this.OriginalLocalizedPrice = defaultLocalizedRealPrice;
+      this.Code = code;
+      this.Name = name;
+      this.Description = description;
+      this.VirtualPrices = virtualPrices;
+      this.OriginalVirtualPrices = defaultVirtualPrices;
+      this.RealPurchaseRequired = realPurchaseRequired;
+      this.RealPurchaseAvailable = realPurchaseAvailable;
+      this.VirtualPurchaseRequired = virtualPurchaseRequired;
+      this.VirtualPurchaseAvailable = virtualPurchaseAvailable;
+      this.CategoryCode = categoryCode;
+      this.CampaignCode = campaignCode;
+      this.VariantCode = variantCode;
+      this.VariantName = variantName;
+      this.VariantDescription = variantDescription;
+      this.Tags = tags;
+      this.XData = userMetaData;
+      this.IsFree = free;
+      this.UpdatedAt = updatedAt;
+      this.Priority = priority;
+      this.IsDeleted = deleted;
+      this.IsOriginal = original;
+      this.OriginalAdjustments = originalAdjustments;
     }
     
     public Stereotype Stereotype { private set; get; }
@@ -151,10 +181,13 @@ namespace Economy
     /// </summary>
     public void SetLocalizedPriceFromPaymentSource(Price price)
     {
+      this.LocalizedPrice = price;
+      this.IsPriceFromPaymentSource = true;
     }
     
     public void SetLocalizedPriceFromPaymentSource(string price)
     {
+      this.SetLocalizedPriceFromPaymentSource(new Price(this.LocalizedPrice ?? this.Price) { DisplayPrice = price });
     }
     
     /// <summary>
@@ -162,18 +195,23 @@ namespace Economy
     /// </summary>
     public void SetOriginalLocalizedPriceFromPaymentSource(Price price)
     {
+      this.OriginalLocalizedPrice = price;
+      this.IsOriginalPriceFromPaymentSource = true;
     }
     
     public void SetOriginalLocalizedPriceFromPaymentSource(string price)
     {
+      this.SetOriginalLocalizedPriceFromPaymentSource(new Price(this.OriginalLocalizedPrice ?? this.Price) { DisplayPrice = price });
     }
     
     public void SetLocalizedNameFromPaymentSource(string localizedName)
     {
+      this.Name = localizedName;
     }
     
     public void SetLocalizedDescriptionFromPaymentSource(string localizedDescription)
     {
+      this.Description = localizedDescription;
     }
   }
 }

@@ -16,14 +16,23 @@ namespace Economy
     
     public Price(decimal val, string currencyCode)
     {
+      this.Value = val;
+      this.CurrencyCode = currencyCode;
     }
     
     public Price(decimal val, string currencyCode, bool realMoney)
     {
+      this.Value = val;
+      this.CurrencyCode = currencyCode;
+      this.IsRealMoney = realMoney;
     }
     
     public Price(Price price)
     {
+      this.Value = price.Value;
+      this.CurrencyCode = price.CurrencyCode;
+      this.IsRealMoney = price.IsRealMoney;
+      this.DisplayPrice = price.DisplayPrice;
     }
     
     public decimal Value { private set; get; }

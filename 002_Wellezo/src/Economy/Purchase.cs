@@ -31,14 +31,33 @@ namespace Economy
     
     public Purchase(string transactionIdentifier, string itemVariantCode)
     {
+      this.TransactionIdentifier = transactionIdentifier;
+      this.ItemVariantCode = itemVariantCode;
+      this.Timestamp = DateTime.UtcNow;
     }
     
     public Purchase(Item item, long quantity)
     {
+      this.ItemCode = item.Code;
+      this.ItemVariantCode = item.VariantCode;
+      this.ItemName = item.Name;
+      this.ItemDescription = item.Description;
+      this.ItemXData = item.XData;
+      this.Quantity = quantity;
+      this.Timestamp = DateTime.UtcNow;
     }
     
     public Purchase(string itemDescription, string itemCode, string itemVariantCode, string itemName, Dictionary<string, object> itemXData, long quantity, DateTime timestamp, string transactionIdentifier, bool restore)
     {
+      this.ItemDescription = itemDescription;
+      this.ItemCode = itemCode;
+      this.ItemVariantCode = itemVariantCode;
+      this.ItemName = itemName;
+      this.ItemXData = itemXData;
+      this.Quantity = quantity;
+      this.Timestamp = timestamp;
+      this.TransactionIdentifier = transactionIdentifier;
+      this.IsRestore = restore;
     }
     
     public string ItemCode { private set; get; }

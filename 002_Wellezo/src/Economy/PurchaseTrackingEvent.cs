@@ -78,6 +78,30 @@ namespace Economy
     
     public string ScreenResponse { set { screenResponse = value; } }
     
+    public PurchaseTrackingEvent(string purchaseId, Dictionary<string, object> xData) : base(EventType.Purchase, purchaseId, xData, EventClassification.Normal, System.DateTime.UtcNow)
+    {
+      this.purchaseId = purchaseId;
+    }
+
+    public override Dictionary<string, object> ToDictionary()
+    {
+      Dictionary<string, object> data = new Dictionary<string, object>();
+      data["purchaseId"] = this.purchaseId;
+      data["itemCode"] = this.itemCode;
+      data["itemVariant"] = this.itemVariant;
+      data["itemSku"] = this.itemSku;
+      data["timestamp"] = this.timestamp;
+      data["storefrontId"] = this.storefrontId;
+      data["locale"] = this.locale;
+      data["count"] = this.count;
+      data["quantity"] = this.quantity;
+      data["totalPriceAmount"] = this.totalPriceAmount;
+      data["localizedTotalPriceAmount"] = this.localizedTotalPriceAmount;
+      data["localizedUnitPriceCurrencyCode"] = this.localizedUnitPriceCurrencyCode;
+      data["screenResponse"] = this.screenResponse;
+      return data;
+    }
+
     public override void AddEventToQueue()
     {
     }

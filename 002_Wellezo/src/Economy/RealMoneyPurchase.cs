@@ -23,6 +23,35 @@ namespace Economy
     private Dictionary<string, object> xData;
     private bool purchaseFinished;
     
+    public RealMoneyPurchase(Item item, long quantity, string trackingId) : base(item, quantity)
+    {
+      this.PopulatePurchaseFromItem(item);
+      this.TrackingId = trackingId;
+    }
+
+    /// <summary>
+    /// The store's answer: its transaction, receipt and signature.
+    /// </summary>
+    public void SetReceipt(string transactionIdentifier, string receiptData, string receiptSignature)
+    {
+      this.TransactionIdentifier = transactionIdentifier;
+      this.ReceiptData = receiptData;
+      this.ReceiptSignature = receiptSignature;
+    }
+
+    public override Dictionary<string, object> ToDictionary()
+    {
+      Dictionary<string, object> data = new Dictionary<string, object>();
+      data["sku"] = this.ItemSku;
+      data["itemCode"] = this.ItemCode;
+      data["quantity"] = this.Quantity;
+      data["transactionId"] = this.TransactionIdentifier;
+      data["receipt"] = this.ReceiptData;
+      data["signature"] = this.ReceiptSignature;
+      data["trackingId"] = this.TrackingId;
+      return data;
+    }
+
     public string ItemSku { private set; get; }
     
     public Price ItemPrice { private set; get; }
@@ -52,6 +81,9 @@ namespace Economy
     
     public void PopulatePurchaseFromItem(Item item)
     {
+      this.ItemSku = item.Sku;
+      this.ItemPrice = item.Price;
+      this.ItemLocalizedPrice = item.LocalizedPrice;
     }
   }
 }

@@ -20,8 +20,20 @@ namespace Economy
     /// </summary>
     public TrackingEvent(EventType eventType, string eventIdentifier, Dictionary<string, object> xData, EventClassification eventClassification, DateTime creationTime)
     {
+      this.eventType = eventType;
+      this.eventIdentifier = eventIdentifier;
+      this.xData = xData;
+      this.classification = eventClassification;
     }
     
+    /// <summary>
+    /// The key the event queues keep the event under: its identifier.
+    /// </summary>
+    public string eventCode
+    {
+      get { return this.eventIdentifier; }
+    }
+
     public EventType EventType { set { eventType = value; } }
     
     public string EventIdentifier { set { eventIdentifier = value; } }

@@ -25,10 +25,22 @@ namespace Economy
     
     public TransactionRecord(string transactionIdentifier, DateTime date, TransactionStatus status, Purchase purchase, string reason)
     {
+      this.TransactionIdentifier = transactionIdentifier;
+      this.Date = date;
+      this.Status = status;
+      this.Purchase = purchase;
+      this.Reason = reason;
+      this.AdjustmentRecords = new List<AccountAdjustmentRecord>();
     }
     
-    public TransactionRecord(string transactionIdentifier, DateTime date, TransactionStatus status, Purchase purchase, string reason, int checkpoint, int track, Snid receiverSnid, string receiverZid, bool transfer, string economyDigest)
+    public TransactionRecord(string transactionIdentifier, DateTime date, TransactionStatus status, Purchase purchase, string reason, int checkpoint, int track, Snid receiverSnid, string receiverZid, bool transfer, string economyDigest) : this(transactionIdentifier, date, status, purchase, reason)
     {
+      this.Checkpoint = checkpoint;
+      this.Track = track;
+      this.ReceiverSnid = receiverSnid;
+      this.ReceiverZid = receiverZid;
+      this.IsTransfer = transfer;
+      this.EconomyDigest = economyDigest;
     }
     
     public string TransactionIdentifier { private set; get; }
@@ -61,6 +73,7 @@ namespace Economy
     
     public void AddAdjustment(AccountAdjustmentRecord adjustment)
     {
+      this.AdjustmentRecords.Add(adjustment);
     }
   }
 }

@@ -28,31 +28,46 @@ namespace Economy
 
 		public void ApplyAccountAdjustment(AccountAdjustmentRecord adjustment)
 		{
+			if (adjustment.Type == AccountAdjustmentRecordType.Currency) {
+				AdjustCurrency(adjustment);
+			} else {
+				AdjustGood(adjustment);
+			}
 		}
 
 		public void ApplyTransaction(TransactionRecord transaction, bool isSet)
 		{
+			foreach (AccountAdjustmentRecord adjustment in transaction.AdjustmentRecords) {
+				ApplyAccountAdjustment(adjustment);
+			}
 		}
 
 		public void SetCatalogTimestamp(DateTime dateTime)
 		{
+			SetValueForProperty("catalogTimestamp", dateTime.ToString("o"));
 		}
 
 		public void SetGoodsTimestamp(DateTime dateTime)
 		{
+			SetValueForProperty("goodsTimestamp", dateTime.ToString("o"));
 		}
 		
 		public void SetLoginIdentification(string loginIdentification)
 		{
+			SetValueForProperty("loginIdentification", loginIdentification);
 		}
 
 		public void SetLanguageInfo(string language)
 		{
+			SetValueForProperty("language", language);
 			userAccountChanged = true;
 		}
 
 		private void SetValueForProperty(string key, string val)
 		{
+			lock (userAccountLock) {
+				properties[key] = val;
+			}
 			userAccountChanged = true;
 		}
 
@@ -65,11 +80,21 @@ namespace Economy
 
 		private void AdjustCurrency(AccountAdjustmentRecord adjustment)
 		{
+			lock (userAccountLock) {
+				long balance;
+				balances.TryGetValue(adjustment.Code, out balance);
+				balances[adjustment.Code] = balance + adjustment.Amount;
+			}
 			userAccountChanged = true;
 		}
 
 		private void AdjustGood(AccountAdjustmentRecord adjustment)
 		{
+			lock (userAccountLock) {
+				long count;
+				inventory.TryGetValue(adjustment.Code, out count);
+				inventory[adjustment.Code] = count + adjustment.Amount;
+			}
 			userAccountChanged = true;
 		}
 	}

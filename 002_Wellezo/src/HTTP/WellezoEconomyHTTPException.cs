@@ -7,7 +7,7 @@ namespace HTTP
 {
   public class WellezoEconomyHTTPException : Exception
   {
-    public WellezoEconomyHTTPException(string message)
+    public WellezoEconomyHTTPException(string message) : base(message)
     {
     }
   }

@@ -4,6 +4,7 @@
  */
 using System.Collections.Generic;
 using System.IO;
+using System.Text;
 
 namespace HTTP
 {
@@ -16,26 +17,45 @@ namespace HTTP
     
     public WellezoEconomyHeaders()
     {
+      this.headers = new Dictionary<string, List<string>>();
     }
     
     public void Add(string name, string value)
     {
+      List<string> values;
+      if (!this.headers.TryGetValue(name, out values))
+      {
+        values = new List<string>();
+        this.headers[name] = values;
+      }
+      values.Add(value);
     }
     
     public void Set(string name, string value)
     {
+      this.headers[name] = new List<string> { value };
     }
     
     public void Pop(string name)
     {
+      this.headers.Remove(name);
     }
     
     public void Write(BinaryWriter stream)
     {
+      foreach (KeyValuePair<string, List<string>> header in this.headers)
+      {
+        foreach (string value in header.Value)
+        {
+          stream.Write(Encoding.ASCII.GetBytes(header.Key + ": " + value));
+          stream.Write(WellezoEconomyRequest.EOL);
+        }
+      }
     }
     
     public void Clear()
     {
+      this.headers.Clear();
     }
   }
 }

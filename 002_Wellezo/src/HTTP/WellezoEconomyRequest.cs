@@ -6,6 +6,7 @@
  */
 using System;
 using System.Net;
+using System.Text;
 
 namespace HTTP
 {
@@ -14,7 +15,7 @@ namespace HTTP
     /// <summary>
     /// Static, so one end-of-line byte array is shared by every request.
     /// </summary>
-    public static byte[] EOL = null;
+    public static byte[] EOL = new byte[] { 13, 10 };
     public string method;
     public string protocol;
     public byte[] bytes;
@@ -27,6 +28,7 @@ namespace HTTP
     public WellezoEconomyRequestState state;
     public WellezoEconomyHeaders headers;
     public bool enableCookies;
+    public Uri uri;
     /// <summary>
     /// Static, so every request shares one cookie container, and cookies set by one response are
     /// visible to later requests.
@@ -38,20 +40,34 @@ namespace HTTP
     
     public WellezoEconomyRequest(string method, string uri)
     {
+      this.method = method;
+      this.uri = new Uri(uri);
+      this.protocol = "HTTP/1.1";
+      this.maximumRedirects = 0;
+      this.headers = new WellezoEconomyHeaders();
+      this.headers.Set("Host", this.uri.Host + ":" + this.uri.Port);
+      this.state = WellezoEconomyRequestState.Waiting;
     }
     
-    public WellezoEconomyRequest(string method, string uri, byte[] bytes)
+    public WellezoEconomyRequest(string method, string uri, byte[] bytes) : this(method, uri)
     {
+      this.bytes = bytes;
     }
     
     public void Send()
     {
+      if (this.sent)
+      {
+        throw new WellezoEconomyHTTPException("Request already sent");
+      }
+      this.sent = true;
+      this.Send(null);
     }
     
     /// <summary>
     /// Setter-only: text can be assigned but not read back through this property.
     /// </summary>
-    public string Text { set { } }
+    public string Text { set { this.bytes = Encoding.UTF8.GetBytes(value); } }
     
     public abstract void SendAsync();
     
