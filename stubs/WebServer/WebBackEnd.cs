@@ -69,7 +69,7 @@ namespace WebServer
 				try { context = listener.GetContext(); }
 				catch (Exception) { return; }
 				try { Answer(context); }
-				catch (Exception e) { Reply(context, 500, "text/plain", e.Message); }
+				catch (Exception e) { try { Reply(context, 500, "text/plain", e.Message); } catch (Exception) { } Console.Error.WriteLine(e); }
 			}
 		}
 
@@ -105,7 +105,7 @@ namespace WebServer
 				}
 				Reply(context, 200, "application/json", JsonSerializer.Serialize(reply));
 			}
-			else
+			else if (!ServicesPath(context, path, parameters))
 			{
 				Reply(context, 404, "text/plain", "Not Found: " + path);
 			}

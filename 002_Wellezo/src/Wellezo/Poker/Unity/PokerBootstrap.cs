@@ -3,6 +3,8 @@ using Wellezo.Casino.Config;
 using Wellezo.Casino.FeatureFramework;
 using Wellezo.Casino.Platform;
 using Wellezo.Casino.Tracking;
+using Wellezo.Casino.Tracking.ZTrack;
+using Wellezo.Casino.Tracking.ZTrack.Unity;
 using Wellezo.Casino.Unity;
 using Wellezo.Casino.Unity.Assets;
 using Wellezo.Casino.Unity.UI;
@@ -90,6 +92,20 @@ namespace Wellezo.Poker.Unity
 
       public void SetupDRAVALIN()
       {
+      }
+
+      /// <summary>
+      /// Starts the ZTrack dispatcher with the levers' settings, hands it to the trackers and to the app's pause and
+      /// resume, and tracks the app's entry.
+      /// </summary>
+      private void SetupZTrack()
+      {
+         ZTrackDispatcher dispatcher = ZTrackDispatcher.Instance;
+         dispatcher.UpdateConfiguration();
+         AppPaused += dispatcher.OnAppPaused;
+         AppResumed += dispatcher.OnAppResumed;
+         ZTrackPhpWrapper.Instance.SetZTrackDispatcher(dispatcher);
+         ZTrackPhpWrapper.Instance.TrackEvent(ZTrackCounter, null);
       }
 
       public override void BootstrapUpdate()
@@ -217,6 +233,7 @@ namespace Wellezo.Poker.Unity
       private void OnPreAuthConfigLoaded(Feature feature, string name, bool successful)
       {
          Log.Info(LogUtil.ChannelMessage(Channel, "Pre-auth config loaded: {0}", successful));
+         SetupZTrack();
          SetupDRAVALIN();
          CheckForGameUnavailable();
       }

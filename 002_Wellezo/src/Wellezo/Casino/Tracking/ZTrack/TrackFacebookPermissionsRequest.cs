@@ -22,5 +22,15 @@ namespace Wellezo.Casino.Tracking.ZTrack
         /// then the flag here makes sure it properly decodes it.
         /// </summary>
         public const string PhylumParameterKey = "phylum";
+
+        private const string Action = "trackFacebookPermissions";
+
+        public TrackFacebookPermissionsRequest(string counter, string kingdom, string phylum)
+            : base(Action)
+        {
+            this.AddParameter(CounterParameterKey, counter);
+            this.AddParameter(KingdomParameterKey, kingdom);
+            this.AddParameter(PhylumParameterKey, phylum);
+        }
     }
 }

@@ -43,6 +43,25 @@ namespace Wellezo.Casino.Tracking.ZTrack
 
 		public DateTime requestTime { get; private set; }
 
+		/// <summary>
+		/// The seconds since the item was tracked.
+		/// </summary>
+		public double lapsedTimeInSeconds
+		{
+			get
+			{
+				return (DateTime.UtcNow - this.requestTime).TotalSeconds;
+			}
+		}
+
+		/// <summary>
+		/// Items order by the time they were tracked, the oldest first.
+		/// </summary>
+		public int CompareTo(ZTrackItem other)
+		{
+			return (other == null) ? 1 : this.requestTime.CompareTo(other.requestTime);
+		}
+
 		public void Dispose()
 		{
 			this.Dispose(true);

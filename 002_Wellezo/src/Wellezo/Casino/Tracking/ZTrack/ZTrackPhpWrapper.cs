@@ -60,22 +60,34 @@ namespace Wellezo.Casino.Tracking.ZTrack
 		
 		private static Dictionary<string, int> failureCount = null;
 		
-		private IZTrackDispatcher dispatcher;
+		/// <summary>
+		/// One dispatcher for every wrapper, so that a wrapper made where an event is tracked sends it too.
+		/// </summary>
+		private static IZTrackDispatcher dispatcher;
+
+		/// <summary>
+		/// Writes each tracked item to the log as well.
+		/// </summary>
+		public bool ZTrackLogToConsole { get; set; }
 
 		public void SetZTrackDispatcher(IZTrackDispatcher dispatcher)
 		{
-			this.dispatcher = dispatcher;
+			ZTrackPhpWrapper.dispatcher = dispatcher;
 		}
 
 		private void DispatchZTrackData(Dictionary<string, object> trackingData)
 		{
-			if (this.dispatcher == null)
+			if (dispatcher == null)
 			{
 				return;
 			}
 			
 			this.AddGidAndClient(trackingData);
-			this.dispatcher.Dispatch(trackingData);
+			if (this.ZTrackLogToConsole)
+			{
+				Log.Info(LogChannel + ": " + LitJson.JsonMapper.ToJson(trackingData));
+			}
+			dispatcher.DispatchZTrackItem(new ZTrackItem(trackingData));
 		}
 		
 		public void Dispose()
@@ -114,7 +126,7 @@ namespace Wellezo.Casino.Tracking.ZTrack
 				failureCount = new Dictionary<string, int>();
 			}
 			
-			string callString = counter + Taxonomy.Delineator + inputValue + Taxonomy.Delineator + kingdom + Taxonomy.Delineator + phylum + Taxonomy.Delineator + className + Taxonomy.Delineator + family + Taxonomy.Delineator + genus;
+			string callString = counter + TaxonomyDelineator + inputValue + TaxonomyDelineator + kingdom + TaxonomyDelineator + phylum + TaxonomyDelineator + className + TaxonomyDelineator + family + TaxonomyDelineator + genus;
 			if (!failureCount.ContainsKey(callString))
 			{
 				failureCount.Add(callString, 0);
@@ -191,6 +203,14 @@ namespace Wellezo.Casino.Tracking.ZTrack
 			}
 
 			this.DispatchZTrackData(trackingData);
+		}
+
+		/// <summary>
+		/// Counts one event under its counter and taxonomy, from the broadest name to the narrowest.
+		/// </summary>
+		public void TrackEvent(string counter, string kingdom, string phylum = null, string className = null, string family = null, string genus = null)
+		{
+			this.AppendCounter(counter, DefaultValue, kingdom, phylum, className, family, genus);
 		}
 
 		public void AppendCounterSample(string counter,
@@ -383,11 +403,30 @@ namespace Wellezo.Casino.Tracking.ZTrack
 			this.DispatchZTrackData(trackingData);		
 		}
 
+		private static string GetStringOrDefault(object value, string defaultValue)
+		{
+			string text = GetStringOrNull(value);
+			return string.IsNullOrEmpty(text) ? defaultValue : text;
+		}
+
+		private static string GetStringOrNull(object value)
+		{
+			return (value == null) ? null : value.ToString();
+		}
+
+		/// <summary>
+		/// The device time in seconds since the Unix epoch.
+		/// </summary>
+		private static string GetTimeStamp()
+		{
+			return ((long)(DateTime.UtcNow - new DateTime(1970, 1, 1, 0, 0, 0, DateTimeKind.Utc)).TotalSeconds).ToString();
+		}
+
 		private void AddGidAndClient(Dictionary<string, object> dictionary)
 		{
 			Dictionary<string, object> ztrackData = new Dictionary<string, object>();
 			ztrackData.Add(Gid, GameIdUtil.GetGameId());
-			ztrackData.Add(Client, Utils.GetShortBuildVersion());
+			ztrackData.Add(Client, UnityEngine.Application.version);
 
 			dictionary.Add(Data, ztrackData);
 		}

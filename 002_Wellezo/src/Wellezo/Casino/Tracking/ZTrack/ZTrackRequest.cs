@@ -5,6 +5,7 @@ using System.Security.Cryptography;
 using System.Text;
 using UnityEngine;
 using Wellezo.Core.Util;
+using Wellezo.Casino.Auth;
 using Wellezo.Casino.Network;
 using Wellezo.Casino.Utility;
 
@@ -31,13 +32,12 @@ namespace Wellezo.Casino.Tracking.ZTrack
 		private ZTrackResponseHandler callback;
 
 		public ZTrackRequest(params ZTrackItem[] ztrackItems)
-			: base(ZTrackEndpoint,
-				RequestPriority.Normal,
-				DefaultInitialBackoffInMilliseconds,
+			: base(ServerConfig.activeServer.baseUrl + ZtrackEndpoint)
+		{
+			this.SetBackoff(DefaultInitialBackoffInMilliseconds,
 				DefaultBackoffMultiplier,
 				DefaultMaximumRetries,
-				DefaultAutomaticallyRetry)
-		{
+				DefaultAutomaticallyRetry);
 			this.lockObject = new object();
 
 			if (ztrackItems == null)
@@ -51,6 +51,17 @@ namespace Wellezo.Casino.Tracking.ZTrack
 		public ZTrackRequest(IEnumerable<ZTrackItem> ztrackItems)
 			: this((ztrackItems != null) ? ztrackItems.ToArray() : new ZTrackItem[0])
 		{
+		}
+
+		/// <summary>
+		/// The items this request sends.
+		/// </summary>
+		public List<ZTrackItem> ztrackItems
+		{
+			get
+			{
+				return this.ztrackData;
+			}
 		}
 		
 		protected override void Dispose(bool disposing)
@@ -75,21 +86,8 @@ namespace Wellezo.Casino.Tracking.ZTrack
 		{
 			SparseEventCollector.CollectEvent("network_ztrack_request_assemble_parameters_start");
 
-			if (this.childUrl == null ||
-			    this.childUrl == string.Empty)
-			{
-				SparseEventCollector.CollectEvent("network_ztrack_request_assemble_parameters_end");
-				return;
-			}
-
-			if (this.childUrl.EndsWith("?"))
-			{
-				this.childUrl += "snid=" + SocialManager.Instance.GetSnid() + "&data=";
-			}
-			else
-			{
-				this.childUrl += "&snid=" + SocialManager.Instance.GetSnid() + "&data=";
-			}
+			User user = CasinoApp.Instance.user;
+			this.AddQueryParameter(Snid, (user != null && user.userData != null && user.userData.snid != null) ? user.userData.snid.value : null);
 
 			List<string> dataList = new List<string>();
 
@@ -103,46 +101,39 @@ namespace Wellezo.Casino.Tracking.ZTrack
 						break;
 					}
 					
-					using (DisposableDictionary<string, object> data = new DisposableDictionary<string, object>())
+					Dictionary<string, object> data = new Dictionary<string, object>();
+					for (int itemIndex = 0; itemIndex < item.ZTrackKeys.Count; ++itemIndex)
 					{
-						using (Base64Writer base64Writer = new Base64Writer())
-						{
-							for (int itemIndex = 0; itemIndex < item.ZTrackKeys.Count; ++itemIndex)
-							{
-								data[item.ZTrackKeys[itemIndex]] = item.ZTrackValues[itemIndex];
-							}
-
-							base64Writer.WriteNamePrefixedDictionary(Data, data);
-	#if UNITY_EDITOR
-							this.Responses.Add(base64Writer.GetData());
-	#endif
-							dataList.Add(Base64.Encode(base64Writer.GetData()));
-						}
+						data[item.ZTrackKeys[itemIndex]] = item.ZTrackValues[itemIndex];
 					}
+
+					dataList.Add(ToBase64Json(Data, data));
 				}
 			}
 
-			DisposableDictionary<string, object> dataDictionary = new DisposableDictionary<string, object>();
-			dataDictionary[Data] = dataList;
-			string dataString;
-
-			using (Base64JsonWriter writer = new Base64JsonWriter())
-			{
-				writer.Write(JSON.FromObject(dataDictionary));
-				dataString = writer.ToString();
-			}
+			string dataString = ToBase64Json(Data, dataList);
 			
-			this.bodyParts.Enqueue(dataString);
+			this.AddPostParameter(Data, dataString);
 				
 			using (HMACSHA256 hmac = new HMACSHA256(System.Text.Encoding.UTF8.GetBytes(Wellezo.Payment.Impl.ServerCommon.SecretKey)))
 			{
 				string sig = Convert.ToBase64String(hmac.ComputeHash(System.Text.Encoding.UTF8.GetBytes(dataString)));
-				this.childUrl += "&sig=" + sig;
+				this.AddQueryParameter("sig", WWW.EscapeURL(sig));
 			}
 				
-			Log.Info("Child URL: " + this.childUrl);
+			Log.Info("ZTrack URL: " + this.Url);
 			
 			SparseEventCollector.CollectEvent("network_ztrack_request_assemble_parameters_end");
+		}
+
+		/// <summary>
+		/// The base64 text of the JSON object that holds the value under its name.
+		/// </summary>
+		private static string ToBase64Json(string name, object value)
+		{
+			Dictionary<string, object> named = new Dictionary<string, object>();
+			named[name] = value;
+			return Convert.ToBase64String(Encoding.UTF8.GetBytes(LitJson.JsonMapper.ToJson(named)));
 		}
 
 		protected override void HandleRawResponse(bool success, int errorCode, byte[] rawData)
@@ -165,9 +156,20 @@ namespace Wellezo.Casino.Tracking.ZTrack
 			SparseEventCollector.CollectEvent("network_ztrack_request_handle_raw_response_end");
 		}
 		
+		/// <summary>
+		/// Tracking is not vital: the app runs on when it fails, and the items are sent again later.
+		/// </summary>
+		public override bool IsVital()
+		{
+			return false;
+		}
+
+		/// <summary>
+		/// Tracking goes out at a low priority, after the requests that the app needs.
+		/// </summary>
 		public void Send(ZTrackResponseHandler callback)
 		{
-			this.Send(callback, (int)RequestPriority.Normal);
+			this.Send(callback, ServerRequestPriority.Low);
 		}
 
 		public void Send(ZTrackResponseHandler callback, int priority)
@@ -176,7 +178,7 @@ namespace Wellezo.Casino.Tracking.ZTrack
 
 			this.callback = callback;
 			
-			base.Send(NetworkDisconnectBehaviour.WaitForConnection, priority, false);
+			base.Send(priority);
 			
 			SparseEventCollector.CollectEvent("network_ztrack_request_send_end");
 		}

@@ -1,4 +1,5 @@
 using System;
+using System.Collections;
 using System.Collections.Generic;
 using System.IO;
 using UnityEngine;
@@ -61,6 +62,10 @@ namespace Wellezo.Casino.Tracking.ZTrack.Unity
 			SparseEventCollector.CollectEvent("network_ztrack_dispatcher_start");
 			
 			Log.Info("ZTrackDispatcher started");
+
+			// The items stored when the last run stopped are sent in this one.
+			this.RestoreFromDisk(true);
+			this.StartCoroutine(this.ProcessItemsFromPool());
 		}
 		
 		protected void OnDestroy()
@@ -68,7 +73,7 @@ namespace Wellezo.Casino.Tracking.ZTrack.Unity
 			Log.Info("ZTrackDispatcher destroyed");
 		}
 		
-		private void OnAppPaused()
+		public void OnAppPaused()
 		{
 			SparseEventCollector.CollectEvent("network_ztrack_dispatcher_app_paused");
 
@@ -76,12 +81,13 @@ namespace Wellezo.Casino.Tracking.ZTrack.Unity
 			this.SaveToDisk(true);
 		}
 
-		private void OnAppResumed()
+		public void OnAppResumed()
 		{
 			SparseEventCollector.CollectEvent("network_ztrack_dispatcher_app_resumed");
 
 			this.RestoreFromDisk(true);
 			this.discardedLastRequest = false;
+			this.StartCoroutine(this.ProcessItemsFromPool());
 		}
 		
 		#endregion
@@ -120,8 +126,8 @@ namespace Wellezo.Casino.Tracking.ZTrack.Unity
 					ZTrackItem item = this.itemPool[itemIndex];
 					if (item.lapsedTimeInSeconds < this.configuration.lapsedTimeThresholdInSeconds)
 					{
-						trimmedKeys.Add(item.ZTrackKeys.ToString());
-						trimmedValues.Add(item.ZTrackValues.ToString());
+						trimmedKeys.Add(LitJson.JsonMapper.ToJson(item.ZTrackKeys));
+						trimmedValues.Add(LitJson.JsonMapper.ToJson(item.ZTrackValues));
 					}
 				}
 				
@@ -269,6 +275,63 @@ namespace Wellezo.Casino.Tracking.ZTrack.Unity
 			GameStorage.DeleteValue(StorageKey);
 			
 			SparseEventCollector.CollectEvent("network_ztrack_dispatcher_restore_from_disk_end");
+		}
+
+		/// <summary>
+		/// Pools the item for the next batch; a full pool takes none.
+		/// </summary>
+		public bool DispatchZTrackItem(ZTrackItem item)
+		{
+			if (item == null || item.ZTrackKeys.Count != item.ZTrackValues.Count)
+			{
+				return false;
+			}
+
+			lock (this.poolLock)
+			{
+				if (this.itemPool.Count >= this.configuration.poolCapacity)
+				{
+					Log.Warning("ZTrack pool is full, dropping an item");
+					return false;
+				}
+
+				this.itemPool.Add(item);
+			}
+
+			return true;
+		}
+
+		/// <summary>
+		/// Once a batch time has passed, sends the oldest pooled items (at most a batch of them) in one request,
+		/// then waits for its response; while nothing is pooled, it waits another batch time.
+		/// </summary>
+		private IEnumerator ProcessItemsFromPool()
+		{
+			while (true)
+			{
+				yield return new WaitForSeconds(this.configuration.batchTimeInSeconds);
+
+				if (this.inflightRequest != null)
+				{
+					yield break;
+				}
+
+				List<ZTrackItem> batch;
+				lock (this.poolLock)
+				{
+					this.itemPool.Sort();
+					batch = this.itemPool.GetRange(0, Math.Min(this.itemPool.Count, this.configuration.maxItemCountPerBatch));
+					this.itemPool.RemoveRange(0, batch.Count);
+				}
+
+				if (batch.Count > EmptyCount)
+				{
+					this.remainingSentItemCount = batch.Count;
+					this.inflightRequest = new ZTrackRequest(batch);
+					this.inflightRequest.Send(this.OnZTrackResponse);
+					yield break;
+				}
+			}
 		}
 
 		private void UpdatePoolCapacity()
