@@ -1,7 +1,8 @@
 // Stand-in for the game's web back end (not the real server): a console program that answers the
 // ep.php endpoint and the api/ Ajax actions on a loopback port given on its command line.
 //   WebServer --port 8080 [--sfx 127.0.0.1:9339[:normal]]... [--lever name=value]... [--feature name=0|1]...
-//             [--game-unavailable "title|body"] [--secure-guest email:password]...
+//             [--game-unavailable "title|body"] [--secure-guest email:password]... [--experiment name=variant]...
+//             [--feedback-option "ID|description"]...
 using System;
 using System.Threading;
 
@@ -21,6 +22,8 @@ namespace WebServer
 					case "--port": port = int.Parse(value); break;
 					case "--sfx": server.AddSmartFoxServer(value); break;
 					case "--lever": server.levers[value.Substring(0, value.IndexOf('='))] = value.Substring(value.IndexOf('=') + 1); break;
+					case "--experiment": server.experiments[value.Substring(0, value.IndexOf('='))] = int.Parse(value.Substring(value.IndexOf('=') + 1)); break;
+					case "--feedback-option": server.feedbackOptions.Add(value); break;
 					case "--feature": server.featureEnables[value.Substring(0, value.IndexOf('='))] = int.Parse(value.Substring(value.IndexOf('=') + 1)); break;
 					case "--game-unavailable": server.gameUnavailableMessage = value.Split('|'); break;
 					case "--secure-guest": server.AddSecureGuest(value.Substring(0, value.IndexOf(':')), value.Substring(value.IndexOf(':') + 1)); break;

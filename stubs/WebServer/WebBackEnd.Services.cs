@@ -1,6 +1,10 @@
 // Stand-in for the game's web back end, part 3 (not the real server): the casino services.
 //  - /track/ZTrackUC.php (ZTrackRequest): POST "data", the base64 of {"data":[<item>...]}, each item the base64 of
 //    {"data":{<tracked keys and values>}}; the batches are kept in trackedBatches, in the order they came.
+//  - Ajax "preAuthAppConfig" (no session needed) and, for a user with a session or credential, "postAuthAppConfig",
+//    "getExperiments" ({"exps":[{"n","v"}...]} from --experiment name=variant) and "getFeedbackOptions"
+//    ({"FeedbackOptions":[{"ID","ORDER_ID","DESC"}...]} from --feedback-option "ID|description"; without any
+//    option the reply has no "FeedbackOptions").
 using System;
 using System.Collections.Generic;
 using System.Net;
@@ -13,6 +17,42 @@ namespace WebServer
 	{
 		/// <summary>The tracking batches received, each a list of items (the tracked keys and their values as JSON).</summary>
 		public readonly List<List<Dictionary<string, JsonElement>>> trackedBatches = new List<List<Dictionary<string, JsonElement>>>();
+
+		public readonly Dictionary<string, int> experiments = new Dictionary<string, int>();
+		public readonly List<string> feedbackOptions = new List<string>();
+
+		/// <summary>Fills the reply of a service's Ajax action; false (with the reply failed) for an unknown action or a user action without a session.</summary>
+		private bool ServicesAjax(string action, JsonElement ajax, Dictionary<string, object> reply, out int status)
+		{
+			status = 200;
+			if (action == "preAuthAppConfig") return true;
+			if (action != "postAuthAppConfig" && action != "getExperiments" && action != "getFeedbackOptions")
+			{
+				Fail(reply, out status, 200, "Unknown action: " + action, 404);
+				return false;
+			}
+			if (!HasCredential(ajax))
+			{
+				Fail(reply, out status, 403, "Forbidden: no session");
+				return false;
+			}
+			if (action == "getExperiments")
+			{
+				List<Dictionary<string, object>> exps = new List<Dictionary<string, object>>();
+				foreach (KeyValuePair<string, int> e in experiments) exps.Add(new Dictionary<string, object> { { "n", e.Key }, { "v", e.Value } });
+				reply["exps"] = exps;
+			}
+			else if (action == "getFeedbackOptions" && feedbackOptions.Count > 0)
+			{
+				List<Dictionary<string, object>> options = new List<Dictionary<string, object>>();
+				foreach (string option in feedbackOptions)
+				{
+					options.Add(new Dictionary<string, object> { { "ID", option.Split('|')[0] }, { "ORDER_ID", options.Count }, { "DESC", option.Substring(option.IndexOf('|') + 1) } });
+				}
+				reply["FeedbackOptions"] = options;
+			}
+			return true;
+		}
 
 		/// <summary>Answers the paths of the services; false when the path is none of theirs.</summary>
 		private bool ServicesPath(HttpListenerContext context, string path, Dictionary<string, string> parameters)

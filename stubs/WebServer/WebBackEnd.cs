@@ -162,7 +162,8 @@ namespace WebServer
 					reply["featureEnables"] = featureEnables;
 					break;
 				default:
-					return Fail(reply, out status, 200, "Unknown action: " + action, 404);
+					if (!ServicesAjax(action, ajax, reply, out status)) return reply;
+					break;
 			}
 			reply["success"] = true;
 			reply["code"] = 0;

@@ -108,6 +108,23 @@ namespace Wellezo.Tests
 		}
 
 		[Fact]
+		public void AfterLoginTheLeversFeatureEnablesAndExperimentsComeFromTheWebBackEnd()
+		{
+			web.levers["lobby.bannerText"] = "Welcome";
+			web.featureEnables["feature.Leagues"] = 1;
+			web.experiments["feature.ExperimentRetriever"] = 2;
+			Assert.Equal("none", new PokerApp().levers.Get("lobby.bannerText", "none"));
+			CasinoApp.Release();
+
+			LogInAsANewGuest();
+			Assert.True(StandInPlayer.Run(() => CasinoApp.Instance.levers.Get("lobby.bannerText", "none") == "Welcome"
+				&& CasinoApp.Instance.experiments.GetVariant("feature.ExperimentRetriever") == 2, 10f));
+
+			Assert.True(CasinoApp.Instance.levers.Get("feature.Leagues", false));
+			Assert.Equal(2u, CasinoApp.Instance.experiments.GetVariant("feature.ExperimentRetriever"));
+		}
+
+		[Fact]
 		public void FirstStartLogsInAsAGuestThroughSmartFoxToTheLobby()
 		{
 			User user = LogInAsANewGuest();

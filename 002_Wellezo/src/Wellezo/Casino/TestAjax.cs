@@ -14,6 +14,16 @@ namespace Wellezo.Casino
         {
         }
 
+        protected override AjaxRequest GetRequest()
+        {
+            return new AjaxActionRequest("testAjax");
+        }
+
+        protected override bool ValidateResponse(AjaxResponse response)
+        {
+            return true;
+        }
+
         protected override void HandleFailure(AjaxResponse response)
         {
         }

@@ -93,6 +93,7 @@ namespace Wellezo.Poker
         {
             loginAttemptInProgress = false;
             AuthFlowTracker.Instance.OnLoginComplete();
+            RequestPostAuthConfigCalls();
             ZLog.Info(Wellezo.Core.Util.LogUtil.ChannelMessage(Channel, "User {0} logged in: logging in to SmartFox", user.userData.zid));
             CreateNewSmartfoxSession();
             Login login = new Login();

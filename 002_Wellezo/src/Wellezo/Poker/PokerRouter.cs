@@ -373,9 +373,16 @@ namespace Wellezo.Poker
             CasinoApp.Instance.features.GetFeatureSafe<Wellezo.Poker.Unity.Table.PokerTableDisconnectManager>((feature, name, successful) => ((Wellezo.Poker.Unity.Table.PokerTableDisconnectManager)feature).FireQueuedTableReconnectInfo());
         }
 
+        /// <summary>
+        /// Once the user is authenticated, the levers, the experiments and the post-auth config load from the
+        /// web back end.
+        /// </summary>
         private void RequestPostAuthConfigCalls()
         {
             ResetPostAuthFlags();
+            CasinoApp.Instance.features.Request(Wellezo.Casino.Config.GetLevers.Name, OnGetLeversCompleted);
+            CasinoApp.Instance.features.Request(Wellezo.Casino.Config.GetExperiments.Name, OnGetExperimentsCompleted);
+            CasinoApp.Instance.features.Request(Wellezo.Casino.Unity.Config.PostAuthAppConfig.Name, OnPostAuthAppConfigCompleted);
         }
                 
         private void OnBuyPageAssetsLoaded(AssetManager.BundleStatusCode bundleStatus ,CasinoAssetBundle loadedBundle)
@@ -396,18 +403,39 @@ namespace Wellezo.Poker
 
         private void ResetPostAuthFlags()
         {
+            leverFetchCompleted = false;
+            experimentsFetchCompleted = false;
+            postAuthCompleted = false;
         }
         
         private void OnGetLeversCompleted(Feature feature, string name, bool successful)
         {
+            leverFetchCompleted = successful;
+            if (!successful)
+            {
+                OnPostAuthFailed(name);
+            }
+            CheckForPostAuthCompletion();
         }
 
         private void OnGetExperimentsCompleted(Feature feature, string name, bool successful)
         {
+            experimentsFetchCompleted = successful;
+            if (!successful)
+            {
+                OnPostAuthFailed(name);
+            }
+            CheckForPostAuthCompletion();
         }
 
         private void OnPostAuthAppConfigCompleted(Feature feature, string name, bool successful)
         {
+            postAuthCompleted = successful;
+            if (!successful)
+            {
+                OnPostAuthFailed(name);
+            }
+            CheckForPostAuthCompletion();
         }
 
         private void OnSmartHammerFeatureLoaded(Feature feature, string name, bool successful)
@@ -424,10 +452,18 @@ namespace Wellezo.Poker
 
         private void OnPostAuthFailed(string featureName)
         {
+            ZLog.Warning(Channel, PostAuthFailedMessage, featureName);
         }
 
+        /// <summary>
+        /// Logs once the levers, the experiments and the post-auth config are all in.
+        /// </summary>
         private void CheckForPostAuthCompletion()
         {
+            if (leverFetchCompleted && experimentsFetchCompleted && postAuthCompleted)
+            {
+                ZLog.Info(Wellezo.Core.Util.LogUtil.ChannelMessage(Channel, "Post-auth config loaded: levers, experiments and app config"));
+            }
         }
 
         public void Execute(State requestingState, string eventKey, object eventData)

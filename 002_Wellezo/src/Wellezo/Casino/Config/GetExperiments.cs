@@ -10,6 +10,7 @@ namespace Wellezo.Casino.Config
     {
         public const string Name = "feature.ExperimentRetriever";
         const string ExperimentsKey = "exps";
+        const string Action = "getExperiments";
 
         public GetExperiments()
         {
@@ -19,6 +20,16 @@ namespace Wellezo.Casino.Config
         protected override void Init()
         {
             UpdateFeatureWithRequest();
+        }
+
+        protected override AjaxRequest GetRequest()
+        {
+            return new AjaxActionRequest(Action);
+        }
+
+        protected override bool ValidateResponse(AjaxResponse response)
+        {
+            return response.responseData.ContainsKey(ExperimentsKey);
         }
 
         protected override void HandleFailure(AjaxResponse response)

@@ -13,6 +13,7 @@ namespace Wellezo.Casino.Config
         const string FeatureLeversKey = "featureLevers";
         const string FeaturePrefix = "featureLevers";
         const string FeatureFormat = "feature.{0}.{1}";
+        const string Action = "getLevers";
 
         public GetLevers()
         {
@@ -22,6 +23,16 @@ namespace Wellezo.Casino.Config
         protected override void Init()
         {
             UpdateFeatureWithRequest();
+        }
+
+        protected override AjaxRequest GetRequest()
+        {
+            return new AjaxActionRequest(Action);
+        }
+
+        protected override bool ValidateResponse(AjaxResponse response)
+        {
+            return response.responseData.ContainsKey(FeatureLeversKey) && response.responseData.ContainsKey(FeatureEnableKey);
         }
 
         protected override void HandleFailure(AjaxResponse response)

@@ -8,5 +8,12 @@ namespace Wellezo.Casino.Config
 	public class PostAuthAppConfigRequest : AjaxRequest
 	{
         private const string PostAuthRequestmarker = "PostAuthAjaxRequestMarker";
+        private const string Action = "postAuthAppConfig";
+
+        public PostAuthAppConfigRequest()
+            : base(Action)
+        {
+            this.manualMarkerName = PostAuthRequestmarker;
+        }
 	}
 }

@@ -8,6 +8,7 @@ namespace Wellezo.Casino.FeatureFramework
     {
         public const string Name = "GoogleGetUserConfirmedUnderAge";
         private const string ResponseKey = "keyIsSet";
+        private const string Action = "googleGetUserConfirmedUnderAge";
 
         private bool keyIsSet;
 
@@ -15,6 +16,16 @@ namespace Wellezo.Casino.FeatureFramework
         {
         }
 
+
+        protected override AjaxRequest GetRequest()
+        {
+            return new AjaxActionRequest(Action);
+        }
+
+        protected override bool ValidateResponse(AjaxResponse response)
+        {
+            return response.responseData.ContainsKey(ResponseKey);
+        }
 
         protected override void HandleSuccess(AjaxResponse response)
         {

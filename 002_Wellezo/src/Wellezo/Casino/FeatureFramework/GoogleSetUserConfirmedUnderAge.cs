@@ -8,9 +8,20 @@ namespace Wellezo.Casino.FeatureFramework
     public partial class GoogleSetUserConfirmedUnderAge : AjaxFeature
     {
         public const string Name = "GoogleSetUserConfirmedUnderAge";
+        private const string Action = "googleSetUserConfirmedUnderAge";
 
         public GoogleSetUserConfirmedUnderAge() : base()
         {
+        }
+
+        protected override AjaxRequest GetRequest()
+        {
+            return new AjaxActionRequest(Action);
+        }
+
+        protected override bool ValidateResponse(AjaxResponse response)
+        {
+            return true;
         }
 
         protected override void HandleSuccess(AjaxResponse response)

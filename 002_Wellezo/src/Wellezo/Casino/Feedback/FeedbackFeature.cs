@@ -16,6 +16,8 @@ namespace Wellezo.Casino.Feedback
         /// </summary>
         public const string ResultsKey = "FeedbackOptions";
 
+        private const string Action = "getFeedbackOptions";
+
         CheckableList feedbackOptionList_ = null;
         #endregion
 
@@ -43,6 +45,16 @@ namespace Wellezo.Casino.Feedback
         protected override void Init()
         {
             this.UpdateFeatureWithRequest();
+        }
+
+        protected override AjaxRequest GetRequest()
+        {
+            return new AjaxActionRequest(Action);
+        }
+
+        protected override bool ValidateResponse(AjaxResponse response)
+        {
+            return response.responseData.ContainsKey(ResultsKey);
         }
 
         protected override void HandleFailure(AjaxResponse response)

@@ -77,7 +77,7 @@ namespace Wellezo.Casino.Feedback
         #region Public Methods
         public void SetFromFeedbackDictionary(CheckableDictionary dictionary)
         {
-            CheckableDictionary option = dictionary.GetChecked<CheckableDictionary>(null);
+            CheckableDictionary option = dictionary;
 
             feedbackId = option.GetChecked<string>(FeedbackIdKey, string.Empty);
 

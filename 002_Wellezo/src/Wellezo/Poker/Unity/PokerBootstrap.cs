@@ -1,6 +1,7 @@
 using Wellezo.Casino;
 using Wellezo.Casino.Config;
 using Wellezo.Casino.FeatureFramework;
+using Wellezo.Casino.Network;
 using Wellezo.Casino.Platform;
 using Wellezo.Casino.Tracking;
 using Wellezo.Casino.Tracking.ZTrack;
@@ -65,6 +66,7 @@ namespace Wellezo.Poker.Unity
             ScreenManager.Instance.SetLoadingScreenObject(loadingScreen);
          }
          ServerConfig.LoadActiveServerFromDisk();
+         ServerRequestManager.Instance.SetRequestDispatcher(WWWBehavior.Instance);
          if (!LocalStorage.instance.HasKey(PlayerPreferencesFeature.GetPlayerPreferencesKey))
          {
             OnNewPlayerPrefs();

@@ -1,6 +1,8 @@
+using Wellezo.Casino.Config;
 using Wellezo.Casino.FeatureFramework;
 using Wellezo.Casino.Network;
 using Wellezo.Casino.Performance;
+using Wellezo.Casino.Tracking.ZTrack;
 using Wellezo.Casino.Unity.Assets;
 using Wellezo.Casino.Utility;
 
@@ -29,14 +31,33 @@ namespace Wellezo.Casino.Unity.Config
     #region AjaxFeature implementation
     protected override void Init()
     {
+      ProcessZtrack(ZtrackPhylumCheck, ZTrackClassStart, null);
+      UpdateFeatureWithRequest();
+    }
+
+    protected override AjaxRequest GetRequest()
+    {
+      return new PostAuthAppConfigRequest();
+    }
+
+    protected override bool ValidateResponse(AjaxResponse response)
+    {
+      return true;
     }
 
     protected override void HandleFailure(AjaxResponse response)
     {
+      ProcessZtrack(ZtrackPhylumCheck, ZTrackClassFail, null, null, response.code.ToString());
+      FinishInitialization(false);
     }
 
+    /// <summary>
+    /// No new asset bundles to load here (they are engine assets): the config is ready with its response.
+    /// </summary>
     protected override void HandleSuccess(AjaxResponse response)
     {
+      ProcessZtrack(ZtrackPhylumCheck, ZTrackClassSuccess, null);
+      FinishInitialization(true);
     }
 
     private void TrackResponseTime(AjaxResponse response)
@@ -54,6 +75,7 @@ namespace Wellezo.Casino.Unity.Config
     #region ZTrack
     private void ProcessZtrack(string zPhylum, string zClass, string zFamily, string zGenus = null, string zValue = null, string zMilestone = null)
     {
+      ZTrackPhpWrapper.Instance.AppendCounter(ZTrackCounter, zValue, ZTrackKingdown, zPhylum, zClass, zFamily, zGenus, zMilestone);
     }
     #endregion
   }

@@ -1,5 +1,6 @@
 using Wellezo.Casino.FeatureFramework;
 using Wellezo.Casino.Network;
+using Wellezo.Casino.Tracking.ZTrack;
 using Wellezo.Casino.Unity.Assets;
 using Wellezo.Casino.Utility;
 
@@ -21,15 +22,35 @@ namespace Wellezo.Casino.Unity.Config
     private const string ZTrackClassStart = "start";
     private const string ZTrackClassFail = "fail";
     private const string ZTrackClassSuccess = "success";
+    private const string Action = "preAuthAppConfig";
     #endregion
 
     #region AjaxFeature implementation
-    protected override void HandleFailure(AjaxResponse response)
+    protected override AjaxRequest GetRequest()
     {
+      ProcessZtrack(ZTrackClassStart, null);
+      return new AjaxActionRequest(Action);
     }
 
+    protected override bool ValidateResponse(AjaxResponse response)
+    {
+      return true;
+    }
+
+    protected override void HandleFailure(AjaxResponse response)
+    {
+      ProcessZtrack(ZTrackClassFail, null, null, response.code.ToString());
+      FinishInitialization(false);
+    }
+
+    /// <summary>
+    /// The config holds no bundle manifest to load here (the asset bundles are engine assets), so it is
+    /// ready once the response is in.
+    /// </summary>
     protected override void HandleSuccess(AjaxResponse response)
     {
+      ProcessZtrack(ZTrackClassSuccess, null);
+      FinishInitialization(true);
     }
     #endregion
 
@@ -48,6 +69,7 @@ namespace Wellezo.Casino.Unity.Config
     #region ZTrack
     private void ProcessZtrack(string zClass, string zFamily, string zGenus = null, string zValue = null, string zMilestone = null)
     {
+      ZTrackPhpWrapper.Instance.AppendCounter(ZTrackCounter, zValue, ZTrackKingdown, ZTrackPhylum, zClass, zFamily, zGenus, zMilestone);
     }
     #endregion
   }

@@ -54,6 +54,7 @@ namespace Wellezo.Casino.Tracking.ZTrack.Unity
 		protected void Awake()
 		{
 			base.Awake();
+			DontDestroyOnLoad(gameObject);
 			this.hideFlags = HideFlags.DontSave;
 		}
 		
