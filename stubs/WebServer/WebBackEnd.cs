@@ -69,7 +69,7 @@ namespace WebServer
 				try { context = listener.GetContext(); }
 				catch (Exception) { return; }
 				try { Answer(context); }
-				catch (Exception e) { Reply(context, 500, "text/plain", e.Message); }
+				catch (Exception e) { try { Reply(context, 500, "text/plain", e.Message); } catch (Exception) { } Console.Error.WriteLine(e); }
 			}
 		}
 
@@ -108,7 +108,7 @@ namespace WebServer
 				}
 				Reply(context, 200, "application/json", JsonSerializer.Serialize(reply));
 			}
-			else
+			else if (!ServicesPath(context, path, parameters))
 			{
 				Reply(context, 404, "text/plain", "Not Found: " + path);
 			}
@@ -166,7 +166,8 @@ namespace WebServer
 					reply["featureEnables"] = featureEnables;
 					break;
 				default:
-					return Fail(reply, out status, 200, "Unknown action: " + action, 404);
+					if (!ServicesAjax(action, ajax, reply, out status)) return reply;
+					break;
 			}
 			reply["success"] = true;
 			reply["code"] = 0;
