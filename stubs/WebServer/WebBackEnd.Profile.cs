@@ -2,6 +2,8 @@
 // (WebBackEnd.Session.cs); a request without one is refused (MissingParams).
 //  - ep.php "guestSetting" {"name","avatar"}: keeps the guest's new name and avatar id; an empty name is refused
 //    (MissingParams); answers the name and avatar kept.
+//  - api/ "getAvatarList": the AvatarCount avatars under "allavatars", the user's own (all of them, the one its
+//    settings chose "selected") under "myavatars"; images are placeholders under the server's /images/avatars/.
 using System.Collections.Generic;
 
 namespace WebServer
@@ -13,6 +15,8 @@ namespace WebServer
 			public string name;
 			public int avatar;
 		}
+
+		public const int AvatarCount = 8;
 
 		private readonly Dictionary<string, Profile> profiles = new Dictionary<string, Profile>();
 
@@ -42,6 +46,24 @@ namespace WebServer
 				reply["name"] = profile.name;
 				reply["avatar"] = profile.avatar;
 			}
+			return true;
+		}
+
+		private bool ProfileAjax(string action, Dictionary<string, string> parameters, Dictionary<string, object> reply)
+		{
+			if (action != "getAvatarList") return false;
+			int selected = NameAndAvatar(SessionZid(parameters) ?? string.Empty).Value;
+			List<object> all = new List<object>(), mine = new List<object>();
+			for (int id = 1; id <= AvatarCount; id++)
+			{
+				string image = baseUrl + "/images/avatars/" + id;
+				Dictionary<string, object> avatar = new Dictionary<string, object> { { "avatarid", id.ToString() }, { "name", "avatar " + id }, { "displayorder", id },
+					{ "img_huge", image + "_huge.png" }, { "img_big", image + "_big.png" }, { "img_small", image + "_small.png" } };
+				all.Add(avatar);
+				mine.Add(new Dictionary<string, object>(avatar) { { "selected", id == selected } });
+			}
+			reply["allavatars"] = all;
+			reply["myavatars"] = mine;
 			return true;
 		}
 	}

@@ -94,6 +94,7 @@ namespace WebServer
 			}
 			else if (path.EndsWith("/api/"))
 			{
+				ReadSession(context.Request, parameters);
 				int status;
 				Dictionary<string, object> reply = Ajax(parameters, out status);
 				Reply(context, status, "application/json", JsonSerializer.Serialize(reply));
@@ -166,6 +167,7 @@ namespace WebServer
 					reply["featureEnables"] = featureEnables;
 					break;
 				default:
+					if (ProfileAjax(action, parameters, reply)) break;
 					return Fail(reply, out status, 200, "Unknown action: " + action, 404);
 			}
 			reply["success"] = true;

@@ -6,7 +6,9 @@ using Wellezo.Casino.Network;
 using Wellezo.Casino.Unity;
 using Wellezo.Casino.Utility;
 using Wellezo.Poker;
+using Wellezo.Poker.Features.Avatar;
 using Wellezo.Poker.Features.ChipGift;
+using Wellezo.Poker.Profile;
 using Wellezo.Poker.Unity.Profile;
 using WebServer;
 using Xunit;
@@ -138,6 +140,23 @@ namespace Wellezo.Tests
 			Assert.Equal("Ann", input.value);
 			StandInPlayer.Run(() => false, 0.5f);
 			Assert.Equal("Ann", server.NameAndAvatar(zid).Key);
+		}
+
+		[Fact]
+		public void TheAvatarListLoadsAndTheAvatarChosenIsTheSelectedOne()
+		{
+			Guest();
+			bool saved = false;
+			new GuestSettingRequest(null, 5).Send(null, response => saved = true, null);
+			Assert.True(StandInPlayer.Run(() => saved, 10f));
+
+			AvatarsListFeature avatars = null;
+			CasinoApp.Instance.features.Request<AvatarsListFeature>(AvatarsListFeature.Name, (feature, name, successful) => avatars = (AvatarsListFeature)feature);
+			Assert.True(StandInPlayer.Run(() => avatars != null, 10f));
+			Assert.True(avatars.isInitialized);
+			Assert.Equal(WebBackEnd.AvatarCount, avatars.AvatarList.Count);
+			Assert.Equal(5, avatars.selectedAvatar.avatarId);
+			Assert.EndsWith("/5_huge.png", avatars.selectedAvatar.imageBig);
 		}
 	}
 }

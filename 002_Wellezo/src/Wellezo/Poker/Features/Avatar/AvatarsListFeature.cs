@@ -64,12 +64,46 @@ namespace Wellezo.Poker.Features.Avatar
 			}
 		}
 
-		protected override void HandleFailure(AjaxResponse response)
+		protected override AjaxRequest GetRequest()
 		{
+			return new GetAvatarListRequest();
 		}
 
+		protected override bool ValidateResponse(AjaxResponse response)
+		{
+			return response.responseData.ContainsKey(AllAvatarsKey);
+		}
+
+		protected override void HandleFailure(AjaxResponse response)
+		{
+			this.FinishInitialization(false);
+		}
+
+		/// <summary>
+		/// Keeps the list of all avatars, the Facebook avatar and the one of the user's avatars that is selected.
+		/// </summary>
 		protected override void HandleSuccess(AjaxResponse response)
 		{
+			this.AvatarList = response.responseData.GetValueOrDefault<CheckableList>(AllAvatarsKey);
+			CheckableDictionary fbAvatarData = response.responseData.GetValueOrDefault<CheckableDictionary>(FbAvatarsKey);
+			this.fbAvatar = null;
+			if (fbAvatarData != null)
+			{
+				this.fbAvatar = new FacebookAvatar();
+				this.fbAvatar.SetFromFbAvatarDictionary(fbAvatarData);
+			}
+			this.selectedAvatar = null;
+			CheckableList myAvatars = response.responseData.GetValueOrDefault<CheckableList>(MyAvatarsKey);
+			for (int i = 0; myAvatars != null && i < myAvatars.Count; i++)
+			{
+				WellezoAvatar avatar = new WellezoAvatar();
+				avatar.SetFromAvatarDictionary((CheckableDictionary)myAvatars[i]);
+				if (avatar.selected)
+				{
+					this.selectedAvatar = avatar;
+				}
+			}
+			this.FinishInitialization(true);
 		}
 	}
 }

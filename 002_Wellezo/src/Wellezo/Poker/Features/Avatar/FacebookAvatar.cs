@@ -22,6 +22,9 @@ namespace Wellezo.Poker.Features.Avatar
 
 		public void SetFromFbAvatarDictionary(CheckableDictionary dictionary)
 		{
+			this.avatarId = int.Parse(dictionary.GetValueOrDefault(AvatarIdKey, DefaultAvatarId));
+			this.imageBig = this.imageMedium = this.imageSmall = dictionary.GetValueOrDefault<string>(ImageKey);
+			this.selected = dictionary.GetValueOrDefault<bool>(SelectedKey);
 		}
 	}
 }

@@ -129,6 +129,14 @@ namespace Wellezo.Poker.Features.Avatar
 
 		public void SetFromAvatarDictionary(CheckableDictionary dictionary)
 		{
+			this.avatarId = int.Parse(dictionary.GetValueOrDefault(AvatarIdKey, DefaultAvatarId));
+			this.name = dictionary.GetValueOrDefault<string>(NameKey);
+			this.displayorder = dictionary.GetValueOrDefault(DisplayOrderKey, DefaultDisplayOrder);
+			this.highlight = dictionary.GetValueOrDefault<bool>(HighlightKey);
+			this.imageBig = dictionary.GetValueOrDefault<string>(HugeImageKey);
+			this.imageMedium = dictionary.GetValueOrDefault<string>(BigImageKey);
+			this.imageSmall = dictionary.GetValueOrDefault<string>(SmallImageKey);
+			this.selected = dictionary.GetValueOrDefault<bool>(SelectedKey);
 		}
 	}
 }
