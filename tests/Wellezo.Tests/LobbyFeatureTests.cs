@@ -8,6 +8,7 @@ using Wellezo.Casino.Utility;
 using Wellezo.Poker;
 using Wellezo.Poker.Features.Avatar;
 using Wellezo.Poker.Features.ChipGift;
+using Wellezo.Poker.Features.LuckyBonus;
 using Wellezo.Poker.Profile;
 using Wellezo.Poker.Unity.Profile;
 using WebServer;
@@ -157,6 +158,31 @@ namespace Wellezo.Tests
 			Assert.Equal(WebBackEnd.AvatarCount, avatars.AvatarList.Count);
 			Assert.Equal(5, avatars.selectedAvatar.avatarId);
 			Assert.EndsWith("/5_huge.png", avatars.selectedAvatar.imageBig);
+		}
+
+		[Fact]
+		public void TheLuckyBonusPaysARowOfItsPayTableOnceUntilTheTimeTheServerGives()
+		{
+			string zid = Guest();
+			LuckyBonusFeature bonus = null;
+			CasinoApp.Instance.features.Request<LuckyBonusFeature>(LuckyBonusFeature.Name, (feature, name, successful) => bonus = (LuckyBonusFeature)feature);
+			Assert.True(StandInPlayer.Run(() => bonus != null, 10f));
+			Assert.True(bonus.isInitialized && bonus.isFreeSpinEligible);
+			Assert.NotEmpty(bonus.payTable);
+			Assert.Equal(bonus.payTable.Count, bonus.payTableGold.Count);
+
+			bonus.SpinFreeSlot();
+			Assert.True(StandInPlayer.Run(() => bonus.requestStatus == LuckyBonusFeature.SpinSlotRequestStatus.Success, 10f));
+			CheckableDictionary row = bonus.payTable.Find(r => r.GetValueOrDefault<long>(LuckyBonusFeature.PayoutAmountKey) * bonus.multiplier == bonus.chipsGranted);
+			Assert.NotNull(row);
+			Assert.Equal(((CheckableList)row[LuckyBonusFeature.ReelSymbolsKey])[0], bonus.reelSymbols[0]);
+			Assert.Equal(server.startingChips + bonus.chipsGranted, server.Balance(zid));
+			Assert.False(bonus.isFreeSpinEligible);
+			Assert.True(bonus.nextEligibleTime > DateTimeOffset.UtcNow.ToUnixTimeSeconds());
+
+			bonus.SpinFreeSlot();
+			Assert.True(StandInPlayer.Run(() => bonus.requestStatus == LuckyBonusFeature.SpinSlotRequestStatus.Failure, 10f));
+			Assert.Equal(server.startingChips + bonus.chipsGranted, server.Balance(zid));
 		}
 	}
 }

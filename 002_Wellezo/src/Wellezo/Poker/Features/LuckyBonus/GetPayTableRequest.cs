@@ -8,5 +8,12 @@ namespace Wellezo.Poker.Features.LuckyBonus
 	public class GetPayTableRequest : AjaxRequest
 	{
 		private const string MegaLuckyBonusKey = "isMegaLuckyBonus";
+
+		public const string Action = "getLuckyBonusPayTable";
+
+		public GetPayTableRequest(bool isMegaLuckyBonus) : base(Action)
+		{
+			this.AddParameter(MegaLuckyBonusKey, isMegaLuckyBonus);
+		}
 	}
 }
