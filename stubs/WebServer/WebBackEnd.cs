@@ -133,7 +133,8 @@ namespace WebServer
 					break;
 				default:
 					if (!AuthEndpoint(command, parameters, reply) && !GiftsEndpoint(command, parameters, reply)
-						&& !ProfileEndpoint(command, parameters, reply) && !BonusEndpoint(command, parameters, reply)) reply["error"] = InvalidCommand;
+						&& !ProfileEndpoint(command, parameters, reply) && !BonusEndpoint(command, parameters, reply)
+						&& !TablesEndpoint(command, parameters, reply)) reply["error"] = InvalidCommand;
 					break;
 			}
 			return reply;
@@ -167,7 +168,8 @@ namespace WebServer
 					reply["featureEnables"] = featureEnables;
 					break;
 				default:
-					if (ProfileAjax(action, parameters, reply) || BonusAjax(action, parameters, ajax, reply)) break;
+					if (ProfileAjax(action, parameters, reply) || BonusAjax(action, parameters, ajax, reply)
+						|| TablesAjax(action, parameters, reply)) break;
 					return Fail(reply, out status, 200, "Unknown action: " + action, 404);
 			}
 			reply["success"] = true;

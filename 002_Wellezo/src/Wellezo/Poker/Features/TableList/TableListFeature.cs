@@ -22,12 +22,28 @@ namespace Wellezo.Poker.Features.TableList
             private set { this.tableList = value; }
         }
 
+        protected override EPRequest GetRequest()
+        {
+            return new GetTableListRequest();
+        }
+
+        protected override bool ValidateResponse(EPResponse response)
+        {
+            return response.payload.Count > 0;
+        }
+
+        /// <summary>
+        /// Keeps the list: for each kind of table, the stakes it is played at.
+        /// </summary>
         protected override void HandleSuccess(EPResponse response)
         {
+            this.TableList = response.payload;
+            this.FinishInitialization(true);
         }
 
         protected override void HandleFailure(EPResponse response)
         {
+            this.FinishInitialization(false);
         }
     }
 }

@@ -1,0 +1,46 @@
+// Stand-in for the game's web back end, table choice (not the real server):
+//  - ep.php "getTableList": for each kind of table the stakes it is played at, as the game-server stand-in holds
+//    them: "normal" (size, smBlind, bgBlind, buyIn: the least buy-in, 20 big blinds), "sitngo" (size, fee, smBlind,
+//    bgBlind) and "unifiedJump" (smBlind, buyIn).
+//  - api/ "LobbyFtueGetGrantAmount": the first-time lobby grant, lobbyFtueGrantChips once per user
+//    ({"grantSuccessful","grantAmount"}); later asks, and asks without a session, get none.
+using System.Collections.Generic;
+
+namespace WebServer
+{
+	public partial class WebBackEnd
+	{
+		public long lobbyFtueGrantChips = 5000;
+
+		private readonly HashSet<string> lobbyFtueGranted = new HashSet<string>();
+
+		private static Dictionary<string, object> Stakes(params object[] pairs)
+		{
+			Dictionary<string, object> stakes = new Dictionary<string, object>();
+			for (int i = 0; i + 1 < pairs.Length; i += 2) stakes[(string)pairs[i]] = pairs[i + 1];
+			return stakes;
+		}
+
+		private bool TablesEndpoint(string command, Dictionary<string, string> parameters, Dictionary<string, object> reply)
+		{
+			if (command != "getTableList") return false;
+			reply["normal"] = new List<object> {
+				Stakes("size", 9, "smBlind", 50, "bgBlind", 100, "buyIn", 2000), Stakes("size", 5, "smBlind", 500, "bgBlind", 1000, "buyIn", 20000) };
+			reply["sitngo"] = new List<object> { Stakes("size", 2, "fee", 100, "smBlind", 50, "bgBlind", 100), Stakes("size", 9, "fee", 1000, "smBlind", 50, "bgBlind", 100) };
+			reply["unifiedJump"] = new List<object> { Stakes("smBlind", 50, "buyIn", 2000) };
+			return true;
+		}
+
+		private bool TablesAjax(string action, Dictionary<string, string> parameters, Dictionary<string, object> reply)
+		{
+			if (action != "LobbyFtueGetGrantAmount") return false;
+			string zid = SessionZid(parameters);
+			bool granted;
+			lock (lobbyFtueGranted) granted = zid != null && lobbyFtueGranted.Add(zid);
+			if (granted) AddChips(zid, lobbyFtueGrantChips);
+			reply["grantSuccessful"] = granted;
+			reply["grantAmount"] = granted ? lobbyFtueGrantChips : 0;
+			return true;
+		}
+	}
+}
