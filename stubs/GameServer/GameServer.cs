@@ -292,6 +292,7 @@ namespace GameServerStandIn
 				case "hb":
 					client.Send("%xt%clientHeartbeat%" + room + "%{\"id\":" + Convert.ToString(data["id"], CultureInfo.InvariantCulture) + ",\"ping\":" + Convert.ToString(data["ping"], CultureInfo.InvariantCulture) + ",\"timeStamp\":" + DateTimeOffset.UtcNow.ToUnixTimeMilliseconds() + "}%");
 					break;
+				case "CasinoGame": this.HandleCasino(client, data); break;
 				case "sendChat":
 					this.HandleChat(client, data, room);
 					break;

@@ -4,6 +4,7 @@ namespace Wellezo.Casino.FeatureFramework
     using System.Runtime.CompilerServices;
     using Wellezo.Casino.Performance;
     using Wellezo.Core.Util;
+    using Wellezo.Casino.Utility;
 
     public abstract partial class Feature : IDisposable, IFeatureMetadata
     {
@@ -16,6 +17,11 @@ namespace Wellezo.Casino.FeatureFramework
         }
 
         public event FeatureInitializedHandler FeatureInitialized;
+
+        /// <summary>
+        /// The data the feature was set up with, where it has any.
+        /// </summary>
+        public JSONDictionary attributes { get; protected set; }
 
         public bool isInitialized
         {

@@ -18,5 +18,13 @@ namespace Wellezo.Core.Util
 		{
 			Log.LogInfo(sender, message, values);
 		}
+
+		/// <summary>
+		/// Logs the parts as an error on the channel of the sender's type.
+		/// </summary>
+		public static void CtxError(this object sender, params object[] parts)
+		{
+			Log.ChannelError(sender.GetType().Name, string.Concat(parts));
+		}
 	}
 }

@@ -7,6 +7,7 @@ using UnityEngine;
 using Wellezo.Casino.Network;
 using Wellezo.Casino.Utility;
 using Wellezo.Casino.FeatureFramework;
+using Wellezo.Core.Util;
 
 namespace Wellezo.Poker.Slots.Common.MachineInfoFeature
 {
@@ -23,16 +24,26 @@ namespace Wellezo.Poker.Slots.Common.MachineInfoFeature
 		
 		private SlotsMachineInfoReceivedHandler callback;
 		
+		/// <summary>
+		/// Asks the web back end for the machine's setup; the handler gets it, or null when the
+		/// request fails.
+		/// </summary>
 		public void GetMachineInfo(string machineName, SlotsMachineInfoReceivedHandler handler)
 		{
+			callback = handler;
+			new SlotsGetMachineInfoRequest(machineName).Send(null, HandleSuccessfulSlotsGetMachineInfoResponse, HandleFailedSlotsGetMachineInfoResponse);
 		}
 		
 		private void HandleFailedSlotsGetMachineInfoResponse(AjaxResponse response)
 		{
+			Logger.Log(Name, "machine info failed: ", response.code, " ", response.message);
+			callback(null);
 		}
 		
 		private void HandleSuccessfulSlotsGetMachineInfoResponse(AjaxResponse response)
 		{
+			attributes = new JSONDictionary(JsonUtils.ToUnformattedJson(response.responseData.CreateCheckableDictionaryForKey(SlotsGetMachineInfoRequest.MachineInfoKey)));
+			callback(attributes);
 		}
 	}
 }

@@ -15,12 +15,13 @@ namespace Wellezo.Poker.Slots.Common.Model
 		
 		public PayLineModel(List<int> nodes)
 		{
+			rawNodes = nodes;
 		}
 		
 		/// <summary>
 		/// The params form lets callers list nodes inline, as in new PayLineModel(1, 2, 3).
 		/// </summary>
-		public PayLineModel(params int[] nodes)
+		public PayLineModel(params int[] nodes) : this(new List<int>(nodes))
 		{
 		}
 	}

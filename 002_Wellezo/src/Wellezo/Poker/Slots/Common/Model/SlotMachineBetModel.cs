@@ -13,9 +13,11 @@ namespace Wellezo.Poker.Slots.Common.Model
 		{
 			add
 			{
+				betAmountChanged += value;
 			}
 			remove
 			{
+				betAmountChanged -= value;
 			}
 		}
 		
@@ -33,35 +35,78 @@ namespace Wellezo.Poker.Slots.Common.Model
 			// The setter is private, so outside code cannot assign betAmount directly.
 			private set
 			{
+				currentBetAmount = value;
 			}
 		}
 
 		public SlotMachineBetModel()
 		{
+			bets = new List<int>();
 		}
 
+		/// <summary>
+		/// The machine's bet steps, in order; the bet starts at the first.
+		/// </summary>
 		public void SetBetIncrements(List<int> betIncrements)
 		{
+			bets = betIncrements;
+			betIndex = 0;
+			AdjustBetAmount();
 		}
 		
 		public void IncreaseBetAmount()
 		{
+			if (betIndex < bets.Count - 1)
+			{
+				betIndex++;
+				AdjustBetAmount();
+			}
 		}
 		
 		public void DecreaseBetAmount()
 		{
+			if (betIndex > 0)
+			{
+				betIndex--;
+				AdjustBetAmount();
+			}
 		}
 		
+		/// <summary>
+		/// Bets the amount the server suggests; the steps go on from the highest one not above it.
+		/// </summary>
 		public void SetSmartBet(long smartBetAmount)
 		{
+			betIndex = 0;
+			for (int i = 0; i < bets.Count; i++)
+			{
+				if (bets[i] <= smartBetAmount)
+				{
+					betIndex = i;
+				}
+			}
+			SetBetAmount(smartBetAmount);
 		}
 		
+		/// <summary>
+		/// Bets the current step again, leaving a smart bet.
+		/// </summary>
 		public void AdjustBetAmount()
 		{
+			if (bets.Count > 0)
+			{
+				SetBetAmount(bets[betIndex]);
+			}
 		}
 		
 		private void SetBetAmount(long betAmount)
 		{
+			long oldValue = currentBetAmount;
+			this.betAmount = betAmount;
+			if (betAmountChanged != null)
+			{
+				betAmountChanged(oldValue, betAmount);
+			}
 		}
 		
 		/// <summary>

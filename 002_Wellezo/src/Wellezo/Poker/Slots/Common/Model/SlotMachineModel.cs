@@ -11,8 +11,6 @@ using Wellezo.Casino.Utility;
 using Wellezo.Poker.Slots.Common.Smartfox;
 using Wellezo.Poker.Slots.Common.Smartfox.Packets.Request;
 using Wellezo.Poker.Slots.Common.Smartfox.Packets.Response;
-using Wellezo.Casino.Utility.Cs.Diagnostics;
-using SmartFox2X.Util;
 using System.Collections.Generic;
 using System;
 using Wellezo.Casino.FeatureFramework;
@@ -20,6 +18,8 @@ using Wellezo.Casino.Platform;
 using Wellezo.Core.Util;
 using UnityEngine;
 using Wellezo.Casino;
+using Wellezo.Poker.Slots.Common.Auth;
+using Wellezo.Poker.Slots.Common.MachineInfoFeature;
 using SpinResponse = Wellezo.Poker.Slots.Common.Smartfox.Packets.Response.SlotsSpin;
 
 namespace Wellezo.Poker.Slots.Common.Model
@@ -70,6 +70,22 @@ namespace Wellezo.Poker.Slots.Common.Model
 
         public SlotMachineBetModel betModel { get; protected set; }
 
+        /// <summary>
+        /// Works over the one slots session: its join and spin replies reach this model, and each
+        /// machine loaded gives the bet model its bet steps.
+        /// </summary>
+        public SlotMachineModel()
+        {
+            betModel = new SlotMachineBetModel();
+            slotsSession = SlotsSession.Instance;
+            slotsSession.joinGameSuccess += OnJoinGameSuccess;
+            slotsSession.spinSuccess += OnSpinResponseReceived;
+            MachineTypeChanged += delegate(SlotMachineInfo oldValue, SlotMachineInfo newValue)
+            {
+                betModel.SetBetIncrements(newValue.betIncrements);
+            };
+        }
+
         public void SetMachineType(string type)
         {
             ChangeMachineType(type);
@@ -86,6 +102,14 @@ namespace Wellezo.Poker.Slots.Common.Model
 
         protected void SetPayLines(List<List<int>> payLines)
         {
+            List<PayLineModel> oldValue = this.payLines;
+            List<PayLineModel> newValue = new List<PayLineModel>();
+            foreach (List<int> nodes in payLines)
+            {
+                newValue.Add(new PayLineModel(nodes));
+            }
+            this.payLines = newValue;
+            PayLinesChanged(oldValue, newValue);
         }
 
         public void SpinStarting()
@@ -123,7 +147,15 @@ namespace Wellezo.Poker.Slots.Common.Model
             {
                 featureName = SlotMachineInfo.MachineTypeDefault;
             }
-            CasinoApp.Instance.features.Request(featureName, OnMachineInfoFeatureRetrieved);
+            // The machine's setup comes from the machine info feature, which holds it as its
+            // attributes once fetched.
+            CasinoApp.Instance.features.Request<SlotsMachineInfoFeature>(SlotsMachineInfoFeature.Name, delegate(Feature feature, string name, bool successful)
+            {
+                ((SlotsMachineInfoFeature)feature).GetMachineInfo(featureName, delegate(JSONDictionary machineData)
+                {
+                    OnMachineInfoFeatureRetrieved(feature, featureName, machineData != null);
+                });
+            });
         }
 
         public void OnMachineInfoFeatureRetrieved(Feature feature, string name, bool successful)
@@ -264,16 +296,23 @@ namespace Wellezo.Poker.Slots.Common.Model
             this.gameId = gameId;
             this.currentMachine = currentMachine;
             this.smartBet = smartBet;
-            // UpdateSpinMode reads spinResponse, so a spin response must already be stored when
-            // this runs.
-            UpdateSpinMode();
+            // UpdateSpinMode reads spinResponse; before the first spin of a game the bet starts
+            // at the smart bet the server gives.
+            if (this.spinResponse == null)
+            {
+                betModel.SetSmartBet(smartBet);
+            }
+            else
+            {
+                UpdateSpinMode();
+            }
             ReadyToSpin();
         }
 
         public void Spin()
         {
             // SpinInitiated is raised right after the request is sent, before any reply arrives.
-            slotsSession.Spin(slotsSession.roomId, this.gameId, this.betModel.currentBet);
+            slotsSession.Spin(slotsSession.roomId, this.gameId, this.betModel.betAmount);
             SpinInitiated();
         }
         
@@ -281,6 +320,7 @@ namespace Wellezo.Poker.Slots.Common.Model
         {
             this.spinResponse = spinResponse;
             UpdateSpinMode();
+            AddWinnings(spinResponse.payout);
             SpinInitiated();
         }
 
@@ -291,7 +331,7 @@ namespace Wellezo.Poker.Slots.Common.Model
             this.currentSpinMode = this.spinResponse.mode;
             this.bonusSpinsLeft = this.spinResponse.spinsLeft;
             long newBet = this.spinResponse.bet;
-            betModel.AdjustBet(newBet);
+            betModel.SetSmartBet(newBet);
         }
 
         public void DecreaseBetAmount()
@@ -306,13 +346,13 @@ namespace Wellezo.Poker.Slots.Common.Model
 
         public void AdjustBetAmount()
         {
-            betModel.AdjustNonSmartBet();
+            betModel.AdjustBetAmount();
         }
 
         public void IncreaseBank()
         {
-            // Always passes a fixed 5000 to the bet model's bank roll.
-            betModel.AdjustBankRoll(5000);
+            // Always adds a fixed 5000 to the player's chips.
+            SlotsUserData.Instance.SetChips(SlotsUserData.Instance.chips + 5000);
         }
 
         private void AddWinnings(long winAmount)

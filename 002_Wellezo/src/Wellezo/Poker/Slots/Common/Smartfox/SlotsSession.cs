@@ -7,25 +7,17 @@
  * local flag and the global SmartfoxManager.
  */
 using System.Collections.Generic;
-using System.Runtime.Remoting.Messaging;
-using SmartFox2X.Entities;
-using SmartFox2X.Entities.Data;
-using Wellezo.Casino.Core.Utility;
 using Wellezo.Casino.Platform;
 using Wellezo.Casino.Platform.Network;
 using Wellezo.Casino.Platform.SmartFox;
-using Wellezo.Casino.Platform.SmartFox.Event;
 using Wellezo.Casino.Platform.SmartFox.Packets.Request;
 using Wellezo.Casino.Smartfox;
 using Wellezo.Casino.StateMachine;
 using Wellezo.Casino.Utility;
 using Wellezo.Core.Util;
-using Wellezo.Facebook;
-using Wellezo.Platform.Westwood;
 using Wellezo.Poker.Slots.Common.Smartfox.Packets.Response;
 using Wellezo.Poker.Slots.Common.Smartfox.State;
 using Wellezo.Poker.Slots.Common.Smartfox.Packets.Request;
-using Wellezo.Casino.Utility.Cs.Diagnostics;
 
 namespace Wellezo.Poker.Slots.Common.Smartfox
 {
@@ -73,7 +65,8 @@ namespace Wellezo.Poker.Slots.Common.Smartfox
         {
             get
             {
-                return SmartfoxManager.Instance.isLoggedIn &&
+                SmartfoxSession active = SmartfoxConnectionManager.Instance.activeSession;
+                return active != null && active.isLoggedIn &&
                     _isLoggedIn;
             }
             private set { _isLoggedIn = value; }
@@ -85,11 +78,23 @@ namespace Wellezo.Poker.Slots.Common.Smartfox
 
         public SlotsSession()
         {
-
+            stateMachine = new SlotsStateMachine(this);
+            SmartfoxConnectionManager.Instance.newActiveSession += OnSmartfoxSessionChange;
+            OnSmartfoxSessionChange(null, SmartfoxConnectionManager.Instance.activeSession);
         }
 
         protected void OnSmartfoxSessionChange(SmartfoxSession oldSession, SmartfoxSession newSession)
         {
+            if (oldSession != null)
+            {
+                oldSession.disconnected -= OnSmartfoxSessionDisconnect;
+                oldSession.loggedOut -= OnSmartfoxSessionLogoutOrDisconnect;
+            }
+            if (newSession != null)
+            {
+                newSession.disconnected += OnSmartfoxSessionDisconnect;
+                newSession.loggedOut += OnSmartfoxSessionLogoutOrDisconnect;
+            }
         }
 
         protected void OnSmartfoxSessionDisconnect(DisconnectReason reason, System.Exception e)
@@ -104,7 +109,7 @@ namespace Wellezo.Poker.Slots.Common.Smartfox
         protected void OnSmartfoxSessionLogoutOrDisconnect()
         {
             _isLoggedIn = false;
-            stateMachine.EnterState(SlotsSessionStateMachine.IDLE_STATE);
+            stateMachine.Pop();
         }
 
         public void LogIn()
@@ -138,19 +143,23 @@ namespace Wellezo.Poker.Slots.Common.Smartfox
 
         private void SendMessage(ISmartFoxRequestPacket message)
         {
-            SmartfoxManager.Instance.socket.JsonData.SendXtMessage(message);
+            SmartfoxConnectionManager.Instance.SendMessage(message);
         }
 
         public void GetRoomList()
         {
             CasinoRoomList requestPacket = new CasinoRoomList(SelectorRoomId, Zone);
+            stateMachine.RequestState(new SlotsSelectorState(stateMachine));
             SendMessage(requestPacket);
         }
         
         public void JoinRoom(int toRoomId)
         {
             this.LogInfo("Attempting to joining room with a room roomId of", toRoomId);
-            CasinoRoomJoin requestPacket = new CasinoRoomJoin(SelectorRoomId, toRoomId);
+            CasinoJoinRoom requestPacket = new CasinoJoinRoom(toRoomId);
+            requestPacket.roomId = SelectorRoomId;
+            roomId = toRoomId;
+            stateMachine.RequestState(new SlotsJoinGameState(stateMachine));
             SendMessage(requestPacket);
         }
 
@@ -166,6 +175,7 @@ namespace Wellezo.Poker.Slots.Common.Smartfox
         public void Spin(int roomId, string gameId, long bet)
         {
             Packets.Request.SlotsSpin spinPacket = new Packets.Request.SlotsSpin(roomId, gameId, bet);
+            stateMachine.RequestState(new SlotsSpinState(stateMachine));
             SendMessage(spinPacket);
         }
 
@@ -178,7 +188,7 @@ namespace Wellezo.Poker.Slots.Common.Smartfox
         {
             // The packet must be a CasinoRoomList, and only rooms in the Zone constant's zone are
             // passed on.
-            CasinoRoomList response = (CasinoRoomList)packet;
+            Wellezo.Casino.Platform.SmartFox.Packets.Response.CasinoRoomList response = (Wellezo.Casino.Platform.SmartFox.Packets.Response.CasinoRoomList)packet;
             List<CasinoRoom> rooms = response.GetRooms(Zone);
 
             getRoomListSuccess(rooms);

@@ -13,8 +13,8 @@ using Wellezo.Casino.StateMachine;
 using Wellezo.Casino.Utility;
 using Wellezo.Poker.Slots.Common.Smartfox.Packets.Response;
 using Wellezo.Poker.Slots.Common.Smartfox.State;
-using SmartFox2X.Entities.Data;
-using SmartFox2X.Requests;
+using Wellezo.Casino.Smartfox;
+using Wellezo.Core.Util;
 using EventHandler = Wellezo.Casino.StateMachine.EventHandler;
 
 namespace Wellezo.Poker.Slots.Common.Smartfox
@@ -35,27 +35,53 @@ namespace Wellezo.Poker.Slots.Common.Smartfox
             // Keeps the session it serves so that states can reach it, as SlotsJoinGameState does
             // through StateMachine.session.
             this.session = session;
+            this.unhandledEventHandler += UnhandledSfxEvent;
+            BringOnline(session);
         }
 
+        /// <summary>
+        /// Listens to the responses of the active SmartFox session, and of each session made active
+        /// after it.
+        /// </summary>
         public void BringOnline(SlotsSession session)
         {
+            SmartfoxConnectionManager.Instance.newActiveSession += OnNewSmartfoxSession;
+            OnNewSmartfoxSession(null, SmartfoxConnectionManager.Instance.activeSession);
+        }
 
+        private void OnNewSmartfoxSession(SmartfoxSession oldSession, SmartfoxSession newSession)
+        {
+            if (oldSession != null)
+            {
+                oldSession.RemoveGlobalResponseHandler(OnResponse);
+            }
+            if (newSession != null)
+            {
+                newSession.AddGlobalResponseHandler(OnResponse);
+            }
+            smartfox = new WeakReference(newSession);
         }
 
         private void UnhandledSfxEvent(Wellezo.Casino.StateMachine.State requestingState, string eventKey, object eventData)
         {
+            Log.ChannelWarning(SlotsSession.LogChannel, "No slots state handles " + eventKey);
         }
 
         private void Dispose()
         {
+            SmartfoxConnectionManager.Instance.newActiveSession -= OnNewSmartfoxSession;
+            SmartfoxSession current = smartfox != null ? smartfox.Target as SmartfoxSession : null;
+            if (current != null)
+            {
+                current.RemoveGlobalResponseHandler(OnResponse);
+            }
         }
 
         private void OnResponse(string commandKey, ISmartFoxPacket packet)
         {
-            // The packet supplies both the event name and its data, so each response maps to an
-            // event without a per-command switch here.
-            EventData eventData = packet.GetEventData();
-            FireEvent(eventData.Name, eventData.Data);
+            // Each response goes to the current slots state under its command key; the state's
+            // supported commands decide what it does with it.
+            SendEvent(commandKey, packet);
         }
 
         #region IGameAbstractionLayer
@@ -65,9 +91,9 @@ namespace Wellezo.Poker.Slots.Common.Smartfox
             // The listener's four methods are attached as method-group delegates. A listener
             // subscribed twice is attached twice and then called twice per event.
             SubscribeToGameEvents(listener.OnGameEvent);
-            SubscribeToSelectEventsInt(listener.OnSelectEventInt);
-            SubscribeToSelectEventsBool(listener.OnSelectEventBool);
-            SubscribeToSelectEventsString(listener.OnSelectEventString);
+            SubscribeToSelectEventsInt(listener.OnSelectInEvent);
+            SubscribeToSelectEventsBool(listener.OnSelectBoolEvent);
+            SubscribeToSelectEventsString(listener.OnSelectStringEvent);
         }
 
         public void SubscribeToGameEvents(EventHandler handler)
@@ -96,7 +122,7 @@ namespace Wellezo.Poker.Slots.Common.Smartfox
             // subscribers from throwing.
             if (gameEvent != null)
             {
-                gameEvent.Invoke(this, eventName, data);
+                gameEvent.Invoke(eventName, data);
             }
         }
 
@@ -104,7 +130,7 @@ namespace Wellezo.Poker.Slots.Common.Smartfox
         {
             if (intEvent != null)
             {
-                intEvent.Invoke(this, eventName, variableName, val, data);
+                intEvent.Invoke(eventName, variableName, val, data);
             }
         }
 
@@ -112,7 +138,7 @@ namespace Wellezo.Poker.Slots.Common.Smartfox
         {
             if (boolEvent != null)
             {
-                boolEvent.Invoke(this, eventName, variableName, val, data);
+                boolEvent.Invoke(eventName, variableName, val, data);
             }
         }
 
@@ -120,7 +146,7 @@ namespace Wellezo.Poker.Slots.Common.Smartfox
         {
             if (stringEvent != null)
             {
-                stringEvent.Invoke(this, eventName, variableName, val, data);
+                stringEvent.Invoke(eventName, variableName, val, data);
             }
         }
 
@@ -129,9 +155,9 @@ namespace Wellezo.Poker.Slots.Common.Smartfox
             // Removal works because delegates built from the same method on the same listener
             // instance compare equal. A listener that was subscribed twice needs two removals.
             UnsubscribeFromGameEvents(listener.OnGameEvent);
-            UnsubscribeFromSelectEventsInt(listener.OnSelectEventInt);
-            UnsubscribeFromSelectEventsBool(listener.OnSelectEventBool);
-            UnsubscribeFromSelectEventsString(listener.OnSelectEventString);
+            UnsubscribeFromSelectEventsInt(listener.OnSelectInEvent);
+            UnsubscribeFromSelectEventsBool(listener.OnSelectBoolEvent);
+            UnsubscribeFromSelectEventsString(listener.OnSelectStringEvent);
         }
 
         public void UnsubscribeFromGameEvents(EventHandler handler)

@@ -18,5 +18,13 @@ namespace Wellezo.Casino.Platform.SmartFox.Packets.Response
             get;
             private set;
         }
+
+        /// <summary>
+        /// The rooms of the given game type, in the server's order.
+        /// </summary>
+        public List<CasinoRoom> GetRooms(string gameType)
+        {
+            return this.rooms == null ? new List<CasinoRoom>() : this.rooms.FindAll(room => room.gameType == gameType);
+        }
     }
 }

@@ -5,7 +5,6 @@
  * subscribers of that event.
  */
 using System.Collections.Generic;
-using System.Runtime.Remoting.Messaging;
 using Wellezo.Casino.Platform.SmartFox;
 using Wellezo.Casino.Platform.SmartFox.Packets;
 using Wellezo.Casino.Platform.SmartFox.Packets.Request;
@@ -14,13 +13,27 @@ using Wellezo.Casino.StateMachine;
 using Wellezo.Casino.Utility;
 using Wellezo.Poker.Slots.Common.Smartfox.Packets.Request;
 using Wellezo.Poker.Slots.Common.Smartfox.Packets.Response;
-using KeyValuePair = SmartFox2X.Entities.Data.KeyValuePair;
 
 namespace Wellezo.Poker.Slots.Common.Smartfox.State
 {
     public class SlotsJoinGameState : SlotsState
     {
         private const string Name = "SlotsJoinGameState";
+
+        public SlotsJoinGameState(SlotsStateMachine machine) : base(machine)
+        {
+            AddSupportedCommand(Wellezo.Casino.Platform.SmartFox.Packets.Response.CasinoJoinRoom.Command, delegate(string command, ISmartFoxPacket packet)
+            {
+                NotifyJoinRoomReceived();
+                return true;
+            });
+            AddSupportedCommand(Packets.Response.SlotsJoinGame.Command, delegate(string command, ISmartFoxPacket packet)
+            {
+                Packets.Response.SlotsJoinGame joinGame = (Packets.Response.SlotsJoinGame)packet;
+                NotifySlotsJoinGameRecieved(joinGame.gameId, joinGame.currentMachine, joinGame.smartBet);
+                return true;
+            });
+        }
 
         private void NotifyJoinRoomReceived()
         {

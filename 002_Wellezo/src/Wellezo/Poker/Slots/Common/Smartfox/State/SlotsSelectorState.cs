@@ -5,6 +5,7 @@
  */
 using System.Collections.Generic;
 using Wellezo.Casino.Platform;
+using Wellezo.Casino.Platform.SmartFox.Packets.Response;
 using Wellezo.Poker.Slots.Common.Smartfox.Packets.Response;
 
 namespace Wellezo.Poker.Slots.Common.Smartfox.State
@@ -25,12 +26,22 @@ namespace Wellezo.Poker.Slots.Common.Smartfox.State
         /// The machine goes straight to the SlotsState constructor; this class keeps no reference
         /// of its own to it.
         /// </summary>
-        public SlotsSelectorState(SlotsStateMachine machine) : base(machine) { }
+        public SlotsSelectorState(SlotsStateMachine machine) : base(machine)
+        {
+            AddSupportedCommand(CasinoRoomList.Command, delegate(string command, Wellezo.Casino.Platform.SmartFox.ISmartFoxPacket packet)
+            {
+                NotifyCasinoRoomListReceived(((CasinoRoomList)packet).GetRooms(SlotsSession.Zone));
+                return true;
+            });
+        }
 
         /// <summary>
         /// Takes the rooms as a List&lt;CasinoRoom&gt;; because it is private, only code inside
         /// this class can call it.
         /// </summary>
-        private void NotifyCasinoRoomListReceived(List<CasinoRoom> rooms) { }
+        private void NotifyCasinoRoomListReceived(List<CasinoRoom> rooms)
+        {
+            StateMachine.session.BroadcastCasinoRoomListReceived(rooms);
+        }
     }
 }

@@ -19,11 +19,29 @@ namespace Wellezo.Poker.Slots.Common.Smartfox.State
         /// <summary>
         /// The machine is forwarded to the SlotsState constructor without being stored here.
         /// </summary>
-        public SlotsSpinState(SlotsStateMachine machine) : base(machine) { }
+        public SlotsSpinState(SlotsStateMachine machine) : base(machine)
+        {
+            AddSupportedCommand(SlotsSpin.Command, delegate(string command, Wellezo.Casino.Platform.SmartFox.ISmartFoxPacket packet)
+            {
+                SlotsSpin spinResponse = (SlotsSpin)packet;
+                // A refused spin (a bet above the balance, say) shows the server's error and
+                // changes nothing.
+                if (spinResponse.isError == true)
+                {
+                    ShowErrorPopup("Spin refused", spinResponse.errorMessage);
+                    return false;
+                }
+                NotifySlotsSpinRecieved(spinResponse);
+                return true;
+            });
+        }
 
         /// <summary>
         /// Receives the whole SlotsSpin object; it is private, so only this class can call it.
         /// </summary>
-        private void NotifySlotsSpinRecieved(SlotsSpin spinResponse) { }
+        private void NotifySlotsSpinRecieved(SlotsSpin spinResponse)
+        {
+            StateMachine.session.BroadcastSlotsSpinRecieved(spinResponse);
+        }
     }
 }

@@ -8,11 +8,12 @@
  */
 using System.Collections.Generic;
 using Wellezo.Casino.Platform;
+using Wellezo.Casino.Platform.SmartFox;
 using Wellezo.Casino.StateMachine;
-using Wellezo.Casino.Unity.Audio;
 using Wellezo.Poker.Slots.Common.Model;
 using Wellezo.Poker.Slots.Common.Smartfox;
 using Wellezo.Poker.Slots.Common.Smartfox.Packets.Response;
+using Wellezo.Core.Util;
 
 namespace Wellezo.Poker.Slots.Common.Smartfox.State
 {
@@ -47,7 +48,17 @@ namespace Wellezo.Poker.Slots.Common.Smartfox.State
         /// <summary>
         /// Every concrete state calls this from its own constructor with the machine it was given.
         /// </summary>
-        public SlotsState(SlotsStateMachine machine) { }
+        public SlotsState(SlotsStateMachine machine)
+        {
+            StateMachine = machine;
+            parentStateMachine = machine;
+            supportedCommands = new Dictionary<string, SlotsStateResponseHandler>();
+        }
+
+        /// <summary>
+        /// The machine this state was built for, through which it reaches the slots session.
+        /// </summary>
+        protected SlotsStateMachine StateMachine { get; private set; }
 
         /// <summary>
         /// Called when receiving a smart fox command, this method can delegate handling of a
@@ -58,19 +69,36 @@ namespace Wellezo.Poker.Slots.Common.Smartfox.State
         ///     // eventArgs.Command will have Cmd.MethodKey as the key to this handler.
         /// }
         /// </summary>
-        protected void AddSupportedCommand(string cmd, SlotsStateResponseHandler handler = null) { }
+        protected void AddSupportedCommand(string cmd, SlotsStateResponseHandler handler = null)
+        {
+            if (!supportedCommands.ContainsKey(cmd))
+            {
+                AddEventHandler(cmd, this);
+            }
+            supportedCommands[cmd] = handler;
+        }
 
         /// <summary>
         /// Receives the state that raised the event, a string event key and the payload typed as
         /// object, so whatever handles the payload must cast it to the type it expects.
         /// </summary>
-        public void Execute(Wellezo.Casino.StateMachine.State requestingState, string eventKey, object eventData) { }
+        public void Execute(Wellezo.Casino.StateMachine.State requestingState, string eventKey, object eventData)
+        {
+            SlotsStateResponseHandler handler;
+            if (supportedCommands.TryGetValue(eventKey, out handler) && handler != null)
+            {
+                handler(eventKey, eventData as ISmartFoxPacket);
+            }
+        }
 
         /// <summary>
         /// Launch an error popup
         /// </summary>
         /// <param name="title">Title of the error popup</param>
         /// <param name="body">Body text of the error popup</param>
-        protected void ShowErrorPopup(string title, string body) { }
+        protected void ShowErrorPopup(string title, string body)
+        {
+            Log.ChannelError(SlotsSession.LogChannel, title + ": " + body);
+        }
     }
 }

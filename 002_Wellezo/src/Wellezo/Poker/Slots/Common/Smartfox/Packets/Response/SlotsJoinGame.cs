@@ -22,22 +22,30 @@ namespace Wellezo.Poker.Slots.Common.Smartfox.Packets.Response
             
         }
 
+        public override string commandKey
+        {
+            get { return Command; }
+        }
+
         /// <summary>
         /// smartBet is an int here, while the session's join callback takes a long, so the value
         /// widens without loss.
         /// </summary>
+        [JsonPath("smartBet")]
         public int smartBet
         {
             get { return _smartBet; }
             private set { _smartBet = value; }
         }
         
+        [JsonPath("gameId")]
         public string gameId
         {
             get { return _gameId; }
             private set { _gameId = value; }
         }
 
+        [JsonPath("currentMachine")]
         public string currentMachine
         {
             get { return _currentMachine; }

@@ -2,7 +2,6 @@
  * Reads one reel's result from a server data object: its position from the "position" key and
  * whether it is locked from the "lock" key.
  */
-using SmartFox2X.Entities.Data;
 using Wellezo.Casino.Platform.SmartFox;
 
 namespace Wellezo.Poker.Slots.Common.Smartfox.Packets.Response

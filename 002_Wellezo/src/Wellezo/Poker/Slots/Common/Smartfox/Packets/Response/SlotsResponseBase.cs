@@ -19,18 +19,21 @@ namespace Wellezo.Poker.Slots.Common.Smartfox.Packets.Response
 
         }
 
+        [JsonPath("isError")]
         public bool? isError
         {
             get { return _isError; }
             private set { _isError = value; }
         }
 
+        [JsonPath("errorCode")]
         public int errorCode
         {
             get { return _errorCode; }
             private set { _errorCode = value; }
         }
 
+        [JsonPath("errorMessage")]
         public string errorMessage
         {
             get { return _errorMessage; }

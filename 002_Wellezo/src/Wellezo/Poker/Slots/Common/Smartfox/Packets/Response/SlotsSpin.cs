@@ -32,12 +32,19 @@ namespace Wellezo.Poker.Slots.Common.Smartfox.Packets.Response
 
         }
 
+        public override string commandKey
+        {
+            get { return Command; }
+        }
+
+        [JsonPath("gameId")]
         public string gameId
         {
             get { return _gameId; }
             private set { _gameId = value; }
         }
 
+        [JsonPath("bet")]
         public long bet
         {
             get { return _bet; }
@@ -53,18 +60,21 @@ namespace Wellezo.Poker.Slots.Common.Smartfox.Packets.Response
             private set { _reels = value; }
         }
 
+        [JsonPath("payout")]
         public long payout
         {
             get { return _payout; }
             private set { _payout = value; }
         }
 
+        [JsonPath("winState")]
         public string winState
         {
             get { return _winState; }
             private set { _winState = value; }
         }
 
+        [JsonPath("mode")]
         public string mode
         {
             get { return _mode; }
@@ -74,6 +84,7 @@ namespace Wellezo.Poker.Slots.Common.Smartfox.Packets.Response
         /// <summary>
         /// Becomes the model's bonusSpinsLeft each time UpdateSpinMode runs.
         /// </summary>
+        [JsonPath("spinsLeft")]
         public long spinsLeft
         {
             get { return _spinsLeft; }
@@ -88,6 +99,42 @@ namespace Wellezo.Poker.Slots.Common.Smartfox.Packets.Response
         {
             get { return _payoutEntries; }
             private set { _payoutEntries = value; }
+        }
+
+        /// <summary>
+        /// Each reel's data object, filled into a SlotsReel in the server's order.
+        /// </summary>
+        [JsonPath("reels")]
+        private SmartFoxDataList reelsData
+        {
+            set
+            {
+                reels = new List<SlotsReel>();
+                foreach (SmartFoxDataObject reelData in value)
+                {
+                    SlotsReel reel = new SlotsReel();
+                    reel.Populate(reelData);
+                    reels.Add(reel);
+                }
+            }
+        }
+
+        /// <summary>
+        /// Each payout entry's data object, filled into a SlotsSpinPayoutEntry in the server's order.
+        /// </summary>
+        [JsonPath("payoutEntries")]
+        private SmartFoxDataList payoutEntriesData
+        {
+            set
+            {
+                payoutEntries = new List<SlotsSpinPayoutEntry>();
+                foreach (SmartFoxDataObject entryData in value)
+                {
+                    SlotsSpinPayoutEntry entry = new SlotsSpinPayoutEntry();
+                    entry.Populate(entryData, bet);
+                    payoutEntries.Add(entry);
+                }
+            }
         }
     }
 }

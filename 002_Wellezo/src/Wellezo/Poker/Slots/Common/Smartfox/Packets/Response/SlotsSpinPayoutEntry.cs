@@ -67,16 +67,15 @@ namespace Wellezo.Poker.Slots.Common.Smartfox.Packets.Response
             matchType = dataObject.GetUtfString("matchType");
             symbolId = dataObject.GetUtfString("symbolId");
             lineId = dataObject.GetInt("lineId");
-            // The symbols arrive as an object keyed by integers rather than as a list. Each key is
-            // turned back into a string to fetch its entry, so keys 0, 1 and 2 fetch "0", "1" and
-            // "2". The list follows the key enumeration order.
+            // The symbols arrive as an object keyed by the integers "0", "1", "2"… rather than as a
+            // list. The list follows the key enumeration order.
             SmartFoxDataObject symbolsDataObject = dataObject.GetClass("symbols");
             if (symbolsDataObject != null)
             {
                 symbols = new List<SlotsSpinPayoutEntryMatchSymbol>();
-                foreach (int key in symbolsDataObject.Keys)
+                foreach (string key in symbolsDataObject.Keys)
                 {   
-                    SmartFoxDataObject payoutDataObject = symbolsDataObject.GetClass(key.ToString());
+                    SmartFoxDataObject payoutDataObject = symbolsDataObject.GetClass(key);
 					// A key whose value is not an object is skipped, so the list can be shorter
 					// than the key count.
 					if (payoutDataObject != null) 

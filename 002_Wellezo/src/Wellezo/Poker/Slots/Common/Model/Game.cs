@@ -1,0 +1,51 @@
+/*
+ * The game's root object, as the slots model looks it up to log the poker context when even the
+ * default machine fails to load: whether the context is opened, active and exists, and the context
+ * data stored under a key. This client makes none, so the lookup finds nothing to log.
+ */
+using System.Collections.Generic;
+using UnityEngine;
+using Wellezo.Casino.Utility;
+
+namespace Wellezo.Casino
+{
+	public class Game : MonoBehaviour
+	{
+		public GameContextProvider contextProvider = new GameContextProvider();
+		public GameStates Features = new GameStates();
+	}
+
+	public class GameContextProvider
+	{
+		public bool IsOpened;
+		public bool IsActive;
+		public bool DoesContextExist;
+	}
+
+	public class GameStates
+	{
+		private readonly Dictionary<string, GameState> states = new Dictionary<string, GameState>();
+
+		public GameState GetState(string key)
+		{
+			GameState state;
+			states.TryGetValue(key, out state);
+			return state;
+		}
+	}
+
+	public class GameState
+	{
+		public GameStateData data;
+	}
+
+	public class GameStateData
+	{
+		public JSONDictionary keyValues;
+	}
+
+	public static class CorePokerContext
+	{
+		public const string POKER_CONTEXT_DATA = "pokerContextData";
+	}
+}
