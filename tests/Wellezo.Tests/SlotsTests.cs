@@ -48,8 +48,17 @@ namespace Wellezo.Tests
 
 		public void Dispose()
 		{
+			Stop(web, game);
+		}
+
+		/// <summary>Lets go of the active SmartFox session, the requests, the app and the stand-ins.</summary>
+		internal static void Stop(WebBackEnd web, GameServer game)
+		{
+			if (SmartfoxConnectionManager.Instance.activeSession != null)
+			{
+				SmartfoxConnectionManager.Instance.activeSession.Dispose();
+			}
 			SmartfoxConnectionManager.Instance.ReleaseActiveSession();
-			session.Dispose();
 			ServerRequestManager.Instance.ShutDownRequests();
 			WWWBehavior.ReleaseInstance();
 			web.Stop();
@@ -91,9 +100,9 @@ namespace Wellezo.Tests
 		{
 			List<CasinoRoom> rooms = RoomList();
 
-			Assert.Equal(new[] { "Classic", "Gems" }, rooms.Select(room => room.theme));
+			Assert.Equal(new[] { "Caesar", "Gems" }, rooms.Select(room => room.theme));
 			SlotMachineModel model = Choose(rooms[1]);
-			Assert.Equal(102, slots.roomId);
+			Assert.Equal(101, slots.roomId);
 			Assert.Equal("Gems", model.currentMachineInfo.themeName);
 			Assert.Equal(3, model.currentMachineInfo.reels.Count);
 			Assert.Equal(6, model.currentMachineInfo.reels[0].symbols.Count);
@@ -171,6 +180,54 @@ namespace Wellezo.Tests
 			}
 			Assert.True(model.spinResponse.payout > 0, "no winning spin");
 			Assert.Equal(GameServer.SlotsStartingChips + SlotsUserData.Instance.chips - start, game.SlotsChips("slots-1"));
+		}
+	}
+
+	/// <summary>
+	/// The slots zone test script of the first commit, run as a scene object against the stand-ins.
+	/// </summary>
+	[Collection("StandInPlayer")]
+	public class TestSfxSlotsZoneTests
+	{
+		[Fact]
+		public void TheScriptLogsInAndSpinsTheCaesarMachine()
+		{
+			StandInPlayer.Reset();
+			WebBackEnd web = new WebBackEnd();
+			GameServer game = new GameServer(0, new Dictionary<string, string>(), 0);
+			TestSfxSlotsZone script = null;
+			try
+			{
+				web.AddSmartFoxServer("127.0.0.1:" + game.Port);
+				HttpTests.PointClientAt(web);
+				new CasinoApp();
+				CasinoApp.Instance.SetupUserInstance<Wellezo.Casino.Auth.GuestUser>();
+				SpinResponse spin = null;
+				SlotsSession.SlotsSpinSuccessful onSpin = response => spin = response;
+				SlotsSession.Instance.spinSuccess += onSpin;
+
+				script = new GameObject("slots test").AddComponent<TestSfxSlotsZone>();
+
+				Assert.True(StandInPlayer.Run(() => spin != null, 10f), "no spin");
+				SlotsSession.Instance.spinSuccess -= onSpin;
+				Assert.Equal(100, SlotsSession.Instance.roomId);
+				Assert.Equal("Caesar", SlotsSession.Instance.machineTheme);
+				Assert.Equal(100, spin.bet);
+				Assert.Equal(GameServer.SlotsStartingChips - spin.bet + spin.payout, game.SlotsChips(CasinoApp.Instance.user.userData.zid));
+			}
+			finally
+			{
+				if (script != null)
+				{
+					// The session outlives the script, which never lets go of it.
+					SlotsSession.Instance.casinoLoginSuccess -= script.OnCasinoLogin;
+					SlotsSession.Instance.getRoomListSuccess -= script.OnGetRoomListSuccess;
+					SlotsSession.Instance.joinRoomSuccess -= script.OnJoinRoomSuccess;
+					SlotsSession.Instance.joinGameSuccess -= script.OnJoinGameSuccess;
+					SlotsSession.Instance.spinSuccess -= script.OnSpinSuccess;
+				}
+				SlotsTests.Stop(web, game);
+			}
 		}
 	}
 }

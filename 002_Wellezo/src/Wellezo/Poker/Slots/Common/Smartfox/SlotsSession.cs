@@ -182,6 +182,7 @@ namespace Wellezo.Poker.Slots.Common.Smartfox
         private void CasinoLoginReceived(string cmdName, ISmartFoxPacket packet)
         {
             isLoggedIn = true;
+            casinoLoginSuccess();
         }
 
         private void RoomListReceived(string cmdName, ISmartFoxPacket packet)
