@@ -184,7 +184,32 @@ namespace UnityEngine
 
 		internal GameObject Clone(Transform parent)
 		{
+			Dictionary<Object, Object> copies = new Dictionary<Object, Object>();
+			GameObject copy = Clone(parent, copies);
+			// As in the engine, a copied component's references into the copied hierarchy point at the copies.
+			foreach (Object copied in copies.Values.Where(o => o is Component).ToArray())
+			{
+				for (Type type = copied.GetType(); type != null && type != typeof(Component); type = type.BaseType)
+				{
+					foreach (System.Reflection.FieldInfo field in type.GetFields(System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.DeclaredOnly))
+					{
+						Object target = field.GetValue(copied) as Object;
+						if (!ReferenceEquals(target, null) && copies.ContainsKey(target)) field.SetValue(copied, copies[target]);
+					}
+				}
+			}
+			if (parent == null && copy.activeInHierarchy)
+			{
+				copy.AwakeTree();
+			}
+			return copy;
+		}
+
+		private GameObject Clone(Transform parent, Dictionary<Object, Object> copies)
+		{
 			GameObject copy = new GameObject(name);
+			copies[this] = copy;
+			copies[transform] = copy.transform;
 			copy.tag = tag;
 			copy.layer = layer;
 			copy.activeSelfValue = activeSelfValue;
@@ -196,12 +221,9 @@ namespace UnityEngine
 				Component cc = (Component)Messages.ShallowCopy(c);
 				cc.owner = copy;
 				copy.components.Add(cc);
+				copies[c] = cc;
 			}
-			foreach (Transform child in transform.children.ToArray()) child.gameObject.Clone(copy.transform);
-			if (parent == null && copy.activeInHierarchy)
-			{
-				copy.AwakeTree();
-			}
+			foreach (Transform child in transform.children.ToArray()) child.gameObject.Clone(copy.transform, copies);
 			return copy;
 		}
 

@@ -4,11 +4,13 @@ namespace Wellezo.Poker.HandStrengthMeter
 {
     public class BestHandResult
     {
-        private List<HandStrengthMeterCard> CardsInBestHand;
-        private BestHandCalculator.BestHandType CurrentBestHandType;
+        public readonly List<HandStrengthMeterCard> CardsInBestHand;
+        public readonly BestHandCalculator.BestHandType CurrentBestHandType;
 
         public BestHandResult(List<HandStrengthMeterCard> cards, BestHandCalculator.BestHandType bestHandType)
         {
+            this.CardsInBestHand = cards;
+            this.CurrentBestHandType = bestHandType;
         }
     }
 }

@@ -7,26 +7,34 @@ namespace Wellezo.Poker.HandStrengthMeter
         private bool usedInBestHand;
 
         public HandStrengthMeterCard(Card card)
-            : base((int)card.sVal, (int)card.nVal)
+            : base(card.rank, card.suit)
         {
         }
 
         public HandStrengthMeterCard(Card.Suit s, Card.Rank r)
-            : base((int)s, (int)r)
+            : base(r, s)
         {
         }
 
         public HandStrengthMeterCard(Card.Suit s, Card.Rank r, bool usedInBestHand)
-            : base((int)s, (int)r)
+            : base(r, s)
         {
+            this.usedInBestHand = usedInBestHand;
+        }
+
+        public bool isUsedInBestHand
+        {
+            get { return this.usedInBestHand; }
         }
 
         public void ClearIsUsedInBestHandFlag()
         {
+            this.usedInBestHand = false;
         }
 
         public void SetIsUsedInBestHandFlag(bool b)
         {
+            this.usedInBestHand = b;
         }
     }
 }

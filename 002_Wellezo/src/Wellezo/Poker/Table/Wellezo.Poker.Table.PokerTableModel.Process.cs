@@ -29,6 +29,16 @@ public partial class PokerTableModel
     return playersBySeat[seat];
   }
 
+  /// <summary>
+  /// The player whose room chat id this is (the sender id of the table chat); null for none at the table.
+  /// </summary>
+  public Player.PlayerData GetPlayerByChatId(int chatId)
+  {
+    string zid;
+    Player.PlayerData player;
+    return playerZidsByChatId != null && playerZidsByChatId.TryGetValue(chatId, out zid) && playersByZid.TryGetValue(zid, out player) ? player : null;
+  }
+
   private void InitLocalState(Wellezo.Casino.Utility.CheckableDictionary tableInfo)
   {
     config = new TableConfiguration(tableInfo);

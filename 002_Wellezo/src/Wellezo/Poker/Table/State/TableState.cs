@@ -37,6 +37,7 @@ namespace Wellezo.Poker.Table.State
 		public TableState(TableStateMachine machine) : base("Wellezo.Poker.Table.State.TableState", machine)
 		{
 			this.AddCommonCommands();
+			this.AddEventHandler(GameEvent.GAME_CHAT.ToString(), this);
 			CasinoApp.Instance.features.Request(SmartfoxChat.Name, this.SmartfoxChatLoaded);
 			CasinoApp.Instance.features.Request(TableGiftFeature.Name, this.TableGiftFeatureLoaded);
 		}

@@ -45,7 +45,7 @@ namespace Wellezo.Poker.UI.Chat
         /// </summary>
         private UIScrollView scrollView;
 
-        protected int numberOfChatMessages;
+        public int numberOfChatMessages;
         private Transform chatPanelTransform;
 
         private void Awake()

@@ -7,17 +7,10 @@ using System.Collections.Generic;
 
 using UnityEngine;
 
-using ZMoney;
-
 using Wellezo.Casino.FeatureFramework;
 using Wellezo.Casino.Unity;
 using Wellezo.Casino.Unity.UI.Popups;
 
-using Wellezo.Framework.Id;
-
-using Wellezo.Poker.Controllers.PokerWebApi.Responses.Players;
-using Wellezo.Poker.Features.Player.Macros;
-using Wellezo.Poker.Karma;
 using Wellezo.Poker.UI.Popups;
 
 namespace Wellezo.Poker.UI.Chat
@@ -64,16 +57,16 @@ namespace Wellezo.Poker.UI.Chat
 
             // With no cached response no buttons are created, and every slot counts as past the
             // macro list.
-            GetPlayerMacrosResponse macroResponse = SharedSettings.Instance.MacroResponse;
-            if (macroResponse != null)
+            List<string> macros = playerChatWindow.sfxChat != null ? playerChatWindow.sfxChat.chatMacros : null;
+            if (macros != null)
             {
-                foreach (string macro in macroResponse.GetPlayerMacrosResult.Macros)
+                foreach (string macro in macros)
                 {
                     this.AddMacro(macro);
                 }
             }
 
-            int newListCount = macroResponse != null ? macroResponse.GetPlayerMacrosResult.Macros.Length : 0;
+            int newListCount = macros != null ? macros.Count : 0;
             // Read after the AddMacro calls, so it is the number of buttons including those just
             // created.
             int oldListCount = chatMacroButtons.Count;

@@ -16,8 +16,6 @@ using Wellezo.Casino.Unity;
 using Wellezo.Poker.Features;
 using Wellezo.Poker.Table;
 
-using Wellezo.Framework.Id;
-
 namespace Wellezo.Poker.UI.Chat
 {
     public class PlayerChatMessage
@@ -54,14 +52,14 @@ namespace Wellezo.Poker.UI.Chat
 
         private void Start()
         {
-            ApplicationShell.AppShell.Instance.EventManager.AddListener(ChatEvents.EventSmartfoxChatModelReady, this.SmartfoxChatReady);
+            Wellezo.Casino.CasinoApp.Instance.features.Request(SmartfoxChat.Name, this.SmartfoxChatReady);
         }
 
         private void OnDestroy()
         {
             if (this.sfxChat != null)
             {
-                ApplicationShell.AppShell.Instance.EventManager.RemoveListener(ChatEvents.EventSmartfoxChatModelReady, this.SmartfoxChatReady);
+                Wellezo.Casino.CasinoApp.Instance.features.RemoveInitializationHandlerForFeature(SmartfoxChat.Name, this.SmartfoxChatReady);
             }
         }
 

@@ -10,6 +10,18 @@ namespace Wellezo.Poker.UI.Popups
 
 		public void AutoDismiss()
 		{
+			this.autoDismissed = true;
+			this.Dismiss();
+		}
+
+		protected override PopupDisplayedEventArgs OnDisplayed()
+		{
+			return PopupDisplayedEventArgs.EmptyInstance;
+		}
+
+		protected override PopupDismissedEventArgs OnDismissed()
+		{
+			return PopupDismissedEventArgs.EmptyInstance;
 		}
 	}
 }

@@ -1,0 +1,80 @@
+// The start (not part of the game): the table screen's views as its prefabs would hold them. The prefabs are engine
+// assets and are not written; this builds, in the fewest objects, the components and the references between them
+// that the views' inspector fields would hold, so that the game's own view code runs on them.
+using System.Reflection;
+using UnityEngine;
+using Wellezo.Poker.UI.Chat;
+using Wellezo.Poker.UI.Popups;
+using Wellezo.Poker.UI.Screens;
+
+namespace Host
+{
+	public class TableScene
+	{
+		public readonly GameObject root = new GameObject("HoldemScreen");
+		public readonly ChatWindowButton chatButton;
+		public readonly PlayerChatWindow playerChat;
+		public readonly DealerChatWindow dealerChat;
+
+		public TableScene()
+		{
+			GameObject anchor = NGUITools.AddChild(root);
+			ChatWindowPopup popup = NGUITools.AddChild(anchor).AddComponent<ChatWindowPopup>();
+			this.playerChat = ChatLog<PlayerChatWindow>(popup.gameObject);
+			this.dealerChat = ChatLog<DealerChatWindow>(popup.gameObject);
+			popup.gameObject.SetActive(false);
+			this.chatButton = root.AddComponent<ChatWindowButton>();
+			this.chatButton.windowAnchor = anchor;
+		}
+
+		/// <summary>
+		/// The lines a chat window shows, oldest first.
+		/// </summary>
+		public static string[] Lines(ChatWindow window)
+		{
+			UITable table = (UITable)Field(window, "chatTable");
+			return System.Array.ConvertAll(table.GetComponentsInChildren<ChatGridItem>(), item => ((UILabel)Field(item, "messageLabel")).text);
+		}
+
+		private static T ChatLog<T>(GameObject parent) where T : ChatWindow
+		{
+			GameObject row = new GameObject("ChatGridItem");
+			UILabel label = NGUITools.AddChild(row).AddComponent<UILabel>();
+			Field(row.AddComponent<ChatGridItem>(), "messageLabel", label);
+			GameObject window = NGUITools.AddChild(parent);
+			UITable table = NGUITools.AddChild(window).AddComponent<UITable>();
+			table.gameObject.AddComponent<UIScrollView>();
+			table.gameObject.AddComponent<UIPanel>();
+			window.SetActive(false);
+			T log = window.AddComponent<T>();
+			Field(log, "chatGridObject", row);
+			Field(log, "chatTable", table);
+			Field(log, "chatPanel", table.GetComponent<UIPanel>());
+			window.SetActive(true);
+			return log;
+		}
+
+		/// <summary>
+		/// Sets an inspector field, as the prefab would.
+		/// </summary>
+		private static void Field(object target, string name, object value)
+		{
+			FieldOf(target.GetType(), name).SetValue(target, value);
+		}
+
+		private static object Field(object target, string name)
+		{
+			return FieldOf(target.GetType(), name).GetValue(target);
+		}
+
+		private static FieldInfo FieldOf(System.Type type, string name)
+		{
+			FieldInfo field = null;
+			for (; field == null && type != null; type = type.BaseType)
+			{
+				field = type.GetField(name, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
+			}
+			return field;
+		}
+	}
+}
