@@ -15,6 +15,7 @@ namespace Host
 		public readonly ChatWindowButton chatButton;
 		public readonly PlayerChatWindow playerChat;
 		public readonly DealerChatWindow dealerChat;
+		public readonly DealerPuck dealerPuck;
 
 		public TableScene()
 		{
@@ -25,6 +26,10 @@ namespace Host
 			popup.gameObject.SetActive(false);
 			this.chatButton = root.AddComponent<ChatWindowButton>();
 			this.chatButton.windowAnchor = anchor;
+			GameObject puck = NGUITools.AddChild(root);
+			this.dealerPuck = puck.AddComponent<DealerPuck>();
+			this.dealerPuck.fsm = puck.AddComponent<PlayMakerFSM>();
+			root.AddComponent<SeatManager>();
 		}
 
 		/// <summary>
@@ -38,7 +43,9 @@ namespace Host
 
 		private static T ChatLog<T>(GameObject parent) where T : ChatWindow
 		{
-			GameObject row = new GameObject("ChatGridItem");
+			GameObject prefabs = new GameObject("Prefabs");
+			prefabs.SetActive(false);
+			GameObject row = NGUITools.AddChild(prefabs);
 			UILabel label = NGUITools.AddChild(row).AddComponent<UILabel>();
 			Field(row.AddComponent<ChatGridItem>(), "messageLabel", label);
 			GameObject window = NGUITools.AddChild(parent);

@@ -8,6 +8,7 @@
 //                 client type, first time, hidden gifts
 //   sitJoined     name, chat id, buy-in, seat, picture, zid, total chips, rank, network, -, large picture,
 //                 achievement rank, network id, profile, gift, -, play level, protocol, capabilities, client type, …
+//   turnChanged   dealer seat, hand number (a new hand)
 //   dealHoles     seat, rank, suit, rank, suit, small blind seat, seats dealt…
 //   postBlind     seat, amount, stack           markTurn   seat, seconds elapsed, turn timeout
 //   callOption    chips to call                 raiseOption  call, minimum raise, maximum raise
@@ -61,6 +62,7 @@ namespace GameServerStandIn
 		private Timer nextHand;
 		private bool handInProgress;
 		private int dealer = -1;
+		private int handNumber;
 		private int turn = -1;
 		private long pot;
 		private long currentBet;
@@ -290,6 +292,7 @@ namespace GameServerStandIn
 			this.board.Clear();
 			this.pot = 0;
 			this.dealer = this.Next(this.dealer, s => s.stack > 0);
+			this.Broadcast("turnChanged", this.dealer, ++this.handNumber);
 			List<object> dealt = new List<object>();
 			for (int i = 0; i < this.seats.Length; i++)
 			{

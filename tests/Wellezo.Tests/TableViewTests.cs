@@ -1,10 +1,13 @@
 using System;
+using System.Collections.Generic;
 using System.Linq;
 using System.Threading;
 using Host;
 using UnityEngine;
 using Wellezo.Casino.Platform.SmartFox.Packets.Request;
 using Wellezo.Casino.Platform.SmartFox.Packets.Response;
+using Wellezo.Poker;
+using Wellezo.Poker.Table.State;
 using Wellezo.Poker.UI.Chat;
 using Xunit;
 
@@ -46,6 +49,21 @@ namespace Wellezo.Tests
 			Assert.DoesNotContain("||", "|" + bobHeard);
 			Assert.True(StandInPlayer.Run(() => TableScene.Lines(scene.dealerChat).Length > 0, Seconds), "no dealer line");
 			Assert.All(TableScene.Lines(scene.dealerChat), line => Assert.StartsWith("[FFFFFF]dealerchatV2.", line));
+		}
+	
+		[Fact]
+		public void TheDealerPuckMovesToTheDealersSeatAtEachHand()
+		{
+			TableScene scene = new TableScene();
+			List<int> dealers = new List<int>();
+			TableState.DealerSeatChangedHandler dealt = seat => dealers.Add(seat);
+			TableState.DealerSeatChanged += dealt;
+			this.tearDown += () => TableState.DealerSeatChanged -= dealt;
+			this.PlayHand(table => table.Fold(), () => dealers.Count > 1);
+
+			Assert.Equal(this.model.dealerSeat, dealers[dealers.Count - 1]);
+			Assert.Equal(dealers[dealers.Count - 1] + 1, scene.dealerPuck.fsm.FsmVariables.GetFsmInt(FSMVariableKeys.SeatNumber).Value);
+			Assert.Equal(dealers.Count, scene.dealerPuck.fsm.Fsm.EventsSent.Count(e => e == FSMEvents.DealerSeatChanged));
 		}
 	}
 }

@@ -13,7 +13,7 @@ namespace Wellezo.Poker.Table.State
 	/// <summary>
 	/// The half of the table states that takes the server's responses: each state registers the commands it
 	/// answers with AddSupportedCommand; the ones registered without a handler, which every table state answers
-	/// (players joining and leaving, chip updates), go to HandleCommand.
+	/// (players joining and leaving, chip updates, the dealer of a new hand), go to HandleCommand.
 	/// </summary>
 	public abstract partial class TableState
 	{
@@ -54,6 +54,9 @@ namespace Wellezo.Poker.Table.State
 					{
 						this.NotifyUserSeatChanged(player.seatNumber);
 					}
+					return true;
+				case Response.TurnChanged.Command:
+					this.NotifyNewHand(((Response.TurnChanged)packet).dealerPlayerSeatNumber);
 					return true;
 				case Response.SitTaken.Command:
 					this.NotifySitTaken(((Response.SitTaken)packet).seatNumber);
@@ -101,6 +104,7 @@ namespace Wellezo.Poker.Table.State
 			this.AddSupportedCommand(Response.BuyInError.Command);
 			this.AddSupportedCommand(Response.UserLost.Command);
 			this.AddSupportedCommand(Response.UpdateChips.Command);
+			this.AddSupportedCommand(Response.TurnChanged.Command);
 		}
 
 		/// <summary>

@@ -1,3 +1,7 @@
+using Wellezo.Casino;
+using Wellezo.Poker.Table;
+using Wellezo.Poker.Table.State;
+
 namespace Wellezo.Poker.UI.Screens
 {
     public class DealerPuck : SeatNumberListener
@@ -11,10 +15,13 @@ namespace Wellezo.Poker.UI.Screens
 
         public void Start()
         {
+            TableState.DealerSeatChanged += this.DealerSeatChanged;
+            this.SetDealerSeatFromTableModel();
         }
 
         public void OnDestroy()
         {
+            TableState.DealerSeatChanged -= this.DealerSeatChanged;
         }
 
         public override void SetSeatNumber(int seatNumber)
@@ -29,10 +36,24 @@ namespace Wellezo.Poker.UI.Screens
 
         public void SetDealerSeatFromTableModel()
         {
+            PokerTableFeature table = CasinoApp.Instance.features.GetFeature<PokerTableFeature>();
+            if (table != null && table.tableStateMachine != null && table.tableStateMachine.table.isHandInProgress)
+            {
+                this.DealerSeatChanged(table.tableStateMachine.table.dealerSeat);
+            }
         }
 
+        /// <summary>
+        /// Moves the puck to the dealer's seat: the seat number (from 1) goes to the puck's FSM, which moves it.
+        /// </summary>
         private void DealerSeatChanged(int seat)
         {
+            this.seatNumber = seat + 1;
+            if (this.fsm != null)
+            {
+                this.fsm.FsmVariables.SetVariable<int>(FSMVariableKeys.SeatNumber, this.seatNumber);
+                this.fsm.SendEvent(FSMEvents.DealerSeatChanged);
+            }
         }
     }
 }
