@@ -16,6 +16,9 @@ namespace Host
 		public readonly PlayerChatWindow playerChat;
 		public readonly DealerChatWindow dealerChat;
 		public readonly DealerPuck dealerPuck;
+		public readonly BetActionButton foldButton;
+		public readonly BetActionButton callButton;
+		public readonly BetActionButton raiseButton;
 
 		public TableScene()
 		{
@@ -30,6 +33,9 @@ namespace Host
 			this.dealerPuck = puck.AddComponent<DealerPuck>();
 			this.dealerPuck.fsm = puck.AddComponent<PlayMakerFSM>();
 			root.AddComponent<SeatManager>();
+			this.foldButton = ActionButton(BetAction.Action.Fold);
+			this.callButton = ActionButton(BetAction.Action.Call);
+			this.raiseButton = ActionButton(BetAction.Action.Raise);
 		}
 
 		/// <summary>
@@ -39,6 +45,14 @@ namespace Host
 		{
 			UITable table = (UITable)Field(window, "chatTable");
 			return System.Array.ConvertAll(table.GetComponentsInChildren<ChatGridItem>(), item => ((UILabel)Field(item, "messageLabel")).text);
+		}
+
+		private BetActionButton ActionButton(BetAction.Action action)
+		{
+			BetActionButton button = NGUITools.AddChild(root).AddComponent<BetActionButton>();
+			button.name = action + "Button";
+			button.betAction = new BetAction { action = action };
+			return button;
 		}
 
 		private static T ChatLog<T>(GameObject parent) where T : ChatWindow

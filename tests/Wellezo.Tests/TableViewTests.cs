@@ -9,6 +9,7 @@ using Wellezo.Casino.Platform.SmartFox.Packets.Response;
 using Wellezo.Poker;
 using Wellezo.Poker.Table.State;
 using Wellezo.Poker.UI.Chat;
+using Wellezo.Poker.UI.Screens;
 using Xunit;
 
 namespace Wellezo.Tests
@@ -64,6 +65,29 @@ namespace Wellezo.Tests
 			Assert.Equal(this.model.dealerSeat, dealers[dealers.Count - 1]);
 			Assert.Equal(dealers[dealers.Count - 1] + 1, scene.dealerPuck.fsm.FsmVariables.GetFsmInt(FSMVariableKeys.SeatNumber).Value);
 			Assert.Equal(dealers.Count, scene.dealerPuck.fsm.Fsm.EventsSent.Count(e => e == FSMEvents.DealerSeatChanged));
+		}
+	
+		[Fact]
+		public void TheActionButtonsRaiseByTheAmountGivenCallAndFold()
+		{
+			TableScene scene = new TableScene();
+			List<string> mine = new List<string>();
+			TableState.RaiseHandler raised = (player, call, stack) => { if (player.seatNumber == this.model.userSeat) mine.Add("raise " + call); };
+			TableState.CallHandler called = (player, amount) => { if (player.seatNumber == this.model.userSeat) mine.Add("call"); };
+			TableState.CheckHandler checkedBy = player => { if (player.seatNumber == this.model.userSeat) mine.Add("call"); };
+			TableState.FoldHandler folded = player => { if (player.seatNumber == this.model.userSeat) mine.Add("fold"); };
+			TableState.PlayerRaised += raised;
+			TableState.PlayerCalled += called;
+			TableState.PlayerChecked += checkedBy;
+			TableState.PlayerFolded += folded;
+			this.tearDown += () => { TableState.PlayerRaised -= raised; TableState.PlayerCalled -= called; TableState.PlayerChecked -= checkedBy; TableState.PlayerFolded -= folded; };
+			scene.raiseButton.betAction.raiseAmount = 300;
+			BetActionButton[] presses = { scene.raiseButton, scene.callButton, scene.foldButton };
+			int turns = 0;
+
+			this.PlayHand(table => presses[Math.Min(turns++, presses.Length - 1)].OnPress(false), () => mine.Contains("fold"));
+
+			Assert.Equal(new[] { "raise 300", "call", "fold" }, mine);
 		}
 	}
 }
