@@ -229,8 +229,9 @@ namespace UnityEngine
 	/// <summary>No assets ship with the stand-in: loads find nothing, as for a missing resource.</summary>
 	public static class Resources
 	{
-		public static Object Load(string path) { return null; }
-		public static Object Load(string path, Type systemTypeInstance) { return null; }
+		internal static readonly Dictionary<string, Object> assets = new Dictionary<string, Object>();
+		public static Object Load(string path) { Object asset; return assets.TryGetValue(path, out asset) ? asset : null; }
+		public static Object Load(string path, Type systemTypeInstance) { return Load(path); }
 		public static T Load<T>(string path) where T : Object { return null; }
 		public static T[] LoadAll<T>(string path) where T : Object { return new T[0]; }
 		public static ResourceRequest LoadAsync(string path) { return new ResourceRequest { isDone = true }; }

@@ -73,8 +73,12 @@ namespace UnityEngine
 		}
 
 		/// <summary>Destroys every object and forgets all state, so that a test can start the app again.</summary>
+		/// <summary>Puts an asset where Resources.Load finds it (the player has none of its own).</summary>
+		public static void AddAsset(string path, Object asset) { Resources.assets[path] = asset; }
+
 		public static void Reset()
 		{
+			Resources.assets.Clear();
 			foreach (GameObject go in GameObject.all.ToArray()) if (go.transform.parent == null) go.DestroyNow();
 			behaviours.Clear();
 			scheduled.Clear();

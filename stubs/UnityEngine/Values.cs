@@ -28,6 +28,7 @@ namespace UnityEngine
 
 	public struct Vector3
 	{
+		public const float kEpsilon = 1E-05f;
 		public float x, y, z;
 		public Vector3(float x, float y, float z) { this.x = x; this.y = y; this.z = z; }
 		public Vector3(float x, float y) : this(x, y, 0) { }

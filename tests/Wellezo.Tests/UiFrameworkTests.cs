@@ -1,11 +1,14 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using UnityEngine;
 using Wellezo.Casino;
 using Wellezo.Casino.Localization;
 using Wellezo.Casino.Unity.DataBinding;
 using Wellezo.Casino.Unity.UI;
+using Wellezo.Casino.Unity.UI.DynamicTable;
 using Wellezo.Casino.Unity.UI.Popups;
+using Wellezo.Casino.Utility;
 using Xunit;
 
 namespace Wellezo.Tests
@@ -21,6 +24,16 @@ namespace Wellezo.Tests
 		private class SceneDisplayer : PopupDisplayer
 		{
 			public void UseCollection(PopupCollection collection) { defaultCollection = collection; }
+		}
+
+		/// <summary>A list of players, as a friends list would give its rows.</summary>
+		private class PlayersSource : DynamicPropertyDataSource
+		{
+			public void Show(params CheckableDictionary[] rows)
+			{
+				items = rows.ToList();
+				NotifyShouldRefresh(true);
+			}
 		}
 
 		private readonly List<string> shown = new List<string>();
@@ -78,6 +91,50 @@ namespace Wellezo.Tests
 			first.Dismiss();
 			StandInPlayer.Frame();
 			Assert.Equal(new[] { "first shown", "first dismissed", "second dismissed", "third shown" }, shown);
+		}
+
+		private static CheckableDictionary Player(string name, bool online)
+		{
+			return new CheckableDictionary(new Dictionary<string, object> { { "name", name }, { "online", online } });
+		}
+
+		/// <summary>A table of online players by name; its cells show the name through a bound label.</summary>
+		private static List<string> TableOf(params CheckableDictionary[] rows)
+		{
+			GameObject cell = new GameObject("PlayerCell");
+			cell.AddComponent<DynamicTableCell>();
+			cell.AddComponent<StreamingJob>();
+			DictionaryLabelTextUpdater name = cell.AddComponent<DictionaryLabelTextUpdater>();
+			name.label = cell.AddComponent<UILabel>();
+			name.dictionaryKey = "name";
+			StandInPlayer.AddAsset("PlayerCell", cell);
+
+			GameObject scroll = new GameObject("Scroll");
+			scroll.AddComponent<UIPanel>().baseClipRegion = new Vector4(0f, 0f, 300f, 500f);
+			GameObject sourceObject = new GameObject("Players");
+			PlayersSource source = sourceObject.AddComponent<PlayersSource>();
+			source.scrollView = scroll.AddComponent<UIScrollView>();
+			source.cellPrefabName = "PlayerCell";
+			BooleanFilter online = sourceObject.AddComponent<BooleanFilter>();
+			online.entries = new List<BooleanFilter.FilterEntries> { new BooleanFilter.FilterEntries { key = "online", value = true } };
+			sourceObject.AddComponent<KeyValueSort>().key = "name";
+			online.priority = -1;
+
+			GameObject tableObject = new GameObject("Table");
+			tableObject.SetActive(false);
+			tableObject.AddComponent<DynamicTableView>().dataSource = source;
+			tableObject.SetActive(true);
+			StandInPlayer.Frame();
+			source.Show(rows);
+			StandInPlayer.Frame();
+			return scroll.GetComponentsInChildren<DynamicTableCell>().Select(c => c.GetComponent<UILabel>().text).ToList();
+		}
+
+		[Fact]
+		public void ATableMakesOneCellPerRowThatItsFilterKeepsInItsSortersOrder()
+		{
+			Assert.Equal(new[] { "Ann", "Cy" }, TableOf(Player("Cy", true), Player("Bo", false), Player("Ann", true)));
+			Assert.Empty(TableOf());
 		}
 
 		[Fact]

@@ -1,6 +1,8 @@
 using System.Collections;
 using System.Collections.Generic;
+using System.Linq;
 using UnityEngine;
+using Wellezo.Casino.Utility;
 
 namespace Wellezo.Casino.Unity.UI.DynamicTable
 {
@@ -74,10 +76,62 @@ namespace Wellezo.Casino.Unity.UI.DynamicTable
 		private bool notifyingRefresh;
 
 		/// <summary>
+		/// The rows as given, before the data processors run.
+		/// </summary>
+		protected List<CheckableDictionary> items = new List<CheckableDictionary>();
+
+		/// <summary>
+		/// The rows the table shows: the items after the data processors.
+		/// </summary>
+		private List<CheckableDictionary> shownItems = new List<CheckableDictionary>();
+
+		public int selectedCellIndex = -1;
+
+		/// <summary>
+		/// The filters and sorters on this object, lowest priority first.
+		/// </summary>
+		private DynamicTableDataProcessor[] dataProcessors
+		{
+			get { return GetComponents<DynamicTableDataProcessor>().OrderBy(processor => processor.priority).ToArray(); }
+		}
+
+		public void refreshData()
+		{
+			NotifyShouldRefresh(true);
+		}
+
+		public override bool IsInitialized() { return true; }
+
+		public override CheckableDictionary GetTableCellDataAtIndex(int index) { return shownItems[index]; }
+
+		public override int GetCellCount() { return shownItems.Count; }
+
+		public override string GetCellPrefabName() { return cellPrefabName; }
+
+		public override UIScrollView GetScrollView() { return scrollView; }
+
+		public override float GetCellBufferRatio() { return cellBufferRatio; }
+
+		public override float GetFirstCellPositionNudge() { return cellPositionNudge; }
+
+		public override void HandleCellsSelected(HashSet<int> cellIndices)
+		{
+			selectedCellIndex = cellIndices.Count > 0 ? cellIndices.First() : -1;
+		}
+
+		/// <summary>
 		/// Rebuilds the items of the data source, running them through the given data processors.
 		/// </summary>
 		/// <param name="dataProcessors">The data processors to apply.</param>
-		protected abstract void RefreshItems(DynamicTableDataProcessor[] dataProcessors);
+		protected virtual void RefreshItems(DynamicTableDataProcessor[] dataProcessors)
+		{
+			IEnumerable<CheckableDictionary> rows = items;
+			foreach (DynamicTableDataProcessor processor in dataProcessors)
+			{
+				rows = processor.Apply(rows);
+			}
+			shownItems = new List<CheckableDictionary>(rows);
+		}
 
 		/// <summary>
 		/// Unity callback; refreshes the data when the data source becomes enabled.
@@ -99,7 +153,7 @@ namespace Wellezo.Casino.Unity.UI.DynamicTable
 		/// Refreshs table data.
 		/// </summary>
 		/// <param name="refreshItems"> Whether or not to refresh table items in addition to the layout.</param>
-		public void NotifyShouldRefresh(bool refreshItems = false)
+		public override void NotifyShouldRefresh(bool refreshItems = false)
 		{
 			if(!notifyingRefresh && enabled)
 			{

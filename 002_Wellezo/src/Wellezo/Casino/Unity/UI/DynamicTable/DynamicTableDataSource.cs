@@ -58,6 +58,14 @@ namespace Wellezo.Casino.Unity.UI.DynamicTable
 		/// data set.
 		/// </summary>
 		/// <param name="cellIndices">Cell indexes.</param>
+		/// <summary>
+		/// Tells the table to show the data again.
+		/// </summary>
+		public virtual void NotifyShouldRefresh(bool refreshItems = false)
+		{
+			FireRefreshEvent();
+		}
+
 		public virtual void HandleCellsSelected(HashSet<int> cellIndices)
 		{
 		}

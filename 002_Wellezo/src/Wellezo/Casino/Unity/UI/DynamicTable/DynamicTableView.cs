@@ -202,6 +202,10 @@ namespace Wellezo.Casino.Unity.UI.DynamicTable
 
 		private void Awake()
 		{
+			if (dataSource != null)
+			{
+				scrollView = dataSource.GetScrollView();
+			}
 			// Add a screen state listener to enable/disable the table view when its screen becomes active or inactive.
 			ScreenManager.Instance.ActiveScreenChanged += delegate(string[] currentScreen, List<string> screenStack) {
 				enabled = (ScreenState)ScreenManager.Instance.GetScreen(currentScreen[0]).currentScreenState == ScreenState.ACTIVE;
@@ -215,6 +219,7 @@ namespace Wellezo.Casino.Unity.UI.DynamicTable
 			if(dataSource != null)
 			{
 				dataSource.dataSourceRefreshed += HandleDataRefresh;
+				dataSource.dataSourceInitialized += HandleDataRefresh;
 			}
 		}
 
