@@ -7,7 +7,8 @@ namespace UnityEngine
 
 	public class ParticleRenderer : Renderer { }
 
-	public class Animation : Behaviour { }
+	/// <summary>The legacy animation player: no clips play here.</summary>
+	public class Animation : Behaviour { public bool Play(string animation) { return false; } }
 
 	public class AnimationClip : Object { }
 

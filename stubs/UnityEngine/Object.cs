@@ -111,6 +111,8 @@ namespace UnityEngine
 	{
 		internal GameObject owner;
 
+		public Animation animation { get { return GetComponent<Animation>(); } }
+
 		public GameObject gameObject { get { return owner; } }
 
 		public Transform transform { get { return owner != null ? owner.transform : null; } }

@@ -64,5 +64,39 @@ namespace Wellezo.Casino.Platform {
 		// Property setters
 		public Suit suit { get; private set; }
 		public Rank rank { get; private set; }
+
+		/// <summary>
+		/// The dealer's card that the card's background comes from; none by default.
+		/// </summary>
+		public DealerCard DealerCard { get; set; }
+
+		public bool IsHeart { get { return suit == Suit.Hearts; } }
+		public bool IsDiamond { get { return suit == Suit.Diamonds; } }
+		public bool IsSpade { get { return suit == Suit.Spades; } }
+		public bool IsClub { get { return suit == Suit.Clubs; } }
+
+		/// <summary>
+		/// A poker deck holds no jokers.
+		/// </summary>
+		public bool IsJoker { get { return false; } }
+		public bool IsAce { get { return rank == Rank.Ace || rank == Rank.LowAce; } }
+		public bool IsKing { get { return rank == Rank.King; } }
+		public bool IsQueen { get { return rank == Rank.Queen; } }
+		public bool IsJack { get { return rank == Rank.Jack; } }
+		public bool IsFace { get { return IsJack || IsQueen || IsKing; } }
+		public bool IsTen { get { return rank == Rank.Ten; } }
+		public bool IsNine { get { return rank == Rank.Nine; } }
+		public bool IsEight { get { return rank == Rank.Eight; } }
+		public bool IsSeven { get { return rank == Rank.Seven; } }
+		public bool IsSix { get { return rank == Rank.Six; } }
+		public bool IsFive { get { return rank == Rank.Five; } }
+		public bool IsFour { get { return rank == Rank.Four; } }
+		public bool IsThree { get { return rank == Rank.Three; } }
+		public bool IsTwo { get { return rank == Rank.Two; } }
+	}
+
+	public class DealerCard
+	{
+		public string AnimationFileName;
 	}
 }

@@ -26,5 +26,14 @@ namespace Wellezo.Casino.Unity.UI
 			
 			toggleState = !toggleState;
 		}
+
+		/// <summary>
+		/// Shows the activated objects and hides the deactivated ones, or the other way round.
+		/// </summary>
+		public void ToggleProperties(bool state)
+		{
+			toggleState = state;
+			Toggle();
+		}
 	}
 }
