@@ -2,7 +2,7 @@ using UnityEngine;
 
 namespace Wellezo.Casino.Unity.UI.Popups
 {
-	public class OneButtonPopup : Popup 
+	public class OneButtonPopup : DynamicDataPopup 
 	{
 		#region Constants
 		
@@ -41,7 +41,7 @@ namespace Wellezo.Casino.Unity.UI.Popups
 		{
 			if (buttonClicked != null)
 			{
-				this.buttonClicked(this, new PopupButtonClickedEventArgs(SingleButtonClicked, this.messageType));
+				this.buttonClicked(this, button, SingleButtonClicked);
 			}
 		}
 		
@@ -49,8 +49,7 @@ namespace Wellezo.Casino.Unity.UI.Popups
 		{
 			if (this.cancelClicked != null)
 			{
-				this.cancelClicked(this,
-					new PopupButtonClickedEventArgs(SingleButtonClicked, this.messageType));
+				this.cancelClicked(this, button, SingleButtonClicked);
 			}
 		}
 		#endregion

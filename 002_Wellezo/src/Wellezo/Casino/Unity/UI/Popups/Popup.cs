@@ -9,7 +9,7 @@ namespace Wellezo.Casino.Unity.UI.Popups
 {
 	public abstract class Popup : Behavior
 	{
-		public delegate void ButtonClicked();
+		public delegate void ButtonClicked(Popup sender, GameObject button, int buttonIndex);
 		public delegate void DisplayedEventHandler(Popup sender, PopupDisplayedEventArgs e);
 		public delegate void DismissedEventHandler(Popup sender, PopupDismissedEventArgs e);
 		

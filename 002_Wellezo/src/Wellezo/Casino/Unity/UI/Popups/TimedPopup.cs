@@ -30,7 +30,7 @@ namespace Wellezo.Casino.Unity.UI.Popups
 		{
 			if (beenDisplayed == true && endTime <= Time.time)
 			{
-				this.Exit();
+				this.Dismiss();
 			}
 		}
 	}
