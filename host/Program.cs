@@ -1,11 +1,12 @@
 // The start (not part of the game): does what the Unity player does for the first scene. It creates the scene's
 // root object with its components (PokerBootstrap and the NetReachabilityMonitor that its inspector field points
 // at), then drives the stand-in engine's frames until the app quits or the given seconds have passed.
-//   dotnet run --project host -- --seconds N --web-url http://127.0.0.1:PORT/ [--prefs FILE] [--guest] [--table]
+//   dotnet run --project host -- --seconds N --web-url http://127.0.0.1:PORT/ [--prefs FILE] [--guest] [--table] [--goto NAME]
 // --prefs keeps the player's preferences (stored credentials among them) in FILE from one start to the next;
 // --guest does what the player does on the Login screen to play as a guest; --table, what the player does in the
 // lobby to sit at a table with the most chips the table takes, opens the chat window and says a line once seated,
-// and then calls or checks on each turn; after each hand it prints what the table screen's views (TableScene) show.
+// and then calls or checks on each turn; after each hand it prints what the table screen's views (TableScene) show;
+// --goto does what a lobby button does: it asks the router for the named destination once the lobby shows.
 // The web back end's address reaches the game through its own settings: the server list of AppConfig and the
 // PlayerPrefs key under which ServerConfig finds the active server.
 using System;
@@ -42,6 +43,7 @@ namespace Host
 			string webUrl = null;
 			bool guest = false;
 			bool table = false;
+			string destination = null;
 			for (int i = 0; i < args.Length; i++)
 			{
 				switch (args[i])
@@ -51,6 +53,7 @@ namespace Host
 					case "--prefs": Environment.SetEnvironmentVariable("PLAYERPREFS_FILE", args[++i]); break;
 					case "--guest": guest = true; break;
 					case "--table": table = true; break;
+					case "--goto": destination = args[++i]; break;
 					default: Console.Error.WriteLine("unknown option " + args[i]); return 2;
 				}
 			}
@@ -70,6 +73,11 @@ namespace Host
 				Console.WriteLine("[Host] Play as guest");
 				CasinoApp.Instance.SetupUserInstance<GuestUser>();
 				PokerRouter.Instance.BeginAuthFlow();
+			}
+			if (destination != null && StandInPlayer.Run(() => ScreenShown(LobbyScreen.Name), end - Time.realtimeSinceStartup))
+			{
+				Console.WriteLine("[Host] Go to " + destination);
+				PokerRouter.Instance.RequestDestination(destination);
 			}
 			if (table && StandInPlayer.Run(() => ScreenShown(LobbyScreen.Name), end - Time.realtimeSinceStartup))
 			{

@@ -1,7 +1,6 @@
 using Wellezo.Casino.Unity;
 using Wellezo.Casino.Unity.ObjectPool;
 using Wellezo.Casino.Unity.UI;
-using Wellezo.Poker.Localization;
 using UnityEngine;
 
 namespace Wellezo.Poker.UI.Screens

@@ -1,6 +1,5 @@
 using Wellezo.Casino.Unity;
 using Wellezo.Casino.Unity.UI;
-using Wellezo.Poker.Localization;
 using Wellezo.Poker.UI.Screens;
 using UnityEngine;
 using Wellezo.Poker.Auth;
