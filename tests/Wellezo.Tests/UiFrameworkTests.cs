@@ -3,12 +3,15 @@ using System.Collections.Generic;
 using System.Linq;
 using UnityEngine;
 using Wellezo.Casino;
+using Wellezo.Casino.Auth;
 using Wellezo.Casino.Localization;
 using Wellezo.Casino.Unity.DataBinding;
 using Wellezo.Casino.Unity.UI;
 using Wellezo.Casino.Unity.UI.DynamicTable;
 using Wellezo.Casino.Unity.UI.Popups;
 using Wellezo.Casino.Utility;
+using Wellezo.Poker.Auth;
+using Wellezo.Poker.UI.Screens;
 using Xunit;
 
 namespace Wellezo.Tests
@@ -161,6 +164,21 @@ namespace Wellezo.Tests
 		{
 			Assert.Equal("Two Pair", LocalizationService.Get("handresult.Two Pair"));
 			Assert.Equal("no.such.key", LocalizationService.Get("no.such.key"));
+		}
+
+		[Fact]
+		public void TheLobbysTitleAndLevelShowTheUsersLevel()
+		{
+			new CasinoApp();
+			CasinoApp.Instance.SetupUserInstance<GuestUser>();
+			PokerUserData data = new PokerUserData();
+			data.InitFromGuestDictionary(new CheckableDictionary(new Dictionary<string, object> { { "level", 7u } }));
+			CasinoApp.Instance.user.userData = data;
+
+			TitleAndLevel view = new GameObject("TitleAndLevel").AddComponent<TitleAndLevel>();
+			view.titleAndLevel = view.gameObject.AddComponent<UILabel>();
+			StandInPlayer.Frame();
+			Assert.Equal("Level 7", view.titleAndLevel.text);
 		}
 
 		[Fact]
