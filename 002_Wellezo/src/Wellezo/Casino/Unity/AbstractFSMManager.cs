@@ -144,9 +144,9 @@ namespace Wellezo.Casino.Unity
 							childFSMs[ix].Fsm.Event(eventName);
 							childFSMs[ix].FsmVariables.GetFsmInt(variableName).Value = val;
 							
-							for (int jx = 0; jx < data.Keys.Length; ++jx)
+							foreach (string key in data.Keys)
 							{
-								PlayMakerUtil.SetFsmVariable(childFSMs[ix].FsmVariables, data.Keys[jx], data[jx]);
+								PlayMakerUtil.SetFsmVariable(childFSMs[ix].FsmVariables, key, data[key]);
 							}
 							
 							SetFSMVariables(childFSMs[ix], data);
@@ -187,9 +187,9 @@ namespace Wellezo.Casino.Unity
 							childFSMs[ix].Fsm.Event(eventName);
 							childFSMs[ix].FsmVariables.GetFsmBool(variableName).Value = val;
 							
-							for (int jx = 0; jx < data.Keys.Length; ++jx)
+							foreach (string key in data.Keys)
 							{
-								PlayMakerUtil.SetFsmVariable(childFSMs[ix].FsmVariables, data.Keys[jx], data[jx]);
+								PlayMakerUtil.SetFsmVariable(childFSMs[ix].FsmVariables, key, data[key]);
 							}
 							
 							SetFSMVariables(childFSMs[ix], data);
@@ -230,9 +230,9 @@ namespace Wellezo.Casino.Unity
 							childFSMs[ix].Fsm.Event(eventName);
 							childFSMs[ix].FsmVariables.GetFsmString(variableName).Value = val;
 							
-							for (int jx = 0; jx < data.Keys.Length; ++jx)
+							foreach (string key in data.Keys)
 							{
-								PlayMakerUtil.SetFsmVariable(childFSMs[ix].FsmVariables, data.Keys[jx], data[jx]);
+								PlayMakerUtil.SetFsmVariable(childFSMs[ix].FsmVariables, key, data[key]);
 							}
 							
 							SetFSMVariables(childFSMs[ix], data);
