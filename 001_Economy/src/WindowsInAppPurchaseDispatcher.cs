@@ -8,10 +8,24 @@ namespace Economy
 		private static Action<Action> mInvokeOnUIThread;
 		private static Action<Action> mInvokeOnAppThread;
 		public static Action<Action> InvokeOnUIThread {
-			set { }
+			get { return mInvokeOnUIThread; }
+			set { mInvokeOnUIThread = value; }
 		}
 		public static Action<Action> InvokeOnAppThread {
-			set { }
+			get { return mInvokeOnAppThread; }
+			set { mInvokeOnAppThread = value; }
+		}
+
+		/// <summary>
+		/// Runs the action through the given invoker, or here when the app has set none.
+		/// </summary>
+		internal static void Run(Action<Action> invoker, Action action)
+		{
+			if (invoker != null) {
+				invoker(action);
+			} else {
+				action();
+			}
 		}
 	}
 

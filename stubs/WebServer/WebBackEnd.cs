@@ -75,6 +75,7 @@ namespace WebServer
 
 		private void Answer(HttpListenerContext context)
 		{
+			if (EconomyEndpoint(context)) return;
 			string path = context.Request.Url.AbsolutePath;
 			string query = context.Request.Url.Query.TrimStart('?');
 			Dictionary<string, string> parameters = ParseForm(query);

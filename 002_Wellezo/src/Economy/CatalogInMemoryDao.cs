@@ -9,8 +9,17 @@ namespace Economy
 		{
 		}
 
+		public Catalog Catalog
+		{
+			get { lock (catalogLock) { return catalog; } }
+			set { lock (catalogLock) { catalog = value; } }
+		}
+
 		public void WipeAll()
 		{
+			lock (catalogLock) {
+				catalog = null;
+			}
 		}
 	}
 }

@@ -43,10 +43,100 @@ namespace Economy
     
     public DefaultLocalStorage()
     {
+      this.configurationDataFileDao = new ConfigurationDataFileDao();
+      this.configurationDataInMemoryDao = new ConfigurationDataInMemoryDao();
+      this.goodsFileDao = new GoodsFileDao();
+      this.goodsInMemoryDao = new GoodsInMemoryDao();
+      this.playerMessageFileDao = new PlayerMessageFileDao();
+      this.playerMessageInMemoryDao = new PlayerMessageInMemoryDao();
+      this.userAccountFileDao = new UserAccountFileDao();
+      this.userAccountInMemoryDao = new UserAccountInMemoryDao();
+      this.catalogFileDao = new CatalogFileDao();
+      this.catalogInMemoryDao = new CatalogInMemoryDao();
+      this.transactionHistoryFileDao = new TransactionHistoryFileDao();
+      this.transactionHistoryInMemoryDao = new TransactionHistoryInMemoryDao(new Dictionary<string, object>());
+      this.countersInMemoryDao = new CountersInMemoryDao();
+      this.countersFileDao = new CountersFileDao();
+      this.trackingEventsInMemoryDao = new TrackingEventInMemoryDao();
+      this.trackingEventsFileDao = new TrackingEventFileDao();
     }
     
+    /// <summary>
+    /// The catalog the server last sent.
+    /// </summary>
+    public Catalog Catalog
+    {
+      get { return this.catalogInMemoryDao.Catalog; }
+      set { this.catalogInMemoryDao.Catalog = value; }
+    }
+
+    /// <summary>
+    /// The committed transactions the server has not taken yet.
+    /// </summary>
+    public List<TransactionRecord> PendingTransactions { private set; get; }
+
+    public long GetBalance(string currencyCode)
+    {
+      return this.userAccountInMemoryDao.GetBalance(currencyCode);
+    }
+
+    /// <summary>
+    /// Takes the server's balances in place of the local ones.
+    /// </summary>
+    public void SetBalances(Dictionary<string, long> balances)
+    {
+      this.userAccountInMemoryDao.SetBalances(balances);
+      this.userAccountFileDao.SetBalances(balances);
+      foreach (TransactionRecord transaction in this.PendingTransactions)
+      {
+        this.userAccountInMemoryDao.ApplyTransaction(transaction, false);
+        this.userAccountFileDao.ApplyTransaction(transaction, false);
+      }
+      this.userAccountFileDao.FlushUserAccount();
+    }
+
+    /// <summary>
+    /// Whether the files hold an account from an earlier run.
+    /// </summary>
+    public bool HasCachedAccount
+    {
+      get { return this.userAccountFileDao.Balances.Count > 0 || this.PendingTransactions.Count > 0; }
+    }
+
+    /// <summary>
+    /// Applies a committed transaction to the balances and keeps it until the server takes it.
+    /// </summary>
+    public void CommitTransaction(TransactionRecord transaction, bool pending)
+    {
+      this.userAccountInMemoryDao.ApplyTransaction(transaction, false);
+      this.userAccountFileDao.ApplyTransaction(transaction, false);
+      if (pending)
+      {
+        this.PendingTransactions.Add(transaction);
+        this.transactionHistoryFileDao.AddTransaction(transaction);
+      }
+      this.SaveTransactionsToDisk();
+    }
+
+    /// <summary>
+    /// Drops the transactions the server has taken.
+    /// </summary>
+    public void TransactionsSent(List<TransactionRecord> transactions)
+    {
+      foreach (TransactionRecord transaction in transactions)
+      {
+        this.PendingTransactions.Remove(transaction);
+        this.transactionHistoryFileDao.RemoveTransaction(transaction.TransactionIdentifier);
+      }
+      this.transactionHistoryFileDao.FlushVirtualTransactions();
+    }
+
     public void Initialize()
     {
+      this.userAccountFileDao.Load();
+      this.userAccountInMemoryDao.SetBalances(this.userAccountFileDao.Balances);
+      this.PendingTransactions = this.transactionHistoryFileDao.Load();
+      this.started = true;
     }
     
     public virtual void OnDestroy()
@@ -55,10 +145,23 @@ namespace Economy
     
     public virtual void WipeAll()
     {
+      this.configurationDataFileDao.WipeAll();
+      this.goodsFileDao.WipeAll();
+      this.playerMessageFileDao.WipeAll();
+      this.userAccountFileDao.WipeAll();
+      this.catalogFileDao.WipeAll();
+      this.transactionHistoryFileDao.WipeAll();
+      this.countersFileDao.WipeAll();
+      this.trackingEventsFileDao.wipeAll();
+      this.userAccountInMemoryDao.WipeAll();
+      this.catalogInMemoryDao.WipeAll();
+      this.PendingTransactions = new List<TransactionRecord>();
     }
     
     public void WipeTransactionHistory()
     {
+      this.transactionHistoryFileDao.WipeAll();
+      this.PendingTransactions = new List<TransactionRecord>();
     }
     
     /// <summary>
@@ -71,10 +174,33 @@ namespace Economy
     
     public virtual void UpdateItemsFromPaymentProvider(Dictionary<string, string> localizedNames, Dictionary<string, string> localizedDescriptions, Dictionary<string, string> localizedPrices)
     {
+      Catalog catalog = this.Catalog;
+      if (catalog == null)
+      {
+        return;
+      }
+      foreach (Item item in catalog.Items)
+      {
+        string text;
+        if (localizedNames.TryGetValue(item.Sku, out text) && text != null)
+        {
+          item.SetLocalizedNameFromPaymentSource(text);
+        }
+        if (localizedDescriptions.TryGetValue(item.Sku, out text) && text != null)
+        {
+          item.SetLocalizedDescriptionFromPaymentSource(text);
+        }
+        if (localizedPrices.TryGetValue(item.Sku, out text) && text != null)
+        {
+          item.SetLocalizedPriceFromPaymentSource(text);
+        }
+      }
     }
     
     public virtual void SaveTransactionsToDisk()
     {
+      this.userAccountFileDao.FlushUserAccount();
+      this.transactionHistoryFileDao.FlushVirtualTransactions();
     }
     
     public virtual void SetCatalogTimestamp(DateTime dateTime)
@@ -87,6 +213,8 @@ namespace Economy
     
     public virtual void SetLoginIdentification(string loginIdentification)
     {
+      this.userAccountFileDao.SetLoginIdentification(loginIdentification);
+      this.userAccountInMemoryDao.SetLoginIdentification(loginIdentification);
     }
     
     /// <summary>

@@ -15,17 +15,34 @@ namespace Economy {
 		private bool isSet = false;
 
 		public EconomyTransaction() {}
-		public EconomyTransaction(String transactionId) {}
 
-		public void Reset(String transactionId) {}
+		public TransactionRecord Record {
+			get { return transactionRecord; }
+		}
+
+		public EconomyTransaction(String transactionId) {
+			Reset(transactionId);
+		}
+
+		public void Reset(String transactionId) {
+			inTransaction = false;
+			transactionIdentifier = transactionId;
+			transactionRecord = null;
+			isSet = false;
+		}
 
 		public void GrantVirtualCurrency(string currencyCode, long amount) {
+			ValidateCurrencyCode(currencyCode);
+			ApplyAdjustment(new AccountAdjustmentRecord(AccountAdjustmentRecordType.Currency, currencyCode, amount));
 		}
 
 		public void ReduceVirtualCurrency(string currencyCode, long amount) {
+			ValidateCurrencyCode(currencyCode);
+			ApplyAdjustment(new AccountAdjustmentRecord(AccountAdjustmentRecordType.Currency, currencyCode, -amount));
 		}
 
 		public void GrantGood(string goodCode, long quantity) {
+			ApplyAdjustment(new AccountAdjustmentRecord(AccountAdjustmentRecordType.Good, goodCode, quantity));
 		}
 
 		public void TransferCurrency(string currencyCode, long amount)
@@ -36,19 +53,25 @@ namespace Economy {
 		}
 
 		public void GrantGoodForDuration(string goodCode, long duration) {
+			ApplyAdjustment(new AccountAdjustmentRecord(AccountAdjustmentRecordType.GoodDuration, goodCode, 1, duration));
 		}
 
 		public void RemoveGood(string goodCode, long quantity) {
+			ApplyAdjustment(new AccountAdjustmentRecord(AccountAdjustmentRecordType.Good, goodCode, -quantity));
 		}
 
 		public void ApplyAdjustmentRecords(List<AccountAdjustmentRecord> adjustments)
 		{
+			foreach (AccountAdjustmentRecord adjustment in adjustments) {
+				ApplyAdjustment(adjustment);
+			}
 		}
 
 		/// <summary>
 		/// Commits the transaction.
 		/// </summary>
 		public void CommitTransaction() {
+			CommitTransaction(true);
 		}
 		
 		/// <summary>
@@ -72,18 +95,37 @@ namespace Economy {
 		}
 		
 		public void BeginTransaction(Purchase purchase, string reason, int checkpoint, int track, Snid receiverSnid, string receiverZid, bool transfer, bool isSet) {
+			transactionRecord = new TransactionRecord(transactionIdentifier, DateTime.UtcNow, Status, purchase, reason, checkpoint, track, receiverSnid, receiverZid, transfer, null);
+			this.isSet = isSet;
+			inTransaction = true;
 		}
 
 		private void CommitTransaction(bool log) {
+			if (!inTransaction) {
+				throw new InvalidOperationException("No transaction " + transactionIdentifier + " to commit");
+			}
+			transactionRecord.Status = TransactionStatus.Committed;
+			inTransaction = false;
+			if (log) {
+				UnityEngine.Debug.Log(LOG_TAG + ": committed " + transactionIdentifier);
+			}
 		}
 
 		private void ApplyAdjustment(AccountAdjustmentRecord adjustment) {
+			if (!inTransaction) {
+				BeginTransaction(null, null, 0, 0, Snid.UNKNOWN, null, false, false);
+			}
+			transactionRecord.AddAdjustment(adjustment);
 		}
 
 		private void ValidateCurrencyCode(string currencyCode) {
+			if (string.IsNullOrEmpty(currencyCode)) {
+				throw new ArgumentException("A currency code is needed");
+			}
 		}
 
 		public static void SetInitialStatus(TransactionStatus status) {
+			Status = status;
 		}
 	}
 }

@@ -173,7 +173,10 @@ namespace Economy
     {
       lock (FileUtil.fileUtil)
       {
-        File.Delete(FileUtil.FileName(identifierKey));
+        if (File.Exists(FileUtil.FileName(identifierKey)))
+        {
+          File.Delete(FileUtil.FileName(identifierKey));
+        }
       }
     }
     

@@ -6,6 +6,7 @@
  */
 using System;
 using System.Collections.Generic;
+using Economy.Utils;
 
 namespace Economy
 {
@@ -71,6 +72,36 @@ namespace Economy
     
     public string EconomyDigest { set; get; }
     
+    /// <summary>
+    /// The record as the local files and the server requests carry it.
+    /// </summary>
+    public Dictionary<string, object> ToDictionary()
+    {
+      List<object> adjustments = new List<object>();
+      foreach (AccountAdjustmentRecord adjustment in this.AdjustmentRecords)
+      {
+        adjustments.Add(new Dictionary<string, object> { { "type", adjustment.Type.ToString() }, { "code", adjustment.Code }, { "amount", adjustment.Amount }, { "duration", adjustment.Duration } });
+      }
+      Dictionary<string, object> data = new Dictionary<string, object>();
+      data["id"] = this.TransactionIdentifier;
+      data["date"] = this.Date.ToString("o");
+      data["status"] = this.Status.ToString();
+      data["reason"] = this.Reason;
+      data["adjustments"] = adjustments;
+      return data;
+    }
+
+    public static TransactionRecord FromDictionary(Dictionary<string, object> data)
+    {
+      TransactionRecord record = new TransactionRecord((string)data["id"], DateTime.Parse((string)data["date"]).ToUniversalTime(), (TransactionStatus)Enum.Parse(typeof(TransactionStatus), (string)data["status"]), null, data["reason"] as string);
+      foreach (object entry in (List<object>)data["adjustments"])
+      {
+        Dictionary<string, object> adjustment = (Dictionary<string, object>)entry;
+        record.AddAdjustment(new AccountAdjustmentRecord((AccountAdjustmentRecordType)Enum.Parse(typeof(AccountAdjustmentRecordType), (string)adjustment["type"]), (string)adjustment["code"], Convert.ToInt64(adjustment["amount"]), EconomyJson.GetLong(adjustment, "duration")));
+      }
+      return record;
+    }
+
     public void AddAdjustment(AccountAdjustmentRecord adjustment)
     {
       this.AdjustmentRecords.Add(adjustment);

@@ -33,6 +33,14 @@ namespace Economy
 			get { lock (userAccountLock) { return new Dictionary<string, long>(balances); } }
 		}
 
+		public void SetBalances(Dictionary<string, long> newBalances)
+		{
+			lock (userAccountLock) {
+				balances = new Dictionary<string, long>(newBalances);
+				userAccountChanged = true;
+			}
+		}
+
 		private void FlushUserAccountProperties()
 		{
 			lock (userAccountLock) {

@@ -36,26 +36,89 @@ namespace Economy
     
     public UserAccountInMemoryDao()
     {
+      this.balances = new Dictionary<string, long>();
+      this.balancesLock = new object();
+      this.inventory = new Dictionary<string, long>();
+      this.inventoryLock = new object();
+      this.cohorts = new Dictionary<string, Cohort>();
+      this.cohortsLock = new object();
+      this.inventoryExpiriesLock = new object();
+      this.primitiveDataLock = new object();
     }
     
+    public long GetBalance(string currencyCode)
+    {
+      lock (this.balancesLock)
+      {
+        long balance;
+        this.balances.TryGetValue(currencyCode, out balance);
+        return balance;
+      }
+    }
+
+    /// <summary>
+    /// Takes the balances as they stand elsewhere (the files or the server) in place of these.
+    /// </summary>
+    public void SetBalances(Dictionary<string, long> balances)
+    {
+      lock (this.balancesLock)
+      {
+        this.balances = new Dictionary<string, long>(balances);
+      }
+    }
+
     public void ApplyTransaction(TransactionRecord transaction, bool isSet)
     {
+      foreach (AccountAdjustmentRecord adjustment in transaction.AdjustmentRecords)
+      {
+        this.ApplyAccountAdjustment(adjustment);
+      }
     }
     
     public void ApplyAccountAdjustment(AccountAdjustmentRecord adjustment)
     {
+      if (adjustment.Type == AccountAdjustmentRecordType.Currency)
+      {
+        this.AdjustCurrency(adjustment);
+      }
+      else
+      {
+        this.AdjustGood(adjustment);
+      }
     }
     
     private void AdjustCurrency(AccountAdjustmentRecord adjustment)
     {
+      lock (this.balancesLock)
+      {
+        this.balances[adjustment.Code] = this.GetBalance(adjustment.Code) + adjustment.Amount;
+      }
     }
     
     private void AdjustGood(AccountAdjustmentRecord adjustment)
     {
+      lock (this.inventoryLock)
+      {
+        long count;
+        this.inventory.TryGetValue(adjustment.Code, out count);
+        this.inventory[adjustment.Code] = count + adjustment.Amount;
+      }
     }
     
     public void WipeAll()
     {
+      lock (this.balancesLock)
+      {
+        this.balances.Clear();
+      }
+      lock (this.inventoryLock)
+      {
+        this.inventory.Clear();
+      }
+      lock (this.cohortsLock)
+      {
+        this.cohorts.Clear();
+      }
     }
     
     public void SetCatalogTimestamp(DateTime dateTime)
@@ -68,6 +131,10 @@ namespace Economy
     
     public void SetLoginIdentification(string loginIdentification)
     {
+      lock (this.primitiveDataLock)
+      {
+        this.loginIdentification = loginIdentification;
+      }
     }
   }
 }
