@@ -98,7 +98,7 @@ namespace Wellezo.Poker.Unity
 
       /// <summary>
       /// Starts the ZTrack dispatcher with the levers' settings, hands it to the trackers and to the app's pause and
-      /// resume, and tracks the app's entry.
+      /// resume, names the tracker the screens reach through Service, and tracks the app's entry.
       /// </summary>
       private void SetupZTrack()
       {
@@ -107,6 +107,7 @@ namespace Wellezo.Poker.Unity
          AppPaused += dispatcher.OnAppPaused;
          AppResumed += dispatcher.OnAppResumed;
          ZTrackPhpWrapper.Instance.SetZTrackDispatcher(dispatcher);
+         Service.Set(new Wellezo.Casino.Analytics.ZTrackTracker());
          ZTrackPhpWrapper.Instance.TrackEvent(ZTrackCounter, null);
       }
 
