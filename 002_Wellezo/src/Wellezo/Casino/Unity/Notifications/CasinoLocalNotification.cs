@@ -9,10 +9,17 @@ namespace Wellezo.Casino.Unity.Notifications
 
 		public string alertBody;
 
+		private DateTime internalFireDate;
+
 		public DateTime fireDate
 		{
+			get
+			{
+				return this.internalFireDate;
+			}
 			set
 			{
+				this.internalFireDate = value;
 			}
 		}
 

@@ -37,6 +37,14 @@ namespace Wellezo.Casino.Unity.Notifications
 
 		public CasinoLocalNotification localNotificationClicked;
 
+		/// <summary>
+		/// The device's notifications go through the platform wrapper the tree has, the iOS one.
+		/// </summary>
+		public CasinoNotificationManager()
+		{
+			this.platformWrapper = new IosNotificationWrapper();
+		}
+
 		public virtual void HandleRemoteNotification(CasinoPushNotification pushNotification)
 		{
 		}
@@ -71,6 +79,7 @@ namespace Wellezo.Casino.Unity.Notifications
 
 		public void ScheduleLocalNotification(CasinoLocalNotification localNotification)
 		{
+			this.platformWrapper.ScheduleLocalNotification(localNotification);
 		}
 
 		public void SendPushNotificaton(CasinoPushNotification pushNotification)
@@ -83,14 +92,17 @@ namespace Wellezo.Casino.Unity.Notifications
 
 		public void CheckForNotificationsOnStartup()
 		{
+			this.platformWrapper.CheckForNotificationsOnStartup();
 		}
 
 		public void CancelAllScheduledLocalNotifications()
 		{
+			this.platformWrapper.CancelAllScheduledLocalNotifications();
 		}
 
 		public void RegisterForRemoteNotifications(CasinoNotificationWrappers.CasinoPushNotificationType notificationTypes)
 		{
+			this.platformWrapper.RegisterForRemoteNotifications(notificationTypes);
 		}
 
 		private void HandleDeviceTokenSetRequestFailure(EPResponse response)

@@ -10,5 +10,12 @@ namespace Wellezo.Casino.Unity.Notifications
 	{
 		public const string DeviceTokenRequestKey = "token";
         public const string BundleIdentifierRequestKey = "bundleId";
+
+        public SetDeviceTokenRequest(string deviceToken)
+            : base("setDeviceToken")
+        {
+            this.AddParameter(DeviceTokenRequestKey, deviceToken);
+            this.AddParameter(BundleIdentifierRequestKey, UnityEngine.Application.bundleIdentifier);
+        }
 	}
 }

@@ -9,5 +9,12 @@ namespace Wellezo.Casino.Unity.Notifications
     {
         public const string DeviceTokenRequestKey = "token";
         public const string BundleIdentifierRequestKey = "bundleId";
+
+        public SetGcmDeviceTokenRequest(string deviceToken)
+            : base("setGcmDeviceToken")
+        {
+            this.AddParameter(DeviceTokenRequestKey, deviceToken);
+            this.AddParameter(BundleIdentifierRequestKey, UnityEngine.Application.bundleIdentifier);
+        }
     }
 }

@@ -9,5 +9,12 @@ namespace Wellezo.Casino.Unity.Notifications
     {
         public const string DeviceTokenRequestKey = "token";
         public const string BundleIdentifierRequestKey = "bundleId";
+
+        public SetWindowsDeviceTokenRequest(string deviceToken)
+            : base("setWindowsDeviceToken")
+        {
+            this.AddParameter(DeviceTokenRequestKey, deviceToken);
+            this.AddParameter(BundleIdentifierRequestKey, UnityEngine.Application.bundleIdentifier);
+        }
     }
 }
