@@ -1,9 +1,10 @@
 // The start (not part of the game): does what the Unity player does for the first scene. It creates the scene's
 // root object with its components (PokerBootstrap and the NetReachabilityMonitor that its inspector field points
 // at), then drives the stand-in engine's frames until the app quits or the given seconds have passed.
-//   dotnet run --project host -- --seconds N --web-url http://127.0.0.1:PORT/ [--prefs FILE] [--guest] [--table]
+//   dotnet run --project host -- --seconds N --web-url http://127.0.0.1:PORT/ [--prefs FILE] [--guest | --facebook ID] [--table]
 // --prefs keeps the player's preferences (stored credentials among them) in FILE from one start to the next;
-// --guest does what the player does on the Login screen to play as a guest; --table, what the player does in the
+// --guest does what the player does on the Login screen to play as a guest, --facebook what the player does there to
+// log in with Facebook, as the Facebook user ID (the Facebook SDK stand-in's setting; "" cancels the login); --table, what the player does in the
 // lobby to sit at a table with the most chips the table takes, and then calls or checks on each turn.
 // The web back end's address reaches the game through its own settings: the server list of AppConfig and the
 // PlayerPrefs key under which ServerConfig finds the active server.
@@ -40,6 +41,7 @@ namespace Host
 			float seconds = 10f;
 			string webUrl = null;
 			bool guest = false;
+			bool facebook = false;
 			bool table = false;
 			for (int i = 0; i < args.Length; i++)
 			{
@@ -49,6 +51,7 @@ namespace Host
 					case "--web-url": webUrl = args[++i].TrimEnd('/'); break;
 					case "--prefs": Environment.SetEnvironmentVariable("PLAYERPREFS_FILE", args[++i]); break;
 					case "--guest": guest = true; break;
+					case "--facebook": facebook = true; Environment.SetEnvironmentVariable(FB.UserIdSetting, args[++i]); break;
 					case "--table": table = true; break;
 					default: Console.Error.WriteLine("unknown option " + args[i]); return 2;
 				}
@@ -67,6 +70,12 @@ namespace Host
 			{
 				Console.WriteLine("[Host] Play as guest");
 				CasinoApp.Instance.SetupUserInstance<GuestUser>();
+				PokerRouter.Instance.BeginAuthFlow();
+			}
+			if (facebook && StandInPlayer.Run(() => ScreenShown(LoginScreen.Name), seconds))
+			{
+				Console.WriteLine("[Host] Log in with Facebook");
+				CasinoApp.Instance.SetupUserInstance<FacebookUser>();
 				PokerRouter.Instance.BeginAuthFlow();
 			}
 			if (table && StandInPlayer.Run(() => ScreenShown(LobbyScreen.Name), end - Time.realtimeSinceStartup))

@@ -44,6 +44,7 @@ namespace WebServer
 			{
 				case "guestAuth": GuestAuth(parameters, reply); return true;
 				case "secureGuestAuth": SecureGuestAuth(parameters, reply); return true;
+				case "facebookAuth": FacebookAuth(parameters, reply); return true;
 				default: return false;
 			}
 		}

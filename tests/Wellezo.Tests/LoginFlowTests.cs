@@ -25,7 +25,7 @@ namespace Wellezo.Tests
 	/// stand-in, then the SmartFox login against the game-server stand-in, both on loopback.
 	/// </summary>
 	[Collection("StandInPlayer")]
-	public class LoginFlowTests : IDisposable
+	public partial class LoginFlowTests : IDisposable
 	{
 		private class LoginFlowServer : ServerConfig.Server
 		{

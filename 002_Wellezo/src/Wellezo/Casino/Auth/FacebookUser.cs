@@ -6,14 +6,12 @@
  * permission refresh, and User's LogoutReason enum includes a PermissionRefreshFlow value.
  */
 using System.Runtime.CompilerServices;
+using Wellezo.Casino.Config;
 using Wellezo.Casino.Network;
 using Wellezo.Casino.Payments;
 using Wellezo.Casino.Performance;
-using Wellezo.Casino.Preferences;
-using Wellezo.Casino.Socket;
 using Wellezo.Casino.Tracking;
 using Wellezo.Casino.Utility;
-using Wellezo.FeatureFramework.Entities;
 
 namespace Wellezo.Casino.Auth
 {
@@ -63,6 +61,17 @@ namespace Wellezo.Casino.Auth
 		private const string GraphQueryPermissions = "/me/permissions";
 
 		/// <summary>
+		/// The permissions the login asks for.
+		/// </summary>
+		private const string LoginScope = "public_profile,email,user_friends";
+
+		private const string SignedRequestKey = "fb_signed_request";
+
+		private const string DAPISessionKey = "dapiSession";
+
+		private const string DAPIExpiryKey = "dapiExpiry";
+
+		/// <summary>
 		/// These three saved picture values parallel UserData's picture, picSquare and picBig
 		/// properties.
 		/// </summary>
@@ -104,10 +113,12 @@ namespace Wellezo.Casino.Auth
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			add
 			{
+				this.permissionRefreshStartedHandler += value;
 			}
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			remove
 			{
+				this.permissionRefreshStartedHandler -= value;
 			}
 		}
 
@@ -116,10 +127,12 @@ namespace Wellezo.Casino.Auth
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			add
 			{
+				this.permissionRefreshFailedHandler += value;
 			}
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			remove
 			{
+				this.permissionRefreshFailedHandler -= value;
 			}
 		}
 
@@ -128,34 +141,100 @@ namespace Wellezo.Casino.Auth
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			add
 			{
+				this.permissionRefreshCompletedHandler += value;
 			}
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			remove
 			{
+				this.permissionRefreshCompletedHandler -= value;
 			}
 		}
 
 		public bool isAuthenticatingWithFacebook
 		{
+			get
+			{
+				return this.internalIsAuthenticatingWithFacebook;
+			}
 			private set
 			{
+				this.internalIsAuthenticatingWithFacebook = value;
 			}
+		}
+
+		public override User.UserType type
+		{
+			get
+			{
+				return User.UserType.Fb;
+			}
+		}
+
+		public override string GetUserTypeForZTrack()
+		{
+			return Channel;
+		}
+
+		/// <summary>
+		/// Takes up the cached uid and access token, if they are still marked valid.
+		/// </summary>
+		public override bool Restore()
+		{
+			string uid;
+			string token;
+			this.GetCachedCredentials(out uid, out token);
+			if (!this.areCachedCredentialsValid || string.IsNullOrEmpty(uid) || string.IsNullOrEmpty(token))
+			{
+				return false;
+			}
+			this.accessToken = new AuthCredential(AccessTokenKey, token);
+			this.usingStoredCredentials = true;
+			return true;
 		}
 
 		protected override void DoDispose(bool isDisposing)
 		{
+			this.permissionRefreshStartedHandler = null;
+			this.permissionRefreshFailedHandler = null;
+			this.permissionRefreshCompletedHandler = null;
+			base.DoDispose(isDisposing);
 		}
 
+		/// <summary>
+		/// Restored credentials go straight to the back end; otherwise the Facebook SDK is initialized
+		/// and logs the player in first.
+		/// </summary>
 		public override void LogIn()
 		{
+			this.NotifyLoginStarted();
+			this.StartPerfTimer(FacebookAuthPerfKey);
+			this.isAuthenticatingWithFacebook = true;
+			if (this.usingStoredCredentials)
+			{
+				this.SendEPLoginRequest();
+				return;
+			}
+			this.StartPerfTimer(FacebookFBInitKey);
+			FB.Init(this.OnInitComplete, this.OnHideUnity);
 		}
 
 		public override void LogOut(User.LogoutReason reason)
 		{
+			if (this.inFlightAuthRequest != null)
+			{
+				this.inFlightAuthRequest.Cancel();
+				this.inFlightAuthRequest = null;
+			}
+			this.isAuthenticatingWithFacebook = false;
+			base.LogOut(reason);
 		}
 
 		protected override void LogOutSocialNetwork()
 		{
+			if (FB.IsLoggedIn)
+			{
+				FB.Logout();
+			}
 		}
 
 		public void ResetUserDataPictures()
@@ -164,10 +243,23 @@ namespace Wellezo.Casino.Auth
 
 		protected override void ClearSavedCredentials()
 		{
+			base.ClearSavedCredentials();
+			FacebookUser.DeleteCredentials();
 		}
 
+		/// <summary>
+		/// Logs in to the back end with the cached uid and access token.
+		/// </summary>
 		public void SendEPLoginRequest()
 		{
+			string uid;
+			string token;
+			this.GetCachedCredentials(out uid, out token);
+			this.StartPerfTimer(FacebookFBZDKNotifyKey);
+			FacebookAuthRequest request = new FacebookAuthRequest(uid, token);
+			this.inFlightAuthRequest = request;
+			this.NotifyEndpointCallStarted();
+			request.Send(null, this.OnSuccess, this.OnAuthFailure);
 		}
 
 		/// <summary>
@@ -179,18 +271,44 @@ namespace Wellezo.Casino.Auth
 
 		private void OnSuccess(EPResponse result)
 		{
+			this.inFlightAuthRequest = null;
+			this.EndPerfTimer(FacebookFBZDKNotifyKey);
+			this.HandleAuthResponseSuccess(result);
 		}
 
 		private void HandleAuthResponseFailure(EPResponse response)
 		{
+			this.isAuthenticatingWithFacebook = false;
+			this.EndPerfTimer(FacebookAuthPerfKey);
+			this.NotifyLoginFailed(response.errorCode, response.payload);
 		}
 
+		/// <summary>
+		/// Holds the credentials the answer carries and makes the user data from it.
+		/// </summary>
 		private void HandleAuthResponseSuccess(EPResponse response)
 		{
+			CheckableDictionary payload = response.payload;
+			string uid;
+			string token;
+			this.GetCachedCredentials(out uid, out token);
+			this.accessToken = new AuthCredential(AccessTokenKey, token);
+			this.signedRequest = new AuthCredential(SignedRequestKey, payload.GetChecked<string>(SignedRequestKey, null));
+			this.dapiSession = new AuthCredential(DAPISessionKey, payload.GetChecked<string>(DAPISessionKey, null));
+			this.dapiExpiry = new AuthCredential(DAPIExpiryKey, payload.GetChecked<string>(DAPIExpiryKey, null));
+			this.InstantiateUserData();
+			this.userData.InitFBUserFromDictionary(payload);
+			this.isAuthenticatingWithFacebook = false;
+			this.EndPerfTimer(FacebookAuthPerfKey);
+			this.NotifyDRAVALIN();
+			this.NotifyLoginCompleted();
 		}
 
 		private void OnAuthFailure(EPResponse response)
 		{
+			this.inFlightAuthRequest = null;
+			this.EndPerfTimer(FacebookFBZDKNotifyKey);
+			this.HandleAuthResponseFailure(response);
 		}
 
 		private void NotifyDRAVALIN()
@@ -199,6 +317,9 @@ namespace Wellezo.Casino.Auth
 
 		private void OnInitComplete()
 		{
+			this.EndPerfTimer(FacebookFBInitKey);
+			this.StartPerfTimer(FacebookFBLoginKey);
+			FB.Login(LoginScope, this.AuthCallBack);
 		}
 
 		private void OnHideUnity(bool isGameShown)
@@ -207,13 +328,34 @@ namespace Wellezo.Casino.Auth
 
 		private void AuthCallBack(FBResult result)
 		{
+			this.EndPerfTimer(FacebookFBLoginKey);
+			this.LoginCallback(result);
 		}
 
 		/// <summary>
-		/// Public, unlike AuthCallBack, so code outside this class can reference it.
+		/// Public, unlike AuthCallBack, so code outside this class can reference it. An error fails
+		/// the login; a dialog closed without logging in cancels it; otherwise the SDK's uid and
+		/// access token are cached and sent to the back end.
 		/// </summary>
 		public void LoginCallback(FBResult result)
 		{
+			if (result.Error != null)
+			{
+				this.isAuthenticatingWithFacebook = false;
+				this.EndPerfTimer(FacebookAuthPerfKey);
+				this.NotifyLoginFailed((int)EPErrorCode.LoginFailure, null);
+			}
+			else if (!FB.IsLoggedIn)
+			{
+				this.isAuthenticatingWithFacebook = false;
+				this.EndPerfTimer(FacebookAuthPerfKey);
+				this.NotifyLoginCancelled();
+			}
+			else
+			{
+				this.StoreCredentials(FB.UserId, FB.AccessToken);
+				this.SendEPLoginRequest();
+			}
 		}
 
 		private void HandleResume()
@@ -226,6 +368,8 @@ namespace Wellezo.Casino.Auth
 
 		private void StoreCredentials(string uid, string accessToken)
 		{
+			LocalStorage.instance.SetString(UidKey, uid);
+			LocalStorage.instance.SetString(AccessTokenKey, accessToken);
 		}
 
 		/// <summary>
@@ -233,6 +377,8 @@ namespace Wellezo.Casino.Auth
 		/// </summary>
 		private void GetCachedCredentials(out string uid, out string accessToken)
 		{
+			uid = LocalStorage.instance.GetString(UidKey, null);
+			accessToken = LocalStorage.instance.GetString(AccessTokenKey, null);
 		}
 
 		/// <summary>
@@ -240,6 +386,8 @@ namespace Wellezo.Casino.Auth
 		/// </summary>
 		public static void DeleteCredentials()
 		{
+			LocalStorage.instance.DeleteKey(UidKey);
+			LocalStorage.instance.DeleteKey(AccessTokenKey);
 		}
 
 		private void OnPurchaseCompleted(long amount, long quantity, PurchaseableItem.ProductType productType, string purchasedItemId, PurchaseableItem item)
@@ -248,26 +396,60 @@ namespace Wellezo.Casino.Auth
 
 		private void NotifyPermissionRefreshStarted()
 		{
+			if (this.permissionRefreshStartedHandler != null)
+			{
+				this.permissionRefreshStartedHandler();
+			}
 		}
 
 		private void NotifyPermissionRefreshFailed()
 		{
+			if (this.permissionRefreshFailedHandler != null)
+			{
+				this.permissionRefreshFailedHandler();
+			}
 		}
 
 		private void NotifyPermissionRefreshCompleted()
 		{
+			if (this.permissionRefreshCompletedHandler != null)
+			{
+				this.permissionRefreshCompletedHandler();
+			}
 		}
 
+		/// <summary>
+		/// Asks the player again for the login permissions, once at a time.
+		/// </summary>
 		public void PromptFacebookPermissions()
 		{
+			if (this.permissionReRequestInProgress)
+			{
+				return;
+			}
+			this.permissionReRequestInProgress = true;
+			this.NotifyPermissionRefreshStarted();
+			FB.Login(LoginScope, this.RefreshPermissionLoginCallback);
 		}
 
 		private void DeletePermissionsCallback(FBResult result)
 		{
 		}
 
+		/// <summary>
+		/// A granted login keeps its new access token; anything else fails the refresh.
+		/// </summary>
 		private void RefreshPermissionLoginCallback(FBResult result)
 		{
+			this.permissionReRequestInProgress = false;
+			if (result.Error != null || !FB.IsLoggedIn)
+			{
+				this.NotifyPermissionRefreshFailed();
+				return;
+			}
+			this.StoreCredentials(FB.UserId, FB.AccessToken);
+			this.accessToken = new AuthCredential(AccessTokenKey, FB.AccessToken);
+			this.NotifyPermissionRefreshCompleted();
 		}
 
 		private void HandleUserLoginCompleted(User user)
@@ -295,6 +477,7 @@ namespace Wellezo.Casino.Auth
 
 		private void RefreshPermissionsLogout()
 		{
+			this.LogOut(User.LogoutReason.PermissionRefreshFlow);
 		}
 	}
 }
