@@ -69,7 +69,7 @@ namespace WebServer
 				try { context = listener.GetContext(); }
 				catch (Exception) { return; }
 				try { Answer(context); }
-				catch (Exception e) { Reply(context, 500, "text/plain", e.Message); }
+				catch (Exception e) { try { Reply(context, 500, "text/plain", e.Message); } catch (Exception) { } Console.Error.WriteLine(e); }
 			}
 		}
 
@@ -87,10 +87,14 @@ namespace WebServer
 			}
 			if (path.EndsWith("/ep.php"))
 			{
-				Reply(context, 200, "application/json", JsonSerializer.Serialize(Endpoint(parameters)));
+				ReadSession(context.Request, parameters);
+				Dictionary<string, object> reply = Endpoint(parameters);
+				StartSession(context.Response, reply);
+				Reply(context, 200, "application/json", JsonSerializer.Serialize(reply));
 			}
 			else if (path.EndsWith("/api/"))
 			{
+				ReadSession(context.Request, parameters);
 				int status;
 				Dictionary<string, object> reply = Ajax(parameters, out status);
 				Reply(context, status, "application/json", JsonSerializer.Serialize(reply));
@@ -105,7 +109,7 @@ namespace WebServer
 				}
 				Reply(context, 200, "application/json", JsonSerializer.Serialize(reply));
 			}
-			else
+			else if (!ServicesPath(context, path, parameters))
 			{
 				Reply(context, 404, "text/plain", "Not Found: " + path);
 			}
@@ -128,7 +132,9 @@ namespace WebServer
 					reply["sfxlist"] = list;
 					break;
 				default:
-					if (!AuthEndpoint(command, parameters, reply)) reply["error"] = InvalidCommand;
+					if (!AuthEndpoint(command, parameters, reply) && !GiftsEndpoint(command, parameters, reply)
+						&& !ProfileEndpoint(command, parameters, reply) && !BonusEndpoint(command, parameters, reply)
+						&& !TablesEndpoint(command, parameters, reply)) reply["error"] = InvalidCommand;
 					break;
 			}
 			return reply;
@@ -162,7 +168,10 @@ namespace WebServer
 					reply["featureEnables"] = featureEnables;
 					break;
 				default:
-					return Fail(reply, out status, 200, "Unknown action: " + action, 404);
+					if (ProfileAjax(action, parameters, reply) || BonusAjax(action, parameters, ajax, reply)
+						|| TablesAjax(action, parameters, reply) || SlotsEndpoint(action, ajax, reply)) break;
+					if (!ServicesAjax(action, ajax, reply, out status)) return reply;
+					break;
 			}
 			reply["success"] = true;
 			reply["code"] = 0;
