@@ -31,6 +31,8 @@ namespace GameServerStandIn
 		public string gameType;
 		public long smallBlind;
 		public long bigBlind;
+		public long fee;
+		public bool started;
 		public List<ClientConnection> users = new List<ClientConnection>();
 	}
 
@@ -287,6 +289,7 @@ namespace GameServerStandIn
 				case "findRoom":
 				case "hyperPlayNow":
 				case "hyperJoin":
+				case "hyperFindJumpRoom":
 					this.HandleLobby(client, command, data);
 					break;
 				case "hb":

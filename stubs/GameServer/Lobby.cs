@@ -18,6 +18,10 @@ namespace GameServerStandIn
 				this.Join(client, Number(data, "room"));
 				return;
 			}
+			if (this.FindTournamentOrJumpRoom(client, command, data))
+			{
+				return;
+			}
 			Room found = null;
 			lock (this.clients)
 			{
@@ -39,6 +43,11 @@ namespace GameServerStandIn
 				client.Send(Xt("findRoomFailure", -1, string.Empty));
 				return;
 			}
+			this.SendFindRoom(client, found);
+		}
+
+		private void SendFindRoom(ClientConnection client, Room found)
+		{
 			client.Send(Xt("findRoom", -1, string.Format(CultureInfo.InvariantCulture,
 				"<var n='roomIdToJoin' t='n'>{0}</var><var n='roomName' t='s'>{1}</var><var n='userCount' t='n'>{2}</var><var n='maximumPlayers' t='n'>{3}</var><var n='smallBlind' t='n'>{4}</var><var n='bigBlind' t='n'>{5}</var><var n='gameType' t='s'>{6}</var><var n='maximumBuyIn' t='n'>{7}</var>",
 				found.id, SecurityElement.Escape(found.name), found.users.Count, found.maxUsers, found.smallBlind, found.bigBlind, found.gameType, found.bigBlind * 100)));

@@ -28,7 +28,7 @@ using System.Threading;
 
 namespace GameServerStandIn
 {
-	public class TableRoom
+	public partial class TableRoom
 	{
 		public const int StandInStack = 100000;
 		public const int TurnTimeout = 20;
@@ -71,7 +71,7 @@ namespace GameServerStandIn
 			this.server = server;
 			this.room = room;
 			this.seats = new Seat[room.maxUsers];
-			this.seats[0] = new Seat { zid = "standin1", stack = StandInStack };
+			this.seats[0] = new Seat { zid = "standin1", stack = this.TournamentStack(StandInStack) };
 		}
 
 		private static readonly Dictionary<Room, TableRoom> tables = new Dictionary<Room, TableRoom>();
@@ -125,7 +125,8 @@ namespace GameServerStandIn
 		}
 
 		/// <summary>
-		/// A user whose connection dropped while seated takes its seat back with its new connection and joins the table's room.
+		/// A user whose connection dropped while seated takes its seat back with its new connection and joins the table's room
+		/// (a seat that the same connection left is not taken back).
 		/// </summary>
 		public static void Rejoin(GameServer server, ClientConnection client)
 		{
@@ -135,7 +136,7 @@ namespace GameServerStandIn
 			{
 				foreach (TableRoom candidate in tables.Values.Where(t => t.server == server))
 				{
-					seat = candidate.seats.FirstOrDefault(s => s != null && s.client != null && s.zid == client.zid && !candidate.room.users.Contains(s.client));
+					seat = candidate.seats.FirstOrDefault(s => s != null && s.client != null && s.client != client && s.zid == client.zid && !candidate.room.users.Contains(s.client));
 					if (seat != null)
 					{
 						table = candidate;
@@ -219,6 +220,7 @@ namespace GameServerStandIn
 
 		private void Sit(ClientConnection client, int seatNumber, long buyIn)
 		{
+			buyIn = this.TournamentStack(buyIn);
 			if (seatNumber < 0 || seatNumber >= this.seats.Length || this.seats[seatNumber] != null)
 			{
 				seatNumber = Array.FindIndex(this.seats, s => s == null);
@@ -274,7 +276,7 @@ namespace GameServerStandIn
 					this.Broadcast("userLost", i);
 				}
 			}
-			if (this.seats.Count(s => s != null && s.stack > 0) < 2)
+			if (this.seats.Count(s => s != null && s.stack > 0) < 2 || !this.TournamentReady())
 			{
 				return;
 			}
@@ -517,6 +519,10 @@ namespace GameServerStandIn
 			this.Broadcast("clear");
 			this.handInProgress = false;
 			this.turn = -1;
+			if (this.TournamentHandOver())
+			{
+				return;
+			}
 			if (this.nextHand != null)
 			{
 				this.nextHand.Dispose();

@@ -5,7 +5,9 @@ using GameServerStandIn;
 using Wellezo.Casino;
 using Wellezo.Casino.Auth;
 using Wellezo.Casino.Network;
+using Wellezo.Casino.Platform.SmartFox;
 using Wellezo.Casino.Platform.SmartFox.Packets.Request;
+using Wellezo.Casino.Platform.SmartFox.Packets.Response;
 using Wellezo.Casino.Smartfox;
 using Wellezo.Casino.Unity;
 using Wellezo.Casino.Utility;
@@ -13,6 +15,9 @@ using Wellezo.Poker.Features.LobbyFtue;
 using Wellezo.Poker.Features.TableList;
 using Wellezo.Poker.Smartfox;
 using Wellezo.Poker.Smartfox.States;
+using Wellezo.Poker.Table;
+using Wellezo.Poker.Table.State;
+using Wellezo.Poker.Player;
 using WebServer;
 using Xunit;
 
@@ -45,6 +50,7 @@ namespace Wellezo.Tests
 
 		public void Dispose()
 		{
+			TableState.PlayerWithActionUpdated -= CallOnMyTurn;
 			SmartfoxConnectionManager.Instance.ReleaseActiveSession();
 			session.Dispose();
 			ServerRequestManager.Instance.ShutDownRequests();
@@ -89,6 +95,55 @@ namespace Wellezo.Tests
 			grant = Feature<LobbyFtueGetGrantAmount>(LobbyFtueGetGrantAmount.Name);
 			Assert.False(grant.wasGrantSuccessful);
 			Assert.Equal(0, grant.grantAmount);
+		}
+
+		/// <summary>The user's turn is played with call or check, as the host does.</summary>
+		private static void CallOnMyTurn(PlayerData player, float seconds)
+		{
+			PokerTableFeature feature = CasinoApp.Instance.features.GetFeature<PokerTableFeature>();
+			if (player != null && feature != null && player.seatNumber == feature.tableStateMachine.table.userSeat)
+			{
+				feature.CallOrCheck();
+			}
+		}
+
+		private Room MyRoom()
+		{
+			return game.rooms.Find(r => r.isGame && r.users.Exists(u => u.zid == CasinoApp.Instance.user.userData.zid));
+		}
+
+		[Fact]
+		public void ASitNGoStartsWhenFullAndPaysTheFinishingOrder()
+		{
+			game.tournamentStack = 100;
+			TableState.PlayerWithActionUpdated += CallOnMyTurn;
+			bool started = false;
+			TournamentOver over = null;
+			session.AddResponseHandler(InitiateTournament.Command, (command, packet) => started = true);
+			session.AddResponseHandler(TournamentOver.Command, (command, packet) => over = (TournamentOver)packet);
+
+			session.JoinSitNGoTournament(2, 50, 100, null, 100);
+
+			Assert.True(StandInPlayer.Run(() => started, 10f), "not started");
+			Assert.Equal(TableRoom.TournamentGameType, MyRoom().gameType);
+			Assert.True(StandInPlayer.Run(() => over != null, 30f), "not over");
+			Assert.Equal(over.playersLeftInRoom == 0 ? "100" : "60", over.chipsWonAsString);
+		}
+
+		[Fact]
+		public void AJumpPlayerMovesToAnotherTableAndIdlingKicksItToTheLobby()
+		{
+			session.JoinJumpRoom(50, 2000);
+			Assert.True(StandInPlayer.Run(() => session.stateMachine.currentState is AtTableState && MyRoom() != null, 10f));
+			Room first = MyRoom();
+			Assert.Equal(GameServer.JumpGameType, first.gameType);
+
+			session.JoinJumpRoom(50, 2000);
+			Assert.True(StandInPlayer.Run(() => session.stateMachine.currentState is AtTableState && MyRoom() != null && MyRoom() != first, 10f));
+			Assert.Equal(GameServer.JumpGameType, MyRoom().gameType);
+
+			session.JumpRoomIdleKick();
+			Assert.True(StandInPlayer.Run(() => session.stateMachine.currentState is LobbyState && MyRoom() == null, 10f));
 		}
 	}
 }

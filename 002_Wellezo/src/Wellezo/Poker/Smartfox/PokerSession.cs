@@ -147,16 +147,27 @@ namespace Wellezo.Poker.Smartfox
 		
 		public void JoinSitNGoTournament(int maxPlayers, long smallBlind, long bigBlind, string speed, long buyIn)
 		{
+			this.SendJoinEvent(maxPlayers, smallBlind, bigBlind, speed, buyIn, PokerStateMachine.FindSitNGo);
 		}
 		
 		public void JoinShootoutTournament(int round)
 		{
+			CheckableDictionary eventData = new CheckableDictionary();
+			eventData.Add(PokerStateMachine.RoundKey, round);
+			eventData.Add(PokerStateMachine.EventNameKey, PokerStateMachine.FindShootout);
+			this.stateMachine.SendEvent(PokerStateMachine.FindShootout, eventData);
 		}
 
 		public void JoinJumpRoom(long smallBlind, long minimumBuyIn) {
+			CheckableDictionary eventData = new CheckableDictionary();
+			eventData.Add(PokerStateMachine.SmallBlindKey, smallBlind);
+			eventData.Add(PokerStateMachine.BuyInKey, minimumBuyIn);
+			eventData.Add(PokerStateMachine.EventNameKey, PokerStateMachine.FindJump);
+			this.stateMachine.SendEvent(PokerStateMachine.FindJump, eventData);
 		}
 		
 		public void JumpRoomIdleKick() {
+			this.stateMachine.SendEvent(PokerStateMachine.JumpIdleKick, null);
 		}
 		
 		private void SendJoinEvent(int maxPlayers, long smallBlind, long bigBlind, string speed, long buyIn, string eventName)
@@ -230,6 +241,13 @@ namespace Wellezo.Poker.Smartfox
 
 		public void ConnectToShootoutServer(int whichRound)
 		{
+			foreach (KeyValuePair<int, ServerInformation> entry in this.serverIdToInformation) {
+				if (entry.Value.serverType == ServerInformation.ServerType.Shootout && entry.Value.maximumShootoutRoundSupported >= whichRound) {
+					this.ConnectToServer(entry.Key);
+					return;
+				}
+			}
+			this.ConnectToServer(NoValidServer);
 		}
 		
 		public void ConnectToServer(ServerInformation.ServerType serverType)

@@ -27,6 +27,8 @@ namespace Wellezo.Poker.Smartfox.States
 		public AtTableState(IGameAbstractionLayer game) : base(game)
 		{
 			this.AddEventHandler(PokerStateMachine.ReturnToLobby, this);
+			this.AddEventHandler(PokerStateMachine.FindJump, this);
+			this.AddEventHandler(PokerStateMachine.JumpIdleKick, this);
 		}
 
 		/// <summary>
@@ -59,10 +61,16 @@ namespace Wellezo.Poker.Smartfox.States
 		}
 
 		/// <summary>
-		/// Returning to the lobby rejoins the lobby room.
+		/// A jump to another table finds it from here; returning to the lobby (or an idle kick from a jump table)
+		/// rejoins the lobby room.
 		/// </summary>
 		public void Execute(State requestingState, string eventKey, object eventData)
 		{
+			if (eventKey == PokerStateMachine.FindJump)
+			{
+				this.parentStateMachine.RequestState(new FindingTableState(this, eventKey, eventData));
+				return;
+			}
 			PokerSession session = ((PokerStateMachine)this.parentStateMachine).session;
 			this.parentStateMachine.RequestState(new LobbyState());
 			session.JoinLobby();

@@ -165,8 +165,12 @@ namespace Wellezo.Poker.Smartfox.States
 		}
 
 
+		/// <summary>
+		/// A Sit-n-Go table is asked for as a normal one, with the tournament fee as its buy-in.
+		/// </summary>
 		private void FindSitNGoTournament()
 		{
+			this.FindNormalTable();
 		}
 		
 		private void FindShootoutTournament()
@@ -175,6 +179,9 @@ namespace Wellezo.Poker.Smartfox.States
 
 		private void FindJumpTable()
 		{
+			HyperFindJumpRoom request = new HyperFindJumpRoom();
+			request.smallBlind = this.requestedSmallBlind ?? 0;
+			this.session.SendMessage(request);
 		}
 		
 		private void JoinFriendAtRoom()

@@ -14,6 +14,9 @@ namespace Wellezo.Poker.Smartfox.States
 			this.AddEventHandler(PokerStateMachine.FindRoom, this);
 			this.AddEventHandler(PokerStateMachine.FindAndBuy, this);
 			this.AddEventHandler(PokerStateMachine.LiveJoinRoom, this);
+			this.AddEventHandler(PokerStateMachine.FindSitNGo, this);
+			this.AddEventHandler(PokerStateMachine.FindShootout, this);
+			this.AddEventHandler(PokerStateMachine.FindJump, this);
 		}
 
 		private PokerSession session

@@ -1,0 +1,67 @@
+// Stand-in for the game server: a Sit-n-Go table ("Tournament" room; not a game server). Each player, the stand-in
+// one too, starts with the server's tournamentStack whatever it buys in with. No hand is dealt until every seat is
+// taken; then initTourney ('play') starts it. After each hand a player without chips is out: it gets
+// tover (players left, chips won or "nothing.", experience) with the prize of its place, and its seat is freed;
+// the last player left wins first place and the tournament is over.
+using System.Linq;
+
+namespace GameServerStandIn
+{
+	public partial class TableRoom
+	{
+		public const string TournamentGameType = "Tournament";
+		private const string NoChipsWon = "nothing.";
+
+		private bool isTournament
+		{
+			get { return this.room.gameType == TournamentGameType; }
+		}
+
+		private long TournamentStack(long buyIn)
+		{
+			return this.isTournament ? this.server.tournamentStack : buyIn;
+		}
+
+		/// <summary>A tournament starts once all its seats are taken; a table that is not one starts at once.</summary>
+		private bool TournamentReady()
+		{
+			if (!this.isTournament || this.room.started)
+			{
+				return true;
+			}
+			if (this.seats.Any(s => s == null))
+			{
+				return false;
+			}
+			this.room.started = true;
+			this.Broadcast("initTourney", "play");
+			return true;
+		}
+
+		/// <summary>Sends out the players without chips with their places' prizes; true when the tournament is over.</summary>
+		private bool TournamentHandOver()
+		{
+			if (!this.isTournament)
+			{
+				return false;
+			}
+			int left = this.seats.Count(s => s != null && s.stack > 0);
+			for (int i = 0; i < this.seats.Length; i++)
+			{
+				if (this.seats[i] != null && (this.seats[i].stack == 0 || left == 1))
+				{
+					int place = this.seats[i].stack == 0 ? left + 1 : 1;
+					long prize = place <= this.server.tournamentPayoutPercents.Length ? this.room.fee * this.room.maxUsers * this.server.tournamentPayoutPercents[place - 1] / 100 : 0;
+					if (this.seats[i].client != null)
+					{
+						this.Send(this.seats[i].client, "tover", place - 1, prize > 0 ? prize.ToString() : NoChipsWon, 0);
+					}
+					this.server.Write("tournament " + this.room.id + ": " + this.seats[i].zid + " finished " + place + ", won " + prize);
+					this.seats[i] = null;
+					this.Broadcast("userLost", i);
+				}
+			}
+			return left <= 1;
+		}
+	}
+}
