@@ -33,6 +33,7 @@ namespace GameServerStandIn
 		public long bigBlind;
 		public long fee;
 		public bool started;
+		public int round;
 		public List<ClientConnection> users = new List<ClientConnection>();
 	}
 
@@ -302,7 +303,7 @@ namespace GameServerStandIn
 					this.Write("heartbeat " + Convert.ToString(data["id"], CultureInfo.InvariantCulture) + " answered by user " + client.userId);
 					break;
 				default:
-					if (!TableRoom.Handle(this, client, command, data))
+					if (!TableRoom.Handle(this, client, command, data) && !this.HandleShootout(client, command))
 					{
 						this.Write("no answer for " + command);
 					}

@@ -1,4 +1,5 @@
-// Stand-in for the game server: a Sit-n-Go table ("Tournament" room; not a game server). Each player, the stand-in
+// Stand-in for the game server: a Sit-n-Go table ("Tournament" room) or a shootout round's table ("Shootout" room,
+// Shootout.cs, which learns each place; not a game server). Each player, the stand-in
 // one too, starts with the server's tournamentStack whatever it buys in with. No hand is dealt until every seat is
 // taken; then initTourney ('play') starts it. After each hand a player without chips is out: it gets
 // tover (players left, chips won or "nothing.", experience) with the prize of its place, and its seat is freed;
@@ -14,7 +15,7 @@ namespace GameServerStandIn
 
 		private bool isTournament
 		{
-			get { return this.room.gameType == TournamentGameType; }
+			get { return this.room.gameType == TournamentGameType || this.room.gameType == GameServer.ShootoutGameType; }
 		}
 
 		private long TournamentStack(long buyIn)
@@ -55,6 +56,10 @@ namespace GameServerStandIn
 					if (this.seats[i].client != null)
 					{
 						this.Send(this.seats[i].client, "tover", place - 1, prize > 0 ? prize.ToString() : NoChipsWon, 0);
+					}
+					if (this.room.round > 0)
+					{
+						this.server.ShootoutPlaced(this.seats[i].zid, this.room.round, place);
 					}
 					this.server.Write("tournament " + this.room.id + ": " + this.seats[i].zid + " finished " + place + ", won " + prize);
 					this.seats[i] = null;

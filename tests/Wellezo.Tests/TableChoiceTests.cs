@@ -145,5 +145,36 @@ namespace Wellezo.Tests
 			session.JumpRoomIdleKick();
 			Assert.True(StandInPlayer.Run(() => session.stateMachine.currentState is LobbyState && MyRoom() == null, 10f));
 		}
+
+		private ShootoutUserState ShootoutState()
+		{
+			ShootoutUserState state = null;
+			SmartfoxSession.ResponseHandler handler = (command, packet) => state = (ShootoutUserState)packet;
+			session.AddResponseHandler(ShootoutUserState.Command, handler);
+			session.SendMessage(new GetShootoutUserState());
+			Assert.True(StandInPlayer.Run(() => state != null, 10f));
+			session.RemoveResponseHandler(ShootoutUserState.Command, handler);
+			return state;
+		}
+
+		[Fact]
+		public void AShootoutPlayerJoinsRoundOneAndGoesOnToRoundTwoOnAWin()
+		{
+			game.tournamentStack = 100;
+			TableState.PlayerWithActionUpdated += CallOnMyTurn;
+			TournamentOver over = null;
+			session.AddResponseHandler(TournamentOver.Command, (command, packet) => over = (TournamentOver)packet);
+			Assert.Equal(0, ShootoutState().currentRound);
+
+			session.JoinShootoutTournament(1);
+
+			Assert.True(StandInPlayer.Run(() => session.stateMachine.currentState is AtTableState && MyRoom() != null, 10f), "not at a table");
+			Assert.Equal(GameServer.ShootoutGameType, MyRoom().gameType);
+			Assert.Equal(1, MyRoom().round);
+			Assert.True(StandInPlayer.Run(() => over != null, 30f), "round not over");
+			ShootoutUserState state = ShootoutState();
+			Assert.Equal(over.playersLeftInRoom == 0 ? 2 : 0, state.currentRound);
+			Assert.False(state.isCurrentlyPlaying);
+		}
 	}
 }

@@ -85,6 +85,7 @@ namespace Wellezo.Poker.Smartfox.States
 			this.session.AddResponseHandler(RoomPicked.Command, this.OnRoomPicked);
 			this.session.AddResponseHandler(JoinOk.Command, this.OnJoinOk);
 			this.session.AddResponseHandler(JoinKo.Command, this.OnJoinKo);
+			this.session.AddResponseHandler(ShootoutConfig.Command, this.OnShootoutConfig);
 			if (this.initiatingJoinOkPacket != null)
 			{
 				this.OnJoinOk(JoinOk.Command, this.initiatingJoinOkPacket);
@@ -102,6 +103,7 @@ namespace Wellezo.Poker.Smartfox.States
 			this.session.RemoveResponseHandler(RoomPicked.Command, this.OnRoomPicked);
 			this.session.RemoveResponseHandler(JoinOk.Command, this.OnJoinOk);
 			this.session.RemoveResponseHandler(JoinKo.Command, this.OnJoinKo);
+			this.session.RemoveResponseHandler(ShootoutConfig.Command, this.OnShootoutConfig);
 			this.parentStateMachine.SendEvent(PokerStateMachine.FindingTableStateExit, null);
 		}
 
@@ -173,8 +175,13 @@ namespace Wellezo.Poker.Smartfox.States
 			this.FindNormalTable();
 		}
 		
+		/// <summary>
+		/// Asks for the shootout's configuration; the room of the user's round is picked once it is there, to sit
+		/// at with the shootout's buy-in.
+		/// </summary>
 		private void FindShootoutTournament()
 		{
+			this.session.SendMessage(new GetShootoutConfig());
 		}
 
 		private void FindJumpTable()
@@ -258,6 +265,16 @@ namespace Wellezo.Poker.Smartfox.States
 
 		public void OnShootoutConfig(string commandKey, ISmartFoxPacket packet)
 		{
+			if (!this.isFindingShootout)
+			{
+				return;
+			}
+			ShootoutConfig config = (ShootoutConfig)packet;
+			this.requestedBuyIn = config.buyIn;
+			PickRoom request = new PickRoom();
+			request.shootoutId = config.shootoutId;
+			request.shootoutVersionId = config.shootoutIdVersion;
+			this.session.SendMessage(request);
 		}
 
 		public void OnRoomPicked(string commandKey, ISmartFoxPacket packet)

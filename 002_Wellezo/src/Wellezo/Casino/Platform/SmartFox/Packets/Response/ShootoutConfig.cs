@@ -136,5 +136,34 @@ namespace Wellezo.Casino.Platform.SmartFox.Packets.Response
 				this._userState = value;
 			}
 		}
+
+		/// <summary>
+		/// Reads the tournament's "id", "version", "rounds", "buyIn" and, per round, its "players" and "winners".
+		/// </summary>
+		protected internal override void ParseData(string[] data)
+		{
+			if (this.tournamentData == null)
+			{
+				return;
+			}
+			this.shootoutId = this.tournamentData.GetInt("id");
+			this.shootoutIdVersion = this.tournamentData.GetInt("version");
+			this.numberOfShootoutRounds = this.tournamentData.GetInt("rounds");
+			this.buyIn = this.tournamentData.GetLong("buyIn");
+			this.playersPerRound = PerRound(this.tournamentData, "players");
+			this.winnersPerRound = PerRound(this.tournamentData, "winners");
+		}
+
+		private static int[] PerRound(SmartFoxDataObject tournament, string key)
+		{
+			object list;
+			SmartFoxDataList values = tournament.Children.TryGetValue(key, out list) ? list as SmartFoxDataList : null;
+			int[] perRound = new int[values == null ? 0 : values.Count];
+			for (int i = 0; i < perRound.Length; i++)
+			{
+				perRound[i] = Convert.ToInt32(((SmartFoxDataListElement)values[i]).fieldValue);
+			}
+			return perRound;
+		}
 	}
 }

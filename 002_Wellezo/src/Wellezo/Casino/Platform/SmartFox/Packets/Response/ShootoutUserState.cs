@@ -96,5 +96,20 @@ namespace Wellezo.Casino.Platform.SmartFox.Packets.Response
 				this._skippedRounds = value;
 			}
 		}
+
+		/// <summary>
+		/// Reads the state's "round" (0: not in the tournament), "playing", "wins" and "buyIn".
+		/// </summary>
+		protected internal override void ParseData(string[] data)
+		{
+			if (this.stateData == null)
+			{
+				return;
+			}
+			this.currentRound = this.stateData.GetInt("round");
+			this.isCurrentlyPlaying = this.stateData.GetBool("playing");
+			this.totalWinCount = this.stateData.GetInt("wins");
+			this.currentUserBuyIn = this.stateData.GetLong("buyIn");
+		}
 	}
 }
