@@ -69,7 +69,7 @@ namespace WebServer
 				try { context = listener.GetContext(); }
 				catch (Exception) { return; }
 				try { Answer(context); }
-				catch (Exception e) { Reply(context, 500, "text/plain", e.Message); }
+				catch (Exception e) { try { Reply(context, 500, "text/plain", e.Message); } catch (Exception) { } Console.Error.WriteLine(e); }
 			}
 		}
 
@@ -94,6 +94,7 @@ namespace WebServer
 			}
 			else if (path.EndsWith("/api/"))
 			{
+				ReadSession(context.Request, parameters);
 				int status;
 				Dictionary<string, object> reply = Ajax(parameters, out status);
 				Reply(context, status, "application/json", JsonSerializer.Serialize(reply));
@@ -108,7 +109,7 @@ namespace WebServer
 				}
 				Reply(context, 200, "application/json", JsonSerializer.Serialize(reply));
 			}
-			else
+			else if (!ServicesPath(context, path, parameters))
 			{
 				Reply(context, 404, "text/plain", "Not Found: " + path);
 			}
@@ -132,7 +133,8 @@ namespace WebServer
 					break;
 				default:
 					if (!AuthEndpoint(command, parameters, reply) && !GiftsEndpoint(command, parameters, reply)
-						&& !ProfileEndpoint(command, parameters, reply)) reply["error"] = InvalidCommand;
+						&& !ProfileEndpoint(command, parameters, reply) && !BonusEndpoint(command, parameters, reply)
+						&& !TablesEndpoint(command, parameters, reply)) reply["error"] = InvalidCommand;
 					break;
 			}
 			return reply;
@@ -166,8 +168,10 @@ namespace WebServer
 					reply["featureEnables"] = featureEnables;
 					break;
 				default:
-					if (SlotsEndpoint(action, ajax, reply)) break;
-					return Fail(reply, out status, 200, "Unknown action: " + action, 404);
+					if (ProfileAjax(action, parameters, reply) || BonusAjax(action, parameters, ajax, reply)
+						|| TablesAjax(action, parameters, reply) || SlotsEndpoint(action, ajax, reply)) break;
+					if (!ServicesAjax(action, ajax, reply, out status)) return reply;
+					break;
 			}
 			reply["success"] = true;
 			reply["code"] = 0;

@@ -19,6 +19,11 @@ namespace Wellezo.Casino.FeatureFramework
         public event FeatureInitializedHandler FeatureInitialized;
 
         /// <summary>
+        /// Whether the screen that waits on this feature stops loading when the feature fails.
+        /// </summary>
+        public bool RequiredToLoad;
+
+        /// <summary>
         /// The data the feature was set up with, where it has any.
         /// </summary>
         public JSONDictionary attributes { get; protected set; }
