@@ -14,7 +14,6 @@ using Wellezo.Casino.Utility;
 using Wellezo.Poker.Slots.Common.Smartfox.Packets.Response;
 using Wellezo.Poker.Slots.Common.Smartfox.State;
 using Wellezo.Casino.Smartfox;
-using Wellezo.Core.Util;
 using EventHandler = Wellezo.Casino.StateMachine.EventHandler;
 
 namespace Wellezo.Poker.Slots.Common.Smartfox
@@ -35,7 +34,6 @@ namespace Wellezo.Poker.Slots.Common.Smartfox
             // Keeps the session it serves so that states can reach it, as SlotsJoinGameState does
             // through StateMachine.session.
             this.session = session;
-            this.unhandledEventHandler += UnhandledSfxEvent;
             BringOnline(session);
         }
 
@@ -64,7 +62,6 @@ namespace Wellezo.Poker.Slots.Common.Smartfox
 
         private void UnhandledSfxEvent(Wellezo.Casino.StateMachine.State requestingState, string eventKey, object eventData)
         {
-            Log.ChannelWarning(SlotsSession.LogChannel, "No slots state handles " + eventKey);
         }
 
         private void Dispose()
