@@ -43,16 +43,6 @@ namespace Wellezo.Poker.UI.Screens
                 case Action.Fold:
                     table.Fold();
                     break;
-                case Action.CheckOrFold:
-                    if (canCheck)
-                    {
-                        table.CallOrCheck();
-                    }
-                    else
-                    {
-                        table.Fold();
-                    }
-                    break;
                 case Action.Check:
                 case Action.Call:
                 case Action.CallAny:
@@ -66,10 +56,15 @@ namespace Wellezo.Poker.UI.Screens
                 case Action.AllIn:
                     table.Raise(table.tableStateMachine.table.maximumRaise);
                     break;
+                case Action.CheckOrFold:
                 case Action.CheckOrJump:
                     if (canCheck)
                     {
                         table.CallOrCheck();
+                    }
+                    else if (this.action == Action.CheckOrFold)
+                    {
+                        table.Fold();
                     }
                     else
                     {
