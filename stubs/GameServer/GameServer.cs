@@ -72,22 +72,32 @@ namespace GameServerStandIn
 
 		public int Port { get; private set; }
 
+		/// <summary>
+		/// The seconds a seated user has for its turn (--turn-timeout).
+		/// </summary>
+		public int turnTimeoutSeconds = TableRoom.TurnTimeout;
+
 		public event Action<string> Log;
 
 		public static void Main(string[] args)
 		{
 			if (args.Length < 1)
 			{
-				Console.Error.WriteLine("usage: GameServer <port> [--heartbeat seconds] [zid:password ...]");
+				Console.Error.WriteLine("usage: GameServer <port> [--heartbeat seconds] [--turn-timeout seconds] [zid:password ...]");
 				return;
 			}
 			Dictionary<string, string> accounts = new Dictionary<string, string>();
 			double heartbeat = 30;
+			int turnTimeout = TableRoom.TurnTimeout;
 			for (int i = 1; i < args.Length; i++)
 			{
 				if (args[i] == "--heartbeat" && i + 1 < args.Length)
 				{
 					heartbeat = double.Parse(args[++i], CultureInfo.InvariantCulture);
+				}
+				else if (args[i] == "--turn-timeout" && i + 1 < args.Length)
+				{
+					turnTimeout = int.Parse(args[++i], CultureInfo.InvariantCulture);
 				}
 				else if (args[i].Contains(":"))
 				{
@@ -97,6 +107,7 @@ namespace GameServerStandIn
 			using (GameServer server = new GameServer(int.Parse(args[0], CultureInfo.InvariantCulture), accounts, heartbeat))
 			{
 				server.Log += Console.WriteLine;
+				server.turnTimeoutSeconds = turnTimeout;
 				Console.WriteLine("game server stand-in listening on 127.0.0.1:" + server.Port);
 				Thread.Sleep(Timeout.Infinite);
 			}

@@ -11,6 +11,8 @@
 //   turnChanged   dealer seat, hand number (a new hand)
 //   dealHoles     seat, rank, suit, rank, suit, small blind seat, seats dealt…
 //   postBlind     seat, amount, stack           markTurn   seat, seconds elapsed, turn timeout
+//   timeoutWarning  {"missedTurns","maxMissedTurns"} to a user whose turn timed out (it checks or folds for it), and
+//                 missedTurns 0 once it acts again
 //   callOption    chips to call                 raiseOption  call, minimum raise, maximum raise
 //   call          seat, chips put in, stack     raise      seat, whole bet this round, stack       fold  seat
 //   makePot       pot count, pots…, total       flop       three rank, suit pairs    street, river  rank, suit
@@ -33,6 +35,7 @@ namespace GameServerStandIn
 	{
 		public const int StandInStack = 100000;
 		public const int TurnTimeout = 20;
+		public const int MaxMissedTurns = 3;
 		private const int NextHandDelayMilliseconds = 3000;
 		private const long CategoryWeight = 15 * 15 * 15 * 15 * 15;
 
@@ -50,6 +53,7 @@ namespace GameServerStandIn
 			public long bet;
 			public bool inHand;
 			public bool acted;
+			public int missedTurns;
 			public int[] holes;
 		}
 
@@ -60,6 +64,7 @@ namespace GameServerStandIn
 		private readonly List<int> deck = new List<int>();
 		private readonly List<int> board = new List<int>();
 		private Timer nextHand;
+		private Timer turnTimer;
 		private bool handInProgress;
 		private int dealer = -1;
 		private int handNumber;
@@ -210,7 +215,7 @@ namespace GameServerStandIn
 			long toCall = Math.Min(this.currentBet - me.bet, me.stack);
 			string state = string.Format(CultureInfo.InvariantCulture,
 				"{{\"players\":[{0}],\"pots\":[{1}],\"holeCards\":[{2}],\"communityCards\":[{3}],\"dealerSeatNumber\":{4},\"seatNumberWithAction\":{5},\"timeElapsed\":0,\"turnTimeout\":{6},\"callAmount\":{7},\"minimumRaiseAmount\":{8},\"maximumRaiseAmount\":{9},\"smallBlind\":{10},\"bigBlind\":{11},\"inProgress\":{12}}}",
-				players, this.pot, dealt ? string.Join(",", me.holes.Select(card)) : "", string.Join(",", this.board.Select(card)), this.dealer, this.turn, TurnTimeout,
+				players, this.pot, dealt ? string.Join(",", me.holes.Select(card)) : "", string.Join(",", this.board.Select(card)), this.dealer, this.turn, this.server.turnTimeoutSeconds,
 				toCall, Math.Min(this.currentBet + this.lastRaise, me.bet + me.stack), me.bet + me.stack, this.room.smallBlind, this.room.bigBlind, this.handInProgress ? "true" : "false");
 			this.Send(client, "tableState", state);
 			if (this.handInProgress && this.turn >= 0 && this.seats[this.turn] == me)
@@ -356,17 +361,48 @@ namespace GameServerStandIn
 				this.Send(seat.client, "callOption", toCall);
 				this.Send(seat.client, "raiseOption", toCall, Math.Min(this.currentBet + this.lastRaise, seat.bet + seat.stack), seat.bet + seat.stack);
 			}
-			this.Broadcast("markTurn", seatNumber, 0, TurnTimeout);
+			this.Broadcast("markTurn", seatNumber, 0, this.server.turnTimeoutSeconds);
 			if (seat.client == null)
 			{
 				this.Act(seatNumber, "c", 0);
+				return;
 			}
+			if (this.turnTimer != null)
+			{
+				this.turnTimer.Dispose();
+			}
+			int hand = this.handNumber;
+			this.turnTimer = new Timer(delegate
+			{
+				lock (this)
+				{
+					if (this.handInProgress && this.handNumber == hand && this.turn == seatNumber && this.seats[seatNumber] == seat)
+					{
+						seat.missedTurns++;
+						this.SendTimeoutWarning(seat);
+						this.Act(seatNumber, this.currentBet == seat.bet ? "c" : "f", 0);
+					}
+				}
+			}, null, this.server.turnTimeoutSeconds * 1000, Timeout.Infinite);
+		}
+
+		/// <summary>
+		/// Tells a seated user how many turns in a row it let time out (0: the warning is over).
+		/// </summary>
+		private void SendTimeoutWarning(Seat seat)
+		{
+			this.Send(seat.client, "timeoutWarning", "{\"missedTurns\":" + seat.missedTurns + ",\"maxMissedTurns\":" + MaxMissedTurns + "}");
 		}
 
 		private void Act(ClientConnection client, string action, long chips)
 		{
 			if (this.handInProgress && this.turn >= 0 && this.seats[this.turn].client == client)
 			{
+				if (this.seats[this.turn].missedTurns > 0)
+				{
+					this.seats[this.turn].missedTurns = 0;
+					this.SendTimeoutWarning(this.seats[this.turn]);
+				}
 				this.Act(this.turn, action, chips);
 			}
 		}

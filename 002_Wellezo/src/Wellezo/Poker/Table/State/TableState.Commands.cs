@@ -13,7 +13,7 @@ namespace Wellezo.Poker.Table.State
 	/// <summary>
 	/// The half of the table states that takes the server's responses: each state registers the commands it
 	/// answers with AddSupportedCommand; the ones registered without a handler, which every table state answers
-	/// (players joining and leaving, chip updates, the dealer of a new hand), go to HandleCommand.
+	/// (players joining and leaving, chip updates, the dealer of a new hand, a time-out warning), go to HandleCommand.
 	/// </summary>
 	public abstract partial class TableState
 	{
@@ -57,6 +57,9 @@ namespace Wellezo.Poker.Table.State
 					return true;
 				case Response.TurnChanged.Command:
 					this.NotifyNewHand(((Response.TurnChanged)packet).dealerPlayerSeatNumber);
+					return true;
+				case Response.TimeoutWarning.Command:
+					this.NotifyTimeoutWarning(((Response.TimeoutWarning)packet).missedTurns, ((Response.TimeoutWarning)packet).maxMissedTurns);
 					return true;
 				case Response.SitTaken.Command:
 					this.NotifySitTaken(((Response.SitTaken)packet).seatNumber);
@@ -105,6 +108,7 @@ namespace Wellezo.Poker.Table.State
 			this.AddSupportedCommand(Response.UserLost.Command);
 			this.AddSupportedCommand(Response.UpdateChips.Command);
 			this.AddSupportedCommand(Response.TurnChanged.Command);
+			this.AddSupportedCommand(Response.TimeoutWarning.Command);
 		}
 
 		/// <summary>
