@@ -1,10 +1,11 @@
 // The start (not part of the game): does what the Unity player does for the first scene. It creates the scene's
 // root object with its components (PokerBootstrap and the NetReachabilityMonitor that its inspector field points
 // at), then drives the stand-in engine's frames until the app quits or the given seconds have passed.
-//   dotnet run --project host -- --seconds N --web-url http://127.0.0.1:PORT/ [--prefs FILE] [--guest] [--table]
+//   dotnet run --project host -- --seconds N --web-url http://127.0.0.1:PORT/ [--prefs FILE] [--guest | --facebook ID] [--table]
 // --prefs keeps the player's preferences (stored credentials among them) in FILE from one start to the next;
-// --guest does what the player does on the Login screen to play as a guest; --table, what the player does in the
-// lobby to sit at a table with the most chips the table takes, opens the chat window and says a line once seated,
+// --guest does what the player does on the Login screen to play as a guest, --facebook ID what the player does there
+// to log in with Facebook as the Facebook user ID (the Facebook SDK stand-in's setting; "" cancels the login);
+// --table, what the player does in the lobby to sit at a table with the most chips the table takes, opens the chat window and says a line once seated,
 // and then calls or checks on each turn; after each hand it prints what the table screen's views (TableScene) show.
 // The web back end's address reaches the game through its own settings: the server list of AppConfig and the
 // PlayerPrefs key under which ServerConfig finds the active server.
@@ -41,6 +42,7 @@ namespace Host
 			float seconds = 10f;
 			string webUrl = null;
 			bool guest = false;
+			bool facebook = false;
 			bool table = false;
 			for (int i = 0; i < args.Length; i++)
 			{
@@ -50,6 +52,7 @@ namespace Host
 					case "--web-url": webUrl = args[++i].TrimEnd('/'); break;
 					case "--prefs": Environment.SetEnvironmentVariable("PLAYERPREFS_FILE", args[++i]); break;
 					case "--guest": guest = true; break;
+					case "--facebook": facebook = true; Environment.SetEnvironmentVariable(FB.UserIdSetting, args[++i]); break;
 					case "--table": table = true; break;
 					default: Console.Error.WriteLine("unknown option " + args[i]); return 2;
 				}
@@ -64,11 +67,18 @@ namespace Host
 
 			float end = Time.realtimeSinceStartup + seconds;
 			StartScene();
-			// With stored credentials the router goes to the lobby without the Login screen: play as guest only when it shows.
-			if (guest && StandInPlayer.Run(() => ScreenShown(LoginScreen.Name) || ScreenShown(LobbyScreen.Name), seconds) && ScreenShown(LoginScreen.Name))
+			// With stored credentials the router goes to the lobby without the Login screen: log in only when it shows.
+			if ((guest || facebook) && StandInPlayer.Run(() => ScreenShown(LoginScreen.Name) || ScreenShown(LobbyScreen.Name), seconds) && ScreenShown(LoginScreen.Name))
 			{
-				Console.WriteLine("[Host] Play as guest");
-				CasinoApp.Instance.SetupUserInstance<GuestUser>();
+				Console.WriteLine(facebook ? "[Host] Log in with Facebook" : "[Host] Play as guest");
+				if (facebook)
+				{
+					CasinoApp.Instance.SetupUserInstance<FacebookUser>();
+				}
+				else
+				{
+					CasinoApp.Instance.SetupUserInstance<GuestUser>();
+				}
 				PokerRouter.Instance.BeginAuthFlow();
 			}
 			if (table && StandInPlayer.Run(() => ScreenShown(LobbyScreen.Name), end - Time.realtimeSinceStartup))
