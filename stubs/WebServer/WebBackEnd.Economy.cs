@@ -7,6 +7,9 @@
 //    answers the ids it committed; one that would take a balance below zero is refused (not in "committed").
 //  - "purchase": a store purchase with its receipt: the package of the SKU is granted once per store transaction
 //    when the receipt names the SKU; a purchase without a receipt, or one granted before, is refused with 409.
+// and the Ajax action "chipPurchaseRequest" (with a session or credential): the game server's check of a store
+// transaction ("transactionIdentifier") that the economy granted: "ChipPurchaseResponse" {"err": 1, "res": {"amount",
+// "total_chip", "total_gold"}}, once per transaction; any other is rejected ({"err": 0, "res": {"reject": true}}).
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -26,6 +29,8 @@ namespace WebServer
 		private readonly List<Dictionary<string, object>> packages = new List<Dictionary<string, object>>();
 		private readonly Dictionary<string, Dictionary<string, long>> balancesByZid = new Dictionary<string, Dictionary<string, long>>();
 		private readonly HashSet<string> committedTransactions = new HashSet<string>();
+		/// <summary>The granted store transactions not yet checked by the game: transaction to (zid, chips).</summary>
+		private readonly Dictionary<string, KeyValuePair<string, long>> grantedPurchases = new Dictionary<string, KeyValuePair<string, long>>();
 
 		/// <summary>Adds a chip package to the catalog: "sku:chips:price" (price in USD).</summary>
 		public void AddPackage(string spec)
@@ -113,6 +118,7 @@ namespace WebServer
 				return 409;
 			}
 			List<object> adjustments = (List<object>)package["adjustments"];
+			grantedPurchases[storeTransaction] = new KeyValuePair<string, long>(request.GetProperty("zid").ToString(), (long)((Dictionary<string, object>)adjustments[0])["amount"]);
 			foreach (Dictionary<string, object> adjustment in adjustments)
 			{
 				long amount;
@@ -122,6 +128,32 @@ namespace WebServer
 			reply["transaction"] = new Dictionary<string, object> { { "id", "store:" + storeTransaction }, { "date", DateTime.UtcNow.ToString("o") },
 				{ "status", "Committed" }, { "reason", "purchase" }, { "adjustments", adjustments } };
 			return 200;
+		}
+
+		private bool EconomyAjax(string action, JsonElement ajax, Dictionary<string, object> reply)
+		{
+			if (action != "chipPurchaseRequest" || !HasCredential(ajax)) return false;
+			JsonElement id;
+			KeyValuePair<string, long> granted;
+			Dictionary<string, object> result = new Dictionary<string, object>();
+			Dictionary<string, object> response = new Dictionary<string, object> { { "err", 0 }, { "res", result } };
+			lock (economyLock)
+			{
+				if (ajax.TryGetProperty("transactionIdentifier", out id) && grantedPurchases.TryGetValue(id.ToString(), out granted))
+				{
+					grantedPurchases.Remove(id.ToString());
+					response["err"] = 1;
+					result["amount"] = granted.Value;
+					result["total_chip"] = Balance(granted.Key, "chips");
+					result["total_gold"] = Balance(granted.Key, "gold");
+				}
+				else
+				{
+					result["reject"] = true;
+				}
+			}
+			reply["ChipPurchaseResponse"] = response;
+			return true;
 		}
 
 		private static bool Apply(Dictionary<string, long> balances, JsonElement adjustments)

@@ -163,6 +163,7 @@ namespace WebServer
 					reply["featureEnables"] = featureEnables;
 					break;
 				default:
+					if (EconomyAjax(action, ajax, reply)) break;
 					return Fail(reply, out status, 200, "Unknown action: " + action, 404);
 			}
 			reply["success"] = true;

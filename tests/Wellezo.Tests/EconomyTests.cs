@@ -95,26 +95,6 @@ namespace Wellezo.Tests
 		}
 
 		[Fact]
-		public void AnUnpaidPurchaseLeavesTheBalanceAndAPaidOneIsGrantedAndClosed()
-		{
-			EconomyManager economy = Start(server.baseUrl + "/economy/");
-			Item item = economy.Catalog.GetItem(Sku);
-
-			economy.Purchase(item, null);
-			Assert.True(recorder.Has("PurchaseCancel " + Sku));
-			Assert.Equal(0, economy.GetBalance("chips"));
-			Assert.Equal(0, server.Balance("10001", "chips"));
-
-			CurrentApp.store = new PayingStore();
-			CurrentApp.store.products[Sku] = new KeyValuePair<string, decimal>("1000 Chips", 0.99m);
-			economy.Purchase(item, null);
-			Assert.True(recorder.Has("PurchaseFinished " + Sku));
-			Assert.Equal(1000, economy.GetBalance("chips"));
-			Assert.Equal(1000, server.Balance("10001", "chips"));
-			Assert.Empty(CurrentApp.store.unfulfilled);
-		}
-
-		[Fact]
 		public void BalancesAndPendingTransactionsOutliveARestartAndASyncSendsThem()
 		{
 			string unreachable = "http://127.0.0.1:" + HttpTests.FreePort() + "/economy/";

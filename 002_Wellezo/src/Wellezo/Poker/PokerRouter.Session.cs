@@ -42,6 +42,7 @@ namespace Wellezo.Poker
             user.loginFailed += OnLoginFailed;
             user.logout += OnLogout;
             user.loginCancelled += OnLoginCancelled;
+            InitPayment();
         }
 
         /// <summary>

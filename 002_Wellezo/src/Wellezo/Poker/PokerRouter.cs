@@ -500,10 +500,16 @@ namespace Wellezo.Poker
 
         protected void InitPayment()
         {
+            Wellezo.Casino.Auth.User user = CasinoApp.Instance.user;
+            user.loginCompleted -= OnLoginCompletedPayment;
+            user.loginCompleted += OnLoginCompletedPayment;
+            user.logout -= OnLogoutPayment;
+            user.logout += OnLogoutPayment;
         }
 
         protected void OnLoginCompletedPayment(Wellezo.Casino.Auth.User user)
         {
+            PurchaseManager.Instance.OnLoginCompleted(user);
         }
 
         protected void OnLoginFailedPayment(Wellezo.Casino.Auth.User user)
@@ -512,6 +518,12 @@ namespace Wellezo.Poker
 
         protected void OnLogoutPayment(Wellezo.Casino.Auth.User user)
         {
+            PurchaseManager.Instance.OnLogout(user);
+        }
+
+        private void OnLogoutPayment(Wellezo.Casino.Auth.User user, Wellezo.Casino.Auth.User.LogoutReason reason)
+        {
+            OnLogoutPayment(user);
         }
 
         protected Wellezo.Casino.Unity.UI.Popups.Popup purchaseInProgressPopup;

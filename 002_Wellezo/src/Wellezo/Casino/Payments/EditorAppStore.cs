@@ -40,7 +40,25 @@ namespace Wellezo.Casino.Payments
 		/// <param name="quantity">Item's quantity.</param>
 		public override void Purchase(PurchaseableItem purchaseableItem, uint quantity = 1)
 		{
+			PurchaseManager.Instance.NotifyPurchaseFailedBeforeAppStore(purchaseableItem, "The editor has no app store");
+		}
 
+		/// <summary>
+		/// The editor sells nothing: no product is in its catalog.
+		/// </summary>
+		public override bool IsProductInCatalog(string productId)
+		{
+			return false;
+		}
+
+		public override string GetPriceInStoreLocale(string productId)
+		{
+			return null;
+		}
+
+		public override Price GetPriceDetailsInStorelocale(string productId)
+		{
+			return null;
 		}
 	}
 }

@@ -52,7 +52,7 @@ namespace Wellezo.Casino.Payments
         /// </summary>
         public MecoAppStore()
         {
-
+          this.InitializeMECO();
         }
 
 		/// <summary>
@@ -60,16 +60,44 @@ namespace Wellezo.Casino.Payments
 		/// </summary>
 		public void Dispose()
 		{
-
+			Economy.EconomyManager.Instance.TearDown();
 		}
 		
+
+		/// <summary>
+		/// The economy library's catalog item sold under a product id, or null when it sells none.
+		/// </summary>
+		private static Economy.Item GetCatalogItem(string productId)
+		{
+			Economy.Catalog catalog = Economy.EconomyManager.Instance.Catalog;
+			return catalog != null ? catalog.GetItem(productId) : null;
+		}
+
+		public override bool IsProductInCatalog(string productId)
+		{
+			return GetCatalogItem(productId) != null;
+		}
+
+		public override string GetPriceInStoreLocale(string productId)
+		{
+			Economy.Item item = GetCatalogItem(productId);
+			return item != null && item.LocalizedPrice != null ? item.LocalizedPrice.DisplayPrice : null;
+		}
+
+		public override Price GetPriceDetailsInStorelocale(string productId)
+		{
+			Economy.Item item = GetCatalogItem(productId);
+			return item != null && item.LocalizedPrice != null ? new Price(item.LocalizedPrice) : null;
+		}
 
 		/// <summary>
 		/// Initializes the <see cref="Wellezo.Casino.Payments.MecoAppStore"/> class.
 		/// </summary>
 		private void InitializeMECO()
 		{
-
+			this.purchaseProcessingMode = this.getPurchaseProcessingMode();
+			Economy.EconomyManager.Instance.SetPersistGameObject(true);
+			Economy.EconomyManager.Instance.Initialize(this, UnityEngine.Application.version, 0, 0, this.purchaseProcessingMode, null);
 		}
 
 
@@ -79,7 +107,14 @@ namespace Wellezo.Casino.Payments
 		/// <param name="user">The <see cref="Wellezo.Casino.Auth.User"/> user to login MECO as.</param>
 		private void StartMECO(Wellezo.Casino.Auth.User user)
 		{
-
+			this.InitializeMECO();
+			Economy.EconomyManager economy = Economy.EconomyManager.Instance;
+			economy.SetServerUrl(ServerConfig.activeServer.baseUrl + "/economy/");
+			string zid = user.userData.zid;
+			Economy.Snid snid = (Economy.Snid)int.Parse(user.userData.snid.value);
+			long syncInterval = CasinoApp.Instance.levers.Get(MecoSyncIntervalLeverKey, 0L);
+			long fullSyncThreshold = CasinoApp.Instance.levers.Get(MecoFullSyncThresholdLeverKey, 0L);
+			economy.Startup(snid, zid, user.accessToken != null ? user.accessToken.token : null, zid, zid, syncInterval, fullSyncThreshold, this);
 		}
 
 		/// <summary>
@@ -88,7 +123,7 @@ namespace Wellezo.Casino.Payments
 		/// <param name="user">The logged in user</param>
         public override void OnLoginCompleted(Wellezo.Casino.Auth.User user)
 		{
-
+			this.StartMECO(user);
 		}
 
 		
@@ -98,7 +133,7 @@ namespace Wellezo.Casino.Payments
 		/// <param name="user">The logged out user</param>
         public override void OnLogout(Wellezo.Casino.Auth.User user)
 		{
-
+			Economy.EconomyManager.Instance.TearDown();
 		}
 
 
@@ -109,7 +144,15 @@ namespace Wellezo.Casino.Payments
 		/// <param name="quantity">Quantity.</param>
 		public override void Purchase(PurchaseableItem purchaseableItem, uint quantity = 1)
 		{
-
+			Economy.Item item = GetCatalogItem(purchaseableItem.id);
+			if (item == null)
+			{
+				this.OnPurchaseFailed("Product " + purchaseableItem.id + " is not in the catalog");
+				return;
+			}
+			Dictionary<string, object> properties = new Dictionary<string, object>();
+			properties["quantity"] = quantity;
+			Economy.EconomyManager.Instance.Purchase(item, properties);
 		}
 
 		/// <summary>
@@ -120,7 +163,7 @@ namespace Wellezo.Casino.Payments
 		/// <param name="message">Message.</param>
 		public void OnTransactionFailed(Economy.TransactionRecord transactionRecord, Economy.EconomyErrorCode errorCode, string message)
 		{
-
+			Wellezo.Core.Util.Log.Info(Channel + ": transaction " + transactionRecord.TransactionIdentifier + " failed: " + message);
 		}
 
 
@@ -168,7 +211,7 @@ namespace Wellezo.Casino.Payments
 		/// <param name="itemSku">The SKU of the item that was intended for purchase</param>
 		public void OnPurchaseCancel(string itemSku)
 		{
-			
+			PurchaseManager.Instance.NotifyPurchaseCanceled(itemSku);
 		}
 		
 		/// <summary>
@@ -178,7 +221,7 @@ namespace Wellezo.Casino.Payments
 		/// <param name="itemSku">The SKU of the item that was intended for purchase.</param>
 		public void OnPurchaseWarning(string itemSku)
 		{
-			
+			PurchaseManager.Instance.NotifyPurchaseWarning(itemSku);
 		}
 		
 		/// <summary>
@@ -188,7 +231,7 @@ namespace Wellezo.Casino.Payments
 		/// <param name="itemSku">The SKU of the item that was intended for purchase.</param>
 		public void OnPurchasePendingApproval(string itemSku)
 		{
-			
+			PurchaseManager.Instance.NotifyPurchasePendingApproval(itemSku);
 		}
 		
 		/// <summary>
@@ -198,7 +241,7 @@ namespace Wellezo.Casino.Payments
 		/// <param name="itemSku">The SKU of the item that was intended for purchase.</param>
 		public void OnPurchaseSuccessPendingGrant(string itemSku)
 		{
-			
+			PurchaseManager.Instance.NotifyPurchaseApprovedByAppstore(itemSku);
 		}
 		
 		/// <summary>
@@ -209,7 +252,7 @@ namespace Wellezo.Casino.Payments
 		/// <param name="message">Error message if available.</param>
 		public void OnPurchaseError(string itemSku, Economy.EconomyErrorCode errorCode, string message)
 		{
-			
+			this.OnPurchaseError(itemSku, errorCode, message, null);
 		}
 		
 		/// <summary>
@@ -221,7 +264,7 @@ namespace Wellezo.Casino.Payments
 		/// <param name="additionalDetails">Additional details that can be provided by Meco about the failure.</param>
 		public void OnPurchaseError(string itemSku, Economy.EconomyErrorCode errorCode, string message, Dictionary<string, string> additionalDetails)
 		{
-			
+			PurchaseManager.Instance.NotifyPurchaseFailed(message, itemSku, additionalDetails);
 		}
 		
 		/// <summary>
@@ -230,7 +273,7 @@ namespace Wellezo.Casino.Payments
 		/// <param name="purchase">The realMoneyPurchase.</param>
 		public void OnPurchaseFinished(Economy.RealMoneyPurchase purchase)
 		{
-			
+			this.VerifyPurchase(purchase);
 		}
 
 
@@ -258,7 +301,7 @@ namespace Wellezo.Casino.Payments
 		/// </summary>
 		public void OnSuccess()
 		{
-
+			PurchaseManager.Instance.NotifyAppStoreCatalogUpdated();
 		}
 
 		/// <summary>
@@ -268,7 +311,7 @@ namespace Wellezo.Casino.Payments
 		/// <param name="errorMessage">Error message.</param>
 		public void OnError(Economy.EconomyErrorCode errorCode, string errorMessage)
 		{
-
+			Wellezo.Core.Util.Log.Info(Channel + ": the store did not start: " + errorMessage);
 		}
 		
 		/// <summary>
@@ -277,7 +320,16 @@ namespace Wellezo.Casino.Payments
 		/// <param name="purchase">Purchase.</param>
 		public void VerifyPurchase(Economy.RealMoneyPurchase purchase)
 		{
-
+			this.purchaseVerification = purchase.ToDictionary();
+			string transactionKey;
+			switch (UnityEngine.Application.platform)
+			{
+				case UnityEngine.RuntimePlatform.IPhonePlayer: transactionKey = PaymentVerificationRequest.IosTransactionKey; break;
+				case UnityEngine.RuntimePlatform.Android: transactionKey = PaymentVerificationRequest.AndroidTransactionKey; break;
+				default: transactionKey = PaymentVerificationRequest.WindowsTransactionKey; break;
+			}
+			new PaymentVerificationRequest(ChipPurchaseRequestKey, purchase.TransactionIdentifier, transactionKey, purchase.ReceiptData, purchase.ReceiptSignature, false)
+				.Send(null, this.HandleSuccessfulPurchaseRequest, this.HandleFailedPurchaseRequest);
 		}
 		
 		/// <summary>
@@ -287,7 +339,8 @@ namespace Wellezo.Casino.Payments
 		/// <param name="message">Failure message.</param>
 		private void OnPurchaseFailed(string message)
 		{
-
+			this.purchaseVerification = null;
+			PurchaseManager.Instance.NotifyPurchaseFailed(message);
 		}
 		
 
@@ -297,7 +350,9 @@ namespace Wellezo.Casino.Payments
 		/// <param name="response">Chip purchase request response.</param>
 		private void HandleFailedPurchaseRequest(Wellezo.Casino.Network.AjaxResponse response)
 		{
-
+			string sku = this.purchaseVerification != null ? (string)this.purchaseVerification["sku"] : null;
+			this.purchaseVerification = null;
+			PurchaseManager.Instance.NotifyPurchaseVerificationFailed(sku, response.message);
 		}
 		
 		
@@ -307,7 +362,20 @@ namespace Wellezo.Casino.Payments
 		/// <param name="response">Chip purchase request response.</param>
 		private void HandleSuccessfulPurchaseRequest(Wellezo.Casino.Network.AjaxResponse response)
 		{
-
+			Wellezo.Casino.Utility.CheckableDictionary chipResponse = response.responseData.GetChecked<Wellezo.Casino.Utility.CheckableDictionary>(ChipPurchaseResponseKey, null);
+			Wellezo.Casino.Utility.CheckableDictionary result = chipResponse != null ? chipResponse.GetChecked<Wellezo.Casino.Utility.CheckableDictionary>(ResultKey, null) : null;
+			if (result == null || chipResponse.GetChecked<int>(ErrorKey, 0) != ChipProductErrorNoError || result.GetChecked<bool>(PurchaseRejectKey, false))
+			{
+				this.HandleFailedPurchaseRequest(response);
+				return;
+			}
+			string sku = (string)this.purchaseVerification["sku"];
+			long quantity = System.Convert.ToInt64(this.purchaseVerification["quantity"]);
+			string receipt = this.purchaseVerification["receipt"] as string;
+			string signature = this.purchaseVerification["signature"] as string;
+			this.purchaseVerification = null;
+			PurchaseManager.Instance.NotifyPurchaseConsumed(sku);
+			PurchaseManager.Instance.NotifyPurchaseComplete(result.GetChecked<long>(ChipAmountKey, 0), quantity, PurchaseableItem.ProductType.Chips, sku, receipt ?? "", signature ?? "");
 		}
 	}
 }

@@ -9,5 +9,10 @@ namespace Wellezo.Casino.Payments
 		{
 
 		}
+
+		public override Economy.PurchaseProcessingMode getPurchaseProcessingMode()
+		{
+			return Economy.PurchaseProcessingMode.AUTO;
+		}
 	}
 }

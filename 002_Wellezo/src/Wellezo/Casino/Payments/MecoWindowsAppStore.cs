@@ -12,5 +12,10 @@ namespace Wellezo.Casino.Payments
 		{
 
 		}
+
+		public override Economy.PurchaseProcessingMode getPurchaseProcessingMode()
+		{
+			return Economy.PurchaseProcessingMode.AUTO;
+		}
 	}
 }

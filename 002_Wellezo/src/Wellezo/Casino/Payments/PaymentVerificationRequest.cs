@@ -33,5 +33,16 @@ namespace Wellezo.Casino.Payments
 		/// Indicates if this purchase is a twice is nice type purchase.
 		/// </summary>
 		public const string TwiceIsNiceKey = "isTwiceIsNice";
+
+		/// <summary>
+		/// Asks the server to verify a store transaction's receipt and grant what it bought.
+		/// </summary>
+		public PaymentVerificationRequest(string action, string transactionIdentifier, string transactionKey, string receipt, string signature, bool twiceIsNice) : base(action)
+		{
+			this.AddParameter(TransactionIdentifierKey, transactionIdentifier);
+			this.AddParameter(transactionKey, receipt);
+			this.AddParameter(SignatureKey, signature);
+			this.AddParameter(TwiceIsNiceKey, twiceIsNice);
+		}
 	}
 }

@@ -26,7 +26,8 @@ namespace Wellezo.Casino.Payments
 		/// <param name="currencyCode">Currency code.</param>
 		public Price(double price, string currencyCode)
 		{
-
+			this.price = price;
+			this.currencyCode = currencyCode;
 		}
 
 		
@@ -36,7 +37,8 @@ namespace Wellezo.Casino.Payments
 		/// <param name="price">Price.</param>
 		public Price(Economy.Price price)
 		{
-
+			this.price = (double)price.Value;
+			this.currencyCode = price.CurrencyCode;
 		}
 	}
 }

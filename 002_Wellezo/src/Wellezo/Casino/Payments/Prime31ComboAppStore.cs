@@ -36,6 +36,26 @@ namespace Wellezo.Casino.Payments
 
 		}
 		
+		public override bool IsProductInCatalog(string productId)
+		{
+			return this.productCatalog != null && this.productCatalog.ContainsKey(productId);
+		}
+
+		public override string GetPriceInStoreLocale(string productId)
+		{
+			return this.IsProductInCatalog(productId) ? this.productCatalog[productId].price : null;
+		}
+
+		public override Price GetPriceDetailsInStorelocale(string productId)
+		{
+			double price;
+			if (!this.IsProductInCatalog(productId) || !double.TryParse(System.Text.RegularExpressions.Regex.Replace(this.productCatalog[productId].price, "[^0-9.]", ""), System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out price))
+			{
+				return null;
+			}
+			return new Price(price, this.productCatalog[productId].currencyCode);
+		}
+
 		/// <summary>
 		/// Initialize this instance.
 		/// </summary>

@@ -66,7 +66,13 @@ namespace Wellezo.Casino.Payments
 		/// <param name="unlocalizedOriginalPrice">Original unlocalized price.</param>
 		public Product(IPurchaseable purchaseable, string sku, string name, Price price, Price unlocalizedPrice, Price originalPrice, Price unlocalizedOriginalPrice)
 		{
-
+			this.purchaseable = purchaseable;
+			this.sku = sku;
+			this.name = name;
+			this.price = price;
+			this.unlocalizedPrice = unlocalizedPrice;
+			this.originalPrice = originalPrice;
+			this.unlocalizedOriginalPrice = unlocalizedOriginalPrice;
 		}
 		
 		/// <summary>
@@ -79,7 +85,13 @@ namespace Wellezo.Casino.Payments
 		/// <param name="unlocalizedPrice">Unlocalized price.</param>
 		public Product(IPurchaseable purchaseable, string sku, string name, Price price, Price unlocalizedPrice)
 		{
-
+			this.purchaseable = purchaseable;
+			this.sku = sku;
+			this.name = name;
+			this.price = price;
+			this.unlocalizedPrice = unlocalizedPrice;
+			this.originalPrice = price;
+			this.unlocalizedOriginalPrice = unlocalizedPrice;
 		}
 	}
 }

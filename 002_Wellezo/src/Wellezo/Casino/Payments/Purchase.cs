@@ -93,7 +93,10 @@ namespace Wellezo.Casino.Payments
 		/// <param name="quantity">Product quantity.</param>
 		public Purchase(Product product, uint quantity)
 		{
-
+			this.product = product;
+			this.quantity = quantity;
+			this.purchaseState = PurchaseState.Created;
+			this.purchaseTime = DateTime.UtcNow;
 		}
 	}
 }

@@ -87,6 +87,53 @@ namespace Wellezo.Casino.Payments
 		{
 
 		}
+
+		/// <summary>
+		/// Takes the in-progress item with the SKU off the list; with no SKU, the item bought last.
+		/// </summary>
+		private PurchaseableItem TakePurchasedItemInProgress(string itemSku)
+		{
+			int index = itemSku == null ? this.purchaseItemsInProgress.Count - 1 : this.purchaseItemsInProgress.FindIndex(delegate(PurchaseableItem item) { return item.id == itemSku; });
+			if (index == ItemToBeRemovedInvalidIndex)
+			{
+				return null;
+			}
+			PurchaseableItem taken = this.purchaseItemsInProgress[index];
+			this.purchaseItemsInProgress.RemoveAt(index);
+			this.CachePurchasedItemsInProgress();
+			return taken;
+		}
+
+		private PurchaseableItem FindPurchasedItemInProgress(string itemSku)
+		{
+			return this.purchaseItemsInProgress.Find(delegate(PurchaseableItem item) { return item.id == itemSku; });
+		}
+
+		/// <summary>
+		/// The app store for the platform the game runs on, by the store key the levers name.
+		/// </summary>
+		private static AppStore CreateAppStore()
+		{
+			if (Application.isEditor)
+			{
+				return new EditorAppStore();
+			}
+			string key = CasinoApp.Instance != null ? CasinoApp.Instance.levers.Get(AppStoreLeverKey, DefaultAppStoreKey) : DefaultAppStoreKey;
+			switch (Application.platform)
+			{
+				case RuntimePlatform.IPhonePlayer:
+					return key == Prime31AppStoreKey ? (AppStore)new Prime31ItunesAppStore() : new MecoItunesAppStore();
+				case RuntimePlatform.Android:
+					return key == Prime31AppStoreKey ? (AppStore)new Prime31GooglePlayAppStore() : new MecoGooglePlayAppStore();
+				case RuntimePlatform.MetroPlayerX86:
+				case RuntimePlatform.MetroPlayerX64:
+				case RuntimePlatform.MetroPlayerARM:
+				case RuntimePlatform.WP8Player:
+					return new MecoWindowsAppStore();
+				default:
+					return null;
+			}
+		}
 		
 		/// <summary>
 		/// Store an item that is in progress of purchasing for later retrieval.
@@ -95,7 +142,8 @@ namespace Wellezo.Casino.Payments
 		/// <param name="item">Item.</param>
 		public void AddPurchasedItemInProgress(PurchaseableItem item)
 		{
-
+			this.purchaseItemsInProgress.Add(item);
+			this.CachePurchasedItemsInProgress();
 		}
 		
 		/// <summary>
@@ -107,7 +155,7 @@ namespace Wellezo.Casino.Payments
 		/// </summary>
 		private void CachePurchasedItemsInProgress()
 		{
-
+			PlayerPrefs.SetString(ItemsInProgressListStorageKey, string.Join(",", this.purchaseItemsInProgress.ConvertAll<string>(delegate(PurchaseableItem item) { return item.id; }).ToArray()));
 		}
 
 		/// <summary>
@@ -116,7 +164,14 @@ namespace Wellezo.Casino.Payments
 		/// <param name="user">User.</param>
 		public void OnLoginCompleted(Wellezo.Casino.Auth.User user)
 		{
-
+			if (this.m_appStore == null)
+			{
+				this.appStore = CreateAppStore();
+			}
+			if (this.m_appStore != null)
+			{
+				this.m_appStore.OnLoginCompleted(user);
+			}
 		}
 
 		/// <summary>
@@ -136,73 +191,144 @@ namespace Wellezo.Casino.Payments
 		/// <param name="user">User.</param>
 		public void OnLogout(Wellezo.Casino.Auth.User user)
 		{
-			
+			if (this.m_appStore != null)
+			{
+				this.m_appStore.OnLogout(user);
+			}
+			this.purchaseItemsInProgress.Clear();
+			this.CachePurchasedItemsInProgress();
 		}
 
 		//Kickoff a get products request asynchronously
 		public void GetProductsAsync()
 		{
-
+			if (this.m_appStore != null)
+			{
+				this.m_appStore.GetProducts();
+			}
 		}
 
 		public void OnGetProducts( Wellezo.Casino.Utility.CheckableDictionary products )
-		{ 
-
+		{
+			if (this.getProductsCompleted != null)
+			{
+				this.getProductsCompleted(products);
+			}
 		}
 
 		public void PurchaseAsync(PurchaseableItem product)
 		{
-
+			this.NotifyPurchaseAttempted(product);
+			if (this.purchaseItemsInProgress.Count > 0)
+			{
+				this.NotifyPurchaseFailedBeforeAppStore(product, InProgressErrorMessage);
+			}
+			else if (this.m_appStore == null)
+			{
+				this.NotifyPurchaseFailedBeforeAppStore(product, "The app store is not loaded");
+			}
+			else if (!this.m_appStore.IsProductInCatalog(product.id))
+			{
+				this.NotifyPurchaseFailedBeforeAppStore(product, "Product " + product.id + " is not in the app store catalog");
+			}
+			else
+			{
+				this.AddPurchasedItemInProgress(product);
+				if (this.purchaseStarted != null)
+				{
+					this.purchaseStarted(product);
+				}
+				this.m_appStore.Purchase(product);
+			}
 		}
 
 		public void NotifyPurchaseAttempted(PurchaseableItem item)
 		{
-
+			if (this.purchaseAttempted != null)
+			{
+				this.purchaseAttempted(item);
+			}
 		}
 
 		public void NotifyPurchaseWarning(string itemSku)
-		{ 
-
+		{
+			if (this.purchaseWarning != null)
+			{
+				this.purchaseWarning(this.FindPurchasedItemInProgress(itemSku));
+			}
 		}
 
 		public void NotifyPurchasePendingApproval(string itemSku)
-		{ 
-
+		{
+			if (this.purchasePendingApproval != null)
+			{
+				this.purchasePendingApproval(this.FindPurchasedItemInProgress(itemSku));
+			}
 		}
 
 		public void NotifyPurchaseCanceled(string itemSku = null)
 		{
-
+			PurchaseableItem item = this.TakePurchasedItemInProgress(itemSku);
+			if (this.purchaseCanceled != null)
+			{
+				this.purchaseCanceled(item);
+			}
 		}
 
 		public void NotifyPurchaseFailed(string message, string itemSku = null, Dictionary<string,string> failureDetails = null)
 		{
-
+			PurchaseableItem item = this.TakePurchasedItemInProgress(itemSku);
+			if (this.purchaseFailed != null)
+			{
+				this.purchaseFailed(item, message, failureDetails);
+			}
 		}
 
 		public void NotifyPurchaseFailedBeforeAppStore(PurchaseableItem item, string message)
 		{
-
+			if (this.purchaseFailedPreAppStore != null)
+			{
+				this.purchaseFailedPreAppStore(item, message);
+			}
 		}
 
 		public void NotifyPurchaseVerificationFailed(string itemSku, string message)
 		{
-
+			PurchaseableItem item = this.TakePurchasedItemInProgress(itemSku);
+			if (this.purchaseVerificationFailed != null)
+			{
+				this.purchaseVerificationFailed(item, message);
+			}
 		}
 
 		public void NotifyPurchaseApprovedByAppstore(string itemSku)
 		{
-
+			if (this.purchaseApprovedByAppStore != null)
+			{
+				this.purchaseApprovedByAppStore(this.FindPurchasedItemInProgress(itemSku));
+			}
 		}
 
 		public void NotifyPurchaseConsumed(string itemSku)
 		{
-
+			if (this.purchaseConsumed != null)
+			{
+				this.purchaseConsumed(this.FindPurchasedItemInProgress(itemSku));
+			}
 		}
 
 		public void NotifyPurchaseComplete(long amount, long quantity, PurchaseableItem.ProductType productType, string itemSku, string receiptData = "", string receiptSignature = "", double revenue = 0)
 		{
-
+			PurchaseableItem item = this.TakePurchasedItemInProgress(itemSku);
+			PlayerPrefs.SetString(LastPurchaseTimeStorageKey, DateTime.UtcNow.ToString("o"));
+			if (this.purchaseCompleted != null)
+			{
+				this.purchaseCompleted(amount, quantity, productType, itemSku, item);
+			}
+			if (item != null)
+			{
+				item.NotifyPurchased(amount, quantity);
+			}
 		}
 
 		/// <summary>
@@ -211,7 +337,10 @@ namespace Wellezo.Casino.Payments
 		/// <param name="response">Resonse.</param>
 		public void VerifyPurchaseResponse(Wellezo.Casino.Utility.CheckableDictionary response)
 		{
-
+			if (this.verifyPurchase != null)
+			{
+				this.verifyPurchase(response);
+			}
 		}
 
 		/// <summary>
@@ -219,7 +348,10 @@ namespace Wellezo.Casino.Payments
 		/// </summary>
 		public void NotifyAppStoreCatalogUpdated()
 		{
-
+			if (this.appStoreCatalogUpdated != null)
+			{
+				this.appStoreCatalogUpdated();
+			}
 		}
 	}
 }

@@ -1,0 +1,101 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using Economy;
+using UnityEngine;
+using Wellezo.Casino;
+using Wellezo.Casino.Auth;
+using Wellezo.Casino.Network;
+using Wellezo.Casino.Payments;
+using Wellezo.Casino.Unity;
+using Wellezo.Poker;
+using WebServer;
+using Windows.ApplicationModel.Store;
+using Xunit;
+
+namespace Wellezo.Tests
+{
+	/// <summary>
+	/// Buying a chip package through the purchase manager, as a logged-in guest on a Windows store build, against
+	/// the web back-end and Windows store stand-ins.
+	/// </summary>
+	[Collection("StandInPlayer")]
+	public class PaymentsTests : IDisposable
+	{
+		private readonly WebBackEnd server = new WebBackEnd();
+		private readonly string folder = Path.Combine(Path.GetTempPath(), "wellezo-payments-" + Guid.NewGuid().ToString("N"));
+		private readonly RuntimePlatform platform = Application.platform;
+		private readonly List<string> reported = new List<string>();
+		private User user;
+
+		public PaymentsTests()
+		{
+			StandInPlayer.Reset();
+			Application.persistentDataPath = folder;
+			Application.platform = RuntimePlatform.MetroPlayerX64;
+			server.AddPackage(EconomyTests.Sku + ":1000:0.99");
+			HttpTests.PointClientAt(server);
+			CurrentApp.store = new StoreBackEnd();
+			CurrentApp.store.products[EconomyTests.Sku] = new KeyValuePair<string, decimal>("1000 Chips", 0.99m);
+			new PokerApp();
+			CasinoApp.Instance.SetupUserInstance<GuestUser>();
+			user = CasinoApp.Instance.user;
+			bool loggedIn = false;
+			user.loginCompleted += u => loggedIn = true;
+			user.LogIn();
+			Assert.True(StandInPlayer.Run(() => loggedIn, 10f));
+
+			PurchaseManager purchases = PurchaseManager.Instance;
+			purchases.purchaseFailedPreAppStore += OnFailedPreAppStore;
+			purchases.purchaseCanceled += OnCanceled;
+			purchases.purchaseCompleted += OnCompleted;
+			purchases.OnLoginCompleted(user);
+		}
+
+		public void Dispose()
+		{
+			PurchaseManager purchases = PurchaseManager.Instance;
+			purchases.OnLogout(user);
+			purchases.purchaseFailedPreAppStore -= OnFailedPreAppStore;
+			purchases.purchaseCanceled -= OnCanceled;
+			purchases.purchaseCompleted -= OnCompleted;
+			ServerRequestManager.Instance.ShutDownRequests();
+			WWWBehavior.ReleaseInstance();
+			CasinoApp.Release();
+			server.Stop();
+			Application.platform = platform;
+			CurrentApp.store = new StoreBackEnd();
+			if (Directory.Exists(folder)) Directory.Delete(folder, true);
+		}
+
+		private void Note(string text) { lock (reported) reported.Add(text); }
+		private bool Has(string text) { lock (reported) return reported.Contains(text); }
+		private void OnFailedPreAppStore(PurchaseableItem item, string message) { Note("failed before the store " + item.id); }
+		private void OnCanceled(PurchaseableItem item) { Note("canceled " + item.id); }
+		private void OnCompleted(long amount, long quantity, PurchaseableItem.ProductType type, string id, PurchaseableItem item) { Note("completed " + id + " " + amount); }
+
+		private static PurchaseableItem Package(string sku)
+		{
+			return new PurchaseableItem(new Dictionary<string, object> { { "id", sku }, { "name", "1000 chips" }, { "quantity", 1000 } });
+		}
+
+		[Fact]
+		public void AnUnpaidPurchaseFailsWithTheBalanceUnchangedAndAPaidOneCompletesWithTheServer()
+		{
+			PurchaseManager.Instance.PurchaseAsync(Package("chips.unknown"));
+			Assert.True(Has("failed before the store chips.unknown"));
+
+			PurchaseManager.Instance.PurchaseAsync(Package(EconomyTests.Sku));
+			Assert.True(Has("canceled " + EconomyTests.Sku));
+			Assert.Equal(0, EconomyManager.Instance.GetBalance("chips"));
+
+			CurrentApp.store = new EconomyTests.PayingStore();
+			CurrentApp.store.products[EconomyTests.Sku] = new KeyValuePair<string, decimal>("1000 Chips", 0.99m);
+			PurchaseManager.Instance.PurchaseAsync(Package(EconomyTests.Sku));
+			Assert.True(StandInPlayer.Run(() => Has("completed " + EconomyTests.Sku + " 1000"), 10f));
+			Assert.Equal(1000, EconomyManager.Instance.GetBalance("chips"));
+			Assert.Equal(1000, server.Balance(user.userData.zid, "chips"));
+			Assert.Empty(CurrentApp.store.unfulfilled);
+		}
+	}
+}
