@@ -9,7 +9,9 @@
 //    when the receipt names the SKU; a purchase without a receipt, or one granted before, is refused with 409.
 // and the Ajax action "chipPurchaseRequest" (with a session or credential): the game server's check of a store
 // transaction ("transactionIdentifier") that the economy granted: "ChipPurchaseResponse" {"err": 1, "res": {"amount",
-// "total_chip", "total_gold"}}, once per transaction; any other is rejected ({"err": 0, "res": {"reject": true}}).
+// "total_chip", "total_gold"}}, once per transaction; any other is rejected ({"err": 0, "res": {"reject": true}});
+// and "getSaleItems": the catalog's packages on sale as "ChipProductsResponse" {"products": {"chip_products": [{"id",
+// "name", "quantity", "dollars", "type"}]}}, with no store texts and no buy page details (an empty catalog: no sale).
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -132,6 +134,22 @@ namespace WebServer
 
 		private bool EconomyAjax(string action, JsonElement ajax, Dictionary<string, object> reply)
 		{
+			if (action == "getSaleItems")
+			{
+				List<object> items = new List<object>();
+				lock (economyLock)
+				{
+					foreach (Dictionary<string, object> package in packages)
+					{
+						items.Add(new Dictionary<string, object> { { "id", package["sku"] }, { "name", package["name"] }, { "type", "chips" },
+							{ "quantity", ((Dictionary<string, object>)((List<object>)package["adjustments"])[0])["amount"] }, { "dollars", package["price"] } });
+					}
+				}
+				reply["ChipProductsResponse"] = new Dictionary<string, object> { { "products", new Dictionary<string, object> { { "chip_products", items } } } };
+				reply["GetTextsResponse"] = new Dictionary<string, object>();
+				reply["buy_page_details"] = new Dictionary<string, object>();
+				return true;
+			}
 			if (action != "chipPurchaseRequest" || !HasCredential(ajax)) return false;
 			JsonElement id;
 			KeyValuePair<string, long> granted;

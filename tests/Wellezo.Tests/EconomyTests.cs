@@ -115,5 +115,57 @@ namespace Wellezo.Tests
 			Assert.Equal(500, server.Balance("10001", "chips"));
 			Assert.Equal(500, economy.GetBalance("chips"));
 		}
+
+		/// <summary>Notes the Windows store bridge's callbacks.</summary>
+		private class BridgeRecorder : WindowsStoreFrontListener
+		{
+			public readonly List<string> calls = new List<string>();
+			public void OnPurchaseInitiated(string json) { calls.Add("initiated " + json); }
+			public void OnPurchaseSuccess(string json) { calls.Add("success " + json); }
+			public void OnPurchaseCancelled(string json) { calls.Add("cancelled " + json); }
+			public void OnItemInfoFetchCompleted(string json) { calls.Add("items " + json); }
+			public void OnPurchaseError(string json) { calls.Add("error " + json); }
+			public void OnPurchaseRestoreInitiated(string json) { calls.Add("restoreInitiated"); }
+			public void OnPurchaseRestoreCompleted(string json) { calls.Add("restored " + json); }
+			public void OnPurchaseRestoreError(string json) { calls.Add("restoreError " + json); }
+		}
+
+		[Fact]
+		public void TheWindowsStoreBridgeReachesTheStoreAndReportsEachOutcome()
+		{
+			BridgeRecorder listener = new BridgeRecorder();
+			WindowsInAppPurchaseStoreFront bridge = new WindowsInAppPurchaseStoreFront(listener);
+			WindowsInAppPurchaseStoreFront.USE_SIMULATOR = true;
+			try
+			{
+				CurrentAppSimulator.store = new PayingStore();
+				CurrentAppSimulator.store.products[Sku] = new KeyValuePair<string, decimal>("1000 Chips", 0.99m);
+
+				bridge.UpdateItemPrices(new List<string> { Sku, "chips.unknown" });
+				Assert.Equal("items {\"items\":[{\"sku\":\"" + Sku + "\",\"name\":\"1000 Chips\",\"price\":\"$0.99\"}]}", listener.calls[0]);
+
+				bridge.Purchase(Sku, null, null);
+				Assert.StartsWith("initiated", listener.calls[1]);
+				Assert.StartsWith("success", listener.calls[2]);
+				string transactionId = CurrentAppSimulator.store.unfulfilled[0].TransactionId.ToString();
+				Assert.Contains(transactionId, listener.calls[2]);
+
+				bridge.RestorePurchases();
+				Assert.Equal("restoreInitiated", listener.calls[3]);
+				Assert.Contains(transactionId, listener.calls[4]);
+
+				bridge.ClosePurchase(Sku, transactionId);
+				Assert.Empty(CurrentAppSimulator.store.unfulfilled);
+
+				WindowsInAppPurchaseStoreFront.USE_SIMULATOR = false;
+				bridge.Purchase(Sku, null, null);
+				Assert.StartsWith("cancelled", listener.calls[6]);
+			}
+			finally
+			{
+				WindowsInAppPurchaseStoreFront.USE_SIMULATOR = false;
+				CurrentAppSimulator.store = new StoreBackEnd();
+			}
+		}
 	}
 }

@@ -31,6 +31,7 @@ namespace Wellezo.Tests
 		public PaymentsTests()
 		{
 			StandInPlayer.Reset();
+			PlayerPrefs.DeleteAll();
 			Application.persistentDataPath = folder;
 			Application.platform = RuntimePlatform.MetroPlayerX64;
 			server.AddPackage(EconomyTests.Sku + ":1000:0.99");
@@ -96,6 +97,28 @@ namespace Wellezo.Tests
 			Assert.Equal(1000, EconomyManager.Instance.GetBalance("chips"));
 			Assert.Equal(1000, server.Balance(user.userData.zid, "chips"));
 			Assert.Empty(CurrentApp.store.unfulfilled);
+		}
+
+		[Fact]
+		public void SaleItemsArriveFromTheBackEndAndAnEmptyAnswerShowsNoSale()
+		{
+			Wellezo.Casino.Utility.CheckableDictionary products = null;
+			PurchaseManager.Instance.getProductsCompleted += p => products = p;
+			PurchaseManager.Instance.GetProductsAsync();
+			Assert.True(StandInPlayer.Run(() => products != null, 10f));
+			PurchaseableItem item = new PurchaseableItem((Wellezo.Casino.Utility.CheckableDictionary)products.GetChecked<Wellezo.Casino.Utility.CheckableList>("chip_products", null)[0]);
+			Assert.Equal(EconomyTests.Sku, item.id);
+			Assert.Equal(1000, item.quantity);
+
+			WebBackEnd empty = new WebBackEnd();
+			HttpTests.PointClientAt(empty);
+			CasinoApp.Release();
+			new PokerApp();
+			bool? loaded = null;
+			CasinoApp.Instance.features.Request(SaleItemsFeature.Name, (feature, name, successful) => loaded = successful);
+			Assert.True(StandInPlayer.Run(() => loaded != null, 10f));
+			Assert.False(loaded.Value);
+			empty.Stop();
 		}
 	}
 }

@@ -65,12 +65,13 @@ namespace Wellezo.Casino.Payments
 		/// </summary>
 		public void GetProducts()
 		{
-			
+			CasinoApp.Instance.features.Request(SaleItemsFeature.Name, this.OnFeatureInitialized);
 		}
 		
 		private void OnFeatureInitialized(Wellezo.Casino.FeatureFramework.Feature feature, string name, bool successful)
 		{
-
+			SaleItemsFeature saleItems = feature as SaleItemsFeature;
+			PurchaseManager.Instance.OnGetProducts(successful && saleItems != null ? saleItems.productCatalog : new Wellezo.Casino.Utility.CheckableDictionary());
 		}
 	}
 }

@@ -44,8 +44,16 @@ namespace Wellezo.Casino.Payments
 			this.dollars = data.ContainsKey("dollars") ? System.Convert.ToDouble(data["dollars"]) : 0;
 			this.itemPriceText = data.ContainsKey("itemPriceText") ? data["itemPriceText"] as string : null;
 			this.productType = data.ContainsKey("type") && "gold".Equals(data["type"]) ? ProductType.Gold : ProductType.Chips;
-			this.properties = data.ContainsKey("properties") ? data["properties"] as Dictionary<string, object> : new Dictionary<string, object>();
-			this.imageUrls = data.ContainsKey("imageUrls") ? data["imageUrls"] as Dictionary<string, object> : new Dictionary<string, object>();
+			this.properties = AsDictionary(data, "properties");
+			this.imageUrls = AsDictionary(data, "imageUrls");
+		}
+
+		private static Dictionary<string, object> AsDictionary(Dictionary<string, object> data, string key)
+		{
+			object value;
+			data.TryGetValue(key, out value);
+			Wellezo.Casino.Utility.CheckableDictionary checkable = value as Wellezo.Casino.Utility.CheckableDictionary;
+			return checkable != null ? (Dictionary<string, object>)checkable : (value as Dictionary<string, object> ?? new Dictionary<string, object>());
 		}
 
 		public void NotifyPurchased(long amount, long quantity)

@@ -20,6 +20,18 @@ namespace Wellezo.Poker.Features.Payments
 
 		public BuyPageDetails(CheckableDictionary dictionary)
 		{
+			this.chipTitle = dictionary.GetChecked<string>(ChipTitleKey, null);
+			this.goldTitle = dictionary.GetChecked<string>(GoldTitleKey, null);
+			this.marketingChipsTitle = dictionary.GetChecked<string>(MarketingChipsTitleKey, null);
+			this.marketingGoldTitle = dictionary.GetChecked<string>(MarketingGoldTitleKey, null);
+			this.marketingChipsImageName = dictionary.GetChecked<string>(MarketingChipsImageKey, null);
+			this.marketingGoldImageName = dictionary.GetChecked<string>(MarketingGoldImageKey, null);
+			this.marketingChipsText = dictionary.GetChecked<string>(MarketingChipsTextKey, null);
+			this.marketingGoldText = dictionary.GetChecked<string>(MarketingGoldTextKey, null);
+			this.chipsTrialPayBannerIsSet = dictionary.GetChecked<bool>(ChipsTrialPayBannerIsSetKey, false);
+			this.goldTrialPayBannerIsSet = dictionary.GetChecked<bool>(GoldTrialPayBannerIsSetKey, false);
+			this.chipsTrialPayBannerLocation = dictionary.GetChecked<string>(ChipsTrialPayBannerLocationKey, null);
+			this.goldTrialPayBannerLocation = dictionary.GetChecked<string>(GoldTrialPayBannerLocationKey, null);
 		}
 
 		public string chipTitle

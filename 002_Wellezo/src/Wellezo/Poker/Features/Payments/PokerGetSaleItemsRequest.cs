@@ -14,6 +14,7 @@ namespace Wellezo.Poker.Features.Payments
 
 		public PokerGetSaleItemsRequest(string[] productVersionList, string[] purchaseTextKeys)
 		{
+			this.SetProductsAndTexts(productVersionList, purchaseTextKeys);
 		}
 	}
 }

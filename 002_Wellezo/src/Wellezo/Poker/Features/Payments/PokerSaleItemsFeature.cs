@@ -62,24 +62,44 @@ namespace Wellezo.Poker.Features.Payments
 
 		public string[] productIdentifierList { get; private set; }
 
+		protected override AjaxRequest GetRequest()
+		{
+			return new PokerGetSaleItemsRequest();
+		}
+
 		protected override void HandleFailure(AjaxResponse response)
 		{
+			this.FinishInitialization(false);
 		}
 
 		protected override void HandleSuccess(AjaxResponse response)
 		{
+			this.HandleProducts(response.responseData.GetChecked<CheckableDictionary>(ChipProductsResponseKey, new CheckableDictionary()));
+			this.HandleText(response.responseData.GetChecked<CheckableDictionary>(PurchaseTextKey, new CheckableDictionary()));
+			this.HandleBuyPageDetails(response.responseData.GetChecked<CheckableDictionary>(BuyPageDetailsKey, new CheckableDictionary()));
+			this.FinishInitialization(this.saleItems.Count > 0);
 		}
 
 		private void HandleProducts(CheckableDictionary data)
 		{
+			this.SetProductCatalog(data.GetChecked<CheckableDictionary>(ProductsKey, new CheckableDictionary()));
+			this.productIdentifierList = this.saleItems.ConvertAll<string>(delegate(PurchaseableItem item) { return item.id; }).ToArray();
 		}
 
 		private void HandleText(CheckableDictionary data)
 		{
+			this.HeadlineTextChips = data.GetChecked<string>(HeadlineTextChipsKey, null);
+			this.BylineTextChips = data.GetChecked<string>(BylineTextChipsKey, null);
+			this.HeadlineTextGold = data.GetChecked<string>(HeadlineTextGoldKey, null);
+			this.BylineTextGold = data.GetChecked<string>(BylineTextGoldKey, null);
+			this.HeadlineTextOutOfChips = data.GetChecked<string>(HeadlineTextOutOfChipsKey, null);
+			this.BylineTextOutOfChips = data.GetChecked<string>(BylineTextOutOfChipsKey, null);
+			this.HeadlineTextJumpBustOut = data.GetChecked<string>(HeadlineTextJumpBustOutKey, null);
 		}
 
 		private void HandleBuyPageDetails(CheckableDictionary data)
 		{
+			this.buyPageDetails = new BuyPageDetails(data);
 		}
 	}
 }
