@@ -170,7 +170,8 @@ namespace WebServer
 					break;
 				default:
 					if (ProfileAjax(action, parameters, reply) || BonusAjax(action, parameters, ajax, reply)
-						|| TablesAjax(action, parameters, reply) || SlotsEndpoint(action, ajax, reply)) break;
+						|| TablesAjax(action, parameters, reply) || SlotsEndpoint(action, ajax, reply)
+						|| EconomyAjax(action, ajax, reply)) break;
 					if (!ServicesAjax(action, ajax, reply, out status)) return reply;
 					break;
 			}
