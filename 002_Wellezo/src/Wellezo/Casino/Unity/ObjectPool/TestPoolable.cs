@@ -17,6 +17,7 @@ namespace Wellezo.Casino.Unity.ObjectPool
          */
         public void OnRetrievedFromPool()
         {
+            renderer.enabled = true;
         }
 
         /**
@@ -24,6 +25,7 @@ namespace Wellezo.Casino.Unity.ObjectPool
          */
         public void OnReturnedToPool()
         {
+            renderer.enabled = false;
         }
     }
 }
