@@ -32,7 +32,7 @@ namespace Wellezo.Casino.Unity.Assets
 		/// <summary>
 		/// Initializes a new instance of the <see cref="AssetManifestCacheStrategy"/> class.
 		/// </summary>
-		public AssetManifestCacheStrategy()
+		public AssetManifestCacheStrategy() : this(DefaultSize)
 		{
 		}
 		
@@ -42,6 +42,7 @@ namespace Wellezo.Casino.Unity.Assets
 		/// <param name="requestedMaximumSize">The maximum size the cache may be in bytes.</param>
 		public AssetManifestCacheStrategy(long requestedMaximumSize)
 		{
+			this.maximumSize = requestedMaximumSize;
 		}
 
 		/// <summary>
@@ -49,7 +50,44 @@ namespace Wellezo.Casino.Unity.Assets
 		/// </summary>
 		/// <param name="config">Checkable dictionary of parameters used to specify the cacheStrategy.</param>
 		public AssetManifestCacheStrategy(CheckableDictionary config)
+			: this((config == null) ? DefaultSize : config.GetChecked<long>("maximumSize", DefaultSize))
 		{
+			if (config != null)
+			{
+				this.category = config.GetChecked<string>("category", null);
+				this.targetPath = config.GetChecked<string>("targetPath", null);
+			}
+		}
+
+		/// <summary>
+		/// The cache category whose files this strategy keeps (set when the disk cache registers it).
+		/// </summary>
+		public string category { get; set; }
+
+		/// <summary>
+		/// The folder that holds the category's files.
+		/// </summary>
+		public string targetPath { get; set; }
+
+		/// <summary>
+		/// A file larger than the whole cache is not cached.
+		/// </summary>
+		public bool IsOKToCacheFile(DiskCache.CacheEntry newEntry, DiskCacheManifest cacheManifest)
+		{
+			return newEntry.size <= this.maximumSize;
+		}
+
+		public bool IsOKToLoadFile(DiskCache.CacheEntry cacheEntry, DiskCacheManifest cacheManifest)
+		{
+			return true;
+		}
+
+		/// <summary>
+		/// Frees the oldest files first.
+		/// </summary>
+		public long FreeDiskSpace(long minimumAmountRequired, DiskCacheManifest cacheManifest)
+		{
+			return cacheManifest.FreeEntries(this.category, this.targetPath, minimumAmountRequired, (x, y) => x.creationDate.CompareTo(y.creationDate));
 		}
 
 		/// <summary>
@@ -59,6 +97,7 @@ namespace Wellezo.Casino.Unity.Assets
 		/// <param name="cacheManifest">Cache manifest.</param>
 		public void OnFileAdded(DiskCache.CacheEntry newEntry, DiskCacheManifest cacheManifest)
 		{
+			this.FreeDiskSpace(cacheManifest.GetCategorySize(this.category) - this.maximumSize, cacheManifest);
 		}
 	}
 }

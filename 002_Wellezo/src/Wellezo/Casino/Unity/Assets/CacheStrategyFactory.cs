@@ -16,7 +16,7 @@ namespace Wellezo.Casino.Unity.Assets
 	public class CacheStrategyFactory : ClassRegistry<ICacheStrategy, CacheStrategyAttribute>
 	{
 		// cached types
-		private readonly Dictionary<string, Type> cacheStrategyTypes;
+		private readonly Dictionary<string, Type> cacheStrategyTypes = new Dictionary<string, Type>();
 
 		/// <summary>
 		/// Initializes a new instance of the <see cref="CacheStrategyFactory"/> class.
@@ -37,6 +37,16 @@ namespace Wellezo.Casino.Unity.Assets
 		protected override void AddClass(Type type, CacheStrategyAttribute attribute)
 		{
 			base.AddClass(type, attribute);
+			this.cacheStrategyTypes[attribute.name] = type;
+		}
+
+		/// <summary>
+		/// A new strategy of the type registered under the name, made from its parameters; null for an unknown name.
+		/// </summary>
+		public ICacheStrategy CreateCacheStrategy(string name, Wellezo.Casino.Utility.CheckableDictionary parameters)
+		{
+			Type type;
+			return this.cacheStrategyTypes.TryGetValue(name, out type) ? (ICacheStrategy)Activator.CreateInstance(type, parameters) : null;
 		}
 	}
 }

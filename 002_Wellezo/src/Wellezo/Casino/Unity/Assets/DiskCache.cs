@@ -8,7 +8,6 @@ using Wellezo.Core.Util;
 using Wellezo.Casino.Utility;
 using Wellezo.Casino.Platform;
 
-using SaferIO.Wellezo;
 
 
 namespace Wellezo.Casino.Unity.Assets
@@ -118,18 +117,40 @@ namespace Wellezo.Casino.Unity.Assets
 		}
 
 		/// <summary>
+		/// The strategy factory lives on an object of its own, which scans for the strategies when it wakes.
+		/// </summary>
+		static DiskCache()
+		{
+			GameObject factoryObject = new GameObject("CacheStrategyFactory");
+			UnityEngine.Object.DontDestroyOnLoad(factoryObject);
+			CacheStrategyFactory = factoryObject.AddComponent<CacheStrategyFactory>();
+		}
+
+		/// <summary>
 		/// Initializes this instance of <see cref="DiskCache"/>.
 		/// </summary>
 		public void Initialize()
 		{
+			this.Initialize(defaultCacheManifestFile);
 		}
 
 		public void Initialize(string cacheManifestPath)
 		{
+			this.Initialize(cacheManifestPath, Path.Combine(Application.temporaryCachePath, "DiskCache"));
 		}
 
+		/// <summary>
+		/// The cache keeps its files in the root folder, and its manifest (a path relative to that folder) there too.
+		/// </summary>
 		public void Initialize(string cacheManifestPath, string rootCacheFolder)
 		{
+			this.internalCachePath = rootCacheFolder;
+			this.cachePath = rootCacheFolder;
+			Directory.CreateDirectory(rootCacheFolder);
+			this.cacheManifest = new DiskCacheManifest(Path.Combine(rootCacheFolder, cacheManifestPath));
+			this.cacheStrategies = new Dictionary<string, ICacheStrategy>();
+			this.md5Hash = MD5.Create();
+			this.isInitialized = true;
 		}
 
 		/// <summary>
@@ -138,6 +159,7 @@ namespace Wellezo.Casino.Unity.Assets
 		/// <param name="path">Path at which to remove file.</param>
 		public void RemoveFileFromCache(string path)
 		{
+			this.RemoveFileFromCache_Internal(Path.GetFileName(path));
 		}
 
 		/// <summary>
@@ -145,6 +167,7 @@ namespace Wellezo.Casino.Unity.Assets
 		/// </summary>
 		public void ClearCache()
 		{
+			this.ClearCache_Internal();
 		}
 
 		/// <summary>
@@ -154,10 +177,16 @@ namespace Wellezo.Casino.Unity.Assets
 		/// <param name="cacheStrategy">File cache strategy to use for deleting files from the cache.</param>
 		public void RegisterCacheStrategy(string cacheCategory, ICacheStrategy cacheStrategy)
 		{
+			this.cacheStrategies[cacheCategory] = cacheStrategy;
 		}
 
+		/// <summary>
+		/// Registers a strategy that the factory finds by its type name, made with the parameters; an unknown name
+		/// gets the fallback strategy.
+		/// </summary>
 		public void RegisterCacheStrategy(string cacheCategory, string cacheStrategyTypeName, CheckableDictionary cacheStrategyParameters)
 		{
+			this.RegisterCacheStrategy(cacheCategory, CacheStrategyFactory.CreateCacheStrategy(cacheStrategyTypeName, cacheStrategyParameters) ?? FallbackCacheStrategy);
 		}
 
 		/// <summary>
@@ -167,6 +196,11 @@ namespace Wellezo.Casino.Unity.Assets
 		/// <param name="e">Exception.</param>
 		public void NotifyIOException(IOException e)
 		{
+			Log.Error(LogUtil.ChannelMessage("DiskCache", "Disk cache error: {0}", e.Message));
+			if (globalIOExceptionHandler != null)
+			{
+				globalIOExceptionHandler(e);
+			}
 		}
 
 		/// <summary>
@@ -184,6 +218,15 @@ namespace Wellezo.Casino.Unity.Assets
 		/// <param name="fileName">Path at which to remove file.</param>
 		protected void RemoveFileFromCache_Internal(string fileName)
 		{
+			try
+			{
+				File.Delete(Path.Combine(this.cachePath, fileName));
+				this.cacheManifest.Remove(fileName);
+			}
+			catch (IOException e)
+			{
+				this.NotifyIOException(e);
+			}
 		}
 		
 		/// <summary>
@@ -191,6 +234,16 @@ namespace Wellezo.Casino.Unity.Assets
 		/// </summary>
 		protected void ClearCache_Internal()
 		{
+			try
+			{
+				this.cacheManifest.RemoveAllEntries();
+				Directory.Delete(this.cachePath, true);
+				Directory.CreateDirectory(this.cachePath);
+			}
+			catch (IOException e)
+			{
+				this.NotifyIOException(e);
+			}
 		}
 	}
 }

@@ -43,6 +43,8 @@ namespace Wellezo.Casino.Unity.Assets
 		/// <param name="timeBeforeFilesExpire">The time before files become old and candidates for deletion.</param>
 		public ExpiringCacheStrategy(long requestedMaximumSize, double timeBeforeFilesExpire)
 		{
+			this.maximumSize = requestedMaximumSize;
+			this.timeBeforeFilesExpire = timeBeforeFilesExpire;
 		}
 		
 		/// <summary>
@@ -50,7 +52,51 @@ namespace Wellezo.Casino.Unity.Assets
 		/// </summary>
 		/// <param name="config">Checkable dictionary of parameters used to specify the cacheStrategy.</param>
 		public ExpiringCacheStrategy(CheckableDictionary config)
+			: this((config == null) ? DefaultSize : config.GetChecked<long>("maximumSize", DefaultSize),
+				(config == null) ? DefaultExpiration : config.GetChecked<double>("timeBeforeFilesExpire", DefaultExpiration))
 		{
+			if (config != null)
+			{
+				this.category = config.GetChecked<string>("category", null);
+				this.targetPath = config.GetChecked<string>("targetPath", null);
+			}
+		}
+
+		/// <summary>
+		/// The cache category whose files this strategy keeps (set when the disk cache registers it).
+		/// </summary>
+		public string category { get; set; }
+
+		/// <summary>
+		/// The folder that holds the category's files.
+		/// </summary>
+		public string targetPath { get; set; }
+
+		private bool IsExpired(DiskCache.CacheEntry entry)
+		{
+			return TimeU.now - entry.timestamp > this.timeBeforeFilesExpire;
+		}
+
+		public bool IsOKToCacheFile(DiskCache.CacheEntry newEntry, DiskCacheManifest cacheManifest)
+		{
+			return newEntry.size <= this.maximumSize;
+		}
+
+		/// <summary>
+		/// An expired file is not loaded.
+		/// </summary>
+		public bool IsOKToLoadFile(DiskCache.CacheEntry cacheEntry, DiskCacheManifest cacheManifest)
+		{
+			return !this.IsExpired(cacheEntry);
+		}
+
+		/// <summary>
+		/// Frees the expired files first, then the oldest used ones.
+		/// </summary>
+		public long FreeDiskSpace(long minimumAmountRequired, DiskCacheManifest cacheManifest)
+		{
+			return cacheManifest.FreeEntries(this.category, this.targetPath, minimumAmountRequired,
+				(x, y) => (this.IsExpired(x) != this.IsExpired(y)) ? (this.IsExpired(x) ? -1 : 1) : x.timestamp.CompareTo(y.timestamp));
 		}
 		
 		/// <summary>
@@ -60,6 +106,7 @@ namespace Wellezo.Casino.Unity.Assets
 		/// <param name="cacheManifest">Cache manifest.</param>
 		public void OnFileAdded(DiskCache.CacheEntry newEntry, DiskCacheManifest cacheManifest)
 		{
+			this.FreeDiskSpace(cacheManifest.GetCategorySize(this.category) - this.maximumSize, cacheManifest);
 		}
 	}
 }

@@ -16,6 +16,10 @@ namespace Wellezo.Casino.Unity.Assets
     public static string Name = null;
     #endregion
 
+    public ProfilePictureCacheStrategy() : base(CacheMaximumSize, DefaultCacheExpirationTime)
+    {
+    }
+
     #region methods
 
     /**
