@@ -6,6 +6,6 @@ namespace Wellezo.Casino.Utility.DeviceInformation
 	{
 		private const string AndroidRateUrl = "https://market.android.com/details?id=";
 		
-		public AndroidDevice(OperatingSystem operatingSystem) : base(operatingSystem) {}
+		public AndroidDevice(OperatingSystem operatingSystem) {}
 	}
 }
