@@ -3,6 +3,7 @@
 //   WebServer --port 8080 [--sfx 127.0.0.1:9339[:normal]]... [--lever name=value]... [--feature name=0|1]...
 //             [--game-unavailable "title|body"] [--secure-guest email:password]... [--experiment name=variant]...
 //             [--feedback-option "ID|description"]...
+//             [--package sku:chips:price]...
 using System;
 using System.Threading;
 
@@ -26,6 +27,7 @@ namespace WebServer
 					case "--feedback-option": server.feedbackOptions.Add(value); break;
 					case "--feature": server.featureEnables[value.Substring(0, value.IndexOf('='))] = int.Parse(value.Substring(value.IndexOf('=') + 1)); break;
 					case "--game-unavailable": server.gameUnavailableMessage = value.Split('|'); break;
+					case "--package": server.AddPackage(value); break;
 					case "--secure-guest": server.AddSecureGuest(value.Substring(0, value.IndexOf(':')), value.Substring(value.IndexOf(':') + 1)); break;
 					default: Console.Error.WriteLine("unknown option " + args[i]); return 2;
 				}

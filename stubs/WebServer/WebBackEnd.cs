@@ -75,6 +75,7 @@ namespace WebServer
 
 		private void Answer(HttpListenerContext context)
 		{
+			if (EconomyEndpoint(context)) return;
 			string path = context.Request.Url.AbsolutePath;
 			string query = context.Request.Url.Query.TrimStart('?');
 			Dictionary<string, string> parameters = ParseForm(query);
@@ -94,6 +95,7 @@ namespace WebServer
 			}
 			else if (path.EndsWith("/api/"))
 			{
+				ReadSession(context.Request, parameters);
 				int status;
 				Dictionary<string, object> reply = Ajax(parameters, out status);
 				Reply(context, status, "application/json", JsonSerializer.Serialize(reply));
@@ -132,7 +134,8 @@ namespace WebServer
 					break;
 				default:
 					if (!AuthEndpoint(command, parameters, reply) && !GiftsEndpoint(command, parameters, reply)
-						&& !ProfileEndpoint(command, parameters, reply)) reply["error"] = InvalidCommand;
+						&& !ProfileEndpoint(command, parameters, reply) && !BonusEndpoint(command, parameters, reply)
+						&& !TablesEndpoint(command, parameters, reply)) reply["error"] = InvalidCommand;
 					break;
 			}
 			return reply;
@@ -166,6 +169,8 @@ namespace WebServer
 					reply["featureEnables"] = featureEnables;
 					break;
 				default:
+					if (ProfileAjax(action, parameters, reply) || BonusAjax(action, parameters, ajax, reply)
+						|| TablesAjax(action, parameters, reply) || SlotsEndpoint(action, ajax, reply)) break;
 					if (!ServicesAjax(action, ajax, reply, out status)) return reply;
 					break;
 			}

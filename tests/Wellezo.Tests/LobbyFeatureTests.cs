@@ -6,7 +6,10 @@ using Wellezo.Casino.Network;
 using Wellezo.Casino.Unity;
 using Wellezo.Casino.Utility;
 using Wellezo.Poker;
+using Wellezo.Poker.Features.Avatar;
 using Wellezo.Poker.Features.ChipGift;
+using Wellezo.Poker.Features.LuckyBonus;
+using Wellezo.Poker.Profile;
 using Wellezo.Poker.Unity.Profile;
 using WebServer;
 using Xunit;
@@ -138,6 +141,48 @@ namespace Wellezo.Tests
 			Assert.Equal("Ann", input.value);
 			StandInPlayer.Run(() => false, 0.5f);
 			Assert.Equal("Ann", server.NameAndAvatar(zid).Key);
+		}
+
+		[Fact]
+		public void TheAvatarListLoadsAndTheAvatarChosenIsTheSelectedOne()
+		{
+			Guest();
+			bool saved = false;
+			new GuestSettingRequest(null, 5).Send(null, response => saved = true, null);
+			Assert.True(StandInPlayer.Run(() => saved, 10f));
+
+			AvatarsListFeature avatars = null;
+			CasinoApp.Instance.features.Request<AvatarsListFeature>(AvatarsListFeature.Name, (feature, name, successful) => avatars = (AvatarsListFeature)feature);
+			Assert.True(StandInPlayer.Run(() => avatars != null, 10f));
+			Assert.True(avatars.isInitialized);
+			Assert.Equal(WebBackEnd.AvatarCount, avatars.AvatarList.Count);
+			Assert.Equal(5, avatars.selectedAvatar.avatarId);
+			Assert.EndsWith("/5_huge.png", avatars.selectedAvatar.imageBig);
+		}
+
+		[Fact]
+		public void TheLuckyBonusPaysARowOfItsPayTableOnceUntilTheTimeTheServerGives()
+		{
+			string zid = Guest();
+			LuckyBonusFeature bonus = null;
+			CasinoApp.Instance.features.Request<LuckyBonusFeature>(LuckyBonusFeature.Name, (feature, name, successful) => bonus = (LuckyBonusFeature)feature);
+			Assert.True(StandInPlayer.Run(() => bonus != null, 10f));
+			Assert.True(bonus.isInitialized && bonus.isFreeSpinEligible);
+			Assert.NotEmpty(bonus.payTable);
+			Assert.Equal(bonus.payTable.Count, bonus.payTableGold.Count);
+
+			bonus.SpinFreeSlot();
+			Assert.True(StandInPlayer.Run(() => bonus.requestStatus == LuckyBonusFeature.SpinSlotRequestStatus.Success, 10f));
+			CheckableDictionary row = bonus.payTable.Find(r => r.GetValueOrDefault<long>(LuckyBonusFeature.PayoutAmountKey) * bonus.multiplier == bonus.chipsGranted);
+			Assert.NotNull(row);
+			Assert.Equal(((CheckableList)row[LuckyBonusFeature.ReelSymbolsKey])[0], bonus.reelSymbols[0]);
+			Assert.Equal(server.startingChips + bonus.chipsGranted, server.Balance(zid));
+			Assert.False(bonus.isFreeSpinEligible);
+			Assert.True(bonus.nextEligibleTime > DateTimeOffset.UtcNow.ToUnixTimeSeconds());
+
+			bonus.SpinFreeSlot();
+			Assert.True(StandInPlayer.Run(() => bonus.requestStatus == LuckyBonusFeature.SpinSlotRequestStatus.Failure, 10f));
+			Assert.Equal(server.startingChips + bonus.chipsGranted, server.Balance(zid));
 		}
 	}
 }
