@@ -2,11 +2,13 @@
 // root object with its components (PokerBootstrap and the NetReachabilityMonitor that its inspector field points
 // at), then drives the stand-in engine's frames until the app quits or the given seconds have passed.
 //   dotnet run --project host -- --seconds N --web-url http://127.0.0.1:PORT/ [--prefs FILE] [--guest | --facebook ID] [--table]
+//       [--automation-port PORT]
 // --prefs keeps the player's preferences (stored credentials among them) in FILE from one start to the next;
 // --guest does what the player does on the Login screen to play as a guest, --facebook ID what the player does there
 // to log in with Facebook as the Facebook user ID (the Facebook SDK stand-in's setting; "" cancels the login);
 // --table, what the player does in the lobby to sit at a table with the most chips the table takes, opens the chat window and says a line once seated,
 // and then calls or checks on each turn; after each hand it prints what the table screen's views (TableScene) show.
+// --automation-port sets the port of the automation server (PokerHierarchyManager), which the scene then holds.
 // The web back end's address reaches the game through its own settings: the server list of AppConfig and the
 // PlayerPrefs key under which ServerConfig finds the active server.
 using System;
@@ -54,6 +56,7 @@ namespace Host
 					case "--guest": guest = true; break;
 					case "--facebook": facebook = true; Environment.SetEnvironmentVariable(FB.UserIdSetting, args[++i]); break;
 					case "--table": table = true; break;
+					case "--automation-port": PlayerPrefs.SetInt(HierarchySocketCommunicationServer.PortKey, int.Parse(args[++i])); break;
 					default: Console.Error.WriteLine("unknown option " + args[i]); return 2;
 				}
 			}
@@ -129,7 +132,8 @@ namespace Host
 
 		/// <summary>
 		/// The first scene: one root object holding the bootstrap and the reachability monitor it is
-		/// given; its components wake together when the scene is loaded.
+		/// given, and the automation server when its port is set; its components wake together when the
+		/// scene is loaded.
 		/// </summary>
 		public static GameObject StartScene()
 		{
@@ -138,6 +142,10 @@ namespace Host
 			NetReachabilityMonitor monitor = root.AddComponent<NetReachabilityMonitor>();
 			PokerBootstrap bootstrap = root.AddComponent<PokerBootstrap>();
 			bootstrap.netReachabilityMonitor = monitor;
+			if (PlayerPrefs.HasKey(HierarchySocketCommunicationServer.PortKey))
+			{
+				root.AddComponent<PokerHierarchyManager>();
+			}
 			root.SetActive(true);
 			return root;
 		}

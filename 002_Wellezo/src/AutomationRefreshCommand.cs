@@ -7,7 +7,9 @@
  * identifier, and mesh nodes and plain nodes share that name, told apart only by whether mesh_info
  * is present.
  */
+using System.Collections;
 using System.Collections.Generic;
+using LitJson;
 using Wellezo.Casino.Utility;
 using UnityEngine;
 
@@ -49,12 +51,76 @@ public class AutomationRefreshCommand : IAutomationServerResponse
     protected Dictionary<string, int> uniqueNames;
 
     /// <summary>
+    /// The identifier the answer goes back under.
+    /// </summary>
+    public const string RESPONSE_NAME = "Nodes_list";
+
+    public AutomationRefreshCommand(CoordinatesCalculator calculator, ExecutionCallback callback, string message) : base(calculator, callback, message)
+    {
+    }
+
+    /// <summary>
+    /// Lists every root object of the scene with its children nested and answers under Nodes_list.
+    /// </summary>
+    public override IEnumerator Execute()
+    {
+        roots = new List<Dictionary<string, object>>();
+        uniqueNames = new Dictionary<string, int>();
+        allSceneObjects = Object.FindObjectsOfType<GameObject>();
+        foreach (GameObject go in allSceneObjects)
+        {
+            if (go.transform.parent == null)
+            {
+                ProcessNode(go, roots);
+            }
+        }
+        Dictionary<string, object> answer = new Dictionary<string, object>();
+        answer["IDENTIFIER"] = RESPONSE_NAME;
+        answer["DATA"] = roots;
+        globeString = JsonMapper.ToJson(answer);
+        callback(globeString);
+        yield break;
+    }
+
+    private static void AddEntry(List<Dictionary<string, object>> node, string key, object value)
+    {
+        Dictionary<string, object> entry = new Dictionary<string, object>();
+        entry[key] = value;
+        node.Add(entry);
+    }
+
+    /// <summary>
     /// Processes a single node that doesn't have children (children will be processed recursively).
     /// </summary>
     /// <param name="go">The GameObject being processed .</param>
     /// <param name="root">The object handling the transversal through the nodes.</param>
     protected void ProcessNode(GameObject go, List<Dictionary<string, object>> root)
     {
+        List<Dictionary<string, object>> node = new List<Dictionary<string, object>>();
+        AddEntry(node, "name", go.name);
+        AddEntry(node, "active_self", go.activeSelf);
+        AddEntry(node, "active_in_hierarchy", go.activeInHierarchy);
+        Vector3 world = go.transform.position;
+        Vector3 local = go.transform.localPosition;
+        AddEntry(node, "world_x", (double)world.x);
+        AddEntry(node, "world_y", (double)world.y);
+        AddEntry(node, "world_z", (double)world.z);
+        AddEntry(node, "local_x", (double)local.x);
+        AddEntry(node, "local_y", (double)local.y);
+        AddEntry(node, "local_z", (double)local.z);
+        Dictionary<string, object> metadata = new Dictionary<string, object>();
+        calculator.GenerateObjectMetadata(go, metadata);
+        foreach (KeyValuePair<string, object> item in metadata)
+        {
+            AddEntry(node, item.Key, item.Value is float ? (double)(float)item.Value : item.Value);
+        }
+        List<Dictionary<string, object>> children = new List<Dictionary<string, object>>();
+        RecurseChildren(children, go.transform);
+        AddEntry(node, "children", children);
+        int count;
+        uniqueNames.TryGetValue("Root", out count);
+        uniqueNames["Root"] = ++count;
+        AddEntry(root, "Root" + count, node);
     }
     /// <summary>
     /// Recursive function to add all the children on the JSON object (one Root member per gameobject, and a child member listing for each child gameobject.
@@ -63,5 +129,9 @@ public class AutomationRefreshCommand : IAutomationServerResponse
     /// <param name="transform">The transformos the children we want to process.</param>
     protected void RecurseChildren(List<Dictionary<string, object>> root, Transform transform)
     {
+        foreach (Transform child in transform)
+        {
+            ProcessNode(child.gameObject, root);
+        }
     }
 }

@@ -46,6 +46,14 @@ public class CoordinatesCalculator
     /// </summary>
     static CoordinatesCalculator()
     {
+        ICoordenateCalculatorCommand[] commands = {
+            new NodeCoordinateCalculator(null), new NGUICoordinateCalculator(null), new UILabelCoordinateCalculator(null),
+            new UISpriteCoordinateCalculator(null), new UISliderCoordinateCalculator(null), new UIToggleCoordinateCalculator(null),
+            new MeshCoordinateCalculator(null), new BoxColliderCoordinateCalculator(null) };
+        foreach (ICoordenateCalculatorCommand command in commands)
+        {
+            command.GetFilterValue();
+        }
     }
 
     /// <summary>
@@ -58,6 +66,7 @@ public class CoordinatesCalculator
         // afterwards.
         set
         {
+            screenInverted = value;
         }
     }
 
@@ -70,8 +79,13 @@ public class CoordinatesCalculator
         // SHOW_NONE (0) has no bits set, and SHOW_ALL (0xFFFFFF) has the low 24 bits set. Because
         // each command's filter value is a distinct power of two, SHOW_ALL covers every such value
         // from 1 up to 0x800000.
+        get
+        {
+            return currentFilter;
+        }
         set
         {
+            currentFilter = value;
         }
     }
 
@@ -85,6 +99,7 @@ public class CoordinatesCalculator
         // so setting this swaps the whole chain at once.
         set
         {
+            chainOfCommand = value;
         }
     }
 
@@ -95,5 +110,9 @@ public class CoordinatesCalculator
     /// <param name="metadataHolder">The Dictionary that will contain the metadata on exit.</param>
     public void GenerateObjectMetadata(GameObject go, System.Collections.Generic.Dictionary<string, object> metadataHolder)
     {
+        if (chainOfCommand != null)
+        {
+            chainOfCommand.AddMetadataWrapper(go, metadataHolder);
+        }
     }
 }

@@ -16,6 +16,7 @@ using UnityEngine;
 using System;
 using System.Net.Sockets;
 using System.Collections.Generic;
+using LitJson;
 
 /// <summary>
 /// This class has all the communication with Unity, the server and the automation tool. It's the client "face" of the HierarchyTool.
@@ -69,12 +70,18 @@ public class HierarchyManager : MonoBehaviour
     ///seconds to timeout and pass a response anyway.
     public int timeout = 5;
 
+    //whether the pending response has been started, when, and whether it has answered
+    private bool callbackStarted;
+    private float callbackStartTime;
+    private bool callbackAnswered;
+
     #region Driver Commands and Callbacks
     /// <summary>
     /// Store which commands the target (unity) application will accept from the Automation Server.
     /// </summary>
     protected virtual void SetupAutomationServerCommands()
     {
+        commandAbstractFactory = new Dictionary<string, factoryMethod>();
     }
 
     /// <summary>
@@ -82,6 +89,18 @@ public class HierarchyManager : MonoBehaviour
     /// </summary>
     protected virtual void SetupCalculator()
     {
+        calculator = new CoordinatesCalculator();
+        calculator.chain = new NodeCoordinateCalculator(calculator);
+        calculator.filter = CoordinatesCalculator.SHOW_ALL;
+    }
+
+    /// <summary>
+    /// The pending response has answered: its answer goes back to the automation tool.
+    /// </summary>
+    private void OnCommandExecuted(string message)
+    {
+        callbackAnswered = true;
+        TellServer(message);
     }
     #endregion
 
@@ -91,6 +110,30 @@ public class HierarchyManager : MonoBehaviour
     /// </summary>
     private void Start()
     {
+        if (_instance != null && _instance != this)
+        {
+            return;
+        }
+        _instance = this;
+        SetupCalculator();
+        SetupAutomationServerCommands();
+        LookForConnections();
+    }
+
+    /// <summary>
+    /// Unity destroys the component on a scene change, which drops the socket.
+    /// </summary>
+    private void OnDestroy()
+    {
+        if (_instance == this)
+        {
+            _instance = null;
+        }
+        if (socket != null)
+        {
+            socket.Close();
+            socket = null;
+        }
     }
 
     /// <summary>
@@ -98,6 +141,28 @@ public class HierarchyManager : MonoBehaviour
     /// </summary>
     public void LateUpdate()
     {
+        IAutomationServerResponse pending = callback;
+        if (pending == null)
+        {
+            return;
+        }
+        if (!callbackStarted)
+        {
+            callbackStarted = true;
+            callbackAnswered = false;
+            callbackStartTime = Time.realtimeSinceStartup;
+            StartCoroutine(pending.Execute());
+        }
+        if (!callbackAnswered && Time.realtimeSinceStartup - callbackStartTime > timeout)
+        {
+            TellServer("{}");
+            callbackAnswered = true;
+        }
+        if (callbackAnswered)
+        {
+            callbackStarted = false;
+            callback = null;
+        }
     }
     #endregion
 
@@ -107,6 +172,10 @@ public class HierarchyManager : MonoBehaviour
     /// </summary>
     public void LookForConnections()
     {
+        if (socket == null)
+        {
+            socket = new HierarchySocketCommunicationServer(this);
+        }
     }
     #endregion
 
@@ -117,6 +186,10 @@ public class HierarchyManager : MonoBehaviour
     /// <param name="message">The Message to be sent to the server/Automation Tool.</param>
     public void TellServer(string message)
     {
+        if (socket != null)
+        {
+            socket.SocketWrite(message);
+        }
     }
     #endregion
 
@@ -127,6 +200,23 @@ public class HierarchyManager : MonoBehaviour
     /// <param name="cmd">The command string received from the automation tool.</param>
     public void ParseDriverCommand(string cmd)
     {
+        string identifier;
+        try
+        {
+            identifier = (string)JsonMapper.ToObject(cmd)["IDENTIFIER"];
+        }
+        catch (Exception e)
+        {
+            Debug.LogWarning("[Automation] not a command: " + cmd + " (" + e.Message + ")");
+            return;
+        }
+        factoryMethod factory;
+        if (identifier == null || !commandAbstractFactory.TryGetValue(identifier, out factory))
+        {
+            Debug.LogWarning("[Automation] unknown command " + identifier);
+            return;
+        }
+        callback = factory(calculator, OnCommandExecuted, cmd);
     }
     #endregion
 

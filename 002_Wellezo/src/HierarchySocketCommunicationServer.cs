@@ -6,6 +6,11 @@ using UnityEngine;
 /// <seealso cref="HierarchyManager"/>
 public class HierarchySocketCommunicationServer : IHierarchySocketCommunication
 {
+    /// <summary>
+    /// The PlayerPrefs key of the setting that holds the port the automation tool connects to.
+    /// </summary>
+    public const string PortKey = "AutomationServerPort";
+
     //store the handler to allow interaction with the class
     private HierarchyManager manager;
     //store the socket object to send back the messages
@@ -21,6 +26,14 @@ public class HierarchySocketCommunicationServer : IHierarchySocketCommunication
     /// <param name="manager">The manager that handles the received messages.</param>
     public HierarchySocketCommunicationServer(HierarchyManager manager)
     {
+        this.manager = manager;
+        this.port = PlayerPrefs.GetInt(PortKey, 0);
+        this.maxConnections = 1;
+        this.server = new TCPSocketServer(this.port, this.maxConnections);
+        this.server.messageListener += SocketRead;
+        this.server.connectionClosed += SocketClosed;
+        this.server.Start();
+        Log("listening on port " + this.port);
     }
 
     /// <summary>
@@ -29,6 +42,8 @@ public class HierarchySocketCommunicationServer : IHierarchySocketCommunication
     /// <param name="message">Message from the automation tool.</param>
     private void SocketRead(string message)
     {
+        Log("received " + message);
+        manager.ParseDriverCommand(message);
     }
 
     /// <summary>
@@ -37,6 +52,8 @@ public class HierarchySocketCommunicationServer : IHierarchySocketCommunication
     /// <param name="clientData">Client data.</param>
     private void SocketClosed(TCPSocketServer.TcpClientData clientData)
     {
+        clientData.workSocket.Close();
+        Log("connection closed");
     }
 
     /// <summary>
@@ -45,6 +62,7 @@ public class HierarchySocketCommunicationServer : IHierarchySocketCommunication
     /// <param name="message">Message to be sent to the automation tool.</param>
     public void SocketWrite(string message)
     {
+        server.Broadcast(message);
     }
 
     /// <summary>
@@ -53,6 +71,7 @@ public class HierarchySocketCommunicationServer : IHierarchySocketCommunication
     /// <param name="s">The string to be logged.</param>
     private void Log(string s)
     {
+        Debug.Log("[Automation] " + s);
     }
 
     /// <summary>
@@ -60,5 +79,6 @@ public class HierarchySocketCommunicationServer : IHierarchySocketCommunication
     /// </summary>
     public void Close()
     {
+        server.Stop();
     }
 }

@@ -45,6 +45,9 @@ public abstract class IAutomationServerResponse
     /// <param name="message">The original message received, which can contain additional parameters found on its DATA field.</param>        
     public IAutomationServerResponse(CoordinatesCalculator calculator, ExecutionCallback callback, string message)
     {
+        this.calculator = calculator;
+        this.callback = callback;
+        this.message = message;
     }
 
     /// <summary>

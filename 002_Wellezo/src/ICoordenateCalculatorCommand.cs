@@ -35,7 +35,7 @@ public abstract class ICoordenateCalculatorCommand
     /// Initializes a new instance of the <see cref="ICoordenateCalculatorCommand"/> class.
     /// </summary>
     /// <param name="context">The context the command belongs to.</param>
-    public ICoordenateCalculatorCommand(CoordinatesCalculator context)
+    public ICoordenateCalculatorCommand(CoordinatesCalculator context) : this(context, null)
     {
     }
 
@@ -46,10 +46,24 @@ public abstract class ICoordenateCalculatorCommand
     /// <param name="next">The next command in the chain.</param>
     public ICoordenateCalculatorCommand(CoordinatesCalculator context, ICoordenateCalculatorCommand next)
     {
+        this.context = context;
+        this.next = next;
     }
 
     //filters are used to activate or deactivate a command
     private static int filterIndex = 0;
+
+    /// <summary>
+    /// A command's filter value: the next unused power of 2, taken once by each command.
+    /// </summary>
+    protected static int FilterValue(ref int commandFilter)
+    {
+        if (commandFilter == 0)
+        {
+            commandFilter = 1 << filterIndex++;
+        }
+        return commandFilter;
+    }
     
     /// <summary>
     /// Process the metadata. This function should not be called outside of this instance.
@@ -75,5 +89,12 @@ public abstract class ICoordenateCalculatorCommand
     /// <param name="metadataHolder">The Dictionary that will contain the metadata on exit.</param>
     public virtual void AddMetadataWrapper(GameObject go, System.Collections.Generic.Dictionary<string, object> metadataHolder)
     {
+        for (ICoordenateCalculatorCommand command = this; command != null; command = command.next)
+        {
+            if ((command.context.filter & command.GetFilterValue()) != 0)
+            {
+                command.AddMetadata(go, metadataHolder);
+            }
+        }
     }
 }

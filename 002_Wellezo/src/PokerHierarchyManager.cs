@@ -5,10 +5,8 @@
  * parsing and response flow is inherited unchanged.
  */
 using Wellezo.Casino.Platform.Zoom;
-using Wellezo.Casino.Platform.Zoom.Packets;
 using Wellezo.Casino.Unity.ObjectPool;
 using Wellezo.Casino.Utility;
-using Wellezo.Casino.Zoom;
 using UnityEngine;
 
 /// <summary>
@@ -30,6 +28,16 @@ public class PokerHierarchyManager : HierarchyManager
     /// </summary>
     protected override void SetupCalculator()
     {
+        calculator = new CoordinatesCalculator();
+        calculator.chain = new NodeCoordinateCalculator(calculator,
+            new NGUICoordinateCalculator(calculator,
+            new UILabelCoordinateCalculator(calculator,
+            new UISpriteCoordinateCalculator(calculator,
+            new UISliderCoordinateCalculator(calculator,
+            new UIToggleCoordinateCalculator(calculator,
+            new MeshCoordinateCalculator(calculator,
+            new BoxColliderCoordinateCalculator(calculator))))))));
+        calculator.filter = CoordinatesCalculator.SHOW_ALL;
     }
 
     /// <summary>
@@ -37,5 +45,7 @@ public class PokerHierarchyManager : HierarchyManager
     /// </summary>
     protected override void SetupAutomationServerCommands()
     {
+        base.SetupAutomationServerCommands();
+        commandAbstractFactory[AutomationRefreshCommand.NAME] = (calculator, callback, message) => new AutomationRefreshCommand(calculator, callback, message);
     }
 }

@@ -5,6 +5,7 @@ using System.Text;
 
 /// <summary>
 /// TCP Socket server with very simple message delivering capabilities, used by the Hierarchy Manager class.
+/// Messages go both ways as UTF-8 lines, each ended by a new line.
 /// </summary>
 /// <see cref="HierarchyManager"/>
 /// <see cref="HierarchySocketCommunicationServer"/>
@@ -40,6 +41,9 @@ public class TCPSocketServer
     /// <param name="port">The port the server will start listening to.</param>
     public TCPSocketServer(int port, int maxConnections)
     {
+        this.port = port;
+        this.maxConnections = maxConnections;
+        this.clients = new List<TcpClientData>();
     }
 
     /// <summary>
@@ -65,6 +69,11 @@ public class TCPSocketServer
     /// </summary>
     public void Start()
     {
+        listener = new System.Net.Sockets.Socket(AddressFamily.InterNetwork, SocketType.Stream, ProtocolType.Tcp);
+        listener.Bind(new System.Net.IPEndPoint(System.Net.IPAddress.Loopback, port));
+        listener.Listen(maxConnections);
+        isAlive = true;
+        ListenForNewConnections(listener);
     }
 
     /// <summary>
@@ -72,6 +81,20 @@ public class TCPSocketServer
     /// </summary>
     public void Stop()
     {
+        isAlive = false;
+        lock (clients)
+        {
+            foreach (TcpClientData client in clients)
+            {
+                client.workSocket.Close();
+            }
+            clients.Clear();
+        }
+        if (listener != null)
+        {
+            listener.Close();
+            listener = null;
+        }
     }
 
     /// <summary>
@@ -80,6 +103,13 @@ public class TCPSocketServer
     /// <param name="data">the message to send</param>
     public void Broadcast(string data)
     {
+        lock (clients)
+        {
+            foreach (TcpClientData client in clients)
+            {
+                Send(client, data);
+            }
+        }
     }
 
     /// <summary>
@@ -89,6 +119,7 @@ public class TCPSocketServer
     /// <param name="data">the message to send</param>
     public void Send(TcpClientData client, string data)
     {
+        Send(client.workSocket, data);
     }
 
     /// <summary>
@@ -97,22 +128,106 @@ public class TCPSocketServer
     /// <param name="listener">the source socket listener.</param>
     private void ListenForNewConnections(System.Net.Sockets.Socket listener)
     {
+        listener.BeginAccept(AcceptCallback, listener);
     }
 
     /// <summary>
-    /// Deliver the incoming socket connection callback.
+    /// Deliver the incoming socket connection callback. A connection past the maximum is closed at once.
     /// </summary>
     /// <param name="ar">the async result.</param>
     private void AcceptCallback(IAsyncResult ar)
     {
+        System.Net.Sockets.Socket source = (System.Net.Sockets.Socket)ar.AsyncState;
+        TcpClientData client = new TcpClientData();
+        try
+        {
+            client.workSocket = source.EndAccept(ar);
+        }
+        catch (ObjectDisposedException)
+        {
+            return;
+        }
+        catch (SocketException)
+        {
+            return;
+        }
+        client.buffer = new byte[TcpClientData.BufferSize];
+        client.sb = new StringBuilder();
+        bool accepted;
+        lock (clients)
+        {
+            accepted = clients.Count < maxConnections;
+            if (accepted)
+            {
+                clients.Add(client);
+            }
+        }
+        if (accepted)
+        {
+            if (connectionCompleted != null)
+            {
+                connectionCompleted(client);
+            }
+            client.workSocket.BeginReceive(client.buffer, 0, TcpClientData.BufferSize, SocketFlags.None, ReadCallback, client);
+        }
+        else
+        {
+            client.workSocket.Close();
+            if (connectionClosed != null)
+            {
+                connectionClosed(client);
+            }
+        }
+        if (isAlive)
+        {
+            ListenForNewConnections(source);
+        }
     }
 
     /// <summary>
-    /// Get the message sent by the client.
+    /// Get the message sent by the client: each complete line is delivered; an ended connection is closed.
     /// </summary>
     /// <param name="ar">the async result.</param>
     private void ReadCallback(IAsyncResult ar)
     {
+        TcpClientData client = (TcpClientData)ar.AsyncState;
+        int bytesRead;
+        try
+        {
+            bytesRead = client.workSocket.EndReceive(ar);
+        }
+        catch (Exception)
+        {
+            bytesRead = 0;
+        }
+        if (bytesRead <= 0)
+        {
+            lock (clients)
+            {
+                clients.Remove(client);
+            }
+            client.workSocket.Close();
+            if (connectionClosed != null)
+            {
+                connectionClosed(client);
+            }
+            return;
+        }
+        client.sb.Append(Encoding.UTF8.GetString(client.buffer, 0, bytesRead));
+        string received = client.sb.ToString();
+        int end;
+        while ((end = received.IndexOf('\n')) >= 0)
+        {
+            string message = received.Substring(0, end).TrimEnd('\r');
+            received = received.Substring(end + 1);
+            if (messageListener != null)
+            {
+                messageListener(message);
+            }
+        }
+        client.sb.Length = 0;
+        client.sb.Append(received);
+        client.workSocket.BeginReceive(client.buffer, 0, TcpClientData.BufferSize, SocketFlags.None, ReadCallback, client);
     }
 
     /// <summary>
@@ -122,6 +237,8 @@ public class TCPSocketServer
     /// <param name="data">The data.</param>
     private void Send(System.Net.Sockets.Socket handler, string data)
     {
+        byte[] bytes = Encoding.UTF8.GetBytes(data + "\n");
+        handler.BeginSend(bytes, 0, bytes.Length, SocketFlags.None, SendCallback, handler);
     }
 
     /// <summary>
@@ -130,6 +247,13 @@ public class TCPSocketServer
     /// <param name="ar">The ar.</param>
     private void SendCallback(IAsyncResult ar)
     {
+        try
+        {
+            ((System.Net.Sockets.Socket)ar.AsyncState).EndSend(ar);
+        }
+        catch (Exception)
+        {
+        }
     }
 
     /// <summary>
