@@ -1,10 +1,12 @@
 // The start (not part of the game): does what the Unity player does for the first scene. It creates the scene's
 // root object with its components (PokerBootstrap and the NetReachabilityMonitor that its inspector field points
 // at), then drives the stand-in engine's frames until the app quits or the given seconds have passed.
-//   dotnet run --project host -- --seconds N --web-url http://127.0.0.1:PORT/ [--prefs FILE] [--guest] [--table]
+//   dotnet run --project host -- --seconds N --web-url http://127.0.0.1:PORT/ [--prefs FILE] [--guest] [--table] [--friends]
 // --prefs keeps the player's preferences (stored credentials among them) in FILE from one start to the next;
 // --guest does what the player does on the Login screen to play as a guest; --table, what the player does in the
-// lobby to sit at a table with the most chips the table takes, and then calls or checks on each turn.
+// lobby to sit at a table with the most chips the table takes, and then calls or checks on each turn; --friends,
+// what the player does with the lobby's friend list: open it (friends' presence is logged), join a friend's table
+// from an invitation, and with --table invite the friends online to the table.
 // The web back end's address reaches the game through its own settings: the server list of AppConfig and the
 // PlayerPrefs key under which ServerConfig finds the active server.
 using System;
@@ -13,10 +15,13 @@ using Wellezo.Casino;
 using Wellezo.Casino.Auth;
 using Wellezo.Casino.Platform;
 using Wellezo.Casino.Config;
+using Wellezo.Casino.FeatureFramework;
+using Wellezo.Casino.FriendManagement;
 using Wellezo.Casino.Unity;
 using Wellezo.Casino.Unity.UI;
 using Wellezo.Casino.Smartfox;
 using Wellezo.Poker;
+using Wellezo.Poker.Features.FriendPresence;
 using Wellezo.Poker.Player;
 using Wellezo.Poker.Smartfox;
 using Wellezo.Poker.Table;
@@ -41,6 +46,7 @@ namespace Host
 			string webUrl = null;
 			bool guest = false;
 			bool table = false;
+			bool friends = false;
 			for (int i = 0; i < args.Length; i++)
 			{
 				switch (args[i])
@@ -50,6 +56,7 @@ namespace Host
 					case "--prefs": Environment.SetEnvironmentVariable("PLAYERPREFS_FILE", args[++i]); break;
 					case "--guest": guest = true; break;
 					case "--table": table = true; break;
+					case "--friends": friends = true; break;
 					default: Console.Error.WriteLine("unknown option " + args[i]); return 2;
 				}
 			}
@@ -69,6 +76,18 @@ namespace Host
 				CasinoApp.Instance.SetupUserInstance<GuestUser>();
 				PokerRouter.Instance.BeginAuthFlow();
 			}
+			if (friends && StandInPlayer.Run(() => ScreenShown(LobbyScreen.Name), end - Time.realtimeSinceStartup))
+			{
+				Console.WriteLine("[Host] Open the friend list");
+				CasinoApp.Instance.features.GetFeatureSafe<FriendPresenceFeature>(delegate(Feature feature, string name, bool successful)
+				{
+					if (successful)
+					{
+						((FriendPresenceFeature)feature).onInvitationReceived += zoomData => ((FriendPresenceFeature)feature).JoinFriend(zoomData.snUid);
+					}
+				});
+				StandInPlayer.Run(() => CasinoApp.Instance.features.IsFeatureInitialized(FriendPresenceFeature.Name), end - Time.realtimeSinceStartup);
+			}
 			if (table && StandInPlayer.Run(() => ScreenShown(LobbyScreen.Name), end - Time.realtimeSinceStartup))
 			{
 				Console.WriteLine("[Host] Sit at a table");
@@ -80,6 +99,18 @@ namespace Host
 				TableState.RiverDealt += card => Console.WriteLine("[Host] River: {0}", Cards(card));
 				TableState.HandWon += winners => winners.ForEach(w => Console.WriteLine("[Host] Seat {0} wins {1} with {2}; stack {3}", w.seatNumber, w.chipsWon, w.handDescription, w.newTableStack));
 				((PokerSession)SmartfoxConnectionManager.Instance.activeSession).JoinRoomAndBuyInAtMax(9, 50, 100, "normal");
+			}
+			bool atTable = false;
+			TableState.SitStructureReceived += players => atTable = true;
+			FriendPresenceFeature presence = CasinoApp.Instance.features.GetFeature<FriendPresenceFeature>();
+			Predicate<FriendContainer> online = friend => friend.zoomFriendData != null && friend.zoomFriendData.isOnline;
+			if (table && presence != null && StandInPlayer.Run(() => atTable && presence.friends.Exists(online), end - Time.realtimeSinceStartup))
+			{
+				foreach (FriendContainer friend in presence.friends.FindAll(online))
+				{
+					Console.WriteLine("[Host] Invite {0} to my table", friend.zid.stringValue);
+					presence.InviteFriend(friend.zid.stringValue);
+				}
 			}
 			StandInPlayer.Run(null, end - Time.realtimeSinceStartup);
 			if (!StandInPlayer.quitRequested)

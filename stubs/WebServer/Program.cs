@@ -1,7 +1,7 @@
 // Stand-in for the game's web back end (not the real server): a console program that answers the
 // ep.php endpoint and the api/ Ajax actions on a loopback port given on its command line.
 //   WebServer --port 8080 [--sfx 127.0.0.1:9339[:normal]]... [--lever name=value]... [--feature name=0|1]...
-//             [--game-unavailable "title|body"] [--secure-guest email:password]...
+//             [--game-unavailable "title|body"] [--secure-guest email:password]... [--zoom 127.0.0.1:9400] [--friend zid:zid]...
 using System;
 using System.Threading;
 
@@ -23,6 +23,8 @@ namespace WebServer
 					case "--lever": server.levers[value.Substring(0, value.IndexOf('='))] = value.Substring(value.IndexOf('=') + 1); break;
 					case "--feature": server.featureEnables[value.Substring(0, value.IndexOf('='))] = int.Parse(value.Substring(value.IndexOf('=') + 1)); break;
 					case "--game-unavailable": server.gameUnavailableMessage = value.Split('|'); break;
+					case "--zoom": server.zoomServer = value; break;
+					case "--friend": server.AddFriends(value); break;
 					case "--secure-guest": server.AddSecureGuest(value.Substring(0, value.IndexOf(':')), value.Substring(value.IndexOf(':') + 1)); break;
 					default: Console.Error.WriteLine("unknown option " + args[i]); return 2;
 				}

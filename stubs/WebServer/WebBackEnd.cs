@@ -128,7 +128,7 @@ namespace WebServer
 					reply["sfxlist"] = list;
 					break;
 				default:
-					if (!AuthEndpoint(command, parameters, reply)) reply["error"] = InvalidCommand;
+					if (!AuthEndpoint(command, parameters, reply) && !FriendsEndpoint(command, parameters, reply)) reply["error"] = InvalidCommand;
 					break;
 			}
 			return reply;
@@ -162,7 +162,10 @@ namespace WebServer
 					reply["featureEnables"] = featureEnables;
 					break;
 				default:
-					return Fail(reply, out status, 200, "Unknown action: " + action, 404);
+					if (Array.IndexOf(FriendsActions, action) < 0) return Fail(reply, out status, 200, "Unknown action: " + action, 404);
+					if (!HasCredential(ajax)) return Fail(reply, out status, 403, "Forbidden: no session");
+					FriendsAjax(action, ajax, reply);
+					break;
 			}
 			reply["success"] = true;
 			reply["code"] = 0;

@@ -159,7 +159,7 @@ namespace Wellezo.Casino.FriendManagement
             User.LoggedOut += ResetCacheKey;
             User.LoggedOut += ResetCacheTimeExpireKey;
             
-            CheckableDictionary jsonDictionary = JsonCheckableDictionaryUtil.ConvertFromAjaxResponse(response);
+            CheckableDictionary jsonDictionary = response.responseData;
 
             string json = jsonDictionary.ToJson();
             LocalStorage.instance.SetString(this.internalFriendCacheKey, json);
@@ -176,14 +176,12 @@ namespace Wellezo.Casino.FriendManagement
 
         void ConstructUserCacheKey()
         {
-            Wellezo.Casino.Auth.User user = MonoSingleton<Wellezo.Casino.Auth.User>.instance;
-            this.internalFriendCacheKey = user.internalUserid + "-" + FriendCacheKeySuffix;
+            this.internalFriendCacheKey = UserCacheKey(FriendCacheKeySuffix);
         }
 
         void ConstructUserCacheTimeKey()
         {
-            Wellezo.Casino.Auth.User user = MonoSingleton<Wellezo.Casino.Auth.User>.instance;
-            this.internalFriendCacheExpireTimeKey = user.internalUserid + "-" + FriendCacheExpireTimeKeySuffix;
+            this.internalFriendCacheExpireTimeKey = UserCacheKey(FriendCacheExpireTimeKeySuffix);
         }
 
         void ResetCacheKey(User user, User.LogoutReason reason)
@@ -215,7 +213,7 @@ namespace Wellezo.Casino.FriendManagement
 
         public void UpdateFriendList(bool forced)
         {
-            if(forced || (this.expireTime - LocalStorage.instance.GetFloat(this.internalFriendCacheExpireTimeKey, 0.0f) > Lever.Get(ExpireDelayLeverKey, 15000)))
+            if(forced || (this.expireTime - LocalStorage.instance.GetFloat(this.internalFriendCacheExpireTimeKey, 0.0f) > CasinoApp.Instance.levers.Get(ExpireDelayLeverKey, 15000)))
             {
                 this.UpdateFeatureWithRequest();
             }

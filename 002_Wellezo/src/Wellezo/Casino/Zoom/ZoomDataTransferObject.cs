@@ -45,12 +45,45 @@ namespace Wellezo.Casino.Zoom
         {
         }
 
+        /// <summary>
+        /// A friend whose status is "on" is online.
+        /// </summary>
+        public bool isOnline
+        {
+            get { return this.status == On; }
+        }
+
         public void Seed(Presence response)
         {
+            this.snUid = response.snUid;
+            this.gameId = response.gameId;
+            this.status = response.status;
+            this.name = response.name;
+            this.firstName = response.firstName;
+            this.imageUrl = response.imageUrl;
+            this.SeedRoom(response.serverId, response.roomId, response.roomStakes, response.roomDescription);
         }
 
         public void Seed(UpdateNotify response)
         {
+            this.snUid = response.snUid;
+            this.status = On;
+            this.SeedRoom(response.serverId, response.roomId, response.roomStakes, response.roomDescription);
+        }
+
+        private void SeedRoom(int serverId, int roomId, string roomStakes, string roomDescription)
+        {
+            this.serverId = serverId;
+            this.roomId = roomId;
+            this.roomStakes = roomStakes;
+            this.formattedRoomStakes = roomStakes;
+            this.roomDescription = roomDescription;
+            this.isSameRoomId = serverId == this.lastUniqueServerId && roomId == this.lastUniqueRoomId;
+            if (!this.isSameRoomId)
+            {
+                this.lastUniqueServerId = serverId;
+                this.lastUniqueRoomId = roomId;
+            }
         }
     }
 }

@@ -9,6 +9,7 @@
 namespace Wellezo.Casino.Zoom
 {
     using System;
+    using System.Threading;
     using UnityEngine;
     using Wellezo.Casino;
     using Wellezo.Casino.FeatureFramework;
@@ -19,6 +20,7 @@ namespace Wellezo.Casino.Zoom
     using Wellezo.Casino.Platform.Zoom.Packets;
     using Wellezo.Casino.Platform.Zoom.Packets.Response;
     using Wellezo.Casino.Utility;
+    using Wellezo.Core.Util;
 
     [CasinoFeature("Zoom", 0u)]
     public abstract class ZoomFeature : EPRequestFeature
@@ -52,6 +54,19 @@ namespace Wellezo.Casino.Zoom
         protected const string HashKey = "hash";
 
         protected const char HashSeperator = ':';
+
+        /// <summary>
+        /// Used while the levers don't say: three attempts a second apart, a heartbeat every 30 seconds.
+        /// </summary>
+        private const int DefaultMaxConnectionAttempts = 3;
+
+        private const int DefaultDelayInMilliseconds = 1000;
+
+        private const int DefaultHeartbeatSeconds = 30;
+
+        private bool isFriendListRetrieved;
+
+        private Timer heartbeatTimer;
 
         /// <summary>
         /// The friend list feature arrives asynchronously through OnFriendListFeatureRetrieved,
@@ -176,32 +191,89 @@ namespace Wellezo.Casino.Zoom
         {
         }
 
+        /// <summary>
+        /// Asks for the friend list and, at the same time, for the connection details.
+        /// </summary>
         protected override void Init()
         {
+            this.InitializeFeatureProperties();
+            FriendListFeature.GetSafe(this.OnFriendListFeatureRetrieved);
+            base.Init();
         }
 
         private void InitializeFeatureProperties()
         {
+            this.connectionRetryAttempt = 0;
+            this.maxConnectionAttempts = CasinoApp.Instance.levers.Get(MaxConnectionAttemptsLever, DefaultMaxConnectionAttempts);
+            this.delayInMilliseconds = CasinoApp.Instance.levers.Get(DelayInMillisecondsLever, DefaultDelayInMilliseconds);
+        }
+
+        protected override EPRequest GetRequest()
+        {
+            return new ZoomConnectionRequest(CasinoApp.Instance.user.userData.zid);
+        }
+
+        protected override bool ValidateResponse(EPResponse response)
+        {
+            return response.payload.ContainsKey(HostKey) && response.payload.ContainsKey(PortKey) && response.payload.ContainsKey(HashKey);
         }
 
         protected override void Dispose(bool disposing)
         {
+            this.isDisposed = true;
+            this.StopHeartbeat();
+            if (this.zoomSession != null)
+            {
+                this.RemoveZoomSessionHandlers();
+                this.zoomSession.Dispose();
+                this.zoomSession = null;
+            }
+            base.Dispose(disposing);
         }
 
+        /// <summary>
+        /// The connection waits for the friend list; without one it goes ahead with no friends.
+        /// </summary>
         private void OnFriendListFeatureRetrieved(Feature feature, string name, bool successful)
         {
+            this.friendListFeature = successful ? feature as FriendListFeature : null;
+            this.isFriendListRetrieved = true;
+            this.ConnectToZoom();
         }
 
         protected override void HandleFailure(EPResponse response)
         {
+            Logger.Log(ZoomSession.Channel, "no Zoom connection details: error ", response.errorCode);
+            this.FinishInitialization(false);
         }
 
+        /// <summary>
+        /// Keeps the host, port and hash, makes the session and connects once the friend list is there.
+        /// </summary>
         protected override void HandleSuccess(EPResponse response)
         {
+            this.host = response.payload.GetString(HostKey);
+            this.port = response.payload.GetChecked(PortKey, 0);
+            this.rawHash = response.payload.GetString(HashKey);
+            string[] parts = this.rawHash.Split(HashSeperator);
+            this.hash = parts[HashIndex];
+            this.timestamp = parts.Length > TimestampIndex ? parts[TimestampIndex] : string.Empty;
+            this.isZoomEPRequestFinished = true;
+            this.zoomSession = new ZoomSession();
+            this.AddZoomSessionHandlers();
+            this.FinishInitialization(true);
+            this.ConnectToZoom();
         }
 
         private void ConnectToZoom()
         {
+            if (this.isDisposed || !this.isZoomEPRequestFinished || !this.isFriendListRetrieved || this.isConnecting || this.zoomSession.isConnected)
+            {
+                return;
+            }
+            this.isConnecting = true;
+            Logger.Log(ZoomSession.Channel, "connecting to ", this.host, ":", this.port);
+            this.zoomSession.Connect(this.host, this.port);
         }
 
         /// <summary>
@@ -210,30 +282,88 @@ namespace Wellezo.Casino.Zoom
         /// </summary>
         private void AddZoomSessionHandlers()
         {
+            this.zoomSession.connected += this.OnZoomConnectedHandler;
+            this.zoomSession.disconnected += this.OnZoomDisconnectedHandler;
+            this.zoomSession.error += this.OnZoomHandleError;
         }
 
         private void RemoveZoomSessionHandlers()
         {
+            this.zoomSession.connected -= this.OnZoomConnectedHandler;
+            this.zoomSession.disconnected -= this.OnZoomDisconnectedHandler;
+            this.zoomSession.error -= this.OnZoomHandleError;
         }
 
+        /// <summary>
+        /// A connection made starts the count of attempts again, sends the connection request and starts
+        /// the heartbeat (its lever gives the period in seconds).
+        /// </summary>
         private void OnZoomConnectedHandler()
         {
+            this.isConnecting = false;
+            this.connectionRetryAttempt = 0;
+            Logger.Log(ZoomSession.Channel, "connected");
+            this.SendConnectionRequest();
+            int period = CasinoApp.Instance.levers.Get(HeartbeatLever, DefaultHeartbeatSeconds) * 1000;
+            this.StopHeartbeat();
+            this.heartbeatTimer = new Timer(delegate { this.SendHeartbeatRequest(); }, null, period, period);
         }
 
         private void OnZoomDisconnectedHandler()
         {
+            this.isConnecting = false;
+            this.StopHeartbeat();
+            if (!this.isDisposed)
+            {
+                this.ReconnectZoom();
+            }
         }
 
         private void OnZoomHandleError(Exception e)
         {
+            Logger.Log(ZoomSession.Channel, "error: ", e.Message);
         }
 
+        /// <summary>
+        /// Tries again after the lever's delay while the attempts stay within the lever's limit.
+        /// </summary>
         private void ReconnectZoom()
         {
+            if (this.connectionRetryAttempt >= this.maxConnectionAttempts)
+            {
+                Logger.Log(ZoomSession.Channel, "giving up after ", this.connectionRetryAttempt, " attempts to reconnect");
+                return;
+            }
+            this.connectionRetryAttempt++;
+            Logger.Log(ZoomSession.Channel, "reconnecting, attempt ", this.connectionRetryAttempt, " of ", this.maxConnectionAttempts);
+            Timer timer = null;
+            timer = new Timer(delegate
+            {
+                timer.Dispose();
+                if (!this.isDisposed)
+                {
+                    this.zoomSession.RebuildZoomConnection();
+                    this.ConnectToZoom();
+                }
+            }, null, this.delayInMilliseconds, Timeout.Infinite);
         }
 
         public void SendHeartbeatRequest()
         {
+            ZoomSession session = this.zoomSession;
+            if (session != null && session.isConnected)
+            {
+                session.SendMessage(new ZoomRequestPacket(ZoomSession.HeartbeatCommand));
+            }
+        }
+
+        private void StopHeartbeat()
+        {
+            if (this.heartbeatTimer != null)
+            {
+                this.heartbeatTimer.Dispose();
+                this.heartbeatTimer = null;
+            }
         }
 
         /// <summary>

@@ -11,5 +11,18 @@ namespace Wellezo.Casino.Utility.Sorters
         public SortOnlineOfflineFriendContainer()
         {
         }
+
+        /// <summary>
+        /// Online friends come before offline ones; a friend with no presence yet counts as offline.
+        /// </summary>
+        public int Compare(FriendContainer x, FriendContainer y)
+        {
+            return IsOnline(y).CompareTo(IsOnline(x));
+        }
+
+        private static bool IsOnline(FriendContainer friend)
+        {
+            return friend.zoomFriendData != null && friend.zoomFriendData.isOnline;
+        }
     }
 }

@@ -4,12 +4,19 @@ using Wellezo.Casino.StateMachine;
 using Wellezo.Casino.Utility;
 using Wellezo.Casino.Zoom;
 using Wellezo.Poker.FeatureFramework;
-using IZoom = Wellezo.Casino.Platform.Zoom.IZoom;
 using Wellezo.Casino.FriendManagement;
 using Wellezo.Casino.Platform.Zoom;
 using Wellezo.Casino.Network;
 using Wellezo.Poker.Player;
 using Wellezo.Poker.Table.State;
+using Wellezo.Casino;
+using Wellezo.Casino.Platform.Zoom.Packets;
+using Wellezo.Casino.Platform.Zoom.Packets.Response;
+using Wellezo.Casino.Smartfox;
+using Wellezo.Casino.Utility.Sorters;
+using Wellezo.Core.Util;
+using Wellezo.Poker.Features.Zoom;
+using Wellezo.Poker.Smartfox;
 
 namespace Wellezo.Poker.Features.FriendPresence {
     public class FriendPresenceData {
@@ -28,6 +35,8 @@ namespace Wellezo.Poker.Features.FriendPresence {
 
         public FriendPresenceData(CheckableDictionary data)
         {
+            showFriendsListLever = data.GetChecked<int>(ShowFriendsListLeverKey, 0) != 0;
+            allowFriendJoinLever = data.GetChecked<int>(AllowFriendJoinLeverKey, 0) != 0;
         }
     }
 
@@ -41,6 +50,8 @@ namespace Wellezo.Poker.Features.FriendPresence {
         public const string FPResposneKey = "FP_Key";
 
         public const int MaxLobbyRoomId = 1;
+
+        public const string InviteRequest = "invite";
 
         private FriendPresenceData friendPresenceData;
 
@@ -71,28 +82,83 @@ namespace Wellezo.Poker.Features.FriendPresence {
         public event BuddySpectatingOnLiveJoin onBuddySpectating;
 
 
+        /// <summary>
+        /// The online friends, in the order of the sort strategy (online first).
+        /// </summary>
+        public List<FriendContainer> friends
+        {
+            get { return this.pokerFriends; }
+        }
+
+        public int onlineFriendCount
+        {
+            get { return this.numberOfOnlineFriends; }
+        }
+
         protected override void Dispose(bool disposing)
         {
+            if (this.zoomSession != null)
+            {
+                this.zoomSession.RemoveResponseHandler(Presence.Command, this.OnFriendPresenceReceived);
+                this.zoomSession.RemoveResponseHandler(UpdateNotify.Command, this.OnUpdateNotifyReceived);
+                this.zoomSession.RemoveResponseHandler(TableInvitation.Command, this.OnTableInvitationReceived);
+                this.zoomSession = null;
+            }
+            base.Dispose(disposing);
         }
 
         public void Execute(State requestingState, string eventKey, object eventData)
         {
         }
 
+        protected override AjaxRequest GetRequest()
+        {
+            return new FriendPresenceRequest();
+        }
+
+        protected override bool ValidateResponse(AjaxResponse response)
+        {
+            return response.responseData.ContainsKey(FPResposneKey);
+        }
+
         protected override void HandleFailure(AjaxResponse response)
         {
+            this.FinishInitialization(false);
         }
 
+        /// <summary>
+        /// Keeps the feature's levers, then takes the Zoom link and, after it, the friend list.
+        /// </summary>
         protected override void HandleSuccess(AjaxResponse response)
         {
+            this.friendPresenceData = new FriendPresenceData(response.responseData.GetChecked<CheckableDictionary>(FPResposneKey, new CheckableDictionary()));
+            this.sortStrategy = new SortOnlineOfflineFriendContainer();
+            CasinoApp.Instance.features.GetFeatureSafe<PokerZoomFeature>(this.OnZoomFeatureRetrieved);
         }
 
+        /// <summary>
+        /// Presence, updates and invitations from the Zoom server are handled from here on.
+        /// </summary>
         private void OnZoomFeatureRetrieved(Casino.FeatureFramework.Feature feature, string name, bool successful)
         {
+            ZoomFeature zoomFeature = feature as ZoomFeature;
+            if (!successful || zoomFeature == null || zoomFeature.zoomSession == null)
+            {
+                this.FinishInitialization(false);
+                return;
+            }
+            this.zoomSession = zoomFeature.zoomSession;
+            this.zoomSession.AddResponseHandler(Presence.Command, this.OnFriendPresenceReceived);
+            this.zoomSession.AddResponseHandler(UpdateNotify.Command, this.OnUpdateNotifyReceived);
+            this.zoomSession.AddResponseHandler(TableInvitation.Command, this.OnTableInvitationReceived);
+            FriendListFeature.GetSafe(this.OnFriendListFeatureRetrieved);
         }
 
         private void OnFriendListFeatureRetrieved(Casino.FeatureFramework.Feature feature, string name, bool successful)
         {
+            FriendListFeature friendList = feature as FriendListFeature;
+            this.pokerFriends = successful && friendList != null ? friendList.GetPokerFriends() : new List<FriendContainer>();
+            this.FinishInitialization(true);
         }
 
         private void OnLiveJoinComplete(string destination, object data)
@@ -101,26 +167,106 @@ namespace Wellezo.Poker.Features.FriendPresence {
 
         private void OnFriendPresenceReceived(string commandKey, IZoomPacket packet)
         {
+            Presence presence = (Presence)packet;
+            this.UpdateFriend(presence.snUid, zoomData => zoomData.Seed(presence));
         }
 
         private void OnUpdateNotifyReceived(string commandKey, IZoomPacket packet)
         {
+            UpdateNotify update = (UpdateNotify)packet;
+            this.UpdateFriend(update.snUid, zoomData => zoomData.Seed(update));
         }
 
+        /// <summary>
+        /// snUid names the sender and the invited, joined by '_'; the sender is the one who is not me.
+        /// </summary>
         private void OnTableInvitationReceived(string commandKey, IZoomPacket packet)
         {
+            TableInvitation invitation = (TableInvitation)packet;
+            if (invitation.message != TableInvitation.TableInviteMessage || invitation.snUid == null)
+            {
+                return;
+            }
+            string me = CasinoApp.Instance.user.userData.zid;
+            foreach (string id in invitation.snUid.Split('_'))
+            {
+                FriendContainer friend = id == me ? null : this.FindFriend(id);
+                if (friend != null && friend.zoomFriendData != null)
+                {
+                    Logger.Log(Channel, friend.zid.stringValue, " invites you to room ", friend.zoomFriendData.roomId, " on server ", friend.zoomFriendData.serverId);
+                    ZoomResponseReceived handler = this.onInvitationReceived;
+                    if (handler != null)
+                    {
+                        handler(friend.zoomFriendData);
+                    }
+                    return;
+                }
+            }
         }
 
         public void InviteFriend(string zid)
         {
+            ZoomRequestPacket invite = new ZoomRequestPacket(InviteRequest);
+            invite.parameters["snUid"] = zid;
+            invite.parameters["message"] = TableInvitation.TableInviteMessage;
+            this.zoomSession.SendMessage(invite);
         }
 
+        /// <summary>
+        /// Joins the friend's table; a friend who is offline or at no table is absent.
+        /// </summary>
         public void JoinFriend(string zid)
         {
+            FriendContainer friend = this.FindFriend(zid);
+            ZoomDataTransferObject zoomData = friend == null ? null : friend.zoomFriendData;
+            if (zoomData == null || !zoomData.isOnline || zoomData.roomId <= MaxLobbyRoomId)
+            {
+                BuddyAbsentOnLiveJoin handler = this.onBuddyAbsent;
+                if (handler != null)
+                {
+                    handler(zid);
+                }
+                return;
+            }
+            this.JoinFriend(zid, zoomData.serverId, zoomData.roomId);
         }
 
         public void JoinFriend(string snuid, int serverid, int roomid)
         {
+            Logger.Log(Channel, "joining ", snuid, " in room ", roomid, " on server ", serverid);
+            ((PokerSession)SmartfoxConnectionManager.Instance.activeSession).JoinFriendAtRoom(snuid, serverid, roomid);
+        }
+
+        /// <summary>
+        /// The poker friend with this zid or uid, or null.
+        /// </summary>
+        private FriendContainer FindFriend(string snUid)
+        {
+            return this.pokerFriends == null ? null : this.pokerFriends.Find(f => f.zid.stringValue == snUid || (f.baseFriendData != null && f.baseFriendData.Uid.stringValue == snUid));
+        }
+
+        /// <summary>
+        /// Seeds the friend's presence, counts the friends online again, sorts them, logs where the friend
+        /// is and tells the listeners; someone who is not a poker friend is left out.
+        /// </summary>
+        private void UpdateFriend(string snUid, System.Action<ZoomDataTransferObject> seed)
+        {
+            FriendContainer friend = this.FindFriend(snUid);
+            if (friend == null)
+            {
+                return;
+            }
+            ZoomDataTransferObject zoomData = friend.zoomFriendData = friend.zoomFriendData ?? new ZoomDataTransferObject();
+            seed(zoomData);
+            this.numberOfOnlineFriends = this.pokerFriends.FindAll(f => f.zoomFriendData != null && f.zoomFriendData.isOnline).Count;
+            this.pokerFriends.Sort(this.sortStrategy);
+            string where = !zoomData.isOnline ? "offline" : zoomData.roomId <= MaxLobbyRoomId ? "online in the lobby" : string.Format("online at table {0} ({1} {2}) on server {3}", zoomData.roomId, zoomData.roomDescription, zoomData.roomStakes, zoomData.serverId);
+            Logger.Log(Channel, "friend ", zoomData.snUid, " is ", where);
+            ZoomResponseReceived handler = this.onZoomResponseReceived;
+            if (handler != null)
+            {
+                handler(zoomData);
+            }
         }
 
         //Events

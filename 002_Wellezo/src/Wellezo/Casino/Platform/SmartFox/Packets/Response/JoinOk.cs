@@ -41,6 +41,9 @@ namespace Wellezo.Casino.Platform.SmartFox.Packets.Response
 
         private const int FullNameNodeIndex = 0;
 
+        [XPath("/msg/body/@r")]
+        public int roomId;
+
         [XPath("/msg/body/vars/var[@n='statsUrl']/text()")]
         public string statsUrl;
 

@@ -35,5 +35,23 @@ namespace Wellezo.Casino.Platform.Zoom.Packets.Response
 		public string roomDescription;
 		public long chipStack;
 		public int level;
+
+		/// <summary>
+		/// The name (its first word is the first name), the picture, and the location: server id, room id,
+		/// room description, stakes, chip stack and level, ','-separated.
+		/// </summary>
+		protected internal override void ParseData(string[] data)
+		{
+			name = NameIndex < data.Length ? data[NameIndex] : string.Empty;
+			firstName = name.Split(' ')[0];
+			imageUrl = ImageIndex < data.Length ? data[ImageIndex] : string.Empty;
+			string[] location = SubFields(data, LocationIndex);
+			serverId = (int)SubFieldAsLong(location, ServerIdIndex);
+			roomId = (int)SubFieldAsLong(location, RoomIdIndex);
+			roomDescription = SubField(location, RoomDescriptionIndex);
+			roomStakes = SubField(location, RoomStakesIndex);
+			chipStack = SubFieldAsLong(location, ChipStackIndex);
+			level = (int)SubFieldAsLong(location, LevelIndex);
+		}
 	}
 }

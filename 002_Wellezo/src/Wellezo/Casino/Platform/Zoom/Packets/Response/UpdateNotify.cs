@@ -26,5 +26,19 @@ namespace Wellezo.Casino.Platform.Zoom.Packets.Response
 		public string roomDescription;
 		public long chipStack;
 		public int level;
+
+		/// <summary>
+		/// The game info: server id, room id, room description, stakes, chip stack and level, ','-separated.
+		/// </summary>
+		protected internal override void ParseData(string[] data)
+		{
+			string[] gameInfo = SubFields(data, GameInfoIndex);
+			serverId = (int)SubFieldAsLong(gameInfo, ServerIdIndex);
+			roomId = (int)SubFieldAsLong(gameInfo, RoomIdIndex);
+			roomDescription = SubField(gameInfo, RoomDescriptionIndex);
+			roomStakes = SubField(gameInfo, RoomStakesIndex);
+			chipStack = SubFieldAsLong(gameInfo, ChipStackIndex);
+			level = (int)SubFieldAsLong(gameInfo, LevelIndex);
+		}
 	}
 }
