@@ -2,13 +2,15 @@
 // root object with its components (PokerBootstrap and the NetReachabilityMonitor that its inspector field points
 // at), then drives the stand-in engine's frames until the app quits or the given seconds have passed.
 //   dotnet run --project host -- --seconds N --web-url http://127.0.0.1:PORT/ [--prefs FILE] [--guest | --facebook ID] [--table]
-//       [--automation-port PORT]
+//       [--friends] [--automation-port PORT]
 // --prefs keeps the player's preferences (stored credentials among them) in FILE from one start to the next;
 // --guest does what the player does on the Login screen to play as a guest, --facebook ID what the player does there
 // to log in with Facebook as the Facebook user ID (the Facebook SDK stand-in's setting; "" cancels the login);
 // --table, what the player does in the lobby to sit at a table with the most chips the table takes, opens the chat window and says a line once seated,
 // and then calls or checks on each turn; after each hand it prints what the table screen's views (TableScene) show.
 // --automation-port sets the port of the automation server (PokerHierarchyManager), which the scene then holds.
+// --friends, what the player does with the lobby's friend list: open it (friends' presence is logged), join a friend's
+// table from an invitation, and with --table invite the friends online to the table.
 // The web back end's address reaches the game through its own settings: the server list of AppConfig and the
 // PlayerPrefs key under which ServerConfig finds the active server.
 using System;
@@ -17,10 +19,13 @@ using Wellezo.Casino;
 using Wellezo.Casino.Auth;
 using Wellezo.Casino.Platform;
 using Wellezo.Casino.Config;
+using Wellezo.Casino.FeatureFramework;
+using Wellezo.Casino.FriendManagement;
 using Wellezo.Casino.Unity;
 using Wellezo.Casino.Unity.UI;
 using Wellezo.Casino.Smartfox;
 using Wellezo.Poker;
+using Wellezo.Poker.Features.FriendPresence;
 using Wellezo.Poker.Player;
 using Wellezo.Poker.Smartfox;
 using Wellezo.Poker.Table;
@@ -46,6 +51,7 @@ namespace Host
 			bool guest = false;
 			bool facebook = false;
 			bool table = false;
+			bool friends = false;
 			for (int i = 0; i < args.Length; i++)
 			{
 				switch (args[i])
@@ -57,6 +63,7 @@ namespace Host
 					case "--facebook": facebook = true; Environment.SetEnvironmentVariable(FB.UserIdSetting, args[++i]); break;
 					case "--table": table = true; break;
 					case "--automation-port": PlayerPrefs.SetInt(HierarchySocketCommunicationServer.PortKey, int.Parse(args[++i])); break;
+					case "--friends": friends = true; break;
 					default: Console.Error.WriteLine("unknown option " + args[i]); return 2;
 				}
 			}
@@ -84,6 +91,18 @@ namespace Host
 				}
 				PokerRouter.Instance.BeginAuthFlow();
 			}
+			if (friends && StandInPlayer.Run(() => ScreenShown(LobbyScreen.Name), end - Time.realtimeSinceStartup))
+			{
+				Console.WriteLine("[Host] Open the friend list");
+				CasinoApp.Instance.features.GetFeatureSafe<FriendPresenceFeature>(delegate(Feature feature, string name, bool successful)
+				{
+					if (successful)
+					{
+						((FriendPresenceFeature)feature).onInvitationReceived += zoomData => ((FriendPresenceFeature)feature).JoinFriend(zoomData.snUid);
+					}
+				});
+				StandInPlayer.Run(() => CasinoApp.Instance.features.IsFeatureInitialized(FriendPresenceFeature.Name), end - Time.realtimeSinceStartup);
+			}
 			if (table && StandInPlayer.Run(() => ScreenShown(LobbyScreen.Name), end - Time.realtimeSinceStartup))
 			{
 				Console.WriteLine("[Host] Sit at a table");
@@ -99,6 +118,18 @@ namespace Host
 				TableState.HandWon += winners => Console.WriteLine("[Host] Views: dealer puck at seat {0}; player chat: {1}; dealer chat: {2}", scene.dealerPuck.fsm.FsmVariables.GetFsmInt(FSMVariableKeys.SeatNumber).Value,
 					string.Join(" / ", TableScene.Lines(scene.playerChat)), string.Join(" / ", TableScene.Lines(scene.dealerChat)));
 				((PokerSession)SmartfoxConnectionManager.Instance.activeSession).JoinRoomAndBuyInAtMax(9, 50, 100, "normal");
+			}
+			bool atTable = false;
+			TableState.SitStructureReceived += players => atTable = true;
+			FriendPresenceFeature presence = CasinoApp.Instance.features.GetFeature<FriendPresenceFeature>();
+			Predicate<FriendContainer> online = friend => friend.zoomFriendData != null && friend.zoomFriendData.isOnline;
+			if (table && presence != null && StandInPlayer.Run(() => atTable && presence.friends.Exists(online), end - Time.realtimeSinceStartup))
+			{
+				foreach (FriendContainer friend in presence.friends.FindAll(online))
+				{
+					Console.WriteLine("[Host] Invite {0} to my table", friend.zid.stringValue);
+					presence.InviteFriend(friend.zid.stringValue);
+				}
 			}
 			StandInPlayer.Run(null, end - Time.realtimeSinceStartup);
 			if (!StandInPlayer.quitRequested)
