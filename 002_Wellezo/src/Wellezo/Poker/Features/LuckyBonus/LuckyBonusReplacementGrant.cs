@@ -1,6 +1,5 @@
 using Wellezo.Casino.FeatureFramework;
 using Wellezo.Casino.Network;
-using Wellezo.Poker.Requests;
 
 namespace Wellezo.Poker.Features.LuckyBonus
 {
@@ -16,7 +15,7 @@ namespace Wellezo.Poker.Features.LuckyBonus
 
 		protected override AjaxRequest GetRequest()
 		{
-			return new GrantRequest(Name);
+			return new AjaxActionRequest(Name);
 		}
 
 		protected override bool ValidateResponse(AjaxResponse response)
