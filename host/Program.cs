@@ -4,7 +4,7 @@
 //   dotnet run --project host -- --seconds N --web-url http://127.0.0.1:PORT/ [--prefs FILE] [--guest] [--table]
 // --prefs keeps the player's preferences (stored credentials among them) in FILE from one start to the next;
 // --guest does what the player does on the Login screen to play as a guest; --table, what the player does in the
-// lobby to sit at a table with the most chips the table takes, opens the chat window and says a line once seated,
+// lobby to sit at a table with the most chips the table takes, opens the chat window of the table screen and says a line,
 // and then calls or checks on each turn; after each hand it prints what the table screen's views (TableScene) show.
 // The web back end's address reaches the game through its own settings: the server list of AppConfig and the
 // PlayerPrefs key under which ServerConfig finds the active server.
@@ -81,11 +81,17 @@ namespace Host
 				TableState.StreetDealt += card => Console.WriteLine("[Host] Turn: {0}", Cards(card));
 				TableState.RiverDealt += card => Console.WriteLine("[Host] River: {0}", Cards(card));
 				TableState.HandWon += winners => winners.ForEach(w => Console.WriteLine("[Host] Seat {0} wins {1} with {2}; stack {3}", w.seatNumber, w.chipsWon, w.handDescription, w.newTableStack));
-				TableScene scene = new TableScene();
-				TableState.UserSeatChanged += seat => { scene.chatButton.ShowChatWindow("chat", null); scene.playerChat.SendChatMessage("good luck", Wellezo.Poker.UI.Chat.PlayerChatWindow.ChatMessageType.CustomMessage); };
-				TableState.HandWon += winners => Console.WriteLine("[Host] Views: dealer puck at seat {0}; player chat: {1}; dealer chat: {2}", scene.dealerPuck.fsm.FsmVariables.GetFsmInt(FSMVariableKeys.SeatNumber).Value,
-					string.Join(" / ", TableScene.Lines(scene.playerChat)), string.Join(" / ", TableScene.Lines(scene.dealerChat)));
 				((PokerSession)SmartfoxConnectionManager.Instance.activeSession).JoinRoomAndBuyInAtMax(9, 50, 100, "normal");
+				if (StandInPlayer.Run(() => ScreenShown(HoldemScreen.Name), end - Time.realtimeSinceStartup))
+				{
+					Console.WriteLine("[Host] At the table screen: open the chat window and say a line");
+					TableScene scene = new TableScene(UnityEngine.Object.FindObjectOfType<HoldemScreen>().gameObject);
+					StandInPlayer.Run(null, 0.1f);
+					scene.chatButton.ShowChatWindow("chat", null);
+					scene.playerChat.SendChatMessage("good luck", Wellezo.Poker.UI.Chat.PlayerChatWindow.ChatMessageType.CustomMessage);
+					TableState.HandWon += winners => Console.WriteLine("[Host] Views: dealer puck at seat {0}; player chat: {1}; dealer chat: {2}", scene.dealerPuck.fsm.FsmVariables.GetFsmInt(FSMVariableKeys.SeatNumber).Value,
+						string.Join(" / ", TableScene.Lines(scene.playerChat)), string.Join(" / ", TableScene.Lines(scene.dealerChat)));
+				}
 			}
 			StandInPlayer.Run(null, end - Time.realtimeSinceStartup);
 			if (!StandInPlayer.quitRequested)

@@ -11,7 +11,7 @@ namespace Host
 {
 	public class TableScene
 	{
-		public readonly GameObject root = new GameObject("HoldemScreen");
+		public readonly GameObject root;
 		public readonly ChatWindowButton chatButton;
 		public readonly PlayerChatWindow playerChat;
 		public readonly DealerChatWindow dealerChat;
@@ -20,8 +20,13 @@ namespace Host
 		public readonly BetActionButton callButton;
 		public readonly BetActionButton raiseButton;
 
-		public TableScene()
+		/// <summary>
+		/// The views under the table screen's object (HoldemScreen adds the seat manager), or under one of their own
+		/// with its seat manager when there is no screen.
+		/// </summary>
+		public TableScene(GameObject screen = null)
 		{
+			this.root = screen ?? new GameObject("HoldemScreen", typeof(SeatManager));
 			GameObject anchor = NGUITools.AddChild(root);
 			ChatWindowPopup popup = NGUITools.AddChild(anchor).AddComponent<ChatWindowPopup>();
 			this.playerChat = ChatLog<PlayerChatWindow>(popup.gameObject);
@@ -32,7 +37,6 @@ namespace Host
 			GameObject puck = NGUITools.AddChild(root);
 			this.dealerPuck = puck.AddComponent<DealerPuck>();
 			this.dealerPuck.fsm = puck.AddComponent<PlayMakerFSM>();
-			root.AddComponent<SeatManager>();
 			this.foldButton = ActionButton(BetAction.Action.Fold);
 			this.callButton = ActionButton(BetAction.Action.Call);
 			this.raiseButton = ActionButton(BetAction.Action.Raise);

@@ -190,6 +190,18 @@ namespace Wellezo.Tests
 		}
 
 		[Fact]
+		public void JoiningATableTakesTheRouterToTheTableScreenWithItsSeatManager()
+		{
+			LogInAsANewGuest();
+
+			((PokerSession)SmartfoxConnectionManager.Instance.activeSession).JoinRoomAndBuyInAtMax(9, 50, 100, "normal");
+
+			Assert.True(StandInPlayer.Run(() => ScreenManager.Instance.toScreen == Wellezo.Poker.UI.Screens.HoldemScreen.Name && !ScreenManager.Instance.isScreenLoading
+				&& UnityEngine.Object.FindObjectOfType<Wellezo.Poker.UI.Screens.SeatManager>() != null, 10f), "not at the table screen");
+			Assert.Same(UnityEngine.Object.FindObjectOfType<Wellezo.Poker.UI.Screens.HoldemScreen>().gameObject, UnityEngine.Object.FindObjectOfType<Wellezo.Poker.UI.Screens.SeatManager>().gameObject);
+		}
+
+		[Fact]
 		public void ASocketThatDropsMidHandReconnectsAndTheTableReportsTheUserStillSeatedWithTheHand()
 		{
 			string zid = LogInAsANewGuest().userData.zid;

@@ -16,11 +16,12 @@ namespace Wellezo.Poker
         public const string Channel = "Router";
 
         /// <summary>
-        /// Names of the screens the router goes to (LoginScreen.Name, LobbyScreen.Name); the screen
+        /// Names of the screens the router goes to (LoginScreen.Name, LobbyScreen.Name, HoldemScreen.Name); the screen
         /// classes build once CasinoScreen does.
         /// </summary>
         private const string LoginScreenName = "LoginScreen";
         private const string LobbyScreenName = "LobbyScreen";
+        private const string HoldemScreenName = "HoldemScreen";
 
         private Dictionary<string, DestinationDelegate> destinationDelegates = new Dictionary<string, DestinationDelegate>();
 

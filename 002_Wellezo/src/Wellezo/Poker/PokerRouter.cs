@@ -366,11 +366,15 @@ namespace Wellezo.Poker
 
 
         /// <summary>
-        /// Once a table is set up, the table's disconnect manager is there to follow a reconnect, and fires
-        /// the reconnect info it holds.
+        /// Once a table is set up, the table screen shows it, and the table's disconnect manager is there to follow a
+        /// reconnect, and fires the reconnect info it holds.
         /// </summary>
         private void HandleTableSetupStateComplete()
         {
+            if (Wellezo.Casino.Unity.UI.ScreenManager.Instance.toScreen != HoldemScreenName)
+            {
+                Wellezo.Casino.Unity.UI.ScreenManager.Instance.RequestScreenAsync(HoldemScreenName);
+            }
             CasinoApp.Instance.features.GetFeatureSafe<Wellezo.Poker.Unity.Table.PokerTableDisconnectManager>((feature, name, successful) => ((Wellezo.Poker.Unity.Table.PokerTableDisconnectManager)feature).FireQueuedTableReconnectInfo());
         }
 

@@ -57,6 +57,19 @@ namespace Wellezo.Poker.Table
 			}
 		}
 
+		protected override void Init()
+		{
+			Service.Set(this);
+			base.Init();
+		}
+
+		/// <summary>
+		/// Lets the next table lock the undo action: no table here takes an action back, so none holds the lock.
+		/// </summary>
+		public void UnlockUndo()
+		{
+		}
+
 		public void TearDownTable()
 		{
 			if (tableStateMachine == null)

@@ -52,6 +52,18 @@ namespace Wellezo.Poker.UI.Screens
             }
         }
 
+        /// <summary>
+        /// Shows the chat window of the table screen's chat button again.
+        /// </summary>
+        public static void ReopenChatWindow()
+        {
+            ChatWindowButton button = FindObjectOfType<ChatWindowButton>();
+            if (button != null)
+            {
+                button.ShowChatWindow(ShowType.Unhide);
+            }
+        }
+
         public void ShowChatWindow(string destination, object data)
         {
             this.ShowChatWindow(ShowType.Unhide);

@@ -1,13 +1,12 @@
-using Wellezo.Casino.Unity.UI.Screens;
-using Wellezo.Xcom.UI;
 using Wellezo.Poker;
 using Wellezo.Casino.Platform;
 using Wellezo.Casino.Unity;
-using Wellezo.Casino.Platform.SmartFox.Unity;
 using Wellezo.Casino.Unity.UI;
 using Wellezo.Poker.Unity.Table;
 using Wellezo.Poker.UI.Popups;
 using Wellezo.Casino.Unity.UI.Popups;
+using PokerGameManager = Wellezo.Poker.Table.PokerTableFeature;
+using PokerChatPopup = Wellezo.Poker.UI.Screens.ChatWindowButton;
 
 namespace Wellezo.Poker.UI.Screens
 {
