@@ -31,6 +31,9 @@ namespace GameServerStandIn
 		public string gameType;
 		public long smallBlind;
 		public long bigBlind;
+		public long fee;
+		public bool started;
+		public int round;
 		public List<ClientConnection> users = new List<ClientConnection>();
 	}
 
@@ -298,6 +301,7 @@ namespace GameServerStandIn
 				case "findRoom":
 				case "hyperPlayNow":
 				case "hyperJoin":
+				case "hyperFindJumpRoom":
 					this.HandleLobby(client, command, data);
 					break;
 				case "hb":
@@ -311,7 +315,7 @@ namespace GameServerStandIn
 					this.Write("heartbeat " + Convert.ToString(data["id"], CultureInfo.InvariantCulture) + " answered by user " + client.userId);
 					break;
 				default:
-					if (!TableRoom.Handle(this, client, command, data))
+					if (!TableRoom.Handle(this, client, command, data) && !this.HandleShootout(client, command))
 					{
 						this.Write("no answer for " + command);
 					}
