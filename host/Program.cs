@@ -100,6 +100,7 @@ namespace Host
 					StandInPlayer.Run(null, 0.1f);
 					scene.chatButton.ShowChatWindow("chat", null);
 					scene.playerChat.SendChatMessage("good luck", Wellezo.Poker.UI.Chat.PlayerChatWindow.ChatMessageType.CustomMessage);
+					TableState.RiverDealt += card => Console.WriteLine("[Host] Hand-strength meter: {0:0.00}", scene.handStrengthMeter.hsmSlider.value);
 					TableState.HandWon += winners => Console.WriteLine("[Host] Views: dealer puck at seat {0}; player chat: {1}; dealer chat: {2}", scene.dealerPuck.fsm.FsmVariables.GetFsmInt(FSMVariableKeys.SeatNumber).Value,
 						string.Join(" / ", TableScene.Lines(scene.playerChat)), string.Join(" / ", TableScene.Lines(scene.dealerChat)));
 				}

@@ -19,6 +19,7 @@ namespace Host
 		public readonly BetActionButton foldButton;
 		public readonly BetActionButton callButton;
 		public readonly BetActionButton raiseButton;
+		public readonly HandStrengthMeterScript handStrengthMeter;
 
 		/// <summary>
 		/// The views under the table screen's object (HoldemScreen adds the seat manager), or under one of their own
@@ -40,6 +41,12 @@ namespace Host
 			this.foldButton = ActionButton(BetAction.Action.Fold);
 			this.callButton = ActionButton(BetAction.Action.Call);
 			this.raiseButton = ActionButton(BetAction.Action.Raise);
+			GameObject meter = NGUITools.AddChild(root);
+			this.handStrengthMeter = meter.AddComponent<HandStrengthMeterScript>();
+			this.handStrengthMeter.fsm = meter.AddComponent<PlayMakerFSM>();
+			this.handStrengthMeter.hsmSlider = meter.AddComponent<UISlider>();
+			this.handStrengthMeter.HsmBar = NGUITools.AddChild(meter);
+			NGUITools.AddChild(this.handStrengthMeter.HsmBar).AddComponent<UISprite>();
 		}
 
 		/// <summary>

@@ -6,7 +6,9 @@ using Host;
 using UnityEngine;
 using Wellezo.Casino.Platform.SmartFox.Packets.Request;
 using Wellezo.Casino.Platform.SmartFox.Packets.Response;
+using Wellezo.Casino.Platform;
 using Wellezo.Poker;
+using Wellezo.Poker.HandStrengthMeter;
 using Wellezo.Poker.Table.State;
 using Wellezo.Poker.UI.Chat;
 using Wellezo.Poker.UI.Screens;
@@ -88,6 +90,65 @@ namespace Wellezo.Tests
 			this.PlayHand(table => presses[Math.Min(turns++, presses.Length - 1)].OnPress(false), () => mine.Contains("fold"));
 
 			Assert.Equal(new[] { "raise 300", "call", "fold" }, mine);
+		}
+	
+		[Fact]
+		public void TheHandStrengthMeterRatesMyCardsAfterTheFlopAndAgainOnTheTurnAndRiver()
+		{
+			TableScene scene = new TableScene();
+			StandInPlayer.Run(null, 0.05f);
+			List<Card> board = new List<Card>();
+			List<float> shown = new List<float>();
+			List<float> expected = new List<float>();
+			TableState.FlopHandler flop = cards => { board.AddRange(cards); Rate(scene, board, shown, expected); };
+			TableState.StreetHandler card = dealt => { board.Add(dealt); Rate(scene, board, shown, expected); };
+			TableState.RiverHandler river = dealt => card(dealt);
+			TableState.FlopDealt += flop;
+			TableState.StreetDealt += card;
+			TableState.RiverDealt += river;
+			this.tearDown += () => { TableState.FlopDealt -= flop; TableState.StreetDealt -= card; TableState.RiverDealt -= river; };
+
+			this.PlayHand(table => table.CallOrCheck(), () => false);
+
+			Assert.Equal(3, shown.Count);
+			for (int i = 0; i < shown.Count; i++)
+			{
+				Assert.InRange(shown[i], expected[i] - 0.01f, expected[i] + 0.01f);
+			}
+		}
+
+		/// <summary>What the meter shows now, and the strength of my cards with the board so far.</summary>
+		private void Rate(TableScene scene, List<Card> board, List<float> shown, List<float> expected)
+		{
+			Card[] mine = this.model.holeCardsBySeat[this.model.userSeat];
+			shown.Add(scene.handStrengthMeter.hsmSlider.value);
+			expected.Add(Hand.Create(new List<Card>(mine).ConvertAll(c => new HandStrengthMeterCard(c)), board.ConvertAll(c => new HandStrengthMeterCard(c)), 2, 2).Strength);
+		}
+
+		[Fact]
+		public void TheBestHandIsFoundFromHoleAndBoardCards()
+		{
+			Func<string, BestHandCalculator.BestHandType> best = cards =>
+			{
+				List<HandStrengthMeterCard> all = new List<string>(cards.Split(' ')).ConvertAll(c => new HandStrengthMeterCard(
+					(Card.Suit)"dhsc".IndexOf(c[c.Length - 1]), (Card.Rank)(" A23456789TJQK".IndexOf(c[0]) == 1 ? 14 : " A23456789TJQK".IndexOf(c[0]))));
+				BestHandResult result = BestHandCalculator.Instance.CalculateBestHand(all.GetRange(0, 2), all.GetRange(2, all.Count - 2));
+				Assert.Equal(Math.Min(5, all.Count), result.CardsInBestHand.Count);
+				Assert.All(result.CardsInBestHand, c => Assert.True(c.isUsedInBestHand));
+				return result.CurrentBestHandType;
+			};
+
+			Assert.Equal(BestHandCalculator.BestHandType.HighCard, best("Ad 9c 2h 5s 7d"));
+			Assert.Equal(BestHandCalculator.BestHandType.TopPair, best("Kd 9c Kh 5s 7d"));
+			Assert.Equal(BestHandCalculator.BestHandType.Pair, best("5d 9c Kh 5s 7d"));
+			Assert.Equal(BestHandCalculator.BestHandType.TwoPair, best("5d 9c 9h 5s 7d Kc"));
+			Assert.Equal(BestHandCalculator.BestHandType.Straight, best("Ad 2c 3h 4s 5d Kc Kh"));
+			Assert.Equal(BestHandCalculator.BestHandType.Straight, best("Td Jc Qh Ks Ad 2c"));
+			Assert.Equal(BestHandCalculator.BestHandType.Flush, best("2d 9d 3h Jd 5d Kd 4c"));
+			Assert.Equal(BestHandCalculator.BestHandType.FullHouse, best("5d 5c 9h 9s 9d 5h"));
+			Assert.Equal(BestHandCalculator.BestHandType.FourOfAKind, best("9c 5c 9h 9s 9d 5h"));
+			Assert.Equal(BestHandCalculator.BestHandType.StraightFlush, best("5h 6h 7h 8h 9h Th"));
+			Assert.Equal(BestHandCalculator.BestHandType.RoyalFlush, best("Ah Kh Qh Jh Th 9h"));
 		}
 	}
 }

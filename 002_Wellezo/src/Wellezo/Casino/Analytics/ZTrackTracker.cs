@@ -8,5 +8,12 @@ namespace Wellezo.Casino.Analytics
 	/// </summary>
 	public class ZTrackTracker : ZTrackPhpWrapper
 	{
+		/// <summary>
+		/// Counts one event with its milestone (the views' form: the milestone before the genus).
+		/// </summary>
+		public void TrackEvent(string counter, string kingdom, string phylum, string className, string family, string milestone, string genus)
+		{
+			this.AppendCounterSample(counter, string.Empty, kingdom, phylum, className, family, genus, milestone);
+		}
 	}
 }

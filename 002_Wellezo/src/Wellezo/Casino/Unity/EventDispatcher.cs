@@ -10,6 +10,9 @@ namespace Wellezo.Casino.Unity
 	public class EventDispatcher
 	{
 		private readonly Dictionary<Type, Delegate> listeners = new Dictionary<Type, Delegate>();
+		private readonly Dictionary<EventId, EventIdHandler> listenersById = new Dictionary<EventId, EventIdHandler>();
+
+		public delegate void EventIdHandler(object data);
 
 		public void AddListener<T>(T listener) where T : class
 		{
@@ -40,6 +43,34 @@ namespace Wellezo.Casino.Unity
 				{
 					listener.DynamicInvoke(evt);
 				}
+			}
+		}
+
+		/// <summary>
+		/// Listeners by event name: DispatchEvent with the name hands its data to each of them.
+		/// </summary>
+		public void AddListener(EventId id, EventIdHandler listener)
+		{
+			EventIdHandler current;
+			listenersById.TryGetValue(id, out current);
+			listenersById[id] = current + listener;
+		}
+
+		public void RemoveListener(EventId id, EventIdHandler listener)
+		{
+			EventIdHandler current;
+			if (listenersById.TryGetValue(id, out current))
+			{
+				listenersById[id] = current - listener;
+			}
+		}
+
+		public void DispatchEvent(EventId id, object data)
+		{
+			EventIdHandler current;
+			if (listenersById.TryGetValue(id, out current) && current != null)
+			{
+				current(data);
 			}
 		}
 	}

@@ -2,10 +2,15 @@ using Wellezo.Casino.Analytics;
 using Wellezo.Core.Util;
 using Wellezo.Casino.Platform;
 using Wellezo.Casino.Unity;
-using Wellezo.Casino.Unity.AutoFinder;
 using Wellezo.Poker.Analytics;
-using Wellezo.Poker.TutorialSequences;
 using Wellezo.Poker.Unity.Table;
+using System.Collections.Generic;
+using Wellezo.Casino;
+using Wellezo.Casino.Config;
+using Wellezo.Poker.HandStrengthMeter;
+using Wellezo.Poker.Player;
+using Wellezo.Poker.Table;
+using Wellezo.Poker.Table.State;
 
 using UnityEngine;
 
@@ -25,7 +30,60 @@ namespace Wellezo.Poker.UI.Screens
         public float FadeAmount = 0.8f;
         public UISlider hsmSlider;
 
+        private const string LogChannel = "HandStrengthMeter";
+
         private bool isHsmEnabled;
+        private readonly List<Card> communityCards = new List<Card>();
+
+        /// <summary>
+        /// The meter follows the hand: it rates the user's cards as each street is dealt and starts over with each hand.
+        /// </summary>
+        private void Start()
+        {
+            this.isHsmEnabled = LocalStorage.instance.GetBool(HandStrengthMeterEnabled, true);
+            TableState.FlopDealt += this.OnFlop;
+            TableState.StreetDealt += this.OnCardDealt;
+            TableState.RiverDealt += this.OnCardDealt;
+            TableState.HandCleared += this.OnHandCleared;
+        }
+
+        private void OnDestroy()
+        {
+            TableState.FlopDealt -= this.OnFlop;
+            TableState.StreetDealt -= this.OnCardDealt;
+            TableState.RiverDealt -= this.OnCardDealt;
+            TableState.HandCleared -= this.OnHandCleared;
+        }
+
+        private void OnFlop(Card[] cards)
+        {
+            this.communityCards.Clear();
+            this.communityCards.AddRange(cards);
+            this.UpdateHandStrength();
+        }
+
+        private void OnCardDealt(Card card)
+        {
+            this.communityCards.Add(card);
+            this.UpdateHandStrength();
+        }
+
+        private void OnHandCleared()
+        {
+            this.communityCards.Clear();
+            this.ResetHandStrength();
+        }
+
+        private static PokerTableModel Table()
+        {
+            PokerTableFeature feature = CasinoApp.Instance.features.GetFeature<PokerTableFeature>();
+            return feature != null && feature.tableStateMachine != null ? feature.tableStateMachine.table : null;
+        }
+
+        private static PlayerData User(PokerTableModel table)
+        {
+            return table != null ? table.GetPlayerAtSeat(table.userSeat) : null;
+        }
 
         public void DetermineHSMState()
         {
@@ -63,17 +121,15 @@ namespace Wellezo.Poker.UI.Screens
                 return;
             }
 
-            PokerGameManager gameManager = Service.Get<PokerGameManager>();
-            PokerPlayer player = gameManager.PlayerManager.GetPlayerForFakeSeatNumber((int)Seat.OWNER);
-            TableController controller = TableManager.Instance.ActiveTableController;
+            PokerTableModel table = Table();
+            PlayerData player = User(table);
 
             if (player == null && fsm != null)
             {
                 fsm.SetState("Hide");
             }
-            else if ( controller == null ||
-                      controller.settings == null ||
-                      controller.settings.type == TableType.PrivateGame )
+            else if ( table == null ||
+                      table.config == null )
             {
                 fsm.SetState("Disable");
             }
@@ -100,7 +156,7 @@ namespace Wellezo.Poker.UI.Screens
             isHsmEnabled = false;
 
             // Save HSM state to user prefs
-            Service.Get<LocalPrefsManager>().SetBool(HandStrengthMeterEnabled, isHsmEnabled);
+            LocalStorage.instance.SetBool(HandStrengthMeterEnabled, isHsmEnabled);
             DetermineHSMState();
         }
 
@@ -109,15 +165,19 @@ namespace Wellezo.Poker.UI.Screens
             isHsmEnabled = true;
 
             // Save HSM state to user prefs
-            Service.Get<LocalPrefsManager>().SetBool(HandStrengthMeterEnabled, isHsmEnabled);
+            LocalStorage.instance.SetBool(HandStrengthMeterEnabled, isHsmEnabled);
             DetermineHSMState();
             CheckUserInHand();
         }
 
+        /// <summary>
+        /// Rates the user's hole cards with the community cards dealt: the slider shows the strength, the cards of
+        /// the best hand are marked, and the hand's name goes out as the probable hand.
+        /// </summary>
         public void UpdateHandStrength()
         {
-            PokerGameManager gameManager = Service.Get<PokerGameManager>();
-            PokerPlayer player = gameManager.PlayerManager.GetPlayerForFakeSeatNumber((int)Seat.OWNER);
+            PokerTableModel table = Table();
+            PlayerData player = User(table);
 
             if (HsmBar == null || player == null)
             {
@@ -132,6 +192,16 @@ namespace Wellezo.Poker.UI.Screens
                
             }
 
+            Card[] holeCards;
+            if (!table.holeCardsBySeat.TryGetValue(table.userSeat, out holeCards) || holeCards == null)
+            {
+                return;
+            }
+            Hand hand = Hand.Create(new List<Card>(holeCards).ConvertAll(card => new HandStrengthMeterCard(card)),
+                                    this.communityCards.ConvertAll(card => new HandStrengthMeterCard(card)),
+                                    table.seatsDealtInThisHand.Count, table.seatsStillInHand.Count);
+            this.UpdateRankSlider(hand.Strength);
+            Service.Get<EventDispatcher>().DispatchEvent(EventId.HandStrengthHandValueReceived, hand.BestHandType.ToString());
         }
 
         private void UpdateRankSlider(float newValue)
@@ -172,22 +242,20 @@ namespace Wellezo.Poker.UI.Screens
 
         public void CheckUserInHand()
         {
-            PokerGameManager gameManager = Service.Get<PokerGameManager>();
+            PokerTableModel table = Table();
 
-            if (gameManager == null)
+            if (table == null)
             {
                 return;
             }
 
-            PokerPlayer player = gameManager.PlayerManager.GetPlayerForFakeSeatNumber((int)Seat.OWNER);
+            PlayerData player = User(table);
             if (player != null)
             {
-                if (gameManager.CurrentHandState == PokerGame.PokerHandState.Hole)
+                if (table.isHandInProgress && table.activeCommunityCardCount == 0)
                 {
-                    if( player.status != PokerPlayer.Status.Out &&
-                        player.status != PokerPlayer.Status.LeaveAfterHand &&
-                        player.status != PokerPlayer.Status.Reserved &&
-                        player.currentBet.amount == 0 &&
+                    if( player.IsInHand &&
+                        player.currentBet == 0 &&
                         isHsmEnabled)
                     {
                         fsm.SendEvent(HandStrengthMeterScript.UserIsInHand);
@@ -197,9 +265,9 @@ namespace Wellezo.Poker.UI.Screens
                         fsm.SendEvent(HandStrengthMeterScript.HideHSM);
                     }
                 }
-                else if (gameManager.CurrentHandState != PokerGame.PokerHandState.None)
+                else if (table.isHandInProgress)
                 {
-                    if (player.status != PokerPlayer.Status.Out && player.status != PokerPlayer.Status.LeaveAfterHand && player.status != PokerPlayer.Status.Reserved)
+                    if (player.IsInHand)
                     {
                         fsm.SendEvent(HandStrengthMeterScript.UserIsInHand);
                     }
