@@ -11,6 +11,8 @@
 //   turnChanged   dealer seat, hand number (a new hand)
 //   dealHoles     seat, rank, suit, rank, suit, small blind seat, seats dealt…
 //   postBlind     seat, amount, stack           markTurn   seat, seconds elapsed, turn timeout
+//   timeoutWarning  {"missedTurns","maxMissedTurns"} to a user whose turn timed out (it checks or folds for it), and
+//                 missedTurns 0 once it acts again
 //   callOption    chips to call                 raiseOption  call, minimum raise, maximum raise
 //   call          seat, chips put in, stack     raise      seat, whole bet this round, stack       fold  seat
 //   makePot       pot count, pots…, total       flop       three rank, suit pairs    street, river  rank, suit
@@ -29,10 +31,11 @@ using System.Threading;
 
 namespace GameServerStandIn
 {
-	public class TableRoom
+	public partial class TableRoom
 	{
 		public const int StandInStack = 100000;
 		public const int TurnTimeout = 20;
+		public const int MaxMissedTurns = 3;
 		private const int NextHandDelayMilliseconds = 3000;
 		private const long CategoryWeight = 15 * 15 * 15 * 15 * 15;
 
@@ -50,6 +53,7 @@ namespace GameServerStandIn
 			public long bet;
 			public bool inHand;
 			public bool acted;
+			public int missedTurns;
 			public int[] holes;
 		}
 
@@ -60,6 +64,7 @@ namespace GameServerStandIn
 		private readonly List<int> deck = new List<int>();
 		private readonly List<int> board = new List<int>();
 		private Timer nextHand;
+		private Timer turnTimer;
 		private bool handInProgress;
 		private int dealer = -1;
 		private int handNumber;
@@ -73,7 +78,7 @@ namespace GameServerStandIn
 			this.server = server;
 			this.room = room;
 			this.seats = new Seat[room.maxUsers];
-			this.seats[0] = new Seat { zid = "standin1", stack = StandInStack };
+			this.seats[0] = new Seat { zid = "standin1", stack = this.TournamentStack(StandInStack) };
 		}
 
 		private static readonly Dictionary<Room, TableRoom> tables = new Dictionary<Room, TableRoom>();
@@ -127,7 +132,8 @@ namespace GameServerStandIn
 		}
 
 		/// <summary>
-		/// A user whose connection dropped while seated takes its seat back with its new connection and joins the table's room.
+		/// A user whose connection dropped while seated takes its seat back with its new connection and joins the table's room
+		/// (a seat that the same connection left is not taken back).
 		/// </summary>
 		public static void Rejoin(GameServer server, ClientConnection client)
 		{
@@ -137,7 +143,7 @@ namespace GameServerStandIn
 			{
 				foreach (TableRoom candidate in tables.Values.Where(t => t.server == server))
 				{
-					seat = candidate.seats.FirstOrDefault(s => s != null && s.client != null && s.zid == client.zid && !candidate.room.users.Contains(s.client));
+					seat = candidate.seats.FirstOrDefault(s => s != null && s.client != null && s.client != client && s.zid == client.zid && !candidate.room.users.Contains(s.client));
 					if (seat != null)
 					{
 						table = candidate;
@@ -210,7 +216,7 @@ namespace GameServerStandIn
 			long toCall = Math.Min(this.currentBet - me.bet, me.stack);
 			string state = string.Format(CultureInfo.InvariantCulture,
 				"{{\"players\":[{0}],\"pots\":[{1}],\"holeCards\":[{2}],\"communityCards\":[{3}],\"dealerSeatNumber\":{4},\"seatNumberWithAction\":{5},\"timeElapsed\":0,\"turnTimeout\":{6},\"callAmount\":{7},\"minimumRaiseAmount\":{8},\"maximumRaiseAmount\":{9},\"smallBlind\":{10},\"bigBlind\":{11},\"inProgress\":{12}}}",
-				players, this.pot, dealt ? string.Join(",", me.holes.Select(card)) : "", string.Join(",", this.board.Select(card)), this.dealer, this.turn, TurnTimeout,
+				players, this.pot, dealt ? string.Join(",", me.holes.Select(card)) : "", string.Join(",", this.board.Select(card)), this.dealer, this.turn, this.server.turnTimeoutSeconds,
 				toCall, Math.Min(this.currentBet + this.lastRaise, me.bet + me.stack), me.bet + me.stack, this.room.smallBlind, this.room.bigBlind, this.handInProgress ? "true" : "false");
 			this.Send(client, "tableState", state);
 			if (this.handInProgress && this.turn >= 0 && this.seats[this.turn] == me)
@@ -221,6 +227,7 @@ namespace GameServerStandIn
 
 		private void Sit(ClientConnection client, int seatNumber, long buyIn)
 		{
+			buyIn = this.TournamentStack(buyIn);
 			if (seatNumber < 0 || seatNumber >= this.seats.Length || this.seats[seatNumber] != null)
 			{
 				seatNumber = Array.FindIndex(this.seats, s => s == null);
@@ -276,7 +283,7 @@ namespace GameServerStandIn
 					this.Broadcast("userLost", i);
 				}
 			}
-			if (this.seats.Count(s => s != null && s.stack > 0) < 2)
+			if (this.seats.Count(s => s != null && s.stack > 0) < 2 || !this.TournamentReady())
 			{
 				return;
 			}
@@ -356,17 +363,48 @@ namespace GameServerStandIn
 				this.Send(seat.client, "callOption", toCall);
 				this.Send(seat.client, "raiseOption", toCall, Math.Min(this.currentBet + this.lastRaise, seat.bet + seat.stack), seat.bet + seat.stack);
 			}
-			this.Broadcast("markTurn", seatNumber, 0, TurnTimeout);
+			this.Broadcast("markTurn", seatNumber, 0, this.server.turnTimeoutSeconds);
 			if (seat.client == null)
 			{
 				this.Act(seatNumber, "c", 0);
+				return;
 			}
+			if (this.turnTimer != null)
+			{
+				this.turnTimer.Dispose();
+			}
+			int hand = this.handNumber;
+			this.turnTimer = new Timer(delegate
+			{
+				lock (this)
+				{
+					if (this.handInProgress && this.handNumber == hand && this.turn == seatNumber && this.seats[seatNumber] == seat)
+					{
+						seat.missedTurns++;
+						this.SendTimeoutWarning(seat);
+						this.Act(seatNumber, this.currentBet == seat.bet ? "c" : "f", 0);
+					}
+				}
+			}, null, this.server.turnTimeoutSeconds * 1000, Timeout.Infinite);
+		}
+
+		/// <summary>
+		/// Tells a seated user how many turns in a row it let time out (0: the warning is over).
+		/// </summary>
+		private void SendTimeoutWarning(Seat seat)
+		{
+			this.Send(seat.client, "timeoutWarning", "{\"missedTurns\":" + seat.missedTurns + ",\"maxMissedTurns\":" + MaxMissedTurns + "}");
 		}
 
 		private void Act(ClientConnection client, string action, long chips)
 		{
 			if (this.handInProgress && this.turn >= 0 && this.seats[this.turn].client == client)
 			{
+				if (this.seats[this.turn].missedTurns > 0)
+				{
+					this.seats[this.turn].missedTurns = 0;
+					this.SendTimeoutWarning(this.seats[this.turn]);
+				}
 				this.Act(this.turn, action, chips);
 			}
 		}
@@ -520,6 +558,10 @@ namespace GameServerStandIn
 			this.Broadcast("clear");
 			this.handInProgress = false;
 			this.turn = -1;
+			if (this.TournamentHandOver())
+			{
+				return;
+			}
 			if (this.nextHand != null)
 			{
 				this.nextHand.Dispose();
