@@ -25,7 +25,7 @@ namespace Wellezo.Tests
 	/// stand-in, then the SmartFox login against the game-server stand-in, both on loopback.
 	/// </summary>
 	[Collection("StandInPlayer")]
-	public class LoginFlowTests : IDisposable
+	public partial class LoginFlowTests : IDisposable
 	{
 		private class LoginFlowServer : ServerConfig.Server
 		{
@@ -105,6 +105,23 @@ namespace Wellezo.Tests
 			PokerRouter.Instance.BeginAuthFlow();
 			Assert.True(StandInPlayer.Run(() => requestedScreens.Contains("LobbyScreen"), 10f), "the lobby was not reached");
 			return CasinoApp.Instance.user;
+		}
+
+		[Fact]
+		public void AfterLoginTheLeversFeatureEnablesAndExperimentsComeFromTheWebBackEnd()
+		{
+			web.levers["lobby.bannerText"] = "Welcome";
+			web.featureEnables["feature.Leagues"] = 1;
+			web.experiments["feature.ExperimentRetriever"] = 2;
+			Assert.Equal("none", new PokerApp().levers.Get("lobby.bannerText", "none"));
+			CasinoApp.Release();
+
+			LogInAsANewGuest();
+			Assert.True(StandInPlayer.Run(() => CasinoApp.Instance.levers.Get("lobby.bannerText", "none") == "Welcome"
+				&& CasinoApp.Instance.experiments.GetVariant("feature.ExperimentRetriever") == 2, 10f));
+
+			Assert.True(CasinoApp.Instance.levers.Get("feature.Leagues", false));
+			Assert.Equal(2u, CasinoApp.Instance.experiments.GetVariant("feature.ExperimentRetriever"));
 		}
 
 		[Fact]

@@ -4,6 +4,7 @@ namespace Wellezo.Casino.FeatureFramework
     using System.Runtime.CompilerServices;
     using Wellezo.Casino.Performance;
     using Wellezo.Core.Util;
+    using Wellezo.Casino.Utility;
 
     public abstract partial class Feature : IDisposable, IFeatureMetadata
     {
@@ -16,6 +17,16 @@ namespace Wellezo.Casino.FeatureFramework
         }
 
         public event FeatureInitializedHandler FeatureInitialized;
+
+        /// <summary>
+        /// Whether the screen that waits on this feature stops loading when the feature fails.
+        /// </summary>
+        public bool RequiredToLoad;
+
+        /// <summary>
+        /// The data the feature was set up with, where it has any.
+        /// </summary>
+        public JSONDictionary attributes { get; protected set; }
 
         public bool isInitialized
         {

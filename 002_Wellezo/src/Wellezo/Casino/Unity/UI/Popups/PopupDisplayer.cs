@@ -46,6 +46,7 @@ namespace Wellezo.Casino.Unity.UI.Popups
 		
 		public void Awake()
 		{
+			PopupManager.Instance.popupDisplayer = this;
 			InitializeActivePopupPerCollection();
 			SortCollections();
 		}
@@ -65,7 +66,7 @@ namespace Wellezo.Casino.Unity.UI.Popups
 					continue;
 				}
 				
-				foreach (PopupCollection collection in collections)
+				foreach (PopupCollection collection in new List<PopupCollection>(collections) { defaultCollection })
 				{
 					if (!collection.collectionTag.Equals(activePopupPair.Key))
 					{
@@ -80,7 +81,23 @@ namespace Wellezo.Casino.Unity.UI.Popups
 					}
 
 					// Check with context to see what's suggested
-					if (context.SuggestAction(popup) == PopupContext.DisplayAction.Show)
+					PopupContext.DisplayAction action = context.SuggestAction(popup);
+					context.OnPopupDisplayActionTaken(popup, action);
+					if (action != PopupContext.DisplayAction.Show)
+					{
+						// A popup put aside lets the next one of its collection come up.
+						if (action == PopupContext.DisplayAction.Store)
+						{
+							context.StorePopup(popup);
+						}
+						else
+						{
+							popup.Discard();
+						}
+						DisplayNextPopup(context);
+						return;
+					}
+					else
 					{
 						// We're going to display
 						popup.displayed += OnPopupDisplayed;
@@ -105,6 +122,7 @@ namespace Wellezo.Casino.Unity.UI.Popups
 			{
 				if (collection.collectionTag.Equals(popup.collectionTag))
 				{
+					popup.collectionPriority = collection.collectionPriority;
 					collection.Add(popup);
 					return;
 				}
@@ -179,9 +197,17 @@ namespace Wellezo.Casino.Unity.UI.Popups
 		
 		public void OnPopupDismissed(Popup sender, PopupDismissedEventArgs e)
 		{
-			activePopupPerCollection[sender.collectionTag] = null;
+			// A popup without a tag of its own was shown from the default collection.
+			foreach (string collectionTag in new List<string>(activePopupPerCollection.Keys))
+			{
+				if (activePopupPerCollection[collectionTag] == sender)
+				{
+					activePopupPerCollection[collectionTag] = null;
+				}
+			}
 			sender.displayed -= OnPopupDisplayed;
 			sender.dismissed -= OnPopupDismissed;
+			PopupManager.Instance.DisplayNextPopup();
 		}
 	}
 }
