@@ -37,6 +37,7 @@ namespace Wellezo.Tests
 			server.AddPackage(EconomyTests.Sku + ":1000:0.99");
 			HttpTests.PointClientAt(server);
 			CurrentApp.store = new StoreBackEnd();
+			CurrentApp.store.culture = System.Globalization.CultureInfo.GetCultureInfo("de-DE");
 			CurrentApp.store.products[EconomyTests.Sku] = new KeyValuePair<string, decimal>("1000 Chips", 0.99m);
 			new PokerApp();
 			CasinoApp.Instance.SetupUserInstance<GuestUser>();
@@ -100,15 +101,14 @@ namespace Wellezo.Tests
 		}
 
 		[Fact]
-		public void SaleItemsArriveFromTheBackEndAndAnEmptyAnswerShowsNoSale()
+		public void TheStoreListsTheSaleItemsWithPricesInTheStoresLocaleAndAnEmptyAnswerShowsNoSale()
 		{
-			Wellezo.Casino.Utility.CheckableDictionary products = null;
-			PurchaseManager.Instance.getProductsCompleted += p => products = p;
-			PurchaseManager.Instance.GetProductsAsync();
-			Assert.True(StandInPlayer.Run(() => products != null, 10f));
-			PurchaseableItem item = new PurchaseableItem((Wellezo.Casino.Utility.CheckableDictionary)products.GetChecked<Wellezo.Casino.Utility.CheckableList>("chip_products", null)[0]);
-			Assert.Equal(EconomyTests.Sku, item.id);
-			Assert.Equal(1000, item.quantity);
+			Wellezo.Poker.UI.Payments.BuyPageTableDataSource buyPage = new GameObject("BuyPage").AddComponent<Wellezo.Poker.UI.Payments.BuyPageTableDataSource>();
+			Assert.True(StandInPlayer.Run(() => buyPage.IsInitialized(), 10f));
+			Assert.Equal(1, buyPage.GetCellCount());
+			Wellezo.Casino.Utility.CheckableDictionary cell = buyPage.GetTableCellDataAtIndex(0);
+			Assert.Equal("1000 chips", cell[Wellezo.Poker.UI.Payments.PurchaseItemsTableDataSource.ItemNameKey]);
+			Assert.Equal("0,99 €", cell[Wellezo.Poker.UI.Payments.PurchaseItemsTableDataSource.ItemPriceKey]);
 
 			WebBackEnd empty = new WebBackEnd();
 			HttpTests.PointClientAt(empty);

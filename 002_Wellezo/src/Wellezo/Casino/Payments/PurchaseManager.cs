@@ -73,9 +73,13 @@ namespace Wellezo.Casino.Payments
 		
 		//Our app store instance
 		private AppStore m_appStore;
-		private AppStore appStore
+		public AppStore appStore
 		{
-			set
+			get
+			{
+				return m_appStore;
+			}
+			private set
 			{
 				m_appStore = value;
 			}

@@ -16,10 +16,22 @@ namespace Wellezo.Poker.UI.Payments
 
         public BuyPageTableDataSource()
         {
+            this.purchaseableComponents[ChipProductsKey] = new PurchaseableProductComponent(ChipProductsKey, chipProductAtlasKey);
+            this.purchaseableComponents[GoldProductsKey] = new PurchaseableProductComponent(GoldProductsKey, goldProductAtlasKey);
         }
 
         protected override void CompleteSetup()
         {
+        }
+
+        protected override PurchaseableProductComponent GetPurchaseableProductList()
+        {
+            return this.purchaseableComponents[this.productType == PurchaseableItem.ProductType.Gold ? GoldProductsKey : ChipProductsKey];
+        }
+
+        public override string GetCellPrefabName()
+        {
+            return this.cellPrefabName;
         }
     }
 }
