@@ -2,7 +2,7 @@
 // ep.php endpoint and the api/ Ajax actions on a loopback port given on its command line.
 //   WebServer --port 8080 [--sfx 127.0.0.1:9339[:normal]]... [--lever name=value]... [--feature name=0|1]...
 //             [--game-unavailable "title|body"] [--secure-guest email:password]... [--experiment name=variant]...
-//             [--feedback-option "ID|description"]...
+//             [--feedback-option "ID|description"]... [--local-notif "type|delaySeconds|body"]...
 //             [--package sku:chips:price]...
 using System;
 using System.Threading;
@@ -25,6 +25,7 @@ namespace WebServer
 					case "--lever": server.levers[value.Substring(0, value.IndexOf('='))] = value.Substring(value.IndexOf('=') + 1); break;
 					case "--experiment": server.experiments[value.Substring(0, value.IndexOf('='))] = int.Parse(value.Substring(value.IndexOf('=') + 1)); break;
 					case "--feedback-option": server.feedbackOptions.Add(value); break;
+					case "--local-notif": server.localNotifications.Add(value); break;
 					case "--feature": server.featureEnables[value.Substring(0, value.IndexOf('='))] = int.Parse(value.Substring(value.IndexOf('=') + 1)); break;
 					case "--game-unavailable": server.gameUnavailableMessage = value.Split('|'); break;
 					case "--package": server.AddPackage(value); break;

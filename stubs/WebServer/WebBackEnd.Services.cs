@@ -5,6 +5,7 @@
 //    "getExperiments" ({"exps":[{"n","v"}...]} from --experiment name=variant) and "getFeedbackOptions"
 //    ({"FeedbackOptions":[{"ID","ORDER_ID","DESC"}...]} from --feedback-option "ID|description"; without any
 //    option the reply has no "FeedbackOptions").
+//  - EP "getLocalNotifs": {"localNotifs":{"<LocalNotificationType>":{"body","delay"}...}} from --local-notif "type|delay|body".
 using System;
 using System.Collections.Generic;
 using System.Net;
@@ -51,6 +52,22 @@ namespace WebServer
 				}
 				reply["FeedbackOptions"] = options;
 			}
+			return true;
+		}
+
+		public readonly List<string> localNotifications = new List<string>();
+
+		/// <summary>Fills the reply of a service's EP command; false when the command is none of theirs.</summary>
+		private bool ServicesEndpoint(string command, Dictionary<string, object> reply)
+		{
+			if (command != "getLocalNotifs") return false;
+			Dictionary<string, object> notifications = new Dictionary<string, object>();
+			foreach (string notification in localNotifications)
+			{
+				string[] parts = notification.Split(new[] { '|' }, 3);
+				notifications[parts[0]] = new Dictionary<string, object> { { "delay", double.Parse(parts[1]) }, { "body", parts[2] } };
+			}
+			reply["localNotifs"] = notifications;
 			return true;
 		}
 

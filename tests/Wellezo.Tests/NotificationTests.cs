@@ -2,7 +2,10 @@ using System;
 using System.Collections.Generic;
 using UnityEngine;
 using Wellezo.Casino;
+using Wellezo.Casino.Network;
 using Wellezo.Casino.Unity.Notifications;
+using Wellezo.Poker.Features.LocalNotifs;
+using WebServer;
 using Xunit;
 
 namespace Wellezo.Tests
@@ -13,32 +16,41 @@ namespace Wellezo.Tests
 	[Collection("StandInPlayer")]
 	public class NotificationTests : IDisposable
 	{
+		private readonly WebBackEnd server = new WebBackEnd();
+
 		public NotificationTests()
 		{
 			StandInPlayer.Reset();
+			HttpTests.PointClientAt(server);
 			new CasinoApp();
 		}
 
 		public void Dispose()
 		{
+			CasinoApp.Instance.features.ResetFeature(LocalNotifFeature.Name);
 			CasinoNotificationManager.Instance.CancelAllScheduledLocalNotifications();
+			ServerRequestManager.Instance.ShutDownRequests();
+			server.Stop();
 			CasinoApp.Release();
 			StandInPlayer.Reset();
 		}
 
 		[Fact]
-		public void AScheduledLocalNotificationIsKeptAndListedUntilCancelled()
+		public void TheLocalNotificationsFeatureSchedulesWhatTheServerGivesWhenTheAppRegistersThem()
 		{
-			DateTime fireDate = DateTime.Now.AddHours(1);
-			CasinoNotificationManager.Instance.ScheduleLocalNotification(new CasinoLocalNotification { alertBody = "Your free chips are ready", fireDate = fireDate });
+			server.localNotifications.Add("2|3600|Your daily bonus is waiting");
+			bool? loaded = null;
+			CasinoApp.Instance.features.Request(LocalNotifFeature.Name, (feature, name, successful) => loaded = successful);
+			Assert.True(StandInPlayer.Run(() => loaded.HasValue, 10f));
+			Assert.True(loaded);
 
-			List<CasinoLocalNotification> listed = CasinoNotificationManager.Instance.platformWrapper.RetrieveLocalNotifications();
-			Assert.Single(listed);
-			Assert.Equal("Your free chips are ready", listed[0].alertBody);
-			Assert.Equal(fireDate, listed[0].fireDate);
+			CasinoNotificationManager.RegisterLocalNotifications();
+			CasinoNotificationManager.RegisterLocalNotifications();
 
-			CasinoNotificationManager.Instance.CancelAllScheduledLocalNotifications();
-			Assert.Empty(CasinoNotificationManager.Instance.platformWrapper.RetrieveLocalNotifications());
+			CasinoLocalNotification scheduled = Assert.Single(CasinoNotificationManager.Instance.platformWrapper.RetrieveLocalNotifications());
+			Assert.Equal("Your daily bonus is waiting", scheduled.alertBody);
+			Assert.InRange((scheduled.fireDate - DateTime.Now).TotalSeconds, 3500, 3600);
+			Assert.Equal("2", scheduled.userInfo["type"]);
 		}
 
 		[Fact]

@@ -156,8 +156,12 @@ namespace Wellezo.Poker
         {
         }
 
+        /// <summary>
+        /// While the app is away, the features' local notifications are scheduled.
+        /// </summary>
         private void HandlePaused()
         {
+            Wellezo.Casino.Unity.Notifications.CasinoNotificationManager.RegisterLocalNotifications();
         }
 
         public void BeginAuthFlow()

@@ -53,8 +53,17 @@ namespace Wellezo.Casino.Unity.Notifications
 		{
 		}
 
+		/// <summary>
+		/// Sets the local notifications anew: the scheduled ones are cancelled and each feature that listens
+		/// schedules its own.
+		/// </summary>
 		public static void RegisterLocalNotifications()
 		{
+			Instance.CancelAllScheduledLocalNotifications();
+			if (localNotificationRegistration != null)
+			{
+				localNotificationRegistration();
+			}
 		}
 
 		private void SubscribeTrackPNSetting()
