@@ -6,6 +6,7 @@
 //    ({"FeedbackOptions":[{"ID","ORDER_ID","DESC"}...]} from --feedback-option "ID|description"; without any
 //    option the reply has no "FeedbackOptions").
 //  - EP "getLocalNotifs": {"localNotifs":{"<LocalNotificationType>":{"body","delay"}...}} from --local-notif "type|delay|body".
+//  - EP "getNotificationSettings" answers {"optins":{"<key>":1|0...}}; "setNotificationSettings" takes "optins" and keeps them.
 using System;
 using System.Collections.Generic;
 using System.Net;
@@ -58,8 +59,20 @@ namespace WebServer
 		public readonly List<string> localNotifications = new List<string>();
 
 		/// <summary>Fills the reply of a service's EP command; false when the command is none of theirs.</summary>
-		private bool ServicesEndpoint(string command, Dictionary<string, object> reply)
+		public readonly Dictionary<string, int> notificationOptIns = new Dictionary<string, int>();
+
+		private bool ServicesEndpoint(string command, Dictionary<string, string> parameters, Dictionary<string, object> reply)
 		{
+			string optIns;
+			if (command == "setNotificationSettings" && TryGetJsonString(parameters, "optins", out optIns))
+			{
+				foreach (KeyValuePair<string, int> optIn in JsonSerializer.Deserialize<Dictionary<string, int>>(optIns)) lock (notificationOptIns) notificationOptIns[optIn.Key] = optIn.Value;
+			}
+			if (command == "getNotificationSettings" || command == "setNotificationSettings")
+			{
+				lock (notificationOptIns) reply["optins"] = new Dictionary<string, int>(notificationOptIns);
+				return true;
+			}
 			if (command != "getLocalNotifs") return false;
 			Dictionary<string, object> notifications = new Dictionary<string, object>();
 			foreach (string notification in localNotifications)

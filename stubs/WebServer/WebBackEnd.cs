@@ -135,7 +135,7 @@ namespace WebServer
 				default:
 					if (!AuthEndpoint(command, parameters, reply) && !GiftsEndpoint(command, parameters, reply)
 						&& !ProfileEndpoint(command, parameters, reply) && !BonusEndpoint(command, parameters, reply)
-						&& !TablesEndpoint(command, parameters, reply) && !ServicesEndpoint(command, reply)) reply["error"] = InvalidCommand;
+						&& !TablesEndpoint(command, parameters, reply) && !ServicesEndpoint(command, parameters, reply)) reply["error"] = InvalidCommand;
 					break;
 			}
 			return reply;

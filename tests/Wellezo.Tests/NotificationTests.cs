@@ -5,6 +5,7 @@ using Wellezo.Casino;
 using Wellezo.Casino.Network;
 using Wellezo.Casino.Unity.Notifications;
 using Wellezo.Poker.Features.LocalNotifs;
+using Wellezo.Poker.Notifications;
 using WebServer;
 using Xunit;
 
@@ -51,6 +52,24 @@ namespace Wellezo.Tests
 			Assert.Equal("Your daily bonus is waiting", scheduled.alertBody);
 			Assert.InRange((scheduled.fireDate - DateTime.Now).TotalSeconds, 3500, 3600);
 			Assert.Equal("2", scheduled.userInfo["type"]);
+		}
+
+		[Fact]
+		public void OnlyTheChangedNotificationSettingsAreSentAndTheServerKeepsThem()
+		{
+			server.notificationOptIns["1"] = 0;
+			server.notificationOptIns["2"] = 1;
+			NotificationSettings settings = null;
+			CasinoApp.Instance.features.Request(NotificationSettings.Name, (feature, name, successful) => settings = (NotificationSettings)feature);
+			Assert.True(StandInPlayer.Run(() => settings != null, 10f));
+
+			server.notificationOptIns["2"] = 7;
+			settings.SetSocialNotificationSetting(true);
+			settings.SetFreeChipsNotificationSetting(true);
+			settings.UpdateSettings();
+
+			Assert.True(StandInPlayer.Run(() => server.notificationOptIns["1"] == 1, 10f));
+			Assert.Equal(7, server.notificationOptIns["2"]);
 		}
 
 		[Fact]
