@@ -9,5 +9,11 @@ public class ConsoleClearCommand {
 	public ConsoleClearCommand()
 	{
 	}
+
+	public string Run(string s)
+	{
+		GConsole.Clear();
+		return "";
+	}
 	
 }

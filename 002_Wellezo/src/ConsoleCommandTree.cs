@@ -14,6 +14,38 @@ public class ConsoleCommandTree {
 	public ConsoleCommandTree()
 	{
 	}
+
+	/// <summary>
+	/// An empty argument or Root dumps from Root; a '-' separated path of child names under Root
+	/// dumps from that child; a path that leads nowhere is invalid.
+	/// </summary>
+	public string Run(string s)
+	{
+		GameObject root = GameObject.Find("Root");
+		string[] path = s.Trim().Split('-');
+		if (root == null || (path[0].Length > 0 && path[0] != "Root"))
+		{
+			return "Invalid path: " + s;
+		}
+		Transform trans = root.transform;
+		for (int i = 1; i < path.Length && trans != null; i++)
+		{
+			trans = trans.Find(path[i]);
+		}
+		if (trans == null)
+		{
+			return "Invalid path: " + s;
+		}
+		if (trans == root.transform)
+		{
+			DebugRoot();
+		}
+		else
+		{
+			DebugDeeper(trans, 1);
+		}
+		return treeOutput;
+	}
 	
 
     // Sample code to scan the hierarchy

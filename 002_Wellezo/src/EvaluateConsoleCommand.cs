@@ -9,4 +9,12 @@ public class EvaluateConsoleCommand {
 	{
 
 	}
+
+	/// <summary>
+	/// Evaluates the given text as a console line.
+	/// </summary>
+	public string Run(string s)
+	{
+		return GConsole.Eval(s);
+	}
 }

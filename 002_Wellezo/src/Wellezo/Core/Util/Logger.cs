@@ -22,9 +22,32 @@ namespace Wellezo.Core.Util
 			public static readonly ChannelLogger SlotsMachineInfo = new ChannelLogger("SlotsMachineInfo");
 		}
 
+		private static readonly System.Collections.Generic.HashSet<string> disabledChannels = new System.Collections.Generic.HashSet<string>();
+
+		/// <summary>
+		/// Every channel logs until it is switched off (the console's log command).
+		/// </summary>
 		public static bool IsChannelEnabled(string channel, Level level)
 		{
-			return true;
+			lock (disabledChannels)
+			{
+				return !disabledChannels.Contains(channel);
+			}
+		}
+
+		public static void SetChannelEnabled(string channel, bool enabled)
+		{
+			lock (disabledChannels)
+			{
+				if (enabled)
+				{
+					disabledChannels.Remove(channel);
+				}
+				else
+				{
+					disabledChannels.Add(channel);
+				}
+			}
 		}
 
 		public static string Format(params object[] parts)
@@ -34,12 +57,18 @@ namespace Wellezo.Core.Util
 
 		public static void Log(string channel, params object[] parts)
 		{
-			Wellezo.Core.Util.Log.Info(LogUtil.ChannelMessage(channel, Format(parts)));
+			if (IsChannelEnabled(channel, Level.LOG))
+			{
+				Wellezo.Core.Util.Log.Info(LogUtil.ChannelMessage(channel, Format(parts)));
+			}
 		}
 
 		public static void Log(string prefix, string channel, Level level, params object[] parts)
 		{
-			Wellezo.Core.Util.Log.Info(LogUtil.ChannelMessage(channel, prefix + Format(parts)), level);
+			if (IsChannelEnabled(channel, level))
+			{
+				Wellezo.Core.Util.Log.Info(LogUtil.ChannelMessage(channel, prefix + Format(parts)), level);
+			}
 		}
 
 		public static void LogError(string channel, params object[] parts)
