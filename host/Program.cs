@@ -2,13 +2,14 @@
 // root object with its components (PokerBootstrap and the NetReachabilityMonitor that its inspector field points
 // at), then drives the stand-in engine's frames until the app quits or the given seconds have passed.
 //   dotnet run --project host -- --seconds N --web-url http://127.0.0.1:PORT/ [--prefs FILE] [--guest | --facebook ID] [--table]
-//       [--friends] [--automation-port PORT]
+//       [--friends] [--console] [--automation-port PORT]
 // --prefs keeps the player's preferences (stored credentials among them) in FILE from one start to the next;
 // --guest does what the player does on the Login screen to play as a guest, --facebook ID what the player does there
 // to log in with Facebook as the Facebook user ID (the Facebook SDK stand-in's setting; "" cancels the login);
 // --table, what the player does in the lobby to sit at a table with the most chips the table takes, opens the chat
 // window of the table screen and says a line,
 // and then calls or checks on each turn; after each hand it prints what the table screen's views (TableScene) show.
+// --console types the lines of standard input into the game's debug console and prints its answers.
 // --automation-port sets the port of the automation server (PokerHierarchyManager), which the scene then holds.
 // --friends, what the player does with the lobby's friend list: open it (friends' presence is logged), join a friend's
 // table from an invitation, and with --table invite the friends online to the table.
@@ -53,6 +54,7 @@ namespace Host
 			bool facebook = false;
 			bool table = false;
 			bool friends = false;
+			bool console = false;
 			for (int i = 0; i < args.Length; i++)
 			{
 				switch (args[i])
@@ -63,6 +65,7 @@ namespace Host
 					case "--guest": guest = true; break;
 					case "--facebook": facebook = true; Environment.SetEnvironmentVariable(FB.UserIdSetting, args[++i]); break;
 					case "--table": table = true; break;
+					case "--console": console = true; break;
 					case "--automation-port": PlayerPrefs.SetInt(HierarchySocketCommunicationServer.PortKey, int.Parse(args[++i])); break;
 					case "--friends": friends = true; break;
 					default: Console.Error.WriteLine("unknown option " + args[i]); return 2;
@@ -139,13 +142,32 @@ namespace Host
 					presence.InviteFriend(friend.zid.stringValue);
 				}
 			}
-			StandInPlayer.Run(null, end - Time.realtimeSinceStartup);
+			StandInPlayer.Run(console ? TypeIntoTheConsole() : null, end - Time.realtimeSinceStartup);
 			if (!StandInPlayer.quitRequested)
 			{
 				Application.Quit();
 			}
 			PlayerPrefs.Save();
 			return 0;
+		}
+
+		/// <summary>
+		/// Lines read from standard input are typed into the game's console, one a frame, and its answer printed.
+		/// </summary>
+		private static Func<bool> TypeIntoTheConsole()
+		{
+			System.Collections.Concurrent.BlockingCollection<string> lines = new System.Collections.Concurrent.BlockingCollection<string>();
+			new System.Threading.Thread(() => { string line; while ((line = Console.In.ReadLine()) != null) lines.Add(line); }) { IsBackground = true }.Start();
+			return () =>
+			{
+				string line;
+				if (lines.TryTake(out line))
+				{
+					Console.WriteLine("[Console] > " + line);
+					Console.WriteLine(GConsole.Eval(line));
+				}
+				return false;
+			};
 		}
 
 		private static bool ScreenShown(string name)
@@ -171,8 +193,8 @@ namespace Host
 
 		/// <summary>
 		/// The first scene: one root object holding the bootstrap and the reachability monitor it is
-		/// given, and the automation server when its port is set; its components wake together when the
-		/// scene is loaded.
+		/// given, the debug console's commands, and the automation server when its port is set; its
+		/// components wake together when the scene is loaded.
 		/// </summary>
 		public static GameObject StartScene()
 		{
@@ -181,6 +203,7 @@ namespace Host
 			NetReachabilityMonitor monitor = root.AddComponent<NetReachabilityMonitor>();
 			PokerBootstrap bootstrap = root.AddComponent<PokerBootstrap>();
 			bootstrap.netReachabilityMonitor = monitor;
+			root.AddComponent<CommandConsoleRegistry>();
 			if (PlayerPrefs.HasKey(HierarchySocketCommunicationServer.PortKey))
 			{
 				root.AddComponent<PokerHierarchyManager>();

@@ -21,7 +21,7 @@ public class ConsolePlayerInfoCommand {
 			return "No player logged in.";
 		}
 		Wellezo.Casino.Auth.UserData data = CasinoApp.Instance.user.userData;
-		return "zid: " + data.zid + "\nuid: " + data.uid + "\nsnid: " + data.snid;
+		return "zid: " + data.zid + "\nuid: " + data.uid + "\nsnid: " + data.snid.stringValue;
 	}
 	
 }
