@@ -48,7 +48,7 @@ namespace Wellezo.Tests
 			ServerRequestManager.Instance.ShutDownRequests();
 			WWWBehavior.ReleaseInstance();
 			WWWBehavior www = WWWBehavior.Instance;
-			PointTheServerListAtTheWebBackEnd();
+			PointTheServerListAtTheWebBackEnd(web);
 		}
 
 		public void Dispose()
@@ -67,7 +67,7 @@ namespace Wellezo.Tests
 		/// ServerConfig keeps the first server list it reads for the whole process; whichever entry the
 		/// bootstrap will pick is pointed at this test's web back end.
 		/// </summary>
-		private void PointTheServerListAtTheWebBackEnd()
+		internal static void PointTheServerListAtTheWebBackEnd(WebBackEnd web)
 		{
 			AppConfig.Instance.serverList = new ServerList { Servers = new ServerConfig.Server[] { new LoginFlowServer() } };
 			ServerConfig.LoadActiveServerFromDisk();
