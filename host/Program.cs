@@ -1,12 +1,17 @@
 // The start (not part of the game): does what the Unity player does for the first scene. It creates the scene's
 // root object with its components (PokerBootstrap and the NetReachabilityMonitor that its inspector field points
 // at), then drives the stand-in engine's frames until the app quits or the given seconds have passed.
-//   dotnet run --project host -- --seconds N --web-url http://127.0.0.1:PORT/ [--prefs FILE] [--guest] [--table] [--friends]
+//   dotnet run --project host -- --seconds N --web-url http://127.0.0.1:PORT/ [--prefs FILE] [--guest | --facebook ID] [--table]
+//       [--friends] [--automation-port PORT]
 // --prefs keeps the player's preferences (stored credentials among them) in FILE from one start to the next;
-// --guest does what the player does on the Login screen to play as a guest; --table, what the player does in the
-// lobby to sit at a table with the most chips the table takes, and then calls or checks on each turn; --friends,
-// what the player does with the lobby's friend list: open it (friends' presence is logged), join a friend's table
-// from an invitation, and with --table invite the friends online to the table.
+// --guest does what the player does on the Login screen to play as a guest, --facebook ID what the player does there
+// to log in with Facebook as the Facebook user ID (the Facebook SDK stand-in's setting; "" cancels the login);
+// --table, what the player does in the lobby to sit at a table with the most chips the table takes, opens the chat
+// window of the table screen and says a line,
+// and then calls or checks on each turn; after each hand it prints what the table screen's views (TableScene) show.
+// --automation-port sets the port of the automation server (PokerHierarchyManager), which the scene then holds.
+// --friends, what the player does with the lobby's friend list: open it (friends' presence is logged), join a friend's
+// table from an invitation, and with --table invite the friends online to the table.
 // The web back end's address reaches the game through its own settings: the server list of AppConfig and the
 // PlayerPrefs key under which ServerConfig finds the active server.
 using System;
@@ -45,6 +50,7 @@ namespace Host
 			float seconds = 10f;
 			string webUrl = null;
 			bool guest = false;
+			bool facebook = false;
 			bool table = false;
 			bool friends = false;
 			for (int i = 0; i < args.Length; i++)
@@ -55,7 +61,9 @@ namespace Host
 					case "--web-url": webUrl = args[++i].TrimEnd('/'); break;
 					case "--prefs": Environment.SetEnvironmentVariable("PLAYERPREFS_FILE", args[++i]); break;
 					case "--guest": guest = true; break;
+					case "--facebook": facebook = true; Environment.SetEnvironmentVariable(FB.UserIdSetting, args[++i]); break;
 					case "--table": table = true; break;
+					case "--automation-port": PlayerPrefs.SetInt(HierarchySocketCommunicationServer.PortKey, int.Parse(args[++i])); break;
 					case "--friends": friends = true; break;
 					default: Console.Error.WriteLine("unknown option " + args[i]); return 2;
 				}
@@ -70,10 +78,18 @@ namespace Host
 
 			float end = Time.realtimeSinceStartup + seconds;
 			StartScene();
-			if (guest && StandInPlayer.Run(() => ScreenShown(LoginScreen.Name), seconds))
+			// With stored credentials the router goes to the lobby without the Login screen: log in only when it shows.
+			if ((guest || facebook) && StandInPlayer.Run(() => ScreenShown(LoginScreen.Name) || ScreenShown(LobbyScreen.Name), seconds) && ScreenShown(LoginScreen.Name))
 			{
-				Console.WriteLine("[Host] Play as guest");
-				CasinoApp.Instance.SetupUserInstance<GuestUser>();
+				Console.WriteLine(facebook ? "[Host] Log in with Facebook" : "[Host] Play as guest");
+				if (facebook)
+				{
+					CasinoApp.Instance.SetupUserInstance<FacebookUser>();
+				}
+				else
+				{
+					CasinoApp.Instance.SetupUserInstance<GuestUser>();
+				}
 				PokerRouter.Instance.BeginAuthFlow();
 			}
 			if (friends && StandInPlayer.Run(() => ScreenShown(LobbyScreen.Name), end - Time.realtimeSinceStartup))
@@ -99,6 +115,17 @@ namespace Host
 				TableState.RiverDealt += card => Console.WriteLine("[Host] River: {0}", Cards(card));
 				TableState.HandWon += winners => winners.ForEach(w => Console.WriteLine("[Host] Seat {0} wins {1} with {2}; stack {3}", w.seatNumber, w.chipsWon, w.handDescription, w.newTableStack));
 				((PokerSession)SmartfoxConnectionManager.Instance.activeSession).JoinRoomAndBuyInAtMax(9, 50, 100, "normal");
+				if (StandInPlayer.Run(() => ScreenShown(HoldemScreen.Name), end - Time.realtimeSinceStartup))
+				{
+					Console.WriteLine("[Host] At the table screen: open the chat window and say a line");
+					TableScene scene = new TableScene(UnityEngine.Object.FindObjectOfType<HoldemScreen>().gameObject);
+					StandInPlayer.Run(null, 0.1f);
+					scene.chatButton.ShowChatWindow("chat", null);
+					scene.playerChat.SendChatMessage("good luck", Wellezo.Poker.UI.Chat.PlayerChatWindow.ChatMessageType.CustomMessage);
+					TableState.RiverDealt += card => Console.WriteLine("[Host] Hand-strength meter: {0:0.00}", scene.handStrengthMeter.hsmSlider.value);
+					TableState.HandWon += winners => Console.WriteLine("[Host] Views: dealer puck at seat {0}; player chat: {1}; dealer chat: {2}", scene.dealerPuck.fsm.FsmVariables.GetFsmInt(FSMVariableKeys.SeatNumber).Value,
+						string.Join(" / ", TableScene.Lines(scene.playerChat)), string.Join(" / ", TableScene.Lines(scene.dealerChat)));
+				}
 			}
 			bool atTable = false;
 			TableState.SitStructureReceived += players => atTable = true;
@@ -144,7 +171,8 @@ namespace Host
 
 		/// <summary>
 		/// The first scene: one root object holding the bootstrap and the reachability monitor it is
-		/// given; its components wake together when the scene is loaded.
+		/// given, and the automation server when its port is set; its components wake together when the
+		/// scene is loaded.
 		/// </summary>
 		public static GameObject StartScene()
 		{
@@ -153,6 +181,10 @@ namespace Host
 			NetReachabilityMonitor monitor = root.AddComponent<NetReachabilityMonitor>();
 			PokerBootstrap bootstrap = root.AddComponent<PokerBootstrap>();
 			bootstrap.netReachabilityMonitor = monitor;
+			if (PlayerPrefs.HasKey(HierarchySocketCommunicationServer.PortKey))
+			{
+				root.AddComponent<PokerHierarchyManager>();
+			}
 			root.SetActive(true);
 			return root;
 		}

@@ -25,7 +25,7 @@ namespace Wellezo.Tests
 	/// stand-in, then the SmartFox login against the game-server stand-in, both on loopback.
 	/// </summary>
 	[Collection("StandInPlayer")]
-	public class LoginFlowTests : IDisposable
+	public partial class LoginFlowTests : IDisposable
 	{
 		private class LoginFlowServer : ServerConfig.Server
 		{
@@ -108,6 +108,23 @@ namespace Wellezo.Tests
 		}
 
 		[Fact]
+		public void AfterLoginTheLeversFeatureEnablesAndExperimentsComeFromTheWebBackEnd()
+		{
+			web.levers["lobby.bannerText"] = "Welcome";
+			web.featureEnables["feature.Leagues"] = 1;
+			web.experiments["feature.ExperimentRetriever"] = 2;
+			Assert.Equal("none", new PokerApp().levers.Get("lobby.bannerText", "none"));
+			CasinoApp.Release();
+
+			LogInAsANewGuest();
+			Assert.True(StandInPlayer.Run(() => CasinoApp.Instance.levers.Get("lobby.bannerText", "none") == "Welcome"
+				&& CasinoApp.Instance.experiments.GetVariant("feature.ExperimentRetriever") == 2, 10f));
+
+			Assert.True(CasinoApp.Instance.levers.Get("feature.Leagues", false));
+			Assert.Equal(2u, CasinoApp.Instance.experiments.GetVariant("feature.ExperimentRetriever"));
+		}
+
+		[Fact]
 		public void FirstStartLogsInAsAGuestThroughSmartFoxToTheLobby()
 		{
 			User user = LogInAsANewGuest();
@@ -170,6 +187,18 @@ namespace Wellezo.Tests
 			Assert.Equal(new[] { "LoginScreen" }, requestedScreens.ToArray());
 			Assert.IsType<SecureGuestUser>(CasinoApp.Instance.user);
 			Assert.Null(SmartfoxConnectionManager.Instance.activeSession);
+		}
+
+		[Fact]
+		public void JoiningATableTakesTheRouterToTheTableScreenWithItsSeatManager()
+		{
+			LogInAsANewGuest();
+
+			((PokerSession)SmartfoxConnectionManager.Instance.activeSession).JoinRoomAndBuyInAtMax(9, 50, 100, "normal");
+
+			Assert.True(StandInPlayer.Run(() => ScreenManager.Instance.toScreen == Wellezo.Poker.UI.Screens.HoldemScreen.Name && !ScreenManager.Instance.isScreenLoading
+				&& UnityEngine.Object.FindObjectOfType<Wellezo.Poker.UI.Screens.SeatManager>() != null, 10f), "not at the table screen");
+			Assert.Same(UnityEngine.Object.FindObjectOfType<Wellezo.Poker.UI.Screens.HoldemScreen>().gameObject, UnityEngine.Object.FindObjectOfType<Wellezo.Poker.UI.Screens.SeatManager>().gameObject);
 		}
 
 		[Fact]

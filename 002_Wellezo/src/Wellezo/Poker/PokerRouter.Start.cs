@@ -9,18 +9,19 @@ namespace Wellezo.Poker
     /// The router's start path: what the bootstrap calls to bring the first screen up, and the
     /// destinations.
     /// </summary>
-    public partial class PokerRouter : Singleton<PokerRouter>
+    public partial class PokerRouter : Singleton<PokerRouter>, Wellezo.Poker.Navigation.INavigationController
     {
         public const string WebDestination = "url";
         public const string LobbyDestination = "Lobby";
         public const string Channel = "Router";
 
         /// <summary>
-        /// Names of the screens the router goes to (LoginScreen.Name, LobbyScreen.Name); the screen
+        /// Names of the screens the router goes to (LoginScreen.Name, LobbyScreen.Name, HoldemScreen.Name); the screen
         /// classes build once CasinoScreen does.
         /// </summary>
         private const string LoginScreenName = "LoginScreen";
         private const string LobbyScreenName = "LobbyScreen";
+        private const string HoldemScreenName = "HoldemScreen";
 
         private Dictionary<string, DestinationDelegate> destinationDelegates = new Dictionary<string, DestinationDelegate>();
 
@@ -91,6 +92,25 @@ namespace Wellezo.Poker
             if (!string.IsNullOrEmpty(destination) && destinationDelegate != null)
             {
                 destinationDelegates[destination] = destinationDelegate;
+            }
+        }
+
+        public void NavigateTo(string destination, object data)
+        {
+            RequestDestination(destination, data);
+        }
+
+        public void AddDestination(string destination, Wellezo.Poker.Navigation.NavigateDestination destinationDelegate)
+        {
+            AddDestination(destination, (DestinationDelegate)System.Delegate.CreateDelegate(typeof(DestinationDelegate), destinationDelegate.Target, destinationDelegate.Method));
+        }
+
+        public void RemoveDestination(string destination, Wellezo.Poker.Navigation.NavigateDestination destinationDelegate)
+        {
+            DestinationDelegate current;
+            if (destinationDelegates.TryGetValue(destination, out current) && current.Target == destinationDelegate.Target && current.Method == destinationDelegate.Method)
+            {
+                destinationDelegates.Remove(destination);
             }
         }
 

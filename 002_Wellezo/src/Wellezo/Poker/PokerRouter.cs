@@ -93,6 +93,7 @@ namespace Wellezo.Poker
 
         public PokerRouter()
         {
+            Service.Set<Wellezo.Poker.Navigation.INavigationController>(this);
         }
 
         public void Dispose() { }
@@ -365,17 +366,28 @@ namespace Wellezo.Poker
 
 
         /// <summary>
-        /// Once a table is set up, the table's disconnect manager is there to follow a reconnect, and fires
-        /// the reconnect info it holds.
+        /// Once a table is set up, the table screen shows it, and the table's disconnect manager is there to follow a
+        /// reconnect, and fires the reconnect info it holds.
         /// </summary>
         private void HandleTableSetupStateComplete()
         {
+            if (Wellezo.Casino.Unity.UI.ScreenManager.Instance.toScreen != HoldemScreenName)
+            {
+                Wellezo.Casino.Unity.UI.ScreenManager.Instance.RequestScreenAsync(HoldemScreenName);
+            }
             CasinoApp.Instance.features.GetFeatureSafe<Wellezo.Poker.Unity.Table.PokerTableDisconnectManager>((feature, name, successful) => ((Wellezo.Poker.Unity.Table.PokerTableDisconnectManager)feature).FireQueuedTableReconnectInfo());
         }
 
+        /// <summary>
+        /// Once the user is authenticated, the levers, the experiments and the post-auth config load from the
+        /// web back end.
+        /// </summary>
         private void RequestPostAuthConfigCalls()
         {
             ResetPostAuthFlags();
+            CasinoApp.Instance.features.Request(Wellezo.Casino.Config.GetLevers.Name, OnGetLeversCompleted);
+            CasinoApp.Instance.features.Request(Wellezo.Casino.Config.GetExperiments.Name, OnGetExperimentsCompleted);
+            CasinoApp.Instance.features.Request(Wellezo.Casino.Unity.Config.PostAuthAppConfig.Name, OnPostAuthAppConfigCompleted);
         }
                 
         private void OnBuyPageAssetsLoaded(AssetManager.BundleStatusCode bundleStatus ,CasinoAssetBundle loadedBundle)
@@ -396,18 +408,39 @@ namespace Wellezo.Poker
 
         private void ResetPostAuthFlags()
         {
+            leverFetchCompleted = false;
+            experimentsFetchCompleted = false;
+            postAuthCompleted = false;
         }
         
         private void OnGetLeversCompleted(Feature feature, string name, bool successful)
         {
+            leverFetchCompleted = successful;
+            if (!successful)
+            {
+                OnPostAuthFailed(name);
+            }
+            CheckForPostAuthCompletion();
         }
 
         private void OnGetExperimentsCompleted(Feature feature, string name, bool successful)
         {
+            experimentsFetchCompleted = successful;
+            if (!successful)
+            {
+                OnPostAuthFailed(name);
+            }
+            CheckForPostAuthCompletion();
         }
 
         private void OnPostAuthAppConfigCompleted(Feature feature, string name, bool successful)
         {
+            postAuthCompleted = successful;
+            if (!successful)
+            {
+                OnPostAuthFailed(name);
+            }
+            CheckForPostAuthCompletion();
         }
 
         private void OnSmartHammerFeatureLoaded(Feature feature, string name, bool successful)
@@ -424,10 +457,18 @@ namespace Wellezo.Poker
 
         private void OnPostAuthFailed(string featureName)
         {
+            ZLog.Warning(Channel, PostAuthFailedMessage, featureName);
         }
 
+        /// <summary>
+        /// Logs once the levers, the experiments and the post-auth config are all in.
+        /// </summary>
         private void CheckForPostAuthCompletion()
         {
+            if (leverFetchCompleted && experimentsFetchCompleted && postAuthCompleted)
+            {
+                ZLog.Info(Wellezo.Core.Util.LogUtil.ChannelMessage(Channel, "Post-auth config loaded: levers, experiments and app config"));
+            }
         }
 
         public void Execute(State requestingState, string eventKey, object eventData)
@@ -500,10 +541,16 @@ namespace Wellezo.Poker
 
         protected void InitPayment()
         {
+            Wellezo.Casino.Auth.User user = CasinoApp.Instance.user;
+            user.loginCompleted -= OnLoginCompletedPayment;
+            user.loginCompleted += OnLoginCompletedPayment;
+            user.logout -= OnLogoutPayment;
+            user.logout += OnLogoutPayment;
         }
 
         protected void OnLoginCompletedPayment(Wellezo.Casino.Auth.User user)
         {
+            PurchaseManager.Instance.OnLoginCompleted(user);
         }
 
         protected void OnLoginFailedPayment(Wellezo.Casino.Auth.User user)
@@ -512,6 +559,12 @@ namespace Wellezo.Poker
 
         protected void OnLogoutPayment(Wellezo.Casino.Auth.User user)
         {
+            PurchaseManager.Instance.OnLogout(user);
+        }
+
+        private void OnLogoutPayment(Wellezo.Casino.Auth.User user, Wellezo.Casino.Auth.User.LogoutReason reason)
+        {
+            OnLogoutPayment(user);
         }
 
         protected Wellezo.Casino.Unity.UI.Popups.Popup purchaseInProgressPopup;

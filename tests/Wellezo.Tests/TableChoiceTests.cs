@@ -1,0 +1,180 @@
+using System;
+using System.Collections.Generic;
+using UnityEngine;
+using GameServerStandIn;
+using Wellezo.Casino;
+using Wellezo.Casino.Auth;
+using Wellezo.Casino.Network;
+using Wellezo.Casino.Platform.SmartFox;
+using Wellezo.Casino.Platform.SmartFox.Packets.Request;
+using Wellezo.Casino.Platform.SmartFox.Packets.Response;
+using Wellezo.Casino.Smartfox;
+using Wellezo.Casino.Unity;
+using Wellezo.Casino.Utility;
+using Wellezo.Poker.Features.LobbyFtue;
+using Wellezo.Poker.Features.TableList;
+using Wellezo.Poker.Smartfox;
+using Wellezo.Poker.Smartfox.States;
+using Wellezo.Poker.Table;
+using Wellezo.Poker.Table.State;
+using Wellezo.Poker.Player;
+using WebServer;
+using Xunit;
+
+namespace Wellezo.Tests
+{
+	/// <summary>
+	/// The ways to a game other than the plain table search, against the web and game-server stand-ins.
+	/// </summary>
+	[Collection("StandInPlayer")]
+	public class TableChoiceTests : IDisposable
+	{
+		private readonly WebBackEnd web = new WebBackEnd();
+		private readonly GameServer game = new GameServer(0, new Dictionary<string, string>(), 0);
+		private readonly PokerSession session;
+
+		public TableChoiceTests()
+		{
+			StandInPlayer.Reset();
+			web.AddSmartFoxServer("127.0.0.1:" + game.Port);
+			HttpTests.PointClientAt(web);
+			LobbyFeatureTests.Guest();
+			session = new PokerSession();
+			bool loggedIn = false;
+			session.loggedIn += () => loggedIn = true;
+			SmartfoxConnectionManager.Instance.SetActiveSession(session);
+			session.SetSessionActivated();
+			session.LogIn(new Login { zid = CasinoApp.Instance.user.userData.zid, password = "pw" }, PokerSession.Zone);
+			Assert.True(StandInPlayer.Run(() => loggedIn, 10f), "not logged in");
+		}
+
+		public void Dispose()
+		{
+			TableState.PlayerWithActionUpdated -= CallOnMyTurn;
+			SmartfoxConnectionManager.Instance.ReleaseActiveSession();
+			session.Dispose();
+			ServerRequestManager.Instance.ShutDownRequests();
+			WWWBehavior.ReleaseInstance();
+			web.Stop();
+			game.Dispose();
+			CasinoApp.Release();
+			PlayerPrefs.DeleteKey("ug_access_token");
+			StandInPlayer.Reset();
+		}
+
+		private static T Feature<T>(string name) where T : Wellezo.Casino.FeatureFramework.Feature
+		{
+			T found = null;
+			CasinoApp.Instance.features.Request<T>(name, (feature, featureName, successful) => found = (T)feature, true);
+			Assert.True(StandInPlayer.Run(() => found != null, 10f));
+			return found;
+		}
+
+		[Fact]
+		public void TheTableListArrivesWithItsStakesAndPickingOneJoinsIt()
+		{
+			TableListFeature tables = Feature<TableListFeature>(TableListFeature.Name);
+			CheckableDictionary picked = (CheckableDictionary)tables.TableList.GetValueOrDefault<CheckableList>("normal")[1];
+
+			session.JoinRoom(picked.GetValueOrDefault<int>(TableListFeature.PlayerCountKey), picked.GetValueOrDefault<long>(TableListFeature.SmallBlindKey),
+				picked.GetValueOrDefault<long>(TableListFeature.BigBlindKey), null);
+
+			Assert.True(StandInPlayer.Run(() => session.stateMachine.currentState is AtTableState, 10f));
+			Room room = game.rooms.Find(r => r.isGame && r.users.Exists(u => u.zid == CasinoApp.Instance.user.userData.zid));
+			Assert.Equal(picked.GetValueOrDefault<long>(TableListFeature.BigBlindKey), room.bigBlind);
+			Assert.Equal(picked.GetValueOrDefault<int>(TableListFeature.PlayerCountKey), room.maxUsers);
+		}
+
+		[Fact]
+		public void TheLobbyFirstTimeGrantIsGivenOnce()
+		{
+			LobbyFtueGetGrantAmount grant = Feature<LobbyFtueGetGrantAmount>(LobbyFtueGetGrantAmount.Name);
+			Assert.True(grant.wasGrantSuccessful);
+			Assert.Equal(web.lobbyFtueGrantChips, grant.grantAmount);
+
+			grant = Feature<LobbyFtueGetGrantAmount>(LobbyFtueGetGrantAmount.Name);
+			Assert.False(grant.wasGrantSuccessful);
+			Assert.Equal(0, grant.grantAmount);
+		}
+
+		/// <summary>The user's turn is played with call or check, as the host does.</summary>
+		private static void CallOnMyTurn(PlayerData player, float seconds)
+		{
+			PokerTableFeature feature = CasinoApp.Instance.features.GetFeature<PokerTableFeature>();
+			if (player != null && feature != null && player.seatNumber == feature.tableStateMachine.table.userSeat)
+			{
+				feature.CallOrCheck();
+			}
+		}
+
+		private Room MyRoom()
+		{
+			return game.rooms.Find(r => r.isGame && r.users.Exists(u => u.zid == CasinoApp.Instance.user.userData.zid));
+		}
+
+		[Fact]
+		public void ASitNGoStartsWhenFullAndPaysTheFinishingOrder()
+		{
+			game.tournamentStack = 100;
+			TableState.PlayerWithActionUpdated += CallOnMyTurn;
+			bool started = false;
+			TournamentOver over = null;
+			session.AddResponseHandler(InitiateTournament.Command, (command, packet) => started = true);
+			session.AddResponseHandler(TournamentOver.Command, (command, packet) => over = (TournamentOver)packet);
+
+			session.JoinSitNGoTournament(2, 50, 100, null, 100);
+
+			Assert.True(StandInPlayer.Run(() => started, 10f), "not started");
+			Assert.Equal(TableRoom.TournamentGameType, MyRoom().gameType);
+			Assert.True(StandInPlayer.Run(() => over != null, 30f), "not over");
+			Assert.Equal(over.playersLeftInRoom == 0 ? "100" : "60", over.chipsWonAsString);
+		}
+
+		[Fact]
+		public void AJumpPlayerMovesToAnotherTableAndIdlingKicksItToTheLobby()
+		{
+			session.JoinJumpRoom(50, 2000);
+			Assert.True(StandInPlayer.Run(() => session.stateMachine.currentState is AtTableState && MyRoom() != null, 10f));
+			Room first = MyRoom();
+			Assert.Equal(GameServer.JumpGameType, first.gameType);
+
+			session.JoinJumpRoom(50, 2000);
+			Assert.True(StandInPlayer.Run(() => session.stateMachine.currentState is AtTableState && MyRoom() != null && MyRoom() != first, 10f));
+			Assert.Equal(GameServer.JumpGameType, MyRoom().gameType);
+
+			session.JumpRoomIdleKick();
+			Assert.True(StandInPlayer.Run(() => session.stateMachine.currentState is LobbyState && MyRoom() == null, 10f));
+		}
+
+		private ShootoutUserState ShootoutState()
+		{
+			ShootoutUserState state = null;
+			SmartfoxSession.ResponseHandler handler = (command, packet) => state = (ShootoutUserState)packet;
+			session.AddResponseHandler(ShootoutUserState.Command, handler);
+			session.SendMessage(new GetShootoutUserState());
+			Assert.True(StandInPlayer.Run(() => state != null, 10f));
+			session.RemoveResponseHandler(ShootoutUserState.Command, handler);
+			return state;
+		}
+
+		[Fact]
+		public void AShootoutPlayerJoinsRoundOneAndGoesOnToRoundTwoOnAWin()
+		{
+			game.tournamentStack = 100;
+			TableState.PlayerWithActionUpdated += CallOnMyTurn;
+			TournamentOver over = null;
+			session.AddResponseHandler(TournamentOver.Command, (command, packet) => over = (TournamentOver)packet);
+			Assert.Equal(0, ShootoutState().currentRound);
+
+			session.JoinShootoutTournament(1);
+
+			Assert.True(StandInPlayer.Run(() => session.stateMachine.currentState is AtTableState && MyRoom() != null, 10f), "not at a table");
+			Assert.Equal(GameServer.ShootoutGameType, MyRoom().gameType);
+			Assert.Equal(1, MyRoom().round);
+			Assert.True(StandInPlayer.Run(() => over != null, 30f), "round not over");
+			ShootoutUserState state = ShootoutState();
+			Assert.Equal(over.playersLeftInRoom == 0 ? 2 : 0, state.currentRound);
+			Assert.False(state.isCurrentlyPlaying);
+		}
+	}
+}
