@@ -11,8 +11,14 @@ using Wellezo.Casino.Platform.SmartFox.Packets.Response;
 using Wellezo.Casino.Smartfox;
 using Wellezo.Casino.Unity;
 using Wellezo.Casino.Utility;
+using Wellezo.Casino.Config;
 using Wellezo.Poker.Features.LobbyFtue;
+using Wellezo.Poker.Features.PlayNow.Unity;
+using Wellezo.Poker.Features.PlayNow.Unity.Variants;
+using Wellezo.Poker;
 using Wellezo.Poker.Features.TableList;
+using Wellezo.Poker.Navigation;
+using Wellezo.Poker.Unity.JumpPoker;
 using Wellezo.Poker.Smartfox;
 using Wellezo.Poker.Smartfox.States;
 using Wellezo.Poker.Table;
@@ -86,6 +92,22 @@ namespace Wellezo.Tests
 		}
 
 		[Fact]
+		public void PlayNowInTheVariantOfItsExperimentSeatsThePlayerAtTheCheapestTable()
+		{
+			web.experiments[PlayNow.Name] = 2;
+			Feature<GetExperiments>(GetExperiments.Name);
+
+			PlayNow playNow = null;
+			CasinoApp.Instance.features.Request(PlayNow.Name, (feature, name, successful) => playNow = (PlayNow)feature);
+			Assert.True(StandInPlayer.Run(() => playNow != null, 10f));
+			Assert.IsType<PlayNowVariant2>(playNow);
+			playNow.DataRetrieved(Feature<TableListFeature>(TableListFeature.Name));
+
+			Assert.True(StandInPlayer.Run(() => session.stateMachine.currentState is AtTableState && MyRoom() != null, 10f));
+			Assert.Equal(100, MyRoom().bigBlind);
+		}
+
+		[Fact]
 		public void TheLobbyFirstTimeGrantIsGivenOnce()
 		{
 			LobbyFtueGetGrantAmount grant = Feature<LobbyFtueGetGrantAmount>(LobbyFtueGetGrantAmount.Name);
@@ -133,12 +155,16 @@ namespace Wellezo.Tests
 		[Fact]
 		public void AJumpPlayerMovesToAnotherTableAndIdlingKicksItToTheLobby()
 		{
-			session.JoinJumpRoom(50, 2000);
+			INavigationController router = new PokerRouter();
+			JumpPokerFeature jump = Feature<JumpPokerFeature>(JumpPokerFeature.Name);
+			Assert.Equal(2000, jump.jumpTableList[50]);
+
+			router.NavigateTo(JumpPokerFeature.JumpNowDestination, null);
 			Assert.True(StandInPlayer.Run(() => session.stateMachine.currentState is AtTableState && MyRoom() != null, 10f));
 			Room first = MyRoom();
 			Assert.Equal(GameServer.JumpGameType, first.gameType);
 
-			session.JoinJumpRoom(50, 2000);
+			router.NavigateTo(JumpPokerFeature.JumpNowDestination, null);
 			Assert.True(StandInPlayer.Run(() => session.stateMachine.currentState is AtTableState && MyRoom() != null && MyRoom() != first, 10f));
 			Assert.Equal(GameServer.JumpGameType, MyRoom().gameType);
 

@@ -3,7 +3,11 @@ using Wellezo.Casino.FeatureFramework;
 using Wellezo.Casino.Smartfox;
 using Wellezo.Casino.StateMachine;
 using Wellezo.Casino.Utility;
+using Wellezo.Casino;
+using Wellezo.Core.Util;
 using Wellezo.Poker.Features.TableList;
+using Wellezo.Poker.Navigation;
+using Wellezo.Poker.Smartfox;
 
 namespace Wellezo.Poker.Unity.JumpPoker
 {
@@ -20,6 +24,7 @@ namespace Wellezo.Poker.Unity.JumpPoker
 		private const string IdleKickTitle = "jump.table.idlekick.title";
 		private const string IdleKickBody = "jump.table.idlekick.body";
 		private const int DefaultJumpNowStandTimeMilliseconds = 3000;
+		private const string SmallBlindPreferenceKey = "JumpPokerFeature.smallBlind";
 
 		public JumpPokerIdleCheck idleCheck;
 		public int numTimesIdle;
@@ -43,34 +48,72 @@ namespace Wellezo.Poker.Unity.JumpPoker
 
 		protected override void Init()
 		{
+			this.idleCheck = new JumpPokerIdleCheck();
+			this.LoadPreferences();
+			this.AddDestinationHandlers();
+			CasinoApp.Instance.features.Request<TableListFeature>(TableListFeature.Name, this.OnTableListRetrieved);
 		}
 
 		protected override void Dispose(bool isDisposing)
 		{
+			if (isDisposing)
+			{
+				this.RemoveDestinationHandlers();
+				this.idleCheck.Dispose();
+			}
 		}
 
 		private void LoadPreferences()
 		{
+			this.smallBlind = UnityEngine.PlayerPrefs.GetInt(SmallBlindPreferenceKey, 0);
 		}
 
 		private void SavePreferences()
 		{
+			UnityEngine.PlayerPrefs.SetInt(SmallBlindPreferenceKey, (int)this.smallBlind);
 		}
 
 		private void OnTableListRetrieved(Feature loadedFeature, string name, bool success)
 		{
+			if (success)
+			{
+				this.UpdateJumpTableList((TableListFeature)loadedFeature);
+			}
+			else
+			{
+				this.isUsingDefaultValues = true;
+			}
+			this.FinishInitialization(true);
 		}
 
 		public void UpdateJumpTableList(TableListFeature feature)
 		{
+			this.jumpTableList = new Dictionary<long, long>();
+			CheckableList tables = feature.TableList == null ? null : feature.TableList.GetValueOrDefault<CheckableList>(TableType);
+			for (int i = 0; tables != null && i < tables.Count; i++)
+			{
+				CheckableDictionary stakes = (CheckableDictionary)tables[i];
+				this.jumpTableList[stakes.GetValueOrDefault<long>(TableListFeature.SmallBlindKey)] = stakes.GetValueOrDefault<long>(TableListFeature.BuyInKey);
+			}
+			this.isUsingDefaultValues = this.jumpTableList.Count == 0;
+			if (!this.isUsingDefaultValues && !this.jumpTableList.ContainsKey(this.smallBlind))
+			{
+				this.smallBlind = new List<long>(this.jumpTableList.Keys)[0];
+			}
+			if (!this.isUsingDefaultValues)
+			{
+				this.minBuyIn = this.jumpTableList[this.smallBlind];
+			}
 		}
 
 		private void AddDestinationHandlers()
 		{
+			Service.Get<INavigationController>().AddDestination(JumpNowDestination, this.HandleJumpNowDestination);
 		}
 
 		private void RemoveDestinationHandlers()
 		{
+			Service.Get<INavigationController>().RemoveDestination(JumpNowDestination, this.HandleJumpNowDestination);
 		}
 
 		private void JoinedJump(State requestingState, string eventKey, object eventData)
@@ -95,10 +138,24 @@ namespace Wellezo.Poker.Unity.JumpPoker
 
 		private void HandleJumpNowDestination(string destination, object data)
 		{
+			if (destination != JumpNowDestination)
+			{
+				Log.Warning(Channel, WrongDestinationFormat, "HandleJumpNowDestination", destination, JumpNowDestination);
+				return;
+			}
+			this.DoJump();
 		}
 
 		private void DoJump()
 		{
+			PokerSession session = SmartfoxConnectionManager.Instance.activeSession as PokerSession;
+			if (session == null)
+			{
+				return;
+			}
+			this.SavePreferences();
+			this.isJumpingToAnotherTable = true;
+			session.JoinJumpRoom(this.smallBlind, this.minBuyIn);
 		}
 
 		private void ForceJumpIfStillSeated()
