@@ -1,11 +1,17 @@
 // The start (not part of the game): does what the Unity player does for the first scene. It creates the scene's
 // root object with its components (PokerBootstrap and the NetReachabilityMonitor that its inspector field points
 // at), then drives the stand-in engine's frames until the app quits or the given seconds have passed.
-//   dotnet run --project host -- --seconds N --web-url http://127.0.0.1:PORT/ [--prefs FILE] [--guest] [--table]
+//   dotnet run --project host -- --seconds N --web-url http://127.0.0.1:PORT/ [--prefs FILE] [--guest | --facebook ID] [--table]
+//       [--friends] [--automation-port PORT]
 // --prefs keeps the player's preferences (stored credentials among them) in FILE from one start to the next;
-// --guest does what the player does on the Login screen to play as a guest; --table, what the player does in the
-// lobby to sit at a table with the most chips the table takes, opens the chat window and says a line once seated,
+// --guest does what the player does on the Login screen to play as a guest, --facebook ID what the player does there
+// to log in with Facebook as the Facebook user ID (the Facebook SDK stand-in's setting; "" cancels the login);
+// --table, what the player does in the lobby to sit at a table with the most chips the table takes, opens the chat
+// window of the table screen and says a line,
 // and then calls or checks on each turn; after each hand it prints what the table screen's views (TableScene) show.
+// --automation-port sets the port of the automation server (PokerHierarchyManager), which the scene then holds.
+// --friends, what the player does with the lobby's friend list: open it (friends' presence is logged), join a friend's
+// table from an invitation, and with --table invite the friends online to the table.
 // The web back end's address reaches the game through its own settings: the server list of AppConfig and the
 // PlayerPrefs key under which ServerConfig finds the active server.
 using System;
@@ -14,10 +20,13 @@ using Wellezo.Casino;
 using Wellezo.Casino.Auth;
 using Wellezo.Casino.Platform;
 using Wellezo.Casino.Config;
+using Wellezo.Casino.FeatureFramework;
+using Wellezo.Casino.FriendManagement;
 using Wellezo.Casino.Unity;
 using Wellezo.Casino.Unity.UI;
 using Wellezo.Casino.Smartfox;
 using Wellezo.Poker;
+using Wellezo.Poker.Features.FriendPresence;
 using Wellezo.Poker.Player;
 using Wellezo.Poker.Smartfox;
 using Wellezo.Poker.Table;
@@ -41,7 +50,9 @@ namespace Host
 			float seconds = 10f;
 			string webUrl = null;
 			bool guest = false;
+			bool facebook = false;
 			bool table = false;
+			bool friends = false;
 			for (int i = 0; i < args.Length; i++)
 			{
 				switch (args[i])
@@ -50,7 +61,10 @@ namespace Host
 					case "--web-url": webUrl = args[++i].TrimEnd('/'); break;
 					case "--prefs": Environment.SetEnvironmentVariable("PLAYERPREFS_FILE", args[++i]); break;
 					case "--guest": guest = true; break;
+					case "--facebook": facebook = true; Environment.SetEnvironmentVariable(FB.UserIdSetting, args[++i]); break;
 					case "--table": table = true; break;
+					case "--automation-port": PlayerPrefs.SetInt(HierarchySocketCommunicationServer.PortKey, int.Parse(args[++i])); break;
+					case "--friends": friends = true; break;
 					default: Console.Error.WriteLine("unknown option " + args[i]); return 2;
 				}
 			}
@@ -64,12 +78,31 @@ namespace Host
 
 			float end = Time.realtimeSinceStartup + seconds;
 			StartScene();
-			// With stored credentials the router goes to the lobby without the Login screen: play as guest only when it shows.
-			if (guest && StandInPlayer.Run(() => ScreenShown(LoginScreen.Name) || ScreenShown(LobbyScreen.Name), seconds) && ScreenShown(LoginScreen.Name))
+			// With stored credentials the router goes to the lobby without the Login screen: log in only when it shows.
+			if ((guest || facebook) && StandInPlayer.Run(() => ScreenShown(LoginScreen.Name) || ScreenShown(LobbyScreen.Name), seconds) && ScreenShown(LoginScreen.Name))
 			{
-				Console.WriteLine("[Host] Play as guest");
-				CasinoApp.Instance.SetupUserInstance<GuestUser>();
+				Console.WriteLine(facebook ? "[Host] Log in with Facebook" : "[Host] Play as guest");
+				if (facebook)
+				{
+					CasinoApp.Instance.SetupUserInstance<FacebookUser>();
+				}
+				else
+				{
+					CasinoApp.Instance.SetupUserInstance<GuestUser>();
+				}
 				PokerRouter.Instance.BeginAuthFlow();
+			}
+			if (friends && StandInPlayer.Run(() => ScreenShown(LobbyScreen.Name), end - Time.realtimeSinceStartup))
+			{
+				Console.WriteLine("[Host] Open the friend list");
+				CasinoApp.Instance.features.GetFeatureSafe<FriendPresenceFeature>(delegate(Feature feature, string name, bool successful)
+				{
+					if (successful)
+					{
+						((FriendPresenceFeature)feature).onInvitationReceived += zoomData => ((FriendPresenceFeature)feature).JoinFriend(zoomData.snUid);
+					}
+				});
+				StandInPlayer.Run(() => CasinoApp.Instance.features.IsFeatureInitialized(FriendPresenceFeature.Name), end - Time.realtimeSinceStartup);
 			}
 			if (table && StandInPlayer.Run(() => ScreenShown(LobbyScreen.Name), end - Time.realtimeSinceStartup))
 			{
@@ -81,11 +114,30 @@ namespace Host
 				TableState.StreetDealt += card => Console.WriteLine("[Host] Turn: {0}", Cards(card));
 				TableState.RiverDealt += card => Console.WriteLine("[Host] River: {0}", Cards(card));
 				TableState.HandWon += winners => winners.ForEach(w => Console.WriteLine("[Host] Seat {0} wins {1} with {2}; stack {3}", w.seatNumber, w.chipsWon, w.handDescription, w.newTableStack));
-				TableScene scene = new TableScene();
-				TableState.UserSeatChanged += seat => { scene.chatButton.ShowChatWindow("chat", null); scene.playerChat.SendChatMessage("good luck", Wellezo.Poker.UI.Chat.PlayerChatWindow.ChatMessageType.CustomMessage); };
-				TableState.HandWon += winners => Console.WriteLine("[Host] Views: dealer puck at seat {0}; player chat: {1}; dealer chat: {2}", scene.dealerPuck.fsm.FsmVariables.GetFsmInt(FSMVariableKeys.SeatNumber).Value,
-					string.Join(" / ", TableScene.Lines(scene.playerChat)), string.Join(" / ", TableScene.Lines(scene.dealerChat)));
 				((PokerSession)SmartfoxConnectionManager.Instance.activeSession).JoinRoomAndBuyInAtMax(9, 50, 100, "normal");
+				if (StandInPlayer.Run(() => ScreenShown(HoldemScreen.Name), end - Time.realtimeSinceStartup))
+				{
+					Console.WriteLine("[Host] At the table screen: open the chat window and say a line");
+					TableScene scene = new TableScene(UnityEngine.Object.FindObjectOfType<HoldemScreen>().gameObject);
+					StandInPlayer.Run(null, 0.1f);
+					scene.chatButton.ShowChatWindow("chat", null);
+					scene.playerChat.SendChatMessage("good luck", Wellezo.Poker.UI.Chat.PlayerChatWindow.ChatMessageType.CustomMessage);
+					TableState.RiverDealt += card => Console.WriteLine("[Host] Hand-strength meter: {0:0.00}", scene.handStrengthMeter.hsmSlider.value);
+					TableState.HandWon += winners => Console.WriteLine("[Host] Views: dealer puck at seat {0}; player chat: {1}; dealer chat: {2}", scene.dealerPuck.fsm.FsmVariables.GetFsmInt(FSMVariableKeys.SeatNumber).Value,
+						string.Join(" / ", TableScene.Lines(scene.playerChat)), string.Join(" / ", TableScene.Lines(scene.dealerChat)));
+				}
+			}
+			bool atTable = false;
+			TableState.SitStructureReceived += players => atTable = true;
+			FriendPresenceFeature presence = CasinoApp.Instance.features.GetFeature<FriendPresenceFeature>();
+			Predicate<FriendContainer> online = friend => friend.zoomFriendData != null && friend.zoomFriendData.isOnline;
+			if (table && presence != null && StandInPlayer.Run(() => atTable && presence.friends.Exists(online), end - Time.realtimeSinceStartup))
+			{
+				foreach (FriendContainer friend in presence.friends.FindAll(online))
+				{
+					Console.WriteLine("[Host] Invite {0} to my table", friend.zid.stringValue);
+					presence.InviteFriend(friend.zid.stringValue);
+				}
 			}
 			StandInPlayer.Run(null, end - Time.realtimeSinceStartup);
 			if (!StandInPlayer.quitRequested)
@@ -119,7 +171,8 @@ namespace Host
 
 		/// <summary>
 		/// The first scene: one root object holding the bootstrap and the reachability monitor it is
-		/// given; its components wake together when the scene is loaded.
+		/// given, and the automation server when its port is set; its components wake together when the
+		/// scene is loaded.
 		/// </summary>
 		public static GameObject StartScene()
 		{
@@ -128,6 +181,10 @@ namespace Host
 			NetReachabilityMonitor monitor = root.AddComponent<NetReachabilityMonitor>();
 			PokerBootstrap bootstrap = root.AddComponent<PokerBootstrap>();
 			bootstrap.netReachabilityMonitor = monitor;
+			if (PlayerPrefs.HasKey(HierarchySocketCommunicationServer.PortKey))
+			{
+				root.AddComponent<PokerHierarchyManager>();
+			}
 			root.SetActive(true);
 			return root;
 		}

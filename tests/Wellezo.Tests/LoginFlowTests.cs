@@ -25,7 +25,7 @@ namespace Wellezo.Tests
 	/// stand-in, then the SmartFox login against the game-server stand-in, both on loopback.
 	/// </summary>
 	[Collection("StandInPlayer")]
-	public class LoginFlowTests : IDisposable
+	public partial class LoginFlowTests : IDisposable
 	{
 		private class LoginFlowServer : ServerConfig.Server
 		{
@@ -187,6 +187,18 @@ namespace Wellezo.Tests
 			Assert.Equal(new[] { "LoginScreen" }, requestedScreens.ToArray());
 			Assert.IsType<SecureGuestUser>(CasinoApp.Instance.user);
 			Assert.Null(SmartfoxConnectionManager.Instance.activeSession);
+		}
+
+		[Fact]
+		public void JoiningATableTakesTheRouterToTheTableScreenWithItsSeatManager()
+		{
+			LogInAsANewGuest();
+
+			((PokerSession)SmartfoxConnectionManager.Instance.activeSession).JoinRoomAndBuyInAtMax(9, 50, 100, "normal");
+
+			Assert.True(StandInPlayer.Run(() => ScreenManager.Instance.toScreen == Wellezo.Poker.UI.Screens.HoldemScreen.Name && !ScreenManager.Instance.isScreenLoading
+				&& UnityEngine.Object.FindObjectOfType<Wellezo.Poker.UI.Screens.SeatManager>() != null, 10f), "not at the table screen");
+			Assert.Same(UnityEngine.Object.FindObjectOfType<Wellezo.Poker.UI.Screens.HoldemScreen>().gameObject, UnityEngine.Object.FindObjectOfType<Wellezo.Poker.UI.Screens.SeatManager>().gameObject);
 		}
 
 		[Fact]

@@ -366,11 +366,15 @@ namespace Wellezo.Poker
 
 
         /// <summary>
-        /// Once a table is set up, the table's disconnect manager is there to follow a reconnect, and fires
-        /// the reconnect info it holds.
+        /// Once a table is set up, the table screen shows it, and the table's disconnect manager is there to follow a
+        /// reconnect, and fires the reconnect info it holds.
         /// </summary>
         private void HandleTableSetupStateComplete()
         {
+            if (Wellezo.Casino.Unity.UI.ScreenManager.Instance.toScreen != HoldemScreenName)
+            {
+                Wellezo.Casino.Unity.UI.ScreenManager.Instance.RequestScreenAsync(HoldemScreenName);
+            }
             CasinoApp.Instance.features.GetFeatureSafe<Wellezo.Poker.Unity.Table.PokerTableDisconnectManager>((feature, name, successful) => ((Wellezo.Poker.Unity.Table.PokerTableDisconnectManager)feature).FireQueuedTableReconnectInfo());
         }
 
@@ -537,10 +541,16 @@ namespace Wellezo.Poker
 
         protected void InitPayment()
         {
+            Wellezo.Casino.Auth.User user = CasinoApp.Instance.user;
+            user.loginCompleted -= OnLoginCompletedPayment;
+            user.loginCompleted += OnLoginCompletedPayment;
+            user.logout -= OnLogoutPayment;
+            user.logout += OnLogoutPayment;
         }
 
         protected void OnLoginCompletedPayment(Wellezo.Casino.Auth.User user)
         {
+            PurchaseManager.Instance.OnLoginCompleted(user);
         }
 
         protected void OnLoginFailedPayment(Wellezo.Casino.Auth.User user)
@@ -549,6 +559,12 @@ namespace Wellezo.Poker
 
         protected void OnLogoutPayment(Wellezo.Casino.Auth.User user)
         {
+            PurchaseManager.Instance.OnLogout(user);
+        }
+
+        private void OnLogoutPayment(Wellezo.Casino.Auth.User user, Wellezo.Casino.Auth.User.LogoutReason reason)
+        {
+            OnLogoutPayment(user);
         }
 
         protected Wellezo.Casino.Unity.UI.Popups.Popup purchaseInProgressPopup;
