@@ -14,7 +14,7 @@ namespace Wellezo.Poker.Unity.Playmaker
 
     protected override void SetupSource()
     {
-      Source = PlaymakerHelper.GetPlayerFromSeat(seatNumber.Value);
+      sourceObject = PlaymakerHelper.GetPlayerFromSeat(seatNumber.Value);
     }
   }
 }

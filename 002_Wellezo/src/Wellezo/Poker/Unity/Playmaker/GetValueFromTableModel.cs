@@ -11,7 +11,7 @@ namespace Wellezo.Poker.Unity.Playmaker
   {
     protected override void SetupSource()
     {
-      Source = PlaymakerHelper.GetPokerTableModel();
+      sourceObject = PlaymakerHelper.GetPokerTableModel();
     }
   }
 }
