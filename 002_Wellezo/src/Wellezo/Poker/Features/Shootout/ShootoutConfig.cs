@@ -13,8 +13,8 @@ namespace Wellezo.Poker.Features.Shootout
 
             public UserConfig(ShootoutUserState userState)
             {
-                this.currentRound = userState.Round;
-                this.isCurrentlyPlaying = userState.PlayingNow;
+                this.currentRound = userState.currentRound;
+                this.isCurrentlyPlaying = userState.isCurrentlyPlaying;
             }
         }
 
