@@ -2,13 +2,14 @@
 // root object with its components (PokerBootstrap and the NetReachabilityMonitor that its inspector field points
 // at), then drives the stand-in engine's frames until the app quits or the given seconds have passed.
 //   dotnet run --project host -- --seconds N --web-url http://127.0.0.1:PORT/ [--prefs FILE] [--guest | --facebook ID] [--table]
-//       [--friends] [--automation-port PORT]
+//       [--friends] [--automation-port PORT] [--goto NAME]
 // --prefs keeps the player's preferences (stored credentials among them) in FILE from one start to the next;
 // --guest does what the player does on the Login screen to play as a guest, --facebook ID what the player does there
 // to log in with Facebook as the Facebook user ID (the Facebook SDK stand-in's setting; "" cancels the login);
 // --table, what the player does in the lobby to sit at a table with the most chips the table takes, opens the chat
 // window of the table screen and says a line,
 // and then calls or checks on each turn; after each hand it prints what the table screen's views (TableScene) show.
+// --goto does what a lobby button does: it asks the router for the named destination once the lobby shows.
 // --automation-port sets the port of the automation server (PokerHierarchyManager), which the scene then holds.
 // --friends, what the player does with the lobby's friend list: open it (friends' presence is logged), join a friend's
 // table from an invitation, and with --table invite the friends online to the table.
@@ -52,6 +53,7 @@ namespace Host
 			bool guest = false;
 			bool facebook = false;
 			bool table = false;
+			string destination = null;
 			bool friends = false;
 			for (int i = 0; i < args.Length; i++)
 			{
@@ -63,6 +65,7 @@ namespace Host
 					case "--guest": guest = true; break;
 					case "--facebook": facebook = true; Environment.SetEnvironmentVariable(FB.UserIdSetting, args[++i]); break;
 					case "--table": table = true; break;
+					case "--goto": destination = args[++i]; break;
 					case "--automation-port": PlayerPrefs.SetInt(HierarchySocketCommunicationServer.PortKey, int.Parse(args[++i])); break;
 					case "--friends": friends = true; break;
 					default: Console.Error.WriteLine("unknown option " + args[i]); return 2;
@@ -91,6 +94,11 @@ namespace Host
 					CasinoApp.Instance.SetupUserInstance<GuestUser>();
 				}
 				PokerRouter.Instance.BeginAuthFlow();
+			}
+			if (destination != null && StandInPlayer.Run(() => ScreenShown(LobbyScreen.Name), end - Time.realtimeSinceStartup))
+			{
+				Console.WriteLine("[Host] Go to " + destination);
+				PokerRouter.Instance.RequestDestination(destination);
 			}
 			if (friends && StandInPlayer.Run(() => ScreenShown(LobbyScreen.Name), end - Time.realtimeSinceStartup))
 			{
