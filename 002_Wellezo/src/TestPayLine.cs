@@ -17,5 +17,11 @@ public class TestPayLine : PayLine
     /// </summary>
 	public void TogglePayLine()
 	{
+		lineActive = !lineActive;
+	}
+
+	protected override bool isLineActive
+	{
+		get { return lineActive; }
 	}
 }

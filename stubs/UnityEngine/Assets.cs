@@ -85,3 +85,11 @@ namespace UnityEngine
 		public void Unload(bool unloadAllLoadedObjects) { }
 	}
 }
+
+namespace UnityEngine
+{
+	// Stand-in for UnityEngine.LineRenderer: the renderer of pay lines; nothing is drawn here.
+	public class LineRenderer : Renderer
+	{
+	}
+}

@@ -13,6 +13,11 @@ namespace Wellezo.Casino
 	{
 		public GameContextProvider contextProvider = new GameContextProvider();
 		public GameStates Features = new GameStates();
+
+		/// <summary>
+		/// The app's screens, which the slots room scrolls back to the lobby.
+		/// </summary>
+		public static readonly Wellezo.Poker.Slots.Common.Screens Screens = new Wellezo.Poker.Slots.Common.Screens();
 	}
 
 	public class GameContextProvider

@@ -75,6 +75,14 @@ namespace Wellezo.Casino.Localization
       return Get(key);
     }
 
+    /// <summary>
+    /// An amount of chips with its thousands grouped ("12,500"), after a dollar sign when asked.
+    /// </summary>
+    public static string MakeLocalizedMoneyString(long amount, bool dollarSign)
+    {
+      return (dollarSign ? "$" : "") + amount.ToString("N0", CultureInfo.InvariantCulture);
+    }
+
     public string Translate(string key)
     {
       return Get(key);

@@ -11,6 +11,24 @@ namespace Wellezo.Casino.Unity
   public class Behavior : MonoBehaviour
   {
     /// <summary>
+    /// Makes a new child object of the given name under this object.
+    /// </summary>
+    public GameObject CreateChild(string name)
+    {
+      GameObject child = NGUITools.AddChild(gameObject);
+      child.name = name;
+      return child;
+    }
+
+    /// <summary>
+    /// Makes an instance of the prefab as a child of this object.
+    /// </summary>
+    public GameObject CreateChild(GameObject prefab)
+    {
+      return NGUITools.AddChild(gameObject, prefab);
+    }
+
+    /// <summary>
     /// Sends the message by name to this object and its children; none of them has to handle it.
     /// </summary>
     public void Broadcast(string methodName)

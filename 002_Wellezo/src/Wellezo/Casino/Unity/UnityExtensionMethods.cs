@@ -28,6 +28,11 @@ namespace Wellezo.Casino.Unity
 			position.z = z;
 			transform.localPosition = position;
 		}
+
+		public static Vector3 Plus(this Vector3 vector, Vector3 offset)
+		{
+			return vector + offset;
+		}
 		#endregion
 
 		#region Hierarchy

@@ -49,6 +49,39 @@ namespace Wellezo.Casino.Unity
 			}
 		}
 
+		public const string LogChannel = "PrefabLoader";
+
+		public delegate void AssetLoadedHandler(string path, Object asset);
+
+		/// <summary>
+		/// The prefab of the name; missing art gives a blank placeholder object of that name.
+		/// </summary>
+		public Object Load(string prefabName)
+		{
+			GameObject prefab = PrefabLocator.LoadFromResourcesWithPath(prefabName, string.Empty);
+			return prefab != null ? prefab : new GameObject(prefabName);
+		}
+
+		public Object Instantiate(string prefabName)
+		{
+			return Object.Instantiate(Load(prefabName));
+		}
+
+		public void LoadAsset(string path, AssetLoadedHandler callback)
+		{
+			callback(path, Load(path));
+		}
+
+		public static void Load(string prefabName, AssetLoadedHandler callback)
+		{
+			Service.Get<UnityPrefabLoader>().LoadAsset(prefabName, callback);
+		}
+
+		public static void Instantiate(string prefabName, AssetLoadedHandler callback)
+		{
+			callback(prefabName, Service.Get<UnityPrefabLoader>().Instantiate(prefabName));
+		}
+
 		public bool IsRegistered(PrefabLoaderDependency callback)
 		{
 			return callbacks.Contains(callback);

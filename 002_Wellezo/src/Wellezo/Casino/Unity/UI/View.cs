@@ -8,6 +8,12 @@ namespace Wellezo.Casino.Unity.UI
 		private int depth = 0;
 		
 		#region Inherited public methods
+
+		public int Depth
+		{
+			get { return depth; }
+			set { SetViewDepth(value); }
+		}
 		
 		public virtual void Awake()
 		{

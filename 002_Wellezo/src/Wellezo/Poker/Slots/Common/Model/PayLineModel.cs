@@ -24,6 +24,51 @@ namespace Wellezo.Poker.Slots.Common.Model
 		public PayLineModel(params int[] nodes) : this(new List<int>(nodes))
 		{
 		}
+
+		/// <summary>
+		/// True while the line is shown as active, and while it is shown paying out.
+		/// </summary>
+		public bool isActive { get; private set; }
+		public bool isPayingOut { get; private set; }
+
+		/// <summary>
+		/// One node a reel: the raw node of a reel is the row the line crosses it at.
+		/// </summary>
+		public List<PayLineNode> nodes
+		{
+			get
+			{
+				if (cachedNodes == null)
+				{
+					cachedNodes = new List<PayLineNode>();
+					for (int column = 0; column < rawNodes.Count; column++)
+					{
+						cachedNodes.Add(new PayLineNode(rawNodes[column], column));
+					}
+				}
+				return cachedNodes;
+			}
+		}
+
+		public void OnActivated()
+		{
+			isActive = true;
+		}
+
+		public void OnDeactivated()
+		{
+			isActive = false;
+		}
+
+		public void OnPayingOut()
+		{
+			isPayingOut = true;
+		}
+
+		public void OnStopped(Wellezo.Poker.Slots.Common.UI.PayLine payLine)
+		{
+			isPayingOut = false;
+		}
 	}
 
 	public struct PayLineNode
@@ -35,6 +80,16 @@ namespace Wellezo.Poker.Slots.Common.Model
 		{
 			this.row = row;
 			this.column = column;
+		}
+
+		public int Reel
+		{
+			get { return column; }
+		}
+
+		public int Row
+		{
+			get { return row; }
 		}
 	}
 }

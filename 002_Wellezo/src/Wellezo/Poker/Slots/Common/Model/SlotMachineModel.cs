@@ -71,6 +71,24 @@ namespace Wellezo.Poker.Slots.Common.Model
         public SlotMachineBetModel betModel { get; protected set; }
 
         /// <summary>
+        /// The UI state machine of the machine shown, which links itself here, and the UI it shows
+        /// its states in.
+        /// </summary>
+        public Wellezo.Poker.Slots.Common.UI.SlotsUIStateMachine stateMachine;
+        public bool inFreeSpin;
+        public readonly SlotsServerListener serverListener = new SlotsServerListener();
+
+        public Wellezo.Poker.Slots.Common.UI.SlotsUIFSMManager gui
+        {
+            get { return stateMachine.fsmManager; }
+        }
+
+        public SpinResponse spinResponseReceived
+        {
+            get { return spinResponse; }
+        }
+
+        /// <summary>
         /// Works over the one slots session: its join and spin replies reach this model, and each
         /// machine loaded gives the bet model its bet steps.
         /// </summary>
@@ -84,6 +102,7 @@ namespace Wellezo.Poker.Slots.Common.Model
             {
                 betModel.SetBetIncrements(newValue.betIncrements);
             };
+            MachineTypeChanged += GameInfo.Type.Set;
         }
 
         public void SetMachineType(string type)
@@ -319,6 +338,7 @@ namespace Wellezo.Poker.Slots.Common.Model
         private void OnSpinResponseReceived(SpinResponse spinResponse)
         {
             this.spinResponse = spinResponse;
+            serverListener.gameState = spinResponse.winState;
             UpdateSpinMode();
             AddWinnings(spinResponse.payout);
             SpinInitiated();

@@ -163,6 +163,43 @@ namespace Wellezo.Poker.Slots.Common.Smartfox
             SendMessage(requestPacket);
         }
 
+        /// <summary>
+        /// Asks for the room list and hands it to the success handler once it comes; with no logged-in
+        /// session to send on, the failure handler is called instead.
+        /// </summary>
+        public void GetRoomListAsync(GetRoomListSuccessful onSuccess, System.Action onFailure)
+        {
+            if (!isLoggedIn)
+            {
+                onFailure();
+                return;
+            }
+            GetRoomListSuccessful once = null;
+            once = delegate(List<CasinoRoom> rooms)
+            {
+                getRoomListSuccess -= once;
+                onSuccess(rooms);
+            };
+            getRoomListSuccess += once;
+            GetRoomList();
+        }
+
+        /// <summary>
+        /// Joins the room and calls the handler once it is joined. The seat is not sent: a machine
+        /// room seats the player at the machine.
+        /// </summary>
+        public void JoinRoomAsync(int toRoomId, int seat, JoinRoomSuccessful onSuccess)
+        {
+            JoinRoomSuccessful once = null;
+            once = delegate
+            {
+                joinRoomSuccess -= once;
+                onSuccess();
+            };
+            joinRoomSuccess += once;
+            JoinRoom(toRoomId);
+        }
+
         public void JoinGame(int roomId, string theme)
         {
             // The theme is stored before the request is sent, so machineTheme reflects the last

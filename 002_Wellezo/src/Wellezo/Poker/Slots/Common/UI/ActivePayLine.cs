@@ -20,11 +20,22 @@ namespace Wellezo.Poker.Slots.Common.UI
         /// <summary>
         /// Set a pay line as active or inactive without firing its events.
         /// </summary>
-        public void SetLineActiveSilently() { }
+        public void SetLineActiveSilently()
+        {
+            this.previouslyActive = this.internalIsLineActive;
+        }
 
         /// <summary>
         /// The active state of this pay line.
         /// </summary>
-        public void SetLineActive(bool active) { }
+        public void SetLineActive(bool active)
+        {
+            this.internalIsLineActive = active;
+        }
+
+        protected override bool isLineActive
+        {
+            get { return this.internalIsLineActive; }
+        }
     }
 }

@@ -18,6 +18,11 @@ namespace Wellezo.Poker.Slots.Common.UI
 
         public override void Start()
         {
+            base.Start();
+            if (stateMachine != null)
+            {
+                stateMachine.slotMachineModel.MachineUsageChanged += LockAccordingToUsageState;
+            }
         }
 
         /// <summary>
@@ -25,6 +30,10 @@ namespace Wellezo.Poker.Slots.Common.UI
         /// </summary>
         protected void OnDestroy()
         {
+            if (stateMachine != null)
+            {
+                stateMachine.slotMachineModel.MachineUsageChanged -= LockAccordingToUsageState;
+            }
         }
 
         /// <summary>
@@ -32,6 +41,7 @@ namespace Wellezo.Poker.Slots.Common.UI
         /// </summary>
         public void LockAccordingToUsageState(bool machineInUse)
         {
+            button.isEnabled = !machineInUse;
         }
     }
 }

@@ -16,8 +16,22 @@ namespace Wellezo.Poker.Slots.Common.UI
         /// NGUI sends OnPress with true when a press starts and with false when it is released, so
         /// this method receives both edges.
         /// </summary>
-        private void OnPress(bool isDown) { }
+        private void OnPress(bool isDown)
+        {
+            if (!isDown)
+            {
+                Exit();
+            }
+        }
 
         private void Update() { }
+
+        /// <summary>
+        /// Takes the machine's level down, which goes back to the machine selector.
+        /// </summary>
+        private void Exit()
+        {
+            World.Loading.UnloadLevel("Offline_Tweens");
+        }
     }
 }

@@ -6,11 +6,7 @@
  */
 using System.Collections.Generic;
 using UnityEngine;
-using Wellezo.BuildingBlocks;
-using Wellezo.Casino.Unity.Asset;
-using Wellezo.Poker.Slots.Common.Asset;
 using Wellezo.Poker.Slots.Common.Model;
-using Wellezo.Poker.Slots.Common.Scripting;
 
 namespace Wellezo.Poker.Slots.Common.UI
 {

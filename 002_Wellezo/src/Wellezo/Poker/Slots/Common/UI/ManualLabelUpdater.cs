@@ -18,16 +18,28 @@ namespace Wellezo.Poker.Slots.Common.UI
         /// <summary>
         /// Unity calls Awake once when the object is loaded, before Start.
         /// </summary>
-        public void Awake() { }
+        public void Awake()
+        {
+            if (label == null)
+            {
+                label = GetComponent<UILabel>();
+            }
+        }
 
         /// <summary>
         /// Sets the label's test directly; no processing is applied
         /// </summary>
-        public void SetLabelText(string text) { }
+        public void SetLabelText(string text)
+        {
+            label.text = text;
+        }
 
         /// <summary>
         /// Sets the label's text after evaluating localization keys [[KEY]]
         /// </summary>
-        public void SetLocalizedLabelText(string text) { }
+        public void SetLocalizedLabelText(string text)
+        {
+            SetLabelText(System.Text.RegularExpressions.Regex.Replace(text, @"\[\[(.+?)\]\]", match => Wellezo.Casino.Localization.LocalizationService.Get(match.Groups[1].Value)));
+        }
     }
 }

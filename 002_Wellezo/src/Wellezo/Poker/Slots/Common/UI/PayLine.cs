@@ -1,7 +1,6 @@
 namespace Wellezo.Poker.Slots.Common.UI
 {
 	using Wellezo.Casino.Unity;
-	using Wellezo.Common;
 	using Wellezo.Poker.Slots.Common.Model;
 	
 	public abstract class PayLine : Behavior

@@ -1,9 +1,10 @@
+using PrefabManager = Wellezo.Casino.Unity.UnityPrefabLoader;
+
 namespace Wellezo.Poker.Slots.Common.UI
 {
 	using Wellezo.Casino.Unity;
 	using System.Collections.Generic;
 
-	using Wellezo.Common;
 	using Wellezo.Poker.Slots.Common.Model;
 	
 	public partial class PayLineGenerator : SlotsBehavior
@@ -38,8 +39,17 @@ namespace Wellezo.Poker.Slots.Common.UI
 			}
 		}
 		
+		/// <summary>
+		/// Makes a pay line for each line of the machine shown, now and whenever it changes.
+		/// </summary>
 		public override void Start()
 		{
+			base.Start();
+			if (this.stateMachine != null)
+			{
+				this.stateMachine.slotMachineModel.PayLinesChanged += this.OnPayLinesChanged;
+				this.Initialize(this.stateMachine.slotMachineModel.payLines);
+			}
 		}
 		
 		public void OnDestroy()
@@ -55,6 +65,25 @@ namespace Wellezo.Poker.Slots.Common.UI
 		
 		private void OnAnimationStoppingAction()
 		{
+			if (this.StopPayLineAnimations != null)
+			{
+				this.StopPayLineAnimations();
+			}
+		}
+
+		/// <summary>
+		/// Takes down the pay lines made before.
+		/// </summary>
+		private void ClearExisting()
+		{
+			if (this.payLines != null)
+			{
+				foreach (PayLine payLine in this.payLines)
+				{
+					Destroy(payLine.gameObject);
+				}
+			}
+			this.payLines = new List<PayLine>();
 		}
 		
 		public void Initialize(List<PayLineModel> payLineModels)
@@ -70,7 +99,7 @@ namespace Wellezo.Poker.Slots.Common.UI
 			}
 			
 			this.ClearExisting();
-			Wellezo.Casino.Unity.ResourceManager.PrefabManager.Load(this.payLinePrefabName, this.OnPayLinesLoaded);
+			PrefabManager.Load(this.payLinePrefabName, this.OnPayLinesLoaded);
 		}
 		
 		private void OnPayLinesLoaded(string name, UnityEngine.Object asset)

@@ -1,7 +1,6 @@
 namespace Wellezo.Poker.Slots.Common.UI
 {
 	using HutongGames.PlayMaker;
-	using Wellezo.Common;
 	using Wellezo.Poker.Slots.Common.Smartfox.Packets.Response;
 	using Wellezo.Core.Util;
 	
@@ -26,8 +25,22 @@ namespace Wellezo.Poker.Slots.Common.UI
 			StartCoroutine(displayWinningLinesDelayed(payLineIndex));
 		}
 
+		/// <summary>
+		/// Shows the pay line of the index and pays it out, a frame after the call, so that the reels
+		/// have landed.
+		/// </summary>
+		private System.Collections.IEnumerator displayWinningLinesDelayed(int payLineIndex)
+		{
+			yield return null;
+			PayLine payLine = generator.payLines[payLineIndex];
+			payLine.Stopped += OnPaylineStopped;
+			payLine.Display();
+			payLine.PayOut();
+		}
+
 		private void OnPaylineStopped(PayLine payline)
 		{
+			payline.Stopped -= OnPaylineStopped;
 		}
 	}
 }

@@ -1,9 +1,8 @@
 using System;
 using Wellezo.Casino.Unity;
-using Wellezo.Casino.Unity.ResourceManager;
 using Wellezo.Casino.Unity.UI;
-using Wellezo.Common;
 
+using PrefabManager = Wellezo.Casino.Unity.UnityPrefabLoader;
 namespace Wellezo.Poker.Slots.Common.UI
 {
 	using UnityEngine;
@@ -87,9 +86,9 @@ namespace Wellezo.Poker.Slots.Common.UI
 			
 			if (this.copyTransform)
 			{
-				com.transform.localPosition = Transform.localPosition;
-				com.transform.rotation		= Transform.rotation;
-				com.transform.localScale	= Transform.localScale;
+				com.transform.localPosition = transform.localPosition;
+				com.transform.rotation		= transform.rotation;
+				com.transform.localScale	= transform.localScale;
 			}
 		}
 	}

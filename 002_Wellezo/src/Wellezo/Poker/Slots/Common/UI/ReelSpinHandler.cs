@@ -22,6 +22,7 @@ namespace Wellezo.Poker.Slots.Common.UI
 
 		public override void Start()
 		{
+			base.Start();
 			spinners = gameObject.GetComponentsInChildren<ReelSpinner>();
 			
 			S3Debug.Assert(spinHandlerFsm != null, "Missing fsm on ReelSpinHandler", ErrorTracker.DoNothing);
@@ -49,6 +50,16 @@ namespace Wellezo.Poker.Slots.Common.UI
 			anticipationSpeedMultiplier = mult;
 		}
 		
+		public bool isSpinning { get; private set; }
+
+		/// <summary>
+		/// True when the reels listed for anticipation slow down before they stop.
+		/// </summary>
+		public bool CheckAnticipation()
+		{
+			return anticipationReels != null && anticipationReels.Count > 0;
+		}
+
 		public void SpinReels(float inDelay)
 		{
 			int i;
@@ -64,6 +75,7 @@ namespace Wellezo.Poker.Slots.Common.UI
 			}
 			
 			numStoppedSpinners = 0;
+			isSpinning = true;
 			reelSpinDelay = 0.15f;
 			
 			// Start the reel spin.
@@ -193,6 +205,7 @@ namespace Wellezo.Poker.Slots.Common.UI
 			numStoppedSpinners++;
 			if (numStoppedSpinners >= spinners.Length)
 			{
+				isSpinning = false;
 				Finish(0.0);
 			}
 		}

@@ -6,7 +6,6 @@ using UnityEngine;
 using Wellezo.Casino.Unity;
 using Wellezo.Casino.Unity.ObjectPool;
 using Wellezo.Casino.Utility;
-using Wellezo.Poker.Slots.Common.Asset;
 using Wellezo.Poker.Slots.Common.Model;
 using Wellezo.Core.Util;
 
@@ -79,6 +78,7 @@ namespace Wellezo.Poker.Slots.Common.UI
 		
 		public override void Start()
 		{
+			base.Start();
 			Transform spinBufferTransform;
 			Transform winBufferTransform;
 			

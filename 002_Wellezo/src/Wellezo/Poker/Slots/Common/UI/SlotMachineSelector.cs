@@ -2,12 +2,10 @@ using System.Collections.Generic;
 
 using UnityEngine;
 
-using Wellezo.Casino.Core.ServiceLocator;
 using Wellezo.Casino.Platform;
 using Wellezo.Casino.Unity;
 using Wellezo.Casino.Unity.ObjectPool;
 using Wellezo.Casino.Unity.UI;
-using Wellezo.Poker.Login;
 using Wellezo.Poker.Slots.Common.Model;
 using Wellezo.Poker.Slots.Common.Smartfox;
 using Wellezo.Core.Util;
@@ -33,15 +31,15 @@ namespace Wellezo.Poker.Slots.Common.UI
 		
 		public void Start()
 		{
-			GameObject gameObject = new GameObject("Slots Session");
-			slotsSession = gameObject.AddComponent<SlotsSession>();
-			
-			DontDestroyOnLoad(gameObject);
+			slotsSession = SlotsSession.Instance;
+			slotsSession.casinoLoginSuccess += OnCasinoLogin;
+			slotsSession.LogIn();
 		}
 		
 		public void OnDestroy()
 		{
 			cardPrefabs = null;
+			slotsSession.casinoLoginSuccess -= OnCasinoLogin;
 		}
 
 		protected void OnCasinoLogin()
@@ -86,7 +84,7 @@ namespace Wellezo.Poker.Slots.Common.UI
 
 			foreach (CasinoRoom room in rooms)
 			{
-				string theme = room.GetThemeName(true);
+				string theme = room.theme;
 				
 				LoadPrefabForTheme(
 					theme,
@@ -97,8 +95,8 @@ namespace Wellezo.Poker.Slots.Common.UI
 						instantiatedCard.transform.localScale = Vector3.one;
 						
 						SlotMachineSelectorCard theCard = instantiatedCard.GetComponent<SlotMachineSelectorCard>();
-						theCard.cardName = room.roomName;
-						theCard.roomId = room.roomId;
+						theCard.cardName = room.theme;
+						theCard.roomId = room.id;
 						
 						grid.Reposition();
 					}

@@ -17,7 +17,7 @@ namespace Wellezo.Poker.Slots.Common.UI
 		
 		public void Start()
 		{
-			slotsSession = FindObjectOfType(typeof(SlotsSession)) as SlotsSession;
+			slotsSession = SlotsSession.Instance;
 		}
 		
 		public virtual void OnPlayPressed()
@@ -27,6 +27,7 @@ namespace Wellezo.Poker.Slots.Common.UI
 			S3Debug.Assert(slotsSession != null, "SlotMachineSelectorCard missing slots machine session", 
 				ErrorTracker.DoNothing);
 				
+			slotsSession.machineTheme = cardName;
 			slotsSession.JoinRoomAsync(roomId, 0, OnJoinRoomSuccess);
 
 			World.Loading.LoadLevel("Offline_Tweens");

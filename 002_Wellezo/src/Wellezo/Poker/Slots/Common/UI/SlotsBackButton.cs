@@ -1,3 +1,4 @@
+using Wellezo.Casino;
 using Wellezo.Casino.Unity;
 using Wellezo.Casino.Unity.UI;
 using Wellezo.Poker.Slots.Common.UI.Screens;

@@ -6,6 +6,7 @@ using Wellezo.Core.Util;
 
 
 
+using PrefabManager = Wellezo.Casino.Unity.UnityPrefabLoader;
 namespace Wellezo.Poker.Slots.Common.UI
 {
 	public class SlotsBackgroundAssets : Behavior

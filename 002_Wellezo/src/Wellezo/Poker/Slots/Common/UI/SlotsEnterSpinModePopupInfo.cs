@@ -8,5 +8,10 @@ namespace Wellezo.Poker.Slots.Common.UI
 		public float displayTime;
 		public string title;
 		public string body;
+
+		public override bool isValid()
+		{
+			return !string.IsNullOrEmpty(prefabName);
+		}
 	}
 }

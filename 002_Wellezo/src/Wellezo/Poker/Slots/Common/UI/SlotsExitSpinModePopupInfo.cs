@@ -9,5 +9,10 @@ namespace Wellezo.Poker.Slots.Common.UI
 		public string winTitle;
 		public string lostBody;
 		public string winBody;
+
+		public override bool isValid()
+		{
+			return !string.IsNullOrEmpty(prefabName);
+		}
 	}
 }

@@ -1,6 +1,5 @@
 namespace Wellezo.Poker.Slots.Common.UI
 {
-	using React;
 	using UnityEngine;
 
 	using Wellezo.Casino.Unity;
@@ -34,6 +33,29 @@ namespace Wellezo.Poker.Slots.Common.UI
 		protected override void Stop()
 		{
 			this.DrawerAlpha(0.0f);	
+		}
+
+		/// <summary>
+		/// Flickers the line on and off the set number of times, holds it on at the end, and goes
+		/// round again while it loops.
+		/// </summary>
+		private System.Collections.IEnumerator Animate()
+		{
+			this.isPlaying = true;
+			do
+			{
+				for (int i = 0; i < this.flickerTimes; i++)
+				{
+					this.DrawerAlpha(this.alpha);
+					yield return new WaitForSeconds(this.onDuration);
+					this.DrawerAlpha(0.0f);
+					yield return new WaitForSeconds(this.offDuration);
+				}
+				this.DrawerAlpha(this.alpha);
+				yield return new WaitForSeconds(this.endHoldDuration);
+			}
+			while (this.loop);
+			this.isPlaying = false;
 		}
 	}
 }

@@ -10,10 +10,18 @@ public class SlotsGameIDLabel : SlotsBehavior
 	
 	public override void Start ()
 	{
+		base.Start();
 	}
 	
+	/// <summary>
+	/// Shows the id of the game being played.
+	/// </summary>
 	public void Update ()
 	{
+		if (stateMachine != null)
+		{
+			label.text = stateMachine.slotMachineModel.gameId;
+		}
 	}
 }
 }

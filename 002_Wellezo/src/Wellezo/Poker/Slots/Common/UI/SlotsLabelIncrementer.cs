@@ -4,6 +4,7 @@ using UnityEngine;
 
 using Wellezo.Casino.Unity;
 using Wellezo.Poker.Slots.Common.Model;
+using Localize = Wellezo.Casino.Localization.LocalizationService;
 
 
 
@@ -60,6 +61,22 @@ namespace Wellezo.Poker.Slots.Common.UI
 			SetLabelText(text);
 		}
 		
+		/// <summary>
+		/// Counts the label up (or down) from the amount shown to the new amount over the duration.
+		/// </summary>
+		protected System.Collections.IEnumerator IncrementAmount(LabelIncrementerArgs args)
+		{
+			long from = currentDisplayedAmount == null ? args.newValue : (long)currentDisplayedAmount;
+			for (float elapsed = 0.0f; elapsed < args.duration; elapsed += Time.deltaTime)
+			{
+				currentDisplayedAmount = from + (long)((args.newValue - from) * (elapsed / args.duration));
+				UpdateLabel((long)currentDisplayedAmount);
+				yield return null;
+			}
+			currentDisplayedAmount = args.newValue;
+			UpdateLabel(args.newValue);
+		}
+
 		protected void UpdateLabel(long amount)
 		{
 			SetLocalizedLabelText(Localize.MakeLocalizedMoneyString(amount, true));

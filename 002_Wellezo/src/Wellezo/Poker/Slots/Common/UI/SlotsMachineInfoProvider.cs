@@ -10,6 +10,7 @@ namespace Wellezo.Poker.Slots.Common.UI
 
 		public override void Start()
 		{
+			base.Start();
 			GameInfo.Type.RegisterEventHandler(OnMachineTypeChanged);
 		}
 

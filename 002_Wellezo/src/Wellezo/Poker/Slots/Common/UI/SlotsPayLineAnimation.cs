@@ -95,6 +95,26 @@ namespace Wellezo.Poker.Slots.Common.UI
 		}
 		
 		// Private.
+		/// <summary>
+		/// With no node positions, each node sits one unit a reel to the right and one unit a row down
+		/// from the offset.
+		/// </summary>
+		private void PositionEndPoints(PaylineLineDrawer drawer, IList<PayLineNode> nodes, Vector3 offset)
+		{
+			if ((drawer == null) || (nodes == null))
+			{
+				return;
+			}
+
+			drawer.startpoints.Clear();
+			drawer.endpoints.Clear();
+			foreach (PayLineNode node in nodes)
+			{
+				drawer.startpoints.Add(new Vector3(node.Reel, -node.Row, 0.0f).Plus(offset));
+				drawer.endpoints.Add(null);
+			}
+		}
+
 		private void PositionEndPoints(PaylineLineDrawer drawer, PayLineNodePositionCollection nodePositions, IList<PayLineNode> nodes, Vector3 offset)
 		{
 			if ((drawer == null) ||

@@ -15,6 +15,14 @@ namespace Wellezo.Poker.Slots.Common.UI
 			slotsUIStateMachine = new SlotsUIStateMachine(this);
 		}
 
+		/// <summary>
+		/// The UI's FSMs hear the name of each state the machine enters and show their controls for it.
+		/// </summary>
+		public void EnableUI(string stateName)
+		{
+			BroadcastToUIFSMs(stateName);
+		}
+
 		public void BroadcastToUIFSMs(string eventName)
 		{
 			foreach (PlayMakerFSM fsm in gameObject.GetComponentsInChildren<PlayMakerFSM>())

@@ -2,17 +2,14 @@ using System;
 
 using UnityEngine;
 
-using Wellezo.Casino.Core.ServiceLocator;
 using Wellezo.Casino.StateMachine;
 using Wellezo.Casino.Unity;
 using Wellezo.Casino.Unity.ObjectPool;
 using Wellezo.Casino.Unity.UI.Popups;
-using Wellezo.Poker.Login;
 using Wellezo.Poker.Slots.Common.Model;
 using Wellezo.Poker.Slots.Common.Smartfox.Packets.Request;
 using Wellezo.Poker.Slots.Common.Smartfox.Packets.Response;
 using Wellezo.Poker.Slots.Common.UI.States;
-using Wellezo.Slots.Model;
 using Wellezo.Core.Util;
 
 
@@ -24,7 +21,7 @@ namespace Wellezo.Poker.Slots.Common.UI
 		public const string LogChannel = "SlotsDebug";
 
 		public bool autoSpin;
-		public SlotMachineModel slotMachineModel;
+		public SlotMachineModel slotMachineModel = new SlotMachineModel();
 
 		public delegate void UpdateSpinModeCompleteHandler();
 
@@ -35,6 +32,8 @@ namespace Wellezo.Poker.Slots.Common.UI
 			if (slotMachineModel != null)
 			{
 				slotMachineModel.stateMachine = this;
+				slotMachineModel.ReadyToSpin += OnReadyToSpin;
+				slotMachineModel.SpinInitiated += OnSpinInitiated;
 			}
 
 			fsmManager = manager;
@@ -45,6 +44,46 @@ namespace Wellezo.Poker.Slots.Common.UI
 		public SlotsUIFSMManager fsmManager { get; private set; }
 
 		public SlotsSpinModeConfig currentSpinModeConfig { get; private set; }
+
+		/// <summary>
+		/// The model of the player at this machine, as the PlayMaker actions name it.
+		/// </summary>
+		public SlotMachineModel loggedInPlayerModel
+		{
+			get { return slotMachineModel; }
+		}
+
+		/// <summary>
+		/// The state the machine is in; null before the machine's game is joined.
+		/// </summary>
+		public State CurrentState()
+		{
+			return currentState;
+		}
+
+		/// <summary>
+		/// An event of the UI's FSMs (such as the spin button's "DidInitiateSpin") for the current state.
+		/// </summary>
+		public void SendSlotsEvent(string eventName)
+		{
+			SendEvent(eventName, null);
+		}
+
+		/// <summary>
+		/// Enters the state of the given name (SlotsConstAndEnum).
+		/// </summary>
+		public void TransitionTo(string stateName)
+		{
+			RequestState((SlotsUIState)Activator.CreateInstance(Type.GetType(typeof(SlotsUIState).Namespace + "." + stateName), this));
+		}
+
+		/// <summary>
+		/// The model tells each spin it sends and each spin answered.
+		/// </summary>
+		private void OnSpinInitiated()
+		{
+			SendSlotsEvent("DidInitiateSpin");
+		}
 
 		public void Dispose()
 		{
@@ -57,10 +96,11 @@ namespace Wellezo.Poker.Slots.Common.UI
 			
 			if (state == null)
 			{
+				TransitionTo(SlotsConstAndEnum.ReadyToSpinState);
 				return;
 			}
 			
-			state.OnEvent(SlotsConstAndEnum.ReadyToSpinState);
+			state.OnEvent(SlotsConstAndEnum.ReadyToSpinState, null);
 		}
 		
 		public void BroadcastFSMEvent(string eventName)
@@ -70,6 +110,7 @@ namespace Wellezo.Poker.Slots.Common.UI
 		
 		public void RequestState(SlotsUIState newState)
 		{
+			base.RequestState(newState);
 			slotMachineModel.gui.EnableUI(newState.GetType().Name.Replace("SlotsUI","").Replace("State",""));
 		}
 

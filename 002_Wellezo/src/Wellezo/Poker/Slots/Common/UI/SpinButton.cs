@@ -25,6 +25,7 @@ namespace Wellezo.Poker.Slots.Common.UI
 
 		public override void Start()
 		{
+			base.Start();
 			holdTriggered = false;
 			buttonPressed = false;
 			inFreeSpin = false;

@@ -19,6 +19,10 @@ namespace Wellezo.Poker.Slots.Common.UI.Listeners
         /// <summary>
         /// Public and parameterless, so a UI event or another script can call it directly.
         /// </summary>
-        public void OnExit() { }
+        public void OnExit()
+        {
+            SlotsSession.Instance.LogOut();
+            Application.Quit();
+        }
     }
 }

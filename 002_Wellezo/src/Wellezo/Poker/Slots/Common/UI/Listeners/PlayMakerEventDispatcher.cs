@@ -27,6 +27,9 @@ namespace Wellezo.Poker.Slots.Common.UI.Listeners
         public string eventName;
         #pragma warning restore 0649
 
-        public void DispatchEvent() { }
+        public void DispatchEvent()
+        {
+            targetFsm.SendEvent(eventName);
+        }
     }
 }

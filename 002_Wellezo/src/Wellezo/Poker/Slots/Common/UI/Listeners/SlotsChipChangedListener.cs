@@ -3,6 +3,7 @@
  * OnDestroy, which Unity calls when the object is destroyed.
  */
 using Wellezo.Casino.Unity.Audio;
+using Wellezo.Poker.Slots.Common.Auth;
 using Wellezo.Poker.Slots.Common.Smartfox;
 
 namespace Wellezo.Poker.Slots.Common.UI.Listeners
@@ -13,11 +14,19 @@ namespace Wellezo.Poker.Slots.Common.UI.Listeners
     /// </summary>
     public class SlotsChipChangedListener : SlotsLabelIncrementer
     {
-        public override void Start() { }
+        public override void Start()
+        {
+            base.Start();
+            SlotsUserData.Instance.ChipsChanged += IncrementToAmount;
+            IncrementToAmount(SlotsUserData.Instance.chips);
+        }
 
         /// <summary>
         /// Public, so other scripts can call it as well as Unity.
         /// </summary>
-        public void OnDestroy() { }
+        public void OnDestroy()
+        {
+            SlotsUserData.Instance.ChipsChanged -= IncrementToAmount;
+        }
     }
 }

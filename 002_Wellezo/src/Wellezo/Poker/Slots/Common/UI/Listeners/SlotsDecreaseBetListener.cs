@@ -13,6 +13,7 @@ namespace Wellezo.Poker.Slots.Common.UI.Listeners
     {
         public void DecreaseBet()
         {
+            stateMachine.slotMachineModel.DecreaseBetAmount();
         }
     }
 }

@@ -11,6 +11,9 @@ namespace Wellezo.Poker.Slots.Common.UI.Listeners
     /// </summary>
     public class SlotsIncreaseBankListener : SlotsBehavior
     {
-        public void IncreaseBank() { }
+        public void IncreaseBank()
+        {
+            stateMachine.slotMachineModel.IncreaseBank();
+        }
     }
 }

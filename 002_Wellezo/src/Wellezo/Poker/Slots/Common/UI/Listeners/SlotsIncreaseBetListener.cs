@@ -13,6 +13,9 @@ namespace Wellezo.Poker.Slots.Common.UI.Listeners
     /// </summary>
     public class SlotsIncreaseBetListener : SlotsBehavior
     {
-        public void IncreaseBet() { }
+        public void IncreaseBet()
+        {
+            stateMachine.slotMachineModel.IncreaseBetAmount();
+        }
     }
 }

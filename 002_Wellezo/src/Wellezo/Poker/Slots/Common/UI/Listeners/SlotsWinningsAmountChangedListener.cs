@@ -20,21 +20,41 @@ namespace Wellezo.Poker.Slots.Common.UI.Listeners
         /// </summary>
         private const string LogChannel = "SlotsDebug";
 
-        public override void Start() { }
+        public override void Start()
+        {
+            base.Start();
+            stateMachine.slotMachineModel.WinningsChanged += OnWinningsChanged;
+            UpdateWinLabel();
+        }
 
-        private void OnDestroy() { }
+        private void OnDestroy()
+        {
+            if (stateMachine != null)
+            {
+                stateMachine.slotMachineModel.WinningsChanged -= OnWinningsChanged;
+            }
+        }
 
         /// <summary>
         /// Both values are long, for example 0 to 500 after a win, so the handler sees the size of
         /// the change.
         /// </summary>
-        protected void OnWinningsChanged(long oldWinnings, long newWinnings) { }
+        protected void OnWinningsChanged(long oldWinnings, long newWinnings)
+        {
+            IncrementToAmount(newWinnings);
+        }
 
-        public void UpdateWinLabel() { }
+        public void UpdateWinLabel()
+        {
+            UpdateLabel(stateMachine.slotMachineModel.winnings);
+        }
 
         /// <summary>
         /// Takes the payout index, whether auto spin is running and the machine type as a string.
         /// </summary>
-        public void UpdatePayout(int payoutIndex, bool isInAutoSpin, string machineType) { }
+        public void UpdatePayout(int payoutIndex, bool isInAutoSpin, string machineType)
+        {
+            IncrementByAmount(stateMachine.slotMachineModel.spinResponse.payoutEntries[payoutIndex].payoutAmount);
+        }
     }
 }

@@ -4,10 +4,10 @@ using HutongGames.PlayMaker;
 using UnityEngine;
 using Tooltip = HutongGames.PlayMaker.TooltipAttribute;
 
-using Wellezo.Common;
 using Wellezo.Poker.Slots.Common.Smartfox.Packets.Response;
-using Wellezo.Slot.Mechanics;
 using Wellezo.Core.Util;
+using SpinResponse = Wellezo.Poker.Slots.Common.Smartfox.Packets.Response.SlotsSpin;
+using SlotsSpinsResponse = Wellezo.Poker.Slots.Common.Smartfox.Packets.Response.SlotsSpin;
 
 namespace Wellezo.Poker.Slots.Common.UI.PlayMaker
 {
@@ -64,7 +64,8 @@ namespace Wellezo.Poker.Slots.Common.UI.PlayMaker
 			if (this.cachedGameObject == null || owner != this.cachedGameObject)
 			{
 				this.cachedGameObject = owner;
-				this.cachedUIStateMachine = owner.GetComponent<SlotsUIStateMachine>();
+				SlotsUIFSMManager manager = owner.GetComponent<SlotsUIFSMManager>();
+				this.cachedUIStateMachine = manager != null ? manager.slotsUIStateMachine : null;
 			}
 		}
 		

@@ -4,7 +4,6 @@ using HutongGames.PlayMaker;
 using UnityEngine;
 using Tooltip = HutongGames.PlayMaker.TooltipAttribute;
 
-using Wellezo.Common;
 using Wellezo.Poker.Slots.Common.Model;
 using Wellezo.Core.Util;
 
@@ -60,7 +59,8 @@ namespace Wellezo.Poker.Slots.Common.UI.PlayMaker
 			if (this.cachedGameObject == null || owner != this.cachedGameObject)
 			{
 				this.cachedGameObject = owner;
-				this.cachedUIStateMachine = owner.GetComponent<SlotsUIStateMachine>();
+				SlotsUIFSMManager manager = owner.GetComponent<SlotsUIFSMManager>();
+				this.cachedUIStateMachine = manager != null ? manager.slotsUIStateMachine : null;
 			}
 		}
 	}

@@ -1,4 +1,6 @@
 using Wellezo.Casino.Unity.UI;
+using Wellezo.Poker.Slots.Common.Model;
+using Wellezo.Poker.Slots.Common.Smartfox;
 
 
 
@@ -9,8 +11,20 @@ namespace Wellezo.Poker.Slots.Common.UI.Screens
 	{
 		public const string Name = "SlotMachineScreen";
 		
+		/// <summary>
+		/// The machine of the card chosen comes up: the model of the screen's slots UI loads that
+		/// machine, then joins its game in the room joined.
+		/// </summary>
 		public override void Awake()
 		{
+			base.Awake();
+			SlotsUIFSMManager manager = GetComponentInChildren<SlotsUIFSMManager>();
+			if (manager != null)
+			{
+				SlotMachineModel model = manager.slotsUIStateMachine.slotMachineModel;
+				model.MachineTypeChanged += delegate { model.JoinGame(); };
+				model.SetMachineType(SlotsSession.Instance.machineTheme);
+			}
 		}
 	}
 }

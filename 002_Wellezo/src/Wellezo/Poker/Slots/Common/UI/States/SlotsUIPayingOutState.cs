@@ -4,6 +4,7 @@ using Wellezo.Casino.StateMachine;
 using Wellezo.Casino.Unity;
 using Wellezo.Casino.Unity.UI.Popups;
 using Wellezo.Poker.Slots.Common.Model;
+using Wellezo.Poker.Slots.Common.Smartfox.Packets.Response;
 
 
 
@@ -13,8 +14,24 @@ namespace Wellezo.Poker.Slots.Common.UI.States
 	{
 		private const string Name = "SlotsUIPayingOutState";
 
+		public SlotsUIPayingOutState(SlotsUIStateMachine machine) : base(machine)
+		{
+		}
+
+		/// <summary>
+		/// Shows each paid line of the spin on the machine's pay lines, then the machine is ready again.
+		/// </summary>
 		public override void OnEnter()
 		{
+			PayLineHandler payLineHandler = stateMachine.fsmManager.GetComponentInChildren<PayLineHandler>();
+			if (payLineHandler != null)
+			{
+				foreach (SlotsSpinPayoutEntry entry in stateMachine.slotMachineModel.spinResponse.payoutEntries)
+				{
+					payLineHandler.DisplayWinningLines(entry.matchDetails.lineId);
+				}
+			}
+			TransitionTo(SlotsConstAndEnum.ReadyToSpinState);
 		}
 	}
 }

@@ -7,9 +7,8 @@ using Wellezo.Casino.Unity.UI;
 using Wellezo.Casino.Unity.UI.Popups;
 using Wellezo.Core.Util;
 using Wellezo.Poker.Slots.Common.Model;
-using Wellezo.Poker.Slots.Common.Smartfox.Helpers;
 using Wellezo.Poker.Slots.Common.Smartfox.Packets.Response;
-using Wellezo.Slots.Model;
+using Wellezo.Poker.Slots.Common.Smartfox.Helpers;
 
 
 
@@ -18,6 +17,10 @@ namespace Wellezo.Poker.Slots.Common.UI.States
 	public partial class SlotsUISpinStartingState : SlotsUIState
 	{
 		private const string Name = "SlotsUISpinStartingState";
+
+		public SlotsUISpinStartingState(SlotsUIStateMachine machine) : base(machine)
+		{
+		}
 
 		public override void OnEnter()
 		{
@@ -56,7 +59,9 @@ namespace Wellezo.Poker.Slots.Common.UI.States
 				ShowErrorPopup(new List<Popup.DismissedEventHandler>(new Popup.DismissedEventHandler[] { globalErrorDismissed }), SlotsUIPopup.Config.MachineErrorPopupConfig, configData);
 			}
 
-			AddSupportedCommand("DidInitiateSpin");
+			AddSupportedCommand("DidInitiateSpin", delegate { OnSpinInitiated(); return true; });
+			stateMachine.slotMachineModel.SpinStarting();
+			stateMachine.slotMachineModel.Spin();
 		}
 		
 		protected void OnSpinInitiated()

@@ -12,12 +12,19 @@ namespace Wellezo.Poker.Slots.Common.UI.States
 	{
 		private const string Name = "SlotsUISpinStoppingState";
 
+		public SlotsUISpinStoppingState(SlotsUIStateMachine machine) : base(machine)
+		{
+		}
+
 		public override void OnEnter()
 		{
+			RemoveListeners();
+			TransitionTo(SlotsConstAndEnum.StoppedState);
 		}
 
 		private void RemoveListeners()
 		{
+			RemoveSupportedCommand("DidInitiateSpin");
 		}
 	}
 }

@@ -1,6 +1,5 @@
 using UnityEngine;
 
-using Wellezo.Casino.Core.ServiceLocator;
 using Wellezo.Casino.StateMachine;
 using Wellezo.Casino.Unity;
 using Wellezo.Poker.Slots.Common.Model;
@@ -13,17 +12,34 @@ namespace Wellezo.Poker.Slots.Common.UI.States
 	{
 		private const string Name = "SlotsUISpinningState";
 
+		public SlotsUISpinningState(SlotsUIStateMachine machine) : base(machine)
+		{
+		}
+
 		private bool clickedSpinButtonInState;
 		
 		// spin duration is in seconds
 		private float currentSpinDuration;
 
+		/// <summary>
+		/// Waits for the server's answer to the spin, which the model tells as its second spin event.
+		/// </summary>
+		public override void OnEnter()
+		{
+			clickedSpinButtonInState = false;
+			currentSpinDuration = stateMachine.fsmManager != null && stateMachine.fsmManager.slotsUIConfig != null ? stateMachine.fsmManager.slotsUIConfig.machineConfig.spinDuration : 0.0f;
+			AddSupportedCommand("DidInitiateSpin", delegate { ProcessSpinResponse(); return true; });
+		}
+
 		private void ProcessSpinResponse()
 		{
+			RemoveListeners();
+			TransitionToSpinStopState();
 		}
 		
 		private void RemoveListeners()
 		{
+			RemoveSupportedCommand("DidInitiateSpin");
 		}
 		
 		private void TransitionToSpinStopState()

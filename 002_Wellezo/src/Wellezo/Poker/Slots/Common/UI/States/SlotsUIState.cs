@@ -34,6 +34,7 @@ namespace Wellezo.Poker.Slots.Common.UI.States
 			if (!supportedCommands.ContainsKey(cmd))
 			{
 				supportedCommands.Add(cmd, handler);
+				AddEventHandler(cmd, this);
 			}
 			else
 			{
@@ -49,6 +50,15 @@ namespace Wellezo.Poker.Slots.Common.UI.States
 			}
 
 			supportedCommands.Remove(cmd);
+			RemoveEventHandler(cmd, this);
+		}
+
+		/// <summary>
+		/// Leaves this state for the state of the given name (SlotsConstAndEnum).
+		/// </summary>
+		protected void TransitionTo(string stateName)
+		{
+			stateMachine.TransitionTo(stateName);
 		}
 
 		public void Execute(State requestingState, string eventKey, object eventData)
@@ -62,27 +72,43 @@ namespace Wellezo.Poker.Slots.Common.UI.States
 
 			if (handler != null)
 			{
-				handler(requestingState, eventKey, eventData, stateMachine);
+				handler(eventKey, eventData);
 			}
 		}
 
 		protected void ShowErrorPopup(string title, string body)
 		{
+			Wellezo.Core.Util.Log.Error(SlotsUIStateMachine.LogChannel, "{0}: {1}", title, body);
+		}
+
+		/// <summary>
+		/// Shows the machine's error popup with the texts of the config data; the handlers hear when it
+		/// is dismissed.
+		/// </summary>
+		protected void ShowErrorPopup(List<Popup.DismissedEventHandler> dismissedHandlers, SlotsUIPopup.Config popupConfig, PopUpConfigData configData)
+		{
+			ShowErrorPopup(configData.errorTitle, configData.errorBody);
 		}
 
 		protected void AllowScreenToSleep(bool flag)
 		{
-			
+			UnityEngine.Screen.sleepTimeout = flag ? SleepTimeout.SystemSetting : SleepTimeout.NeverSleep;
 		}
 
 		protected void PlaySound(UnityEngine.AudioSource sound)
 		{
-			
+			if (sound != null)
+			{
+				sound.Play();
+			}
 		}
 		
 		protected void StopSound(UnityEngine.AudioSource sound)
 		{
-			
+			if (sound != null)
+			{
+				sound.Stop();
+			}
 		}
 	}
 }

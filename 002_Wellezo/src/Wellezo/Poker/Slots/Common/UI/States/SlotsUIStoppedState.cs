@@ -15,8 +15,13 @@ namespace Wellezo.Poker.Slots.Common.UI.States
 	{
 		private const string Name = "SlotsUIStoppedState";
 
+		public SlotsUIStoppedState(SlotsUIStateMachine machine) : base(machine)
+		{
+		}
+
 		public override void OnEnter()
 		{
+			TransitionToNextSpinState();
 		}
 		
 		private void OnSpinModeExited(Popup sender, PopupDismissedEventArgs args)
@@ -37,6 +42,7 @@ namespace Wellezo.Poker.Slots.Common.UI.States
 		private void TransitionToNextSpinState()
 		{
 			S3Debug.Log("[Slot Machine State] exiting stopped");
+			TransitionTo(stateMachine.slotMachineModel.winnings > 0 ? SlotsConstAndEnum.PayingOutState : SlotsConstAndEnum.ReadyToSpinState);
 		}
 	
 		private void EnterSpinMode(SlotsSpinModeConfig modeConfig, Popup.DismissedEventHandler enterPopupDismissed)
