@@ -175,7 +175,7 @@ namespace WebServer
 						FriendsAjax(action, ajax, reply);
 						break;
 					}
-					if (ProfileAjax(action, parameters, reply) || BonusAjax(action, parameters, ajax, reply)
+					if (ProfileAjax(action, parameters, ajax, reply) || BonusAjax(action, parameters, ajax, reply)
 						|| TablesAjax(action, parameters, reply) || SlotsEndpoint(action, ajax, reply)
 						|| EconomyAjax(action, ajax, reply)) break;
 					if (!ServicesAjax(action, ajax, reply, out status)) return reply;

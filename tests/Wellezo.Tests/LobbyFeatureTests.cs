@@ -11,6 +11,8 @@ using Wellezo.Poker.Features.ChipGift;
 using Wellezo.Poker.Features.LuckyBonus;
 using Wellezo.Poker.Profile;
 using Wellezo.Poker.Unity.Profile;
+using Wellezo.Poker.Player;
+using Wellezo.Casino.Platform.SmartFox.Packets.Response;
 using WebServer;
 using Xunit;
 
@@ -183,6 +185,27 @@ namespace Wellezo.Tests
 			bonus.SpinFreeSlot();
 			Assert.True(StandInPlayer.Run(() => bonus.requestStatus == LuckyBonusFeature.SpinSlotRequestStatus.Failure, 10f));
 			Assert.Equal(server.startingChips + bonus.chipsGranted, server.Balance(zid));
+		}
+
+		[Fact]
+		public void AnotherPlayersProfileShowsTheirNameAndStats()
+		{
+			string other = Guest();
+			bool saved = false;
+			new GuestSettingRequest("Bob", null).Send(null, response => saved = true, null);
+			Assert.True(StandInPlayer.Run(() => saved, 10f));
+
+			Guest();
+			UserProfile profile = null;
+			CasinoApp.Instance.features.Request<UserProfile>(UserProfile.Name, (feature, name, successful) => profile = (UserProfile)feature);
+			Assert.True(StandInPlayer.Run(() => profile != null, 10f));
+			profile.ShowProfileForUser(null, null, new PlayerData(new SitJoined { zid = other }));
+
+			Assert.True(StandInPlayer.Run(() => profile.playerName != null, 10f));
+			Assert.Equal("Bob", profile.playerName);
+			Assert.Equal(UserProfile.ProfileType.Opponent, profile.profileType);
+			Assert.Equal(1u, profile.xpLevel);
+			Assert.Equal(0ul, profile.handsPlayed);
 		}
 	}
 }

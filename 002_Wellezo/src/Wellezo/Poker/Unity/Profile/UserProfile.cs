@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using UnityEngine;
 
+using Wellezo.Casino;
 using Wellezo.Casino.Auth;
 using Wellezo.Casino.FeatureFramework;
 using Wellezo.Casino.FriendManagement;
@@ -13,6 +14,7 @@ using Wellezo.Casino.Unity.UI;
 using Wellezo.Casino.Unity.UI.Popups;
 using Wellezo.Casino.Utility;
 using Wellezo.Poker.Player;
+using Wellezo.Core.Util;
 
 
 namespace Wellezo.Poker.Unity.Profile
@@ -74,6 +76,9 @@ namespace Wellezo.Poker.Unity.Profile
         private const string HalfScreenProfilePopupName = "SideProfilePopup";
 
         private const string LargeProfilePicUrlKey = "profile_pic_large";
+
+        // The Ajax action that answers a user's profile under DataKey.
+        private const string ProfileAction = "getUserProfile";
 
         /// <summary>
         /// Delegate for a callback being invoked by the profile cache.
@@ -160,14 +165,22 @@ namespace Wellezo.Poker.Unity.Profile
         /// </summary>
         public void ShowProfileForSelf()
         {
+            this.profileType = ProfileType.Self;
+            Dictionary<string, object> parameters = new Dictionary<string, object> { { ZidKey, CasinoApp.Instance.user.userData.zid } };
+            this.isAjaxRequestFinished = false;
+            new AjaxActionRequest(ProfileAction, parameters).Send(null, this.HandleSuccessfulUserProfileRequest, this.HandleFailedUserProfileRequest);
         }
 
         private void HandleFailedUserProfileRequest(AjaxResponse response)
         {
+            this.isAjaxRequestFinished = true;
+            Log.Warning(Channel, "The user's profile did not load: {0}", response.code);
         }
 
         private void HandleSuccessfulUserProfileRequest(AjaxResponse response)
         {
+            this.isAjaxRequestFinished = true;
+            this.OnProfileRequestComplete(response.responseData.CreateCheckableDictionaryForKey(DataKey));
         }
        
         /// <summary>
@@ -175,6 +188,11 @@ namespace Wellezo.Poker.Unity.Profile
         /// </summary>
         public void ShowProfileForUser(Snid snid, Uid uid, PlayerData player)
         {
+            this.sn = snid;
+            this.uid = uid;
+            bool isSelf = player.zid == CasinoApp.Instance.user.userData.zid;
+            this.profileType = isSelf ? ProfileType.Self : ProfileType.Opponent;
+            this.GetFromDataStore(player.zid, this.OnProfileRequestComplete);
         }
         #endregion
 
@@ -218,30 +236,83 @@ namespace Wellezo.Poker.Unity.Profile
 
         public void InvalidateCacheForZid(string zidString)
         {
+            if (this.userDataCache != null)
+            {
+                this.userDataCache.RemoveStoredData(zidString);
+            }
         }
 
         private void OnProfileRequestComplete(CheckableDictionary data)
         {
-        }        
+            if (data == null)
+            {
+                return;
+            }
+            this.currentProfileData = data;
+            this.playerName = data.GetValueOrDefault<string>(NameKey);
+            this.pictureUrl = data.GetValueOrDefault<string>(PicUrlKey);
+            this.largePictureUrl = data.GetValueOrDefault<string>(LargeProfilePicUrlKey);
+            this.xpLevel = data.GetValueOrDefault<uint>(XpLevelKey);
+            this.xpTitle = data.GetValueOrDefault<string>(XpTitleKey);
+            this.levelForNextTitle = data.GetValueOrDefault<uint>(LevelForNextTitleKey);
+            this.chipRewardForNextLevel = data.GetValueOrDefault<long>(ChipRewardForNextLevel);
+            this.buddyCount = data.GetValueOrDefault<uint>(BuddyCountKey);
+            CheckableDictionary stats = data.GetValueOrDefault<CheckableDictionary>(StatsKey) ?? new CheckableDictionary();
+            this.handsPlayed = stats.GetValueOrDefault<ulong>(HandsPlayedKey);
+            this.handsWon = stats.GetValueOrDefault<ulong>(HandsWonKey);
+            this.biggestPotWon = stats.GetValueOrDefault<ulong>(BiggestPotWonKey);
+            CheckableList bestHand = stats.GetValueOrDefault<CheckableList>(BestHandKey);
+            this.bestHandName = bestHand != null && bestHand.Count > BestHandNameIndex ? System.Convert.ToString(bestHand[BestHandNameIndex]) : null;
+            this.CreatePopup();
+        }
 
         private void GetFromDataStore(string zidString, CacheRequestCallback callback)
         {
+            if (this.userDataCache == null)
+            {
+                this.userDataCache = new BasicDataCache();
+                this.userDataCache.UncachedRequestHandler += this.GetDataFromEndpoint;
+            }
+            this.inflightCacheRequestCallback = callback;
+            this.zidOfCurrentInflightRequest = zidString;
+            this.userDataCache.RequestAsync(zidString, this.OnDataRetrievedFromDataStore);
         }
 
         private void OnDataRetrievedFromDataStore(string zidString, object data)
         {
+            if (zidString != this.zidOfCurrentInflightRequest || this.inflightCacheRequestCallback == null)
+            {
+                return;
+            }
+            CacheRequestCallback callback = this.inflightCacheRequestCallback;
+            this.inflightCacheRequestCallback = null;
+            callback(data as CheckableDictionary);
         }
 
         private void GetDataFromEndpoint(string zidString, BasicDataCache.DataRetreivalHandler callback)
         {
+            this.inflightDataStoreRequest = callback;
+            this.isAjaxRequestFinished = false;
+            new AjaxActionRequest(ProfileAction, new Dictionary<string, object> { { ZidKey, zidString } }).Send(null, this.HandleSuccessfulEndpointResponse, this.HandleFailedEndpointResponse);
         }
 
         private void HandleSuccessfulEndpointResponse(AjaxResponse response)
-        {           
+        {
+            this.isAjaxRequestFinished = true;
+            CheckableDictionary data = response.responseData.CreateCheckableDictionaryForKey(DataKey);
+            BasicDataCache.DataRetreivalHandler handler = this.inflightDataStoreRequest;
+            this.inflightDataStoreRequest = null;
+            if (handler != null && data != null)
+            {
+                handler(data.GetValueOrDefault<string>(ZidKey), data);
+            }
         }
 
         private void HandleFailedEndpointResponse(AjaxResponse response)
-        {            
+        {
+            this.isAjaxRequestFinished = true;
+            this.inflightDataStoreRequest = null;
+            Log.Warning(Channel, "A profile did not load: {0}", response.code);
         }
         #endregion
 
