@@ -23,7 +23,7 @@ namespace Wellezo.Tests
 	/// stand-ins: the machine list, joining a machine, spinning and the bet.
 	/// </summary>
 	[Collection("StandInPlayer")]
-	public class SlotsTests : System.IDisposable
+	public partial class SlotsTests : System.IDisposable
 	{
 		private readonly WebBackEnd web = new WebBackEnd();
 		private readonly GameServer game = new GameServer(0, new Dictionary<string, string>(), 0);

@@ -23,6 +23,11 @@ namespace Wellezo.Poker.Slots.Common.UI
 			BroadcastToUIFSMs(stateName);
 		}
 
+		private void OnDestroy()
+		{
+			slotsUIStateMachine.Dispose();
+		}
+
 		public void BroadcastToUIFSMs(string eventName)
 		{
 			foreach (PlayMakerFSM fsm in gameObject.GetComponentsInChildren<PlayMakerFSM>())

@@ -88,6 +88,8 @@ namespace Wellezo.Poker.Slots.Common.UI
 		public void Dispose()
 		{
 			GameInfo.Type.UnregisterEventHandler(OnMachineTypeChanged);
+			slotMachineModel.ReadyToSpin -= OnReadyToSpin;
+			slotMachineModel.SpinInitiated -= OnSpinInitiated;
 		}
 		
 		private void OnReadyToSpin()
@@ -110,8 +112,8 @@ namespace Wellezo.Poker.Slots.Common.UI
 		
 		public void RequestState(SlotsUIState newState)
 		{
-			base.RequestState(newState);
 			slotMachineModel.gui.EnableUI(newState.GetType().Name.Replace("SlotsUI","").Replace("State",""));
+			base.RequestState(newState);
 		}
 
 		// Used to handle when caller doesn't know if they will need to change spin modes before 

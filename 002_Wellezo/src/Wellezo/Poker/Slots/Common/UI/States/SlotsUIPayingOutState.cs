@@ -23,12 +23,14 @@ namespace Wellezo.Poker.Slots.Common.UI.States
 		/// </summary>
 		public override void OnEnter()
 		{
-			PayLineHandler payLineHandler = stateMachine.fsmManager.GetComponentInChildren<PayLineHandler>();
-			if (payLineHandler != null)
+			PayLineGenerator payLineGenerator = stateMachine.fsmManager.GetComponentInChildren<PayLineGenerator>();
+			if (payLineGenerator != null)
 			{
 				foreach (SlotsSpinPayoutEntry entry in stateMachine.slotMachineModel.spinResponse.payoutEntries)
 				{
-					payLineHandler.DisplayWinningLines(entry.matchDetails.lineId);
+					PayLine payLine = payLineGenerator.payLines[entry.matchDetails.lineId];
+					payLine.Display();
+					payLine.PayOut();
 				}
 			}
 			TransitionTo(SlotsConstAndEnum.ReadyToSpinState);

@@ -1,0 +1,176 @@
+using System.Collections.Generic;
+using System.Linq;
+using UnityEngine;
+using Wellezo.Casino.Unity.UI;
+using Wellezo.Poker;
+using Wellezo.Poker.Slots.Common.Auth;
+using Wellezo.Poker.Slots.Common.Model;
+using Wellezo.Poker.Slots.Common.UI;
+using Wellezo.Poker.Slots.Common.UI.Listeners;
+using Wellezo.Poker.Slots.Common.UI.Screens;
+using Wellezo.Poker.Slots.Common.UI.States;
+using Xunit;
+
+namespace Wellezo.Tests
+{
+	/// <summary>
+	/// The slots screens as the player uses them: the selector's cards, the machine they open, a spin through the
+	/// UI states, the bet buttons and the ways back.
+	/// </summary>
+	public partial class SlotsTests
+	{
+		/// <summary>
+		/// Builds what the selector's and the machine's scenes hold when the screen manager loads them (the
+		/// engine's scenes and prefabs are not written): the card and pay line prefabs, the selector's grid, and
+		/// the machine's slots UI with its pay lines, labels and buttons.
+		/// </summary>
+		private class SlotsScenes : MonoBehaviour
+		{
+			public SlotMachineSelector selector;
+			public GameObject machine;
+
+			private void OnLevelWasLoaded(int level)
+			{
+				if (Application.loadedLevelName == SlotMachineSelectorScreen.Name)
+				{
+					foreach (string theme in new[] { "Caesar", "Gems" })
+					{
+						GameObject card = new GameObject(theme);
+						card.AddComponent<SlotMachineSelectorCard>();
+						StandInPlayer.AddAsset("Scripts/Slots/Common/UI/Prefabs/" + theme + "SlotMachineCard.prefab", card);
+					}
+					GameObject screen = new GameObject(SlotMachineSelectorScreen.Name);
+					selector = screen.AddComponent<SlotMachineSelector>();
+					selector.gridObject = NGUITools.AddChild(screen);
+					selector.gridObject.AddComponent<UIGrid>();
+					screen.AddComponent<SlotMachineSelectorScreen>();
+				}
+				else if (Application.loadedLevelName == "Offline_Tweens")
+				{
+					GameObject payLine = new GameObject("PayLine");
+					payLine.AddComponent<ActivePayLine>();
+					StandInPlayer.AddAsset("PayLine", payLine);
+					machine = new GameObject(SlotMachineScreen.Name);
+					GameObject ui = NGUITools.AddChild(machine);
+					ui.AddComponent<PlayMakerFSM>();
+					ui.AddComponent<SlotsUIFSMManager>();
+					GameObject lines = NGUITools.AddChild(ui);
+					PayLineGenerator generator = lines.AddComponent<PayLineGenerator>();
+					generator.nodePositions = lines.AddComponent<PayLineNodePositionCollection>();
+					PayLineHandler handler = lines.AddComponent<PayLineHandler>();
+					handler.fsm = lines.AddComponent<PlayMakerFSM>();
+					handler.generator = generator;
+					Label<SlotsWinningsAmountChangedListener>(ui);
+					Label<SlotsBetAmountChangedListener>(ui);
+					ui.AddComponent<SlotsIncreaseBetListener>();
+					ui.AddComponent<SlotsDecreaseBetListener>();
+					ui.AddComponent<ExitToSlotsLobby>();
+					ui.AddComponent<SlotsBackButton>();
+					machine.AddComponent<SlotMachineScreen>();
+				}
+			}
+
+			private static void Label<T>(GameObject parent) where T : SlotsLabelIncrementer
+			{
+				GameObject label = NGUITools.AddChild(parent);
+				label.AddComponent<T>().label = label.AddComponent<UILabel>();
+			}
+		}
+
+		private SlotsScenes scenes;
+
+		/// <summary>
+		/// Shows the machine selector the way the lobby does, waits for its cards, and opens the machine of
+		/// the card of the given theme; returns the machine's UI once its game is joined and it is ready.
+		/// </summary>
+		private SlotsUIFSMManager OpenMachine(string theme)
+		{
+			if (scenes == null)
+			{
+				Assert.NotNull(PokerRouter.Instance);
+				GameObject root = new GameObject("Slots scenes");
+				Object.DontDestroyOnLoad(root);
+				scenes = root.AddComponent<SlotsScenes>();
+			}
+			ScreenManager screens = ScreenManager.Instance;
+			screens.RequestScreenAsync(SlotMachineSelectorScreen.Name);
+			List<SlotMachineSelectorCard> cards = null;
+			Assert.True(StandInPlayer.Run(() => (cards = scenes.selector.gridObject.GetComponentsInChildren<SlotMachineSelectorCard>().ToList()).Count == 2, 10f), "no cards");
+			Assert.Equal(new[] { "Caesar:100", "Gems:101" }, cards.Select(card => card.cardName + ":" + card.roomId));
+
+			scenes.machine = null;
+			cards.Single(card => card.cardName == theme).OnPlayPressed();
+			SlotsUIFSMManager ui = null;
+			Assert.True(StandInPlayer.Run(() => !screens.isScreenLoading && scenes.machine != null
+				&& (ui = scenes.machine.GetComponentInChildren<SlotsUIFSMManager>()).slotsUIStateMachine.currentState is SlotsUIReadyToSpinState, 10f), "machine not ready");
+			Assert.Equal(SlotMachineScreen.Name, screens.toScreen);
+			return ui;
+		}
+
+		[Fact]
+		public void TheSelectorsCardsOpenTheMachineOfTheirRoom()
+		{
+			SlotsUIFSMManager ui = OpenMachine("Gems");
+
+			SlotMachineModel model = ui.slotsUIStateMachine.slotMachineModel;
+			Assert.Equal(101, slots.roomId);
+			Assert.Equal("Gems", model.currentMachineInfo.themeName);
+			Assert.Equal("Gems", model.currentMachine);
+			Assert.Equal(3, ui.GetComponentInChildren<PayLineGenerator>().payLines.Count);
+			Assert.Equal("$1,000", ui.GetComponentInChildren<SlotsBetAmountChangedListener>().label.text);
+		}
+
+		[Fact]
+		public void ASpinGoesThroughTheUiStatesAndShowsTheWinningLinesAndThePayout()
+		{
+			SlotsUIFSMManager ui = OpenMachine("Caesar");
+			SlotsUIStateMachine machine = ui.slotsUIStateMachine;
+			SlotMachineModel model = machine.slotMachineModel;
+			IList<string> uiStates = ui.GetComponent<PlayMakerFSM>().Fsm.EventsSent;
+
+			for (int spin = 0; spin < 40 && model.winnings == 0; spin++)
+			{
+				long chips = SlotsUserData.Instance.chips;
+				int shown = uiStates.Count;
+				// What the spin button's FSM sends on a tap.
+				machine.SendSlotsEvent("DidInitiateSpin");
+				Assert.True(StandInPlayer.Run(() => uiStates.Count > shown + 2 && uiStates.Last() == "ReadyToSpin", 10f), "the spin did not end: " + string.Join(",", uiStates));
+				Assert.Equal(chips + model.winnings - 100, SlotsUserData.Instance.chips);
+				string[] expected = model.winnings > 0
+					? new[] { "SpinStarting", "Spinning", "SpinStopping", "Stopped", "PayingOut", "ReadyToSpin" }
+					: new[] { "SpinStarting", "Spinning", "SpinStopping", "Stopped", "ReadyToSpin" };
+				Assert.Equal(expected, uiStates.Skip(shown));
+			}
+			Assert.True(model.winnings > 0, "no winning spin");
+
+			List<PayLine> payLines = ui.GetComponentInChildren<PayLineGenerator>().payLines;
+			HashSet<int> paid = new HashSet<int>(model.spinResponse.payoutEntries.Select(entry => entry.matchDetails.lineId));
+			Assert.True(StandInPlayer.Run(() => paid.All(line => payLines[line].model.isPayingOut), 5f), "winning lines not shown");
+			Assert.All(Enumerable.Range(0, payLines.Count).Where(line => !paid.Contains(line)), line => Assert.False(payLines[line].model.isPayingOut));
+			Assert.True(StandInPlayer.Run(() => ui.GetComponentInChildren<SlotsWinningsAmountChangedListener>().label.text == "$" + model.winnings.ToString("N0"), 5f), "payout not shown");
+		}
+
+		[Fact]
+		public void TheBetButtonsStepTheBetAndTheBackButtonsLeaveTheMachine()
+		{
+			SlotsUIFSMManager ui = OpenMachine("Gems");
+			UILabel bet = ui.GetComponentInChildren<SlotsBetAmountChangedListener>().label;
+
+			ui.GetComponent<SlotsIncreaseBetListener>().IncreaseBet();
+			Assert.True(StandInPlayer.Run(() => bet.text == "$2,500", 5f), "bet not raised");
+			ui.GetComponent<SlotsDecreaseBetListener>().DecreaseBet();
+			Assert.True(StandInPlayer.Run(() => bet.text == "$1,000", 5f), "bet not lowered");
+
+			ScreenManager screens = ScreenManager.Instance;
+			ui.SendMessage("OnPress", false);
+			Assert.True(StandInPlayer.Run(() => !screens.isScreenLoading, 5f));
+			Assert.Equal(SlotMachineSelectorScreen.Name, screens.toScreen);
+
+			OpenMachine("Gems");
+			SlotsBackButton back = scenes.machine.GetComponentInChildren<SlotsBackButton>();
+			back.OnPress(true);
+			back.OnPress(false);
+			Assert.True(StandInPlayer.Run(() => !screens.isScreenLoading && screens.toScreen == "LobbyScreen", 5f), "not back in the lobby");
+		}
+	}
+}
