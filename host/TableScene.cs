@@ -6,6 +6,8 @@ using UnityEngine;
 using Wellezo.Poker.UI.Chat;
 using Wellezo.Poker.UI.Popups;
 using Wellezo.Poker.UI.Screens;
+using Wellezo.Casino.Unity.UI;
+using Wellezo.Poker.Unity.Table.PlayerChiclet;
 
 namespace Host
 {
@@ -20,6 +22,7 @@ namespace Host
 		public readonly BetActionButton callButton;
 		public readonly BetActionButton raiseButton;
 		public readonly HandStrengthMeterScript handStrengthMeter;
+		public readonly PlayerChiclet[] chiclets = new PlayerChiclet[9];
 
 		/// <summary>
 		/// The views under the table screen's object (HoldemScreen adds the seat manager), or under one of their own
@@ -47,6 +50,15 @@ namespace Host
 			this.handStrengthMeter.hsmSlider = meter.AddComponent<UISlider>();
 			this.handStrengthMeter.HsmBar = NGUITools.AddChild(meter);
 			NGUITools.AddChild(this.handStrengthMeter.HsmBar).AddComponent<UISprite>();
+			for (int seat = 0; seat < this.chiclets.Length; seat++)
+			{
+				this.chiclets[seat] = Chiclet(NGUITools.AddChild(root));
+				this.chiclets[seat].transform.parent.name = SeatManager.SeatAnchorPrefix + (seat + 1);
+			}
+			if (screen != null)
+			{
+				screen.GetComponent<SeatManager>().AssignSeats();
+			}
 		}
 
 		/// <summary>
@@ -56,6 +68,33 @@ namespace Host
 		{
 			UITable table = (UITable)Field(window, "chatTable");
 			return System.Array.ConvertAll(table.GetComponentsInChildren<ChatGridItem>(), item => ((UILabel)Field(item, "messageLabel")).text);
+		}
+
+		/// <summary>
+		/// A seat's chiclet: its chips label, and the inner chiclet with the player's stats (name and level).
+		/// </summary>
+		private static PlayerChiclet Chiclet(GameObject seat)
+		{
+			GameObject chicletObject = NGUITools.AddChild(seat);
+			PlayerChiclet chiclet = chicletObject.AddComponent<PlayerChiclet>();
+			chiclet.fsm = chicletObject.AddComponent<PlayMakerFSM>();
+			chiclet.chipsLabel = chicletObject.AddComponent<AnimatedCurrencyLabel>();
+			chiclet.chipsLabel.targetLabel = NGUITools.AddChild(chicletObject).AddComponent<UILabel>();
+			GameObject inner = NGUITools.AddChild(chicletObject);
+			InnerPlayerChicletStats stats = NGUITools.AddChild(inner).AddComponent<InnerPlayerChicletStats>();
+			stats.nameLabel = NGUITools.AddChild(stats.gameObject).AddComponent<UILabel>();
+			stats.levelLabel = NGUITools.AddChild(stats.gameObject).AddComponent<UILabel>();
+			Field(chiclet, "innerPlayerChiclet", inner.AddComponent<InnerPlayerChiclet>());
+			return chiclet;
+		}
+
+		/// <summary>
+		/// What a seat's chiclet shows: the player's name and chips.
+		/// </summary>
+		public string Shown(int tableSeat)
+		{
+			PlayerChiclet chiclet = this.chiclets[tableSeat];
+			return chiclet.GetComponentInChildren<InnerPlayerChicletStats>().nameLabel.text + " " + chiclet.chipsLabel.targetLabel.text;
 		}
 
 		private BetActionButton ActionButton(BetAction.Action action)

@@ -12,6 +12,8 @@ using Wellezo.Poker.HandStrengthMeter;
 using Wellezo.Poker.Table.State;
 using Wellezo.Poker.UI.Chat;
 using Wellezo.Poker.UI.Screens;
+using Wellezo.Poker.Player;
+using Wellezo.Poker.Table;
 using Xunit;
 
 namespace Wellezo.Tests
@@ -149,6 +151,40 @@ namespace Wellezo.Tests
 			Assert.Equal(BestHandCalculator.BestHandType.FourOfAKind, best("9c 5c 9h 9s 9d 5h"));
 			Assert.Equal(BestHandCalculator.BestHandType.StraightFlush, best("5h 6h 7h 8h 9h Th"));
 			Assert.Equal(BestHandCalculator.BestHandType.RoyalFlush, best("Ah Kh Qh Jh Th 9h"));
+		}
+	
+		[Fact]
+		public void EachSeatsChicletShowsItsPlayerAndChipsTheActingOneIsMarkedAndTheWinnerShowsTheWin()
+		{
+			TableScene scene = new TableScene();
+			StandInPlayer.Run(null, 0.05f);
+			List<string> atMyTurn = new List<string>();
+			TableState.MarkTurnHandler turn = (player, seconds) =>
+			{
+				if (player.seatNumber == this.model.userSeat)
+				{
+					atMyTurn.Add(scene.Shown(this.model.userSeat) + "|" + scene.chiclets[this.model.userSeat].fsm.Fsm.EventsSent.Count(e => e == FSMEvents.TurnChanged));
+				}
+			};
+			TableState.PlayerWithActionUpdated += turn;
+			this.tearDown += () => TableState.PlayerWithActionUpdated -= turn;
+
+			List<PokerWinner> winners = this.PlayHand(table => table.CallOrCheck(), () => false);
+
+			Assert.Matches("^alice [0-9,.\\s]+\\|1$", atMyTurn[0]);
+			foreach (PokerWinner winner in winners)
+			{
+				Assert.Equal(this.model.GetPlayerAtSeat(winner.seatNumber).name + " " + winner.newTableStack.ToString("N0"), scene.Shown(winner.seatNumber));
+				Assert.Contains(FSMEvents.NormalWin, scene.chiclets[winner.seatNumber].fsm.Fsm.EventsSent);
+			}
+			foreach (int seat in new[] { 0, this.model.userSeat })
+			{
+				if (!winners.Exists(w => w.seatNumber == seat))
+				{
+					Assert.DoesNotContain(FSMEvents.NormalWin, scene.chiclets[seat].fsm.Fsm.EventsSent);
+				}
+			}
+			Assert.Equal("", scene.Shown(8).Trim());
 		}
 	}
 }

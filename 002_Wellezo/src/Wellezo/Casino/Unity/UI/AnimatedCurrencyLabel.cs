@@ -49,6 +49,10 @@ namespace Wellezo.Casino.Unity.UI
 
 		private void Awake()
 		{
+			if (!string.IsNullOrEmpty(alternateValueForZero))
+			{
+				zeroValue = Wellezo.Casino.Localization.LocalizationService.Get(alternateValueForZero);
+			}
 		}
 
 		private void OnDisable()
@@ -59,8 +63,15 @@ namespace Wellezo.Casino.Unity.UI
 		{
 		}
 
+		/// <summary>
+		/// Shows the new amount on the target label.
+		/// </summary>
 		public void SetValue(long newValue)
 		{
+			previousValue = currentValue;
+			currentValue = newValue;
+			displayValue = newValue;
+			UpdateTextToDisplayValue();
 		}
 
 		private void DoAbsoluteInterpolation(AnimatedCurrencyLabel.AnimationMode mode)
@@ -73,6 +84,10 @@ namespace Wellezo.Casino.Unity.UI
 
 		private void UpdateTextToDisplayValue()
 		{
+			if (targetLabel != null && displayValue.HasValue)
+			{
+				targetLabel.text = displayValue.Value == 0 && zeroValue != null ? zeroValue : displayValue.Value.ToString("N0");
+			}
 		}
 	}
 }

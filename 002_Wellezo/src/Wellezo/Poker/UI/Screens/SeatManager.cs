@@ -15,6 +15,11 @@ namespace Wellezo.Poker.UI.Screens
 
         private void Start()
         {
+            this.AssignSeats();
+        }
+
+        public void AssignSeats()
+        {
             foreach (SeatNumberListener listener in this.GetComponentsInChildren<SeatNumberListener>(true))
             {
                 listener.SetSeatManager(this);

@@ -1,5 +1,8 @@
 using Wellezo.Casino.Unity;
 using Wellezo.Poker.Player;
+using Wellezo.Casino;
+using Wellezo.Poker.Table;
+using Wellezo.Poker.UI.Screens;
 
 namespace Wellezo.Poker.Unity.Table.PlayerChiclet
 {
@@ -17,6 +20,12 @@ namespace Wellezo.Poker.Unity.Table.PlayerChiclet
         /// <param name="seatNumber">Seat number of the player</param>
         public void DisplayStats(int seatNumber)
         {
+            PokerTableFeature table = CasinoApp.Instance.features.GetFeature<PokerTableFeature>();
+            PlayerData player = seatNumber > 0 && table != null && table.tableStateMachine != null ? table.tableStateMachine.table.GetPlayerAtSeat(SeatManager.TableSeat(seatNumber)) : null;
+            if (player != null)
+            {
+                this.UpdateStats(player);
+            }
         }
 
         /// <summary>

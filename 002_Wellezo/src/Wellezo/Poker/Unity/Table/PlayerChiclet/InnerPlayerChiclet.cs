@@ -44,6 +44,11 @@ namespace Wellezo.Poker.Unity.Table.PlayerChiclet
 
         private void Awake()
         {
+            this.stats = this.GetComponentInChildren<BaseChicletStats>(true);
+            if (this.statsLoader != null)
+            {
+                this.statsLoader.OnPrefabInstantiated += this.OnStatsLoaded;
+            }
         }
 
         private void Start()
@@ -52,12 +57,18 @@ namespace Wellezo.Poker.Unity.Table.PlayerChiclet
 
         private void OnDestroy()
         {
+            if (this.statsLoader != null)
+            {
+                this.statsLoader.OnPrefabInstantiated -= this.OnStatsLoaded;
+            }
         }
         #endregion
 
         #region SeatNumberListener API
         public override void SetSeatNumber(int seatNumber)
         {
+            this.seatNumber = seatNumber;
+            this.OnShowPlayerStats();
         }
         #endregion
 
@@ -81,6 +92,11 @@ namespace Wellezo.Poker.Unity.Table.PlayerChiclet
 
         private void OnStatsLoaded(GameObject statsObject)
         {
+            this.stats = statsObject.GetComponent<BaseChicletStats>();
+            if (this.isTryingToDisplayStats)
+            {
+                this.OnShowPlayerStats();
+            }
         }
 
         /// <summary>
@@ -97,8 +113,16 @@ namespace Wellezo.Poker.Unity.Table.PlayerChiclet
 
         #region Helpers
 
+        /// <summary>
+        /// Shows the stats of the player in the seat, once they are loaded.
+        /// </summary>
         public void OnShowPlayerStats()
         {
+            this.isTryingToDisplayStats = this.stats == null;
+            if (this.stats != null)
+            {
+                this.stats.DisplayStats(this.seatNumber);
+            }
         }
 
         public void OnShowPlayerPicture()

@@ -46,6 +46,14 @@ namespace Wellezo.Poker.Unity.Table.PlayerChiclet
 
         protected override void UpdateStats(PlayerData player)
         {
+            if (this.nameLabel != null)
+            {
+                this.nameLabel.text = player.name;
+            }
+            if (this.levelLabel != null)
+            {
+                this.levelLabel.text = player.level.ToString();
+            }
         }
 
         private void ShowStats(bool showLeagues)

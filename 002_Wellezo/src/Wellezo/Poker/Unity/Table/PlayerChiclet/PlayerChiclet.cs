@@ -6,6 +6,9 @@ using Wellezo.Casino.Unity.UI;
 using Wellezo.Casino.Utility;
 using Wellezo.Poker.Table;
 using Wellezo.Poker.UI.Screens;
+using Wellezo.Casino;
+using Wellezo.Poker.Player;
+using Wellezo.Poker.Table.State;
 
 namespace Wellezo.Poker.Unity.Table.PlayerChiclet
 {
@@ -53,16 +56,42 @@ namespace Wellezo.Poker.Unity.Table.PlayerChiclet
         {
         }
 
+        /// <summary>
+        /// The chiclet follows its seat at the table: who sits there and their chips, whose turn it is, and who wins.
+        /// </summary>
         private void Awake()
         {
+            this.winAnimationProcessor = new WinAnimationProcessor(this, this.winAnimationsConfig);
+            TableState.UserSeatChanged += this.OnUserSeatChanged;
+            TableState.SitStructureReceived += this.OnSitStructure;
+            TableState.PlayerJoinedTable += this.OnPlayerSeatChanged;
+            TableState.PlayerStoodUp += this.OnPlayerSeatChanged;
+            TableState.PlayerChipsUpdated += this.OnPlayerChipsUpdated;
+            TableState.BlindPosted += this.OnBlindPosted;
+            TableState.PlayerRaised += this.OnPlayerRaised;
+            TableState.PlayerWithActionUpdated += this.OnTurnChanged;
+            TableState.HandWon += this.OnHandWon;
+            TableState.PlayerWonByDefault += this.OnDefaultWin;
         }
 
         private void OnDestroy()
         {
+            TableState.UserSeatChanged -= this.OnUserSeatChanged;
+            TableState.SitStructureReceived -= this.OnSitStructure;
+            TableState.PlayerJoinedTable -= this.OnPlayerSeatChanged;
+            TableState.PlayerStoodUp -= this.OnPlayerSeatChanged;
+            TableState.PlayerChipsUpdated -= this.OnPlayerChipsUpdated;
+            TableState.BlindPosted -= this.OnBlindPosted;
+            TableState.PlayerRaised -= this.OnPlayerRaised;
+            TableState.PlayerWithActionUpdated -= this.OnTurnChanged;
+            TableState.HandWon -= this.OnHandWon;
+            TableState.PlayerWonByDefault -= this.OnDefaultWin;
+            this.winAnimationProcessor.Dispose();
         }
 
         public override void SetSeatManager(SeatManager manager)
         {
+            this.seatManager = manager;
         }
 
         /// <summary>
@@ -73,6 +102,91 @@ namespace Wellezo.Poker.Unity.Table.PlayerChiclet
         /// <param name="seatNumber">Seat number for the listener</param>
         public override void SetSeatNumber(int seatNumber)
         {
+            this.seatNumber = seatNumber;
+            if (this.innerPlayerChiclet != null)
+            {
+                this.innerPlayerChiclet.SetSeatNumber(seatNumber);
+            }
+            if (this.childListeners != null)
+            {
+                foreach (SeatNumberListener listener in this.childListeners)
+                {
+                    listener.SetSeatNumber(seatNumber);
+                }
+            }
+            this.UpdateChipsLabel();
+        }
+
+        private bool IsMySeat(PlayerData player)
+        {
+            return player != null && this.seatNumber > 0 && player.seatNumber == SeatManager.TableSeat(this.seatNumber);
+        }
+
+        private static PlayerData PlayerAt(int tableSeat)
+        {
+            PokerTableFeature table = CasinoApp.Instance.features.GetFeature<PokerTableFeature>();
+            return table != null && table.tableStateMachine != null ? table.tableStateMachine.table.GetPlayerAtSeat(tableSeat) : null;
+        }
+
+        private void OnSitStructure(PlayerData[] players)
+        {
+            this.SetSeatNumber(this.seatNumber);
+        }
+
+        private void OnPlayerSeatChanged(PlayerData player)
+        {
+            if (this.IsMySeat(player))
+            {
+                this.SetSeatNumber(this.seatNumber);
+            }
+        }
+
+        private void OnPlayerChipsUpdated(PlayerData player, long tableStack, long bankroll)
+        {
+            if (this.IsMySeat(player))
+            {
+                this.UpdateChipsLabel(tableStack);
+            }
+        }
+
+        private void OnBlindPosted(PlayerData player, long amount, long tableStack)
+        {
+            this.OnPlayerChipsUpdated(player, tableStack, 0);
+        }
+
+        private void OnPlayerRaised(PlayerData player, long newCallAmount, long newPlayerStack)
+        {
+            this.OnPlayerChipsUpdated(player, newPlayerStack, 0);
+        }
+
+        private void OnTurnChanged(PlayerData playerWithAction, float secondsLeftInTurn)
+        {
+            if (this.IsMySeat(playerWithAction))
+            {
+                this.UpdateChipsLabel();
+                this.OnUsersTurn();
+            }
+        }
+
+        private void OnHandWon(List<PokerWinner> winners)
+        {
+            foreach (PokerWinner winner in winners)
+            {
+                if (this.seatNumber > 0 && winner.seatNumber == SeatManager.TableSeat(this.seatNumber))
+                {
+                    this.UpdateChipsLabel(winner.newTableStack);
+                    this.OnWinningHand(WinAnimationProcessor.WinAnimationType.NormalWin);
+                }
+            }
+        }
+
+        private void OnDefaultWin(PlayerData player, long newTableStack, HashSet<int> potIdsWon)
+        {
+            if (this.IsMySeat(player))
+            {
+                this.UpdateChipsLabel(newTableStack);
+                this.OnWinningHand(WinAnimationProcessor.WinAnimationType.NormalWin);
+            }
         }
 
         private void OnPlayerChicletFadeAnimationLoaded(GameObject instance)
@@ -83,12 +197,20 @@ namespace Wellezo.Poker.Unity.Table.PlayerChiclet
         {
         }
 
+        /// <summary>
+        /// Marks the chiclet whose seat has the turn.
+        /// </summary>
         public void OnUsersTurn()
         {
+            if (this.fsm != null)
+            {
+                this.fsm.SendEvent(FSMEvents.TurnChanged);
+            }
         }
 
         public void OnWinningHand(WinAnimationProcessor.WinAnimationType winAnimationType)
         {
+            this.winAnimationProcessor.PlayWinAnimation(winAnimationType);
         }
 
         private void onSelectIntEvent(string eventName, string varName, int val, CheckableDictionary data)
@@ -113,14 +235,27 @@ namespace Wellezo.Poker.Unity.Table.PlayerChiclet
 
         private void OnUserSeatChanged(int seat)
         {
+            this.SetSeatNumber(this.seatNumber);
         }
 
+        /// <summary>
+        /// The chips of the player in the seat, as the table has them.
+        /// </summary>
         private void UpdateChipsLabel()
         {
+            PlayerData player = this.seatNumber > 0 ? PlayerAt(SeatManager.TableSeat(this.seatNumber)) : null;
+            if (player != null)
+            {
+                this.UpdateChipsLabel(player.tableStack);
+            }
         }
 
         private void UpdateChipsLabel(long amount)
         {
+            if (this.chipsLabel != null)
+            {
+                this.chipsLabel.SetValue(amount);
+            }
         }
 
         public void FadeInChiclet()

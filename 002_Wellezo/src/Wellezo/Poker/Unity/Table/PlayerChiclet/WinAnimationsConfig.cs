@@ -1,4 +1,5 @@
 using System;
+using BestHandType = Wellezo.Poker.HandStrengthMeter.BestHandCalculator.BestHandType;
 
 namespace Wellezo.Poker.Unity.Table.PlayerChiclet
 {
