@@ -6,6 +6,10 @@ namespace Wellezo.Poker.UI.Screens
 {
     public class FSMSeatScript : SeatNumberListener
     {
+        private const string LogChannel = "FSMSeatScript";
+
+        public PlayMakerFSM fsm;
+
         public override void SetSeatNumber(int seatNumber)
         {
             if (fsm != null)
