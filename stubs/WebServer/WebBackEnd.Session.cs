@@ -1,6 +1,7 @@
 // Stand-in for the game's web back end, the session part (not the real server): ep.php requests carry no user of
 // their own, so, as a web session would, a login answer sets the cookie "zid" on the client's HTTP connection and
-// later requests name their user by it. Each user's chip balance is kept here; it starts at StartingChips.
+// later requests name their user by it. Each user's chip balance is kept here; it starts at startingChips.
+using System;
 using System.Collections.Generic;
 using System.Net;
 
@@ -40,7 +41,7 @@ namespace WebServer
 		/// <summary>A login answer starts a new session for its zid.</summary>
 		private static void StartSession(HttpListenerResponse response, Dictionary<string, object> reply)
 		{
-			if (reply.ContainsKey("dapiSession")) response.SetCookie(new Cookie(SessionCookie, (string)reply["zid"], "/"));
+			if (reply.ContainsKey("dapiSession")) response.SetCookie(new Cookie(SessionCookie, Convert.ToString(reply["zid"]), "/"));
 		}
 
 		private static string SessionZid(Dictionary<string, string> parameters)
