@@ -39,7 +39,10 @@ namespace Wellezo.Poker.Slots.Common.UI
 		public void OnDestroy()
 		{
 			cardPrefabs = null;
-			slotsSession.casinoLoginSuccess -= OnCasinoLogin;
+			if (slotsSession != null)
+			{
+				slotsSession.casinoLoginSuccess -= OnCasinoLogin;
+			}
 		}
 
 		protected void OnCasinoLogin()
