@@ -4,6 +4,7 @@
 //             [--game-unavailable "title|body"] [--secure-guest email:password]... [--experiment name=variant]...
 //             [--feedback-option "ID|description"]...
 //             [--package sku:chips:price]...
+//             [--zoom 127.0.0.1:9400] [--friend zid:zid]...
 using System;
 using System.Threading;
 
@@ -28,6 +29,8 @@ namespace WebServer
 					case "--feature": server.featureEnables[value.Substring(0, value.IndexOf('='))] = int.Parse(value.Substring(value.IndexOf('=') + 1)); break;
 					case "--game-unavailable": server.gameUnavailableMessage = value.Split('|'); break;
 					case "--package": server.AddPackage(value); break;
+					case "--zoom": server.zoomServer = value; break;
+					case "--friend": server.AddFriends(value); break;
 					case "--secure-guest": server.AddSecureGuest(value.Substring(0, value.IndexOf(':')), value.Substring(value.IndexOf(':') + 1)); break;
 					default: Console.Error.WriteLine("unknown option " + args[i]); return 2;
 				}

@@ -135,7 +135,7 @@ namespace WebServer
 				default:
 					if (!AuthEndpoint(command, parameters, reply) && !GiftsEndpoint(command, parameters, reply)
 						&& !ProfileEndpoint(command, parameters, reply) && !BonusEndpoint(command, parameters, reply)
-						&& !TablesEndpoint(command, parameters, reply)) reply["error"] = InvalidCommand;
+						&& !TablesEndpoint(command, parameters, reply) && !FriendsEndpoint(command, parameters, reply)) reply["error"] = InvalidCommand;
 					break;
 			}
 			return reply;
@@ -169,8 +169,15 @@ namespace WebServer
 					reply["featureEnables"] = featureEnables;
 					break;
 				default:
+					if (Array.IndexOf(FriendsActions, action) >= 0)
+					{
+						if (!HasCredential(ajax)) return Fail(reply, out status, 403, "Forbidden: no session");
+						FriendsAjax(action, ajax, reply);
+						break;
+					}
 					if (ProfileAjax(action, parameters, reply) || BonusAjax(action, parameters, ajax, reply)
-						|| TablesAjax(action, parameters, reply) || SlotsEndpoint(action, ajax, reply) || EconomyAjax(action, ajax, reply)) break;
+						|| TablesAjax(action, parameters, reply) || SlotsEndpoint(action, ajax, reply)
+						|| EconomyAjax(action, ajax, reply)) break;
 					if (!ServicesAjax(action, ajax, reply, out status)) return reply;
 					break;
 			}
