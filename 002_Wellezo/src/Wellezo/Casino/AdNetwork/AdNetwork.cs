@@ -59,10 +59,12 @@ namespace Wellezo.Casino.AdNetwork
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			add
 			{
+				this.videoStartedHandler += value;
 			}
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			remove
 			{
+				this.videoStartedHandler -= value;
 			}
 		}
 
@@ -71,10 +73,12 @@ namespace Wellezo.Casino.AdNetwork
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			add
 			{
+				this.videoFinishedHandler += value;
 			}
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			remove
 			{
+				this.videoFinishedHandler -= value;
 			}
 		}
 
@@ -83,10 +87,12 @@ namespace Wellezo.Casino.AdNetwork
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			add
 			{
+				this.v4vcResultHandler += value;
 			}
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			remove
 			{
+				this.v4vcResultHandler -= value;
 			}
 		}
 
@@ -95,10 +101,12 @@ namespace Wellezo.Casino.AdNetwork
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			add
 			{
+				this.adAvailabilityChangedHandler += value;
 			}
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			remove
 			{
+				this.adAvailabilityChangedHandler -= value;
 			}
 		}
 
@@ -114,10 +122,27 @@ namespace Wellezo.Casino.AdNetwork
 
 		public void Dispose()
 		{
+			this.Dispose(true);
+			GC.SuppressFinalize(this);
 		}
 
+		/// <summary>
+		/// Drops the listeners once.
+		/// </summary>
 		protected virtual void Dispose(bool disposing)
 		{
+			if (this.disposed)
+			{
+				return;
+			}
+			if (disposing)
+			{
+				this.videoStartedHandler = null;
+				this.videoFinishedHandler = null;
+				this.v4vcResultHandler = null;
+				this.adAvailabilityChangedHandler = null;
+			}
+			this.disposed = true;
 		}
 
 		/// <summary>
@@ -125,18 +150,34 @@ namespace Wellezo.Casino.AdNetwork
 		/// </summary>
 		protected void VideoStarted()
 		{
+			if (this.videoStartedHandler != null)
+			{
+				this.videoStartedHandler();
+			}
 		}
 
 		protected void VideoFinished(bool adWasShown)
 		{
+			if (this.videoFinishedHandler != null)
+			{
+				this.videoFinishedHandler(adWasShown);
+			}
 		}
 
 		protected void V4VCResult(bool success, string name, int amount)
 		{
+			if (this.v4vcResultHandler != null)
+			{
+				this.v4vcResultHandler(success, name, amount);
+			}
 		}
 
 		protected void AdAvailabilityChanged(bool available, string zoneId)
 		{
+			if (this.adAvailabilityChangedHandler != null)
+			{
+				this.adAvailabilityChangedHandler(available, zoneId);
+			}
 		}
 
 		/// <summary>

@@ -6,6 +6,8 @@
  * the settings object. Private Handle methods cover connect, tap points, full-screen ads, video
  * and view open or close outcomes.
  */
+using System.Collections.Generic;
+using Wellezo.Casino.Auth;
 using Wellezo.Casino.Tracking;
 using Wellezo.Casino.Utility;
 
@@ -45,24 +47,59 @@ namespace Wellezo.Casino.AdNetwork
 		/// </summary>
 		private bool disposed;
 
+		/// <summary>
+		/// Whether the ad service said it has content for the event.
+		/// </summary>
+		private bool videoAvailable;
+
 		public TapjoyAdNetwork(TapjoyAdNetworkData data)
 		{
+			this.tapjoyData = data;
 		}
 
 		private void AddEventHandlers()
 		{
+			TapjoyPlugin.connectCallSucceeded += this.HandleTapjoyConnectSuccess;
+			TapjoyPlugin.connectCallFailed += this.HandleTapjoyConnectFailed;
 		}
 
 		private void RemoveEventHandlers()
 		{
+			TapjoyPlugin.connectCallSucceeded -= this.HandleTapjoyConnectSuccess;
+			TapjoyPlugin.connectCallFailed -= this.HandleTapjoyConnectFailed;
 		}
 
 		protected override void Dispose(bool disposing)
 		{
+			if (!this.disposed)
+			{
+				this.RemoveEventHandlers();
+				this.directPlayEvent = null;
+				this.disposed = true;
+			}
+			base.Dispose(disposing);
 		}
 
+		/// <summary>
+		/// Connects to the ad service with the app's id and key (the non-iOS options).
+		/// </summary>
 		public override void Initialize()
 		{
+			this.AddEventHandlers();
+			Dictionary<string, object> options = new Dictionary<string, object>();
+			options[AndroidEnableLoggingKey] = this.tapjoyData.enableAndroidLogging;
+			User user = CasinoApp.Instance == null ? null : CasinoApp.Instance.user;
+			if (user != null && user.userData != null)
+			{
+				options[AndroidUserIdKey] = user.userData.zid;
+			}
+			AdNetwork.TrackAdQuerySent();
+			TapjoyPlugin.RequestTapjoyConnect(this.tapjoyData.androidAppId, this.tapjoyData.androidSecretKey, options);
+		}
+
+		public override bool IsV4VCVideoAvailable()
+		{
+			return this.videoAvailable;
 		}
 
 		/// <summary>
@@ -71,14 +108,29 @@ namespace Wellezo.Casino.AdNetwork
 		/// </summary>
 		public override void ShowVideo(bool showResultPopup)
 		{
+			if (!this.IsV4VCVideoAvailable())
+			{
+				this.VideoFinished(false);
+				return;
+			}
+			this.videoAvailable = false;
+			this.VideoStarted();
 		}
 
 		private void HandleTapjoyConnectSuccess()
 		{
+			this.directPlayEvent = new ZTapjoyEvent();
+			this.directPlayEvent.isStreaming = this.tapjoyData.isStreaming;
 		}
 
+		/// <summary>
+		/// Without the ad service there is no video for the event.
+		/// </summary>
 		private void HandleTapjoyConnectFailed()
 		{
+			AdNetwork.TrackAdNetworkFailure(false);
+			this.videoAvailable = false;
+			this.AdAvailabilityChanged(false, this.tapjoyData.eventName);
 		}
 
 		/// <summary>
@@ -111,6 +163,7 @@ namespace Wellezo.Casino.AdNetwork
 
 		private void HandleTapPointsEarned(int amount)
 		{
+			this.V4VCResult(true, this.tapjoyData.eventName, amount);
 		}
 
 		private void HandleGetFullScreenAdSucceeded()
@@ -153,6 +206,9 @@ namespace Wellezo.Casino.AdNetwork
 		/// </summary>
 		public void SendEventSucceeded(TapjoyEvent tapjoyEvent, bool contentIsAvailable)
 		{
+			AdNetwork.TrackAdQuerySucceeded();
+			this.videoAvailable = contentIsAvailable;
+			this.AdAvailabilityChanged(contentIsAvailable, this.tapjoyData.eventName);
 		}
 
 		public void ContentIsReady(TapjoyEvent tapjoyEvent, int status)
@@ -161,6 +217,9 @@ namespace Wellezo.Casino.AdNetwork
 
 		public void SendEventFailed(TapjoyEvent tapjoyEvent, string error)
 		{
+			AdNetwork.TrackAdQueryFailed();
+			this.videoAvailable = false;
+			this.AdAvailabilityChanged(false, this.tapjoyData.eventName);
 		}
 
 		public void ContentDidAppear(TapjoyEvent tapjoyEvent)
@@ -169,6 +228,7 @@ namespace Wellezo.Casino.AdNetwork
 
 		public void ContentDidDisappear(TapjoyEvent tapjoyEvent)
 		{
+			this.VideoFinished(true);
 		}
 
 		public void DidRequestAction(TapjoyEvent tapjoyEvent, TapjoyEventRequest request)

@@ -26,6 +26,14 @@ namespace Wellezo.Casino.AdNetwork
 
 		public TapjoyAdNetworkData(CheckableDictionary data)
 		{
+			this.enableAndroidLogging = data.GetCheckedValue("enableAndroidLogging", false);
+			this.enableIOSLogging = data.GetCheckedValue("enableIOSLogging", false);
+			this.androidAppId = data.GetCheckedValue<string>("androidAppId", null);
+			this.androidSecretKey = data.GetCheckedValue<string>("androidSecretKey", null);
+			this.iOSAppId = data.GetCheckedValue<string>("iOSAppId", null);
+			this.iOSSecretKey = data.GetCheckedValue<string>("iOSSecretKey", null);
+			this.eventName = data.GetCheckedValue<string>("eventName", null);
+			this.isStreaming = data.GetCheckedValue("isStreaming", false);
 		}
 	}
 }
