@@ -40,7 +40,8 @@ namespace GameServerStandIn
 	public partial class GameServer : IDisposable
 	{
 		private readonly TcpListener listener;
-		private readonly List<ClientConnection> clients = new List<ClientConnection>();
+		/// <summary>The connected clients; locked wherever the clients or the rooms' users are read or changed.</summary>
+		internal readonly List<ClientConnection> clients = new List<ClientConnection>();
 		private readonly Dictionary<string, string> passwords = new Dictionary<string, string>();
 		private readonly Timer heartbeatTimer;
 		private int lastUserId;
@@ -325,16 +326,18 @@ namespace GameServerStandIn
 
 		internal void Join(ClientConnection client, int roomId)
 		{
-			Room room = this.rooms.Find(r => r.id == roomId);
-			string error = client.userId == 0 ? "Not logged in" : room == null ? "Room not found" : room.users.Count >= room.maxUsers ? "Room is full" : null;
-			if (error != null)
-			{
-				client.Send(Sys("joinKO", -1, "<error msg='" + SecurityElement.Escape(error) + "' />"));
-				return;
-			}
+			Room room;
+			string error;
 			StringBuilder users = new StringBuilder();
 			lock (this.clients)
 			{
+				room = this.rooms.Find(r => r.id == roomId);
+				error = client.userId == 0 ? "Not logged in" : room == null ? "Room not found" : room.users.Count >= room.maxUsers ? "Room is full" : null;
+				if (error != null)
+				{
+					client.Send(Sys("joinKO", -1, "<error msg='" + SecurityElement.Escape(error) + "' />"));
+					return;
+				}
 				foreach (Room other in this.rooms)
 				{
 					other.users.Remove(client);

@@ -91,7 +91,11 @@ namespace GameServerStandIn
 			TableRoom table;
 			lock (tables)
 			{
-				Room room = server.rooms.Find(r => r.isGame && r.users.Contains(client));
+				Room room;
+				lock (server.clients)
+				{
+					room = server.rooms.Find(r => r.isGame && r.users.Contains(client));
+				}
 				if (room == null || !(command == "replayState" || command == "sit" || command == "act" || command == "standUp"))
 				{
 					return false;
@@ -143,7 +147,7 @@ namespace GameServerStandIn
 			{
 				foreach (TableRoom candidate in tables.Values.Where(t => t.server == server))
 				{
-					seat = candidate.seats.FirstOrDefault(s => s != null && s.client != null && s.client != client && s.zid == client.zid && !candidate.room.users.Contains(s.client));
+					seat = candidate.seats.FirstOrDefault(s => s != null && s.client != null && s.client != client && s.zid == client.zid && !candidate.Users().Contains(s.client));
 					if (seat != null)
 					{
 						table = candidate;
@@ -176,9 +180,18 @@ namespace GameServerStandIn
 		private void Broadcast(string command, params object[] fields)
 		{
 			this.server.Write("table " + this.room.id + ": " + command + " " + string.Join(",", fields.Select(f => Convert.ToString(f, CultureInfo.InvariantCulture))));
-			foreach (ClientConnection client in this.room.users.ToArray())
+			foreach (ClientConnection client in this.Users())
 			{
 				this.Send(client, command, fields);
+			}
+		}
+
+		/// <summary>The room's users as they are now (the server changes them on its clients' threads, under its clients' lock).</summary>
+		private ClientConnection[] Users()
+		{
+			lock (this.server.clients)
+			{
+				return this.room.users.ToArray();
 			}
 		}
 
@@ -277,7 +290,7 @@ namespace GameServerStandIn
 		{
 			for (int i = 0; i < this.seats.Length; i++)
 			{
-				if (this.seats[i] != null && this.seats[i].client != null && !this.room.users.Contains(this.seats[i].client))
+				if (this.seats[i] != null && this.seats[i].client != null && !this.Users().Contains(this.seats[i].client))
 				{
 					this.seats[i] = null;
 					this.Broadcast("userLost", i);
@@ -570,7 +583,7 @@ namespace GameServerStandIn
 			{
 				lock (this)
 				{
-					if (!this.handInProgress && this.room.users.Count > 0)
+					if (!this.handInProgress && this.Users().Length > 0)
 					{
 						this.StartHand();
 					}
