@@ -239,6 +239,7 @@ namespace GameServerStandIn
 			}
 			this.seats[seatNumber] = new Seat { client = client, zid = client.zid, stack = buyIn };
 			this.Broadcast("sitJoined", client.zid, client.userId, buyIn, seatNumber, "", client.zid, buyIn, 1, "", "", "", 0, 0, "", 0, "", 1, 1, 0, "standin", 0, 0, "");
+			this.BroadcastLeaguesUserInfo();
 			if (!this.handInProgress)
 			{
 				this.StartHand();

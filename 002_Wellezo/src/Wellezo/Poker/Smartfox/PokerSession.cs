@@ -49,6 +49,13 @@ namespace Wellezo.Poker.Smartfox
 
 		public event SmartfoxLogKOHandler SmartfoxLogKo;	
 
+		public delegate void LeaguesUserInfoReceivedEventHandler(string commandName, ISmartFoxPacket packet);
+
+		/// <summary>
+		/// Raised for each leagues user information packet of a session registered for it.
+		/// </summary>
+		public static event LeaguesUserInfoReceivedEventHandler LeaguesUserInfoReceived;
+
 		#endregion
 
 		#region Properties
@@ -306,6 +313,23 @@ namespace Wellezo.Poker.Smartfox
 		/// <summary>
 		/// A logOK is followed by joining the lobby; the login completes when the lobby is joined.
 		/// </summary>
+		public void RegisterForUserInformationWithLeagues()
+		{
+			this.AddResponseHandler(LeaguesUserInfo.Command, this.HandleLeaguesUserInfo);
+		}
+
+		public void UnregisterForUserInformationWithLeagues()
+		{
+			this.RemoveResponseHandler(LeaguesUserInfo.Command, this.HandleLeaguesUserInfo);
+		}
+
+		private void HandleLeaguesUserInfo(string commandName, ISmartFoxPacket packet)
+		{
+			if (LeaguesUserInfoReceived != null) {
+				LeaguesUserInfoReceived(commandName, packet);
+			}
+		}
+
 		private void HandleSmartfoxPacket(string commandName, ISmartFoxPacket packet)
 		{
 			switch (commandName) {

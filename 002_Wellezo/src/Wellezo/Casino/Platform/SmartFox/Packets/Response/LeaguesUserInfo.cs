@@ -25,5 +25,21 @@ namespace Wellezo.Casino.Platform.SmartFox.Packets.Response
         private SmartFoxDataList userInfoData;
 
         public List<LeaguesUserInfo.PlayerData> playerData;
+
+        /// <summary>
+        /// One entry per seated player: its seat, its leagues tier and whether it is elite.
+        /// </summary>
+        protected internal override void ParseData(string[] data)
+        {
+            this.playerData = new List<LeaguesUserInfo.PlayerData>();
+            if (this.userInfoData == null)
+            {
+                return;
+            }
+            foreach (SmartFoxDataObject player in this.userInfoData)
+            {
+                this.playerData.Add(new LeaguesUserInfo.PlayerData { seatNumber = player.GetInt("seatNumber"), leaguesTier = player.GetInt("leaguesTier"), isElite = player.GetBool("isElite") });
+            }
+        }
     }
 }
