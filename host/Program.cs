@@ -157,6 +157,8 @@ namespace Host
 				Application.Quit();
 			}
 			PlayerPrefs.Save();
+			// The player ends the process on quit, whatever threads the game left running.
+			Environment.Exit(0);
 			return 0;
 		}
 
