@@ -136,7 +136,7 @@ namespace WebServer
 					if (!AuthEndpoint(command, parameters, reply) && !GiftsEndpoint(command, parameters, reply)
 						&& !ProfileEndpoint(command, parameters, reply) && !BonusEndpoint(command, parameters, reply)
 						&& !TablesEndpoint(command, parameters, reply) && !FriendsEndpoint(command, parameters, reply)
-						&& !ServicesEndpoint(command, parameters, reply)) reply["error"] = InvalidCommand;
+						&& !ServicesEndpoint(command, parameters, reply) && !DailyDripEndpoint(command, parameters, reply)) reply["error"] = InvalidCommand;
 					break;
 			}
 			return reply;

@@ -9,6 +9,7 @@ using Wellezo.Poker;
 using Wellezo.Poker.Features.Avatar;
 using Wellezo.Poker.Features.ChipGift;
 using Wellezo.Poker.Features.LuckyBonus;
+using Wellezo.Poker.Features.DailyDrip;
 using Wellezo.Poker.Profile;
 using Wellezo.Poker.Unity.Profile;
 using Wellezo.Poker.Player;
@@ -185,6 +186,28 @@ namespace Wellezo.Tests
 			bonus.SpinFreeSlot();
 			Assert.True(StandInPlayer.Run(() => bonus.requestStatus == LuckyBonusFeature.SpinSlotRequestStatus.Failure, 10f));
 			Assert.Equal(server.startingChips + bonus.chipsGranted, server.Balance(zid));
+		}
+
+		[Fact]
+		public void TheDailyDripIsCollectedOnceADay()
+		{
+			string zid = Guest();
+			DailyDripFeature drip = null;
+			CasinoApp.Instance.features.Request<DailyDripFeature>(DailyDripFeature.Name, (feature, name, successful) => drip = (DailyDripFeature)feature);
+			Assert.True(StandInPlayer.Run(() => drip != null, 10f));
+			int updates = 0;
+			drip.DailyDripUpdated += feature => updates++;
+
+			drip.ClaimDailyDrip(false);
+			Assert.True(StandInPlayer.Run(() => updates == 1, 10f));
+			Assert.True(drip.awarded && !drip.eligible);
+			Assert.Equal(server.startingChips + server.dailyDripChips, drip.totalChips);
+			Assert.Equal(drip.totalChips, server.Balance(zid));
+
+			drip.ClaimDailyDrip(false);
+			Assert.True(StandInPlayer.Run(() => updates == 2, 10f));
+			Assert.NotEqual(0, drip.err);
+			Assert.Equal(server.startingChips + server.dailyDripChips, server.Balance(zid));
 		}
 
 		[Fact]

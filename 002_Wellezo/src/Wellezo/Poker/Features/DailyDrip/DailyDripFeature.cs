@@ -82,22 +82,53 @@ namespace Wellezo.Poker.Features.DailyDrip {
 
         public void InitFromUserDictionary(CheckableDictionary dictionary)
         {
+            this.firstView = dictionary.GetValueOrDefault(FirstViewKey, this.firstView);
+            this.err = dictionary.GetValueOrDefault(ErrorKey, 0);
+            this.variant = dictionary.GetValueOrDefault(VariantKey, this.variant);
+            this.totalChips = dictionary.GetValueOrDefault(TotalChipsKey, this.totalChips);
+            this.eligible = dictionary.GetValueOrDefault(EligibleKey, this.eligible);
+            this.awarded = dictionary.GetValueOrDefault(AwardedKey, this.awarded);
+            this.preMult = dictionary.GetValueOrDefault(PrePurchaseKey, this.preMult);
+            this.postMult = dictionary.GetValueOrDefault(PostPurchaseKey, this.postMult);
+            if (this.DailyDripUpdated != null)
+            {
+                this.DailyDripUpdated(this);
+            }
         }
 
         public void ClaimDailyDrip(bool purchased)
         {
+            new DailyDripClaimRequest(purchased).Send(null, this.HandleDailyDripClaimRequestSuccess, this.HandleDailyDripClaimRequestFailure);
         }
 
         public void ClaimDailyDripWithPurchase(string purchaseId)
         {
+            this.purchaseId = purchaseId;
+            this.ClaimDailyDrip(true);
         }
 
         private void HandleDailyDripClaimRequestFailure(EPResponse response)
         {
+            if (this.purchaseId != null)
+            {
+                this.TrackClaimAfterPurchase(this.purchaseId, "failure");
+                this.purchaseId = null;
+            }
+            this.err = response.errorCode;
+            if (this.DailyDripUpdated != null)
+            {
+                this.DailyDripUpdated(this);
+            }
         }
 
         private void HandleDailyDripClaimRequestSuccess(EPResponse response)
         {
+            if (this.purchaseId != null)
+            {
+                this.TrackClaimAfterPurchase(this.purchaseId, "success");
+                this.purchaseId = null;
+            }
+            this.InitFromUserDictionary(response.payload);
         }
 
         private void TrackClaimAfterPurchase(string purchaseId, string status)
