@@ -110,7 +110,7 @@ namespace WebServer
 				}
 				Reply(context, 200, "application/json", JsonSerializer.Serialize(reply));
 			}
-			else if (!ServicesPath(context, path, parameters))
+			else if (!DapiPath(context, path, parameters) && !ServicesPath(context, path, parameters))
 			{
 				Reply(context, 404, "text/plain", "Not Found: " + path);
 			}

@@ -42,6 +42,11 @@ namespace Wellezo.Casino
 	public class GameState
 	{
 		public GameStateData data;
+
+		public void Clear()
+		{
+			data = null;
+		}
 	}
 
 	public class GameStateData

@@ -14,6 +14,8 @@ namespace Wellezo.Dravalin
 		float SecondsSinceStart { get; }
 
 		int FrameCountSinceStart { get; }
+
+		void setClockType(ClockType clockType);
 	}
 
 	public interface IPreferenceProvider
@@ -106,7 +108,10 @@ namespace Wellezo.Dravalin
 		Wellezo = 18,
 		Google = 21,
 		Anonymous = 24,
-		WellezoWithFriends = 104
+		WellezoWithFriends = 104,
+		FACEBOOK = Facebook,
+		WELLEZO_GUEST = Anonymous,
+		WELLEZO_GUEST_SECURE = 29
 	}
 
 	public delegate void WellezoAuthChoiceCallback(string pid, Action<Action<Action>> accept, Action cancel);

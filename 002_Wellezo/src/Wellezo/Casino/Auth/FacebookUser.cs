@@ -11,7 +11,9 @@ using Wellezo.Casino.Network;
 using Wellezo.Casino.Payments;
 using Wellezo.Casino.Performance;
 using Wellezo.Casino.Tracking;
+using Wellezo.Casino.Unity.DRAVALIN;
 using Wellezo.Casino.Utility;
+using Wellezo.Dravalin;
 
 namespace Wellezo.Casino.Auth
 {
@@ -311,8 +313,15 @@ namespace Wellezo.Casino.Auth
 			this.HandleAuthResponseFailure(response);
 		}
 
+		/// <summary>
+		/// Once the bootstrap has set DRAVALIN up, hands the login's DAPI session to it.
+		/// </summary>
 		private void NotifyDRAVALIN()
 		{
+			if (Service.IsSet<WellezoEventManager>())
+			{
+				DRAVALINCasinoAuth.FacebookLogin(long.Parse(this.userData.zid), this.dapiSession.token, this.dapiExpiry.token, this.userData.uid.stringValue);
+			}
 		}
 
 		private void OnInitComplete()

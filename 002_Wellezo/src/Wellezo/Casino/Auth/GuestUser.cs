@@ -7,7 +7,9 @@ using Wellezo.Casino.Config;
 using Wellezo.Casino.Network;
 using Wellezo.Casino.Performance;
 using Wellezo.Casino.Tracking;
+using Wellezo.Casino.Unity.DRAVALIN;
 using Wellezo.Casino.Utility;
+using Wellezo.Dravalin;
 
 namespace Wellezo.Casino.Auth
 {
@@ -118,8 +120,15 @@ namespace Wellezo.Casino.Auth
 			this.NotifyLoginCompleted();
 		}
 
+		/// <summary>
+		/// Once the bootstrap has set DRAVALIN up, hands the login's DAPI session to it.
+		/// </summary>
 		private void NotifyDRAVALIN()
 		{
+			if (Service.IsSet<WellezoEventManager>())
+			{
+				DRAVALINCasinoAuth.GuestLogin(long.Parse(this.userData.zid), this.dapiSession.token, this.dapiExpiry.token, this.userData.uid.stringValue);
+			}
 		}
 	}
 }

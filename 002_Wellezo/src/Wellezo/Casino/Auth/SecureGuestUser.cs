@@ -8,7 +8,9 @@ using Wellezo.Casino.Config;
 using Wellezo.Casino.Network;
 using Wellezo.Casino.Performance;
 using Wellezo.Casino.Tracking;
+using Wellezo.Casino.Unity.DRAVALIN;
 using Wellezo.Casino.Utility;
+using Wellezo.Dravalin;
 
 namespace Wellezo.Casino.Auth
 {
@@ -200,8 +202,15 @@ namespace Wellezo.Casino.Auth
 			this.NotifyLoginCompleted();
 		}
 
+		/// <summary>
+		/// Once the bootstrap has set DRAVALIN up, hands the login's DAPI session to it.
+		/// </summary>
 		private void NotifyDRAVALIN()
 		{
+			if (Service.IsSet<WellezoEventManager>())
+			{
+				DRAVALINCasinoAuth.SecureGuestLogin(long.Parse(this.userData.zid), this.dapiSession.token, this.dapiExpiry.token, this.userData.uid.stringValue);
+			}
 		}
 
 		/// <summary>

@@ -14,6 +14,12 @@ namespace Wellezo.Casino.Auth
 {
 	public abstract class UserData : IDisposable
 	{
+		/// <summary>The logged-in user's data, or null.</summary>
+		public static UserData current
+		{
+			get { return CasinoApp.Instance != null && CasinoApp.Instance.user != null ? CasinoApp.Instance.user.userData : null; }
+		}
+
 		/// <summary>
 		/// Dictionary keys for the profile fields; snid, uid and the picture names reappear as
 		/// properties below.

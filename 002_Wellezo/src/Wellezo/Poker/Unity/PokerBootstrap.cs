@@ -8,8 +8,11 @@ using Wellezo.Casino.Tracking.ZTrack;
 using Wellezo.Casino.Tracking.ZTrack.Unity;
 using Wellezo.Casino.Unity;
 using Wellezo.Casino.Unity.Assets;
+using Wellezo.Casino.Unity.DRAVALIN;
+using Wellezo.Casino.Unity.Notifications;
 using Wellezo.Casino.Unity.UI;
 using Wellezo.Core.Util;
+using Wellezo.Dravalin;
 using Wellezo.Poker.Features.PlayerPreferences;
 using Wellezo.Poker.Notifications;
 
@@ -92,8 +95,21 @@ namespace Wellezo.Poker.Unity
          OnCoreAssetsLoaded();
       }
 
+      /// <summary>
+      /// Readies DRAVALIN for the login: the SDK's event manager on the bootstrap's object runs the DAPI requests,
+      /// which go to the active server; the push token, the game state and the game's token are named for it.
+      /// </summary>
       public void SetupDRAVALIN()
       {
+         WellezoEventManager eventManager = gameObject.AddComponent<WellezoEventManager>();
+         Service.Set(eventManager);
+         DRAVALINUnityWebRequest.CoroutineRunner = eventManager;
+         DravalinBlackBox.ServerUrl = GlobalConfig.current.RootUrl;
+         Service.Set(new PushNotificationPlugin(CasinoNotificationManager.Instance.platformWrapper));
+         Service.Set(new GameState());
+         Gametoken gametoken = new Gametoken();
+         gametoken.IdentifyGame();
+         Service.Set(gametoken);
       }
 
       /// <summary>

@@ -1,13 +1,10 @@
 using UnityEngine;
 using Wellezo.Casino.Network;
 using Wellezo.Dravalin;
-using Wellezo.Casino.VirtualCurrencies;
 using Wellezo.Casino.Auth;
-using Wellezo.Casino.Titles;
 using Wellezo.Casino.Unity;
 using Wellezo.Casino.Utility;
 using System; 
-using Wellezo.Poker.Unity.Session;
 
 namespace Wellezo.Casino.Unity.DRAVALIN
 {

@@ -4,7 +4,6 @@ using System.Collections.Generic;
 using Wellezo.Casino.Network;
 using Wellezo.Casino.Unity;
 using Wellezo.Poker.Unity;
-using Wellezo.Poker.Unity.Session;
 using Wellezo.Casino.Unity.DRAVALIN;
 using Wellezo.Dravalin;
 using Wellezo.Casino.Utility;

@@ -22,17 +22,24 @@ namespace Wellezo.Casino.Unity.DRAVALIN
 
 		public string Url
 		{
+			get { return post_url; }
 			set { post_url = value; }
 		}
 
 		public Dictionary<string, string> Parameters
 		{
+			get { return parameters; }
 			set { parameters = value; }
 		}
 		
 		public System.Action<IWebRequest, IWebResponse> OnResponse
 		{
 			set { responseAction = value; }
+		}
+
+		public float Age
+		{
+			get { return Time.time - sentTime; }
 		}
 
 		public void Send()
@@ -78,6 +85,12 @@ namespace Wellezo.Casino.Unity.DRAVALIN
                 this.text = text;
                 this.error = error;
             }
+
+            public string Url { get { return url; } }
+
+            public string Text { get { return text; } }
+
+            public string Error { get { return error; } }
         }
 
 		private IEnumerator Post(string url, Dictionary<string, string> parameters, System.Action<IWebRequest, IWebResponse> responseAction) {

@@ -12,6 +12,10 @@ namespace Wellezo.Casino.Unity.DRAVALIN
         {
         }
 
+        public float SecondsSinceStart { get { return Time.realtimeSinceStartup; } }
+
+        public int FrameCountSinceStart { get { return Time.frameCount; } }
+
         void IClock.setClockType(ClockType clockType) {
             switch (clockType) {
                 case ClockType.CLOCK_SECURE:
