@@ -36,6 +36,12 @@ namespace Wellezo.Casino.Network
             }
         }
 
+        /// <summary>
+        /// Listeners a sender keeps on the request beside the handlers it sends it with.
+        /// </summary>
+        public event AjaxResponseHandler OnDone;
+        public event AjaxResponseHandler OnFailed;
+
         public override void Send(int priority = 0x5dc)
         {
             this.Send(null, null, null, priority);

@@ -2,38 +2,19 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
-using Wellezo.Casino.Ajax;
-using Wellezo.Casino.Ajax.Platform;
+using Wellezo.Casino;
 using Wellezo.Casino.Auth;
 using Wellezo.Casino.FeatureFramework;
 using Wellezo.Core.Util;
 using Wellezo.Casino.Network;
 using Wellezo.Casino.Platform.SmartFox;
-using Wellezo.Casino.ScreenFramework.ScreenRequests;
-using Wellezo.Casino.ScreenFramework.Screens.DialogScreens;
 using Wellezo.Casino.Smartfox;
 using Wellezo.Casino.Utility;
 using Wellezo.Poker;
-using Wellezo.Poker.Ajax;
-using Wellezo.Poker.Audio;
-using Wellezo.Poker.BuddyList;
-using Wellezo.Poker.Features.BombPops;
-using Wellezo.Poker.Features.Mobster;
-using Wellezo.Poker.Features.PersonalTableGifts;
-using Wellezo.Poker.Features.Reactables;
-using Wellezo.Poker.Features.Sweepstakes;
-using Wellezo.Poker.GUI;
-using Wellezo.Poker.Messaging;
-using Wellezo.Poker.Modals;
-using Wellezo.Poker.Modals.Requests;
-using Wellezo.Poker.Payout;
 using Wellezo.Poker.Player;
-using Wellezo.Poker.ScreenFramework;
 using Wellezo.Poker.Smartfox;
 using Wellezo.Poker.Table;
-using Wellezo.Poker.Tables;
-using Wellezo.Poker.WSOP.Tutorial;
-using Wellezo.PokerCore.Suggestion;
+using Wellezo.Poker.Table.State;
 
 using Wellezo.Poker.Features.Leagues;
 
@@ -324,7 +305,7 @@ namespace Wellezo.Poker.Features.Leagues
         /// </summary>
         private Dictionary<int, string> sweepstakesRulesBySeasonId;
 
-        private SetOptInOutRequest optInOutRequest;
+        private SweepstakesOptInOutRequest optInOutRequest;
 
         private AjaxResponseHandler optInOutHandler;
 
@@ -600,8 +581,19 @@ namespace Wellezo.Poker.Features.Leagues
         /// </summary>
         public LeaguesFeature.UserStatus currentUserStatus
         {
-            get;
-            private set;
+            get
+            {
+                return this.userStatus;
+            }
+            private set
+            {
+                bool changed = this.userStatus != value;
+                this.userStatus = value;
+                if (changed && this.UserStatusChanged != null)
+                {
+                    this.UserStatusChanged(value);
+                }
+            }
         }
 
         public int maxBucketSize
@@ -630,7 +622,9 @@ namespace Wellezo.Poker.Features.Leagues
 
         protected override void Dispose(bool disposing)
         {
-            TournamentStateManager.TournamentOver -= new TournamentStateManager.OnTournamentOverHandler(this.OnTournamentOver);
+            TableState.TournamentOver -= this.OnTournamentOver;
+            TableState.UserLevelledUp -= this.OnUserLevelledUp;
+            SmartfoxConnectionManager.Instance.newActiveSession -= this.OnNewSmartfoxSession;
             if (disposing)
             {
                 base.Dispose(true);
@@ -672,14 +666,14 @@ namespace Wellezo.Poker.Features.Leagues
             if (this.IsRelatedFeaturesInitialized())
             {
                 this.InitEndOfTournamentModal();
-                AjaxProcessor.SendAjaxRequest(new GetLeaguesConfigurationRequest(), new AjaxResponseHandler(HandleSuccess), new AjaxResponseHandler(HandleFailure), null, false, null, false);
-                TournamentStateManager.TournamentOver += new TournamentStateManager.OnTournamentOverHandler(this.OnTournamentOver);
+                new GetLeaguesConfigurationRequest().Send(null, HandleSuccess, HandleFailure);
+                TableState.TournamentOver += this.OnTournamentOver;
                 this.TurnOnUpdateListeners();
-                SlotsPlayer currentPlayer = SlotsPlayer.GetAtCurrentPrimarySession();
-                currentPlayer.LevelUpEvent += new LevelUpEventHandler(this.OnUserLevelledUp);
+                TableState.UserLevelledUp += this.OnUserLevelledUp;
             }
 
-            CasinoApp.SessionManager.RunOnNewSmartfoxSession(new SmartfoxSession.NewSmartfoxSessionHandler(this.OnNewSmartfoxSession), null, false);
+            SmartfoxConnectionManager.Instance.newActiveSession += this.OnNewSmartfoxSession;
+            this.OnNewSmartfoxSession(null, SmartfoxConnectionManager.Instance.activeSession);
         }
 
         private void OnNewSmartfoxSession(SmartfoxSession oldSession, SmartfoxSession newSession)
@@ -697,7 +691,7 @@ namespace Wellezo.Poker.Features.Leagues
 
             PokerSession newPokerSession = newSession as PokerSession;
             this.UnregisterForLeaguesUserInfo(newPokerSession);
-            if (CasinoApp.Instance.Network.Smartfox.IsSignedUp)
+            if (newPokerSession != null && CasinoApp.Instance.user != null)
             {
                 newPokerSession.RegisterForUserInformationWithLeagues();
             }
@@ -707,11 +701,12 @@ namespace Wellezo.Poker.Features.Leagues
         {
             this.currentUserStatus = LeaguesFeature.UserStatus.BackendFeaturesNotInitialized;
             this.latestError = LeaguesFeature.Error.LeaguesRelatedFeaturesNotInitialized;
+            this.FinishInitialization(false);
         }
 
         protected override void HandleSuccess(AjaxResponse response)
         {
-            Log.Debug(LogFilter.Events, string.Concat("GetLeaguesConfig ajax response - ", response.RAWData));
+            Log.Debug(LogFilter.Events, string.Concat("GetLeaguesConfig ajax response - ", response.responseData.ToJson()));
             CheckableDictionary responseData = response.GetData() as CheckableDictionary;
             if (responseData.ContainsKey("s_d"))
             {
@@ -831,6 +826,8 @@ namespace Wellezo.Poker.Features.Leagues
             {
                 this.showFriendLeaderboardDuringBufferInterval = responseData.GetObject<bool>("b_i_f_l", false);
             }
+
+            this.OnConfigurationLoaded();
         }
 
         private void HandleFailedGetBucketResponse(AjaxResponse response)
@@ -838,7 +835,7 @@ namespace Wellezo.Poker.Features.Leagues
             this.currentGetBucketRequest.OnDone -= new AjaxResponseHandler(this.HandleSuccessfulGetBucketResponse);
             this.currentGetBucketRequest.OnFailed -= new AjaxResponseHandler(this.HandleFailedGetBucketResponse);
             this.currentGetBucketRequest = null;
-            base.StartCoroutine(this.RetryGetBucketAfterDelay((1f - UnityEngine.Random.Range(0.5f, 0.6f)) * this.rateLimits.backoffTimeInSeconds));
+            CasinoApp.Instance.features.StartCoroutine(this.RetryGetBucketAfterDelay((1f - UnityEngine.Random.Range(0.5f, 0.6f)) * this.rateLimits.backoffTimeInSeconds));
         }
 
         private void HandleSuccessfulGetBucketResponse(AjaxResponse response)
@@ -887,7 +884,7 @@ namespace Wellezo.Poker.Features.Leagues
             {
                 Log.Info("dev_reasoner Server returning isNewUser for endpoint getBucket");
                 this.currentUserStatus = LeaguesFeature.UserStatus.IsNewUser;
-                base.StartCoroutine(this.RetryForNewUserAfterDelay((1f - UnityEngine.Random.Range(0.5f, 0.6f)) * this.rateLimits.backoffTimeInSeconds));
+                CasinoApp.Instance.features.StartCoroutine(this.RetryForNewUserAfterDelay((1f - UnityEngine.Random.Range(0.5f, 0.6f)) * this.rateLimits.backoffTimeInSeconds));
                 return;
             }
 
@@ -895,7 +892,7 @@ namespace Wellezo.Poker.Features.Leagues
             {
                 Log.Info("dev_reasoner Server returning CalculatingUserTier for endpoint getBucket");
                 this.currentUserStatus = LeaguesFeature.UserStatus.CalculatingUserTier;
-                base.StartCoroutine(this.WaitForTierCalculation());
+                CasinoApp.Instance.features.StartCoroutine(this.WaitForTierCalculation());
                 return;
             }
 
@@ -904,7 +901,7 @@ namespace Wellezo.Poker.Features.Leagues
                 this.hasSentPlayAHandUpdate = false;
                 this.seasonLeaguesPoints = Convert.ToUInt64(userInfo.GetObject("lp"));
                 this.currentUserStatus = LeaguesFeature.UserStatus.NeedToPlayAHand;
-                base.StartCoroutine(this.RetryForPlayAHandAfterDelay((1f - UnityEngine.Random.Range(0.5f, 0.6f)) * this.rateLimits.backoffTimeInSeconds));
+                CasinoApp.Instance.features.StartCoroutine(this.RetryForPlayAHandAfterDelay((1f - UnityEngine.Random.Range(0.5f, 0.6f)) * this.rateLimits.backoffTimeInSeconds));
                 return;
             }
 
@@ -912,7 +909,7 @@ namespace Wellezo.Poker.Features.Leagues
             {
                 Log.Info("dev_reasoner Server returning InPostseason for endpoint getBucket");
                 this.currentUserStatus = LeaguesFeature.UserStatus.InPostseason;
-                base.StartCoroutine(this.WaitForPostseasonEnd());
+                CasinoApp.Instance.features.StartCoroutine(this.WaitForPostseasonEnd());
                 return;
             }
 
@@ -920,7 +917,7 @@ namespace Wellezo.Poker.Features.Leagues
             {
                 Log.Info("dev_reasoner Server returning UserOptedOut for endpoint getBucket");
                 this.currentUserStatus = LeaguesFeature.UserStatus.UserOptedOut;
-                base.StartCoroutine(this.HandleOptedOutUser());
+                CasinoApp.Instance.features.StartCoroutine(this.HandleOptedOutUser());
                 return;
             }
 
@@ -986,7 +983,7 @@ namespace Wellezo.Poker.Features.Leagues
             this.currentGetFriendsLbRequest.OnDone -= new AjaxResponseHandler(this.HandleSuccessfulFriendsLeaderboardResponse);
             this.currentGetFriendsLbRequest.OnFailed -= new AjaxResponseHandler(this.HandleFailedFriendsLeaderboardResponse);
             this.currentGetFriendsLbRequest = null;
-            base.StartCoroutine(this.RetryGetFriendsLeaderboardAfterDelay((1f - UnityEngine.Random.Range(0.5f, 0.6f)) * this.rateLimits.backoffTimeInSeconds));
+            CasinoApp.Instance.features.StartCoroutine(this.RetryGetFriendsLeaderboardAfterDelay((1f - UnityEngine.Random.Range(0.5f, 0.6f)) * this.rateLimits.backoffTimeInSeconds));
         }
 
         private void HandleSuccessfulFriendsLeaderboardResponse(AjaxResponse response)
@@ -1012,7 +1009,7 @@ namespace Wellezo.Poker.Features.Leagues
                 return;
             }
 
-            this.optInOutRequest = new SetOptInOutRequest(state ? "in" : "out");
+            this.optInOutRequest = new SweepstakesOptInOutRequest(state ? "in" : "out");
             this.optInOutRequest.OnDone += new AjaxResponseHandler(this.HandleOptInOutResponse);
             this.optInOutRequest.OnFailed += new AjaxResponseHandler(this.HandleOptInOutResponse);
             this.optInOutHandler = optInOutHandler;
@@ -1022,7 +1019,7 @@ namespace Wellezo.Poker.Features.Leagues
                 this.optInOutRequest.OnFailed += this.optInOutHandler;
             }
 
-            AjaxProcessor.SendAjaxRequest(this.optInOutRequest, new AjaxResponseHandler(this.HandleOptInOutResponse), new AjaxResponseHandler(this.HandleOptInOutResponse), null, false, null, false);
+            this.optInOutRequest.Send(null, this.HandleOptInOutResponse, this.HandleOptInOutResponse);
         }
 
         public void ResetOptInOutHandler()
@@ -1041,9 +1038,9 @@ namespace Wellezo.Poker.Features.Leagues
             this.optInOutRequest.OnDone -= new AjaxResponseHandler(this.HandleOptInOutResponse);
             this.optInOutRequest.OnFailed -= new AjaxResponseHandler(this.HandleOptInOutResponse);
             this.optInOutRequest = null;
-            if (!response.IsOK)
+            if (!response.success)
             {
-                Log.Error("Failed to opt in / oput. ERROR = " + response.Result);
+                Log.Error("Failed to opt in / oput. ERROR = " + response.code);
                 return;
             }
 
@@ -1061,14 +1058,14 @@ namespace Wellezo.Poker.Features.Leagues
                 return;
             }
 
-            Log.Info(string.Concat(new string[] { "Will override last viewed interval ", LeaguesFeature.saveLastSeenInterval.ToString(), " with current interval ", LeaguesHelper.currentLiveSeasonInterval.ToString(), " for season ", LeaguesShared.Leagues.season.seasonId.ToString() }));
-            LeaguesFeature.saveLastSeenInterval = LeaguesHelper.currentLiveSeasonInterval;
-            LeaguesFeature.saveLastSeasonForInterval = LeaguesShared.Leagues.season.seasonId;
+            Log.Info(string.Concat(new string[] { "Will override last viewed interval ", LeaguesFeature.saveLastSeenInterval.ToString(), " with current interval ", this.season.currentInterval.ToString(), " for season ", this.season.seasonId.ToString() }));
+            LeaguesFeature.saveLastSeenInterval = this.season.currentInterval;
+            LeaguesFeature.saveLastSeasonForInterval = this.season.seasonId;
         }
 
         public void UpdateLastViewedSeasonPerformanceId()
         {
-            if (LeaguesUI.flowType == LeaguesFeature.UserStatus.IsNewUser || LeaguesUI.flowType == LeaguesFeature.UserStatus.InPostseason)
+            if (this.currentUserStatus == LeaguesFeature.UserStatus.IsNewUser || this.currentUserStatus == LeaguesFeature.UserStatus.InPostseason)
             {
                 LeaguesPlayerPrefs.SaveLastViewedSeasonPerformanceId(this.seasonPerformanceId);
             }
@@ -1106,7 +1103,7 @@ namespace Wellezo.Poker.Features.Leagues
 
         private void TurnOnUpdateListeners()
         {
-            if (!this.hasRegisteredForUpdates && LeaguesShared.Leagues.IsEnabled())
+            if (!this.hasRegisteredForUpdates && this.IsEnabled())
             {
                 this.hasRegisteredForUpdates = true;
                 PokerTournament minMtt = Scheduling.MinMtt as PokerTournament;
@@ -1170,7 +1167,7 @@ namespace Wellezo.Poker.Features.Leagues
 
         private void OnUserLevelledUp(int level)
         {
-            if (this.currentUserStatus == LeaguesFeature.UserStatus.IsNewUser && this.season.IsUserLevelValid(SlotsPlayer.GetAtCurrentPrimarySession().VipLevel))
+            if (this.currentUserStatus == LeaguesFeature.UserStatus.IsNewUser && this.season.IsUserLevelValid(level))
             {
                 this.lastUpdateReason = LeaguesFeature.UpdateReason.Startup;
             }
@@ -1222,7 +1219,7 @@ namespace Wellezo.Poker.Features.Leagues
                 if (didUserWin)
                 {
                     LeaguesFeature.handWinSinceLastUpdate = LeaguesFeature.endOfHandSinceLastUpdate;
-                    base.StartCoroutine(this.UpdateAfterHandWon(30));
+                    CasinoApp.Instance.features.StartCoroutine(this.UpdateAfterHandWon(30));
                 }
             }
         }
@@ -1252,7 +1249,7 @@ namespace Wellezo.Poker.Features.Leagues
             else
             {
                 this.inProgressSweepstakesRequests[seasonId] = new LeaguesFeature.SweepstakesRulesCallback(callback);
-                AjaxProcessor.SendAjaxRequest(new GetSweepstakesRulesRequest(CasinoApp.Instance.Network.Smartfox.User.UserIDString, seasonId), new AjaxResponseHandler(HandleSuccessfulSweepstakesRulesRequest), new AjaxResponseHandler(HandleFailedSweepstakesRulesRequest), null, false, null, false);
+                new GetSweepstakesRulesRequest(UserData.Instance.zid, seasonId).Send(null, HandleSuccessfulSweepstakesRulesRequest, HandleFailedSweepstakesRulesRequest);
             }
         }
 
@@ -1367,7 +1364,7 @@ namespace Wellezo.Poker.Features.Leagues
 
             if (this.currentUserStatus != LeaguesFeature.UserStatus.IsNewUser)
             {
-                if (UnityEngine.PlayerPrefs.GetInt("lastDisplayedLeaguesBucketRank", LeaguesFeature.NoRank) != LeaguesShared.Leagues.bucketLeaderboard.user.ranking)
+                if (UnityEngine.PlayerPrefs.GetInt("lastDisplayedLeaguesBucketRank", LeaguesFeature.NoRank) != this.bucketLeaderboard.user.ranking)
                 {
                     LeaguesPlayerPrefs.ResetHasEnabledComeBackNotification(false);
                     return;
@@ -1500,10 +1497,9 @@ namespace Wellezo.Poker.Features.Leagues
 
         public void NotifyLeaguesSeasonFtueSeen()
         {
-            PokerUser primaryUser = CasinoApp.Instance.Network.Smartfox.PrimaryUser;
             Log.Info("NotifyLeaguesSeasonFtueSeen");
-            NotifyLeaguesFtueSeen notifyLeaguesFtueSeen = new NotifyLeaguesFtueSeen(primaryUser.UserIDString);
-            AjaxProcessor.SendAjaxRequest(notifyLeaguesFtueSeen, null, null, null, true, null, false);
+            NotifyLeaguesFtueSeenRequest notifyLeaguesFtueSeen = new NotifyLeaguesFtueSeenRequest(UserData.Instance.zid);
+            notifyLeaguesFtueSeen.Send();
         }
 
         private void UnregisterForLeaguesUserInfo(PokerSession session)
@@ -1537,7 +1533,7 @@ namespace Wellezo.Poker.Features.Leagues
             }
 
             this.lastViewedSeasonPerformanceId = LeaguesPlayerPrefs.GetLastViewedSeasonPerformanceId();
-            if (LeaguesFeature.InstanceIfHasInitialized.currentUserStatus != LeaguesFeature.UserStatus.IsNewUser && LeaguesFeature.InstanceIfHasInitialized.currentUserStatus != LeaguesFeature.UserStatus.InPostseason)
+            if (this.currentUserStatus != LeaguesFeature.UserStatus.IsNewUser && this.currentUserStatus != LeaguesFeature.UserStatus.InPostseason)
             {
                 return;
             }
@@ -1547,12 +1543,13 @@ namespace Wellezo.Poker.Features.Leagues
 
         private void RegisterForLeaguesUserInfo()
         {
-            if (CasinoApp.Instance.Network.Smartfox == null || CasinoApp.Instance.Network.Smartfox.PrimaryInternalPokerSession == null)
+            PokerSession session = SmartfoxConnectionManager.Instance.activeSession as PokerSession;
+            if (session == null)
             {
                 return;
             }
 
-            CasinoApp.Instance.Network.Smartfox.PrimaryInternalPokerSession.RegisterForUserInformationWithLeagues();
+            session.RegisterForUserInformationWithLeagues();
         }
     }
 }

@@ -8,5 +8,12 @@ namespace Wellezo.Poker.Features.Leagues
 	public class NotifyLeaguesFtueSeenRequest : AjaxRequest
 	{
 		private const ushort ActionMobileNewSeasonFtue = 9;
+
+		public NotifyLeaguesFtueSeenRequest(string zid)
+			: base("leaguesFtueSeen")
+		{
+			this.AddParameter("zid", zid);
+			this.AddParameter("ftue", ActionMobileNewSeasonFtue);
+		}
 	}
 }

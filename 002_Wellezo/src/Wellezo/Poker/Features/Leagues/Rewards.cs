@@ -3,12 +3,18 @@ using System.Collections.Generic;
 
 namespace Wellezo.Poker.Features.Leagues
 {
-	public class Rewards : IDisposable
+	public partial class Rewards : IDisposable
 	{
 		protected bool isDisposed;
 
 		public Rewards(uint chips, HashSet<int> tableGifts, ulong sweepstakesEntries, HashSet<int> discounts, ulong leaguesPoints, uint experiencePoints)
 		{
+			this.chips = chips;
+			this.tableGifts = tableGifts;
+			this.sweepstakesEntries = sweepstakesEntries;
+			this.discounts = discounts;
+			this.leaguesPoints = leaguesPoints;
+			this.experiencePoints = experiencePoints;
 		}
 
 		public uint chips { get; private set; }

@@ -13,5 +13,11 @@ namespace Wellezo.Poker.Features.Leagues
 		private const string EmailKey      = "email";
 		private const string OptInAction   = "in";
 		private const string OptOutAction  = "out";
+
+		public SweepstakesOptInOutRequest(string action)
+			: base("sweepstakesOptInOut")
+		{
+			this.AddParameter(ActionKey, action);
+		}
 	}
 }

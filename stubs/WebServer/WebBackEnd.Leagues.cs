@@ -1,0 +1,123 @@
+// Stand-in for the game's web back end, leagues (not the real server). It keeps one season: it began a week ago,
+// runs leaguesIntervals week-long intervals, and has five tiers of three sub-tiers each; each user's leagues points
+// (0 to start), whether it has opted out of the sweepstakes, and whether it has seen the new-season first-time flow.
+// A user is named by its session, else by the zid or the session id its request carries. Each answer below is the
+// response's "data" object.
+//  - api/ "getLeaguesConfig": "s_d" the season (s id, c_i current interval, i_c interval count, s_c_s start,
+//    s_b_i end, interval_start, interval_end, tr seconds left in the interval: unix seconds), "a_r_l" the rate limits
+//    in seconds, "t" {"t":[{"t":[[sub-tier name, promotion cut-off, demotion cut-off, name, suffix, colour]…]}]},
+//    "s_i_r" each interval's rewards (Chips, XP, LeaguePoints), "mnsf" whether the first-time flow is still to show.
+//  - api/ "getLeaguesBucket": "isMe" {flag, error, lp} (flag 1 placed in a tier, -8 opted out), "n" [the user's
+//    rank], "bs" the bucket size, "bucket" the user and leaguesBucketPlayers others by rank: {isMe, f, r, lp, hp, hw,
+//    user_season_progress}.
+//  - api/ "getLeaguesFriendsLeaderboard": the user alone, in the same shape, keyed by rank.
+//  - api/ "sweepstakesOptInOut" {"action":"in"|"out"}: records it; "optedIn".
+//  - api/ "leaguesFtueSeen" {"zid","ftue"}: records that the first-time flow was seen.
+//  - api/ "getSweepstakesRules" {"zid","season"}: {season id: the season's rules text}.
+using System;
+using System.Collections.Generic;
+using System.Text.Json;
+
+namespace WebServer
+{
+	public partial class WebBackEnd
+	{
+		public int leaguesSeasonId = 1;
+		public int leaguesIntervals = 4;
+		public int leaguesBucketPlayers = 4;
+
+		private const long LeaguesWeek = 7 * 24 * 3600;
+		private static readonly string[] LeaguesTiers = { "Bronze", "Silver", "Gold", "Platinum", "Diamond" };
+		private readonly long leaguesSeasonStart = DateTimeOffset.UtcNow.ToUnixTimeSeconds() - LeaguesWeek;
+		private readonly Dictionary<string, long> leaguesPoints = new Dictionary<string, long>();
+		public readonly HashSet<string> leaguesOptedOut = new HashSet<string>();
+		public readonly HashSet<string> leaguesFtueSeen = new HashSet<string>();
+
+		private bool LeaguesAjax(string action, Dictionary<string, string> parameters, JsonElement ajax, Dictionary<string, object> reply)
+		{
+			if (!action.StartsWith("getLeagues") && action != "sweepstakesOptInOut" && action != "leaguesFtueSeen" && action != "getSweepstakesRules") return false;
+			string zid = SessionZid(parameters) ?? AjaxString(ajax, "zid") ?? AjaxString(ajax, "sid") ?? string.Empty;
+			Dictionary<string, object> data = new Dictionary<string, object>();
+			reply["data"] = data;
+			reply = data;
+			lock (leaguesPoints)
+			{
+				long points;
+				leaguesPoints.TryGetValue(zid, out points);
+				switch (action)
+				{
+					case "getLeaguesConfig":
+						long now = DateTimeOffset.UtcNow.ToUnixTimeSeconds();
+						long interval = Math.Min((now - leaguesSeasonStart) / LeaguesWeek + 1, leaguesIntervals);
+						long intervalStart = leaguesSeasonStart + (interval - 1) * LeaguesWeek;
+						reply["s_d"] = new Dictionary<string, object> { { "s", leaguesSeasonId }, { "c_i", interval }, { "i_c", leaguesIntervals },
+							{ "s_c_s", leaguesSeasonStart }, { "s_b_i", leaguesSeasonStart + leaguesIntervals * LeaguesWeek },
+							{ "interval_start", intervalStart }, { "interval_end", intervalStart + LeaguesWeek }, { "tr", intervalStart + LeaguesWeek - now } };
+						reply["a_r_l"] = new Dictionary<string, object> { { "m_w_t", 5 }, { "x_w_t", 60 }, { "b_w_t", 10 }, { "h_w_t", 300 },
+							{ "m_p_d", 5 }, { "h_w_d", 30 }, { "u_u_t", 180 }, { "u_c_t", 60 } };
+						List<object> subTiers = new List<object>();
+						for (int tier = 0; tier < LeaguesTiers.Length; tier++)
+						{
+							for (int sub = 3; sub >= 1; sub--)
+							{
+								subTiers.Add(new object[] { LeaguesTiers[tier] + " " + sub, 2, 2, LeaguesTiers[tier], sub.ToString(), "A05A78" });
+							}
+						}
+						reply["t"] = new Dictionary<string, object> { { "t", new object[] { new Dictionary<string, object> { { "t", subTiers } } } } };
+						Dictionary<string, object> intervalRewards = new Dictionary<string, object>();
+						for (int i = 1; i <= leaguesIntervals; i++)
+						{
+							intervalRewards[i.ToString()] = new Dictionary<string, object> { { "Chips", 1000 * i }, { "XP", 10 * i }, { "LeaguePoints", 5 * i } };
+						}
+						reply["s_i_r"] = intervalRewards;
+						reply["mnsf"] = !leaguesFtueSeen.Contains(zid);
+						return true;
+					case "getLeaguesBucket":
+						bool optedOut = leaguesOptedOut.Contains(zid);
+						reply["isMe"] = new Dictionary<string, object> { { "flag", optedOut ? -8 : 1 }, { "error", 0 }, { "lp", points } };
+						List<KeyValuePair<string, long>> bucket = new List<KeyValuePair<string, long>> { new KeyValuePair<string, long>(zid, points) };
+						for (int i = 1; i <= leaguesBucketPlayers; i++) bucket.Add(new KeyValuePair<string, long>("standin" + i, 10L * i));
+						bucket.Sort((a, b) => b.Value.CompareTo(a.Value));
+						reply["n"] = new object[] { bucket.FindIndex(p => p.Key == zid) + 1 };
+						reply["bs"] = bucket.Count;
+						reply["bucket"] = LeaguesLeaderboard(bucket, zid);
+						return true;
+					case "getLeaguesFriendsLeaderboard":
+						foreach (KeyValuePair<string, object> entry in LeaguesLeaderboard(new List<KeyValuePair<string, long>> { new KeyValuePair<string, long>(zid, points) }, zid)) reply[entry.Key] = entry.Value;
+						return true;
+					case "sweepstakesOptInOut":
+						bool optIn = AjaxString(ajax, "action") == "in";
+						if (optIn) leaguesOptedOut.Remove(zid); else leaguesOptedOut.Add(zid);
+						reply["optedIn"] = optIn;
+						return true;
+					case "leaguesFtueSeen":
+						leaguesFtueSeen.Add(zid);
+						return true;
+					case "getSweepstakesRules":
+						string season = AjaxString(ajax, "season") ?? leaguesSeasonId.ToString();
+						reply[season] = "Season " + season + " sweepstakes: one entry per league point; no purchase necessary.";
+						return true;
+				}
+			}
+			return false;
+		}
+
+		private static Dictionary<string, object> LeaguesLeaderboard(List<KeyValuePair<string, long>> players, string zid)
+		{
+			Dictionary<string, object> board = new Dictionary<string, object>();
+			for (int rank = 1; rank <= players.Count; rank++)
+			{
+				KeyValuePair<string, long> player = players[rank - 1];
+				board[rank.ToString()] = new Dictionary<string, object> { { "isMe", player.Key == zid }, { "f", player.Key }, { "r", rank },
+					{ "lp", player.Value }, { "hp", 0 }, { "hw", 0 }, { "user_season_progress", player.Value } };
+			}
+			return board;
+		}
+
+		private static string AjaxString(JsonElement ajax, string key)
+		{
+			JsonElement value;
+			return ajax.TryGetProperty(key, out value) && value.ValueKind != JsonValueKind.Null ? value.ToString() : null;
+		}
+	}
+}
