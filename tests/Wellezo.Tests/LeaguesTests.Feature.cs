@@ -1,8 +1,10 @@
 using System.Collections.Generic;
 using UnityEngine;
 using Wellezo.Casino;
+using Wellezo.Casino.Auth;
 using Wellezo.Casino.Network;
 using Wellezo.Casino.Session;
+using Wellezo.Poker.Auth;
 using Wellezo.Poker.Features.Leagues;
 using WebServer;
 using Xunit;
@@ -26,6 +28,8 @@ namespace Wellezo.Tests
 			HttpTests.PointClientAt(server);
 			SessionHelper.instance = new SessionHelper { internalSessionToken = "session-1" };
 			new CasinoApp();
+			CasinoApp.Instance.SetupUserInstance<GuestUser>();
+			CasinoApp.Instance.user.userData = new PokerUserData { zLiveId = new ZLiveId("guest-1") };
 			bool? loaded = null;
 			CasinoApp.Instance.features.Request<LeaguesFeature>(LeaguesFeature.Name, (feature, name, successful) => loaded = successful);
 			Assert.True(StandInPlayer.Run(() => loaded.HasValue, 10f), "the leagues feature did not load");
@@ -50,6 +54,41 @@ namespace Wellezo.Tests
 			Assert.Equal(1, leagues.season.seasonId);
 			Assert.Equal(15, leagues.subTiers.Count);
 			Assert.Equal(5u, leagues.bucketLeaderboard.user.ranking);
+		}
+
+		[Fact]
+		public void OptingOutAndInReachesTheServerAndTheCallersHandler()
+		{
+			AjaxResponse handled = null;
+			leagues.OptInOut(false, response => handled = response);
+			Assert.True(StandInPlayer.Run(() => handled != null, 10f), "opting out not handled");
+			Assert.Contains("session-1", server.leaguesOptedOut);
+
+			handled = null;
+			leagues.OptInOut(true, response => handled = response);
+			Assert.True(StandInPlayer.Run(() => handled != null, 10f), "opting in not handled");
+			Assert.DoesNotContain("session-1", server.leaguesOptedOut);
+		}
+
+		[Fact]
+		public void TheSweepstakesRulesAreFetchedOnceASeasonAndThenServedFromTheCache()
+		{
+			string rules = null;
+			leagues.RequestSweepstakesRulesText(1, text => rules = text);
+			Assert.True(StandInPlayer.Run(() => rules != null, 10f), "no rules");
+
+			server.Stop();
+			string cached = null;
+			leagues.RequestSweepstakesRulesText(1, text => cached = text);
+			Assert.Equal(rules, cached);
+		}
+
+		[Fact]
+		public void TheSeasonFirstTimeFlowSeenReachesTheServer()
+		{
+			leagues.NotifyLeaguesSeasonFtueSeen();
+
+			Assert.True(StandInPlayer.Run(() => server.leaguesFtueSeen.Contains("guest-1"), 10f), "not recorded");
 		}
 	}
 }
