@@ -1,7 +1,7 @@
 // Stand-in for the game's web back end, leagues (not the real server). It keeps one season: it began a week ago,
 // runs leaguesIntervals week-long intervals, and has five tiers of three sub-tiers each; each user's leagues points
 // (0 to start), whether it has opted out of the sweepstakes, and whether it has seen the new-season first-time flow.
-// A user is named by its session, else by the zid or the session id its request carries. Each answer below is the
+// A user is named by the zid its request carries, else by its session, else by its session id. Each answer below is the
 // response's "data" object.
 //  - api/ "getLeaguesConfig": "s_d" the season (s id, c_i current interval, i_c interval count, s_c_s start,
 //    s_b_i end, interval_start, interval_end, tr seconds left in the interval: unix seconds), "a_r_l" the rate limits
@@ -36,7 +36,7 @@ namespace WebServer
 		private bool LeaguesAjax(string action, Dictionary<string, string> parameters, JsonElement ajax, Dictionary<string, object> reply)
 		{
 			if (!action.StartsWith("getLeagues") && action != "sweepstakesOptInOut" && action != "leaguesFtueSeen" && action != "getSweepstakesRules") return false;
-			string zid = SessionZid(parameters) ?? AjaxString(ajax, "zid") ?? AjaxString(ajax, "sid") ?? string.Empty;
+			string zid = AjaxString(ajax, "zid") ?? SessionZid(parameters) ?? AjaxString(ajax, "sid") ?? string.Empty;
 			Dictionary<string, object> data = new Dictionary<string, object>();
 			reply["data"] = data;
 			reply = data;

@@ -62,12 +62,12 @@ namespace Wellezo.Tests
 			AjaxResponse handled = null;
 			leagues.OptInOut(false, response => handled = response);
 			Assert.True(StandInPlayer.Run(() => handled != null, 10f), "opting out not handled");
-			Assert.Contains("session-1", server.leaguesOptedOut);
+			Assert.Single(server.leaguesOptedOut);
 
 			handled = null;
 			leagues.OptInOut(true, response => handled = response);
 			Assert.True(StandInPlayer.Run(() => handled != null, 10f), "opting in not handled");
-			Assert.DoesNotContain("session-1", server.leaguesOptedOut);
+			Assert.Empty(server.leaguesOptedOut);
 		}
 
 		[Fact]
