@@ -1,4 +1,5 @@
 using UnityEngine;
+using Wellezo.Casino;
 using Wellezo.Casino.Unity.UI.Popups;
 using Wellezo.Poker.Features;
 using Wellezo.Casino.FeatureFramework;
@@ -79,10 +80,15 @@ namespace Wellezo.Poker.UI.Popups
 
 		public override void Start()
 		{
+			base.Start();
+			PurchaseManager.Instance.purchaseCompleted += this.OnPurchaseCompleted;
+			CasinoApp.Instance.features.Request(SaleItemsFeature.Name, this.OnSaleFeatureInitialized);
 		}
 
 		public override void OnDestroy()
 		{
+			PurchaseManager.Instance.purchaseCompleted -= this.OnPurchaseCompleted;
+			base.OnDestroy();
 		}
 
 		private void OnBuyPageTableViewInitialized(DynamicTableView view)
@@ -91,6 +97,22 @@ namespace Wellezo.Poker.UI.Popups
 
 		private void UpdateProductPage(PurchaseCategories category)
 		{
+			this.currentPurchaseCategory = category;
+			if (this.buyPageItemsDataSource != null)
+			{
+				this.buyPageItemsDataSource.productType = category == PurchaseCategories.Gold ? PurchaseableItem.ProductType.Gold : PurchaseableItem.ProductType.Chips;
+				this.buyPageItemsDataSource.NotifyShouldRefresh();
+				this.productCount = this.buyPageItemsDataSource.GetCellCount();
+			}
+			if (this.productCount == 0)
+			{
+				this.SetDisplayStatus(NoProducts, DisplaySuccess.Fail);
+			}
+			else
+			{
+				this.SetDisplayStatus(null, DisplaySuccess.Complete);
+			}
+			this.UpdateHeadline(category);
 		}
 
 		protected virtual void UpdateHeadline(PurchaseCategories category)
@@ -99,14 +121,36 @@ namespace Wellezo.Poker.UI.Popups
 
 		private void OnGoldButtonClick()
 		{
+			if (this.GoldButtonClicked != null)
+			{
+				this.GoldButtonClicked();
+			}
+			this.UpdateProductPage(PurchaseCategories.Gold);
 		}
 
 		private void OnChipsButtonClick()
 		{
+			if (this.ChipsButtonClicked != null)
+			{
+				this.ChipsButtonClicked();
+			}
+			this.UpdateProductPage(PurchaseCategories.Chips);
 		}
 
 		private void OnSaleFeatureInitialized(Feature feature, string name, bool successful)
 		{
+			this.saleItemsFeature = feature as PokerSaleItemsFeature;
+			if (!successful || this.saleItemsFeature == null)
+			{
+				this.SetDisplayStatus(NoProducts, DisplaySuccess.Fail);
+				return;
+			}
+			this.UpdateProductPage(desiredPurchaseCategory);
+			this.isBuyPageInitialized = true;
+			if (this.onBuyPageInitialized != null)
+			{
+				this.onBuyPageInitialized();
+			}
 		}
 
 		private void OnMessagingManagerInitialized(Feature feature, string name, bool successful)
@@ -119,14 +163,18 @@ namespace Wellezo.Poker.UI.Popups
 
 		private void OnPurchaseCompleted(long amount, long quantity, PurchaseableItem.ProductType productType, string purchasedItemId, PurchaseableItem item)
 		{
+			this.AutoDismiss();
 		}
 
 		public void AutoDismiss()
 		{
+			this.Dismiss();
 		}
 
 		public void SetDisplayStatus(string reason, DisplaySuccess status)
 		{
+			this.displaySuccess = status;
+			this.ztrackErrorMessage = reason;
 		}
 	}
 }
