@@ -1,5 +1,3 @@
-using IUser = Wellezo.Social.Friends.IUser;
-
 namespace Wellezo.Casino.Unity.Facebook
 {
   /// <summary>
