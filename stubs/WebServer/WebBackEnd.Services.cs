@@ -1,4 +1,5 @@
 // Stand-in for the game's web back end, part 3 (not the real server): the casino services.
+//  - any path under /images/: the file asked for, as an empty placeholder (no art here); its path is kept in servedFiles.
 //  - /track/ZTrackUC.php (ZTrackRequest): POST "data", the base64 of {"data":[<item>...]}, each item the base64 of
 //    {"data":{<tracked keys and values>}}; the batches are kept in trackedBatches, in the order they came.
 //  - Ajax "preAuthAppConfig" (no session needed) and, for a user with a session or credential, "postAuthAppConfig",
@@ -85,8 +86,18 @@ namespace WebServer
 		}
 
 		/// <summary>Answers the paths of the services; false when the path is none of theirs.</summary>
+		/// <summary>The paths of the files served, in order.</summary>
+		public readonly List<string> servedFiles = new List<string>();
+
 		private bool ServicesPath(HttpListenerContext context, string path, Dictionary<string, string> parameters)
 		{
+			if (path.Contains("/images/"))
+			{
+				// the file asked for: there is no art here, so an empty placeholder
+				lock (servedFiles) servedFiles.Add(path);
+				Reply(context, 200, "application/octet-stream", string.Empty);
+				return true;
+			}
 			if (path.EndsWith("/track/ZTrackUC.php"))
 			{
 				string data;

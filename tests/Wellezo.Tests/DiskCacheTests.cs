@@ -37,6 +37,33 @@ namespace Wellezo.Tests
 		}
 
 		[Fact]
+		public void AFileDownloadedOnceIsServedFromTheDiskCacheTheNextTime()
+		{
+			WebServer.WebBackEnd web = new WebServer.WebBackEnd();
+			web.Start(HttpTests.FreePort());
+			try
+			{
+				DiskCache.Instance.Initialize("manifest.bin", folder);
+				DiskCache.Instance.RegisterCacheStrategy("pictures", new LRUCacheStrategy(100L) { category = "pictures", targetPath = folder });
+				string uri = web.baseUrl + "/images/chip.png";
+				int loaded = 0;
+				AssetLoadHandler onLoaded = (path, asset) => { Assert.IsType<Texture2D>(asset); loaded++; };
+
+				AssetManager.Instance.LoadExternalAsset<Texture2D>(this, uri, onLoaded, "pictures");
+				Assert.True(StandInPlayer.Run(() => loaded == 1, 10f), "the file was not downloaded");
+				AssetManager.Instance.LoadExternalAsset<Texture2D>(this, uri, onLoaded, "pictures");
+				Assert.True(StandInPlayer.Run(() => loaded == 2, 10f), "the file was not served the second time");
+
+				Assert.Single(web.servedFiles);
+				Assert.True(File.Exists(Path.Combine(folder, "chip.png")));
+			}
+			finally
+			{
+				web.Stop();
+			}
+		}
+
+		[Fact]
 		public void OverItsSizeTheLeastRecentlyUsedFilesGoFirst()
 		{
 			ICacheStrategy strategy = new LRUCacheStrategy(100L) { category = "pictures", targetPath = folder };

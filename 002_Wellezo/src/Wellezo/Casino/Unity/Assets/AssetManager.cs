@@ -1,7 +1,9 @@
+using System.Collections;
 using System.Collections.Generic;
 using System.IO;
 using UnityEngine;
 using Wellezo.Casino.Utility;
+using Wellezo.Core.Util;
 
 
 namespace Wellezo.Casino.Unity.Assets
@@ -128,6 +130,34 @@ namespace Wellezo.Casino.Unity.Assets
 		public void LoadExternalAsset<T>(object requester, string uri, AssetLoadHandler callback, string cachingStrategyName)
 			where T: UnityEngine.Object
 		{
+			this.StartCoroutine(this.LoadExternalAssetInternal(uri, callback, cachingStrategyName));
+		}
+
+		/// <summary>
+		/// Serves the file from the disk cache, else downloads it and caches it; the callback gets the texture made
+		/// from it, or null when the download failed.
+		/// </summary>
+		IEnumerator LoadExternalAssetInternal(string uri, AssetLoadHandler callback, string cachingStrategyName)
+		{
+			string name = Path.GetFileName(uri);
+			byte[] bytes = DiskCache.Instance.LoadFileFromCache(name);
+			if (bytes == null)
+			{
+				WWW www = new WWW(uri);
+				yield return www;
+				if (!string.IsNullOrEmpty(www.error))
+				{
+					Log.Error(LogUtil.ChannelMessage(LogChannel, "Download of {0} failed: {1}", uri, www.error));
+					callback(uri, null);
+					yield break;
+				}
+				bytes = www.bytes;
+				DiskCache.Instance.AddFileToCache(name, bytes, cachingStrategyName);
+			}
+			Texture2D texture = new Texture2D(2, 2);
+			texture.LoadImage(bytes);
+			this.SetDefaultTextureSettings(texture);
+			callback(uri, texture);
 		}
 
 		/// <summary>

@@ -171,6 +171,44 @@ namespace Wellezo.Casino.Unity.Assets
 		}
 
 		/// <summary>
+		/// Keeps a downloaded file in the cache under its category, when the category's strategy lets it; the strategy
+		/// then frees what it must.
+		/// </summary>
+		public void AddFileToCache(string name, byte[] bytes, string cacheCategory)
+		{
+			ICacheStrategy strategy = this.cacheStrategies[cacheCategory];
+			CacheEntry entry = new CacheEntry(name, bytes.Length, cacheCategory);
+			if (!strategy.IsOKToCacheFile(entry, this.cacheManifest))
+			{
+				return;
+			}
+			try
+			{
+				File.WriteAllBytes(Path.Combine(this.cachePath, name), bytes);
+				this.cacheManifest.Add(entry);
+				strategy.OnFileAdded(entry, this.cacheManifest);
+			}
+			catch (IOException e)
+			{
+				this.NotifyIOException(e);
+			}
+		}
+
+		/// <summary>
+		/// The cached file's bytes, or null when it is not cached or its strategy does not let it load.
+		/// </summary>
+		public byte[] LoadFileFromCache(string name)
+		{
+			CacheEntry entry = this.cacheManifest.Find(name);
+			if (entry == null || !this.cacheStrategies[entry.cacheCategory].IsOKToLoadFile(entry, this.cacheManifest))
+			{
+				return null;
+			}
+			entry.Touch();
+			return File.ReadAllBytes(Path.Combine(this.cachePath, name));
+		}
+
+		/// <summary>
 		/// Registers a file caching strategy.
 		/// </summary>
 		/// <param name="cacheCategory">Category of cache strategy to register.</param>
