@@ -136,7 +136,7 @@ namespace WebServer
 					if (!AuthEndpoint(command, parameters, reply) && !GiftsEndpoint(command, parameters, reply)
 						&& !ProfileEndpoint(command, parameters, reply) && !BonusEndpoint(command, parameters, reply)
 						&& !TablesEndpoint(command, parameters, reply) && !FriendsEndpoint(command, parameters, reply)
-						&& !ServicesEndpoint(command, parameters, reply)) reply["error"] = InvalidCommand;
+						&& !ServicesEndpoint(command, parameters, reply) && !DailyDripEndpoint(command, parameters, reply)) reply["error"] = InvalidCommand;
 					break;
 			}
 			return reply;
@@ -178,7 +178,7 @@ namespace WebServer
 					}
 					if (ProfileAjax(action, parameters, ajax, reply) || BonusAjax(action, parameters, ajax, reply)
 						|| TablesAjax(action, parameters, reply) || SlotsEndpoint(action, ajax, reply)
-						|| EconomyAjax(action, ajax, reply)) break;
+						|| EconomyAjax(action, ajax, reply) || LeaguesAjax(action, parameters, ajax, reply)) break;
 					if (!ServicesAjax(action, ajax, reply, out status)) return reply;
 					break;
 			}
