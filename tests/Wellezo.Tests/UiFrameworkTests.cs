@@ -11,6 +11,7 @@ using Wellezo.Casino.Unity.UI.DynamicTable;
 using Wellezo.Casino.Unity.UI.Popups;
 using Wellezo.Casino.Utility;
 using Wellezo.Poker.Auth;
+using Wellezo.Poker.UI.Popups;
 using Wellezo.Poker.UI.Screens;
 using Xunit;
 
@@ -179,6 +180,41 @@ namespace Wellezo.Tests
 			view.titleAndLevel = view.gameObject.AddComponent<UILabel>();
 			StandInPlayer.Frame();
 			Assert.Equal("Level 7", view.titleAndLevel.text);
+		}
+
+		private static PlayerPreferencesMenu OpenSettings()
+		{
+			GameObject menuObject = new GameObject("Settings");
+			menuObject.SetActive(false);
+			PlayerPreferencesMenu menu = menuObject.AddComponent<PlayerPreferencesMenu>();
+			menu.vibrateToggle = new GameObject("Vibrate").AddComponent<UIToggle>();
+			menu.soundFxToggle = new GameObject("SoundFx").AddComponent<UIToggle>();
+			menu.musicToggle = new GameObject("Music").AddComponent<UIToggle>();
+			menu.chatBubbleToggle = new GameObject("ChatBubble").AddComponent<UIToggle>();
+			menu.hideHandStrengthMeterToggle = new GameObject("HideMeter").AddComponent<UIToggle>();
+			menuObject.SetActive(true);
+			Assert.True(StandInPlayer.Run(() => menu.soundFxToggle.value, 5f), "the settings did not show");
+			return menu;
+		}
+
+		[Fact]
+		public void SettingsTogglesChangeThePreferencesAndSurviveARestart()
+		{
+			PlayerPrefs.DeleteAll();
+			new CasinoApp();
+			PlayerPreferencesMenu menu = OpenSettings();
+			Assert.True(menu.musicToggle.value);
+			Assert.False(menu.hideHandStrengthMeterToggle.value);
+			menu.musicToggle.value = false;
+			menu.hideHandStrengthMeterToggle.value = true;
+
+			CasinoApp.Release();
+			StandInPlayer.Reset();
+			new CasinoApp();
+			menu = OpenSettings();
+			Assert.False(menu.musicToggle.value);
+			Assert.True(menu.hideHandStrengthMeterToggle.value);
+			Assert.True(menu.vibrateToggle.value);
 		}
 
 		[Fact]

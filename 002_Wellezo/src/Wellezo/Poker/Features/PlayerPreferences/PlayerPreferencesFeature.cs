@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using Wellezo.Casino.Config;
 using Wellezo.Casino.FeatureFramework;
 using Wellezo.Casino.Network;
 using Wellezo.Casino.Utility;
@@ -22,6 +23,16 @@ namespace Wellezo.Poker.Features.PlayerPreferences
 
 		public const string GetPlayerPreferencesKey = "prefs";
 
+		private const string StorageKeyPrefix = "PlayerPreferences.";
+
+		/// <summary>
+		/// The options and their values when the player has set none: all on but the hidden hand strength meter.
+		/// </summary>
+		private static readonly Dictionary<string, bool> DefaultSettings = new Dictionary<string, bool>
+		{
+			{ OptionVibrate, true }, { OptionSoundFX, true }, { OptionMusic, true }, { OptionChatBubble, true }, { OptionHideHandStrengthMeter, false }
+		};
+
 		private Dictionary<string, bool> settings;
 		private Dictionary<string, bool> lastUpdateValues;
 
@@ -43,12 +54,35 @@ namespace Wellezo.Poker.Features.PlayerPreferences
 		{
 		}
 
+		/// <summary>
+		/// The player's settings as kept on this device, the default for each one not set.
+		/// </summary>
 		private void LoadSettingsFromLocalStorage()
 		{
+			settings = new Dictionary<string, bool>();
+			foreach (KeyValuePair<string, bool> option in DefaultSettings)
+			{
+				settings[option.Key] = LocalStorage.instance.GetBool(StorageKeyPrefix + option.Key, option.Value);
+			}
 		}
 
 		public void CreateDefaultSettings()
 		{
+			foreach (KeyValuePair<string, bool> option in DefaultSettings)
+			{
+				SetSetting(option.Key, option.Value);
+			}
+		}
+
+		public bool GetSetting(string option)
+		{
+			return settings[option];
+		}
+
+		private void SetSetting(string option, bool isOn)
+		{
+			settings[option] = isOn;
+			LocalStorage.instance.SetBool(StorageKeyPrefix + option, isOn);
 		}
 
 		public void UpdateSettings()
@@ -61,22 +95,27 @@ namespace Wellezo.Poker.Features.PlayerPreferences
 
 		public void SetVibrateSetting(bool isOn)
 		{
+			SetSetting(OptionVibrate, isOn);
 		}
 
 		public void SetSoundFxSetting(bool isOn)
 		{
+			SetSetting(OptionSoundFX, isOn);
 		}
 
 		public void SetMusicSetting(bool isOn)
 		{
+			SetSetting(OptionMusic, isOn);
 		}
 
 		public void SetChatBubbleSetting(bool isOn)
 		{
+			SetSetting(OptionChatBubble, isOn);
 		}
 
 		public void SetHideHandStrengthMeterSetting(bool isOn)
 		{
+			SetSetting(OptionHideHandStrengthMeter, isOn);
 		}
 
 		private void GetPlayerPreferencesFromServer()
