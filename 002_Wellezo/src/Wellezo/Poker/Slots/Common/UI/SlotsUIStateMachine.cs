@@ -63,10 +63,14 @@ namespace Wellezo.Poker.Slots.Common.UI
 
 		/// <summary>
 		/// An event of the UI's FSMs (such as the spin button's "DidInitiateSpin") for the current state.
+		/// The server's answers arrive on the connection's thread, so one event is handled at a time.
 		/// </summary>
 		public void SendSlotsEvent(string eventName)
 		{
-			SendEvent(eventName, null);
+			lock (this)
+			{
+				SendEvent(eventName, null);
+			}
 		}
 
 		/// <summary>
@@ -94,15 +98,18 @@ namespace Wellezo.Poker.Slots.Common.UI
 		
 		private void OnReadyToSpin()
 		{
-			State state = CurrentState();
-			
-			if (state == null)
+			lock (this)
 			{
-				TransitionTo(SlotsConstAndEnum.ReadyToSpinState);
-				return;
+				State state = CurrentState();
+
+				if (state == null)
+				{
+					TransitionTo(SlotsConstAndEnum.ReadyToSpinState);
+					return;
+				}
+
+				state.OnEvent(SlotsConstAndEnum.ReadyToSpinState, null);
 			}
-			
-			state.OnEvent(SlotsConstAndEnum.ReadyToSpinState, null);
 		}
 		
 		public void BroadcastFSMEvent(string eventName)
