@@ -1,6 +1,7 @@
 using System.Collections.Generic;
 using System.Linq;
 using UnityEngine;
+using Wellezo.Casino.Poker.UI.Screens;
 using Wellezo.Casino.Unity.UI;
 using Wellezo.Poker;
 using Wellezo.Poker.Slots.Common.Auth;
@@ -80,7 +81,7 @@ namespace Wellezo.Tests
 		private SlotsScenes scenes;
 
 		/// <summary>
-		/// Shows the machine selector the way the lobby does, waits for its cards, and opens the machine of
+		/// Shows the machine selector the way the lobby's slots card does, waits for its cards, and opens the machine of
 		/// the card of the given theme; returns the machine's UI once its game is joined and it is ready.
 		/// </summary>
 		private SlotsUIFSMManager OpenMachine(string theme)
@@ -93,7 +94,7 @@ namespace Wellezo.Tests
 				scenes = root.AddComponent<SlotsScenes>();
 			}
 			ScreenManager screens = ScreenManager.Instance;
-			screens.RequestScreenAsync(SlotMachineSelectorScreen.Name);
+			new GameObject("CasinoSlotsCard").AddComponent<CasinoSlotsCard>().OnPlayPressed();
 			List<SlotMachineSelectorCard> cards = null;
 			Assert.True(StandInPlayer.Run(() => (cards = scenes.selector.gridObject.GetComponentsInChildren<SlotMachineSelectorCard>().ToList()).Count == 2, 10f), "no cards");
 			Assert.Equal(new[] { "Caesar:100", "Gems:101" }, cards.Select(card => card.cardName + ":" + card.roomId));

@@ -20,6 +20,7 @@ namespace Wellezo.Casino.Poker.UI.Screens
         // launched using play button tap
 		protected override void ExecutePlayAction()
 		{
+			Unity.UI.ScreenManager.Instance.RequestScreenAsync(Wellezo.Poker.Slots.Common.UI.Screens.SlotMachineSelectorScreen.Name);
 		}
 	}
 }
