@@ -14,6 +14,8 @@
 //  - api/ "sweepstakesOptInOut" {"action":"in"|"out"}: records it; "optedIn".
 //  - api/ "leaguesFtueSeen" {"zid","ftue"}: records that the first-time flow was seen.
 //  - api/ "getSweepstakesRules" {"zid","season"}: {season id: the season's rules text}.
+//  - api/ "getSweepstakesInfo": the daily sweepstakes, beside "data": "SweepstakesInfo" {daily_end_time: seconds to
+//    the next UTC midnight, prize_amount: sweepstakesPrize, is_active}.
 using System;
 using System.Collections.Generic;
 using System.Text.Json;
@@ -25,6 +27,7 @@ namespace WebServer
 		public int leaguesSeasonId = 1;
 		public int leaguesIntervals = 4;
 		public int leaguesBucketPlayers = 4;
+		public long sweepstakesPrize = 1000000;
 
 		private const long LeaguesWeek = 7 * 24 * 3600;
 		private static readonly string[] LeaguesTiers = { "Bronze", "Silver", "Gold", "Platinum", "Diamond" };
@@ -35,9 +38,15 @@ namespace WebServer
 
 		private bool LeaguesAjax(string action, Dictionary<string, string> parameters, JsonElement ajax, Dictionary<string, object> reply)
 		{
-			if (!action.StartsWith("getLeagues") && action != "sweepstakesOptInOut" && action != "leaguesFtueSeen" && action != "getSweepstakesRules") return false;
+			if (!action.StartsWith("getLeagues") && action != "sweepstakesOptInOut" && action != "leaguesFtueSeen" && action != "getSweepstakesRules" && action != "getSweepstakesInfo") return false;
 			string zid = AjaxString(ajax, "zid") ?? SessionZid(parameters) ?? AjaxString(ajax, "sid") ?? string.Empty;
 			Dictionary<string, object> data = new Dictionary<string, object>();
+			if (action == "getSweepstakesInfo")
+			{
+				reply["SweepstakesInfo"] = new Dictionary<string, object> { { "daily_end_time", 86400 - DateTimeOffset.UtcNow.ToUnixTimeSeconds() % 86400 },
+					{ "prize_amount", sweepstakesPrize }, { "is_active", true } };
+				return true;
+			}
 			reply["data"] = data;
 			reply = data;
 			lock (leaguesPoints)

@@ -6,6 +6,7 @@ using Wellezo.Casino.Network;
 using Wellezo.Casino.Session;
 using Wellezo.Poker.Auth;
 using Wellezo.Poker.Features.Leagues;
+using Wellezo.Poker.Sweepstakes;
 using WebServer;
 using Xunit;
 
@@ -81,6 +82,19 @@ namespace Wellezo.Tests
 			string cached = null;
 			leagues.RequestSweepstakesRulesText(1, text => cached = text);
 			Assert.Equal(rules, cached);
+		}
+
+		[Fact]
+		public void TheDailySweepstakesLoadsItsPrizeAndItsEndTime()
+		{
+			server.sweepstakesPrize = 2500;
+			SweepstakesFeature sweepstakes = null;
+			CasinoApp.Instance.features.Request<SweepstakesFeature>(SweepstakesFeature.Name, (feature, name, successful) => sweepstakes = successful ? (SweepstakesFeature)feature : null);
+			Assert.True(StandInPlayer.Run(() => sweepstakes != null, 10f), "the sweepstakes did not load");
+
+			Assert.True(sweepstakes.isActive);
+			Assert.Equal(2500, sweepstakes.TotalPrizeAmount);
+			Assert.InRange(sweepstakes.EndTime, System.DateTime.Now, System.DateTime.Now.AddDays(1));
 		}
 
 		[Fact]

@@ -1,6 +1,7 @@
+using System;
 using Wellezo.Casino.FeatureFramework;
 using Wellezo.Casino.Network;
-using Wellezo.Poker;
+using Wellezo.Casino.Utility;
 
 namespace Wellezo.Poker.Sweepstakes
 {
@@ -14,9 +15,12 @@ namespace Wellezo.Poker.Sweepstakes
         private const string DailyEndTimeKey = "daily_end_time";
         private const string PrizeAmountKey = "prize_amount";
         private const string IsActiveKey = "is_active";
+        private const string RulesUrlKey = "rules_url";
+        private const string Action = "getSweepstakesInfo";
         private long countDownTimeValue;
         private long prizeAmountValue;
         private bool isActiveValue;
+        private DateTime loadedAt;
 
         public long countDownTime
         {
@@ -36,12 +40,51 @@ namespace Wellezo.Poker.Sweepstakes
             private set { this.isActiveValue = value; }
         }
 
+        /// <summary>
+        /// The prize of the running sweepstakes, in chips.
+        /// </summary>
+        public long TotalPrizeAmount
+        {
+            get { return this.prizeAmount; }
+        }
+
+        /// <summary>
+        /// When today's sweepstakes closes: the count-down from when the information was loaded.
+        /// </summary>
+        public DateTime EndTime
+        {
+            get { return this.loadedAt.AddSeconds(this.countDownTime); }
+        }
+
+        /// <summary>
+        /// The page of the official rules.
+        /// </summary>
+        public string RulesUrl { get; private set; }
+
+        protected override AjaxRequest GetRequest()
+        {
+            return new AjaxActionRequest(Action);
+        }
+
+        protected override bool ValidateResponse(AjaxResponse response)
+        {
+            return response.responseData != null && response.responseData.ContainsKey(JsonKey);
+        }
+
         protected override void HandleFailure(AjaxResponse response)
         {
+            FinishInitialization(false);
         }
 
         protected override void HandleSuccess(AjaxResponse response)
         {
+            CheckableDictionary info = response.responseData.CreateCheckableDictionaryForKey(JsonKey);
+            this.loadedAt = DateTime.Now;
+            this.countDownTime = info.GetChecked<long>(DailyEndTimeKey, DefaultCountDownTime);
+            this.prizeAmount = info.GetChecked<long>(PrizeAmountKey, DefaultPrizeAmount);
+            this.isActive = info.GetChecked<bool>(IsActiveKey, false);
+            this.RulesUrl = info.GetValueOrDefault<string>(RulesUrlKey, string.Empty);
+            FinishInitialization(true);
         }
     }
 }
