@@ -17,6 +17,8 @@ using Wellezo.Poker.Features.PlayNow.Unity;
 using Wellezo.Poker.Features.PlayNow.Unity.Variants;
 using Wellezo.Poker;
 using Wellezo.Poker.Features.TableList;
+using Wellezo.Poker.Features.Shootout;
+using Wellezo.Poker.Features.SitNGo;
 using Wellezo.Poker.Navigation;
 using Wellezo.Poker.Unity.JumpPoker;
 using Wellezo.Poker.Smartfox;
@@ -144,7 +146,16 @@ namespace Wellezo.Tests
 			session.AddResponseHandler(InitiateTournament.Command, (command, packet) => started = true);
 			session.AddResponseHandler(TournamentOver.Command, (command, packet) => over = (TournamentOver)packet);
 
-			session.JoinSitNGoTournament(2, 50, 100, null, 100);
+			INavigationController router = new PokerRouter();
+			CasinoApp.Instance.levers.Set("meta.sitngotable.config.tournamentFee", 100);
+			CasinoApp.Instance.levers.Set("meta.sitngotable.config.smallBlind", 50);
+			CasinoApp.Instance.levers.Set("meta.sitngotable.config.bigBlind", 100);
+			CasinoApp.Instance.levers.Set("meta.sitngotable.config.playerCount", 2);
+			Feature<SitNGoFeature>(SitNGoFeature.Name);
+			NavigationDestinationData lobbyStakes = new NavigationDestinationData();
+			lobbyStakes.AddColumn("overridePrefs", "true");
+
+			router.NavigateTo(SitNGoFeature.FindSitNGoDestinationName, lobbyStakes);
 
 			Assert.True(StandInPlayer.Run(() => started, 10f), "not started");
 			Assert.Equal(TableRoom.TournamentGameType, MyRoom().gameType);
@@ -190,7 +201,16 @@ namespace Wellezo.Tests
 			TableState.PlayerWithActionUpdated += CallOnMyTurn;
 			TournamentOver over = null;
 			session.AddResponseHandler(TournamentOver.Command, (command, packet) => over = (TournamentOver)packet);
-			Assert.Equal(0, ShootoutState().currentRound);
+			INavigationController router = new PokerRouter();
+			NavigationDestinationData standing = null;
+			router.AddDestination("ShootoutStatusPopup", (destination, data) => standing = (NavigationDestinationData)data);
+			ShootoutFeature shootout = Feature<ShootoutFeature>(ShootoutFeature.Name);
+			Assert.Equal(web.shootoutTries, standing.GetValueOrDefault<int>("tries_left"));
+			bool updated = false;
+			shootout.ShootoutUpdated += () => updated = true;
+			router.NavigateTo(ShootoutFeature.DestinationName, null);
+			Assert.True(StandInPlayer.Run(() => updated, 10f), "user state not read");
+			Assert.Equal(0, shootout.shootoutConfig.userConfig.currentRound);
 
 			session.JoinShootoutTournament(1);
 

@@ -15,7 +15,7 @@ using Wellezo.Casino.Utility;
 
 namespace Wellezo.Casino
 {
-	public class CasinoApp
+	public partial class CasinoApp
 	{
 		public delegate void UserChangedHandler(User oldUser, User newUser);
 
@@ -240,6 +240,7 @@ namespace Wellezo.Casino
 			Service.Set<CasinoApp>(this);
 			Service.Set(new Wellezo.Casino.Unity.EventDispatcher());
 			Service.Set(new Wellezo.Casino.Unity.UnityPrefabLoader());
+			Service.Set<Wellezo.Casino.Unity.ILockManager>(new Wellezo.Casino.Unity.LockManager());
 			this.SetupDefaultLevers();
 		}
 

@@ -95,6 +95,15 @@ namespace Wellezo.Poker
             }
         }
 
+        public Wellezo.Poker.Navigation.NavigationState activeNavState
+        {
+            get
+            {
+                string screen = Wellezo.Casino.Unity.UI.ScreenManager.Instance.toScreen ?? string.Empty;
+                return new Wellezo.Poker.Navigation.NavigationState { nexusPrefix = screen, activeScreen = screen, currentState = screen };
+            }
+        }
+
         public void NavigateTo(string destination, object data)
         {
             RequestDestination(destination, data);

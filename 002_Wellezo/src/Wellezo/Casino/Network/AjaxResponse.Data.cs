@@ -6,6 +6,17 @@ namespace Wellezo.Casino.Network
 	{
 		private const string DataKey = "data";
 
+		private object typedData;
+
+		/// <summary>
+		/// The answer as the feature reads it: the form its validation made of it, else the "data" object.
+		/// </summary>
+		public object Data
+		{
+			get { return this.typedData ?? this.GetData(); }
+			set { this.typedData = value; }
+		}
+
 		/// <summary>
 		/// The action's own answer, without the envelope (success, code, message): the response's "data" object.
 		/// </summary>

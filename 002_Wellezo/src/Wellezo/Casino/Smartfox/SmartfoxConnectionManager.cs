@@ -4,7 +4,7 @@
  * previous and the new session.
  */
 namespace Wellezo.Casino.Smartfox {
-	public class SmartfoxConnectionManager : Singleton<SmartfoxConnectionManager> {
+	public partial class SmartfoxConnectionManager : Singleton<SmartfoxConnectionManager> {
 		public delegate void NewActiveSessionHandler(SmartfoxSession oldSession, SmartfoxSession newSession);
 	
 		public event NewActiveSessionHandler newActiveSession;

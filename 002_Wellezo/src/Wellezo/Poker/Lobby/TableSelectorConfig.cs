@@ -33,5 +33,10 @@ namespace Wellezo.Poker.Lobby
          Normal = 0,
          Fast = 1
       }
+
+      public static bool InternalGameSpeedValueValid(GameSpeed gameSpeed)
+      {
+         return System.Enum.IsDefined(typeof(GameSpeed), gameSpeed);
+      }
    }
 }

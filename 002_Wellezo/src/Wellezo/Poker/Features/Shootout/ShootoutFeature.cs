@@ -13,12 +13,9 @@ using Wellezo.Casino.Unity;
 using Wellezo.Casino.Unity.UI;
 using Wellezo.Casino.Zoom;
 using Wellezo.Poker;
-using Wellezo.Poker.Application;
-using Wellezo.Poker.Configuration.ClientData;
 using Wellezo.Poker.Navigation;
-using Wellezo.Poker.Navigation.MessageTypes;
-using Wellezo.Poker.Upsell.Unity;
-using Wellezo.Poker.Virality;
+using Wellezo.Casino.Utility;
+using ShootoutUserStateRequest = Wellezo.Casino.Platform.SmartFox.Packets.Request.GetShootoutUserState;
 
 namespace Wellezo.Poker.Features.Shootout
 {
@@ -29,6 +26,7 @@ namespace Wellezo.Poker.Features.Shootout
         public const string FindTableFailedDestination = "FindShootoutFailed";
         public const string Name = "Shootout";
 
+        private const string UserStateAction = "getShootoutUserState";
         private const string DefaultFailureReason = "shootoutFailed";
         private const int NumShootOutRounds = 3;
 
@@ -39,7 +37,7 @@ namespace Wellezo.Poker.Features.Shootout
         public string roundAtStartOfResit;
         public string ztrackKingdom;
 
-        private ShootoutConfig internalShootoutConfig;
+        private ShootoutConfig internalShootoutConfig = new ShootoutConfig();
         private bool ajaxRequestFinished;
         private bool smartfoxRequestFinished;
         private bool isJoiningAShootoutTable;
@@ -59,7 +57,7 @@ namespace Wellezo.Poker.Features.Shootout
             this.AddShootoutDestination();
             Service.Get<ILockManager>().AddUnlockListener(LockRegionNames.TOURNAMENT_LOBBY, this.JoinShootoutRoom);
             Service.Get<CasinoApp>().OnTournamentPlaceChanged += this.RequestUserInformation;
-            base.GetComponent<IZoomFeature>().AddSessionCreatedListener(this.NewActiveSmartfoxSession);
+            this.zoomFeature.AddSessionCreatedListener(this.NewActiveSmartfoxSession);
         }
 
         private void NewActiveSmartfoxSession(SmartfoxSession oldSession, SmartfoxSession newSession)
@@ -94,8 +92,33 @@ namespace Wellezo.Poker.Features.Shootout
             }
         }
 
+        /// <summary>
+        /// Asks the web back end for the player's standing in the shootout.
+        /// </summary>
+        protected override AjaxRequest GetRequest()
+        {
+            return new AjaxActionRequest(UserStateAction);
+        }
+
+        /// <summary>
+        /// A standing with the player's rank is read into the user state that HandleSuccess shows.
+        /// </summary>
+        protected override bool ValidateResponse(AjaxResponse response)
+        {
+            CheckableDictionary standing = response.GetData() as CheckableDictionary;
+            if (standing == null || !standing.Check("rank"))
+            {
+                return false;
+            }
+            ShootoutUserState state = new ShootoutUserState();
+            state.ReadStanding(standing);
+            response.Data = state;
+            return true;
+        }
+
         protected override void HandleFailure(AjaxResponse response)
         {
+            this.FinishInitialization(false);
         }
 
         protected override void HandleSuccess(AjaxResponse response)
@@ -144,6 +167,7 @@ namespace Wellezo.Poker.Features.Shootout
                 {
                     this.ShootoutUpdated();
                 }
+                this.FinishInitialization(true);
             }
             else
             {
@@ -176,16 +200,16 @@ namespace Wellezo.Poker.Features.Shootout
 
         private void AddHandlersToSmartfoxSession(SmartfoxSession session)
         {
-            session.AddResponseHandler("ShootoutUserResponse", new SmartfoxSession.ResponseHandler(this.OnShootoutUserState));
-            session.AddResponseHandler("JoinLobbyResponse", new SmartfoxSession.ResponseHandler(this.OnJoinLobbySendShootoutRequest));
-            session.AddResponseHandler("JoinRoomResponse", new SmartfoxSession.ResponseHandler(this.OnJoinShootoutRoomSendZtrackCall));
+            session.AddResponseHandler(ShootoutUserState.Command, new SmartfoxSession.ResponseHandler(this.OnShootoutUserState));
+            session.AddResponseHandler(JoinOk.Command, new SmartfoxSession.ResponseHandler(this.OnJoinLobbySendShootoutRequest));
+            session.AddResponseHandler(JoinOk.Command, new SmartfoxSession.ResponseHandler(this.OnJoinShootoutRoomSendZtrackCall));
         }
 
         private void RemoveHandlersFromSmartfoxSession(SmartfoxSession session)
         {
-            session.RemoveResponseHandler("ShootoutUserResponse", new SmartfoxSession.ResponseHandler(this.OnShootoutUserState));
-            session.RemoveResponseHandler("JoinLobbyResponse", new SmartfoxSession.ResponseHandler(this.OnJoinLobbySendShootoutRequest));
-            session.RemoveResponseHandler("JoinRoomResponse", new SmartfoxSession.ResponseHandler(this.OnJoinShootoutRoomSendZtrackCall));
+            session.RemoveResponseHandler(ShootoutUserState.Command, new SmartfoxSession.ResponseHandler(this.OnShootoutUserState));
+            session.RemoveResponseHandler(JoinOk.Command, new SmartfoxSession.ResponseHandler(this.OnJoinLobbySendShootoutRequest));
+            session.RemoveResponseHandler(JoinOk.Command, new SmartfoxSession.ResponseHandler(this.OnJoinShootoutRoomSendZtrackCall));
         }
 
         private void OnShootoutUserState(string commandName, ISmartFoxPacket packet)

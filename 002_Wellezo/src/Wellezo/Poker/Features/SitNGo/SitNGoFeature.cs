@@ -9,11 +9,11 @@ using Wellezo.Casino.Unity;
 using Wellezo.Casino.Unity.UI;
 using Wellezo.Casino.Zoom;
 using Wellezo.Poker;
-using Wellezo.Poker.Features.Unity.TableMessage;
 using Wellezo.Poker.Lobby;
 using Wellezo.Poker.Navigation;
-using Wellezo.Poker.Navigation.MessageTypes;
+using Wellezo.Poker.Smartfox;
 using Wellezo.Dravalin.Service.Dlc;
+using PlayedQuickTablePacket = Wellezo.Casino.Platform.SmartFox.Packets.Response.JoinOk;
 
 namespace Wellezo.Poker.Features.SitNGo
 {
@@ -138,18 +138,18 @@ namespace Wellezo.Poker.Features.SitNGo
 
         private void FindSitNGoTournament()
         {
-            ISmartFoxRequest packet = new SitNGoRequest
+            SitNGoRequest packet = new SitNGoRequest
             {
                 Fee = (int)this.internalTournamentFee,
                 SmallBlind = (int)this.internalSmallBlind,
                 BigBlind = (int)this.internalBigBlind,
                 PlayerCount = this.internalPlayerCount
             };
-            SmartfoxSession session = this.zoomFeature.session;
+            PokerSession session = this.zoomFeature.session as PokerSession;
             if (session != null)
             {
-                session.AddResponseHandler("JoinRoomResponse", new SmartfoxSession.ResponseHandler(this.OnJoinSitNGoTableZTrack));
-                session.SendMessage(packet);
+                session.AddResponseHandler(JoinOk.Command, new SmartfoxSession.ResponseHandler(this.OnJoinSitNGoTableZTrack));
+                session.JoinSitNGoTournament(packet.PlayerCount, packet.SmallBlind, packet.BigBlind, null, packet.Fee);
             }
         }
 
@@ -169,7 +169,7 @@ namespace Wellezo.Poker.Features.SitNGo
             PlayedQuickTablePacket packet2 = packet as PlayedQuickTablePacket;
             if (packet2 != null)
             {
-                this.zoomFeature.session.RemoveResponseHandler("JoinRoomResponse", new SmartfoxSession.ResponseHandler(this.OnJoinSitNGoTableZTrack));
+                this.zoomFeature.session.RemoveResponseHandler(JoinOk.Command, new SmartfoxSession.ResponseHandler(this.OnJoinSitNGoTableZTrack));
             }
         }
 

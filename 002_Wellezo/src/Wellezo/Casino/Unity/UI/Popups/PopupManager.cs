@@ -74,6 +74,10 @@ namespace Wellezo.Casino.Unity.UI.Popups
 		
 		public PopupDisplayer popupDisplayer
 		{
+			get
+			{
+				return this.displayer;
+			}
 			set
 			{
 				this.displayer = value;

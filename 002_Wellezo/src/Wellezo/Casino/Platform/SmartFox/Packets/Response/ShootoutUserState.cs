@@ -98,6 +98,52 @@ namespace Wellezo.Casino.Platform.SmartFox.Packets.Response
 		}
 
 		/// <summary>
+		/// The player's standing in the shootout, as the web back end gives it (ReadStanding).
+		/// </summary>
+		public int Rank { get; set; }
+
+		public int Score { get; set; }
+
+		public int TriesLeft { get; set; }
+
+		public int TournamentSize { get; set; }
+
+		public int GlobalRank { get; set; }
+
+		/// <summary>
+		/// Ok when the server sent the state's data.
+		/// </summary>
+		public Wellezo.Casino.Platform.SmartFox.Packets.Definitions.SmartFoxErrorCode ErrorCode
+		{
+			get { return this.stateData != null ? Wellezo.Casino.Platform.SmartFox.Packets.Definitions.SmartFoxErrorCode.Ok : Wellezo.Casino.Platform.SmartFox.Packets.Definitions.SmartFoxErrorCode.Failed; }
+		}
+
+		public int Round
+		{
+			get { return this.currentRound; }
+		}
+
+		public bool PlayingNow
+		{
+			get { return this.isCurrentlyPlaying; }
+		}
+
+		/// <summary>
+		/// Reads the standing's "rank", "score", "round", "playing_now", "tries_left", "tournament_size" and
+		/// "global_rank".
+		/// </summary>
+		public void ReadStanding(Wellezo.Casino.Utility.CheckableDictionary standing)
+		{
+			this.Rank = standing.GetValueOrDefault("rank", 0);
+			this.Score = standing.GetValueOrDefault("score", 0);
+			this.currentRound = standing.GetValueOrDefault("round", 0);
+			this.isCurrentlyPlaying = standing.GetValueOrDefault("playing_now", false);
+			this.TriesLeft = standing.GetValueOrDefault("tries_left", 0);
+			this.TournamentSize = standing.GetValueOrDefault("tournament_size", 0);
+			this.GlobalRank = standing.GetValueOrDefault("global_rank", 0);
+		}
+
+		/// <summary>
 		/// Reads the state's "round" (0: not in the tournament), "playing", "wins" and "buyIn".
 		/// </summary>
 		protected internal override void ParseData(string[] data)
