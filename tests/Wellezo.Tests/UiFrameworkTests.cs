@@ -5,6 +5,7 @@ using UnityEngine;
 using Wellezo.Casino;
 using Wellezo.Casino.Auth;
 using Wellezo.Casino.Localization;
+using Wellezo.Casino.Unity;
 using Wellezo.Casino.Unity.DataBinding;
 using Wellezo.Casino.Unity.UI;
 using Wellezo.Casino.Unity.UI.DynamicTable;
@@ -66,16 +67,8 @@ namespace Wellezo.Tests
 		[Fact]
 		public void PopupsRequestedTogetherShowOneAfterAnotherAsTheContextsPolicySays()
 		{
-			GameObject root = new GameObject("Popups");
-			root.SetActive(false);
-			PopupQueue queue = root.AddComponent<PopupQueue>();
-			queue.collectionTag = "Default";
-			root.AddComponent<SceneDisplayer>().UseCollection(queue);
-			root.SetActive(true);
-
 			// The lobby's context: one popup tagged "offer" at most.
-			GameObject lobby = new GameObject("LobbyPopups");
-			lobby.SetActive(false);
+			GameObject lobby = MakePopupScene();
 			PoliciedPopupContext context = lobby.AddComponent<PoliciedPopupContext>();
 			context.identifier = "Lobby";
 			TimidPolicy timid = lobby.AddComponent<TimidPolicy>();
@@ -230,6 +223,75 @@ namespace Wellezo.Tests
 			screens.RequestPreviousScreen();
 			Assert.True(StandInPlayer.Run(() => !screens.isScreenLoading, 5f));
 			Assert.Equal("LoginScreen", screens.toScreen);
+		}
+
+		/// <summary>The scene's popup layer: a displayer with one queue; the lobby's context object, not yet awake.</summary>
+		private static GameObject MakePopupScene()
+		{
+			GameObject root = new GameObject("Popups");
+			root.SetActive(false);
+			PopupQueue queue = root.AddComponent<PopupQueue>();
+			queue.collectionTag = "Default";
+			root.AddComponent<SceneDisplayer>().UseCollection(queue);
+			root.SetActive(true);
+			GameObject lobby = new GameObject("LobbyPopups");
+			lobby.SetActive(false);
+			return lobby;
+		}
+
+		private static void MakeLobbyPopupScene()
+		{
+			GameObject lobby = MakePopupScene();
+			lobby.AddComponent<PopupContext>().identifier = "Lobby";
+			lobby.SetActive(true);
+		}
+
+		[Fact]
+		public void TheFactoryBuildsAPopupByNameAndTheLayerShowsItsTextsOneAtATime()
+		{
+			Service.Set(new UnityPrefabLoader());
+			MakeLobbyPopupScene();
+			GameObject prefab = new GameObject("OneButtonPopup");
+			OneButtonPopup template = prefab.AddComponent<OneButtonPopup>();
+			template.titleLabel = prefab.AddComponent<UILabel>();
+			template.bodyLabel = new GameObject("Body").AddComponent<UILabel>();
+			template.bodyLabel.transform.parent = prefab.transform;
+			new GameObject("-ButtonArrangement").transform.parent = prefab.transform;
+			StandInPlayer.AddAsset("OneButtonPopup", prefab);
+			GameObject button = new GameObject("PopupBlueButton");
+			button.AddComponent<OneButtonGrid>().button1Label = button.AddComponent<UILabel>();
+			StandInPlayer.AddAsset("PopupBlueButton", button);
+
+			List<Popup> made = new List<Popup>();
+			PopupFactory.PopupLoadedHandler watch = p =>
+			{
+				Popup popup = p.GetComponent<Popup>();
+				popup.displayed += (sender, e) => shown.Add(sender.titleLabel.text + "|" + sender.bodyLabel.text + "|" + sender.GetComponentInChildren<OneButtonGrid>().button1Label.text);
+				made.Add(popup);
+			};
+			PopupFactory.Instance.CreateOneButtonPopup("Out of chips", "Get more?", "Buy", watch);
+			PopupFactory.Instance.CreateOneButtonPopup("Welcome", "Hi", "Go", watch);
+			Assert.Equal(new[] { "Out of chips|Get more?|Buy" }, shown);
+
+			made[0].Dismiss();
+			StandInPlayer.Frame();
+			Assert.Equal(new[] { "Out of chips|Get more?|Buy", "Welcome|Hi|Go" }, shown);
+		}
+
+		[Fact]
+		public void ABannerHidesTheHudWhileItShows()
+		{
+			GameObject hud = new GameObject("HUD");
+			hud.AddComponent<HUDView>();
+			BannerPopup banner = new GameObject("Banner").AddComponent<BannerPopup>();
+			StandInPlayer.Frame();
+
+			banner.Display();
+			Assert.False(hud.activeSelf);
+			banner.DismissButtonClicked();
+			StandInPlayer.Frame();
+			Assert.True(hud.activeSelf);
+			Assert.Equal(BannerPopup.ButtonClickedConstant, banner.buttonClicked);
 		}
 	}
 }

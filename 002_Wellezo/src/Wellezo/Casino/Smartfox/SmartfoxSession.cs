@@ -74,6 +74,21 @@ namespace Wellezo.Casino.Smartfox
 		/// </summary>
 		protected SmartFoxConnection connection;
 		
+		/// <summary>
+		/// The active session changing (SmartfoxConnectionManager.SetActiveSession): old and new session.
+		/// </summary>
+		public static event SmartfoxConnectionManager.NewActiveSessionHandler SessionChangedHandler {
+			add { SmartfoxConnectionManager.Instance.newActiveSession += value; }
+			remove { SmartfoxConnectionManager.Instance.newActiveSession -= value; }
+		}
+
+		/// <summary>
+		/// The state machine the session's events run through; none unless the session has one.
+		/// </summary>
+		public virtual Wellezo.Casino.StateMachine.StateMachine CurrentState {
+			get { return null; }
+		}
+
 		public bool isConnected { get; protected set; }
 		public bool isLoggedIn { get; protected set; }
 		/// <summary>

@@ -62,6 +62,10 @@ namespace Wellezo.Poker.Smartfox
 		public long onlineUserCount { get; private set; }
 		public PokerStateMachine stateMachine { get; private set; }
 
+		public override Wellezo.Casino.StateMachine.StateMachine CurrentState {
+			get { return this.stateMachine; }
+		}
+
 		public int currentServerId { get; private set; }
 		#endregion
 

@@ -12,6 +12,12 @@ namespace Wellezo.Casino.Unity.UI.Popups
 		
 		private bool hasDataChanged;
 		
+		// Add a flag (a key with no value of its own) to the popup
+		public void Add(string key)
+		{
+			Add(key, true);
+		}
+
 		// Add a piece of data to the popup
 		public void Add(string key, object value)
 		{
