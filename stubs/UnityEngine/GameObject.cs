@@ -195,6 +195,24 @@ namespace UnityEngine
 					{
 						Object target = field.GetValue(copied) as Object;
 						if (!ReferenceEquals(target, null) && copies.ContainsKey(target)) field.SetValue(copied, copies[target]);
+						// An array of [Serializable] plain objects is copied by value, as the engine serializes it.
+						Array values = field.GetValue(copied) as Array;
+						Type element = values != null ? values.GetType().GetElementType() : null;
+						if (element == null || element.IsValueType || element == typeof(string) || typeof(Object).IsAssignableFrom(element) || !element.IsSerializable) continue;
+						Array copiedValues = (Array)values.Clone();
+						for (int i = 0; i < copiedValues.Length; i++)
+						{
+							object item = copiedValues.GetValue(i);
+							if (item == null) continue;
+							item = typeof(object).GetMethod("MemberwiseClone", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(item, null);
+							foreach (System.Reflection.FieldInfo itemField in element.GetFields())
+							{
+								Object itemTarget = itemField.GetValue(item) as Object;
+								if (!ReferenceEquals(itemTarget, null) && copies.ContainsKey(itemTarget)) itemField.SetValue(item, copies[itemTarget]);
+							}
+							copiedValues.SetValue(item, i);
+						}
+						field.SetValue(copied, copiedValues);
 					}
 				}
 			}

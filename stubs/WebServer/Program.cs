@@ -32,6 +32,7 @@ namespace WebServer
 					case "--package": server.AddPackage(value); break;
 					case "--zoom": server.zoomServer = value; break;
 					case "--friend": server.AddFriends(value); break;
+					case "--message": server.AddMessage(value); break;
 					case "--secure-guest": server.AddSecureGuest(value.Substring(0, value.IndexOf(':')), value.Substring(value.IndexOf(':') + 1)); break;
 					default: Console.Error.WriteLine("unknown option " + args[i]); return 2;
 				}

@@ -239,7 +239,7 @@ namespace Wellezo.Tests
 			return lobby;
 		}
 
-		private static void MakeLobbyPopupScene()
+		internal static void MakeLobbyPopupScene()
 		{
 			GameObject lobby = MakePopupScene();
 			lobby.AddComponent<PopupContext>().identifier = "Lobby";

@@ -43,54 +43,175 @@ namespace Wellezo.Poker.UI.Messaging
 
         protected BaseMessagingPopup()
         {
+            this.popupId = PopupIdNotAvailable;
+            this.displayPopupId = PopupIdNotAvailable;
+            this.requestedImages = new Dictionary<string, GameObject>();
+            this.buttonActionInformation = new Dictionary<GameObject, ButtonAction>();
+            this.callbackTriggers = new HashSet<string>();
         }
 
         public override void OnDestroy()
         {
+            base.OnDestroy();
+            this.requestedImages.Clear();
+            this.buttonActionInformation.Clear();
         }
 
+        /// <summary>
+        /// Fills the popup from the server's data: each mapped object shows its "values" (text, text colour, image, or a
+        /// button's action and destination), the exit button shows when "hasXOut" says so; the server is told the popup shows.
+        /// </summary>
         public void InitializeFromData(CheckableDictionary data)
         {
+            this.popupData = data;
+            this.popupValues = data.GetChecked<CheckableDictionary>(DataDictionaryKey, null);
+            this.displayPopupId = data.GetChecked<int>(PopupIdKey, PopupIdNotAvailable);
+            if (this.popupValues == null)
+            {
+                this.OnInitializeFailed();
+                return;
+            }
+
+            CheckableList triggers = data.GetChecked<CheckableList>(CallbackTriggersKey, null);
+            for (int i = 0; triggers != null && i < triggers.Count; i++)
+            {
+                this.callbackTriggers.Add(triggers[i].ToString());
+            }
+
+            this.shouldTrackIfExitPressed = data.GetChecked<bool>(ShouldCreateExitButton, false);
+            if (this.exitButton != null)
+            {
+                this.exitButton.SetActive(this.shouldTrackIfExitPressed);
+                UIEventListener.Get(this.exitButton).onPress += this.OnExitButtonPressed;
+            }
+
+            foreach (JsonToGameObjectMapping value in this.jsonControlledObjects ?? new JsonToGameObjectMapping[0])
+            {
+                if (value.isButton)
+                {
+                    this.SetupButtonObject(value);
+                }
+                else
+                {
+                    this.SetupJsonObject(value);
+                }
+            }
+
+            this.OnInitializeFinished(data);
+            this.RegisterPopupOnDisplay();
         }
 
         protected virtual void OnInitializeFailed()
         {
+            Wellezo.Core.Util.Log.Warning(MessagingManager.Channel, "popup {0} has no values", this.displayPopupId);
         }
 
         private void SetupJsonObject(JsonToGameObjectMapping value)
         {
+            string text = this.popupValues.GetChecked<string>(value.prefix + TextSuffix, null);
+            string color = this.popupValues.GetChecked<string>(value.prefix + TextColorSuffix, null);
+            string image = this.popupValues.GetChecked<string>(value.prefix + ImageSuffix, null);
+            UILabel label = value.target.GetComponent<UILabel>();
+            if (label != null && text != null)
+            {
+                label.text = text;
+            }
+            if (label != null && color != null)
+            {
+                int rgb = System.Convert.ToInt32(color.TrimStart('#'), 16);
+                label.color = new Color(((rgb >> 16) & 0xff) / 255f, ((rgb >> 8) & 0xff) / 255f, (rgb & 0xff) / 255f);
+            }
+            if (image != null)
+            {
+                this.requestedImages[image] = value.target;
+                UnityPrefabLoader.Load(image, this.OnImageLoaded);
+            }
+            if (text == null && image == null)
+            {
+                this.OnJSONObjectNoVisual(value);
+            }
         }
 
         private void SetupButtonObject(JsonToGameObjectMapping value)
         {
+            string action = this.popupValues.GetChecked<string>(value.prefix + ActionSuffix, null);
+            if (action == null)
+            {
+                this.OnJSONObjectNoVisual(value);
+                return;
+            }
+
+            UILabel label = value.target.GetComponentInChildren<UILabel>();
+            string text = this.popupValues.GetChecked<string>(value.prefix + TextSuffix, null);
+            if (label != null && text != null)
+            {
+                label.text = text;
+            }
+            this.buttonActionInformation[value.target] = new ButtonAction { action = action, destination = this.popupValues.GetChecked<string>(value.prefix + DestinationSuffix, null) };
+            UIEventListener.Get(value.target).onPress += this.OnButtonPressed;
         }
 
+        /// <summary> An object the data gives nothing to show is hidden. </summary>
         protected virtual void OnJSONObjectNoVisual(JsonToGameObjectMapping objectMap)
         {
+            objectMap.target.SetActive(false);
         }
 
         protected virtual void OnImageLoaded(string assetName, UnityEngine.Object asset)
         {
+            GameObject target;
+            UITexture texture;
+            if (this.requestedImages.TryGetValue(assetName, out target) && (texture = target.GetComponent<UITexture>()) != null)
+            {
+                texture.mainTexture = asset as Texture;
+            }
         }
 
         private void OnButtonPressed(GameObject whichButton, bool isDown)
         {
+            ButtonAction information;
+            if (!isDown && this.buttonActionInformation.TryGetValue(whichButton, out information))
+            {
+                this.ExecuteButtonAction(whichButton, information.action, information.destination);
+            }
         }
 
+        /// <summary> Closing the popup counts toward turning it off (the close streak) and tells the server it was canceled. </summary>
         protected virtual void OnExitButtonPressed(GameObject exitButton, bool isDown)
         {
+            if (isDown)
+            {
+                return;
+            }
+            string streakKey = MessagingManager.CloseStreakPrefix + this.popupId;
+            PlayerPrefs.SetInt(streakKey, PlayerPrefs.GetInt(streakKey, 0) + 1);
+            this.RegisterPopupOnCancel();
+            this.Dismiss();
         }
 
         protected void ResetViewCount()
         {
+            PlayerPrefs.SetInt(MessagingManager.CloseStreakPrefix + this.popupId, 0);
         }
 
         private void ExecuteButtonAction(GameObject button, string action, string destination)
         {
+            this.ResetViewCount();
+            this.RegisterPopupOnAccept();
+            if (action == DismissAction)
+            {
+                this.OnDismissAction(button);
+            }
+            else if (action == GoToDestinationAction)
+            {
+                this.OnGoToDestinationAction(button, destination);
+            }
         }
 
         protected virtual void OnGoToDestinationAction(GameObject button, string destination)
         {
+            this.Dismiss();
+            Service.Get<Wellezo.Poker.Navigation.INavigationController>().NavigateTo(destination, null);
         }
 
         protected abstract void OnInitializeFinished(CheckableDictionary data);
@@ -99,22 +220,36 @@ namespace Wellezo.Poker.UI.Messaging
 
         protected void RegisterPopupOnAccept()
         {
+            this.Register(CallbackTriggerAccepted, RegisterPopupDisplayedRequest.CallbackAction.Accepted);
         }
 
         protected void RegisterPopupOnDisplay()
         {
+            this.Register(CallbackTriggerDisplayed, RegisterPopupDisplayedRequest.CallbackAction.Displayed);
         }
 
         protected void RegisterPopupOnCancel()
         {
+            this.Register(CallbackTriggerCanceled, RegisterPopupDisplayedRequest.CallbackAction.Canceled);
+        }
+
+        /// <summary> The server hears of what the player did when the popup's callback triggers name it. </summary>
+        private void Register(string callbackTrigger, RegisterPopupDisplayedRequest.CallbackAction callbackAction)
+        {
+            if (this.callbackTriggers.Contains(callbackTrigger))
+            {
+                new RegisterPopupDisplayedRequest(this.popupId, this.triggerId, callbackAction).Send();
+            }
         }
 
         public void SetPopupId(int popupId)
         {
+            this.popupId = popupId;
         }
 
         public void SetTriggerId(int triggerId)
         {
+            this.triggerId = triggerId;
         }
 
         protected class ButtonAction

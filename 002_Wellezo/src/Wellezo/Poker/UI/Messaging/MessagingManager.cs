@@ -10,6 +10,7 @@ namespace Wellezo.Poker.UI.Messaging
     using Wellezo.Casino.Unity.UI.Messaging;
     using Wellezo.Casino.Unity.UI.Popups;
     using Wellezo.Casino.Utility;
+    using Wellezo.Casino.Unity.UI;
 
     [CasinoFeature("UnifiedMessaging", 0u)]
     public class MessagingManager : AjaxFeature
@@ -45,72 +46,196 @@ namespace Wellezo.Poker.UI.Messaging
         private const string ZTrackPhylumBuyPageAbandon = "buy_page_abandon";
         private const string ZTrackPhylumAppEntry = "app_entry";
 
+        /// <summary> The Ajax action that asks the server for the popups of a trigger. </summary>
+        public const string Action = "getMessagingPopups";
+
         public MessagingManager()
         {
+            this.popupData = new Dictionary<int, CheckableDictionary>();
+            this.popupNames = new Dictionary<int, string>();
+            this.popupsDisplaying = new Dictionary<int, Popup>();
+        }
+
+        /// <summary> Logged in: the popups of the authentication trigger; later, each screen transition asks again. </summary>
+        protected override void Init()
+        {
+            this.currentTrigger = new MessagingTrigger(MessagingTrigger.TriggerType.AuthenticationComplete);
+            this.currentTrigger.IncrementTotalAttempts();
+            User.LoggedOut += this.OnUserLogout;
+            Wellezo.Casino.Unity.UI.ScreenManager.Instance.onScreenTransition += this.OnScreenTransition;
+            base.Init();
         }
 
         protected override void Dispose(bool disposing)
         {
+            User.LoggedOut -= this.OnUserLogout;
+            Wellezo.Casino.Unity.UI.ScreenManager.Instance.onScreenTransition -= this.OnScreenTransition;
+            base.Dispose(disposing);
         }
 
+        protected override AjaxRequest GetRequest()
+        {
+            return new AjaxActionRequest(Action, new Dictionary<string, object> { { TriggerKey, this.currentTrigger.ToDictionary() } });
+        }
+
+        protected override bool ValidateResponse(AjaxResponse response)
+        {
+            return response.responseData.ContainsKey(PopupDataKey);
+        }
+
+        /// <summary> Asks the server for the popups of the trigger, unless a cooldown of the trigger's throttling key runs. </summary>
         public void RequestPopupFromTrigger(MessagingTrigger trigger)
         {
+            this.currentTrigger = trigger;
+            trigger.IncrementTotalAttempts();
+            if (TimeU.now < PlayerPrefs.GetFloat(CooldownPrefix + trigger.throttlingKey, 0f))
+            {
+                this.OnRequestThrottled();
+                return;
+            }
+            this.DoSendRequest();
         }
 
         public void OnLobbyIdle()
         {
+            MessagingTrigger trigger = new MessagingTrigger(MessagingTrigger.TriggerType.RealTimeEvent);
+            trigger.realTimeEventName = LobbyIdleTimeKey;
+            this.RequestPopupFromTrigger(trigger);
         }
 
         protected override void HandleFailure(AjaxResponse response)
         {
+            Wellezo.Core.Util.Log.Warning(Channel, "no messaging popups: {0}", response.message);
+            if (!this.isInitialized)
+            {
+                FinishInitialization(false);
+            }
         }
 
+        /// <summary> Each popup of the answer is made from its prefab; a cooldown keeps the trigger's next asks back. </summary>
         protected override void HandleSuccess(AjaxResponse response)
         {
+            long cooldown = response.responseData.GetChecked<long>(CooldownKey, 0L);
+            if (cooldown > 0)
+            {
+                PlayerPrefs.SetFloat(CooldownPrefix + this.currentTrigger.throttlingKey, (float)(TimeU.now + cooldown));
+            }
+
+            CheckableList popups = response.responseData.GetChecked<CheckableList>(PopupDataKey, null);
+            for (int i = 0; popups != null && i < popups.Count; i++)
+            {
+                this.GeneratePopup(popups[i] as CheckableDictionary);
+            }
+
+            if (!this.isInitialized)
+            {
+                FinishInitialization(true);
+            }
         }
 
         private void OnScreenTransition(string fromScreen, string toScreen)
         {
+            MessagingTrigger trigger = new MessagingTrigger(MessagingTrigger.TriggerType.SceneTransition);
+            trigger.originScene = fromScreen;
+            trigger.destinationScene = toScreen;
+            this.RequestPopupFromTrigger(trigger);
         }
 
         public void OnBuyPageDismissed(Popup sender, PopupDismissedEventArgs e)
         {
+            MessagingTrigger trigger = new MessagingTrigger(MessagingTrigger.TriggerType.RealTimeEvent);
+            trigger.realTimeEventName = BuyPageAbandonEventName;
+            this.RequestPopupFromTrigger(trigger);
         }
 
         private void DoSendRequest()
         {
+            this.UpdateFeatureWithRequest();
         }
 
         private void OnRequestThrottled()
         {
+            Wellezo.Core.Util.Log.Debug(Channel, "trigger {0} throttled", this.currentTrigger.triggerType);
         }
 
         private void OnUserLogout(User user, User.LogoutReason reason)
         {
+            foreach (Popup popup in new List<Popup>(this.popupsDisplaying.Values))
+            {
+                popup.Dismiss();
+            }
+            this.popupData.Clear();
+            this.popupNames.Clear();
+            this.popupsDisplaying.Clear();
         }
 
+        /// <summary>
+        /// A popup the player has closed turnOffCount times in a row (-1: never turned off), one already showing, or one
+        /// without a prefab is not made again.
+        /// </summary>
         private void GeneratePopup(CheckableDictionary popupInformation)
         {
+            int id = popupInformation.GetChecked<int>(PopupId, BaseMessagingPopup.PopupIdNotAvailable);
+            string prefabName = popupInformation.GetChecked<string>(PrefabName, null);
+            int turnOffCount = popupInformation.GetChecked<int>(TurnOffCount, DefaultTurnOffCount);
+            if (string.IsNullOrEmpty(prefabName) || this.popupsDisplaying.ContainsKey(id)
+                || (turnOffCount != DefaultTurnOffCount && PlayerPrefs.GetInt(CloseStreakPrefix + id, 0) >= turnOffCount))
+            {
+                return;
+            }
+
+            this.popupData[id] = popupInformation;
+            this.popupNames[id] = prefabName;
+            UnityPrefabLoader.Load(prefabName, this.OnPopupLoaded);
         }
 
         private void OnPopupLoaded(string assetName, object asset)
         {
+            PopupFactory.Instance.CreatePopup((GameObject)asset, this.OnPopupCreated);
         }
 
         public void OnPopupDismissed(Popup sender, PopupDismissedEventArgs e)
         {
+            foreach (KeyValuePair<int, Popup> pair in new List<KeyValuePair<int, Popup>>(this.popupsDisplaying))
+            {
+                if (pair.Value == sender)
+                {
+                    this.popupsDisplaying.Remove(pair.Key);
+                }
+            }
         }
 
+        /// <summary> The new popup takes the data of the first asked popup of its prefab that is not made yet, then waits its turn. </summary>
         private void OnPopupCreated(GameObject popupInstance)
         {
+            BaseMessagingPopup popup = popupInstance.GetComponentInChildren<BaseMessagingPopup>();
+            foreach (KeyValuePair<int, string> pair in this.popupNames)
+            {
+                if (this.popupsDisplaying.ContainsKey(pair.Key) || !popupInstance.name.StartsWith(pair.Value))
+                {
+                    continue;
+                }
+
+                CheckableDictionary data = this.popupData[pair.Key];
+                this.popupsDisplaying[pair.Key] = popup;
+                popup.SetPopupId(pair.Key);
+                popup.SetTriggerId(data.GetChecked<int>(TriggerId, 0));
+                popup.dismissed += this.OnPopupDismissed;
+                popup.InitializeFromData(data);
+                PopupManager.Instance.EnqueuePopup(popup);
+                PopupManager.Instance.DisplayNextPopup();
+                return;
+            }
         }
 
         private void RegisterPopupDisplayedResponseSuccessful(AjaxResponse reponse)
         {
+            Wellezo.Core.Util.Log.Debug(Channel, "registered {0}", reponse.action);
         }
 
         private void RegisterPopupDisplayedResponseFailure(AjaxResponse reponse)
         {
+            Wellezo.Core.Util.Log.Warning(Channel, "register failed: {0}", reponse.message);
         }
     }
 }

@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using System.Linq;
 using UnityEngine;
 using Wellezo.Casino.Unity.Playmaker;
@@ -74,16 +75,48 @@ namespace Wellezo.Casino.Unity.UI.Messaging {
         /// Constructor
         /// </summary>
         /// <param name="triggerType">The type of trigger we are creating.</param>
-        public MessagingTrigger(TriggerType triggerType) {
+        public MessagingTrigger(TriggerType triggerType) : this() {
+            this.triggerType = triggerType;
+            this.baseTriggerCountKey = BasePrefixForTriggerCount + triggerType;
         }
 
         private MessagingTrigger() {
+            this.throttlingKey = DefaultThrottlingKey;
+            this.originScene = DefaultTransitionScene;
+            this.destinationScene = DefaultTransitionScene;
+            this.realTimeEventName = DefaultRealTimeEvent;
+        }
+
+        /// <summary>
+        /// The trigger as the messaging request sends it: the reason, the scenes or event, and how often it fired.
+        /// </summary>
+        public Dictionary<string, object> ToDictionary() {
+            return new Dictionary<string, object> {
+                { TriggerReasonKey, this.triggerType.ToString() },
+                { OriginSceneKey, this.originScene },
+                { DestinationSceneKey, this.destinationScene },
+                { RealTimeEventKey, this.realTimeEventName },
+                { TriggerCountKey, PlayerPrefs.GetInt(this.CountKey(), 0) },
+            };
+        }
+
+        private string CountKey() {
+            switch (this.triggerType) {
+                case TriggerType.SceneTransition:
+                    return this.baseTriggerCountKey + TransitionPrefixForTriggerCount + this.destinationScene;
+                case TriggerType.RealTimeEvent:
+                    return this.baseTriggerCountKey + RealTimeEventPrefixForTriggerCount + this.realTimeEventName;
+                default:
+                    return this.baseTriggerCountKey + "." + SessionCountKey;
+            }
         }
 
         /// <summary>
         /// Increase the total number of times this event has fired.
         /// </summary>
         public void IncrementTotalAttempts() {
+            string key = this.CountKey();
+            PlayerPrefs.SetInt(key, PlayerPrefs.GetInt(key, 0) + 1);
         }
     }
 }

@@ -4,7 +4,7 @@ namespace Wellezo.Casino.Unity.UI.Messaging
 {
     /// <summary> Sends up request to let the server know that we will show a UI overlay to the user and to receive
     ///           back the message stack that will result from this overlay. </summary>
-    public class RegisterPopupDisplayedRequest : AjaxRequest 
+    public partial class RegisterPopupDisplayedRequest : AjaxRequest
     {
         public enum CallbackAction
         {
