@@ -9,6 +9,34 @@ using Wellezo.Poker;
 public class PokerTableTime : ICoordenateCalculatorCommand
 {
     /// <summary>
+    /// The name of the calculator required for processing in the commands
+    /// </summary>
+    private static string CALCULATOR_NAME = "PokerTableTime";
+
+    /// <summary>
+    /// Used as an id to validate the type of node
+    /// </summary>
+    private static int SHOW_POKER_TABLE_TIME_FILTER = 0;
+
+    public PokerTableTime(CoordinatesCalculator context) : base(context)
+    {
+    }
+
+    public PokerTableTime(CoordinatesCalculator context, ICoordenateCalculatorCommand next) : base(context, next)
+    {
+    }
+
+    public override string GetCalculatorName()
+    {
+        return CALCULATOR_NAME;
+    }
+
+    public override int GetFilterValue()
+    {
+        return FilterValue(ref SHOW_POKER_TABLE_TIME_FILTER);
+    }
+
+    /// <summary>
     /// Adds metadata for PokerTableTime objects.
     /// </summary>
     /// <param name="go">The GameObject that represents the node.</param>

@@ -18,6 +18,18 @@ public class EventDelegate
 		if (mCallback != null) mCallback();
 	}
 
+	/// <summary>Adds the callback to the list unless it is there already.</summary>
+	public static void Add(List<EventDelegate> list, Callback callback)
+	{
+		if (list != null && !list.Exists(d => d.mCallback == callback)) list.Add(new EventDelegate(callback));
+	}
+
+	/// <summary>Takes the callback out of the list.</summary>
+	public static void Remove(List<EventDelegate> list, Callback callback)
+	{
+		if (list != null) list.RemoveAll(d => d.mCallback == callback);
+	}
+
 	/// <summary>Runs every callback of the list, in order.</summary>
 	public static void Execute(List<EventDelegate> list)
 	{

@@ -4,7 +4,7 @@
  */
 using System.Collections;
 
-using Wellezo.Foundation.Configuration;
+using Wellezo.Casino;
 
 namespace Wellezo.Poker.UI
 {
@@ -36,7 +36,7 @@ namespace Wellezo.Poker.UI
         {
             yield return null;
 
-            this.result = ConfigurationCutter.GetConfigBoolValue(this.leverName, this.defaultValue) == this.expectedValue;
+            this.result = CasinoApp.Instance.features.GetConfigLeverValue(this.leverName, this.defaultValue) == this.expectedValue;
         }
     }
 }

@@ -44,20 +44,26 @@ namespace Wellezo.Poker.UI
             {
                 this.stepValue = 0;
             }
+
+            if (this.tunableSliderLoader != null)
+            {
+                this.tunableSliderLoader.PrefabCreated += this.PrefabLoaded;
+            }
+            CasinoApp.Instance.features.Request(PokerTableFeature.Name, this.OnTableFeatureLoaded);
         }
 
         private void OnDestroy()
         {
             if (this.buyInSlider != null)
             {
-                this.buyInSlider.slider.onChange -= this.SliderChanged;
+                EventDelegate.Remove(this.buyInSlider.onChange, this.SliderChanged);
             }
 
             // Each slider unloads the PokerTable feature when destroyed, but only while an
             // application shell exists.
             if (CasinoApp.Instance != null)
             {
-                CasinoApp.Instance.features.ResetFeature(Features.FeatureName.PokerTable);
+                CasinoApp.Instance.features.ResetFeature(PokerTableFeature.Name);
             }
         }
 
@@ -66,8 +72,8 @@ namespace Wellezo.Poker.UI
             tableFeature = feature as PokerTableFeature;
             if (tableFeature != null)
             {
-                minValue = tableFeature.tableModel.config.minimumBuyIn;
-                maxValue = tableFeature.tableModel.config.maximumBuyIn;
+                minValue = tableFeature.tableStateMachine.table.config.minimumBuyIn;
+                maxValue = tableFeature.tableStateMachine.table.config.maximumBuyIn;
                 // The remembered amount is reset to the minimum when it lies outside the table's
                 // limits. Example: a saved 500 with limits 1000 to 20000 becomes 1000, while a
                 // saved 5000 is kept.
@@ -97,7 +103,7 @@ namespace Wellezo.Poker.UI
         private void FinishInitialization()
         {
             this.buyInSlider.Initialize(this.stepValue, this.minValue, this.maxValue);
-            this.buyInSlider.slider.onChange += this.SliderChanged;
+            EventDelegate.Add(this.buyInSlider.onChange, this.SliderChanged);
             // Called once directly, so the starting value is saved and announced before any user
             // input.
             this.SliderChanged();
@@ -105,11 +111,11 @@ namespace Wellezo.Poker.UI
 
         private void SliderChanged()
         {
-            SharedSettings.Instance.LastBuyInAmount = this.buyInSlider.value.ToString();
+            SharedSettings.Instance.LastBuyInAmount = this.buyInSlider.amount.ToString();
 
             if(BuyInAmountChanged != null)
             {
-                BuyInAmountChanged(this.buyInSlider.value);
+                BuyInAmountChanged(this.buyInSlider.amount);
             }
         }
     }

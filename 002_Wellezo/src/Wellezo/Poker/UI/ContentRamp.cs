@@ -43,7 +43,7 @@ namespace Wellezo.Poker.UI
 
         private void OnRampUpdated(FloatLerpWrapper.ValueUpdatedEventArgs args)
         {
-            this.UpdateRamp(args.value);
+            this.UpdateRamp(args.newValue);
         }
 
         private void UpdateRamp(float rampValue)

@@ -3,6 +3,7 @@
  * and wasSuccessful. When the check finishes, the result is copied into checkWasSuccessful before
  * alreadyChecked is set, so a poller that sees alreadyChecked reads the final result.
  */
+using System;
 using System.Collections;
 
 using Wellezo.Casino.Unity;
@@ -50,6 +51,24 @@ namespace Wellezo.Poker.UI
             // Runs once per Awake; deactivating the object stops the coroutine and leaves
             // alreadyChecked false.
             this.StartCoroutine(this.RunCheck());
+        }
+
+        /// <summary>
+        /// Hands the check's result to the callback once the check has finished.
+        /// </summary>
+        public void CheckForSuccess(Action<bool> callback)
+        {
+            this.StartCoroutine(this.WaitForResult(callback));
+        }
+
+        private IEnumerator WaitForResult(Action<bool> callback)
+        {
+            while (!this.alreadyChecked)
+            {
+                yield return null;
+            }
+
+            callback(this.checkWasSuccessful);
         }
 
         private IEnumerator RunCheck()

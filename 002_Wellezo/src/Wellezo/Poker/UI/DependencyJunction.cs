@@ -26,6 +26,19 @@ namespace Wellezo.Poker.UI
 
 		private bool checkResult;
 
+		protected override bool wasSuccessful
+		{
+			get
+			{
+				return checkResult;
+			}
+		}
+
+		protected override IEnumerator CheckDependency()
+		{
+			return CheckAll();
+		}
+
 		private IEnumerator CheckAll()
 		{
 			checkResult = true;

@@ -2,8 +2,11 @@
  * Checks a dependency on the feature named in featureName, with checkType choosing how that
  * feature is obtained, and keeps whether its initialization has finished and whether it succeeded.
  */
+using System.Collections;
+
 using UnityEngine;
 
+using Wellezo.Casino;
 using Wellezo.Casino.FeatureFramework;
 
 
@@ -29,16 +32,56 @@ namespace Wellezo.Poker.UI
 
 		private bool initializationSuccessful;
 
+		protected override bool wasSuccessful
+		{
+			get
+			{
+				return initializationSuccessful;
+			}
+		}
+
 		public override void Awake()
 		{
+			featureInitialized = false;
+			initializationSuccessful = false;
+			base.Awake();
 		}
 
 		public void OnDestroy()
 		{
+			if (CasinoApp.Instance != null)
+			{
+				CasinoApp.Instance.features.RemoveInitializationHandlerForFeature(featureName, OnFeatureInitialized);
+			}
+		}
+
+		protected override IEnumerator CheckDependency()
+		{
+			FeatureRegistry features = CasinoApp.Instance.features;
+			if (checkType == FeatureCheckType.LoadedOnly)
+			{
+				// Only a feature already loaded counts; none is requested.
+				Feature feature = features.GetFeature(featureName);
+				OnFeatureInitialized(feature, featureName, feature != null && feature.isInitialized);
+			}
+			else
+			{
+				if (checkType == FeatureCheckType.ForceNew)
+				{
+					features.ResetFeature(featureName);
+				}
+				features.Request(featureName, OnFeatureInitialized);
+			}
+			while (!featureInitialized)
+			{
+				yield return null;
+			}
 		}
 
 		private void OnFeatureInitialized(Feature feature, string name, bool successful)
 		{
+			initializationSuccessful = successful;
+			featureInitialized = true;
 		}
 	}
 }

@@ -8,6 +8,8 @@ namespace Wellezo.Poker.UI
 	public class ShowFriendListDependencyCheck : FeatureDependencyCheck
 	{
 		public override void Awake() {
+			featureName = FriendPresenceFeature.Name;
+			base.Awake();
 		}
 	}
 }
