@@ -8,6 +8,8 @@ using Wellezo.Casino.Auth;
 using Wellezo.Casino.Network;
 using Wellezo.Casino.Payments;
 using Wellezo.Casino.Unity;
+using Wellezo.Casino.Utility;
+using Wellezo.Dravalin.Service.Dlc;
 using Wellezo.Poker;
 using WebServer;
 using Windows.ApplicationModel.Store;
@@ -119,6 +121,27 @@ namespace Wellezo.Tests
 			Assert.True(StandInPlayer.Run(() => loaded != null, 10f));
 			Assert.False(loaded.Value);
 			empty.Stop();
+		}
+
+		[Fact]
+		public void TwiceIsNiceLoadsAsItsFeatureEnableSaysAndIsOfferedAsTheVerificationAnswerSays()
+		{
+			PurchaseManager purchases = PurchaseManager.Instance;
+			Assert.False(CasinoApp.Instance.features.GetFeature(PurchaseManager.TwiceIsNiceName).isInitialized);
+
+			CasinoApp.Instance.levers.Set(PurchaseManager.TwiceIsNiceName, true);
+			CasinoApp.Instance.features.ResetFeature(PurchaseManager.TwiceIsNiceName);
+			purchases.OnLoginCompleted(user);
+			TwiceIsNiceFeature twiceIsNice = CasinoApp.Instance.features.GetFeature<TwiceIsNiceFeature>(PurchaseManager.TwiceIsNiceName);
+			Assert.True(StandInPlayer.Run(() => twiceIsNice.isInitialized, 5f));
+			CheckableDictionary answer = new CheckableDictionary();
+			answer.Add(TwiceIsNiceFeature.OfferKey, new CheckableDictionary(new Dictionary<string, object> { { "amount", 199L }, { "quantity", 2000L }, { "percentage", 100.0 } }));
+			purchases.VerifyPurchaseResponse(answer);
+			Assert.True(twiceIsNice.isOffered);
+			Assert.Equal(2000, twiceIsNice.quantity);
+
+			purchases.VerifyPurchaseResponse(new CheckableDictionary());
+			Assert.False(twiceIsNice.isOffered);
 		}
 	}
 }

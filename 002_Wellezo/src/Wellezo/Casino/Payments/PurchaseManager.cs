@@ -41,6 +41,7 @@ namespace Wellezo.Casino.Payments
 		public const string Prime31AppStoreKey = "prime31";
 		public const string DefaultAppStoreKey = MecoAppStoreKey;
 		public const string ItemsInProgressListStorageKey = "ItemsInProgress";
+		public const string TwiceIsNiceName = "TwiceIsNice";
 
 		/// <summary>
 		/// The error message when user tries to purchase an item while a purchase
@@ -176,6 +177,7 @@ namespace Wellezo.Casino.Payments
 			{
 				this.m_appStore.OnLoginCompleted(user);
 			}
+			CasinoApp.Instance.features.Request(TwiceIsNiceName, this.OnTwiceIsNiceLoaded);
 		}
 
 		/// <summary>
@@ -186,7 +188,12 @@ namespace Wellezo.Casino.Payments
 		/// <param name="successful">If set to <c>true</c> successful.</param>
 		private void OnTwiceIsNiceLoaded(Wellezo.Casino.FeatureFramework.Feature feature, string name, bool successful)
 		{
-
+			Wellezo.Dravalin.Service.Dlc.TwiceIsNiceFeature twiceIsNice = feature as Wellezo.Dravalin.Service.Dlc.TwiceIsNiceFeature;
+			if (successful && twiceIsNice != null)
+			{
+				this.verifyPurchase -= twiceIsNice.OnServerResponse;
+				this.verifyPurchase += twiceIsNice.OnServerResponse;
+			}
 		}
 
 		/// <summary>
@@ -198,6 +205,11 @@ namespace Wellezo.Casino.Payments
 			if (this.m_appStore != null)
 			{
 				this.m_appStore.OnLogout(user);
+			}
+			Wellezo.Dravalin.Service.Dlc.TwiceIsNiceFeature twiceIsNice = CasinoApp.Instance.features.GetFeature<Wellezo.Dravalin.Service.Dlc.TwiceIsNiceFeature>(TwiceIsNiceName);
+			if (twiceIsNice != null)
+			{
+				this.verifyPurchase -= twiceIsNice.OnServerResponse;
 			}
 			this.purchaseItemsInProgress.Clear();
 			this.CachePurchasedItemsInProgress();
