@@ -59,6 +59,7 @@ namespace Wellezo.Tests
 		public void Dispose()
 		{
 			TableState.PlayerWithActionUpdated -= CallOnMyTurn;
+			TableState.PlayerWithActionUpdated -= FoldOnMyTurn;
 			SmartfoxConnectionManager.Instance.ReleaseActiveSession();
 			session.Dispose();
 			ServerRequestManager.Instance.ShutDownRequests();
@@ -131,6 +132,17 @@ namespace Wellezo.Tests
 			}
 		}
 
+		/// <summary>The user's first turn is a fold; then it idles.</summary>
+		private static void FoldOnMyTurn(PlayerData player, float seconds)
+		{
+			PokerTableFeature feature = CasinoApp.Instance.features.GetFeature<PokerTableFeature>();
+			if (player != null && feature != null && player.seatNumber == feature.tableStateMachine.table.userSeat)
+			{
+				TableState.PlayerWithActionUpdated -= FoldOnMyTurn;
+				feature.Fold();
+			}
+		}
+
 		private Room MyRoom()
 		{
 			return game.rooms.Find(r => r.isGame && r.users.Exists(u => u.zid == CasinoApp.Instance.user.userData.zid));
@@ -175,12 +187,12 @@ namespace Wellezo.Tests
 			Room first = MyRoom();
 			Assert.Equal(GameServer.JumpGameType, first.gameType);
 
-			router.NavigateTo(JumpPokerFeature.JumpNowDestination, null);
+			game.turnTimeoutSeconds = 1;
+			TableState.PlayerWithActionUpdated += FoldOnMyTurn;
 			Assert.True(StandInPlayer.Run(() => session.stateMachine.currentState is AtTableState && MyRoom() != null && MyRoom() != first, 10f));
 			Assert.Equal(GameServer.JumpGameType, MyRoom().gameType);
 
-			session.JumpRoomIdleKick();
-			Assert.True(StandInPlayer.Run(() => session.stateMachine.currentState is LobbyState && MyRoom() == null, 10f));
+			Assert.True(StandInPlayer.Run(() => session.stateMachine.currentState is LobbyState && MyRoom() == null, 30f), "not kicked when idle");
 		}
 
 		private ShootoutUserState ShootoutState()

@@ -8,6 +8,8 @@ using Wellezo.Core.Util;
 using Wellezo.Poker.Features.TableList;
 using Wellezo.Poker.Navigation;
 using Wellezo.Poker.Smartfox;
+using Wellezo.Poker.Table;
+using Wellezo.Poker.Table.State;
 
 namespace Wellezo.Poker.Unity.JumpPoker
 {
@@ -31,6 +33,7 @@ namespace Wellezo.Poker.Unity.JumpPoker
 		public long minBuyIn;
 		private long internalSmallBlind;
 		public bool isJumpingToAnotherTable;
+		private bool isAtJumpTable;
 		private bool isWaitingForStandUp;
 		private int jumpNowStandUpMaxAllowedTimeMilliseconds;
 		private string jumpFailureReason;
@@ -51,6 +54,8 @@ namespace Wellezo.Poker.Unity.JumpPoker
 			this.idleCheck = new JumpPokerIdleCheck();
 			this.LoadPreferences();
 			this.AddDestinationHandlers();
+			TableSetupState.TableSetupStateComplete += this.HandleTableSetUp;
+			TableState.HandCleared += this.HandleEndOfHand;
 			CasinoApp.Instance.features.Request<TableListFeature>(TableListFeature.Name, this.OnTableListRetrieved);
 		}
 
@@ -59,6 +64,8 @@ namespace Wellezo.Poker.Unity.JumpPoker
 			if (isDisposing)
 			{
 				this.RemoveDestinationHandlers();
+				TableSetupState.TableSetupStateComplete -= this.HandleTableSetUp;
+				TableState.HandCleared -= this.HandleEndOfHand;
 				this.idleCheck.Dispose();
 			}
 		}
@@ -162,8 +169,28 @@ namespace Wellezo.Poker.Unity.JumpPoker
 		{
 		}
 
+		/// <summary>
+		/// The table set up after a jump is a jump table: the player's fold there jumps it on, and its idle hands
+		/// are counted.
+		/// </summary>
+		private void HandleTableSetUp()
+		{
+			PokerTableFeature table = Service.Get<PokerTableFeature>();
+			this.isAtJumpTable = this.isJumpingToAnotherTable && table != null && table.tableStateMachine != null;
+			this.isJumpingToAnotherTable = false;
+			if (this.isAtJumpTable)
+			{
+				table.tableStateMachine.SubscribeToGameEvents(this.OnGameEvent);
+				this.idleCheck.Watch(table.tableStateMachine);
+			}
+		}
+
 		private void OnGameEvent(string name, CheckableDictionary dictionary)
 		{
+			if (name == PokerTableFeature.FoldEvent)
+			{
+				this.DoJump();
+			}
 		}
 
 		private void HandleUserStand()
@@ -176,6 +203,10 @@ namespace Wellezo.Poker.Unity.JumpPoker
 
 		private void HandleEndOfHand()
 		{
+			if (this.isAtJumpTable)
+			{
+				this.idleCheck.IdleCheck();
+			}
 		}
 
 		private void ShowFailureBannerIfStanding()
