@@ -35,7 +35,7 @@ namespace Wellezo.Tests
 	/// The ways to a game other than the plain table search, against the web and game-server stand-ins.
 	/// </summary>
 	[Collection("StandInPlayer")]
-	public class TableChoiceTests : IDisposable
+	public partial class TableChoiceTests : IDisposable
 	{
 		private readonly WebBackEnd web = new WebBackEnd();
 		private readonly GameServer game = new GameServer(0, new Dictionary<string, string>(), 0);

@@ -241,6 +241,7 @@ namespace Wellezo.Casino
 			Service.Set(new Wellezo.Casino.Unity.EventDispatcher());
 			Service.Set(new Wellezo.Casino.Unity.UnityPrefabLoader());
 			Service.Set<Wellezo.Casino.Unity.ILockManager>(new Wellezo.Casino.Unity.LockManager());
+			Service.Set<Wellezo.Poker.Social.ISocialEnvironmentProduct>(new Wellezo.Poker.Social.SocialEnvironmentProduct());
 			this.SetupDefaultLevers();
 		}
 

@@ -1,11 +1,8 @@
 using System;
 
-using Wellezo.Core.General;
 using Wellezo.Core.Util;
-using Wellezo.Casino.Platform.SmartFox.Unity;
 using Wellezo.Casino.Unity;
 using Wellezo.Poker;
-using Wellezo.Poker.Economy;
 using Wellezo.Poker.Unity.Table;
 
 using UnityEngine;

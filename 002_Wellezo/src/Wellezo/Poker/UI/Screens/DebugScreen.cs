@@ -1,16 +1,8 @@
 using Wellezo.Casino.Analytics;
 using Wellezo.Casino.Platform;
 using Wellezo.Casino.Unity.UI;
-using Wellezo.Casino.Unity.UI.Screens;
-using Wellezo.Casino.Unity.Flash;
 using Wellezo.Poker.Analytics;
-using Wellezo.Poker.Awards;
 using Wellezo.Poker.Unity.Table;
-using Wellezo.Poker.Zoom;
-using Wellezo.Poker.Zoom.LeaveReasons;
-using Wellezo.Poker.ZTrack;
-using Wellezo.Xcom.UI;
-using Wellezo.Xcom.UI.Zstrip;
 
 using UnityEngine;
 using Wellezo.Core.Util;
@@ -32,7 +24,7 @@ namespace Wellezo.Poker.UI.Screens
         {
             //This is not a true shut down but should continue to work for the current situation.
             Log.LogMessageTraceMsg("Debug Utilities: SmartHammer launched and shutting down.");
-            Service.Get<SmartHammerManager>().IncentiveModeEnabled = false;
+            Wellezo.Casino.CasinoApp.Instance.features.ResetFeature(Wellezo.Poker.Features.SmartHammer.SmartHammerFeature.Name);
         }
     }
 }

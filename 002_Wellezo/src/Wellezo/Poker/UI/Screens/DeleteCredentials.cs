@@ -13,7 +13,7 @@ namespace Wellezo.Poker.UI.Screens
 
             Service.Get<ISocialEnvironmentProduct>().EnvironmentService.DeleteAllCredentials();
 
-            Service.Get<FacebookManager>().LogOut();
+            FB.Logout();
         }
 
         public void DeleteSecureGuestCredentials()

@@ -4,7 +4,6 @@ using Wellezo.Casino.Unity.Audio;
 using Wellezo.Casino.Unity.ObjectPool;
 using Wellezo.Casino.Unity.UI;
 using Wellezo.Casino.Unity.UI.Popups;
-using Wellezo.Poker.Localization;
 using Wellezo.Casino.Utility;
 using Wellezo.Poker.Features.ChipGift;
 using UnityEngine;

@@ -22,6 +22,7 @@ namespace Wellezo.Poker.UI.Screens
         
 		private void Start()
 		{
+			Wellezo.Casino.CasinoApp.Instance.features.Request<JumpPokerFeature>(JumpPokerFeature.Name, this.SetupJumpFeature);
 		}
 
 		protected override void OnDestroy()
@@ -30,10 +31,12 @@ namespace Wellezo.Poker.UI.Screens
 
 		protected override void ExecutePlayAction ()
 		{
+			this.LaunchJumpPoker();
 		}
         
 		protected void LaunchJumpPoker()
 		{
+			Service.Get<Wellezo.Poker.Navigation.INavigationController>().NavigateTo(JumpPokerFeature.JumpNowDestination, null);
 		}
         
 		public static void ShowFtue(ExecuteAction playAction)
@@ -54,10 +57,19 @@ namespace Wellezo.Poker.UI.Screens
 
 		private void SetupJumpFeature(Wellezo.Casino.FeatureFramework.Feature feature, string name, bool successful)
 		{
+			if (successful)
+			{
+				this.jumpPoker = (JumpPokerFeature)feature;
+				this.UpdateUI();
+			}
 		}
 
 		private void UpdateUI()
 		{
+			if (this.jumpPoker != null && this.buyInLabel != null)
+			{
+				this.buyInLabel.text = Wellezo.Casino.Localization.LocalizationService.MakeLocalizedMoneyString(this.jumpPoker.minBuyIn, true);
+			}
 		}
 	}
 }

@@ -1,13 +1,11 @@
 using System;
 using Wellezo.Casino.Unity;
-using Wellezo.Poker.Localization;
 using UnityEngine;
 using Wellezo.Casino.Auth;
 using Wellezo.Casino.Unity.UI.Popups;
 using Wellezo.Casino.Unity.Audio;
 using Wellezo.Poker.Features;
 using Wellezo.Poker.Auth;
-using Wellezo.Poker.Achievements;
 
 namespace Wellezo.Poker.UI.Screens
 {

@@ -8,10 +8,7 @@ using Wellezo.Casino.Unity.UI.Popups;
 using Wellezo.Casino.Unity.Audio;
 using Wellezo.Casino.Utility;
 using UnityEngine;
-using Ican = ICanHazShotClocker;
 using Wellezo.Poker.Features.Shootout;
-using Wellezo.Casino.Analytics.Investigation;
-using Wellezo.Poker.Tracking;
 using Wellezo.Poker.Auth;
 
 namespace Wellezo.Poker.UI.Screens
@@ -30,6 +27,7 @@ namespace Wellezo.Poker.UI.Screens
 
 		private void Start()
 		{
+			Wellezo.Casino.CasinoApp.Instance.features.Request<ShootoutFeature>(ShootoutFeature.Name, this.ShootoutFeatureLoaded);
 		}
 
 		protected override void OnDestroy()
@@ -38,6 +36,10 @@ namespace Wellezo.Poker.UI.Screens
 
 		private void ShootoutFeatureLoaded(Casino.FeatureFramework.Feature feature, string name, bool successful)
 		{
+			if (successful)
+			{
+				this.feature = (ShootoutFeature)feature;
+			}
 		}
 
 		protected override void ExecuteGameModeDisabledAction()
@@ -51,6 +53,7 @@ namespace Wellezo.Poker.UI.Screens
 		// launched using play button action
 		protected override void ExecutePlayAction()
 		{ 
+			Service.Get<Wellezo.Poker.Navigation.INavigationController>().NavigateTo(ShootoutFeature.DestinationName, null);
 		}
 
 		protected override void HandleEditPressed()
