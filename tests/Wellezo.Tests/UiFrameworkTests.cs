@@ -168,18 +168,29 @@ namespace Wellezo.Tests
 		}
 
 		[Fact]
-		public void TheLobbysTitleAndLevelShowTheUsersLevel()
+		public void TheLobbysTitleAndLevelAndProfilePictureShowTheUsersDataAndThePictureFollowsAChange()
 		{
+			WebServer.WebBackEnd web = new WebServer.WebBackEnd();
+			web.Start(HttpTests.FreePort());
 			new CasinoApp();
 			CasinoApp.Instance.SetupUserInstance<GuestUser>();
 			PokerUserData data = new PokerUserData();
-			data.InitFromGuestDictionary(new CheckableDictionary(new Dictionary<string, object> { { "level", 7u } }));
+			data.InitFromGuestDictionary(new CheckableDictionary(new Dictionary<string, object> { { "level", 7u }, { UserData.picSquareKey, web.baseUrl + "/images/a.png" } }));
 			CasinoApp.Instance.user.userData = data;
 
 			TitleAndLevel view = new GameObject("TitleAndLevel").AddComponent<TitleAndLevel>();
 			view.titleAndLevel = view.gameObject.AddComponent<UILabel>();
+			LobbyProfilePic picture = new GameObject("ProfilePic").AddComponent<LobbyProfilePic>();
+			picture.profilePic = picture.gameObject.AddComponent<UITexture>();
 			StandInPlayer.Frame();
 			Assert.Equal("Level 7", view.titleAndLevel.text);
+			Assert.True(StandInPlayer.Run(() => picture.profilePic.mainTexture != null, 10f), "no picture");
+
+			Texture first = picture.profilePic.mainTexture;
+			data.picSquare = web.baseUrl + "/images/b.png";
+			Assert.True(StandInPlayer.Run(() => picture.profilePic.mainTexture != first, 10f), "the picture did not follow");
+			Assert.Equal(new[] { "/images/a.png", "/images/b.png" }, web.servedFiles.ToArray());
+			web.Stop();
 		}
 
 		private static PlayerPreferencesMenu OpenSettings()

@@ -118,6 +118,7 @@ namespace Wellezo.Casino.Unity.Assets
 		public void Load<T>(object requester, string path, AssetLoadHandler callback)
 			where T: UnityEngine.Object
 		{
+			this.StartCoroutine(this.LoadExternalAssetInternal(path, callback, null));
 		}
 
 		/// <summary>
@@ -134,13 +135,13 @@ namespace Wellezo.Casino.Unity.Assets
 		}
 
 		/// <summary>
-		/// Serves the file from the disk cache, else downloads it and caches it; the callback gets the texture made
-		/// from it, or null when the download failed.
+		/// Serves the file from the disk cache, else downloads it and caches it (without a caching strategy, only
+		/// downloads it); the callback gets the texture made from it, or null when the download failed.
 		/// </summary>
 		IEnumerator LoadExternalAssetInternal(string uri, AssetLoadHandler callback, string cachingStrategyName)
 		{
 			string name = Path.GetFileName(uri);
-			byte[] bytes = DiskCache.Instance.LoadFileFromCache(name);
+			byte[] bytes = cachingStrategyName == null ? null : DiskCache.Instance.LoadFileFromCache(name);
 			if (bytes == null)
 			{
 				WWW www = new WWW(uri);
@@ -152,7 +153,10 @@ namespace Wellezo.Casino.Unity.Assets
 					yield break;
 				}
 				bytes = www.bytes;
-				DiskCache.Instance.AddFileToCache(name, bytes, cachingStrategyName);
+				if (cachingStrategyName != null)
+				{
+					DiskCache.Instance.AddFileToCache(name, bytes, cachingStrategyName);
+				}
 			}
 			Texture2D texture = new Texture2D(2, 2);
 			texture.LoadImage(bytes);

@@ -18,10 +18,20 @@ namespace Wellezo.Poker.UI.Screens
 
 		public void Start()
 		{
+			this.pokerUserData = Wellezo.Casino.CasinoApp.Instance.user.userData as PokerUserData;
+			if (this.pokerUserData != null)
+			{
+				this.pokerUserData.StringInfoChanged += this.OnProfilePicChanged;
+				this.LoadProfilePic();
+			}
 		}
 
 		public void OnDestroy()
 		{
+			if (this.pokerUserData != null)
+			{
+				this.pokerUserData.StringInfoChanged -= this.OnProfilePicChanged;
+			}
 		}
 
 		/// <summary>
@@ -29,6 +39,11 @@ namespace Wellezo.Poker.UI.Screens
 		/// </summary>
 		private void LoadProfilePic()
 		{
+			this.profilePicUrl = this.pokerUserData.picSquare;
+			if (!string.IsNullOrEmpty(this.profilePicUrl))
+			{
+				Wellezo.Casino.Unity.Assets.AssetManager.Instance.Load<Texture2D>(this, this.profilePicUrl, this.AssetLoadCallback);
+			}
 		}
 
 		/// <summary>
@@ -36,6 +51,10 @@ namespace Wellezo.Poker.UI.Screens
 		/// </summary>
 		private void AssetLoadCallback(string path, UnityEngine.Object asset)
 		{
+			if (path == this.profilePicUrl && asset is Texture)
+			{
+				this.profilePic.mainTexture = (Texture)asset;
+			}
 		}
         
 		public void OnPress(bool isDown)
@@ -44,6 +63,10 @@ namespace Wellezo.Poker.UI.Screens
 
 		public void OnProfilePicChanged(UserData userData, string propertyName, string oldValue, string newValue)
 		{
+			if (propertyName == UserData.picSquareKey)
+			{
+				this.LoadProfilePic();
+			}
 		}
 
 		public void ShowProfilePopup()
