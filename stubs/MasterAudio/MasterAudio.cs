@@ -1,5 +1,6 @@
 // Stand-in for the Master Audio plug-in's bus controls. Its buses are set up in scene assets, which are
-// not written here, and no audio is played, so there is no bus to fade or mute: these calls change nothing.
+// not written here, and no audio is played, so there is no bus to fade or mute and no sound to play: these calls
+// change nothing.
 public static class MasterAudio
 {
 	public static void FadeBusToVolume(string busName, float newVolume, float fadeTime) { }
@@ -9,4 +10,6 @@ public static class MasterAudio
 	public static void MuteBus(string busName) { }
 
 	public static void MuteAllBusses() { }
+
+	public static void PlaySound(string soundName) { }
 }

@@ -54,7 +54,8 @@ namespace Wellezo.Tests
 					machine = new GameObject(SlotMachineScreen.Name);
 					GameObject ui = NGUITools.AddChild(machine);
 					ui.AddComponent<PlayMakerFSM>();
-					ui.AddComponent<SlotsUIFSMManager>();
+					ui.AddComponent<SlotsUIFSMManager>().slotsUIConfig = ui.AddComponent<SlotsUIConfig>();
+					ui.GetComponent<SlotsUIConfig>().machineConfig = new SlotsMachineConfig { spinDuration = 0.3f };
 					GameObject lines = NGUITools.AddChild(ui);
 					PayLineGenerator generator = lines.AddComponent<PayLineGenerator>();
 					generator.nodePositions = lines.AddComponent<PayLineNodePositionCollection>();
@@ -68,7 +69,45 @@ namespace Wellezo.Tests
 					ui.AddComponent<ExitToSlotsLobby>();
 					ui.AddComponent<SlotsBackButton>();
 					machine.AddComponent<SlotMachineScreen>();
+					Reels(machine);
 				}
+			}
+
+			/// <summary>
+			/// The machine's reel display: a reel container prefab of three reels, the reel and symbol prefabs (kept
+			/// under an inactive holder, as prefabs are not in the scene).
+			/// </summary>
+			private static void Reels(GameObject machine)
+			{
+				GameObject prefabs = new GameObject("Prefabs");
+				prefabs.SetActive(false);
+				foreach (string name in new[] { "CHERRY", "BELL", "BAR", "SEVEN", "RUBY", "EMERALD", "DIAMOND" })
+				{
+					GameObject symbol = NGUITools.AddChild(prefabs);
+					symbol.name = name;
+					ReelSymbol reelSymbol = symbol.AddComponent<ReelSymbol>();
+					reelSymbol.sprite = symbol.AddComponent<UISprite>();
+					reelSymbol.sprite.spriteName = name;
+					StandInPlayer.AddAsset(name, symbol);
+				}
+				GameObject reel = NGUITools.AddChild(prefabs);
+				reel.AddComponent<ReelSymbolContainer>().reelWidth = 100;
+				reel.AddComponent<ReelSoundHandler>();
+				reel.AddComponent<ReelSpinner>();
+				StandInPlayer.AddAsset("Reel", reel);
+				SlotsReelContainer container = NGUITools.AddChild(prefabs).AddComponent<SlotsReelContainer>();
+				container.reelAssetPrefabName = "Reel";
+				container.numReels = 3;
+				container.reelVisibleCells = 3;
+				container.idealSymbolHeight = 100;
+				container.reelSpeed = 3000;
+				StandInPlayer.AddAsset("ReelContainer", container.gameObject);
+				GameObject display = new GameObject("Reels");
+				display.SetActive(false);
+				display.AddComponent<SlotsMachineInfoProvider>();
+				display.AddComponent<SlotsGameDisplayAssets>().reelContainerPrefab = "ReelContainer";
+				display.transform.parent = machine.transform;
+				display.SetActive(true);
 			}
 
 			private static void Label<T>(GameObject parent) where T : SlotsLabelIncrementer
@@ -172,6 +211,30 @@ namespace Wellezo.Tests
 			back.OnPress(true);
 			back.OnPress(false);
 			Assert.True(StandInPlayer.Run(() => !screens.isScreenLoading && screens.toScreen == "LobbyScreen", 5f), "not back in the lobby");
+		}
+
+		[Fact]
+		public void TheReelsStopWhereTheSpinsAnswerSays()
+		{
+			SlotsUIFSMManager ui = OpenMachine("Caesar");
+			SlotMachineModel model = ui.slotsUIStateMachine.slotMachineModel;
+			ReelSymbolContainer[] reels = scenes.machine.GetComponentsInChildren<ReelSymbolContainer>(true);
+			Assert.Equal(3, reels.Length);
+			int stopped = 0;
+			foreach (ReelSymbolContainer reel in reels)
+			{
+				reel.GetComponent<ReelSpinner>().OnReelStopped += spinner => stopped++;
+			}
+
+			ui.slotsUIStateMachine.SendSlotsEvent("DidInitiateSpin");
+			Assert.True(StandInPlayer.Run(() => stopped == 3, 10f), "the reels did not stop");
+			foreach (ReelSymbolContainer reel in reels)
+			{
+				List<string> strip = model.currentMachineInfo.reels[reel.reelId].symbols;
+				int stop = model.spinResponse.reels[reel.reelId].position;
+				IEnumerable<string> shownSymbols = reel.transform.Find("Win Buffer Container").GetComponentsInChildren<ReelSymbol>().Select(symbol => symbol.symbolName).Take(3);
+				Assert.Equal(Enumerable.Range(stop, 3).Select(cell => strip[cell % strip.Count]), shownSymbols);
+			}
 		}
 	}
 }

@@ -18,6 +18,27 @@ namespace Wellezo.Casino
 		/// The app's screens, which the slots room scrolls back to the lobby.
 		/// </summary>
 		public static readonly Wellezo.Poker.Slots.Common.Screens Screens = new Wellezo.Poker.Slots.Common.Screens();
+
+		/// <summary>
+		/// Plays the game's sounds by name (the Master Audio plug-in).
+		/// </summary>
+		public static readonly GameAudio Audio = new GameAudio();
+
+		/// <summary>
+		/// The slots room's sounds.
+		/// </summary>
+		public static class SlotsResources
+		{
+			public const string ReelSlow = "ReelSlow";
+		}
+	}
+
+	public class GameAudio
+	{
+		public void Play(string soundName)
+		{
+			MasterAudio.PlaySound(soundName);
+		}
 	}
 
 	public class GameContextProvider

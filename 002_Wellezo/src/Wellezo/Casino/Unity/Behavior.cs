@@ -8,7 +8,7 @@ namespace Wellezo.Casino.Unity
   /// <summary>
   /// Base class for the game's Unity behaviours.
   /// </summary>
-  public class Behavior : MonoBehaviour
+  public partial class Behavior : MonoBehaviour
   {
     /// <summary>
     /// Makes a new child object of the given name under this object.

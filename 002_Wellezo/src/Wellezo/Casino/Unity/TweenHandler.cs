@@ -3,7 +3,9 @@
  * one value to another through the object's setter hook (ObjectUpdateHooks), with an easing ("linear"
  * keeps the pace, any other eases in and out), a loop type ("loop" starts over, "pingPong" goes back
  * and forth, anything else runs once), a name and a handler called at the end. CancelTweens stops all
- * tweens of an object, CancelTween the one of a kind and name.
+ * tweens of an object, CancelTween the one of a kind and name. An Ease tween hands its update handler a value going
+ * from one number to another; a Path tween runs iTween tweens one after the other, each moving the object through
+ * its points after its delay.
  */
 using System.Collections;
 using System.Collections.Generic;
@@ -30,10 +32,44 @@ namespace Wellezo.Casino.Unity
 		{
 			Move,
 			Rotate,
-			Scale
+			Scale,
+			Ease,
+			Path
 		}
 
 		public delegate void TweenCompleteHandler();
+
+		public delegate void EaseUpdateHandler(float value);
+
+		public class EaseArgs
+		{
+			public readonly float from;
+			public readonly float to;
+			public readonly EaseUpdateHandler onUpdate;
+			public readonly TweenCompleteHandler onComplete;
+			public readonly float duration;
+
+			public EaseArgs(float from, float to, EaseUpdateHandler onUpdate, TweenCompleteHandler onComplete, float duration)
+			{
+				this.from = from;
+				this.to = to;
+				this.onUpdate = onUpdate;
+				this.onComplete = onComplete;
+				this.duration = duration;
+			}
+		}
+
+		public class PathArgs
+		{
+			public readonly List<iTweenProperties> properties;
+			public readonly TweenCompleteHandler onComplete;
+
+			public PathArgs(List<iTweenProperties> properties, TweenCompleteHandler onComplete)
+			{
+				this.properties = properties;
+				this.onComplete = onComplete;
+			}
+		}
 
 		public class Vector3Args
 		{
@@ -97,6 +133,63 @@ namespace Wellezo.Casino.Unity
 			string key = type + ":" + name;
 			CancelTween(target, type, name);
 			runner.tweens[key] = runner.StartCoroutine(Run(target, args, easing != "linear", loopType, onComplete));
+		}
+
+		public static void StartTween(GameObject target, TweenType type, EaseArgs args)
+		{
+			StartTween(target, type, RunEase(args), null);
+		}
+
+		public static void StartTween(GameObject target, TweenType type, PathArgs args)
+		{
+			StartTween(target, type, RunPath(target, args), null);
+		}
+
+		private static void StartTween(GameObject target, TweenType type, IEnumerator tween, string name)
+		{
+			TweenRunner runner = target.GetComponent<TweenRunner>() ?? target.AddComponent<TweenRunner>();
+			CancelTween(target, type, name);
+			runner.tweens[type + ":" + name] = runner.StartCoroutine(tween);
+		}
+
+		private static IEnumerator RunEase(EaseArgs args)
+		{
+			// Like the engine's tweens, the first update comes with the next frame.
+			for (float elapsed = 0.0f; elapsed < args.duration; elapsed += Time.deltaTime)
+			{
+				yield return null;
+				float t = elapsed / args.duration;
+				args.onUpdate(Mathf.Lerp(args.from, args.to, t * t * (3.0f - 2.0f * t)));
+			}
+			args.onUpdate(args.to);
+			if (args.onComplete != null)
+			{
+				args.onComplete();
+			}
+		}
+
+		private static IEnumerator RunPath(GameObject target, PathArgs args)
+		{
+			foreach (iTweenProperties tween in args.properties)
+			{
+				for (float waited = 0.0f; waited < tween.delay; waited += Time.deltaTime)
+				{
+					yield return null;
+				}
+				int legs = tween.path.Length - 1;
+				for (float elapsed = 0.0f; legs > 0 && elapsed < tween.time; elapsed += Time.deltaTime)
+				{
+					float along = elapsed / tween.time * legs;
+					int leg = Mathf.Min((int)along, legs - 1);
+					tween.setter(target, Vector3.Lerp(tween.path[leg], tween.path[leg + 1], along - leg));
+					yield return null;
+				}
+				tween.setter(target, tween.path[tween.path.Length - 1]);
+			}
+			if (args.onComplete != null)
+			{
+				args.onComplete();
+			}
 		}
 
 		private static IEnumerator Run(GameObject target, Vector3Args args, bool eased, string loopType, TweenCompleteHandler onComplete)

@@ -53,6 +53,14 @@ namespace Wellezo.Casino.Unity.ObjectPool
 		}
 
 		/// <summary>
+		/// Takes an instance back into the pool of its prefab (instances carry their prefab's name).
+		/// </summary>
+		public void ReclaimObject(GameObject instance)
+		{
+			PrefabPool.GetPool(instance.name).Add(instance);
+		}
+
+		/// <summary>
 		/// The requester's instances not yet handed out are not handed to it.
 		/// </summary>
 		public void RemovePrefabRequest(object requesterToRemove)

@@ -1,6 +1,6 @@
 /*
  * The slots room's way to the app's loaders, under the names its views use: PrefabManager is the
- * app's prefab loader, and Loading brings a machine's level up and takes it down again. A machine's
+ * app's prefab loader, Pool the app's prefab pools, and Loading brings a machine's level up and takes it down again. A machine's
  * level is the scene of the slot machine screen, so loading it asks the screen manager for that
  * screen, and unloading it goes back to the screen it came from (the machine selector).
  */
@@ -17,6 +17,11 @@ namespace Wellezo.Poker.Slots.Common
 		public static UnityPrefabLoader PrefabManager
 		{
 			get { return Service.Get<UnityPrefabLoader>(); }
+		}
+
+		public static Wellezo.Casino.Unity.ObjectPool.PrefabPoolManager Pool
+		{
+			get { return Wellezo.Casino.Unity.ObjectPool.PrefabPoolManager.Instance; }
 		}
 	}
 

@@ -12,7 +12,7 @@ using Wellezo.Casino.Utility;
 
 namespace Wellezo.Poker.Slots.Common.Model
 {
-    public class SlotMachineInfo
+    public partial class SlotMachineInfo
     {
         public const string MachineThemeKey = "themeName";
         public const string MachineTypeKey = "machineType";
@@ -57,7 +57,7 @@ namespace Wellezo.Poker.Slots.Common.Model
             public int multiplier;
         }
 
-        public class Symbol
+        public partial class Symbol
         {
             public const string SymbolNameKey = "symbolName";
             public const string MultiplierKey = "multiplier";

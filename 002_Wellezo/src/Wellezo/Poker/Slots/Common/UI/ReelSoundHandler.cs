@@ -18,5 +18,10 @@ namespace Wellezo.Poker.Slots.Common.UI
 		public void StopReelSound()
 		{
 		}
+
+		public void OnReelStop()
+		{
+			StopReelSound();
+		}
 	}
 }

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 
+using Wellezo.Casino;
 using Wellezo.Casino.Unity;
 using Wellezo.Poker.Slots.Common.Model;
 using Wellezo.Poker.Slots.Common.Smartfox.Packets.Response;
@@ -12,6 +13,8 @@ namespace Wellezo.Poker.Slots.Common.UI
 {
 	public class ReelSpinHandler : SlotsBehavior, ISpinHandler
 	{
+		private const string FinishedEvent = "FINISHED";
+
 		private ReelSpinner[] spinners;
 		public PlayMakerFSM spinHandlerFsm;
 		public List<int> anticipationReels;
@@ -190,6 +193,14 @@ namespace Wellezo.Poker.Slots.Common.UI
 					);
 				}
 			}
+		}
+
+		/// <summary>
+		/// The reels are done: after the delay the spin handler's FSM hears it finished.
+		/// </summary>
+		private void Finish(double delay)
+		{
+			StartCoroutine(delegate { spinHandlerFsm.SendEvent(FinishedEvent); }, (float)delay);
 		}
 
 		private void OnAnticipationStop(ReelSpinner spinner)

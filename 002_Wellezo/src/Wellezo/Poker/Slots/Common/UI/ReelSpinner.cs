@@ -2,6 +2,7 @@ using System.Collections.Generic;
 
 using UnityEngine;
 
+using Wellezo.Casino;
 using Wellezo.Casino.Unity;
 using Wellezo.Casino.Utility;
 using Wellezo.Core.Util;

@@ -420,6 +420,7 @@ namespace Wellezo.Poker.Slots.Common.UI
 				AddSymbolToBuffer(symbols[symIndex], false);						
 			}
 
+			SnapWinSymbolsToCellGrid();
 			S3Debug.Log("Winning symbol for reel " + reelId + " is " + winSymbolBuffer[ReelSpinBufferCellPadding].symbolName);
 		}
 

@@ -15,6 +15,7 @@ namespace Wellezo.Poker.Slots.Common.UI
 		
 		public void Awake()
 		{
+			InstantiateAssets();
 		}
 		
 		private void OnDestroy()
@@ -25,12 +26,12 @@ namespace Wellezo.Poker.Slots.Common.UI
 		{
 			if (reelContainerPrefab != null)
 			{
-				InstantiateAsset(World.PrefabManager.Instantiate(reelContainerPrefab) as GameObject);
+				InstantiateAsset(World.PrefabManager.Load(reelContainerPrefab) as GameObject);
 			}
 			
 			if (paylineContainerPrefab != null)
 			{
-				InstantiateAsset(World.PrefabManager.Instantiate(paylineContainerPrefab) as GameObject);
+				InstantiateAsset(World.PrefabManager.Load(paylineContainerPrefab) as GameObject);
 			}
 		}
 

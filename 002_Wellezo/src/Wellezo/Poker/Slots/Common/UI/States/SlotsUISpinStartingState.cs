@@ -62,6 +62,11 @@ namespace Wellezo.Poker.Slots.Common.UI.States
 			AddSupportedCommand("DidInitiateSpin", delegate { OnSpinInitiated(); return true; });
 			stateMachine.slotMachineModel.SpinStarting();
 			stateMachine.slotMachineModel.Spin();
+			SlotsReelContainer reels = Object.FindObjectOfType<SlotsReelContainer>();
+			if (reels != null)
+			{
+				reels.SpinMachine();
+			}
 		}
 		
 		protected void OnSpinInitiated()
