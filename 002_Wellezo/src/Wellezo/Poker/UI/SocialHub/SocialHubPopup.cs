@@ -1,5 +1,6 @@
 using UnityEngine;
 using Wellezo.Casino.Unity.UI.Popups;
+using Wellezo.Casino.Unity;
 using Wellezo.Casino.Utility;
 
 namespace Wellezo.Poker.UI.SocialHub
@@ -20,6 +21,8 @@ namespace Wellezo.Poker.UI.SocialHub
 
         public override void OnDestroy() 
         {
+            this.ClearCurrentContent();
+            base.OnDestroy();
         }
 
         /// <summary>
@@ -28,6 +31,9 @@ namespace Wellezo.Poker.UI.SocialHub
         /// <param name="newContentPrefabName"></param>
         public void ReplaceCurrentContent(string newContentPrefabName) 
         {
+            this.ClearCurrentContent();
+            Service.Get<UnityPrefabLoader>().GetPrefab(newContentPrefabName, 
+                prefab => this.loadedContentInstance = NGUITools.AddChild(this.contentContainer, prefab));
         }
 
         /// <summary>
@@ -35,6 +41,11 @@ namespace Wellezo.Poker.UI.SocialHub
         /// </summary>
         public void ClearCurrentContent() 
         {
+            if (this.loadedContentInstance != null)
+            {
+                Object.Destroy(this.loadedContentInstance);
+                this.loadedContentInstance = null;
+            }
         }
     }
 }
