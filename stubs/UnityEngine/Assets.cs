@@ -78,11 +78,18 @@ namespace UnityEngine
 		public void Stop() { isPlaying = false; }
 	}
 
+	// An asset bundle made from downloaded bytes: there are no engine assets here, so it is a blank placeholder
+	// bundle that holds nothing, made at once.
 	public class AssetBundle : Object
 	{
-		public static AssetBundle CreateFromMemory(byte[] binary) { return null; }
+		public static AssetBundleCreateRequest CreateFromMemory(byte[] binary) { return new AssetBundleCreateRequest { isDone = true, assetBundle = new AssetBundle() }; }
 		public Object Load(string name) { return null; }
 		public void Unload(bool unloadAllLoadedObjects) { }
+	}
+
+	public class AssetBundleCreateRequest : AsyncOperation
+	{
+		public AssetBundle assetBundle { get; internal set; }
 	}
 }
 

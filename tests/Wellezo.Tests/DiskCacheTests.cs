@@ -80,5 +80,18 @@ namespace Wellezo.Tests
 			Assert.NotNull(new DiskCacheManifest(manifest.filePath).Find("c.png"));
 			Assert.False(strategy.IsOKToCacheFile(new DiskCache.CacheEntry("big.png", 101, "pictures"), manifest));
 		}
+
+		[Fact]
+		public void ADownloadLoadsAsTextOrAsAnAssetBundle()
+		{
+			byte[] downloaded = System.Text.Encoding.UTF8.GetBytes("{\"name\":\"Caesar\"}");
+			AssetDownload.LoadOperation json = new AssetDownload.JSONLoadOperation();
+			json.StartCustomLoad(downloaded);
+			Assert.Equal("{\"name\":\"Caesar\"}", json.result);
+
+			AssetDownload.LoadOperation bundle = new AssetDownload.AssetBundleLoadOperation();
+			bundle.StartCustomLoad(downloaded);
+			Assert.IsType<AssetBundle>(bundle.result);
+		}
 	}
 }

@@ -103,7 +103,7 @@ namespace Wellezo.Casino.Unity.Assets
 			/// </summary>
 			public override void StartCustomLoad(byte[] bytes)
 			{
-				result = SerializeU.fromBytes_fast(bytes);
+				result = Wellezo.Casino.Utility.EncodingUtil.GetString(bytes);
 			}
 			
 			public override bool IsDone()
