@@ -124,18 +124,16 @@ namespace Wellezo.Tests
 		}
 
 		[Fact]
-		public void TwiceIsNiceLoadsAsItsFeatureEnableSaysAndIsOfferedAsTheVerificationAnswerSays()
+		public void TwiceIsNiceIsOfferedAsItsFeatureEnableAndTheVerificationAnswerSay()
 		{
 			PurchaseManager purchases = PurchaseManager.Instance;
-			Assert.False(CasinoApp.Instance.features.GetFeature(PurchaseManager.TwiceIsNiceName).isInitialized);
-
-			CasinoApp.Instance.levers.Set(PurchaseManager.TwiceIsNiceName, true);
-			CasinoApp.Instance.features.ResetFeature(PurchaseManager.TwiceIsNiceName);
-			purchases.OnLoginCompleted(user);
 			TwiceIsNiceFeature twiceIsNice = CasinoApp.Instance.features.GetFeature<TwiceIsNiceFeature>(PurchaseManager.TwiceIsNiceName);
-			Assert.True(StandInPlayer.Run(() => twiceIsNice.isInitialized, 5f));
 			CheckableDictionary answer = new CheckableDictionary();
 			answer.Add(TwiceIsNiceFeature.OfferKey, new CheckableDictionary(new Dictionary<string, object> { { "amount", 199L }, { "quantity", 2000L }, { "percentage", 100.0 } }));
+			purchases.VerifyPurchaseResponse(answer);
+			Assert.False(twiceIsNice.isOffered);
+
+			CasinoApp.Instance.levers.Set(PurchaseManager.TwiceIsNiceName, true);
 			purchases.VerifyPurchaseResponse(answer);
 			Assert.True(twiceIsNice.isOffered);
 			Assert.Equal(2000, twiceIsNice.quantity);

@@ -7,10 +7,10 @@ namespace Wellezo.Dravalin.Service.Dlc
 	/// <summary>
 	/// The Twice is Nice offer: the server's answer to a purchase's verification may offer the player the same chips
 	/// again with a percentage more ("twiceIsNice": amount, quantity, percentage, as TwiceIsNicePopup shows them).
-	/// The feature loads when its feature enable (the lever named as the feature) is on; PurchaseManager then hands
-	/// it each verification answer.
+	/// PurchaseManager hands the feature each verification answer; the offer is taken while its feature enable (the
+	/// lever named as the feature, which comes after login) is on.
 	/// </summary>
-	public class TwiceIsNiceFeature : Feature
+	public class TwiceIsNiceFeature : InstantFeature
 	{
 		public const string OfferKey = "twiceIsNice";
 
@@ -19,14 +19,10 @@ namespace Wellezo.Dravalin.Service.Dlc
 		public long quantity { get; private set; }
 		public double percentage { get; private set; }
 
-		protected override void Init()
-		{
-			this.FinishInitialization(CasinoApp.Instance.levers.Get(this.name, false));
-		}
-
 		public void OnServerResponse(CheckableDictionary response)
 		{
-			CheckableDictionary offer = response == null ? null : response.GetValueOrDefault<CheckableDictionary>(OfferKey);
+			bool enabled = CasinoApp.Instance.levers.Get(this.name, false);
+			CheckableDictionary offer = response == null || !enabled ? null : response.GetValueOrDefault<CheckableDictionary>(OfferKey);
 			this.isOffered = offer != null;
 			this.amount = this.isOffered ? offer.GetValueOrDefault<long>("amount") : 0;
 			this.quantity = this.isOffered ? offer.GetValueOrDefault<long>("quantity") : 0;
