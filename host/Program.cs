@@ -2,7 +2,7 @@
 // root object with its components (PokerBootstrap and the NetReachabilityMonitor that its inspector field points
 // at), then drives the stand-in engine's frames until the app quits or the given seconds have passed.
 //   dotnet run --project host -- --seconds N --web-url http://127.0.0.1:PORT/ [--prefs FILE] [--guest | --facebook ID] [--table]
-//       [--friends] [--console] [--automation-port PORT] [--goto NAME]
+//       [--friends] [--console] [--automation-port PORT] [--goto NAME] [--slots THEME]
 // --prefs keeps the player's preferences (stored credentials among them) in FILE from one start to the next;
 // --guest does what the player does on the Login screen to play as a guest, --facebook ID what the player does there
 // to log in with Facebook as the Facebook user ID (the Facebook SDK stand-in's setting; "" cancels the login);
@@ -10,6 +10,7 @@
 // window of the table screen and says a line,
 // and then calls or checks on each turn; after each hand it prints what the table screen's views (TableScene) show.
 // --goto does what a lobby button does: it asks the router for the named destination once the lobby shows.
+// --slots, what the player does with the lobby's slots card: open the machine of the theme and spin once (SlotsScene).
 // --console types the lines of standard input into the game's debug console and prints its answers.
 // --automation-port sets the port of the automation server (PokerHierarchyManager), which the scene then holds.
 // --friends, what the player does with the lobby's friend list: open it (friends' presence is logged), join a friend's
@@ -57,6 +58,7 @@ namespace Host
 			string destination = null;
 			bool friends = false;
 			bool console = false;
+			string slots = null;
 			for (int i = 0; i < args.Length; i++)
 			{
 				switch (args[i])
@@ -71,6 +73,7 @@ namespace Host
 					case "--console": console = true; break;
 					case "--automation-port": PlayerPrefs.SetInt(HierarchySocketCommunicationServer.PortKey, int.Parse(args[++i])); break;
 					case "--friends": friends = true; break;
+					case "--slots": slots = args[++i]; break;
 					default: Console.Error.WriteLine("unknown option " + args[i]); return 2;
 				}
 			}
@@ -102,6 +105,10 @@ namespace Host
 			{
 				Console.WriteLine("[Host] Go to " + destination);
 				PokerRouter.Instance.RequestDestination(destination);
+			}
+			if (slots != null && StandInPlayer.Run(() => ScreenShown(LobbyScreen.Name), end - Time.realtimeSinceStartup))
+			{
+				SlotsScene.PlayOnce(slots, end);
 			}
 			if (friends && StandInPlayer.Run(() => ScreenShown(LobbyScreen.Name), end - Time.realtimeSinceStartup))
 			{

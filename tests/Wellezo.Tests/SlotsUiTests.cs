@@ -20,104 +20,7 @@ namespace Wellezo.Tests
 	/// </summary>
 	public partial class SlotsTests
 	{
-		/// <summary>
-		/// Builds what the selector's and the machine's scenes hold when the screen manager loads them (the
-		/// engine's scenes and prefabs are not written): the card and pay line prefabs, the selector's grid, and
-		/// the machine's slots UI with its pay lines, labels and buttons.
-		/// </summary>
-		private class SlotsScenes : MonoBehaviour
-		{
-			public SlotMachineSelector selector;
-			public GameObject machine;
-
-			private void OnLevelWasLoaded(int level)
-			{
-				if (Application.loadedLevelName == SlotMachineSelectorScreen.Name)
-				{
-					foreach (string theme in new[] { "Caesar", "Gems" })
-					{
-						GameObject card = new GameObject(theme);
-						card.AddComponent<SlotMachineSelectorCard>();
-						StandInPlayer.AddAsset("Scripts/Slots/Common/UI/Prefabs/" + theme + "SlotMachineCard.prefab", card);
-					}
-					GameObject screen = new GameObject(SlotMachineSelectorScreen.Name);
-					selector = screen.AddComponent<SlotMachineSelector>();
-					selector.gridObject = NGUITools.AddChild(screen);
-					selector.gridObject.AddComponent<UIGrid>();
-					screen.AddComponent<SlotMachineSelectorScreen>();
-				}
-				else if (Application.loadedLevelName == "Offline_Tweens")
-				{
-					GameObject payLine = new GameObject("PayLine");
-					payLine.AddComponent<ActivePayLine>();
-					StandInPlayer.AddAsset("PayLine", payLine);
-					machine = new GameObject(SlotMachineScreen.Name);
-					GameObject ui = NGUITools.AddChild(machine);
-					ui.AddComponent<PlayMakerFSM>();
-					ui.AddComponent<SlotsUIFSMManager>().slotsUIConfig = ui.AddComponent<SlotsUIConfig>();
-					ui.GetComponent<SlotsUIConfig>().machineConfig = new SlotsMachineConfig { spinDuration = 0.3f };
-					GameObject lines = NGUITools.AddChild(ui);
-					PayLineGenerator generator = lines.AddComponent<PayLineGenerator>();
-					generator.nodePositions = lines.AddComponent<PayLineNodePositionCollection>();
-					PayLineHandler handler = lines.AddComponent<PayLineHandler>();
-					handler.fsm = lines.AddComponent<PlayMakerFSM>();
-					handler.generator = generator;
-					Label<SlotsWinningsAmountChangedListener>(ui);
-					Label<SlotsBetAmountChangedListener>(ui);
-					ui.AddComponent<SlotsIncreaseBetListener>();
-					ui.AddComponent<SlotsDecreaseBetListener>();
-					ui.AddComponent<ExitToSlotsLobby>();
-					ui.AddComponent<SlotsBackButton>();
-					machine.AddComponent<SlotMachineScreen>();
-					Reels(machine);
-				}
-			}
-
-			/// <summary>
-			/// The machine's reel display: a reel container prefab of three reels, the reel and symbol prefabs (kept
-			/// under an inactive holder, as prefabs are not in the scene).
-			/// </summary>
-			private static void Reels(GameObject machine)
-			{
-				GameObject prefabs = new GameObject("Prefabs");
-				prefabs.SetActive(false);
-				foreach (string name in new[] { "CHERRY", "BELL", "BAR", "SEVEN", "RUBY", "EMERALD", "DIAMOND" })
-				{
-					GameObject symbol = NGUITools.AddChild(prefabs);
-					symbol.name = name;
-					ReelSymbol reelSymbol = symbol.AddComponent<ReelSymbol>();
-					reelSymbol.sprite = symbol.AddComponent<UISprite>();
-					reelSymbol.sprite.spriteName = name;
-					StandInPlayer.AddAsset(name, symbol);
-				}
-				GameObject reel = NGUITools.AddChild(prefabs);
-				reel.AddComponent<ReelSymbolContainer>().reelWidth = 100;
-				reel.AddComponent<ReelSoundHandler>();
-				reel.AddComponent<ReelSpinner>();
-				StandInPlayer.AddAsset("Reel", reel);
-				SlotsReelContainer container = NGUITools.AddChild(prefabs).AddComponent<SlotsReelContainer>();
-				container.reelAssetPrefabName = "Reel";
-				container.numReels = 3;
-				container.reelVisibleCells = 3;
-				container.idealSymbolHeight = 100;
-				container.reelSpeed = 3000;
-				StandInPlayer.AddAsset("ReelContainer", container.gameObject);
-				GameObject display = new GameObject("Reels");
-				display.SetActive(false);
-				display.AddComponent<SlotsMachineInfoProvider>();
-				display.AddComponent<SlotsGameDisplayAssets>().reelContainerPrefab = "ReelContainer";
-				display.transform.parent = machine.transform;
-				display.SetActive(true);
-			}
-
-			private static void Label<T>(GameObject parent) where T : SlotsLabelIncrementer
-			{
-				GameObject label = NGUITools.AddChild(parent);
-				label.AddComponent<T>().label = label.AddComponent<UILabel>();
-			}
-		}
-
-		private SlotsScenes scenes;
+		private Host.SlotsScene scenes;
 
 		/// <summary>
 		/// Shows the machine selector the way the lobby's slots card does, waits for its cards, and opens the machine of
@@ -130,7 +33,7 @@ namespace Wellezo.Tests
 				Assert.NotNull(PokerRouter.Instance);
 				GameObject root = new GameObject("Slots scenes");
 				Object.DontDestroyOnLoad(root);
-				scenes = root.AddComponent<SlotsScenes>();
+				scenes = root.AddComponent<Host.SlotsScene>();
 			}
 			ScreenManager screens = ScreenManager.Instance;
 			new GameObject("CasinoSlotsCard").AddComponent<CasinoSlotsCard>().OnPlayPressed();

@@ -1,0 +1,164 @@
+// The start (not part of the game): the slots room's two scenes, the machine selector and a machine's level
+// (Offline_Tweens), as they would hold their objects and prefabs. Scenes and prefabs are engine assets and are not
+// written; this builds the components and references their inspector fields would hold, so that the game's own
+// slots code runs on them. PlayOnce does what the player does there (--slots THEME).
+using System;
+using System.Linq;
+using UnityEngine;
+using Wellezo.Casino.Poker.UI.Screens;
+using Wellezo.Poker.Slots.Common.Auth;
+using Wellezo.Poker.Slots.Common.Model;
+using Wellezo.Poker.Slots.Common.UI;
+using Wellezo.Poker.Slots.Common.UI.States;
+using Wellezo.Poker.Slots.Common.UI.Listeners;
+using Wellezo.Poker.Slots.Common.UI.Screens;
+
+namespace Host
+{
+	/// <summary>
+	/// Builds what the selector's and the machine's scenes hold when the screen manager loads them (the
+	/// engine's scenes and prefabs are not written): the card and pay line prefabs, the selector's grid, and
+	/// the machine's slots UI with its pay lines, labels and buttons and its reel display. A root object with this
+	/// component that outlives level loads builds each scene as it loads.
+	/// </summary>
+	public class SlotsScene : MonoBehaviour
+	{
+		public SlotMachineSelector selector;
+		public GameObject machine;
+
+		/// <summary>
+		/// What the player does in the slots room: taps the lobby's slots card, chooses the machine of the theme on the
+		/// selector and taps spin once; the machines, the reels' stops and the payout are printed.
+		/// </summary>
+		public static void PlayOnce(string theme, float end)
+		{
+			GameObject root = new GameObject("Slots scenes");
+			DontDestroyOnLoad(root);
+			SlotsScene scene = root.AddComponent<SlotsScene>();
+			Console.WriteLine("[Host] Tap the lobby's slots card");
+			new GameObject("CasinoSlotsCard").AddComponent<CasinoSlotsCard>().OnPlayPressed();
+			SlotMachineSelectorCard[] cards = null;
+			if (!StandInPlayer.Run(() => scene.selector != null && (cards = scene.selector.gridObject.GetComponentsInChildren<SlotMachineSelectorCard>()).Length > 0, end - Time.realtimeSinceStartup))
+			{
+				return;
+			}
+			Console.WriteLine("[Host] Machines: " + string.Join(", ", cards.Select(c => c.cardName + " (room " + c.roomId + ")")));
+			SlotMachineSelectorCard card = cards.FirstOrDefault(c => c.cardName == theme);
+			if (card == null)
+			{
+				return;
+			}
+			card.OnPlayPressed();
+			SlotsUIFSMManager ui = null;
+			if (!StandInPlayer.Run(() => scene.machine != null && (ui = scene.machine.GetComponentInChildren<SlotsUIFSMManager>()) != null && ui.slotsUIStateMachine != null
+				&& ui.slotsUIStateMachine.currentState is SlotsUIReadyToSpinState, end - Time.realtimeSinceStartup))
+			{
+				return;
+			}
+			SlotMachineModel model = ui.slotsUIStateMachine.slotMachineModel;
+			ReelSymbolContainer[] reels = scene.machine.GetComponentsInChildren<ReelSymbolContainer>(true);
+			int stopped = 0;
+			foreach (ReelSymbolContainer reel in reels)
+			{
+				reel.GetComponent<ReelSpinner>().OnReelStopped += spinner => stopped++;
+			}
+			Console.WriteLine("[Host] Spin {0} at a bet of {1}; chips {2}", theme, model.betModel.betAmount, SlotsUserData.Instance.chips);
+			ui.slotsUIStateMachine.SendSlotsEvent("DidInitiateSpin");
+			if (StandInPlayer.Run(() => stopped == reels.Length && ui.slotsUIStateMachine.currentState is SlotsUIReadyToSpinState, end - Time.realtimeSinceStartup))
+			{
+				foreach (ReelSymbolContainer reel in reels)
+				{
+					Console.WriteLine("[Host] Reel {0} stopped at {1}: {2}", reel.reelId, model.spinResponse.reels[reel.reelId].position,
+						string.Join(" ", reel.transform.Find("Win Buffer Container").GetComponentsInChildren<ReelSymbol>().Take(3).Select(symbol => symbol.symbolName)));
+				}
+				Console.WriteLine("[Host] Won {0}; chips {1}", model.winnings, SlotsUserData.Instance.chips);
+			}
+		}
+
+		private void OnLevelWasLoaded(int level)
+		{
+			if (Application.loadedLevelName == SlotMachineSelectorScreen.Name)
+			{
+				foreach (string theme in new[] { "Caesar", "Gems" })
+				{
+					GameObject card = new GameObject(theme);
+					card.AddComponent<SlotMachineSelectorCard>();
+					StandInPlayer.AddAsset("Scripts/Slots/Common/UI/Prefabs/" + theme + "SlotMachineCard.prefab", card);
+				}
+				GameObject screen = new GameObject(SlotMachineSelectorScreen.Name);
+				selector = screen.AddComponent<SlotMachineSelector>();
+				selector.gridObject = NGUITools.AddChild(screen);
+				selector.gridObject.AddComponent<UIGrid>();
+				screen.AddComponent<SlotMachineSelectorScreen>();
+			}
+			else if (Application.loadedLevelName == "Offline_Tweens")
+			{
+				GameObject payLine = new GameObject("PayLine");
+				payLine.AddComponent<ActivePayLine>();
+				StandInPlayer.AddAsset("PayLine", payLine);
+				machine = new GameObject(SlotMachineScreen.Name);
+				GameObject ui = NGUITools.AddChild(machine);
+				ui.AddComponent<PlayMakerFSM>();
+				ui.AddComponent<SlotsUIFSMManager>().slotsUIConfig = ui.AddComponent<SlotsUIConfig>();
+				ui.GetComponent<SlotsUIConfig>().machineConfig = new SlotsMachineConfig { spinDuration = 0.3f };
+				GameObject lines = NGUITools.AddChild(ui);
+				PayLineGenerator generator = lines.AddComponent<PayLineGenerator>();
+				generator.nodePositions = lines.AddComponent<PayLineNodePositionCollection>();
+				PayLineHandler handler = lines.AddComponent<PayLineHandler>();
+				handler.fsm = lines.AddComponent<PlayMakerFSM>();
+				handler.generator = generator;
+				Label<SlotsWinningsAmountChangedListener>(ui);
+				Label<SlotsBetAmountChangedListener>(ui);
+				ui.AddComponent<SlotsIncreaseBetListener>();
+				ui.AddComponent<SlotsDecreaseBetListener>();
+				ui.AddComponent<ExitToSlotsLobby>();
+				ui.AddComponent<SlotsBackButton>();
+				machine.AddComponent<SlotMachineScreen>();
+				Reels(machine);
+			}
+		}
+
+		/// <summary>
+		/// The machine's reel display: a reel container prefab of three reels, the reel and symbol prefabs (kept
+		/// under an inactive holder, as prefabs are not in the scene).
+		/// </summary>
+		private static void Reels(GameObject machine)
+		{
+			GameObject prefabs = new GameObject("Prefabs");
+			prefabs.SetActive(false);
+			foreach (string name in new[] { "CHERRY", "BELL", "BAR", "SEVEN", "RUBY", "EMERALD", "DIAMOND" })
+			{
+				GameObject symbol = NGUITools.AddChild(prefabs);
+				symbol.name = name;
+				ReelSymbol reelSymbol = symbol.AddComponent<ReelSymbol>();
+				reelSymbol.sprite = symbol.AddComponent<UISprite>();
+				reelSymbol.sprite.spriteName = name;
+				StandInPlayer.AddAsset(name, symbol);
+			}
+			GameObject reel = NGUITools.AddChild(prefabs);
+			reel.AddComponent<ReelSymbolContainer>().reelWidth = 100;
+			reel.AddComponent<ReelSoundHandler>();
+			reel.AddComponent<ReelSpinner>();
+			StandInPlayer.AddAsset("Reel", reel);
+			SlotsReelContainer container = NGUITools.AddChild(prefabs).AddComponent<SlotsReelContainer>();
+			container.reelAssetPrefabName = "Reel";
+			container.numReels = 3;
+			container.reelVisibleCells = 3;
+			container.idealSymbolHeight = 100;
+			container.reelSpeed = 3000;
+			StandInPlayer.AddAsset("ReelContainer", container.gameObject);
+			GameObject display = new GameObject("Reels");
+			display.SetActive(false);
+			display.AddComponent<SlotsMachineInfoProvider>();
+			display.AddComponent<SlotsGameDisplayAssets>().reelContainerPrefab = "ReelContainer";
+			display.transform.parent = machine.transform;
+			display.SetActive(true);
+		}
+
+		private static void Label<T>(GameObject parent) where T : SlotsLabelIncrementer
+		{
+			GameObject label = NGUITools.AddChild(parent);
+			label.AddComponent<T>().label = label.AddComponent<UILabel>();
+		}
+	}
+}
