@@ -9,7 +9,8 @@
 // --table, what the player does in the lobby to sit at a table with the most chips the table takes, opens the chat
 // window of the table screen and says a line,
 // and then calls or checks on each turn; after each hand it prints what the table screen's views (TableScene) show.
-// --goto does what a lobby button does: it asks the router for the named destination once the lobby shows.
+// --goto does what a lobby button does: it asks the router for the named destination once the lobby shows (and its
+// cards, LobbyScene, have loaded their features, which register the lobby's destinations).
 // --slots, what the player does with the lobby's slots card: open the machine of the theme and spin once (SlotsScene).
 // --console types the lines of standard input into the game's debug console and prints its answers.
 // --automation-port sets the port of the automation server (PokerHierarchyManager), which the scene then holds.
@@ -103,6 +104,7 @@ namespace Host
 			}
 			if (destination != null && StandInPlayer.Run(() => ScreenShown(LobbyScreen.Name), end - Time.realtimeSinceStartup))
 			{
+				new LobbyScene(UnityEngine.Object.FindObjectOfType<LobbyScreen>().gameObject).WaitForTheCards(end);
 				Console.WriteLine("[Host] Go to " + destination);
 				PokerRouter.Instance.RequestDestination(destination);
 			}
