@@ -45,6 +45,13 @@ namespace UnityEngine
 
 		public bool active { get { return activeSelf; } set { SetActive(value); } }
 
+		/// <summary>The old engine call: sets this object and every object under it active or not.</summary>
+		public void SetActiveRecursively(bool value)
+		{
+			foreach (Transform child in transform) child.gameObject.SetActiveRecursively(value);
+			SetActive(value);
+		}
+
 		public void SetActive(bool value)
 		{
 			if (activeSelfValue == value) return;

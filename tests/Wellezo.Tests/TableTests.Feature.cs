@@ -158,7 +158,7 @@ namespace Wellezo.Tests
 				TableState.PlayerWonByDefault -= byDefault;
 				chat.dealerMessageReceived -= dealerLines.Add;
 			}
-			Assert.Contains("dealerchatV2.playerfolded", dealerLines);
+			Assert.Contains(this.model.GetPlayerAtSeat(this.model.userSeat).name + " folds", dealerLines);
 			Assert.DoesNotContain(this.model.userSeat, this.model.seatsStillInHand);
 			Assert.False(this.model.GetPlayerAtSeat(this.model.userSeat).IsInHand);
 			Assert.True(StandInPlayer.Run(() => this.model.GetPlayerAtSeat(0).tableStack == standInStack, Seconds));

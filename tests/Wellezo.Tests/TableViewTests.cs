@@ -53,7 +53,8 @@ namespace Wellezo.Tests
 			Assert.True(StandInPlayer.Run(() => bobHeard.Contains("hello table|"), Seconds));
 			Assert.DoesNotContain("||", "|" + bobHeard);
 			Assert.True(StandInPlayer.Run(() => TableScene.Lines(scene.dealerChat).Length > 0, Seconds), "no dealer line");
-			Assert.All(TableScene.Lines(scene.dealerChat), line => Assert.StartsWith("[FFFFFF]dealerchatV2.", line));
+			Assert.True(StandInPlayer.Run(() => TableScene.Lines(scene.dealerChat).Any(line => line.EndsWith(" posts the small blind of 50")), Seconds), string.Join(",", TableScene.Lines(scene.dealerChat)));
+			Assert.All(TableScene.Lines(scene.dealerChat), line => Assert.DoesNotContain("dealerchatV2.", line));
 		}
 	
 		[Fact]

@@ -2,6 +2,7 @@ using System.Collections.Generic;
 using UnityEngine;
 using Wellezo.Casino.Utility;
 using Wellezo.Casino.Unity.DataBinding;
+using Wellezo.Casino.Tracking.ZTrack;
 
 namespace Wellezo.Casino.Unity
 {
@@ -10,6 +11,9 @@ namespace Wellezo.Casino.Unity
   /// </summary>
   public class Behavior : MonoBehaviour
   {
+    private const string TrackGenusCounter = "flow";
+    private const string TrackGenusKingdom = "popup_dialog";
+
     /// <summary>
     /// Makes a new child object of the given name under this object.
     /// </summary>
@@ -39,6 +43,14 @@ namespace Wellezo.Casino.Unity
     public void Broadcast(Dictionary<string, object> data)
     {
       Broadcast(new CheckableDictionary(data));
+    }
+
+    /// <summary>
+    /// Counts an action of this view (a popup dialog's) in ZTrack, under the family and genus given.
+    /// </summary>
+    protected void TrackGenus(string family, string genus)
+    {
+      ZTrackPhpWrapper.Instance.TrackEvent(TrackGenusCounter, TrackGenusKingdom, null, null, family, genus);
     }
 
     /// <summary>

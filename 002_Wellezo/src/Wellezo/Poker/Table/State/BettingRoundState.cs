@@ -59,7 +59,7 @@ namespace Wellezo.Poker.Table.State
 		{
 			PlayerData player = this.PlayerAt(((Response.Fold)packet).seatNumber);
 			this.NotifyFold(player);
-			this.ShowDealerMessage(DealerChatFoldKey);
+			this.ShowDealerMessage(DealerChatFoldKey, player, 0);
 			return true;
 		}
 
@@ -73,13 +73,13 @@ namespace Wellezo.Poker.Table.State
 			if(call.betAmount == 0)
 			{
 				this.NotifyCheck(player);
-				this.ShowDealerMessage(DealerChatCheckKey);
+				this.ShowDealerMessage(DealerChatCheckKey, player, 0);
 			}
 			else
 			{
 				this.NotifyCall(player, call.betAmount);
 				this.NotifyPlayerChipsUpdated(player, call.callingPlayerChipTotal);
-				this.ShowDealerMessage(call.callingPlayerChipTotal == 0 ? DealerChatAllInKey : DealerChatCallKey);
+				this.ShowDealerMessage(call.callingPlayerChipTotal == 0 ? DealerChatAllInKey : DealerChatCallKey, player, call.betAmount);
 			}
 			return true;
 		}
@@ -91,12 +91,12 @@ namespace Wellezo.Poker.Table.State
 			if(raise.raisingPlayerChipTotal == 0)
 			{
 				this.NotifyAllIn(player, raise.betAmount, raise.raisingPlayerChipTotal);
-				this.ShowDealerMessage(DealerChatAllInKey);
+				this.ShowDealerMessage(DealerChatAllInKey, player, raise.betAmount);
 			}
 			else
 			{
 				this.NotifyRaise(player, raise.betAmount, raise.raisingPlayerChipTotal);
-				this.ShowDealerMessage(DealerChatRaiseKey);
+				this.ShowDealerMessage(DealerChatRaiseKey, player, raise.betAmount);
 			}
 			return true;
 		}

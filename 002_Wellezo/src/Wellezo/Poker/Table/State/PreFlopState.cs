@@ -32,7 +32,7 @@ namespace Wellezo.Poker.Table.State
 		{
 			Response.PostBlind blind = (Response.PostBlind)packet;
 			this.NotifyBlindPosted(this.PlayerAt(blind.seatNumber), blind.amount, blind.playerChipStack);
-			this.ShowDealerMessage(this.smallBlindPosted ? DealerChatPostBigBlindKey : DealerChatPostSmallBlindKey);
+			this.ShowDealerMessage(this.smallBlindPosted ? DealerChatPostBigBlindKey : DealerChatPostSmallBlindKey, this.PlayerAt(blind.seatNumber), blind.amount);
 			this.smallBlindPosted = true;
 			return true;
 		}

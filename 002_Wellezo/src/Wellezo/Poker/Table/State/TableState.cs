@@ -11,6 +11,7 @@ namespace Wellezo.Poker.Table.State
 	using Card = Wellezo.Casino.Platform.Card;
 	using PlayerData = Wellezo.Poker.Player.PlayerData;
 	using TableGiftFeature = Wellezo.Poker.Features.TableGifts.TableGiftFeature;
+	using LocalizationService = Wellezo.Casino.Localization.LocalizationService;
 
 	public abstract partial class TableState : State, IStateEventHandler
 	{
@@ -224,6 +225,14 @@ namespace Wellezo.Poker.Table.State
 			this.sfxChat.messageReceived -= ChatMessageReceivedFromServer;
 			this.sfxChat.messageReceived += ChatMessageReceivedFromServer;
 			this.sfxChat.ShowDealerMessage(chat);
+		}
+
+		/// <summary>
+		/// The dealer's line for the key, localized, with the player's name and the amount in its places.
+		/// </summary>
+		protected void ShowDealerMessage(string key, PlayerData player, long amount)
+		{
+			this.ShowDealerMessage(LocalizationService.Get(key, null, player != null ? player.name : string.Empty, amount));
 		}
 
 		protected void FlushDealerChatBuffer()

@@ -23,7 +23,10 @@ namespace Wellezo.Poker.Table.State
 		private bool OnWinners(string command, ISmartFoxPacket packet)
 		{
 			this.NotifyWin(((Winners)packet).winners);
-			this.ShowDealerMessage(DealerChatWinPotKey);
+			foreach (Winners.Winner winner in ((Winners)packet).winners)
+			{
+				this.ShowDealerMessage(DealerChatWinPotKey, this.PlayerAt(winner.seatNumber), winner.amount);
+			}
 			return true;
 		}
 
@@ -31,7 +34,7 @@ namespace Wellezo.Poker.Table.State
 		{
 			Response.DefaultWinner winner = (Response.DefaultWinner)packet;
 			this.NotifyDefaultWin(this.PlayerAt(winner.seat), winner.winnerTableStack, winner.potsWon);
-			this.ShowDealerMessage(DealerChatDefaultWinPotKey);
+			this.ShowDealerMessage(DealerChatDefaultWinPotKey, this.PlayerAt(winner.seat), 0);
 			return true;
 		}
 

@@ -4,10 +4,8 @@ using Wellezo.Casino.Unity;
 
 using Wellezo.Poker.UI.Popups;
 
-using Wellezo.Casino.UMP;
-
 using Wellezo.Poker.PokerCore.Platform;
-using Wellezo.Dravalin.Services.CasualGame.StateMachine;
+using Wellezo.Casino.Unity.UI.Popups;
 
 namespace Wellezo.Poker.UI.Chat
 {
@@ -118,7 +116,7 @@ namespace Wellezo.Poker.UI.Chat
         private void PopupDismissed(Popup popup, PopupDismissedEventArgs eventArgs)
         {
             DisableKeyboard();
-            chatPopup.PopupDismissedEvent -= PopupDismissed;
+            chatPopup.dismissed -= PopupDismissed;
         }
         
         /// <summary>

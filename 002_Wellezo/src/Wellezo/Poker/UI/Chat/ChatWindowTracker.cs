@@ -41,7 +41,7 @@ namespace Wellezo.Poker.UI.Chat
         {
             if (this.popup != null)
             {
-                this.popup.PopupDismissedEvent += this.PopupDismissed;
+                this.popup.dismissed += this.PopupDismissed;
             }
         }
 
@@ -59,7 +59,7 @@ namespace Wellezo.Poker.UI.Chat
 
             if (this.popup != null)
             {
-                this.popup.PopupDismissedEvent -= this.PopupDismissed;
+                this.popup.dismissed -= this.PopupDismissed;
             }
         }
 
