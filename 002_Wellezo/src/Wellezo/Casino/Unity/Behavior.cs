@@ -9,7 +9,7 @@ namespace Wellezo.Casino.Unity
   /// <summary>
   /// Base class for the game's Unity behaviours.
   /// </summary>
-  public class Behavior : MonoBehaviour
+  public partial class Behavior : MonoBehaviour
   {
     private const string TrackGenusCounter = "flow";
     private const string TrackGenusKingdom = "popup_dialog";
