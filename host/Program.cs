@@ -140,6 +140,7 @@ namespace Host
 					StandInPlayer.Run(null, 0.1f);
 					scene.chatButton.ShowChatWindow("chat", null);
 					scene.playerChat.SendChatMessage("good luck", Wellezo.Poker.UI.Chat.PlayerChatWindow.ChatMessageType.CustomMessage);
+					TableState.TimeoutWarning += (missed, max) => Console.WriteLine("[Host] Time-out warning banner: {0}", scene.TimeoutBanner());
 					TableState.RiverDealt += card => Console.WriteLine("[Host] Hand-strength meter: {0:0.00}", scene.handStrengthMeter.hsmSlider.value);
 					TableState.HandWon += winners => Console.WriteLine("[Host] Chiclets: {0}", string.Join(" / ", System.Linq.Enumerable.Where(System.Linq.Enumerable.Select(System.Linq.Enumerable.Range(0, scene.chiclets.Length), scene.Shown), shown => shown.Trim().Length > 0)));
 					TableState.HandWon += winners => Console.WriteLine("[Host] Views: dealer puck at seat {0}; player chat: {1}; dealer chat: {2}", scene.dealerPuck.fsm.FsmVariables.GetFsmInt(FSMVariableKeys.SeatNumber).Value,

@@ -7,7 +7,9 @@ using Wellezo.Poker.UI.Chat;
 using Wellezo.Poker.UI.Popups;
 using Wellezo.Poker.UI.Screens;
 using Wellezo.Casino.Unity.UI;
+using Wellezo.Poker.Unity.Table;
 using Wellezo.Poker.Unity.Table.PlayerChiclet;
+using Wellezo.Casino.Unity.UI.Popups;
 
 namespace Host
 {
@@ -23,6 +25,7 @@ namespace Host
 		public readonly BetActionButton raiseButton;
 		public readonly HandStrengthMeterScript handStrengthMeter;
 		public readonly PlayerChiclet[] chiclets = new PlayerChiclet[9];
+		public readonly TimeoutWarningNotification timeoutWarning;
 
 		/// <summary>
 		/// The views under the table screen's object (HoldemScreen adds the seat manager), or under one of their own
@@ -50,6 +53,14 @@ namespace Host
 			this.handStrengthMeter.hsmSlider = meter.AddComponent<UISlider>();
 			this.handStrengthMeter.HsmBar = NGUITools.AddChild(meter);
 			NGUITools.AddChild(this.handStrengthMeter.HsmBar).AddComponent<UISprite>();
+			this.timeoutWarning = NGUITools.AddChild(root).AddComponent<TimeoutWarningNotification>();
+			Field(this.timeoutWarning, "timeoutWarningPopupName", "TimeoutWarningBanner");
+			Field(this.timeoutWarning, "timeoutWarningMultipleTurnsLeftKey", "table.timeoutwarning.turnsleft");
+			Field(this.timeoutWarning, "timeoutWarningOneTurnLeftKey", "table.timeoutwarning.oneturnleft");
+			Field(this.timeoutWarning, "timeoutWarningRemovedKey", "table.timeoutwarning.removed");
+			GameObject banner = new GameObject("TimeoutWarningBanner", typeof(TimedPopup));
+			banner.GetComponent<TimedPopup>().bodyLabel = NGUITools.AddChild(banner).AddComponent<UILabel>();
+			StandInPlayer.AddAsset(banner.name, banner);
 			for (int seat = 0; seat < this.chiclets.Length; seat++)
 			{
 				this.chiclets[seat] = Chiclet(NGUITools.AddChild(root));
@@ -123,6 +134,15 @@ namespace Host
 			Field(log, "chatPanel", table.GetComponent<UIPanel>());
 			window.SetActive(true);
 			return log;
+		}
+
+		/// <summary>
+		/// The text of the time-out warning banner on show, or null when none shows.
+		/// </summary>
+		public string TimeoutBanner()
+		{
+			Popup banner = (Popup)Field(this.timeoutWarning, "lastPopup");
+			return banner == null ? null : banner.bodyLabel.text;
 		}
 
 		/// <summary>

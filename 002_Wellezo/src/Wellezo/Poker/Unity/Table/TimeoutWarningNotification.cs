@@ -4,6 +4,7 @@ using Wellezo.Casino.Unity.UI.Popups;
 using Wellezo.Casino.Utility;
 using Wellezo.Poker.Analytics;
 using Wellezo.Poker.UI;
+using Wellezo.Poker.Table.State;
 using UnityEngine;
 using Wellezo.Casino;
 using LocalizationService = Wellezo.Casino.Localization.LocalizationService;
@@ -12,6 +13,8 @@ namespace Wellezo.Poker.Unity.Table
 {
     public class TimeoutWarningNotification : Behavior
     {
+        private const int TimeoutPopupTimeout = 5;
+
         [SerializeField] private string timeoutWarningPopupName;
         
         [SerializeField] private string timeoutWarningMultipleTurnsLeftKey;
@@ -21,8 +24,14 @@ namespace Wellezo.Poker.Unity.Table
         private Popup lastPopup;
         private int lastMissedTurn;
 
+        public void Awake()
+        {
+            TableState.TimeoutWarning += ShowTimeoutWarningBanner;
+        }
+
         public void OnDestroy()
         {
+            TableState.TimeoutWarning -= ShowTimeoutWarningBanner;
             ClearBanner();
         }
 
@@ -74,7 +83,7 @@ namespace Wellezo.Poker.Unity.Table
                     return;
                 }
 
-                newPopup.Dismissed += OnBannerDismissed;
+                newPopup.dismissed += OnBannerDismissed;
                 lastPopup = newPopup;
 
                 LogTimeoutWarningBanner(lastMissedTurn, trackGenus);
@@ -96,7 +105,7 @@ namespace Wellezo.Poker.Unity.Table
             if (lastPopup != null)
             {
                 lastPopup.Dismiss();
-                lastPopup.Dismissed -= OnBannerDismissed;
+                lastPopup.dismissed -= OnBannerDismissed;
                 lastPopup = null;
             }
         }

@@ -7,7 +7,7 @@ using System.Collections.Generic;
 
 namespace Wellezo.Casino.Unity.UI.Popups
 {
-	public abstract class Popup : Behavior
+	public abstract partial class Popup : Behavior
 	{
 		public delegate void ButtonClicked(Popup sender, GameObject button, int buttonIndex);
 		public delegate void DisplayedEventHandler(Popup sender, PopupDisplayedEventArgs e);

@@ -1,0 +1,20 @@
+using Wellezo.Casino.Unity.UI.Popups;
+
+namespace Wellezo.Casino.Unity
+{
+    /// <summary>
+    /// The application's shared controllers that the views reach by name.
+    /// </summary>
+    public static class ApplicationMonoBehaviour
+    {
+        private static readonly PopupController popups = new PopupController();
+
+        /// <summary>
+        /// Shows the popups and banners that the views ask for by prefab name.
+        /// </summary>
+        public static PopupController popupController
+        {
+            get { return popups; }
+        }
+    }
+}
