@@ -3,7 +3,9 @@
 //    "hash" as "<hash>:<timestamp>", the hash being the one the presence stand-in checks (SHA-256 of
 //    "zid:timestamp:key"). Without a presence server set the command fails (InvalidCommand).
 //  - api/ "getFriendList": the logged-in user's friends (--friend zid:zid, both ways) under "friends", keyed by
-//    uid, in the client's short keys (1 first name, 2 last name, 5 uid, 6 plays poker, h zid, i snid, j mobile).
+//    uid, in the client's short keys (1 first name, 2 last name, 5 uid, 6 plays poker, e poker buddy, h zid, i snid,
+//    j mobile). Friends are poker buddies until one of them ends it:
+//  - api/ "removeBuddy" ("snid", "uid": the friend's uid, which is its zid here): ends the buddyship both ways.
 //  - api/ "FriendPresence_FriendPresence": the friend-presence settings under "FP_Key" (FP_Show, FP_Join).
 using System;
 using System.Collections.Generic;
@@ -19,12 +21,15 @@ namespace WebServer
 	{
 		private const string PresenceHashKey = "wellezo-presence-stand-in";
 
-		private static readonly string[] FriendsActions = { "getFriendList", "FriendPresence_FriendPresence" };
+		private static readonly string[] FriendsActions = { "getFriendList", "FriendPresence_FriendPresence", "removeBuddy" };
 
 		/// <summary>The presence server the client is sent to: "host:port"; null when there is none.</summary>
 		public string zoomServer;
 
 		private readonly Dictionary<string, HashSet<string>> friendsByZid = new Dictionary<string, HashSet<string>>();
+
+		/// <summary>The friends no longer buddies, as "zid>friend" both ways.</summary>
+		private readonly HashSet<string> endedBuddies = new HashSet<string>();
 
 		/// <summary>Makes two zids friends of each other: "zid:zid".</summary>
 		public void AddFriends(string pair)
@@ -62,15 +67,25 @@ namespace WebServer
 
 		private void FriendsAjax(string action, JsonElement ajax, Dictionary<string, object> reply)
 		{
+			string zid = ZidOf(ajax);
 			switch (action)
 			{
+				case "removeBuddy":
+					string buddy = ajax.TryGetProperty("uid", out JsonElement uid) ? uid.ToString() : null;
+					lock (friendsByZid)
+					{
+						endedBuddies.Add(zid + ">" + buddy);
+						endedBuddies.Add(buddy + ">" + zid);
+					}
+					break;
 				case "getFriendList":
 					Dictionary<string, object> friends = new Dictionary<string, object>();
 					HashSet<string> zids;
+					HashSet<string> ended;
 					lock (friendsByZid)
 					{
-						string zid = ZidOf(ajax);
 						zids = zid != null && friendsByZid.ContainsKey(zid) ? new HashSet<string>(friendsByZid[zid]) : new HashSet<string>();
+						ended = new HashSet<string>(endedBuddies);
 					}
 					foreach (string friend in zids)
 					{
@@ -79,6 +94,7 @@ namespace WebServer
 						data["2"] = friend;
 						data["5"] = long.Parse(friend, CultureInfo.InvariantCulture);
 						data["6"] = 1;
+						data["e"] = ended.Contains(zid + ">" + friend) ? "0" : "1";
 						data["h"] = friend;
 						data["i"] = GuestSnid;
 						data["j"] = 1;

@@ -30,7 +30,7 @@ namespace Wellezo.Tests
 	/// of their own, logged in with the hash the presence stand-in checks.
 	/// </summary>
 	[Collection("StandInPlayer")]
-	public class FriendsTests : IDisposable
+	public partial class FriendsTests : IDisposable
 	{
 		private readonly WebBackEnd web = new WebBackEnd();
 		private readonly GameServer game = new GameServer(0, new Dictionary<string, string>(), 0);

@@ -229,6 +229,10 @@ namespace Wellezo.Casino.FriendManagement
 
         void HandleRemoveBuddyResponse(AjaxResponse response)
         {
+            if (response.success)
+            {
+                this.UpdateFriendListForced();
+            }
         }
 
         public double buddyBannerGlobalTimestamp
