@@ -23,7 +23,7 @@ namespace Wellezo.Tests
 	/// The lobby's web features (chip gifts, guest settings, ...) against the web back-end stand-in.
 	/// </summary>
 	[Collection("StandInPlayer")]
-	public class LobbyFeatureTests : IDisposable
+	public partial class LobbyFeatureTests : IDisposable
 	{
 		private readonly WebBackEnd server = new WebBackEnd();
 

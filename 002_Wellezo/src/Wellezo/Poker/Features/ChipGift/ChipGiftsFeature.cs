@@ -1,8 +1,11 @@
 using System.Collections.Generic;
 using System.Runtime.CompilerServices;
 
+using Wellezo.Casino;
 using Wellezo.Casino.FeatureFramework;
+using Wellezo.Casino.FriendManagement;
 using Wellezo.Casino.Network;
+using Wellezo.Casino.Payments;
 using Wellezo.Poker.Player;
 using Wellezo.Casino.Utility;
 using Wellezo.Poker.Requests.ChipGifts;
@@ -29,6 +32,27 @@ namespace Wellezo.Poker.Features.ChipGift {
         private List<string> loadingGiftIds = new List<string>();
 
         private CheckableList receivedGifts;
+
+        /// <summary>
+        /// Whether the gifts waiting for the user have been loaded (GetChipGifts).
+        /// </summary>
+        public ChipGiftsFeatureStatus Status { get; private set; }
+
+        /// <summary>
+        /// Raised when GetChipGifts is answered; successful when the gifts loaded.
+        /// </summary>
+        public event FeatureInitializedHandler FeatureReady;
+
+        /// <summary>
+        /// The friends who sent the gifts waiting for the user: zid, first name and picture.
+        /// </summary>
+        public List<CheckableDictionary> FriendList { get; private set; }
+
+        /// <summary>
+        /// The gifts waiting for the user: the gift id, its chips as quantity and, when a friend sent it,
+        /// the friend's zid and first name in its properties.
+        /// </summary>
+        public List<PurchaseableItem> ChipGifts { get; private set; }
 
         //Events
         public event ChipGiftsSentHandler ChipGiftsSent;
@@ -60,6 +84,17 @@ namespace Wellezo.Poker.Features.ChipGift {
         }
 
 
+        /// <summary>
+        /// The player pressed accept on the gift giftId: raises ChipGiftAcceptPressed.
+        /// </summary>
+        public void PressChipGiftAccept(string giftId)
+        {
+            if (this.ChipGiftAcceptPressed != null)
+            {
+                this.ChipGiftAcceptPressed(giftId);
+            }
+        }
+
         public void SendChipGifts(string[] zids)
         {
             new ChipGiftsSendRequest(zids).Send(null, this.HandleChipGiftsSendRequestSuccess, this.HandleChipGiftsSendRequestFailure);
@@ -86,8 +121,27 @@ namespace Wellezo.Poker.Features.ChipGift {
 
         public void AcceptChipGift(string giftId)
         {
+            this.AcceptChipGift(giftId, this.HandleChipGiftAcceptRequestSuccess, this.HandleChipGiftAcceptRequestFailure);
+        }
+
+        public void AcceptChipGift(string giftId, EPResponseHandler onSuccess, EPResponseHandler onFailure)
+        {
             this.SetGiftAsLoading(giftId);
-            new ChipGiftsAcceptRequest(giftId).Send(null, this.HandleChipGiftAcceptRequestSuccess, this.HandleChipGiftAcceptRequestFailure);
+            new ChipGiftsAcceptRequest(giftId).Send(null, onSuccess, onFailure);
+        }
+
+        /// <summary>
+        /// Takes the answer to an accepted gift: a refusal goes to onFailure, else ChipGiftAccepted is raised.
+        /// </summary>
+        public void AcceptChipGiftCallback(EPResponse response, EPResponseHandler onFailure)
+        {
+            if (response.errorCode != 0)
+            {
+                this.HandleChipGiftAcceptRequestFailure(response);
+                onFailure(response);
+                return;
+            }
+            this.HandleChipGiftAcceptRequestSuccess(response);
         }
 
         private void HandleChipGiftAcceptRequestFailure(EPResponse response)
@@ -181,14 +235,56 @@ namespace Wellezo.Poker.Features.ChipGift {
         private void HandleChipGiftsGetRequestFailure(EPResponse response)
         {
             Wellezo.Core.Util.Log.Warning(ChannelName, "Getting chip gifts failed: {0}", response.errorCode);
+            this.Status = ChipGiftsFeatureStatus.Failed;
+            if (this.FeatureReady != null)
+            {
+                this.FeatureReady(this, Name, false);
+            }
         }
 
         private void HandleChipGiftsGetRequestSuccess(EPResponse response)
         {
             this.receivedGifts = response.payload.GetValueOrDefault<CheckableList>(GiftsKey) ?? new CheckableList(new List<object>());
+            this.ReadGifts();
+            this.Status = ChipGiftsFeatureStatus.Ready;
+            if (this.FeatureReady != null)
+            {
+                this.FeatureReady(this, Name, true);
+            }
             if (this.ChipGiftsReceived != null)
             {
                 this.ChipGiftsReceived(this.receivedGifts);
+            }
+        }
+
+        private void ReadGifts()
+        {
+            FriendListFeature friends = CasinoApp.Instance.features.GetFeature(FriendListFeature.Name) as FriendListFeature;
+            this.FriendList = new List<CheckableDictionary>();
+            this.ChipGifts = new List<PurchaseableItem>();
+            for (int i = 0; i < this.receivedGifts.Count; i++)
+            {
+                CheckableDictionary gift;
+                if (!CheckableDictionary.TryConvert(this.receivedGifts[i], out gift))
+                {
+                    continue;
+                }
+                string senderZid = gift.GetValueOrDefault<string>(SenderZidKey);
+                FriendContainer friend = friends != null && senderZid != null ? friends.GetFriend(senderZid) : null;
+                Dictionary<string, object> properties = new Dictionary<string, object>();
+                if (friend != null && friend.baseFriendData != null)
+                {
+                    properties[ChipGiftConstants.DictionaryKeysChipGiftZidKey] = int.Parse(senderZid);
+                    properties[ChipGiftConstants.DictionaryKeysChipGiftFirstNameKey] = friend.baseFriendData.firstName;
+                    Dictionary<string, object> sender = new Dictionary<string, object>(properties);
+                    sender["pictureUrl"] = friend.baseFriendData.smallProfilePictureUrl;
+                    this.FriendList.Add(new CheckableDictionary(sender));
+                }
+                Dictionary<string, object> item = new Dictionary<string, object>();
+                item["id"] = gift.GetValueOrDefault<string>("giftId");
+                item["quantity"] = gift.GetValueOrDefault<long>(ChipsKey);
+                item["properties"] = properties;
+                this.ChipGifts.Add(new PurchaseableItem(item));
             }
         }
 
@@ -200,6 +296,13 @@ namespace Wellezo.Poker.Features.ChipGift {
                 strings[i] = System.Convert.ToString(list[i]);
             }
             return strings;
+        }
+
+        public enum ChipGiftsFeatureStatus
+        {
+            Loading,
+            Ready,
+            Failed
         }
 
         //Events

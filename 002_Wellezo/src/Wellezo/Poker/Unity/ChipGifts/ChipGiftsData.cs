@@ -9,8 +9,20 @@ namespace Wellezo.Poker.Unity.ChipGifts
 		private Dictionary<string, string> giftIdToZid;
 		private List<string> giftIds;
 		private Dictionary<string, string> acceptedGifts;
+
+		/// <summary>
+		/// The rows of the gift list, one a gift.
+		/// </summary>
+		public List<CheckableDictionary> gifts = new List<CheckableDictionary>();
+
+		/// <summary>
+		/// The ids of the gifts being accepted, if any.
+		/// </summary>
+		public List<string> giftsLoading;
 		
 		public void Clear() {
+			gifts.Clear();
+			giftsLoading = null;
         }
 	}
 }

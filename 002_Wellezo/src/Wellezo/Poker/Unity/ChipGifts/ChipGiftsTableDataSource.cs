@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using Wellezo.Casino.FriendManagement;
+using Wellezo.Casino.Payments;
 using Wellezo.Casino.Unity.UI.DynamicTable;
 using Wellezo.Casino.Utility;
 using Wellezo.Poker.Features.ChipGift;
@@ -50,6 +51,7 @@ namespace Wellezo.Poker.Unity.ChipGifts
 		void Awake()
 		{
 			friendList = Wellezo.Casino.CasinoApp.Instance.features.GetFeature (FriendListFeature.Name) as FriendListFeature;
+			Wellezo.Casino.CasinoApp.Instance.features.Request<ChipGiftsFeature> (ChipGiftsFeature.Name, OnFriendFeatureInitialized);
 		}
 
 		private void OnDestroy()
@@ -96,7 +98,7 @@ namespace Wellezo.Poker.Unity.ChipGifts
 		{
 			for (int i = 0; i < chipGiftsData.gifts.Count; i++) 
 			{
-				Dictionary<string, object> d = chipGiftsData.gifts[i].UnderlyingDictionary;
+				Dictionary<string, object> d = chipGiftsData.gifts[i];
 			
 				//Find the gifts and set them to accepted.
 				if(d[GiftIdKey].ToString() == giftId)
@@ -189,7 +191,7 @@ namespace Wellezo.Poker.Unity.ChipGifts
 
 			for (int i = 0; i < chipGiftsData.gifts.Count; i++) 
 			{
-				Dictionary<string, object> d = chipGiftsData.gifts[i].UnderlyingDictionary;
+				Dictionary<string, object> d = chipGiftsData.gifts[i];
 			
 				//Find the gifts and remove them.
 				if(d[GiftIdKey].ToString() == giftId)
@@ -215,19 +217,13 @@ namespace Wellezo.Poker.Unity.ChipGifts
 			//Unblock all gifts
 			for(int i = 0; i < chipGiftsData.gifts.Count; i++)
 			{
-				chipGiftsData.gifts[i].SetValue(GiftNotAcceptedNorLoadingKey, true);
+				chipGiftsData.gifts[i][GiftNotAcceptedNorLoadingKey] = true;
 			}
 		}
 		
 		void HandleChipGiftsRequestSuccess (Wellezo.Casino.Network.EPResponse response)
 		{
-			var packet = response.FirstParameter as SerializableDictionary;
-			var result = (PagingResult<PurchaseItemResult>)packet.GetValue<PagingResult<PurchaseItemResult>>("packagesResults");
-
-			int type = packet.GetInt("type");
-			bool notify = packet.GetBool("notify");
-
-			chipGiftsFeature.AcceptChipGiftCallback(result, (ePurchaseRequestType)type, notify, HandleChipGiftsRequestFailure);
+			chipGiftsFeature.AcceptChipGiftCallback(response, HandleChipGiftsRequestFailure);
 		}
 		
 		public void SetGiftToLoading(string giftId)
@@ -241,7 +237,7 @@ namespace Wellezo.Poker.Unity.ChipGifts
 			{
 				for(int i = 0; i < chipGiftsData.gifts.Count; i++)
 				{
-					Dictionary<string, object> d = chipGiftsData.gifts[i].UnderlyingDictionary;
+					Dictionary<string, object> d = chipGiftsData.gifts[i];
 				
 					if(d[GiftIdKey].ToString() == giftIds[x])
 					{
@@ -252,6 +248,41 @@ namespace Wellezo.Poker.Unity.ChipGifts
 			}
 			
 			visibleTable.RefreshAllCells();
+		}
+
+		public override CheckableDictionary GetTableCellDataAtIndex(int index)
+		{
+			return visibleTable.rows[index];
+		}
+
+		public override int GetCellCount()
+		{
+			return visibleTable.rows.Count;
+		}
+
+		public override string GetCellPrefabName()
+		{
+			return visibleTable.cellPrefabName;
+		}
+
+		public override UIScrollView GetScrollView()
+		{
+			return scrollView;
+		}
+
+		public override float GetCellBufferRatio()
+		{
+			return visibleTable.cellBufferRatio;
+		}
+
+		public override float GetFirstCellPositionNudge()
+		{
+			return visibleTable.firstCellPositionNudge;
+		}
+
+		public override bool IsInitialized()
+		{
+			return visibleTable.isBuilt;
 		}
 	}
 }

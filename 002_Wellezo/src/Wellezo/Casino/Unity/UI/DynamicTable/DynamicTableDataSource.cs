@@ -4,7 +4,7 @@ using UnityEngine;
 
 namespace Wellezo.Casino.Unity.UI.DynamicTable
 {
-    public abstract class DynamicTableDataSource : DynamicViewDataSource
+    public abstract partial class DynamicTableDataSource : DynamicViewDataSource
     {
 		/// <summary>
 		/// The selected cell key, which can be used to indicate

@@ -1,0 +1,86 @@
+using System;
+using System.Linq;
+using UnityEngine;
+using Wellezo.Casino;
+using Wellezo.Casino.Network;
+using Wellezo.Casino.Unity;
+using Wellezo.Casino.Unity.UI.DynamicTable;
+using Wellezo.Poker.Features.ChipGift;
+using Wellezo.Poker.Unity.ChipGifts;
+using Xunit;
+
+namespace Wellezo.Tests
+{
+	/// <summary>
+	/// The lobby's views of gifts, offers and profiles, built as their prefabs hold them.
+	/// </summary>
+	public partial class LobbyFeatureTests
+	{
+		private static void SetField(object target, string name, object value)
+		{
+			target.GetType().GetField(name, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Public).SetValue(target, value);
+		}
+
+		/// <summary>A table view of the data source made by addSource on an inactive object, its cells from the prefab cell.</summary>
+		internal static T Table<T>(GameObject cell, Func<GameObject, T> addSource) where T : DynamicTableDataSource
+		{
+			cell.AddComponent<DynamicTableCell>();
+			cell.AddComponent<StreamingJob>();
+			StandInPlayer.AddAsset(cell.name, cell);
+			GameObject scroll = new GameObject("Scroll");
+			scroll.AddComponent<UIPanel>().baseClipRegion = new Vector4(0f, 0f, 300f, 500f);
+			scroll.AddComponent<UIScrollView>();
+			GameObject sourceObject = new GameObject("Source");
+			sourceObject.SetActive(false);
+			T source = addSource(sourceObject);
+			SetField(source, "scrollView", scroll.GetComponent<UIScrollView>());
+			SetField(source, "cellPrefabName", cell.name);
+			sourceObject.SetActive(true);
+			GameObject tableObject = new GameObject("Table");
+			tableObject.SetActive(false);
+			tableObject.AddComponent<DynamicTableView>().dataSource = source;
+			tableObject.SetActive(true);
+			return source;
+		}
+
+		private static T[] Cells<T>(DynamicTableDataSource source) where T : Component
+		{
+			return source.GetScrollView().GetComponentsInChildren<T>().ToArray();
+		}
+
+		[Fact]
+		public void TheChipGiftListShowsTheGiftsWaitingAndAcceptsOrIgnoresOneFromItsCell()
+		{
+			string receiver = Guest();
+			string receiverToken = CasinoApp.Instance.user.accessToken.token;
+			Guest();
+			string[] sent = null;
+			ChipGiftsFeature feature = Feature();
+			feature.ChipGiftsSent += zids => sent = zids;
+			feature.SendChipGifts(new[] { receiver, receiver });
+			Assert.True(StandInPlayer.Run(() => sent != null, 10f));
+
+			Guest(receiverToken);
+			GameObject cell = new GameObject("ChipGiftCell");
+			cell.AddComponent<ChipGiftsMessageHandler>();
+			ChipGiftsTableDataSource list = Table(cell, o =>
+			{
+				ChipGiftsTableDataSource source = o.AddComponent<ChipGiftsTableDataSource>();
+				o.AddComponent<ChipGifts>().dataSource = source;
+				return source;
+			});
+			Assert.True(StandInPlayer.Run(() => Cells<ChipGiftsMessageHandler>(list).Length == 2, 10f));
+			Assert.Equal("chipGifts.defaultChipGiftMessage", list.GetTableCellDataAtIndex(0).GetString(ChipGiftsTableDataSource.ChipGiftFriendMessageKey));
+
+			string accepted = list.GetTableCellDataAtIndex(0).GetString(ChipGiftsTableDataSource.GiftIdKey);
+			Cells<ChipGiftsMessageHandler>(list).First(c => c.GetComponent<DynamicTableCell>().dataIndex == 0).OnAcceptPressed();
+			Assert.True(StandInPlayer.Run(() => list.GetTableCellDataAtIndex(0).GetBoolean(ChipGiftsTableDataSource.GiftAcceptedKey), 10f));
+			Assert.Equal(server.startingChips + server.chipGiftAmount, server.Balance(receiver));
+
+			Cells<ChipGiftsMessageHandler>(list).First(c => c.GetComponent<DynamicTableCell>().dataIndex == 1).OnDeletePressed();
+			Assert.True(StandInPlayer.Run(() => list.GetCellCount() == 1, 10f));
+			Assert.Equal(accepted, list.GetTableCellDataAtIndex(0).GetString(ChipGiftsTableDataSource.GiftIdKey));
+			Assert.Equal(server.startingChips + server.chipGiftAmount, server.Balance(receiver));
+		}
+	}
+}
