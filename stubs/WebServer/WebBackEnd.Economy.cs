@@ -11,7 +11,7 @@
 // transaction ("transactionIdentifier") that the economy granted: "ChipPurchaseResponse" {"err": 1, "res": {"amount",
 // "total_chip", "total_gold"}}, once per transaction; any other is rejected ({"err": 0, "res": {"reject": true}});
 // and "getSaleItems": the catalog's packages on sale as "ChipProductsResponse" {"products": {"chip_products": [{"id",
-// "name", "quantity", "dollars", "type"}]}}, with no store texts and no buy page details (an empty catalog: no sale).
+// "name", "quantity", "dollars", "type"}], and the same as the first-time buyer's offer "ftb_rtl"}}, with no store texts and no buy page details (an empty catalog: no sale).
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -145,7 +145,7 @@ namespace WebServer
 							{ "quantity", ((Dictionary<string, object>)((List<object>)package["adjustments"])[0])["amount"] }, { "dollars", package["price"] } });
 					}
 				}
-				reply["ChipProductsResponse"] = new Dictionary<string, object> { { "products", new Dictionary<string, object> { { "chip_products", items } } } };
+				reply["ChipProductsResponse"] = new Dictionary<string, object> { { "products", new Dictionary<string, object> { { "chip_products", items }, { "ftb_rtl", items } } } };
 				reply["GetTextsResponse"] = new Dictionary<string, object>();
 				reply["buy_page_details"] = new Dictionary<string, object>();
 				return true;

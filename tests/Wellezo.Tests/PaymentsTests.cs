@@ -101,6 +101,15 @@ namespace Wellezo.Tests
 		}
 
 		[Fact]
+		public void TheFirstTimeBuyersOfferListsItsPackagesWithPricesInTheStoresLocale()
+		{
+			Wellezo.Poker.UI.Payments.FirstTimeBuyerDataSource offer = new GameObject("FirstTimeBuyer").AddComponent<Wellezo.Poker.UI.Payments.FirstTimeBuyerDataSource>();
+			Assert.True(StandInPlayer.Run(() => offer.IsInitialized(), 10f));
+			Assert.Equal(1, offer.GetCellCount());
+			Assert.Equal("0,99 €", offer.GetTableCellDataAtIndex(0)[Wellezo.Poker.UI.Payments.PurchaseItemsTableDataSource.ItemPriceKey]);
+		}
+
+		[Fact]
 		public void TheStoreListsTheSaleItemsWithPricesInTheStoresLocaleAndAnEmptyAnswerShowsNoSale()
 		{
 			Wellezo.Poker.UI.Payments.BuyPageTableDataSource buyPage = new GameObject("BuyPage").AddComponent<Wellezo.Poker.UI.Payments.BuyPageTableDataSource>();
