@@ -1,6 +1,7 @@
 using System.Collections.Generic;
 using System.Linq;
 using UnityEngine;
+using Wellezo.Casino.Poker.UI.Screens;
 using Wellezo.Casino.Unity.UI;
 using Wellezo.Poker;
 using Wellezo.Poker.Slots.Common.Auth;
@@ -19,68 +20,10 @@ namespace Wellezo.Tests
 	/// </summary>
 	public partial class SlotsTests
 	{
-		/// <summary>
-		/// Builds what the selector's and the machine's scenes hold when the screen manager loads them (the
-		/// engine's scenes and prefabs are not written): the card and pay line prefabs, the selector's grid, and
-		/// the machine's slots UI with its pay lines, labels and buttons.
-		/// </summary>
-		private class SlotsScenes : MonoBehaviour
-		{
-			public SlotMachineSelector selector;
-			public GameObject machine;
-
-			private void OnLevelWasLoaded(int level)
-			{
-				if (Application.loadedLevelName == SlotMachineSelectorScreen.Name)
-				{
-					foreach (string theme in new[] { "Caesar", "Gems" })
-					{
-						GameObject card = new GameObject(theme);
-						card.AddComponent<SlotMachineSelectorCard>();
-						StandInPlayer.AddAsset("Scripts/Slots/Common/UI/Prefabs/" + theme + "SlotMachineCard.prefab", card);
-					}
-					GameObject screen = new GameObject(SlotMachineSelectorScreen.Name);
-					selector = screen.AddComponent<SlotMachineSelector>();
-					selector.gridObject = NGUITools.AddChild(screen);
-					selector.gridObject.AddComponent<UIGrid>();
-					screen.AddComponent<SlotMachineSelectorScreen>();
-				}
-				else if (Application.loadedLevelName == "Offline_Tweens")
-				{
-					GameObject payLine = new GameObject("PayLine");
-					payLine.AddComponent<ActivePayLine>();
-					StandInPlayer.AddAsset("PayLine", payLine);
-					machine = new GameObject(SlotMachineScreen.Name);
-					GameObject ui = NGUITools.AddChild(machine);
-					ui.AddComponent<PlayMakerFSM>();
-					ui.AddComponent<SlotsUIFSMManager>();
-					GameObject lines = NGUITools.AddChild(ui);
-					PayLineGenerator generator = lines.AddComponent<PayLineGenerator>();
-					generator.nodePositions = lines.AddComponent<PayLineNodePositionCollection>();
-					PayLineHandler handler = lines.AddComponent<PayLineHandler>();
-					handler.fsm = lines.AddComponent<PlayMakerFSM>();
-					handler.generator = generator;
-					Label<SlotsWinningsAmountChangedListener>(ui);
-					Label<SlotsBetAmountChangedListener>(ui);
-					ui.AddComponent<SlotsIncreaseBetListener>();
-					ui.AddComponent<SlotsDecreaseBetListener>();
-					ui.AddComponent<ExitToSlotsLobby>();
-					ui.AddComponent<SlotsBackButton>();
-					machine.AddComponent<SlotMachineScreen>();
-				}
-			}
-
-			private static void Label<T>(GameObject parent) where T : SlotsLabelIncrementer
-			{
-				GameObject label = NGUITools.AddChild(parent);
-				label.AddComponent<T>().label = label.AddComponent<UILabel>();
-			}
-		}
-
-		private SlotsScenes scenes;
+		private Host.SlotsScene scenes;
 
 		/// <summary>
-		/// Shows the machine selector the way the lobby does, waits for its cards, and opens the machine of
+		/// Shows the machine selector the way the lobby's slots card does, waits for its cards, and opens the machine of
 		/// the card of the given theme; returns the machine's UI once its game is joined and it is ready.
 		/// </summary>
 		private SlotsUIFSMManager OpenMachine(string theme)
@@ -90,10 +33,10 @@ namespace Wellezo.Tests
 				Assert.NotNull(PokerRouter.Instance);
 				GameObject root = new GameObject("Slots scenes");
 				Object.DontDestroyOnLoad(root);
-				scenes = root.AddComponent<SlotsScenes>();
+				scenes = root.AddComponent<Host.SlotsScene>();
 			}
 			ScreenManager screens = ScreenManager.Instance;
-			screens.RequestScreenAsync(SlotMachineSelectorScreen.Name);
+			new GameObject("CasinoSlotsCard").AddComponent<CasinoSlotsCard>().OnPlayPressed();
 			List<SlotMachineSelectorCard> cards = null;
 			Assert.True(StandInPlayer.Run(() => (cards = scenes.selector.gridObject.GetComponentsInChildren<SlotMachineSelectorCard>().ToList()).Count == 2, 10f), "no cards");
 			Assert.Equal(new[] { "Caesar:100", "Gems:101" }, cards.Select(card => card.cardName + ":" + card.roomId));
@@ -171,6 +114,30 @@ namespace Wellezo.Tests
 			back.OnPress(true);
 			back.OnPress(false);
 			Assert.True(StandInPlayer.Run(() => !screens.isScreenLoading && screens.toScreen == "LobbyScreen", 5f), "not back in the lobby");
+		}
+
+		[Fact]
+		public void TheReelsStopWhereTheSpinsAnswerSays()
+		{
+			SlotsUIFSMManager ui = OpenMachine("Caesar");
+			SlotMachineModel model = ui.slotsUIStateMachine.slotMachineModel;
+			ReelSymbolContainer[] reels = scenes.machine.GetComponentsInChildren<ReelSymbolContainer>(true);
+			Assert.Equal(3, reels.Length);
+			int stopped = 0;
+			foreach (ReelSymbolContainer reel in reels)
+			{
+				reel.GetComponent<ReelSpinner>().OnReelStopped += spinner => stopped++;
+			}
+
+			ui.slotsUIStateMachine.SendSlotsEvent("DidInitiateSpin");
+			Assert.True(StandInPlayer.Run(() => stopped == 3, 10f), "the reels did not stop");
+			foreach (ReelSymbolContainer reel in reels)
+			{
+				List<string> strip = model.currentMachineInfo.reels[reel.reelId].symbols;
+				int stop = model.spinResponse.reels[reel.reelId].position;
+				IEnumerable<string> shownSymbols = reel.transform.Find("Win Buffer Container").GetComponentsInChildren<ReelSymbol>().Select(symbol => symbol.symbolName).Take(3);
+				Assert.Equal(Enumerable.Range(stop, 3).Select(cell => strip[cell % strip.Count]), shownSymbols);
+			}
 		}
 	}
 }
