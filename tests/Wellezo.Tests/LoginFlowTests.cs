@@ -53,14 +53,8 @@ namespace Wellezo.Tests
 
 		public void Dispose()
 		{
-			SmartfoxConnectionManager.Instance.ReleaseActiveSession();
-			ServerRequestManager.Instance.ShutDownRequests();
-			WWWBehavior.ReleaseInstance();
-			CasinoApp.Release();
-			StandInPlayer.Reset();
+			SlotsTests.Stop(web, game);
 			PlayerPrefs.DeleteAll();
-			web.Stop();
-			game.Dispose();
 		}
 
 		/// <summary>
