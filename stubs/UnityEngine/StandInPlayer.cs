@@ -13,7 +13,7 @@ namespace UnityEngine
 		private static readonly List<KeyValuePair<float, Action>> scheduled = new List<KeyValuePair<float, Action>>();
 		private static readonly List<Action> mainThreadQueue = new List<Action>();
 
-		internal static void Register(MonoBehaviour mb) { behaviours.Add(mb); }
+		internal static void Register(MonoBehaviour mb) { lock (behaviours) behaviours.Add(mb); }
 
 		internal static void Schedule(float delay, Action action) { scheduled.Add(new KeyValuePair<float, Action>(Time.time + delay, action)); }
 
@@ -29,8 +29,8 @@ namespace UnityEngine
 			Action[] posted;
 			lock (mainThreadQueue) { posted = mainThreadQueue.ToArray(); mainThreadQueue.Clear(); }
 			foreach (Action a in posted) a();
-			behaviours.RemoveAll(b => b.destroyed);
-			MonoBehaviour[] live = behaviours.ToArray();
+			MonoBehaviour[] live;
+			lock (behaviours) { behaviours.RemoveAll(b => b.destroyed); live = behaviours.ToArray(); }
 			foreach (MonoBehaviour mb in live)
 			{
 				if (!mb.started && mb.isActiveAndEnabled && !mb.destroyed)
@@ -69,18 +69,20 @@ namespace UnityEngine
 		/// <summary>Sends a message to every live behaviour, as the player does for OnApplicationPause and OnApplicationQuit.</summary>
 		public static void SendToAll(string message, object arg)
 		{
-			foreach (MonoBehaviour mb in behaviours.ToArray()) if (!mb.destroyed) Messages.Invoke(mb, message, arg);
+			MonoBehaviour[] all;
+			lock (behaviours) all = behaviours.ToArray();
+			foreach (MonoBehaviour mb in all) if (!mb.destroyed) Messages.Invoke(mb, message, arg);
 		}
 
-		/// <summary>Destroys every object and forgets all state, so that a test can start the app again.</summary>
 		/// <summary>Puts an asset where Resources.Load finds it (the player has none of its own).</summary>
 		public static void AddAsset(string path, Object asset) { Resources.assets[path] = asset; }
 
+		/// <summary>Destroys every object and forgets all state, so that a test can start the app again.</summary>
 		public static void Reset()
 		{
 			Resources.assets.Clear();
 			foreach (GameObject go in GameObject.all.ToArray()) if (go.transform.parent == null) go.DestroyNow();
-			behaviours.Clear();
+			lock (behaviours) behaviours.Clear();
 			scheduled.Clear();
 			lock (mainThreadQueue) mainThreadQueue.Clear();
 			quitRequested = false;
