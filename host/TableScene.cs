@@ -96,7 +96,19 @@ namespace Host
 			stats.nameLabel = NGUITools.AddChild(stats.gameObject).AddComponent<UILabel>();
 			stats.levelLabel = NGUITools.AddChild(stats.gameObject).AddComponent<UILabel>();
 			Field(chiclet, "innerPlayerChiclet", inner.AddComponent<InnerPlayerChiclet>());
+			SpeechBubble bubble = NGUITools.AddChild(chicletObject).AddComponent<SpeechBubble>();
+			bubble.speechLabel = NGUITools.AddChild(bubble.gameObject).AddComponent<UILabel>();
+			bubble.myFsm = bubble.gameObject.AddComponent<PlayMakerFSM>();
+			bubble.maxCharacterCount = 40;
 			return chiclet;
+		}
+
+		/// <summary>
+		/// What the speech bubble over a seat's chiclet says.
+		/// </summary>
+		public string Says(int tableSeat)
+		{
+			return this.chiclets[tableSeat].GetComponentInChildren<SpeechBubble>().speechLabel.text;
 		}
 
 		/// <summary>

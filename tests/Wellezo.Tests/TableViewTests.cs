@@ -50,6 +50,8 @@ namespace Wellezo.Tests
 			Assert.True(StandInPlayer.Run(() => TableScene.Lines(scene.playerChat).Length == 2, Seconds), string.Join(",", TableScene.Lines(scene.playerChat)));
 			Assert.Contains("[FF0000]alice: [FFFFFF]hello table", TableScene.Lines(scene.playerChat));
 			Assert.Contains("[FF0000]bob: [FFFFFF]hi alice", TableScene.Lines(scene.playerChat));
+			Assert.Equal("hi alice", scene.Says(5));
+			Assert.Equal("hello table", scene.Says(this.model.userSeat));
 			Assert.True(StandInPlayer.Run(() => bobHeard.Contains("hello table|"), Seconds));
 			Assert.DoesNotContain("||", "|" + bobHeard);
 			Assert.True(StandInPlayer.Run(() => TableScene.Lines(scene.dealerChat).Length > 0, Seconds), "no dealer line");

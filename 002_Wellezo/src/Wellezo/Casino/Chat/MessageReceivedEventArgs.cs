@@ -11,5 +11,9 @@ namespace Wellezo.Casino.Chat
         public int senderId;
         public int recipientId;
         public string message;
+        /// <summary>
+        /// The sender's seat at the table, counted from 1 as the table screen's seats are, or -1.
+        /// </summary>
+        public int seat = -1;
     }
 }

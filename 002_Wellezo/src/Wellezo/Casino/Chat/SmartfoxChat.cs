@@ -275,9 +275,21 @@ namespace Wellezo.Casino.Chat
                     //Table or bot channel
                     eventArgs.messageType = ChatMessage.MessageType.Public;
                     eventArgs.senderId = packet.SenderId;
+                    eventArgs.seat = SeatOf(packet.SenderId);
                 }
             }
             this.MessageReceived(eventArgs);
+        }
+
+        /// <summary>
+        /// The seat of the table's player with the chat id, counted from 1 as the table screen's seats are; -1
+        /// when no table has such a player.
+        /// </summary>
+        private static int SeatOf(int chatId)
+        {
+            Wellezo.Poker.Table.PokerTableFeature table = Service.IsSet<Wellezo.Poker.Table.PokerTableFeature>() ? Service.Get<Wellezo.Poker.Table.PokerTableFeature>() : null;
+            Wellezo.Poker.Player.PlayerData sender = table != null && table.tableStateMachine != null ? table.tableStateMachine.table.GetPlayerByChatId(chatId) : null;
+            return sender != null ? sender.seatNumber + 1 : -1;
         }
 
         /// <summary>
