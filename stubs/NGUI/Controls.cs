@@ -116,5 +116,12 @@ public class UIPopupList : MonoBehaviour
 	public string value;
 }
 
-/// <summary>A scrolling list of text lines.</summary>
-public class UITextList : MonoBehaviour { }
+/// <summary>A scrolling list of text paragraphs: the ones added since it was last cleared.</summary>
+public class UITextList : MonoBehaviour
+{
+	public readonly List<string> paragraphs = new List<string>();
+
+	public void Add(string text) { paragraphs.Add(text); }
+
+	public void Clear() { paragraphs.Clear(); }
+}

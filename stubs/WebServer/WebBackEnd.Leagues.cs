@@ -6,8 +6,10 @@
 //  - api/ "getLeaguesConfig": "s_d" the season (s id, c_i current interval, i_c interval count, s_c_s start,
 //    s_b_i end, interval_start, interval_end, tr seconds left in the interval: unix seconds), "a_r_l" the rate limits
 //    in seconds, "t" {"t":[{"t":[[sub-tier name, promotion cut-off, demotion cut-off, name, suffix, colour]…]}]},
-//    "s_i_r" each interval's rewards (Chips, XP, LeaguePoints), "mnsf" whether the first-time flow is still to show.
-//  - api/ "getLeaguesBucket": "isMe" {flag, error, lp} (flag 1 placed in a tier, -8 opted out), "n" [the user's
+//    "s_i_r" each interval's rewards (Chips, XP, LeaguePoints), "mnsf" whether the first-time flow is still to show,
+//    and once leaguesPostseason is set (the season is over) "sep" the season whose result is to show.
+//  - api/ "getLeaguesBucket": "isMe" {flag, error, lp, target_tier: the lowest sub-tier} (flag 1 placed in a tier,
+//    -8 opted out, -4 in the postseason), "n" [the user's
 //    rank], "bs" the bucket size, "bucket" the user and leaguesBucketPlayers others by rank: {isMe, f, r, lp, hp, hw,
 //    user_season_progress}.
 //  - api/ "getLeaguesFriendsLeaderboard": the user alone, in the same shape, keyed by rank.
@@ -28,6 +30,7 @@ namespace WebServer
 		public int leaguesIntervals = 4;
 		public int leaguesBucketPlayers = 4;
 		public long sweepstakesPrize = 1000000;
+		public bool leaguesPostseason;
 
 		private const long LeaguesWeek = 7 * 24 * 3600;
 		private static readonly string[] LeaguesTiers = { "Bronze", "Silver", "Gold", "Platinum", "Diamond" };
@@ -80,10 +83,11 @@ namespace WebServer
 						}
 						reply["s_i_r"] = intervalRewards;
 						reply["mnsf"] = !leaguesFtueSeen.Contains(zid);
+						if (leaguesPostseason) reply["sep"] = leaguesSeasonId;
 						return true;
 					case "getLeaguesBucket":
 						bool optedOut = leaguesOptedOut.Contains(zid);
-						reply["isMe"] = new Dictionary<string, object> { { "flag", optedOut ? -8 : 1 }, { "error", 0 }, { "lp", points } };
+						reply["isMe"] = new Dictionary<string, object> { { "flag", leaguesPostseason ? -4 : optedOut ? -8 : 1 }, { "error", 0 }, { "lp", points }, { "target_tier", 0 } };
 						List<KeyValuePair<string, long>> bucket = new List<KeyValuePair<string, long>> { new KeyValuePair<string, long>(zid, points) };
 						for (int i = 1; i <= leaguesBucketPlayers; i++) bucket.Add(new KeyValuePair<string, long>("standin" + i, 10L * i));
 						bucket.Sort((a, b) => b.Value.CompareTo(a.Value));

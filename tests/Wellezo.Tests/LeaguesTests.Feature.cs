@@ -17,7 +17,7 @@ namespace Wellezo.Tests
 	/// the Ajax calls the leagues screens make.
 	/// </summary>
 	[Collection("StandInPlayer")]
-	public class LeaguesFeatureTests : System.IDisposable
+	public partial class LeaguesFeatureTests : System.IDisposable
 	{
 		private readonly WebBackEnd server = new WebBackEnd();
 		private readonly LeaguesFeature leagues;

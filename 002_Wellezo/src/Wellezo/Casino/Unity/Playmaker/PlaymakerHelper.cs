@@ -14,6 +14,12 @@ namespace Wellezo.Casino.Unity.Playmaker
 			return feature != null ? feature.tableStateMachine.table : null;
 		}
 
+		public static TableConfiguration GetPokerTableConfiguration()
+		{
+			PokerTableModel table = GetPokerTableModel();
+			return table != null ? table.config : null;
+		}
+
 		public static PlayerData GetPlayerFromSeat(int seatNumber)
 		{
 			PokerTableModel table = GetPokerTableModel();

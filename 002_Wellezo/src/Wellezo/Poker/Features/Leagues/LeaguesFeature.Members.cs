@@ -70,13 +70,15 @@ namespace Wellezo.Poker.Features.Leagues
         }
 
         /// <summary>
-        /// Once the configuration is in, the feature has initialized and performs its first update.
+        /// Once the configuration is in, the feature has initialized, performs its first update, then, the season
+        /// being known, starts its update listeners (the periodic update while an interval runs).
         /// </summary>
         private void OnConfigurationLoaded()
         {
             InstanceIfHasInitialized = this;
             this.FinishInitialization(true);
             this.RequestUpdate(LeaguesFeature.UpdateReason.Startup, 0L, false);
+            this.TurnOnUpdateListeners();
         }
 
         /// <summary>

@@ -668,7 +668,6 @@ namespace Wellezo.Poker.Features.Leagues
                 this.InitEndOfTournamentModal();
                 new GetLeaguesConfigurationRequest().Send(null, HandleSuccess, HandleFailure);
                 TableState.TournamentOver += this.OnTournamentOver;
-                this.TurnOnUpdateListeners();
                 TableState.UserLevelledUp += this.OnUserLevelledUp;
             }
 
@@ -827,6 +826,7 @@ namespace Wellezo.Poker.Features.Leagues
                 this.showFriendLeaderboardDuringBufferInterval = responseData.GetObject<bool>("b_i_f_l", false);
             }
 
+            this.ParseEndOfSeason(responseData);
             this.OnConfigurationLoaded();
         }
 

@@ -30,6 +30,19 @@ namespace Wellezo.Poker.Features.Leagues
             get;
         }
 
+        /// <summary>
+        /// The players, in rank order.
+        /// </summary>
+        public List<LeaguesPlayer> players
+        {
+            get
+            {
+                List<LeaguesPlayer> ranked = new List<LeaguesPlayer>(this.leaguesPlayers);
+                ranked.Sort((a, b) => a.ranking.CompareTo(b.ranking));
+                return ranked;
+            }
+        }
+
         public void Dispose()
         {
             this.Dispose(true);

@@ -1,4 +1,6 @@
+using Wellezo.Casino.Localization;
 using Wellezo.Casino.Unity.UI.DynamicTable;
+using Wellezo.Casino.Utility;
 using Wellezo.Poker.Features.Leagues;
 
 namespace Wellezo.Poker.Unity.Leagues
@@ -41,6 +43,76 @@ namespace Wellezo.Poker.Unity.Leagues
 
     public void SetInterval(PlayerIntervalStats interval)
     {
+      this.interval = interval;
+
+      isInitialized = true;
+      FireInitializedEvent();
+    }
+
+    public override bool IsInitialized()
+    {
+      return isInitialized;
+    }
+
+    public override int GetCellCount()
+    {
+      return null == interval || null == intervalStats ? 0 : intervalStats.Length;
+    }
+
+    /// <summary>
+    /// One stat of the interval: its localized label and its value (the stats the interval holds; the others show
+    /// statNotFoundText).
+    /// </summary>
+    public override CheckableDictionary GetTableCellDataAtIndex(int index)
+    {
+      IntervalStat stat = intervalStats[index];
+      string label = stat.ToString();
+      foreach (IntervalStatToLocKey entry in localizationMap ?? new IntervalStatToLocKey[0])
+      {
+        if (entry.stat == stat)
+        {
+          label = LocalizationService.Instance.GetLocalizedText(entry.locKey);
+        }
+      }
+
+      string value = statNotFoundText;
+      if (interval.statsExist)
+      {
+        switch (stat)
+        {
+          case IntervalStat.Rank:
+            value = interval.rank.ToString();
+            break;
+          case IntervalStat.LeaguePointsEarned:
+            value = interval.leaguesPoints > 0 ? interval.leaguesPoints.ToString() : NoReward;
+            break;
+        }
+      }
+
+      CheckableDictionary cell = new CheckableDictionary();
+      cell[StatLabelKey] = label;
+      cell[StatValueKey] = value;
+      return cell;
+    }
+
+    public override UIScrollView GetScrollView()
+    {
+      return scrollView;
+    }
+
+    public override float GetCellBufferRatio()
+    {
+      return cellBufferRatio;
+    }
+
+    public override float GetFirstCellPositionNudge()
+    {
+      return startingVerticalOffset;
+    }
+
+    public override string GetCellPrefabName()
+    {
+      return cellPrefabName;
     }
   }
 }

@@ -1,6 +1,9 @@
 using UnityEngine;
 
+using Wellezo.Casino;
+using Wellezo.Casino.FeatureFramework;
 using Wellezo.Casino.Unity;
+using Wellezo.Poker.Features.Leagues;
 
 namespace Wellezo.Poker.Unity.Leagues
 {
@@ -14,10 +17,35 @@ namespace Wellezo.Poker.Unity.Leagues
 
     private void Start()
     {
+      loadingSpinnerRoot.SetActive(true);
+
+      CasinoApp.Instance.features.Request(LeaguesFeature.PrefabName, LeaguesFeatureInitialized);
+    }
+
+    private void LeaguesFeatureInitialized(Feature genericFeature, string name, bool successful)
+    {
+      CasinoApp.Instance.features.RemoveInitializationHandlerForFeature(LeaguesFeature.PrefabName, LeaguesFeatureInitialized);
+
+      LeaguesFeature leaguesFeature = genericFeature as LeaguesFeature;
+
+      if (null != leaguesFeature && null != leaguesFeature.season)
+      {
+        requestedSeasonId = isForPreviousSeason ? leaguesFeature.season.seasonId - 1 : leaguesFeature.season.seasonId;
+
+        leaguesFeature.RequestSweepstakesRulesText(requestedSeasonId, SweepstakesRulesTextUpdated);
+      }
     }
 
     private void OnDestroy()
     {
+      CasinoApp.Instance.features.RemoveInitializationHandlerForFeature(LeaguesFeature.PrefabName, LeaguesFeatureInitialized);
+
+      LeaguesFeature leaguesFeature = CasinoApp.Instance.features.GetFeature(LeaguesFeature.PrefabName) as LeaguesFeature;
+
+      if (null != leaguesFeature)
+      {
+        leaguesFeature.RemoveSweepstakesRulesRequest(requestedSeasonId, SweepstakesRulesTextUpdated);
+      }
     }
 
     public void BackButtonPressed()
@@ -30,6 +58,10 @@ namespace Wellezo.Poker.Unity.Leagues
 
     private void SweepstakesRulesTextUpdated(string text)
     {
+      rulesText.Clear();
+      rulesText.Add(text);
+
+      loadingSpinnerRoot.SetActive(false);
     }
 
     private void TrackRulesStat(string className, string genus)

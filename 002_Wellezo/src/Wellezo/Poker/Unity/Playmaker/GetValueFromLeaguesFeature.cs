@@ -24,7 +24,7 @@ namespace Wellezo.Poker.Unity.Playmaker
 
       if (null != leaguesFeature)
       {
-        Source = leaguesFeature;
+        sourceObject = leaguesFeature;
       }
     }
   }

@@ -11,7 +11,7 @@ namespace Wellezo.Poker.Unity.Playmaker
   {
     protected override void SetupSource()
     {
-      Source = PlaymakerHelper.GetPokerTableConfiguration();
+      sourceObject = PlaymakerHelper.GetPokerTableConfiguration();
     }
   }
 }

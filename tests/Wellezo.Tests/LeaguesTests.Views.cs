@@ -1,0 +1,128 @@
+using System.Linq;
+using UnityEngine;
+using Wellezo.Casino;
+using Wellezo.Casino.Unity.DataBinding;
+using Wellezo.Casino.Unity.UI.DynamicTable;
+using Wellezo.Poker.Features.Leagues;
+using Wellezo.Poker.Unity.Leagues;
+using Wellezo.Poker.Unity.Leagues.EndOfSeason;
+using Wellezo.Poker.Unity.Leagues.Ftue;
+using Wellezo.Poker.Unity.Leagues.Playmaker;
+using Xunit;
+
+namespace Wellezo.Tests
+{
+	/// <summary>
+	/// The leagues views against the web back-end stand-in, made as their prefabs would hold them.
+	/// </summary>
+	public partial class LeaguesFeatureTests
+	{
+		/// <summary>An inactive view object, activated once its table listens.</summary>
+		private static T View<T>(string name) where T : Component
+		{
+			GameObject view = new GameObject(name);
+			view.SetActive(false);
+			return view.AddComponent<T>();
+		}
+
+		/// <summary>A table of the source's cells; each cell shows the value under the key through a bound label.</summary>
+		private static DynamicTableCell[] TableOf(DynamicTableDataSource source, string cellPrefabName, string key)
+		{
+			GameObject cell = new GameObject(cellPrefabName);
+			cell.AddComponent<DynamicTableCell>();
+			cell.AddComponent<StreamingJob>();
+			DictionaryLabelTextUpdater label = cell.AddComponent<DictionaryLabelTextUpdater>();
+			label.label = cell.AddComponent<UILabel>();
+			label.dictionaryKey = key;
+			StandInPlayer.AddAsset(cellPrefabName, cell);
+
+			GameObject tableObject = new GameObject("Table");
+			tableObject.SetActive(false);
+			tableObject.AddComponent<DynamicTableView>().dataSource = source;
+			tableObject.SetActive(true);
+			StandInPlayer.Frame();
+			source.gameObject.SetActive(true);
+			StandInPlayer.Run(() => false, 0.3f);
+			return source.GetScrollView().GetComponentsInChildren<DynamicTableCell>();
+		}
+
+		private static UIScrollView ScrollView()
+		{
+			GameObject scroll = new GameObject("Scroll");
+			scroll.AddComponent<UIPanel>().baseClipRegion = new Vector4(0f, 0f, 300f, 2000f);
+			return scroll.AddComponent<UIScrollView>();
+		}
+
+		[Fact]
+		public void TheLeaderboardViewListsTheBucketInRankOrder()
+		{
+			Assert.True(StandInPlayer.Run(() => leagues.bucketLeaderboard != null, 10f), "no bucket");
+			LeaguesRankingDataSource source = View<LeaguesRankingDataSource>("Bucket");
+			source.rankingType = LeaguesRankingDataSource.RankingType.Bucket;
+			source.scrollView = ScrollView();
+
+			DynamicTableCell[] cells = TableOf(source, "LeaguesRankingCell", "LeaguesName");
+
+			Assert.Equal(new[] { "standin4", "standin3", "standin2", "standin1", leagues.bucketLeaderboard.user.firstName }, cells.Select(c => c.GetComponent<UILabel>().text));
+			Assert.True((bool)source.GetTableCellDataAtIndex(0).GetObject("LeaguesInPromotionZone"));
+			Assert.True((bool)source.GetTableCellDataAtIndex(4).GetObject("LeaguesInDemotionZone"));
+		}
+
+		[Fact]
+		public void TheRulesViewShowsTheSeasonsSweepstakesRules()
+		{
+			GameObject view = new GameObject("Rules");
+			LeaguesSweepstakesRulesView rules = view.AddComponent<LeaguesSweepstakesRulesView>();
+			rules.rulesText = view.AddComponent<UITextList>();
+			rules.loadingSpinnerRoot = new GameObject("Spinner");
+
+			Assert.True(StandInPlayer.Run(() => rules.rulesText.paragraphs.Count > 0, 10f), "no rules shown");
+			Assert.StartsWith("Season 1 sweepstakes", rules.rulesText.paragraphs[0]);
+			Assert.False(rules.loadingSpinnerRoot.activeSelf);
+		}
+
+		private LeaguesFeature LoadAgain()
+		{
+			LeaguesFeature loaded = null;
+			CasinoApp.Instance.features.Request<LeaguesFeature>(LeaguesFeature.Name, (feature, name, successful) => loaded = (LeaguesFeature)feature, true);
+			Assert.True(StandInPlayer.Run(() => loaded != null && loaded.LeagueUserStatus == LeaguesFeature.UserStatus.InPostseason, 10f), "not in the postseason");
+			return loaded;
+		}
+
+		[Fact]
+		public void TheSeasonsResultIsToShowUntilItsPopupIsFinished()
+		{
+			PlayerPrefs.DeleteAll();
+			server.leaguesPostseason = true;
+			LeaguesFeature postseason = LoadAgain();
+			Assert.Equal(1, postseason.seasonPerformanceId);
+			Assert.NotEqual(postseason.seasonPerformanceId, postseason.lastViewedSeasonPerformanceId);
+
+			new GameObject("LeaguesEOSContainer").AddComponent<EndOfSeasonPopup>().FinishEndOfSeasonSummary();
+
+			LeaguesFeature again = LoadAgain();
+			Assert.Equal(again.seasonPerformanceId, again.lastViewedSeasonPerformanceId);
+		}
+
+		[Fact]
+		public void TheFirstTimeFlowPlacesTheUserInItsTierAndItsEndReachesTheServer()
+		{
+			Assert.True(StandInPlayer.Run(() => statuses.Contains(LeaguesFeature.UserStatus.PlacedInTier), 10f), "not placed");
+			TierPlacementDataSource source = View<TierPlacementDataSource>("Tiers");
+			source.scrollView = ScrollView();
+			source.maxSubtiersToDisplay = 3;
+			source.cellPrefabName = "TierCell";
+
+			DynamicTableCell[] cells = TableOf(source, "TierCell", "TierName");
+
+			Assert.Equal(5, cells.Length);
+			Assert.True((bool)source.GetTableCellDataAtIndex(0).GetObject("PlacedInTier"));
+			Assert.False((bool)source.GetTableCellDataAtIndex(1).GetObject("PlacedInTier"));
+			Assert.True((bool)source.GetTableCellDataAtIndex(0).GetObject("PlacedInSubtier0"));
+
+			new LeaguesNotifyServerFtueFinished().OnEnter();
+			Assert.True(StandInPlayer.Run(() => server.leaguesFtueSeen.Contains("guest-1"), 10f), "not recorded");
+			Assert.False(leagues.LeaguesNewIntervalManager.ReceivedNewIntervalSignal);
+		}
+	}
+}
