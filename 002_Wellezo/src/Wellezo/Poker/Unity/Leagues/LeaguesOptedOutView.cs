@@ -1,8 +1,10 @@
 using UnityEngine;
 
+using Wellezo.Casino;
 using Wellezo.Casino.Network;
 using Wellezo.Casino.Unity;
 using Wellezo.Casino.Unity.UI;
+using Wellezo.Poker.Features.Leagues;
 
 namespace Wellezo.Poker.Unity.Leagues
 {
@@ -17,12 +19,24 @@ namespace Wellezo.Poker.Unity.Leagues
     {
     }
 
+    /// <summary>
+    /// Opts the user back in, one request at a time.
+    /// </summary>
     public void OptInButtonPressed()
     {
+      LeaguesFeature leaguesFeature = CasinoApp.Instance.features.GetFeature(LeaguesFeature.PrefabName) as LeaguesFeature;
+
+      if (null != leaguesFeature && !isOptInRequestInFlight)
+      {
+        isOptInRequestInFlight = true;
+
+        leaguesFeature.OptInOut(true, OnOptInResponse);
+      }
     }
 
     private void OnOptInResponse(AjaxResponse response)
     {
+      isOptInRequestInFlight = false;
     }
 
     private void OnDestroy()
