@@ -103,6 +103,15 @@ namespace Wellezo.Tests
 		}
 
 		[Fact]
+		public void TheFirstTimeBuyersOfferListsItsPackagesWithPricesInTheStoresLocale()
+		{
+			Wellezo.Poker.UI.Payments.FirstTimeBuyerDataSource offer = new GameObject("FirstTimeBuyer").AddComponent<Wellezo.Poker.UI.Payments.FirstTimeBuyerDataSource>();
+			Assert.True(StandInPlayer.Run(() => offer.IsInitialized(), 10f));
+			Assert.Equal(1, offer.GetCellCount());
+			Assert.Equal("0,99 €", offer.GetTableCellDataAtIndex(0)[Wellezo.Poker.UI.Payments.PurchaseItemsTableDataSource.ItemPriceKey]);
+		}
+
+		[Fact]
 		public void TheStoreListsTheSaleItemsWithPricesInTheStoresLocaleAndAnEmptyAnswerShowsNoSale()
 		{
 			Wellezo.Poker.UI.Payments.BuyPageTableDataSource buyPage = new GameObject("BuyPage").AddComponent<Wellezo.Poker.UI.Payments.BuyPageTableDataSource>();
@@ -124,18 +133,16 @@ namespace Wellezo.Tests
 		}
 
 		[Fact]
-		public void TwiceIsNiceLoadsAsItsFeatureEnableSaysAndIsOfferedAsTheVerificationAnswerSays()
+		public void TwiceIsNiceIsOfferedAsItsFeatureEnableAndTheVerificationAnswerSay()
 		{
 			PurchaseManager purchases = PurchaseManager.Instance;
-			Assert.False(CasinoApp.Instance.features.GetFeature(PurchaseManager.TwiceIsNiceName).isInitialized);
-
-			CasinoApp.Instance.levers.Set(PurchaseManager.TwiceIsNiceName, true);
-			CasinoApp.Instance.features.ResetFeature(PurchaseManager.TwiceIsNiceName);
-			purchases.OnLoginCompleted(user);
 			TwiceIsNiceFeature twiceIsNice = CasinoApp.Instance.features.GetFeature<TwiceIsNiceFeature>(PurchaseManager.TwiceIsNiceName);
-			Assert.True(StandInPlayer.Run(() => twiceIsNice.isInitialized, 5f));
 			CheckableDictionary answer = new CheckableDictionary();
 			answer.Add(TwiceIsNiceFeature.OfferKey, new CheckableDictionary(new Dictionary<string, object> { { "amount", 199L }, { "quantity", 2000L }, { "percentage", 100.0 } }));
+			purchases.VerifyPurchaseResponse(answer);
+			Assert.False(twiceIsNice.isOffered);
+
+			CasinoApp.Instance.levers.Set(PurchaseManager.TwiceIsNiceName, true);
 			purchases.VerifyPurchaseResponse(answer);
 			Assert.True(twiceIsNice.isOffered);
 			Assert.Equal(2000, twiceIsNice.quantity);
