@@ -2,14 +2,16 @@
 // root object with its components (PokerBootstrap and the NetReachabilityMonitor that its inspector field points
 // at), then drives the stand-in engine's frames until the app quits or the given seconds have passed.
 //   dotnet run --project host -- --seconds N --web-url http://127.0.0.1:PORT/ [--prefs FILE] [--guest | --facebook ID] [--table]
-//       [--friends] [--console] [--automation-port PORT] [--goto NAME]
+//       [--friends] [--console] [--automation-port PORT] [--goto NAME] [--slots THEME]
 // --prefs keeps the player's preferences (stored credentials among them) in FILE from one start to the next;
 // --guest does what the player does on the Login screen to play as a guest, --facebook ID what the player does there
 // to log in with Facebook as the Facebook user ID (the Facebook SDK stand-in's setting; "" cancels the login);
 // --table, what the player does in the lobby to sit at a table with the most chips the table takes, opens the chat
 // window of the table screen and says a line,
 // and then calls or checks on each turn; after each hand it prints what the table screen's views (TableScene) show.
-// --goto does what a lobby button does: it asks the router for the named destination once the lobby shows.
+// --goto does what a lobby button does: it asks the router for the named destination once the lobby shows (and its
+// cards, LobbyScene, have loaded their features, which register the lobby's destinations).
+// --slots, what the player does with the lobby's slots card: open the machine of the theme and spin once (SlotsScene).
 // --console types the lines of standard input into the game's debug console and prints its answers.
 // --automation-port sets the port of the automation server (PokerHierarchyManager), which the scene then holds.
 // --friends, what the player does with the lobby's friend list: open it (friends' presence is logged), join a friend's
@@ -57,6 +59,7 @@ namespace Host
 			string destination = null;
 			bool friends = false;
 			bool console = false;
+			string slots = null;
 			for (int i = 0; i < args.Length; i++)
 			{
 				switch (args[i])
@@ -71,6 +74,7 @@ namespace Host
 					case "--console": console = true; break;
 					case "--automation-port": PlayerPrefs.SetInt(HierarchySocketCommunicationServer.PortKey, int.Parse(args[++i])); break;
 					case "--friends": friends = true; break;
+					case "--slots": slots = args[++i]; break;
 					default: Console.Error.WriteLine("unknown option " + args[i]); return 2;
 				}
 			}
@@ -100,8 +104,13 @@ namespace Host
 			}
 			if (destination != null && StandInPlayer.Run(() => ScreenShown(LobbyScreen.Name), end - Time.realtimeSinceStartup))
 			{
+				new LobbyScene(UnityEngine.Object.FindObjectOfType<LobbyScreen>().gameObject).WaitForTheCards(end);
 				Console.WriteLine("[Host] Go to " + destination);
 				PokerRouter.Instance.RequestDestination(destination);
+			}
+			if (slots != null && StandInPlayer.Run(() => ScreenShown(LobbyScreen.Name), end - Time.realtimeSinceStartup))
+			{
+				SlotsScene.PlayOnce(slots, end);
 			}
 			if (friends && StandInPlayer.Run(() => ScreenShown(LobbyScreen.Name), end - Time.realtimeSinceStartup))
 			{
@@ -133,6 +142,7 @@ namespace Host
 					StandInPlayer.Run(null, 0.1f);
 					scene.chatButton.ShowChatWindow("chat", null);
 					scene.playerChat.SendChatMessage("good luck", Wellezo.Poker.UI.Chat.PlayerChatWindow.ChatMessageType.CustomMessage);
+					TableState.TimeoutWarning += (missed, max) => Console.WriteLine("[Host] Time-out warning banner: {0}", scene.TimeoutBanner());
 					TableState.RiverDealt += card => Console.WriteLine("[Host] Hand-strength meter: {0:0.00}", scene.handStrengthMeter.hsmSlider.value);
 					TableState.HandWon += winners => Console.WriteLine("[Host] Chiclets: {0}", string.Join(" / ", System.Linq.Enumerable.Where(System.Linq.Enumerable.Select(System.Linq.Enumerable.Range(0, scene.chiclets.Length), scene.Shown), shown => shown.Trim().Length > 0)));
 					TableState.HandWon += winners => Console.WriteLine("[Host] Views: dealer puck at seat {0}; player chat: {1}; dealer chat: {2}", scene.dealerPuck.fsm.FsmVariables.GetFsmInt(FSMVariableKeys.SeatNumber).Value,

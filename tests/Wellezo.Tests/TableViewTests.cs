@@ -50,10 +50,13 @@ namespace Wellezo.Tests
 			Assert.True(StandInPlayer.Run(() => TableScene.Lines(scene.playerChat).Length == 2, Seconds), string.Join(",", TableScene.Lines(scene.playerChat)));
 			Assert.Contains("[FF0000]alice: [FFFFFF]hello table", TableScene.Lines(scene.playerChat));
 			Assert.Contains("[FF0000]bob: [FFFFFF]hi alice", TableScene.Lines(scene.playerChat));
+			Assert.Equal("hi alice", scene.Says(5));
+			Assert.Equal("hello table", scene.Says(this.model.userSeat));
 			Assert.True(StandInPlayer.Run(() => bobHeard.Contains("hello table|"), Seconds));
 			Assert.DoesNotContain("||", "|" + bobHeard);
 			Assert.True(StandInPlayer.Run(() => TableScene.Lines(scene.dealerChat).Length > 0, Seconds), "no dealer line");
-			Assert.All(TableScene.Lines(scene.dealerChat), line => Assert.StartsWith("[FFFFFF]dealerchatV2.", line));
+			Assert.True(StandInPlayer.Run(() => TableScene.Lines(scene.dealerChat).Any(line => line.EndsWith(" posts the small blind of 50")), Seconds), string.Join(",", TableScene.Lines(scene.dealerChat)));
+			Assert.All(TableScene.Lines(scene.dealerChat), line => Assert.DoesNotContain("dealerchatV2.", line));
 		}
 	
 		[Fact]
