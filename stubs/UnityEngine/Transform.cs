@@ -69,6 +69,12 @@ namespace UnityEngine
 			}
 		}
 
+		/// <summary>Maps points of this transform's space into the world's.</summary>
+		public Matrix4x4 localToWorldMatrix { get { return new Matrix4x4(TransformPoint); } }
+
+		/// <summary>Maps points of the world into this transform's space.</summary>
+		public Matrix4x4 worldToLocalMatrix { get { return new Matrix4x4(InverseTransformPoint); } }
+
 		public Vector3 TransformPoint(Vector3 p) { return position + rotation * Vector3.Scale(p, lossyScale); }
 
 		public Vector3 InverseTransformPoint(Vector3 p)

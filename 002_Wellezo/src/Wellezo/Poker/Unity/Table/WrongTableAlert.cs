@@ -5,11 +5,7 @@ using Wellezo.Casino.Unity.UI.Popups;
 using UnityEngine;
 using Wellezo.Poker.Auth;
 using Wellezo.Poker.Features.TexasHoldem;
-using Wellezo.Poker.Features.TexasHoldem.Data.System;
 using Wellezo.Poker.Unity.JumpPoker;
-using Wellezo.Poker.PurchaseFlow;
-using Wellezo.Poker.Tracking;
-using Wellezo.Poker.WalletPurchase;
 using Wellezo.Casino.Tracking;
 
 namespace Wellezo.Poker.Unity.Table
