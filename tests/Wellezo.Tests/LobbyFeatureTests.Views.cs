@@ -5,6 +5,7 @@ using Wellezo.Casino;
 using Wellezo.Casino.Network;
 using Wellezo.Casino.Unity;
 using Wellezo.Casino.Unity.UI.DynamicTable;
+using Wellezo.Poker.Features.AdNetwork;
 using Wellezo.Poker.Features.ChipGift;
 using Wellezo.Poker.Unity.ChipGifts;
 using Xunit;
@@ -81,6 +82,19 @@ namespace Wellezo.Tests
 			Assert.True(StandInPlayer.Run(() => list.GetCellCount() == 1, 10f));
 			Assert.Equal(accepted, list.GetTableCellDataAtIndex(0).GetString(ChipGiftsTableDataSource.GiftIdKey));
 			Assert.Equal(server.startingChips + server.chipGiftAmount, server.Balance(receiver));
+		}
+	
+		[Fact]
+		public void TheAdNetworkOfTheBackEndHasNoVideoAndReportsTheVideoUnshown()
+		{
+			Guest();
+			AdNetworkFeature ads = null;
+			CasinoApp.Instance.features.Request(AdNetworkFeature.Name, (feature, name, successful) => ads = successful ? (AdNetworkFeature)feature : null);
+			Assert.True(StandInPlayer.Run(() => ads != null, 10f));
+			bool? shown = null;
+			ads.OnVideoFinished += wasShown => shown = wasShown;
+			ads.ShowVideo();
+			Assert.False(shown.Value);
 		}
 	}
 }

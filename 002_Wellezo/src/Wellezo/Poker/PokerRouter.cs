@@ -388,6 +388,7 @@ namespace Wellezo.Poker
             CasinoApp.Instance.features.Request(Wellezo.Casino.Config.GetLevers.Name, OnGetLeversCompleted);
             CasinoApp.Instance.features.Request(Wellezo.Casino.Config.GetExperiments.Name, OnGetExperimentsCompleted);
             CasinoApp.Instance.features.Request(Wellezo.Casino.Unity.Config.PostAuthAppConfig.Name, OnPostAuthAppConfigCompleted);
+            CasinoApp.Instance.features.Request(Wellezo.Poker.Features.AdNetwork.AdNetworkFeature.Name, OnAdNetworkFeatureLoaded);
         }
                 
         private void OnBuyPageAssetsLoaded(AssetManager.BundleStatusCode bundleStatus ,CasinoAssetBundle loadedBundle)

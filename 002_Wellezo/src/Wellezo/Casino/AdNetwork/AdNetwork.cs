@@ -110,11 +110,30 @@ namespace Wellezo.Casino.AdNetwork
 			}
 		}
 
+		/// <summary>
+		/// The same four callbacks as plain actions, for listeners that combine delegates themselves.
+		/// </summary>
+		public Action OnVideoStarted;
+
+		public Action<bool> OnVideoFinished;
+
+		public Action<bool, string, int> OnV4VCResult;
+
+		public Action<bool, string> OnAdAvailabilityChanged;
+
 		public abstract void Initialize();
 
 		public abstract void ShowVideo(bool showAdNetworkResultPopup);
 
 		public abstract bool IsV4VCVideoAvailable();
+
+		/// <summary>
+		/// Shows a video without the network's result popup.
+		/// </summary>
+		public void ShowVideo()
+		{
+			this.ShowVideo(false);
+		}
 
 		protected AdNetwork()
 		{
@@ -154,6 +173,10 @@ namespace Wellezo.Casino.AdNetwork
 			{
 				this.videoStartedHandler();
 			}
+			if (this.OnVideoStarted != null)
+			{
+				this.OnVideoStarted();
+			}
 		}
 
 		protected void VideoFinished(bool adWasShown)
@@ -161,6 +184,10 @@ namespace Wellezo.Casino.AdNetwork
 			if (this.videoFinishedHandler != null)
 			{
 				this.videoFinishedHandler(adWasShown);
+			}
+			if (this.OnVideoFinished != null)
+			{
+				this.OnVideoFinished(adWasShown);
 			}
 		}
 
@@ -170,6 +197,10 @@ namespace Wellezo.Casino.AdNetwork
 			{
 				this.v4vcResultHandler(success, name, amount);
 			}
+			if (this.OnV4VCResult != null)
+			{
+				this.OnV4VCResult(success, name, amount);
+			}
 		}
 
 		protected void AdAvailabilityChanged(bool available, string zoneId)
@@ -177,6 +208,10 @@ namespace Wellezo.Casino.AdNetwork
 			if (this.adAvailabilityChangedHandler != null)
 			{
 				this.adAvailabilityChangedHandler(available, zoneId);
+			}
+			if (this.OnAdAvailabilityChanged != null)
+			{
+				this.OnAdAvailabilityChanged(available, zoneId);
 			}
 		}
 

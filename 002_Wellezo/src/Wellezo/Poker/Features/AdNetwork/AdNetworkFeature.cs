@@ -39,6 +39,8 @@ namespace Wellezo.Poker.Features.AdNetwork
 
 		public const string Channel = "AdNetwork";
 
+		private const string Action = "getAdNetwork";
+
 		/// <summary>
 		/// Holds the current network. It is null before the first successful response, or after
 		/// construction threw, and every use checks for null.
@@ -238,6 +240,16 @@ namespace Wellezo.Poker.Features.AdNetwork
 		{
 		}
 
+		protected override AjaxRequest GetRequest()
+		{
+			return new AjaxActionRequest(Action);
+		}
+
+		protected override bool ValidateResponse(AjaxResponse response)
+		{
+			return response.responseData != null && response.responseData.ContainsKey("t");
+		}
+
 		/// <summary>
 		/// Expects a dictionary with a string under "t" and the configuration under "d". A missing
 		/// key throws, and a "t" that is not a string throws on the cast. A "d" of another type
@@ -250,6 +262,7 @@ namespace Wellezo.Poker.Features.AdNetwork
 			{
 				ConstructAdNetwork((string)dictionary["t"], dictionary["d"] as CheckableDictionary);
 			}
+			FinishInitialization(true);
 		}
 
 		/// <summary>
