@@ -55,14 +55,89 @@ namespace Wellezo.Poker.Unity.Profile
         {
         }
 
+        /// <summary>
+        /// One row a stat: its display name and, for each user of userStatKeys, the stat's data and data type
+        /// (under data0/dataType0, data1/dataType1, ...), in the stats' order.
+        /// </summary>
         public void UpdateFromDictionary(CheckableDictionary dataDictionary)
         {
+            Dictionary<string, Dictionary<string, object>> rows = new Dictionary<string, Dictionary<string, object>>();
+            List<Dictionary<string, object>> ordered = new List<Dictionary<string, object>>();
+            for (int user = 0; user < userStatKeys.Length; user++)
+            {
+                CheckableList stats = dataDictionary.GetValueOrDefault<CheckableList>(userStatKeys[user]);
+                for (int i = 0; stats != null && i < stats.Count; i++)
+                {
+                    CheckableDictionary stat;
+                    if (!CheckableDictionary.TryConvert(stats[i], out stat))
+                    {
+                        continue;
+                    }
+                    string displayName = stat.GetValueOrDefault<string>(DisplayNameKey, string.Empty);
+                    Dictionary<string, object> row;
+                    if (!rows.TryGetValue(displayName, out row))
+                    {
+                        row = new Dictionary<string, object>();
+                        row[DisplayNameKey] = displayName;
+                        row[OrderKey] = OrderInvalid;
+                        rows[displayName] = row;
+                        ordered.Add(row);
+                    }
+                    AppendStatToDictionary(ref row, stat, user);
+                }
+            }
+            ordered.Sort((a, b) => ((int)a[OrderKey]).CompareTo((int)b[OrderKey]));
+            statList = ordered.ConvertAll(row => new CheckableDictionary(row));
+            hasReceivedData = true;
+            NotifyShouldRefresh();
         }
 
         private void AppendStatToDictionary(ref Dictionary<string, object> initialData, 
                                             CheckableDictionary statDictionary, 
                                             int userNumber)
         {
+            initialData[string.Format(StatFormat, DataKey, userNumber)] = statDictionary.GetValueOrDefault<object>(DataKey);
+            initialData[string.Format(StatFormat, DataTypeKey, userNumber)] = statDictionary.GetValueOrDefault<string>(DataTypeKey, StringKey);
+            int order = statDictionary.GetValueOrDefault<int>(OrderKey, OrderInvalid);
+            if ((int)initialData[OrderKey] == OrderInvalid)
+            {
+                initialData[OrderKey] = order;
+            }
+        }
+
+        public override CheckableDictionary GetTableCellDataAtIndex(int index)
+        {
+            return statList[index];
+        }
+
+        public override int GetCellCount()
+        {
+            return statList == null ? 0 : statList.Count;
+        }
+
+        public override string GetCellPrefabName()
+        {
+            return cellPrefabName;
+        }
+
+        public override UIScrollView GetScrollView()
+        {
+            return uiScrollView;
+        }
+
+        public override float GetCellBufferRatio()
+        {
+            return cellBufferRatio;
+        }
+
+        public override float GetFirstCellPositionNudge()
+        {
+            return topCellPositionNudge;
+        }
+
+        public override bool IsInitialized()
+        {
+            return hasReceivedData;
         }
     }
 }
