@@ -3,6 +3,7 @@ using UnityEngine;
 using Wellezo.Casino.FeatureFramework;
 using Wellezo.Casino.Unity;
 using Wellezo.Casino.Utility;
+using Winner = Wellezo.Casino.Platform.SmartFox.Packets.Response.Winners.Winner;
 
 namespace Wellezo.Poker.UI.Screens
 {

@@ -1,8 +1,6 @@
-using Wellezo.Casino.Unity.AutoFinder;
 using Wellezo.Casino.Unity;
 using Wellezo.Poker.Analytics;
 using Wellezo.Poker.Player;
-using Wellezo.Poker.Suggestions;
 using UnityEngine;
 
 namespace Wellezo.Poker.UI.Screens

@@ -32,7 +32,7 @@ namespace Wellezo.Poker.UI.Screens
             {
                 ShowDealerSpeech(
                     Localizer.Instance.GetTextByKey("dealer.wins") + "\n" + player.name +
-                    Localizer.Instance.GetTextByKey("dealer.wins.frets") + "\n" + PokerGameFormatter.FormatCash(amount));
+                    Localizer.Instance.GetTextByKey("dealer.wins.frets") + "\n" + Localizer.MakeLocalizedMoneyString(amount, true));
             }
         }
 
