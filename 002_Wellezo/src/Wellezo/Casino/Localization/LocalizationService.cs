@@ -60,6 +60,20 @@ namespace Wellezo.Casino.Localization
       return text;
     }
 
+    /// <summary>
+    /// Called with a view and its label when a text must be shown anew.
+    /// </summary>
+    public delegate void TextReloadHandler(UnityEngine.GameObject view, object label);
+
+    /// <summary>
+    /// Returns the text for the key. The strings here are one language that does not change while the game
+    /// runs, so there is never a text to show anew and the reload handler is not called.
+    /// </summary>
+    public static string Get(string key, TextReloadHandler onReload, bool keepUpdated, params object[] args)
+    {
+      return Get(key, null, args);
+    }
+
     public static string GetWithParams(string key, params object[] args)
     {
       return Get(key, null, args);

@@ -8,6 +8,7 @@ namespace Wellezo.Poker.Analytics
 	public class FlowClickPopUpLogger
 	{
 		private readonly int value;
+		private readonly string family;
 		private readonly string genus;
 
 		public FlowClickPopUpLogger(int value, string genus)
@@ -16,9 +17,17 @@ namespace Wellezo.Poker.Analytics
 			this.genus = genus;
 		}
 
+		/// <summary>
+		/// The event with an amount that goes along with it (as its family).
+		/// </summary>
+		public FlowClickPopUpLogger(int value, string family, string genus) : this(value, genus)
+		{
+			this.family = family;
+		}
+
 		public void Track()
 		{
-			ZTrackPhpWrapper.Instance.AppendCounter(StaticEvents.Lobby.Counter.Flow, this.value, "popup", "click", null, null, this.genus);
+			ZTrackPhpWrapper.Instance.AppendCounter(StaticEvents.Lobby.Counter.Flow, this.value, "popup", "click", null, this.family, this.genus);
 		}
 	}
 }

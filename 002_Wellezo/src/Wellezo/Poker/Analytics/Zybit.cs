@@ -5,6 +5,12 @@ namespace Wellezo.Poker.Analytics
 	/// </summary>
 	public static partial class Zybit
 	{
+		public static class PopupTournamentRewards
+		{
+			public const long ReceivedChipCount = 1;
+			public const string Genus = "popup_tournament_rewards";
+		}
+
 		public static class TimeoutDisplayBanner
 		{
 			public const string BannerDisplayedCountICode = "banner_displayed";
