@@ -2,7 +2,7 @@
 // root object with its components (PokerBootstrap and the NetReachabilityMonitor that its inspector field points
 // at), then drives the stand-in engine's frames until the app quits or the given seconds have passed.
 //   dotnet run --project host -- --seconds N --web-url http://127.0.0.1:PORT/ [--prefs FILE] [--guest | --facebook ID] [--table]
-//       [--friends] [--console] [--automation-port PORT] [--goto NAME] [--slots THEME]
+//       [--friends] [--buddy ZID] [--console] [--automation-port PORT] [--goto NAME] [--slots THEME]
 // --prefs keeps the player's preferences (stored credentials among them) in FILE from one start to the next;
 // --guest does what the player does on the Login screen to play as a guest, --facebook ID what the player does there
 // to log in with Facebook as the Facebook user ID (the Facebook SDK stand-in's setting; "" cancels the login);
@@ -16,6 +16,8 @@
 // --automation-port sets the port of the automation server (PokerHierarchyManager), which the scene then holds.
 // --friends, what the player does with the lobby's friend list: open it (friends' presence is logged), join a friend's
 // table from an invitation, and with --table invite the friends online to the table.
+// --buddy ZID, what the player does with another player's add-buddy button: once in the lobby it asks ZID to be a buddy
+// ("" asks no one); it accepts the buddy requests it gets on their banners (BuddyBanners).
 // The web back end's address reaches the game through its own settings: the server list of AppConfig and the
 // PlayerPrefs key under which ServerConfig finds the active server.
 using System;
@@ -30,6 +32,7 @@ using Wellezo.Casino.Unity;
 using Wellezo.Casino.Unity.UI;
 using Wellezo.Casino.Smartfox;
 using Wellezo.Poker;
+using Wellezo.Poker.Features.Buddies;
 using Wellezo.Poker.Features.FriendPresence;
 using Wellezo.Poker.Player;
 using Wellezo.Poker.Smartfox;
@@ -58,6 +61,7 @@ namespace Host
 			bool table = false;
 			string destination = null;
 			bool friends = false;
+			string buddy = null;
 			bool console = false;
 			string slots = null;
 			for (int i = 0; i < args.Length; i++)
@@ -75,6 +79,7 @@ namespace Host
 					case "--automation-port": PlayerPrefs.SetInt(HierarchySocketCommunicationServer.PortKey, int.Parse(args[++i])); break;
 					case "--friends": friends = true; break;
 					case "--slots": slots = args[++i]; break;
+					case "--buddy": buddy = args[++i]; break;
 					default: Console.Error.WriteLine("unknown option " + args[i]); return 2;
 				}
 			}
@@ -123,6 +128,18 @@ namespace Host
 					}
 				});
 				StandInPlayer.Run(() => CasinoApp.Instance.features.IsFeatureInitialized(FriendPresenceFeature.Name), end - Time.realtimeSinceStartup);
+			}
+			if (buddy != null && StandInPlayer.Run(() => ScreenShown(LobbyScreen.Name), end - Time.realtimeSinceStartup))
+			{
+				BuddyBanners.Add();
+				CasinoApp.Instance.features.GetFeatureSafe<BuddyRequestFeature>(delegate(Feature feature, string name, bool successful)
+				{
+					if (successful && buddy.Length > 0)
+					{
+						Console.WriteLine("[Host] Ask {0} to be my buddy", buddy);
+						((BuddyRequestFeature)feature).SendBuddyRequest(buddy, buddy);
+					}
+				});
 			}
 			if (table && StandInPlayer.Run(() => ScreenShown(LobbyScreen.Name), end - Time.realtimeSinceStartup))
 			{

@@ -46,11 +46,19 @@ public class UIEventListener : MonoBehaviour
 {
 	public delegate void VoidDelegate(GameObject go);
 
+	public delegate void BoolDelegate(GameObject go, bool state);
+
 	public VoidDelegate onClick;
+	public BoolDelegate onPress;
 
 	private void OnClick()
 	{
 		if (onClick != null) onClick(gameObject);
+	}
+
+	private void OnPress(bool isPressed)
+	{
+		if (onPress != null) onPress(gameObject, isPressed);
 	}
 
 	public static UIEventListener Get(GameObject go)

@@ -1,15 +1,71 @@
+using System;
 using UnityEngine;
 using Wellezo.Casino;
 using Wellezo.Casino.FriendManagement;
+using Wellezo.Casino.Platform.SmartFox.Packets.Request;
+using Wellezo.Casino.Platform.SmartFox.Packets.Response;
+using Wellezo.Poker.Features.Buddies;
 using Xunit;
 
 namespace Wellezo.Tests
 {
 	/// <summary>
-	/// Buddies: ended through the web stand-in (the friend list's removeBuddy).
+	/// Buddies: made over the game-server stand-in, between the app's player (10001, logged in as the host does) with
+	/// the BuddyRequests feature and another player (10002) on a SmartFox session of its own; ended through the web
+	/// stand-in (the friend list's removeBuddy).
 	/// </summary>
 	public partial class FriendsTests
 	{
+		private static CardOptions.BuddyRequestStatus? Options(BuddyRequestFeature feature, string zid)
+		{
+			CardOptions.BuddyRequestStatus? status = null;
+			feature.GetBuddyOptions(zid, s => status = s);
+			StandInPlayer.Run(() => status != null, 10f);
+			return status;
+		}
+
+		[Fact]
+		public void ABuddyRequestAcceptedOnItsBannerMakesBothPlayersBuddies()
+		{
+			OpenTheFriendListAsTheFirstGuest();
+			SmartFoxTestSession other = new SmartFoxTestSession();
+			bool loggedIn = false;
+			other.loggedIn += () => loggedIn = true;
+			other.Open(game.Port);
+			Assert.True(StandInPlayer.Run(() => other.isConnected, 10f), "not connected");
+			other.LogIn(new Login { zid = "10002", password = "pw" }, "zone");
+			Assert.True(StandInPlayer.Run(() => loggedIn, 10f), "not logged in");
+			NewBuddy newBuddy = null;
+			other.AddResponseHandler(NewBuddy.Command, (key, packet) => newBuddy = (NewBuddy)packet);
+			BuddyRequestFeature feature = null;
+			CasinoApp.Instance.features.GetFeatureSafe<BuddyRequestFeature>((f, name, ok) => feature = f as BuddyRequestFeature);
+			Assert.True(StandInPlayer.Run(() => feature != null, 10f), "no buddy feature");
+			Assert.Equal(CardOptions.BuddyRequestStatus.PossibleBuddy, Options(feature, "10002"));
+
+			// The banner as its prefab holds it (kept inactive): the popup with its label and buttons.
+			GameObject holder = new GameObject();
+			holder.SetActive(false);
+			GameObject prefab = NGUITools.AddChild(holder);
+			BuddyRequestBanner banner = prefab.AddComponent<BuddyRequestBanner>();
+			System.Reflection.BindingFlags field = System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance;
+			typeof(BuddyRequestBanner).GetField("notificationLabel", field).SetValue(banner, prefab.AddComponent<UILabel>());
+			typeof(BuddyRequestBanner).GetField("acceptButton", field).SetValue(banner, NGUITools.AddChild(prefab));
+			typeof(BuddyRequestBanner).GetField("declineButton", field).SetValue(banner, NGUITools.AddChild(prefab));
+			StandInPlayer.AddAsset(BuddyRequestFeature.BuddyRequestPopupName, prefab);
+
+			other.SendMessage(new AddBuddy { zid = "10001" });
+			BuddyRequestBanner shown = null;
+			Assert.True(StandInPlayer.Run(() => (shown = Array.Find(UnityEngine.Object.FindObjectsOfType<BuddyRequestBanner>(), b => b.playerZid == "10002")) != null, 10f), "no banner");
+			StandInPlayer.Run(() => false, 0.1f);
+			shown.transform.GetChild(0).gameObject.SendMessage("OnPress", false);
+
+			Assert.True(StandInPlayer.Run(() => newBuddy != null, 10f), "no new buddy");
+			Assert.Equal("10001", newBuddy.zid);
+			Assert.True(game.AreBuddies("10002", "10001"));
+			Assert.Equal(CardOptions.BuddyRequestStatus.Unknown, Options(feature, "10002"));
+			other.Dispose();
+		}
+
 		[Fact]
 		public void ABuddyRemovedThroughTheWebBackEndIsNoLongerABuddyInTheFriendList()
 		{

@@ -95,6 +95,19 @@ namespace Wellezo.Poker.Features.FriendPresence {
             get { return this.numberOfOnlineFriends; }
         }
 
+        public bool Initialized
+        {
+            get { return this.isInitialized; }
+        }
+
+        /// <summary>
+        /// Hands the feature to the handler once it is loaded with its Zoom link and friends.
+        /// </summary>
+        public static void Create(FeatureInitializedHandler handler)
+        {
+            CasinoApp.Instance.features.GetFeatureSafe<FriendPresenceFeature>(handler);
+        }
+
         protected override void Dispose(bool disposing)
         {
             if (this.zoomSession != null)

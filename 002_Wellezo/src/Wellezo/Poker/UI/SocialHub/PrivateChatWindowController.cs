@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using Commands;
 using UnityEngine;
 using Wellezo.Casino.FeatureFramework;
 using Wellezo.Casino.Unity;
@@ -8,10 +7,7 @@ using Wellezo.Casino.Unity.UI;
 using Wellezo.Casino.Unity.UI.Popups;
 using Wellezo.Casino.PrivateChat;
 using Wellezo.Casino.Utility;
-using Wellezo.Casino.Zlive;
-using Wellezo.Poker.Features.Clan;
 using Wellezo.Poker.Unity.FriendPresence;
-using Wellezo.Poker.Unity.FriendPresence.Model;
 using Wellezo.Poker.UI.Popups;
 using Object = UnityEngine.Object;
 

@@ -1,15 +1,12 @@
 using System.Collections.Generic;
-using Wellezo.Casino.Game;
+using Wellezo.Poker.Features.FriendPresence;
 using Wellezo.Casino.FeatureFramework;
 using Wellezo.Casino.FriendManagement;
 using Wellezo.Casino.Unity.UI.DynamicTable;
-using Wellezo.Casino.Unity.Utility;
 using Wellezo.Casino.Utility;
 using Wellezo.Casino.Zoom;
-using Wellezo.Poker.Features.PrivateChat;
-using Wellezo.Poker.Features.ZoomActions;
-using Unity.ZTools.Analytics;
-using Wellezo.Poker.Features.Analytics.Constants;
+using Wellezo.Casino.PrivateChat;
+using ZoomActionsFeature = Wellezo.Poker.Features.FriendPresence.FriendPresenceFeature;
 using Wellezo.Casino;
 
 
@@ -86,7 +83,7 @@ namespace Wellezo.Poker.Unity.FriendPresence
 				FriendPresenceFeature fpFeature = CasinoApp.Instance.features.GetFeature<FriendPresenceFeature>("FriendPresenceFeature");
 				if(fpFeature != null)
 				{
-					fpFeature.ZoomMessageReceived -= OnZoomResponseReceived;
+					fpFeature.onZoomResponseReceived -= OnZoomResponseReceived;
 				}
 				PrivateChatFeature pcFeature = CasinoApp.Instance.features.GetFeature<PrivateChatFeature>("PrivateChatFeature");
 				if(pcFeature != null)
@@ -105,7 +102,7 @@ namespace Wellezo.Poker.Unity.FriendPresence
 		{
 			FriendPresenceFeature fpFeature = genericFeature as FriendPresenceFeature;
 			
-			fpFeature.ZoomMessageReceived += OnZoomResponseReceived;
+			fpFeature.onZoomResponseReceived += OnZoomResponseReceived;
 
 				FriendListFeature.GetSafe (this.OnFriendListFeature);
 		

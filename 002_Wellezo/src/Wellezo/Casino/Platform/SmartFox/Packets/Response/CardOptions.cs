@@ -6,7 +6,7 @@ namespace Wellezo.Casino.Platform.SmartFox.Packets.Response
     [SmartFoxPacket]
     public class CardOptions : StringXtResponseBase, ISmartFoxStringResponsePacket
     {
-        public static string Command = null;
+        public static string Command = "cardOptions";
 
         public override string commandKey
         {
@@ -35,6 +35,18 @@ namespace Wellezo.Casino.Platform.SmartFox.Packets.Response
             RequestIgnored,
             IgnoringAllRequests,
             Unknown
+        }
+
+        public CardOptions.BuddyRequestStatus buddyRequestStatus
+        {
+            get
+            {
+                if (!this.isRawBuddyRequestParsed)
+                {
+                    this.DetermineBuddyRequestStatus();
+                }
+                return this.internalBuddyRequestStatus;
+            }
         }
 
         private void DetermineBuddyRequestStatus()
