@@ -32,7 +32,7 @@ namespace Host
 
 		private IEnumerator Start()
 		{
-			yield return null;
+			yield return new WaitForSeconds(0.2f);
 			BuddyRequestBanner request = GetComponent<BuddyRequestBanner>();
 			if (request == null)
 			{
