@@ -250,7 +250,7 @@ namespace Wellezo.Tests
 			return lobby;
 		}
 
-		private static void MakeLobbyPopupScene()
+		internal static void MakeLobbyPopupScene()
 		{
 			GameObject lobby = MakePopupScene();
 			lobby.AddComponent<PopupContext>().identifier = "Lobby";
