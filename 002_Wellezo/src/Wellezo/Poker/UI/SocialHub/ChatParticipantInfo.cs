@@ -10,6 +10,8 @@ namespace Wellezo.Poker.UI.SocialHub
 
         public ChatParticipantInfo(long zLiveId, string imageUrl)
         {
+            this.zLiveId = zLiveId;
+            this.imageUrl = imageUrl;
         }
     }
 }
