@@ -304,5 +304,17 @@ namespace Wellezo.Tests
 			Assert.True(hud.activeSelf);
 			Assert.Equal(BannerPopup.ButtonClickedConstant, banner.buttonClicked);
 		}
+
+		[Fact]
+		public void APopupWithADismissTimerGoesAwayWhenItsTimeIsUp()
+		{
+			Popup popup = MakePopup("timed");
+			GameObject timer = new GameObject("Timer");
+			timer.transform.parent = popup.transform;
+			timer.AddComponent<DismissPopupOnTimer>().displayDuration = 0.3f;
+			StandInPlayer.Frame();
+			Assert.Empty(shown);
+			Assert.True(StandInPlayer.Run(() => shown.Contains("timed dismissed"), 3f));
+		}
 	}
 }
