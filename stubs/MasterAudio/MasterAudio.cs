@@ -1,4 +1,4 @@
-// Stand-in for the Master Audio plug-in's bus controls. Its buses are set up in scene assets, which are
+// Stand-in for the Master Audio plug-in's bus controls and its ButtonClicker component. Its buses are set up in scene assets, which are
 // not written here, and no audio is played, so there is no bus to fade or mute: these calls change nothing.
 public static class MasterAudio
 {
@@ -9,4 +9,9 @@ public static class MasterAudio
 	public static void MuteBus(string busName) { }
 
 	public static void MuteAllBusses() { }
+}
+
+// The plug-in's component that plays a sound on its button's clicks; no audio is played here.
+public class ButtonClicker : UnityEngine.MonoBehaviour
+{
 }

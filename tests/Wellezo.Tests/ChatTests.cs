@@ -7,6 +7,8 @@ using Wellezo.Casino.Chat;
 using Wellezo.Casino.Config;
 using Wellezo.Casino.Platform.SmartFox.Packets.Request;
 using Wellezo.Casino.Smartfox;
+using Wellezo.Casino.Utility;
+using Wellezo.Poker.UI.Profile;
 using Xunit;
 
 namespace Wellezo.Tests
@@ -154,6 +156,30 @@ namespace Wellezo.Tests
 			Say(first, "heard again");
 			Assert.True(StandInPlayer.Run(() => HeardText("heard again"), 10f), "unmuted player not heard");
 			Assert.Equal(string.Empty, LocalStorage.instance.GetString(MutedUsersKey, null));
+		}
+
+		[Fact]
+		public void ThePlayerProfilesMuteToggleMutesThatPlayersChat()
+		{
+			SmartfoxConnectionManager.Instance.SetActiveSession(second);
+			GameObject profile = new GameObject("MuteToggle");
+			UIToggle toggle = profile.AddComponent<UIToggle>();
+			MuteToggle mute = profile.AddComponent<MuteToggle>();
+			toggle.onChange.Add(new EventDelegate(mute.OnToggleChanged));
+			CheckableDictionary player = new CheckableDictionary();
+			player["zid"] = (long)UserId("player-1");
+			mute.UpdateFromDictionary(player);
+			mute.OnToggleChanged(); // the toggle's own first notice, as it starts
+
+			profile.SendMessage("OnClick");
+			Say(first, "muted words");
+			Say(second, "marker");
+			Assert.True(StandInPlayer.Run(() => HeardText("marker"), 10f), "marker not heard");
+			Assert.False(HeardText("muted words"));
+
+			profile.SendMessage("OnClick");
+			Say(first, "heard again");
+			Assert.True(StandInPlayer.Run(() => HeardText("heard again"), 10f), "unmuted player not heard");
 		}
 
 		[Fact]

@@ -318,6 +318,11 @@ namespace Wellezo.Casino.Chat
             }
         }
 
+        public bool IsUserMuted(string obfuscatedUid)
+        {
+            return this.mutedUsers.Contains(obfuscatedUid);
+        }
+
         public void UnmuteUser(string obfuscatedUid)
         {
             if (this.mutedUsers.Contains(obfuscatedUid))

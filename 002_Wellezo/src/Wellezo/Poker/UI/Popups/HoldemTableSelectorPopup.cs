@@ -1,14 +1,9 @@
 using UnityEngine;
 using Wellezo.Casino.Unity;
 using Wellezo.Casino.Unity.UI.Popups;
-using Wellezo.Poker.Features.Matchmaking;
-using Wellezo.Poker.Features.Matchmaking.UnityImpl;
 using Wellezo.Poker.Lobby;
 using Wellezo.Poker.Auth;
-using Wellezo.Core.Protocol;
-using Wellezo.Core.Storage;
 using Wellezo.Casino.FeatureFramework;
-using Wellezo.Poker.Features.Profile;
 using Wellezo.Poker.UI.Screens;
 
 

@@ -2,12 +2,8 @@ using UnityEngine;
 using Wellezo.Poker.UI.Popups;
 using Wellezo.Casino.Unity;
 using Wellezo.Casino.Unity.UI.Popups;
-using Wellezo.Poker.Features.Matchmaking;
-using Wellezo.Poker.Features.Matchmaking.UnityImpl;
-using Wellezo.Poker.Features.Profile;
 using Wellezo.Poker.Lobby;
 using Wellezo.Poker.Auth;
-using Wellezo.Poker.Protobuf;
 using Wellezo.Poker.Unity.JumpPoker;
 using Wellezo.Casino.FeatureFramework;
 

@@ -1,19 +1,9 @@
 using System.Linq;
 using System.Runtime.CompilerServices;
-using Wellezo.Casino.Overwrite;
-using Wellezo.Casino.Overwrite.Events;
-using Wellezo.Casino.SlotConfiguration;
-using Wellezo.Casino.Unity.UI.Animation;
 using Wellezo.Casino.Unity.UI.Popups;
-using Wellezo.Casino.Unity.Utility;
 using Wellezo.Poker.Features.LuckyBonus;
-using Wellezo.Poker.Features.LuckyBonus.LuckyBonusEvent;
-using Wellezo.Poker.Slots.Common.Loading;
 using Wellezo.Poker.Slots.Common.Model;
 using Wellezo.Poker.Slots.Common.UI;
-using Wellezo.Poker.UI.LuckyBonus;
-using Wellezo.Poker.Unity.Components;
-using Wellezo.Dravalin.Services.ZTrack;
 using Behaviour = Wellezo.Casino.Unity.Behavior;
 
 namespace Wellezo.Poker.UI.Popups

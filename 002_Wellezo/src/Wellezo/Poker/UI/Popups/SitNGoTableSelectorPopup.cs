@@ -5,11 +5,7 @@ using Wellezo.Casino.Unity.UI.Popups;
 using Wellezo.Casino.Utility;
 using Wellezo.Poker.Auth;
 using Wellezo.Poker.Features.SitNGo;
-using Wellezo.Poker.Matchmaking;
-using Wellezo.Poker.Shop.Data;
-using Wellezo.Poker.Shop;
 using Wellezo.Poker.Unity;
-using Wellezo.Poker.Tracking;
 
 namespace Wellezo.Poker.UI.Popups
 {

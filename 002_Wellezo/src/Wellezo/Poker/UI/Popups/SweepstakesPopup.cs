@@ -3,7 +3,6 @@ using Wellezo.Casino.Analytics;
 using Wellezo.Casino.FeatureFramework;
 using Wellezo.Casino.Platform;
 using Wellezo.Casino.Unity.UI.Popups;
-using Wellezo.Poker.Economy;
 using Wellezo.Poker.Sweepstakes;
 using Wellezo.Poker.UI.Screens;
 using Wellezo.Poker.Unity.Table;

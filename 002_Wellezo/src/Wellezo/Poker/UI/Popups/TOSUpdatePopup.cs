@@ -4,7 +4,6 @@ using Wellezo.Casino.Analytics;
 using Wellezo.Casino.Network;
 using Wellezo.Casino.Unity.UI.Popups;
 using Wellezo.Casino.Utility;
-using Wellezo.Poker.Network;
 
 namespace Wellezo.Poker.UI.Popups
 {

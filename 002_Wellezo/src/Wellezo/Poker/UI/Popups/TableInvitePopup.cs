@@ -1,8 +1,6 @@
 using Wellezo.Casino.FeatureFramework;
 using Wellezo.Casino.Platform;
-using Wellezo.Casino.Social;
 using Wellezo.Casino.Unity.UI.Popups;
-using Wellezo.Casino.Unity.UI.Screens;
 using Wellezo.Casino.Utility;
 
 namespace Wellezo.Poker.UI.Popups

@@ -3,6 +3,7 @@ using Wellezo.Casino.Platform;
 using Wellezo.Casino.Unity;
 using Wellezo.Casino.Utility;
 using Wellezo.Poker.Analytics;
+using Wellezo.Casino.Analytics;
 using Wellezo.Poker.MuteOption;
 
 namespace Wellezo.Poker.UI.Profile
@@ -43,7 +44,7 @@ namespace Wellezo.Poker.UI.Profile
 
         public void UpdateFromDictionary(CheckableDictionary dictionary)
         {
-            long longZid = dictionary.GetValue(ProfileStrings.PlayerIdKey);
+            long longZid = dictionary.GetValue<long>(ProfileStrings.PlayerIdKey);
             zid = longZid.ToString();
         }
 

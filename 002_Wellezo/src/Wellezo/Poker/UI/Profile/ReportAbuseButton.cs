@@ -5,7 +5,6 @@ using Wellezo.Casino.Unity.UI.Popups;
 using Wellezo.Casino.Utility;
 using Wellezo.Poker.Analytics;
 using Wellezo.Poker.UI.Popups;
-using Wellezo.Poker.UI.Profile.Popups;
 
 namespace Wellezo.Poker.UI.Profile
 {
@@ -31,7 +30,7 @@ namespace Wellezo.Poker.UI.Profile
 
         public void UpdateFromDictionary(CheckableDictionary dictionary)
         {
-            long longZid = dictionary.GetValue(ProfileStrings.PlayerIdKey);
+            long longZid = dictionary.GetValue<long>(ProfileStrings.PlayerIdKey);
             zid = longZid.ToString();
         }
 
