@@ -69,6 +69,21 @@ namespace Wellezo.Tests
 		}
 
 		[Fact]
+		public void TheLeaguesPopupShowsTheViewOfTheUsersStatusOnceItIsKnown()
+		{
+			LeaguesContainerPopup popup = new GameObject("LeagueboardContainer").AddComponent<LeaguesContainerPopup>();
+			popup.views = new[] { new LeaguesContainerPopup.LeagueUserStatusToView { userStatus = LeaguesFeature.UserStatus.PlacedInTier, prefabName = "LeaguesRankingView" } };
+			popup.viewRoot = new GameObject("Views").transform;
+			popup.loadingSpinnerRoot = new GameObject("Spinner");
+			popup.leagueRewardsRoot = new GameObject("Rewards");
+			popup.leaguePointsLabel = popup.gameObject.AddComponent<UILabel>();
+
+			Assert.True(StandInPlayer.Run(() => popup.viewRoot.childCount > 0, 10f), "no view");
+			Assert.StartsWith("LeaguesRankingView", popup.viewRoot.GetChild(0).name);
+			Assert.Equal(LeaguesFeature.UserStatus.PlacedInTier, leagues.LeagueUserStatus);
+		}
+
+		[Fact]
 		public void TheRulesViewShowsTheSeasonsSweepstakesRules()
 		{
 			GameObject view = new GameObject("Rules");

@@ -67,6 +67,14 @@ namespace Wellezo.Casino.Unity
 			return Object.Instantiate(Load(prefabName));
 		}
 
+		/// <summary>
+		/// A new instance of the named prefab.
+		/// </summary>
+		public static GameObject CreateAndCachePrefab(string prefabName)
+		{
+			return (GameObject)new UnityPrefabLoader().Instantiate(prefabName);
+		}
+
 		public void LoadAsset(string path, AssetLoadedHandler callback)
 		{
 			callback(path, Load(path));

@@ -30,6 +30,38 @@ namespace Wellezo.Poker.Features.Leagues
             get { return new LeaguesListener<LeaguesFeature.UserStatusChangedHandler>(handler => this.UserStatusChanged += handler, handler => this.UserStatusChanged -= handler); }
         }
 
+        /// <summary>
+        /// The bucket the user plays in, as last loaded (empty before), its score changes following the feature's
+        /// bucket updates; with requestUpdate the bucket is asked for again.
+        /// </summary>
+        public LeaguesLeaderboard GetBucketLeaderboard(bool requestUpdate = false)
+        {
+            if (requestUpdate)
+            {
+                this.RequestUpdate(LeaguesFeature.UpdateReason.IntermediateState, 0L, false);
+            }
+
+            LeaguesLeaderboard leaderboard = this.bucketLeaderboard ?? new LeaguesLeaderboard();
+            leaderboard.OnScoreChanged = this.OnScoreUpdateForSignificantIntervalEvent;
+            return leaderboard;
+        }
+
+        /// <summary>
+        /// The user's own leagues standing: the feature holds it.
+        /// </summary>
+        public LeaguesFeature GetCurrentUserLeaguesInfo()
+        {
+            return this;
+        }
+
+        /// <summary>
+        /// The user's score changes: they come with each bucket update.
+        /// </summary>
+        public LeaguesListener<LeaguesFeature.BucketLeaderboardChangedHandler> OnScoreUpdateForSignificantIntervalEvent
+        {
+            get { return new LeaguesListener<LeaguesFeature.BucketLeaderboardChangedHandler>(handler => this.BucketLeaderboardChanged += handler, handler => this.BucketLeaderboardChanged -= handler); }
+        }
+
         public LeaguesNewIntervalManager LeaguesNewIntervalManager
         {
             get { return this.newIntervalManager ?? (this.newIntervalManager = new LeaguesNewIntervalManager()); }

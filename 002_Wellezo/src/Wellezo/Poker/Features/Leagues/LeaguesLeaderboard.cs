@@ -31,6 +31,32 @@ namespace Wellezo.Poker.Features.Leagues
         }
 
         /// <summary>
+        /// The bucket's score changes, as the feature hands the leaderboard out.
+        /// </summary>
+        public LeaguesListener<LeaguesFeature.BucketLeaderboardChangedHandler> OnScoreChanged { get; internal set; }
+
+        /// <summary>
+        /// The user's entry (an unranked one while the user is not in the leaderboard).
+        /// </summary>
+        public LeaguesPlayer UserInfo
+        {
+            get { return this.user ?? new LeaguesPlayer(true); }
+        }
+
+        /// <summary>
+        /// The bucket the leaderboard lists: itself.
+        /// </summary>
+        public LeaguesLeaderboard Bucket
+        {
+            get { return this; }
+        }
+
+        public int Size
+        {
+            get { return this.leaguesPlayers.Count; }
+        }
+
+        /// <summary>
         /// The players, in rank order.
         /// </summary>
         public List<LeaguesPlayer> players

@@ -19,6 +19,14 @@ namespace Wellezo.Poker.Features.Leagues
 
         public string firstName;
 
+        /// <summary>
+        /// The place counted from 0 (ranking counts from 1).
+        /// </summary>
+        public int Rank
+        {
+            get { return (int)this.ranking - 1; }
+        }
+
         private string profilePictureUrlInternal;
 
         private bool isUserInternal;

@@ -4,12 +4,13 @@ using Wellezo.Casino.FeatureFramework;
 using Wellezo.Casino.Unity;
 using Wellezo.Casino.Unity.UI;
 using Wellezo.Casino.Unity.UI.Popups;
-using Wellezo.Framework.Lib.Tracking;
 using Wellezo.Poker.Features.Leagues;
+using Wellezo.Poker.Navigation;
 using Wellezo.Poker.Unity.Leagues.EndOfSeason;
 using Wellezo.Poker.Unity.Leagues.Ftue;
 using LocalizationManager = Wellezo.Casino.Localization.LocalizationService;
 using Wellezo.Casino;
+using PrefabManager = Wellezo.Casino.Unity.UnityPrefabLoader;
 
 namespace Wellezo.Poker.Unity.Leagues
 {
@@ -157,7 +158,16 @@ namespace Wellezo.Poker.Unity.Leagues
 
     private void OnRewardsPopup(string destination, object data)
     {
-      Close();
+      Dismiss();
+    }
+
+    /// <summary>
+    /// Goes to the popup of the name in this one's place: the handler runs when the router reaches it.
+    /// </summary>
+    private void HandleClosePopup(NavigateDestination handler, string popupName)
+    {
+      Service.Get<INavigationController>().AddDestination(popupName, handler);
+      Service.Get<INavigationController>().NavigateTo(popupName, null);
     }
 
     public void RewardsButtonPressed()
