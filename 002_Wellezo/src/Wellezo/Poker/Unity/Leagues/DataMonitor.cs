@@ -36,10 +36,5 @@ namespace Wellezo.Poker.Unity.Leagues
         openViews.Remove(viewName);
       }
     }
-
-    public bool IsViewOpen(string viewName = "")
-    {
-      return openViews.ContainsKey(viewName);
-    }
   }
 }
