@@ -1,4 +1,7 @@
+using Wellezo.Casino;
+using Wellezo.Casino.Localization;
 using Wellezo.Casino.Unity;
+using Wellezo.Poker.Features.Leagues;
 
 namespace Wellezo.Poker.Unity.Leagues
 {
@@ -8,8 +11,17 @@ namespace Wellezo.Poker.Unity.Leagues
     public string labelTextKey;
     public int amountModifier;
 
+    /// <summary>
+    /// Shows the bucket's size, changed by amountModifier, in the label's text.
+    /// </summary>
     private void OnEnable()
     {
+      LeaguesFeature leaguesFeature = CasinoApp.Instance.features.GetFeature(LeaguesFeature.PrefabName) as LeaguesFeature;
+
+      if (null != leaguesFeature)
+      {
+        labelToUpdate.text = LocalizationService.Instance.GetLocalizedText(labelTextKey, leaguesFeature.maxBucketSize + amountModifier);
+      }
     }
   }
 }
