@@ -6,6 +6,8 @@ using Wellezo.Casino.Network;
 using Wellezo.Casino.Unity;
 using Wellezo.Casino.Unity.UI.DynamicTable;
 using Wellezo.Poker.Features.AdNetwork;
+using Wellezo.Poker.Features.Avatar;
+using Wellezo.Poker.UI.Avatar;
 using Wellezo.Poker.Features.ChipGift;
 using Wellezo.Poker.Unity.ChipGifts;
 using Xunit;
@@ -95,6 +97,16 @@ namespace Wellezo.Tests
 			ads.OnVideoFinished += wasShown => shown = wasShown;
 			ads.ShowVideo();
 			Assert.False(shown.Value);
+		}
+	
+		[Fact]
+		public void TheAvatarButtonLoadsTheAvatarList()
+		{
+			Guest();
+			new GameObject("AvatarButton").AddComponent<AvatarButton>().OnPress(false);
+			AvatarsListFeature avatars = null;
+			Assert.True(StandInPlayer.Run(() => (avatars = CasinoApp.Instance.features.GetFeature<AvatarsListFeature>(AvatarsListFeature.Name)) != null && avatars.isInitialized, 10f));
+			Assert.Equal(8, avatars.AvatarList.Count);
 		}
 	}
 }

@@ -8,11 +8,10 @@ using Wellezo.Casino.FeatureFramework;
 using Wellezo.Casino.Unity;
 using Wellezo.Casino.Unity.UI.Popups;
 
-using Wellezo.Poker.Core.Avatars;
 using Wellezo.Poker.Features.Avatar;
-using Wellezo.Poker.Models.Avatar;
 using Wellezo.Poker.UI.Popups;
 using Wellezo.Casino;
+using AvatarFeature = Wellezo.Poker.Features.Avatar.AvatarsListFeature;
 
 
 namespace Wellezo.Poker.UI.Avatar
