@@ -79,6 +79,7 @@ namespace UnityEngine
 		}
 
 		public void Translate(Vector3 delta) { localPosition += delta; }
+		public void Translate(float x, float y, float z) { Translate(new Vector3(x, y, z)); }
 
 		public Transform Find(string path)
 		{

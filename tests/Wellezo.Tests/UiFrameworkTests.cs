@@ -316,5 +316,19 @@ namespace Wellezo.Tests
 			Assert.Empty(shown);
 			Assert.True(StandInPlayer.Run(() => shown.Contains("timed dismissed"), 3f));
 		}
+
+		[Fact]
+		public void ADelayedCallRunsAfterItsDelayUnlessItsRequesterCancelsIt()
+		{
+			new Wellezo.Poker.PokerApp();
+			object kept = new object(), cancelled = new object();
+			CasinoUtility.InvokeAfterDelay(kept, 200, () => shown.Add("kept"));
+			CasinoUtility.InvokeAfterDelay(cancelled, 100, () => shown.Add("cancelled"));
+			CasinoUtility.CancelInvokeByRequester(cancelled);
+			StandInPlayer.Frame();
+			Assert.Empty(shown);
+			Assert.True(StandInPlayer.Run(() => shown.Count > 0, 3f));
+			Assert.Equal(new[] { "kept" }, shown);
+		}
 	}
 }
