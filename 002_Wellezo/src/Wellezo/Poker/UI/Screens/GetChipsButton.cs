@@ -44,18 +44,25 @@ namespace Wellezo.Poker.UI.Screens
 
 		public void Start()
 		{
+			Service.Get<Wellezo.Poker.Navigation.INavigationController>().AddDestination(GetChipsDestination, this.ShowBuyPagePopup);
 		}
         
 		public void OnDestroy()
 		{
+			Service.Get<Wellezo.Poker.Navigation.INavigationController>().RemoveDestination(GetChipsDestination, this.ShowBuyPagePopup);
 		}
 
 		public void OnPress(bool isDown)
 		{
+			if (!isDown)
+			{
+				this.GenerateChipStorePopup();
+			}
 		}
 
 		public void GenerateChipStorePopup()
 		{
+			Service.Get<Wellezo.Poker.Navigation.INavigationController>().NavigateTo(GetChipsDestination, null);
 		}
 
 		private void DailyDripFeatureReady(Casino.FeatureFramework.Feature feature, string name, bool successful)
@@ -72,10 +79,25 @@ namespace Wellezo.Poker.UI.Screens
 
 		public void ShowBuyPagePopup(string destination, object data)
 		{
+			if (this.isRequestingPopup)
+			{
+				return;
+			}
+			this.isRequestingPopup = true;
+			bool shouldOverlay = StringUtils.GetString<bool>(data, ShouldOverlayKey);
+			this.CreateBuyPopupFromPrefabName(BuyPagePopupName, shouldOverlay, this.BuyPagePopupLoaded);
 		}
 
 		private void CreateBuyPopupFromPrefabName(string prefabName, bool shouldOverlay, PopupFactory.PopupLoadedHandler popupLoadedHandler)
 		{
+			if (shouldOverlay)
+			{
+				PopupFactory.Instance.OverlayPopup(prefabName, popupLoadedHandler);
+			}
+			else
+			{
+				PopupFactory.Instance.CreatePopup(prefabName, popupLoadedHandler);
+			}
 		}
         
 		private void CustomizedSalePopupLoaded(GameObject popup)
@@ -84,6 +106,8 @@ namespace Wellezo.Poker.UI.Screens
 
 		private void BuyPagePopupLoaded(GameObject popup)
 		{
+			this.isRequestingPopup = false;
+			this.buyPagePopup = popup.GetComponentInChildren<BuyPagePopup>();
 		}
         
 		private void SetPillStates(bool isFreeActive, bool isNewActive, bool isSaleActive)
