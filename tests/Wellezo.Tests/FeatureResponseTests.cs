@@ -6,6 +6,8 @@ using Wellezo.Casino.Feedback;
 using Wellezo.Casino.Network;
 using Wellezo.Casino.Session;
 using Wellezo.Casino.Utility;
+using Wellezo.Casino.Analytics;
+using Wellezo.Poker.UI.Popups;
 using WebServer;
 using Xunit;
 
@@ -54,6 +56,33 @@ namespace Wellezo.Tests
 			option.SetFromFeedbackDictionary((CheckableDictionary)CasinoApp.Instance.features.GetFeature<FeedbackFeature>(FeedbackFeature.Name).feedBackOptionList[0]);
 			Assert.Equal("slow", option.feedbackId);
 			Assert.Equal("The game is slow", option.feedbackDescription);
+		}
+
+		[Fact]
+		public void ThePlayersFeedbackIsSentFromThePopupOnceAnOptionIsChosenAndRecorded()
+		{
+			server.feedbackOptions.Add("slow|The game is slow");
+			Service.Set(new ZTrackTracker());
+			GameObject view = new GameObject(FeedbackPopup.PopupName);
+			FeedbackPopup popup = view.AddComponent<FeedbackPopup>();
+			popup.categoryPopupList = view.AddComponent<UIPopupList>();
+			popup.ratingSlider = view.AddComponent<UISlider>();
+			popup.ratingSlider.numberOfSteps = 5;
+			popup.ratingSlider.value = 0.75f;
+			popup.submitButton = view.AddComponent<UIButton>();
+			Assert.True(StandInPlayer.Run(() => popup.categoryPopupList.items.Count == 1, 10f), "no feedback options shown");
+
+			popup.OnSubmit();
+			Assert.False(popup.submitButton.isEnabled);
+			popup.categoryPopupList.value = "The game is slow";
+			view.SendMessage("OnCategoryChanged");
+			Assert.True(popup.submitButton.isEnabled);
+			popup.OnSubmit();
+
+			Assert.True(StandInPlayer.Run(() => { lock (server.feedbackReceived) return server.feedbackReceived.Count > 0; }, 10f), "no feedback recorded");
+			Assert.Single(server.feedbackReceived);
+			Assert.Equal(new[] { "4", "slow" }, new[] { server.feedbackReceived[0][1], server.feedbackReceived[0][2] });
+			Assert.True(StandInPlayer.Run(() => PlayerPrefs.GetInt(FeedbackPopup.FeedBackGivenStorageKey, 0) == 1, 10f), "the acknowledgement was not kept");
 		}
 
 		[Fact]

@@ -6,6 +6,9 @@ using Wellezo.Casino.Utility;
 using Wellezo.Casino.Feedback;
 using Wellezo.Casino.FeatureFramework;
 using Wellezo.Poker.UI.Messaging;
+using Wellezo.Casino;
+using Wellezo.Casino.Analytics;
+using Wellezo.Casino.Network;
 
 namespace Wellezo.Poker.UI.Popups
 {
@@ -79,6 +82,14 @@ namespace Wellezo.Poker.UI.Popups
 
 		public override void Start()
 		{
+			base.Start();
+			feedbackCategories = new CheckableDictionary();
+			if (submitButton != null)
+			{
+				submitButton.isEnabled = false;
+			}
+			CasinoApp.Instance.features.GetFeatureSafe<FeedbackFeature>(OnFeatureInitialized);
+			TrackFeedback(ZtrackGenusView, string.Empty, string.Empty, string.Empty);
 		}
 
 		public override void OnDestroy()
@@ -87,14 +98,23 @@ namespace Wellezo.Poker.UI.Popups
 
 		public void SetPopupId(int popupId)
 		{
+			this.popupId = popupId;
 		}
 
 		public void SetTriggerId(int triggerId)
 		{
+			this.triggerId = triggerId;
 		}
 
 		private void OnFeatureInitialized(Feature feature, string name, bool successful)
 		{
+			feedbackFeature = successful ? feature as FeedbackFeature : null;
+			if (feedbackFeature == null)
+			{
+				Dismiss();
+				return;
+			}
+			InitFromCategoriesData();
 		}
 
 		/// <summary>
@@ -110,6 +130,12 @@ namespace Wellezo.Poker.UI.Popups
 		/// </summary>
 		public void OnSubmit()
 		{
+			if (feedbackFeature == null || string.IsNullOrEmpty(categoryValue))
+			{
+				return;
+			}
+			int rating = ratingSlider != null ? Mathf.RoundToInt(ratingSlider.value * (ratingSlider.numberOfSteps - 1)) + 1 : 0;
+			HandleFeedback(rating, feedbackCategories.GetString(categoryValue));
 		}
 
 		/// <summary>
@@ -117,10 +143,20 @@ namespace Wellezo.Poker.UI.Popups
 		/// </summary>
 		public void OnCancelClick()
 		{
+			TrackFeedback(ZtrackGenusClose, string.Empty, string.Empty, string.Empty);
+			Dismiss();
 		}
 
 		public void InitFromCategoriesData()
 		{
+			categoryPopupList.items.Clear();
+			for (int i = 0; i < feedbackFeature.feedBackOptionList.Count; i++)
+			{
+				FeedbackOption option = new FeedbackOption();
+				option.SetFromFeedbackDictionary((CheckableDictionary)feedbackFeature.feedBackOptionList[i]);
+				feedbackCategories[option.feedbackDescription] = option.feedbackId;
+				categoryPopupList.items.Add(option.feedbackDescription);
+			}
 		}
 
 		/// <summary>
@@ -128,14 +164,32 @@ namespace Wellezo.Poker.UI.Popups
 		/// </summary>
 		private void OnCategoryChanged()
 		{
+			categoryValue = feedbackCategories.Check(categoryPopupList.value) ? categoryPopupList.value : null;
+			submitButton.isEnabled = categoryValue != null;
 		}
 
 		private void HandleFeedback(int rating, string additionalFeedbackId)
 		{
+			submitButton.isEnabled = false;
+			ratingThanks = rating;
+			feedbackFeature.SendFeedback(rating, additionalFeedbackId, popupId, triggerId, delegate(AjaxResponse response)
+			{
+				PlayerPrefs.SetInt(FeedBackGivenStorageKey, 1);
+				TrackFeedback(ZtrackGenusSubmit, "1", rating.ToString(), additionalFeedbackId);
+				if (ratingSubmitted != null)
+				{
+					ratingSubmitted();
+				}
+				Dismiss();
+			}, delegate(AjaxResponse response)
+			{
+				submitButton.isEnabled = true;
+			});
 		}
 
 		public void TrackFeedback(string action, string countValue, string ratingValue, string additionalFeedbackValue)
 		{
+			Service.Get<ZTrackTracker>().TrackEvent(ZtrackCounterFlow, ZtrackKingdomPopupDialog, ZtrackClassFeedback, action, countValue, ratingValue, additionalFeedbackValue);
 		}
 	}
 }
