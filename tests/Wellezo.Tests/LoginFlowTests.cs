@@ -206,12 +206,24 @@ namespace Wellezo.Tests
 				&& table.tableStateMachine.table.hasUserSeated && table.tableStateMachine.table.isHandInProgress, 10f), "no hand");
 			TableReconnectInfo reconnected = null;
 			CasinoApp.Instance.features.GetFeature<PokerTableDisconnectManager>().TableReconnected += info => reconnected = info;
+			GameObject prefab = new GameObject("TableReconnectedBanner");
+			prefab.SetActive(false);
+			Wellezo.Poker.UI.Popups.TableReconnectedBanner banner = prefab.AddComponent<Wellezo.Poker.UI.Popups.TableReconnectedBanner>();
+			foreach (string layout in new[] { "buttonLayout", "noButtonLayout" })
+			{
+				Wellezo.Poker.UI.Popups.TableReconnectedBannerLayout parts = new Wellezo.Poker.UI.Popups.TableReconnectedBannerLayout { topLevelGameObject = NGUITools.AddChild(prefab) };
+				parts.bodyLabel = parts.topLevelGameObject.AddComponent<UILabel>();
+				typeof(Wellezo.Poker.UI.Popups.TableReconnectedBanner).GetField(layout, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).SetValue(banner, parts);
+			}
+			UnityEngine.Object.DontDestroyOnLoad(prefab);
+			StandInPlayer.AddAsset(prefab.name, prefab);
 
 			Room room = game.rooms.Find(r => r.isGame && r.users.Exists(u => u.zid == zid));
 			room.users.Find(u => u.zid == zid).Close();
 
 			Assert.True(StandInPlayer.Run(() => reconnected != null, 10f), "no reconnect reported");
 			Assert.Equal(ReconnectCase.SameTableStillSeated, reconnected.reconnectCase);
+			Assert.Contains(UnityEngine.Object.FindObjectsOfType<Wellezo.Poker.UI.Popups.TableReconnectedBanner>(), shown => shown.gameObject.activeInHierarchy);
 			Assert.NotSame(session, SmartfoxConnectionManager.Instance.activeSession);
 			Assert.IsType<AtTableState>(((PokerSession)SmartfoxConnectionManager.Instance.activeSession).stateMachine.currentState);
 			PokerTableModel model = table.tableStateMachine.table;

@@ -242,6 +242,7 @@ namespace Wellezo.Casino
 			Service.Set(new Wellezo.Casino.Unity.UnityPrefabLoader());
 			Service.Set<Wellezo.Casino.Unity.ILockManager>(new Wellezo.Casino.Unity.LockManager());
 			Service.Set<Wellezo.Poker.Social.ISocialEnvironmentProduct>(new Wellezo.Poker.Social.SocialEnvironmentProduct());
+			Service.Set(new Wellezo.Casino.Analytics.ZTrackTracker());
 			this.SetupDefaultLevers();
 		}
 

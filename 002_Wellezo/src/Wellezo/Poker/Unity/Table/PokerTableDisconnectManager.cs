@@ -53,6 +53,7 @@ namespace Wellezo.Poker.Unity.Table
 			{
 				PokerRouter.Instance.ReconnectStarting += OnReconnectStarting;
 				TableState.TableStateReceived += OnNewTableState;
+				TableReconnected += Wellezo.Poker.UI.Popups.TableReconnectedBanner.ShowBanner;
 				isPostConstructed = true;
 			}
 			base.Init();

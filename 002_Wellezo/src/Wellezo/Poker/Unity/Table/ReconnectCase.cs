@@ -5,6 +5,13 @@ namespace Wellezo.Poker.Unity.Table
 		SameTableStillSeated,
 		SameTableStillStanding,
 		SameTableStoodUp,
-		NewTable
+		NewTable,
+
+		// The names the reconnected banner gives the same cases; an unregistered player is a case of its own.
+		Seated = SameTableStillSeated,
+		Standing = SameTableStillStanding,
+		StoodUp = SameTableStoodUp,
+		Moved = NewTable,
+		UnregisteredPlayer
 	}
 }

@@ -4,6 +4,11 @@ namespace Wellezo.Poker.Unity.Table
 	{
 		public readonly ReconnectCase reconnectCase;
 
+		public ReconnectCase Case
+		{
+			get { return reconnectCase; }
+		}
+
 		public TableReconnectInfo(ReconnectCase reconnectCase)
 		{
 			this.reconnectCase = reconnectCase;

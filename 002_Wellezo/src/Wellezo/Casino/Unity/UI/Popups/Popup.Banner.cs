@@ -10,6 +10,24 @@ namespace Wellezo.Casino.Unity.UI.Popups
 	public abstract partial class Popup
 	{
 		/// <summary>
+		/// Shows the banner popup of that prefab name, as a banner (no modal layer, at its place), and hands it on once shown.
+		/// </summary>
+		protected static void ShowBanner(string popupName, System.Action<GameObject> shown)
+		{
+			PopupConfig config = new PopupConfig();
+			config.cleanupOnDismiss = true;
+			config.showModalEffect = false;
+			config.enableBlockLayer = false;
+			config.isPositionPinned = true;
+			ApplicationMonoBehaviour.popupController.Show(popupName, config, shown);
+		}
+
+		protected void DismissPopup()
+		{
+			Dismiss();
+		}
+
+		/// <summary>
 		/// Shows the text in the popup's body.
 		/// </summary>
 		public void SetLabel(string text)

@@ -27,6 +27,8 @@ namespace Wellezo.Casino.Unity.UI.Popups
 				return;
 			}
 			GameObject instance = UnityEngine.Object.Instantiate(prefab);
+			instance.SetActive(true);
+			UnityEngine.Object.DontDestroyOnLoad(instance);
 			Popup popup = instance.GetComponentInChildren<Popup>(true);
 			if (popup != null)
 			{
