@@ -202,22 +202,20 @@ namespace UnityEngine
 					{
 						Object target = field.GetValue(copied) as Object;
 						if (!ReferenceEquals(target, null) && copies.ContainsKey(target)) field.SetValue(copied, copies[target]);
-						// An array of [Serializable] plain objects is copied by value, as the engine serializes it.
-						Array values = field.GetValue(copied) as Array;
+						// A [Serializable] plain object, alone or in an array, is copied by value, as the engine serializes it.
+						object value = field.GetValue(copied);
+						if (IsPlainSerializable(field.FieldType))
+						{
+							field.SetValue(copied, CopyPlain(value, copies));
+							continue;
+						}
+						Array values = value as Array;
 						Type element = values != null ? values.GetType().GetElementType() : null;
-						if (element == null || element.IsValueType || element == typeof(string) || typeof(Object).IsAssignableFrom(element) || !element.IsSerializable) continue;
+						if (element == null || !IsPlainSerializable(element)) continue;
 						Array copiedValues = (Array)values.Clone();
 						for (int i = 0; i < copiedValues.Length; i++)
 						{
-							object item = copiedValues.GetValue(i);
-							if (item == null) continue;
-							item = typeof(object).GetMethod("MemberwiseClone", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(item, null);
-							foreach (System.Reflection.FieldInfo itemField in element.GetFields())
-							{
-								Object itemTarget = itemField.GetValue(item) as Object;
-								if (!ReferenceEquals(itemTarget, null) && copies.ContainsKey(itemTarget)) itemField.SetValue(item, copies[itemTarget]);
-							}
-							copiedValues.SetValue(item, i);
+							copiedValues.SetValue(CopyPlain(copiedValues.GetValue(i), copies), i);
 						}
 						field.SetValue(copied, copiedValues);
 					}
@@ -228,6 +226,26 @@ namespace UnityEngine
 				copy.AwakeTree();
 			}
 			return copy;
+		}
+
+		private static bool IsPlainSerializable(Type type)
+		{
+			// The game's own serializable classes: not the runtime's collections or delegates, which the engine does not copy so.
+			return !type.IsValueType && !type.IsArray && type != typeof(string) && !typeof(Object).IsAssignableFrom(type) && type.IsSerializable
+				&& !typeof(Delegate).IsAssignableFrom(type) && (type.Namespace == null || !type.Namespace.StartsWith("System"));
+		}
+
+		/// <summary>A copy of the plain object whose references into the copied hierarchy point at the copies.</summary>
+		private static object CopyPlain(object item, Dictionary<Object, Object> copies)
+		{
+			if (item == null) return null;
+			item = typeof(object).GetMethod("MemberwiseClone", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(item, null);
+			foreach (System.Reflection.FieldInfo itemField in item.GetType().GetFields())
+			{
+				Object itemTarget = itemField.GetValue(item) as Object;
+				if (!ReferenceEquals(itemTarget, null) && copies.ContainsKey(itemTarget)) itemField.SetValue(item, copies[itemTarget]);
+			}
+			return item;
 		}
 
 		private GameObject Clone(Transform parent, Dictionary<Object, Object> copies)

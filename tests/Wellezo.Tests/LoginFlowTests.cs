@@ -215,6 +215,7 @@ namespace Wellezo.Tests
 				parts.bodyLabel = parts.topLevelGameObject.AddComponent<UILabel>();
 				typeof(Wellezo.Poker.UI.Popups.TableReconnectedBanner).GetField(layout, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).SetValue(banner, parts);
 			}
+			typeof(Wellezo.Poker.UI.Popups.TableReconnectedBanner).GetField("localizationKeySeated", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).SetValue(banner, "table.reconnected.seated");
 			UnityEngine.Object.DontDestroyOnLoad(prefab);
 			StandInPlayer.AddAsset(prefab.name, prefab);
 
@@ -223,7 +224,7 @@ namespace Wellezo.Tests
 
 			Assert.True(StandInPlayer.Run(() => reconnected != null, 10f), "no reconnect reported");
 			Assert.Equal(ReconnectCase.SameTableStillSeated, reconnected.reconnectCase);
-			Assert.Contains(UnityEngine.Object.FindObjectsOfType<Wellezo.Poker.UI.Popups.TableReconnectedBanner>(), shown => shown.gameObject.activeInHierarchy);
+			Assert.Contains(UnityEngine.Object.FindObjectsOfType<UILabel>(), label => label.text == "You are back at your seat" && label.gameObject.activeInHierarchy);
 			Assert.NotSame(session, SmartfoxConnectionManager.Instance.activeSession);
 			Assert.IsType<AtTableState>(((PokerSession)SmartfoxConnectionManager.Instance.activeSession).stateMachine.currentState);
 			PokerTableModel model = table.tableStateMachine.table;
