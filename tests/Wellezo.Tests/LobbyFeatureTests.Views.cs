@@ -17,7 +17,7 @@ namespace Wellezo.Tests
 	/// </summary>
 	public partial class LobbyFeatureTests
 	{
-		private static void SetField(object target, string name, object value)
+		internal static void SetField(object target, string name, object value)
 		{
 			target.GetType().GetField(name, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Public).SetValue(target, value);
 		}

@@ -14,5 +14,25 @@ namespace Wellezo.Casino.FriendManagement
         {
             this.zid = zid;
         }
+
+        public string socialMemberId
+        {
+            get { return zid.stringValue; }
+        }
+
+        public string fullName
+        {
+            get { return (baseFriendData.firstName + " " + baseFriendData.lastName).Trim(); }
+        }
+
+        public string portraitUrl
+        {
+            get { return baseFriendData.profilePictureUrl; }
+        }
+
+        public bool isMobileUser
+        {
+            get { return baseFriendData.IsMobileUser; }
+        }
     }
 }

@@ -53,6 +53,11 @@ namespace Wellezo.Casino.FriendManagement
             return CasinoApp.Instance.user.userData.uid.stringValue + "-" + suffix;
         }
 
+        public bool HasFriends()
+        {
+            return friendsByZid != null && friendsByZid.Count > 0;
+        }
+
         public List<FriendContainer> GetFriends()
         {
             return new List<FriendContainer>(friendsByZid.Values);

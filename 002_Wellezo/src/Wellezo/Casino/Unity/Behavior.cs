@@ -15,6 +15,11 @@ namespace Wellezo.Casino.Unity
     private const string TrackGenusKingdom = "popup_dialog";
 
     /// <summary>
+    /// Whether this behaviour logs its debug messages.
+    /// </summary>
+    public bool Debuggable;
+
+    /// <summary>
     /// Makes a new child object of the given name under this object.
     /// </summary>
     public GameObject CreateChild(string name)

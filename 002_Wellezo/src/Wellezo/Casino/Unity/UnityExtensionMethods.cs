@@ -87,6 +87,11 @@ namespace Wellezo.Casino.Unity
 			gameObject.transform.SetLayerRecursive(layer);
 		}
 
+		public static void Destroy(this GameObject gameObject)
+		{
+			UnityEngine.Object.Destroy(gameObject);
+		}
+
 		public static void DestroyChildren(this GameObject gameObject)
 		{
 			gameObject.DestroyChildren(null);

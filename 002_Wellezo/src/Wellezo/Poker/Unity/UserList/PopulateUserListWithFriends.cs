@@ -4,7 +4,7 @@ using UnityEngine;
 
 using Wellezo.Casino.FeatureFramework;
 using Wellezo.Casino.FriendManagement;
-using Wellezo.Casino.FriendManagement.DataTransferObjects;
+using Friend = Wellezo.Casino.FriendManagement.FriendContainer;
 using Wellezo.Casino.Unity;
 using Wellezo.Casino.Utility;
 using Wellezo.Poker.Auth;

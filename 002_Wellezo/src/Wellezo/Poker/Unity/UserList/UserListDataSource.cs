@@ -5,7 +5,6 @@ using Wellezo.Casino.Unity;
 using Wellezo.Casino.Unity.UI.DynamicTable;
 using Wellezo.Casino.Utility;
 using Wellezo.Casino.Unity.UI;
-using Wellezo.Casino.Unity.UI.PlayMaker;
 using UnityEngine;
 using LocalizationService = Wellezo.Casino.Localization.LocalizationService;
 
@@ -35,6 +34,7 @@ namespace Wellezo.Poker.Unity.UserList
         private List<CheckableDictionary> preFilterUsers;
         private List<string> preSelectedUserZids;
         private HashSet<int> selectedUserIndices;
+        private bool isInitialized;
 
         public event UserSelectionEvent usersSelected
         {
@@ -79,6 +79,41 @@ namespace Wellezo.Poker.Unity.UserList
         public void Awake()
         {
         }
+
+        public override bool IsInitialized()
+        {
+            return isInitialized;
+        }
+
+        public override CheckableDictionary GetTableCellDataAtIndex(int index)
+        {
+            return usersByZid[userZids[index]];
+        }
+
+        public override int GetCellCount()
+        {
+            return userZids == null ? 0 : userZids.Count;
+        }
+
+        public override string GetCellPrefabName()
+        {
+            return cellPrefabName;
+        }
+
+        public override UIScrollView GetScrollView()
+        {
+            return uiScrollView;
+        }
+
+        public override float GetCellBufferRatio()
+        {
+            return cellBufferRatio;
+        }
+
+        public override float GetFirstCellPositionNudge()
+        {
+            return topCellPositionNudge;
+        }
         
         public void Init(List<CheckableDictionary> users)
         {
@@ -88,8 +123,8 @@ namespace Wellezo.Poker.Unity.UserList
 
         protected void FireUsersAddedEvent()
         {
-            var oldIsInitialized = IsInitialized;
-            IsInitialized = true;
+            var oldIsInitialized = isInitialized;
+            isInitialized = true;
             if (usersAddedToDataSource != null)
             {
                 usersAddedToDataSource(this);
@@ -97,6 +132,10 @@ namespace Wellezo.Poker.Unity.UserList
             if (!oldIsInitialized)
             {
                 NotifyInitialized();
+            }
+            else
+            {
+                NotifyShouldRefresh();
             }
         }
 

@@ -20,6 +20,37 @@ namespace Wellezo.Casino.Unity.UI.DynamicTable
 		public int dataIndex;
 
 		/// <summary>
+		/// The row the cell shows now.
+		/// </summary>
+		public CheckableDictionary CellData { get; private set; }
+
+		/// <summary>
+		/// The cell's selection, on the same object.
+		/// </summary>
+		public DynamicTableCellSelection CellSelection
+		{
+			get { return GetComponent<DynamicTableCellSelection>(); }
+		}
+
+		/// <summary>
+		/// Raised when the cell's selection selects it.
+		/// </summary>
+		public event DynamicTableCellSelection.DynamicTableCellEvent CellSelectedEvent
+		{
+			add { CellSelection.cellSelected += value; }
+			remove { CellSelection.cellSelected -= value; }
+		}
+
+		/// <summary>
+		/// Raised when the cell's selection deselects it.
+		/// </summary>
+		public event DynamicTableCellSelection.DynamicTableCellEvent CellDeselectedEvent
+		{
+			add { CellSelection.cellDeselected += value; }
+			remove { CellSelection.cellDeselected -= value; }
+		}
+
+		/// <summary>
 		/// Inits the with dictionary.
 		/// </summary>
 		/// <param name="dictionary">Dictionary.</param>
@@ -44,6 +75,7 @@ namespace Wellezo.Casino.Unity.UI.DynamicTable
 		/// <param name="dictionary">Dictionary.</param>
 		private void BroadcastDictionaryUpdate(CheckableDictionary dictionary)
 		{
+			CellData = dictionary;
 			Broadcast(dictionary);
 		}
 	}

@@ -11,6 +11,16 @@ namespace Wellezo.Casino.Unity.UI.DynamicTable
 	{
 		public delegate void DynamicTableCellEvent (DynamicTableCell cell);
 
+		/// <summary>
+		/// The states a cell's selection shows.
+		/// </summary>
+		public enum State
+		{
+			Unselected,
+			Selected,
+			Max
+		}
+
 		public event DynamicTableCellEvent cellSelected;
 		public event DynamicTableCellEvent cellDeselected;
 		public event DynamicTableCellEvent cellDrag;
@@ -62,6 +72,14 @@ namespace Wellezo.Casino.Unity.UI.DynamicTable
 			}
 		}
 		
+		/// <summary>
+		/// Whether the cell is selected now.
+		/// </summary>
+		public State CurrentState
+		{
+			get { return selected ? State.Selected : State.Unselected; }
+		}
+
 		/// <summary>
 		/// Handles on cell selected events.
 		/// </summary>
