@@ -21,6 +21,7 @@ using Xunit;
 
 namespace Wellezo.Tests
 {
+	[Collection("StandInPlayer")]
 	public class SmartFoxTests
 	{
 		private static readonly TimeSpan Wait = TimeSpan.FromSeconds(10);

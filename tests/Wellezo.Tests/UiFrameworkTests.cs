@@ -338,8 +338,8 @@ namespace Wellezo.Tests
 		{
 			new Wellezo.Poker.PokerApp();
 			object kept = new object(), cancelled = new object();
-			CasinoUtility.InvokeAfterDelay(kept, 200, () => shown.Add("kept"));
-			CasinoUtility.InvokeAfterDelay(cancelled, 100, () => shown.Add("cancelled"));
+			CasinoUtility.InvokeAfterDelay(kept, 1000, () => shown.Add("kept"));
+			CasinoUtility.InvokeAfterDelay(cancelled, 500, () => shown.Add("cancelled"));
 			CasinoUtility.CancelInvokeByRequester(cancelled);
 			StandInPlayer.Frame();
 			Assert.Empty(shown);
