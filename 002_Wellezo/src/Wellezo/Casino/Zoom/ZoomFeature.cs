@@ -265,7 +265,7 @@ namespace Wellezo.Casino.Zoom
             this.ConnectToZoom();
         }
 
-        private void ConnectToZoom()
+        protected void ConnectToZoom()
         {
             if (this.isDisposed || !this.isZoomEPRequestFinished || !this.isFriendListRetrieved || this.isConnecting || this.zoomSession.isConnected)
             {

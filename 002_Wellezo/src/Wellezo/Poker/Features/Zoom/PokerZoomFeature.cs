@@ -33,6 +33,28 @@ namespace Wellezo.Poker.Features.Zoom
         private JoinOk joinedRoom;
 
         /// <summary>
+        /// Raised when a new game-server session becomes the active one: the user's session changed.
+        /// </summary>
+        public event FeatureRegistry.FeaturesRefreshedHandler RefreshZoom;
+
+        /// <summary>
+        /// Whether the EP gave the Zoom server's connection details (host, port and hash).
+        /// </summary>
+        public bool HasMeta
+        {
+            get { return this.isZoomEPRequestFinished; }
+        }
+
+        /// <summary>
+        /// Starts the connection cycle again: a full count of attempts, and a connection when there is none.
+        /// </summary>
+        public void StartZoomCycle()
+        {
+            this.connectionRetryAttempt = 0;
+            this.ConnectToZoom();
+        }
+
+        /// <summary>
         /// Follows the active game-server session, so that each room joined is told to the Zoom server.
         /// </summary>
         protected override void Init()
@@ -104,6 +126,11 @@ namespace Wellezo.Poker.Features.Zoom
             if (newSession != null)
             {
                 newSession.AddGlobalResponseHandler(this.OnSmartfoxPacket);
+                FeatureRegistry.FeaturesRefreshedHandler refreshZoom = this.RefreshZoom;
+                if (refreshZoom != null)
+                {
+                    refreshZoom(FeatureRefreshReason.UserSessionChanged);
+                }
             }
         }
 

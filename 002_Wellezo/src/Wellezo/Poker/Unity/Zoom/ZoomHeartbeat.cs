@@ -44,9 +44,9 @@ namespace Wellezo.Poker.Unity.Zoom
         IEnumerator DelayHeartbeat()
         {
             yield return new WaitForSeconds(heartBeatDelay);
-            zoomFeature.SendHeartbeat();
+            zoomFeature.SendHeartbeatRequest();
             zoomFeature.StartZoomCycle();
-            zoomFeature.AttemptSitDown();
+            zoomFeature.SendUpdatePacket();
         }
     }
 }
