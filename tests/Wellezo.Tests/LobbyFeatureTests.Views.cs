@@ -5,6 +5,9 @@ using Wellezo.Casino;
 using Wellezo.Casino.Network;
 using Wellezo.Casino.Unity;
 using Wellezo.Casino.Unity.UI.DynamicTable;
+using Wellezo.Poker.Features.AdNetwork;
+using Wellezo.Poker.Features.Avatar;
+using Wellezo.Poker.UI.Avatar;
 using Wellezo.Poker.Features.ChipGift;
 using Wellezo.Poker.Unity.ChipGifts;
 using Xunit;
@@ -81,6 +84,29 @@ namespace Wellezo.Tests
 			Assert.True(StandInPlayer.Run(() => list.GetCellCount() == 1, 10f));
 			Assert.Equal(accepted, list.GetTableCellDataAtIndex(0).GetString(ChipGiftsTableDataSource.GiftIdKey));
 			Assert.Equal(server.startingChips + server.chipGiftAmount, server.Balance(receiver));
+		}
+	
+		[Fact]
+		public void TheAdNetworkOfTheBackEndHasNoVideoAndReportsTheVideoUnshown()
+		{
+			Guest();
+			AdNetworkFeature ads = null;
+			CasinoApp.Instance.features.Request(AdNetworkFeature.Name, (feature, name, successful) => ads = successful ? (AdNetworkFeature)feature : null);
+			Assert.True(StandInPlayer.Run(() => ads != null, 10f));
+			bool? shown = null;
+			ads.OnVideoFinished += wasShown => shown = wasShown;
+			ads.ShowVideo();
+			Assert.False(shown.Value);
+		}
+	
+		[Fact]
+		public void TheAvatarButtonLoadsTheAvatarList()
+		{
+			Guest();
+			new GameObject("AvatarButton").AddComponent<AvatarButton>().OnPress(false);
+			AvatarsListFeature avatars = null;
+			Assert.True(StandInPlayer.Run(() => (avatars = CasinoApp.Instance.features.GetFeature<AvatarsListFeature>(AvatarsListFeature.Name)) != null && avatars.isInitialized, 10f));
+			Assert.Equal(8, avatars.AvatarList.Count);
 		}
 	}
 }
