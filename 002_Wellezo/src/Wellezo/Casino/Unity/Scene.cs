@@ -9,5 +9,13 @@ namespace Wellezo.Casino.Unity
 		{
 			get { return UnityEngine.LayerMask.NameToLayer("UI"); }
 		}
+
+		/// <summary>
+		/// The name of the scene (level) loaded.
+		/// </summary>
+		public string SceneName
+		{
+			get { return UnityEngine.Application.loadedLevelName; }
+		}
 	}
 }
