@@ -4,6 +4,7 @@ using Wellezo.Casino.Unity;
 using Wellezo.Casino.Unity.UI.Popups;
 using Wellezo.Casino.Utility;
 using Wellezo.Poker.Analytics;
+using Wellezo.Casino.Analytics;
 using Wellezo.Poker.UI.Popups;
 
 namespace Wellezo.Poker.UI.Profile
@@ -69,7 +70,7 @@ namespace Wellezo.Poker.UI.Profile
 
         private void HandleSuccessfulGetAbuseCategoryRequest(AjaxResponse response)
         {
-            CheckableDictionary result = response.Data;
+            CheckableDictionary result = response.Data as CheckableDictionary;
 
             if (result.Check(ResultKey) && (result.GetValue(ResultKey) as string) == ProfileStrings.ErrorValue)
             {
