@@ -290,6 +290,22 @@ namespace Wellezo.Tests
 		}
 
 		[Fact]
+		public void TheLobbysGetChipsButtonOpensTheBuyPageThroughTheRouter()
+		{
+			new CasinoApp();
+			new Wellezo.Poker.PokerRouter();
+			MakeLobbyPopupScene();
+			StandInPlayer.AddAsset(BuyPagePopup.Name, new GameObject(BuyPagePopup.Name, typeof(BuyPagePopup)));
+			GetChipsButton button = new GameObject("GetChips").AddComponent<GetChipsButton>();
+			StandInPlayer.Frame();
+
+			button.OnPress(true);
+			Assert.Single(UnityEngine.Object.FindObjectsOfType<BuyPagePopup>());
+			button.OnPress(false);
+			Assert.True(StandInPlayer.Run(() => UnityEngine.Object.FindObjectsOfType<BuyPagePopup>().Length == 2, 5f), "no buy page");
+		}
+
+		[Fact]
 		public void ABannerHidesTheHudWhileItShows()
 		{
 			GameObject hud = new GameObject("HUD");
@@ -303,6 +319,32 @@ namespace Wellezo.Tests
 			StandInPlayer.Frame();
 			Assert.True(hud.activeSelf);
 			Assert.Equal(BannerPopup.ButtonClickedConstant, banner.buttonClicked);
+		}
+
+		[Fact]
+		public void APopupWithADismissTimerGoesAwayWhenItsTimeIsUp()
+		{
+			Popup popup = MakePopup("timed");
+			GameObject timer = new GameObject("Timer");
+			timer.transform.parent = popup.transform;
+			timer.AddComponent<DismissPopupOnTimer>().displayDuration = 0.3f;
+			StandInPlayer.Frame();
+			Assert.Empty(shown);
+			Assert.True(StandInPlayer.Run(() => shown.Contains("timed dismissed"), 3f));
+		}
+
+		[Fact]
+		public void ADelayedCallRunsAfterItsDelayUnlessItsRequesterCancelsIt()
+		{
+			new Wellezo.Poker.PokerApp();
+			object kept = new object(), cancelled = new object();
+			CasinoUtility.InvokeAfterDelay(kept, 200, () => shown.Add("kept"));
+			CasinoUtility.InvokeAfterDelay(cancelled, 100, () => shown.Add("cancelled"));
+			CasinoUtility.CancelInvokeByRequester(cancelled);
+			StandInPlayer.Frame();
+			Assert.Empty(shown);
+			Assert.True(StandInPlayer.Run(() => shown.Count > 0, 3f));
+			Assert.Equal(new[] { "kept" }, shown);
 		}
 	}
 }
