@@ -23,6 +23,7 @@ namespace Wellezo.Casino.Utility
 	{
 		private const string LogChannel = "CheckableDictionary";
 		protected Dictionary<string, object> data = new Dictionary<string, object>();
+		public readonly Dictionary<string, object> trackingData = new Dictionary<string, object>();
 
 		public static readonly CheckableDictionary EMPTY_DICTIONARY = new CheckableDictionary();
 		

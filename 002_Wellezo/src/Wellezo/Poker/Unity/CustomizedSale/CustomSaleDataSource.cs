@@ -161,8 +161,8 @@ namespace Wellezo.Poker.Unity.CustomizedSale
 					}
 
 					BuyChipItemData itemData = new BuyChipItemData(item.id,
-					                                               (int)oldPI[QuantityKey],
-					                                               (string)oldPI[NameKey],
+					                                               (int)extra[QuantityKey],
+					                                               (string)extra[NameKey],
 					                                               item.dollars,
 					                                               smallDollarBonusAmount,
 					                                               mediumDollarBonusAmount,
@@ -214,5 +214,39 @@ namespace Wellezo.Poker.Unity.CustomizedSale
 		}
 
 
+			public override CheckableDictionary GetTableCellDataAtIndex(int index)
+		{
+			return visibleTable.rows[index];
+		}
+
+		public override int GetCellCount()
+		{
+			return visibleTable.rows.Count;
+		}
+
+		public override string GetCellPrefabName()
+		{
+			return cellPrefabName;
+		}
+
+		public override UIScrollView GetScrollView()
+		{
+			return scrollView;
+		}
+
+		public override float GetCellBufferRatio()
+		{
+			return cellBufferRatio;
+		}
+
+		public override float GetFirstCellPositionNudge()
+		{
+			return 0;
+		}
+
+		public override bool IsInitialized()
+		{
+			return isFeatureInitialized && isAtlasLoaded;
+		}
 	}
 }

@@ -7,7 +7,6 @@ using Wellezo.Casino.Utility;
 using Wellezo.Casino.Unity.Utility;
 using Wellezo.Casino.Unity.UI.Popups;
 using Wellezo.Casino;
-using Wellezo.Poker.Features.Analytics.Constants;
 
 namespace Wellezo.Poker.Unity.CustomizedSale {
 	[Wellezo.Poker.FeatureFramework.PokerFeature(CustomizedSaleFeature.Name, 0u)]
@@ -54,13 +53,13 @@ namespace Wellezo.Poker.Unity.CustomizedSale {
 		protected override void HandleSuccess(AjaxResponse response) {
 			saleItems = new List<PurchaseableItem> ();
 
-			if (response == null || response.FirstParameter == null) {
+			if (response == null || response.result == null) {
 				this.DispatchFeatureLoaded (Name, false);
 				return;
 			}
 
 			//Convert the server results to a dictionary to work with it easier.
-			Dictionary<string, object> serverResult = response.FirstParameter as Dictionary<string, object>;
+			Dictionary<string, object> serverResult = ModelUtils.ParseGenericDictionaryObj(response.result) as Dictionary<string, object>;
 			
 			if(serverResult == null) {
 				this.DispatchFeatureLoaded (Name, false);

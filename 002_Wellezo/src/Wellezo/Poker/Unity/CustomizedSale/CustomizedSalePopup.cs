@@ -12,6 +12,8 @@ namespace Wellezo.Poker.Unity.CustomizedSale {
     {
         public UILabel otherOffersLabel;
 
+		public delegate void ButtonClicked(Popup sender);
+
 		public event ButtonClicked cancelClicked;
 		public event ButtonClicked standardBuyPageClicked;
 

@@ -1,0 +1,33 @@
+using System.Collections.Generic;
+
+namespace Wellezo.Casino.Unity.Utility
+{
+	/// <summary>
+	/// Who asked for an image (for load tracking).
+	/// </summary>
+	public class ImageTrackingSource
+	{
+	}
+
+	/// <summary>
+	/// Remote images by url: the urls asked for and the asset bundle each is held in.
+	/// </summary>
+	public class ImageManager
+	{
+		public static readonly ImageManager instance = new ImageManager();
+
+		public readonly Dictionary<string, string> requestedImages = new Dictionary<string, string>();
+		public readonly Dictionary<string, string> assetBundleNames = new Dictionary<string, string>();
+
+		public void AsyncImageLoader(List<ImageTrackingSource> trackingSources, Dictionary<string, string> loadPaths)
+		{
+			foreach (var path in loadPaths)
+				requestedImages[path.Key] = path.Value;
+		}
+
+		public void AddAssetBundleNamesAndUrl(string url, string assetBundleName)
+		{
+			assetBundleNames[url] = assetBundleName;
+		}
+	}
+}
