@@ -73,6 +73,8 @@ namespace Wellezo.Poker.UI.Popups
 		/******** Events *********/
 		public delegate void LuckyBonusPopupLoadedHandler(LuckyBonus luckyBonus);
 		public event LuckyBonusPopupLoadedHandler luckyBonusPopupLoaded;
+		public delegate void SlotMachineStoppedHandler();
+		public event SlotMachineStoppedHandler SlotMachineStopped;
 
 		private bool isPayoutVisible;
 		private bool isSpinning;
@@ -95,7 +97,7 @@ namespace Wellezo.Poker.UI.Popups
 		public override void OnDestroy()
 		{
 			base.OnDestroy();
-			reelContainer.SlotMachineReelsLoaded -= OnReelContainerLoaded;
+			reelContainer.reelContainerLoaded -= OnReelContainerLoaded;
 			this.SlotMachineStopped -= OnLuckyBonusPopupStopped;
 		}
 

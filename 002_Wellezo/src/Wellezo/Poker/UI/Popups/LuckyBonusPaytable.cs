@@ -28,5 +28,17 @@ namespace Wellezo.Poker.UI.Popups
 		public override void Start()
 		{
 		}
+
+		/// <summary>
+		/// The title key answers the mega lucky bonus title while this paytable shows the mega lucky bonus.
+		/// </summary>
+		public string GetLocalizedTextFromKey(string key)
+		{
+			if (key == LuckyBonusPayTableTitleKey && this.isMegaLuckyBonus)
+			{
+				key = MegaLuckyBonusPayTableTitleKey;
+			}
+			return Wellezo.Casino.Localization.LocalizationService.Get(key);
+		}
 	}
 }

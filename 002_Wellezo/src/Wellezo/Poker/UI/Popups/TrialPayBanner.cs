@@ -34,8 +34,8 @@ namespace Wellezo.Poker.UI.Popups
 
         private void TrackAction(string action)
         {
-            Service.Get<ZTrackTracker>().TrackEvent(ZtrackCounterFlow, StaticEvents.Kingdom.MarketingBanner, 
-                ZtrackClassOfferWall, action, title);
+            Service.Get<ZTrackTracker>().TrackEvent(ZtrackCounterFlow, ZtrackKingdomMarketingBanner, 
+                ZtrackClassOfferWall, action, titleLabel.text);
         }
     }
 }

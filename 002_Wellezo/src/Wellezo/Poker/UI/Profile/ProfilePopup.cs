@@ -11,7 +11,7 @@ using Wellezo.Casino.Platform;
 using Wellezo.Casino.Unity.UI;
 using Wellezo.Poker.Auth;
 using Wellezo.Poker.Features.Buddies;
-using Wellezo.Poker.Features.Buddies.Events;
+using BuddyRequestStatus = Wellezo.Casino.Platform.SmartFox.Packets.Response.CardOptions.BuddyRequestStatus;
 using Wellezo.Poker.Requests.ChipGifts;
 using Wellezo.Poker.Unity.Profile;
 using Wellezo.Poker.UI.Popups;
