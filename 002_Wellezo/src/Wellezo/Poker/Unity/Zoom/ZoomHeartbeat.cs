@@ -22,6 +22,10 @@ namespace Wellezo.Poker.Unity.Zoom
 
         public void OnDestroy()
         {
+            if (zoomFeature != null)
+            {
+                zoomFeature.RefreshZoom -= OnRefreshZoom;
+            }
         }
 
         private void OnZoomFeatureRetrieved(Feature feature, string name, bool successful)
