@@ -98,6 +98,12 @@ namespace Wellezo.Tests
 		/// <summary>A table of online players by name; its cells show the name through a bound label.</summary>
 		private static List<string> TableOf(params CheckableDictionary[] rows)
 		{
+			return TableOf(null, rows);
+		}
+
+		/// <summary>The same table; <paramref name="afterShow"/> acts on its source once the rows are shown.</summary>
+		private static List<string> TableOf(Action<PlayersSource> afterShow, CheckableDictionary[] rows)
+		{
 			GameObject cell = new GameObject("PlayerCell");
 			cell.AddComponent<DynamicTableCell>();
 			cell.AddComponent<StreamingJob>();
@@ -124,6 +130,11 @@ namespace Wellezo.Tests
 			StandInPlayer.Frame();
 			source.Show(rows);
 			StandInPlayer.Frame();
+			if (afterShow != null)
+			{
+				afterShow(source);
+				StandInPlayer.Frame();
+			}
 			return scroll.GetComponentsInChildren<DynamicTableCell>().Select(c => c.GetComponent<UILabel>().text).ToList();
 		}
 
@@ -132,6 +143,24 @@ namespace Wellezo.Tests
 		{
 			Assert.Equal(new[] { "Ann", "Cy" }, TableOf(Player("Cy", true), Player("Bo", false), Player("Ann", true)));
 			Assert.Empty(TableOf());
+		}
+
+		[Fact]
+		public void TypingInASearchInputKeepsTheRowsWhoseKeyHoldsTheText()
+		{
+			List<string> found = TableOf(source =>
+			{
+				SearchFilter filter = source.gameObject.AddComponent<SearchFilter>();
+				GameObject field = new GameObject("Search");
+				field.SetActive(false);
+				SearchInput input = field.AddComponent<SearchInput>();
+				input.filterTarget = filter;
+				input.dataSource = source;
+				input.searchInfoBlocks = new[] { new SearchInput.SearchInputInformation { targetKey = "name" } };
+				field.SetActive(true);
+				input.OnInputChanged("AN");
+			}, new[] { Player("Dan", true), Player("Bo", true), Player("Ann", true) });
+			Assert.Equal(new[] { "Ann", "Dan" }, found);
 		}
 
 		[Fact]

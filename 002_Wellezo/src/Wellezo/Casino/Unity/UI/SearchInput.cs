@@ -27,13 +27,13 @@ namespace Wellezo.Casino.Unity.UI
 		{
 			if (this.filterTarget == null)
 			{
-				Log.Warning("Disabling behaviour for SearchInput with scene name: " + this.Scene.name + " because filter target is not set.");
+				Log.Warning("Disabling behaviour for SearchInput with scene name: " + Application.loadedLevelName + " because filter target is not set.");
 				this.enabled = false;
 			}
 			
 			if (this.dataSource == null)
 			{
-				Log.Warning("Disabling behaviour for SearchInput with scene name: " + this.Scene.name + " because data source is not set.");
+				Log.Warning("Disabling behaviour for SearchInput with scene name: " + Application.loadedLevelName + " because data source is not set.");
 				this.enabled = false;
 			}
 			#region Build search dictionary
@@ -64,7 +64,7 @@ namespace Wellezo.Casino.Unity.UI
 		public void SetSearchFilterValues(string newValue, bool refreshDataSource)
 		{
 			this.filterTarget.Reset ();
-			if (!GeneralPurpose.IsNullOrWhiteSpace(newValue))
+			if (!string.IsNullOrWhiteSpace(newValue))
 			{
 				foreach (var block in searchInfoBlocks)
 				{

@@ -14,6 +14,11 @@ namespace Wellezo.Casino.Unity.UI.DynamicTable
 		public List<FilterEntries> entries;
 
 		/// <summary>
+		/// How each key is searched, by key (set by SearchInput).
+		/// </summary>
+		public Dictionary<string, SearchInferenceData> searchData;
+
+		/// <summary>
 		/// Defines a collection of entries consisting of lookup criteria used to filter out search results.
 		/// </summary>
 		[System.Serializable]
@@ -42,17 +47,28 @@ namespace Wellezo.Casino.Unity.UI.DynamicTable
 
 		public void Inject(string key, string value)
 		{
-			entries.Add(new FilterEntries { key = key, value = value });
+			SearchInferenceData inference = null;
+			if (searchData != null)
+			{
+				searchData.TryGetValue(key, out inference);
+			}
+			entries.Add(new FilterEntries { key = key, value = value, caseSensitive = inference != null && inference.CaseSensitive });
 		}
 
 		/// <summary>
-		/// A dictionary passes when there is nothing to search for, or when one searched key holds the value.
+		/// A dictionary passes when there is nothing to search for, or when one searched key holds the value
+		/// (or is missing from it, where that key's search data says to add such rows).
 		/// </summary>
 		protected override bool Filter(CheckableDictionary dict)
 		{
 			foreach (FilterEntries entry in entries)
 			{
 				object found;
+				SearchInferenceData inference;
+				if (!dict.ContainsKey(entry.key) && searchData != null && searchData.TryGetValue(entry.key, out inference) && inference.AddIfDoesnExist)
+				{
+					return true;
+				}
 				if (dict.TryGetValue(entry.key, out found) && found != null
 					&& found.ToString().IndexOf(entry.value, entry.caseSensitive ? System.StringComparison.Ordinal : System.StringComparison.OrdinalIgnoreCase) >= 0)
 				{
