@@ -139,5 +139,26 @@ namespace Wellezo.Tests
 				Assert.Equal(Enumerable.Range(stop, 3).Select(cell => strip[cell % strip.Count]), shownSymbols);
 			}
 		}
+
+		/// <summary>
+		/// The lucky bonus paytable answers its title label (a LocalizeLabelFromDataSource) with the mega lucky
+		/// bonus title while it shows the mega bonus, and with the plain one otherwise.
+		/// </summary>
+		[Fact]
+		public void TheLuckyBonusPaytableTitleShowsWhichBonusItPays()
+		{
+			foreach (bool mega in new[] { true, false })
+			{
+				Wellezo.Poker.UI.Popups.LuckyBonusPaytable paytable = new GameObject("LuckyBonusPaytable").AddComponent<Wellezo.Poker.UI.Popups.LuckyBonusPaytable>();
+				paytable.isMegaLuckyBonus = mega;
+				GameObject title = new GameObject("Title");
+				UILabel label = title.AddComponent<UILabel>();
+				LocalizeLabelFromDataSource localize = title.AddComponent<LocalizeLabelFromDataSource>();
+				localize.source = paytable;
+				localize.key = "slots.payout.main_title";
+				StandInPlayer.Frame();
+				Assert.Equal(mega ? "slots.payout.mega_lucky_bonus" : "slots.payout.main_title", label.text);
+			}
+		}
 	}
 }
