@@ -7,12 +7,9 @@ using Wellezo.Casino.Smartfox;
 using Wellezo.Poker.Analytics;
 using Wellezo.Poker.Auth;
 using Wellezo.Poker.Features.Avatar;
-using Wellezo.Poker.Features.Gifts;
-using Wellezo.Poker.Features.PokerTableUser;
+using Wellezo.Poker.Features.FriendPresence;
 using Wellezo.Poker.Player;
-using Wellezo.Poker.Unity.UI;
 using Wellezo.Poker.Unity.UserList;
-using Wellezo.Poker.UserData;
 
 using LocalizationService = Wellezo.Casino.Localization.LocalizationService;
 using System.Linq;
@@ -59,10 +56,11 @@ namespace Wellezo.Poker.Unity.Table
                 return;
             }
 
-            string clean = string.Join(",", zids);
-
-            GiftFeature giftFeature = CasinoApp.Instance.features.GetFeature<GiftFeature>();
-            giftFeature.SendSmartfoxGiftInvite(PokerUser.mainPlayer, clean);
+            FriendPresenceFeature friendPresence = CasinoApp.Instance.features.GetFeature<FriendPresenceFeature>();
+            foreach (string zid in zids)
+            {
+                friendPresence.InviteFriend(zid);
+            }
 
             // clear invite selection after sent
             if (userListDataSource != null)

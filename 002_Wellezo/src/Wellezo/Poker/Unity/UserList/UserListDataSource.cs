@@ -187,7 +187,7 @@ namespace Wellezo.Poker.Unity.UserList
             {
                 DynamicTableCell cell = uiTable.transform.GetChild(i).GetComponent<DynamicTableCell>();
 
-                if (cell.CellData != null && zid.Equals(cell.CellData.GetValue<string>(ZidKey)))
+                if (cell != null && cell.CellData != null && zid.Equals(cell.CellData.GetValue<string>(ZidKey)))
                 {
                     cell.gameObject.Destroy();
                     usersByZid.Remove(zid);
@@ -216,6 +216,19 @@ namespace Wellezo.Poker.Unity.UserList
             {
                 RemoveUser(zid);
             }
+        }
+
+        public HashSet<string> GetSelected()
+        {
+            HashSet<string> zids = new HashSet<string>();
+            if (selectedUserIndices != null)
+            {
+                foreach (int index in selectedUserIndices)
+                {
+                    zids.Add(userZids[GetApplicationCellIndex(index)]);
+                }
+            }
+            return zids;
         }
 
         public override void HandleCellsSelected(HashSet<int> cellIndices)
