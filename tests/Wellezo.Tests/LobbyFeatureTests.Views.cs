@@ -52,6 +52,20 @@ namespace Wellezo.Tests
 		}
 
 		[Fact]
+		public void TheSendChipGiftsPopupSendsAGiftToEachChosenFriend()
+		{
+			string friend = Guest();
+			Guest();
+			string[] sent = null;
+			Feature().ChipGiftsSent += zids => sent = zids;
+			Wellezo.Poker.UI.Popups.SendChipGiftsPopup popup = new GameObject("SendChipGiftsPopup").AddComponent<Wellezo.Poker.UI.Popups.SendChipGiftsPopup>();
+			popup.SelectedUsersUpdated(new System.Collections.Generic.HashSet<string> { friend });
+			popup.SendGiftsButtonPressed();
+			Assert.True(StandInPlayer.Run(() => sent != null, 10f));
+			Assert.Equal(new[] { friend }, sent);
+		}
+
+		[Fact]
 		public void TheChipGiftListShowsTheGiftsWaitingAndAcceptsOrIgnoresOneFromItsCell()
 		{
 			string receiver = Guest();

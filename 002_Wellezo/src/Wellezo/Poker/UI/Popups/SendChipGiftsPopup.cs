@@ -3,6 +3,7 @@ using Wellezo.Casino.Network;
 using Wellezo.Casino.Unity.UI.Popups;
 using Wellezo.Casino.Utility;
 using Wellezo.Casino.FriendManagement;
+using Wellezo.Poker.Features.ChipGift;
 using Wellezo.Poker.Requests.ChipGifts;
 using Wellezo.Poker.Unity.UserList;
 
@@ -72,6 +73,7 @@ namespace Wellezo.Poker.UI.Popups
         /// <param name="zLiveIds">Z live identifiers.</param>
         public void SelectedUsersUpdated(HashSet<string> zLiveIds)
         {
+            this.zLiveIdsToGift = zLiveIds;
         }
 
         /// <summary>
@@ -79,6 +81,7 @@ namespace Wellezo.Poker.UI.Popups
         /// </summary>
         public void SendGiftsButtonPressed()
         {
+            this.SendChipGifts(this.zLiveIdsToGift);
         }
 
         /// <summary>
@@ -87,6 +90,15 @@ namespace Wellezo.Poker.UI.Popups
         /// <param name="zLiveIds">Z live identifiers.</param>
         public void SendChipGifts(HashSet<string> zLiveIds)
         {
+            string[] zids = new List<string>(zLiveIds).ToArray();
+            Wellezo.Casino.CasinoApp.Instance.features.Request<ChipGiftsFeature>(ChipGiftsFeature.Name, (feature, name, successful) =>
+            {
+                ((ChipGiftsFeature)feature).SendChipGifts(zids);
+                if (this.giftsSent != null)
+                {
+                    this.giftsSent(zids.Length);
+                }
+            });
         }
     }
 }
