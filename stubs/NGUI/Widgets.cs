@@ -59,6 +59,7 @@ public class UIWidget : UIRect
 	public virtual Shader shader { get { return mShader; } set { mShader = value; } }
 
 	public Color color { get { return mColor; } set { mColor = value; } }
+	public float aspectRatio { get { return mHeight == 0 ? 0f : (float)mWidth / mHeight; } }
 
 	public override float alpha { get { return mColor.a; } set { mColor.a = value; } }
 

@@ -164,6 +164,27 @@ namespace Wellezo.Tests
 		}
 
 		[Fact]
+		public void AWidgetGroupKeepsItsChildrenInsideItsRectOnceAnchored()
+		{
+			GameObject groupObject = new GameObject("Group");
+			groupObject.SetActive(false);
+			groupObject.AddComponent<WidgetGroup>();
+			UIWidget wide = new GameObject("Wide").AddComponent<UIWidget>();
+			wide.width = 200;
+			wide.transform.parent = groupObject.transform;
+			UIWidget outside = new GameObject("Outside").AddComponent<UIWidget>();
+			outside.width = 20;
+			outside.height = 20;
+			outside.transform.parent = groupObject.transform;
+			outside.transform.localPosition = new Vector3(80f, -10f, 0f);
+
+			groupObject.SetActive(true);
+			StandInPlayer.Frame();
+			Assert.Equal(0.5f, wide.transform.localScale.x);
+			Assert.Equal(new Vector3(40f, -10f, 0f), outside.transform.localPosition);
+		}
+
+		[Fact]
 		public void ABoundLabelShowsItsDataSourcesValueAndFollowsAChange()
 		{
 			DynamicDataPopup popup = new GameObject("ProfilePopup").AddComponent<DynamicDataPopup>();
