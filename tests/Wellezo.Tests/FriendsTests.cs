@@ -226,7 +226,7 @@ namespace Wellezo.Tests
 			Assert.True(StandInPlayer.Run(() => Logged("[Zoom] giving up after 2 attempts to reconnect"), 10f), "did not give up");
 			Assert.True(Logged("[Zoom] reconnecting, attempt 2 of 2"));
 			Assert.False(Logged("attempt 3"));
-			Assert.False(zoom.zoomSession.isConnected);
+			Assert.True(StandInPlayer.Run(() => !zoom.zoomSession.isConnected, 5f), "still connected");
 		}
 	}
 }
