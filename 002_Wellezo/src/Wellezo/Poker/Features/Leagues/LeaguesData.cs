@@ -75,13 +75,6 @@ namespace Wellezo.Poker.Features.Leagues
 	/// </summary>
 	public partial class LeaguesSubTierData
 	{
-		private const int TierNameIndex = 0;
-		private const int PromotionCutoffIndex = 1;
-		private const int DemotionCutoffIndex = 2;
-		private const int LocalizedNameIndex = 3;
-		private const int LocalizedSuffixIndex = 4;
-		private const int TierColorIndex = 5;
-
 		public static List<LeaguesSubTierData> subTiers { get; private set; }
 
 		public int eliteUsers;
@@ -93,12 +86,12 @@ namespace Wellezo.Poker.Features.Leagues
 			{
 				CheckableList fields = (CheckableList)entry;
 				LeaguesSubTierData subTier = new LeaguesSubTierData();
-				subTier.tierName = Convert.ToString(fields[TierNameIndex]);
-				subTier.promotionCutoff = Convert.ToInt32(fields[PromotionCutoffIndex]);
-				subTier.demotionCutoff = Convert.ToInt32(fields[DemotionCutoffIndex]);
-				subTier.localizedName = fields.Count > LocalizedNameIndex ? Convert.ToString(fields[LocalizedNameIndex]) : subTier.tierName;
-				subTier.localizedSuffix = fields.Count > LocalizedSuffixIndex ? Convert.ToString(fields[LocalizedSuffixIndex]) : string.Empty;
-				subTier.tierColor = fields.Count > TierColorIndex ? Convert.ToString(fields[TierColorIndex]) : defaultTierColor;
+				subTier.tierName = Convert.ToString(fields[LeaguesFeature.TierNameIndex]);
+				subTier.promotionCutoff = Convert.ToInt32(fields[LeaguesFeature.PromotionCutoffIndex]);
+				subTier.demotionCutoff = Convert.ToInt32(fields[LeaguesFeature.DemotionCutoffIndex]);
+				subTier.localizedName = fields.Count > LeaguesFeature.LocalizedNameIndex ? Convert.ToString(fields[LeaguesFeature.LocalizedNameIndex]) : subTier.tierName;
+				subTier.localizedSuffix = fields.Count > LeaguesFeature.LocalizedSuffixIndex ? Convert.ToString(fields[LeaguesFeature.LocalizedSuffixIndex]) : string.Empty;
+				subTier.tierColor = fields.Count > LeaguesFeature.TierColorIndex ? Convert.ToString(fields[LeaguesFeature.TierColorIndex]) : defaultTierColor;
 				subTiers.Add(subTier);
 			}
 		}

@@ -199,17 +199,17 @@ namespace Wellezo.Poker.Features.Leagues
 
         private const string RateLimitKeyUnifiedCheckTime = "u_c_t";
 
-        private const int TierNameIndex = 0;
+        internal const int TierNameIndex = 0;
 
-        private const int PromotionCutoffIndex = 1;
+        internal const int PromotionCutoffIndex = 1;
 
-        private const int DemotionCutoffIndex = 2;
+        internal const int DemotionCutoffIndex = 2;
 
-        private const int LocalizedNameIndex = 3;
+        internal const int LocalizedNameIndex = 3;
 
-        private const int LocalizedSuffixIndex = 4;
+        internal const int LocalizedSuffixIndex = 4;
 
-        private const int TierColorIndex = 5;
+        internal const int TierColorIndex = 5;
 
         private const string ZidKey = "z";
 
