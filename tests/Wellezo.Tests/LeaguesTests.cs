@@ -50,14 +50,7 @@ namespace Wellezo.Tests
 			finally
 			{
 				PokerSession.LeaguesUserInfoReceived -= handler;
-				SmartfoxConnectionManager.Instance.ReleaseActiveSession();
-				session.Dispose();
-				ServerRequestManager.Instance.ShutDownRequests();
-				WWWBehavior.ReleaseInstance();
-				web.Stop();
-				game.Dispose();
-				CasinoApp.Release();
-				StandInPlayer.Reset();
+				SlotsTests.Stop(web, game);
 			}
 		}
 	}
