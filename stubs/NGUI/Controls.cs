@@ -1,4 +1,4 @@
-// Stand-in for NGUI's controls (UIButton, UIImageButton, UIButtonTween, UIToggle, UIProgressBar, UISlider,
+// Stand-in for NGUI's controls (UIButton, UIImageButton, UIImageButtonBT (its 2D-sprite form), UIButtonTween, UIToggle, UIProgressBar, UISlider,
 // UIInput, UIPopupList, UITextList): they hold the values the game sets and reads and raise their change
 // events when a value changes. There is no touch input: clicks arrive as the OnClick message.
 using System.Collections.Generic;
@@ -13,6 +13,11 @@ public class UIButton : MonoBehaviour
 public class UIImageButton : MonoBehaviour
 {
 	public string normalSprite;
+}
+
+public class UIImageButtonBT : MonoBehaviour
+{
+	public Sprite normalSprite2D;
 }
 
 public class UIButtonTween : MonoBehaviour

@@ -17,6 +17,8 @@ namespace UnityEngine
 		public void Apply() { }
 	}
 
+	public class Sprite : Object { }
+
 	public class Material : Object
 	{
 		public Texture mainTexture { get; set; }

@@ -126,5 +126,15 @@ namespace Wellezo.Casino.Unity
 			return "[" + string.Join(", ", list.ToArray()) + "]";
 		}
 		#endregion
+
+		#region Events
+		/// <summary>
+		/// Makes the handler the object's one press handler (called on press and release).
+		/// </summary>
+		public static void SetOnClick(this UIEventListener listener, UIEventListener.BoolDelegate handler)
+		{
+			listener.onPress = handler;
+		}
+		#endregion
 	}
 }

@@ -11,6 +11,8 @@ namespace Wellezo.Poker.UI.Messaging
 
     public abstract class BaseMessagingPopup : Popup, IDelayDisplayRegistration
     {
+        public new delegate void ButtonClicked(Popup sender, PopupButtonClickedEventArgs e);
+
         public GameObject exitButton;
         public JsonToGameObjectMapping[] jsonControlledObjects;
         protected CheckableDictionary popupData;
@@ -40,6 +42,15 @@ namespace Wellezo.Poker.UI.Messaging
         private Dictionary<string, GameObject> requestedImages;
         private Dictionary<GameObject, ButtonAction> buttonActionInformation;
         private HashSet<string> callbackTriggers;
+        public const string PrefabNameKey = "prefabName";
+        public const string DataSourceKey = "datasourceKey";
+
+        /// <summary> The message's name (its prefab's, as the server gives it), which its tracking names. </summary>
+        protected string messagingU2UMessageName;
+
+        /// <summary> The key of the data source (the app's, by key) the popup keeps its values in; empty: none. </summary>
+        protected string datasourceKey = string.Empty;
+        protected MemoryDataSource memoryDataSource;
 
         protected BaseMessagingPopup()
         {
@@ -66,6 +77,8 @@ namespace Wellezo.Poker.UI.Messaging
             this.popupData = data;
             this.popupValues = data.GetChecked<CheckableDictionary>(DataDictionaryKey, null);
             this.displayPopupId = data.GetChecked<int>(PopupIdKey, PopupIdNotAvailable);
+            this.messagingU2UMessageName = data.GetChecked<string>(PrefabNameKey, this.popupName);
+            this.datasourceKey = data.GetChecked<string>(DataSourceKey, string.Empty);
             if (this.popupValues == null)
             {
                 this.OnInitializeFailed();
@@ -214,7 +227,9 @@ namespace Wellezo.Poker.UI.Messaging
             Service.Get<Wellezo.Poker.Navigation.INavigationController>().NavigateTo(destination, null);
         }
 
-        protected abstract void OnInitializeFinished(CheckableDictionary data);
+        protected virtual void OnInitializeFinished(CheckableDictionary data)
+        {
+        }
 
         protected abstract void OnDismissAction(GameObject button);
 

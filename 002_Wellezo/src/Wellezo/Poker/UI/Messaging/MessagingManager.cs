@@ -86,6 +86,10 @@ namespace Wellezo.Poker.UI.Messaging
         /// <summary> Asks the server for the popups of the trigger, unless a cooldown of the trigger's throttling key runs. </summary>
         public void RequestPopupFromTrigger(MessagingTrigger trigger)
         {
+            if (!MessagingConfigHelper.isMessagingOn)
+            {
+                return;
+            }
             this.currentTrigger = trigger;
             trigger.IncrementTotalAttempts();
             if (TimeU.now < PlayerPrefs.GetFloat(CooldownPrefix + trigger.throttlingKey, 0f))
@@ -208,7 +212,8 @@ namespace Wellezo.Poker.UI.Messaging
         /// <summary> The new popup takes the data of the first asked popup of its prefab that is not made yet, then waits its turn. </summary>
         private void OnPopupCreated(GameObject popupInstance)
         {
-            BaseMessagingPopup popup = popupInstance.GetComponentInChildren<BaseMessagingPopup>();
+            Popup popup = popupInstance.GetComponentInChildren<Popup>();
+            IDelayDisplayRegistration registration = popup as IDelayDisplayRegistration;
             foreach (KeyValuePair<int, string> pair in this.popupNames)
             {
                 if (this.popupsDisplaying.ContainsKey(pair.Key) || !popupInstance.name.StartsWith(pair.Value))
@@ -218,10 +223,13 @@ namespace Wellezo.Poker.UI.Messaging
 
                 CheckableDictionary data = this.popupData[pair.Key];
                 this.popupsDisplaying[pair.Key] = popup;
-                popup.SetPopupId(pair.Key);
-                popup.SetTriggerId(data.GetChecked<int>(TriggerId, 0));
+                registration.SetPopupId(pair.Key);
+                registration.SetTriggerId(data.GetChecked<int>(TriggerId, 0));
                 popup.dismissed += this.OnPopupDismissed;
-                popup.InitializeFromData(data);
+                if (popup is BaseMessagingPopup)
+                {
+                    ((BaseMessagingPopup)popup).InitializeFromData(data);
+                }
                 PopupManager.Instance.EnqueuePopup(popup);
                 PopupManager.Instance.DisplayNextPopup();
                 return;

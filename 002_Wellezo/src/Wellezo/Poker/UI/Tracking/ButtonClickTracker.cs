@@ -32,6 +32,18 @@ namespace Wellezo.Poker.UI.Tracking
 		#endregion
 
 		#region ZTrack stuff
+		/// <summary>
+		/// Sets what a click counts, in the order StatsManager.LogPhylum takes it.
+		/// </summary>
+		public void Setup(string counter, string kingdom, string classValue, string family, string phylum)
+		{
+			this.counter = counter;
+			this.kingdom = kingdom;
+			this.classValue = classValue;
+			this.family = family;
+			this.phylum = phylum;
+		}
+
 		public void OnClick() 
         {
         }

@@ -29,6 +29,8 @@ namespace Wellezo.Casino.Unity.UI.Popups
 		public const int ContactUsButtonClicked = 1;
 		public const int AcceptPenaltyButtonClicked = 2;
 
+		public new delegate void ButtonClicked(Popup sender, PopupButtonClickedEventArgs e);
+
 		public event ButtonClicked AcceptPenaltyClicked;
 		public event ButtonClicked WarningAcknowledgedClicked;
 

@@ -1,6 +1,7 @@
 using System;
 using UnityEngine;
 using Wellezo.Casino.FeatureFramework;
+using Wellezo.Poker.Features.LobbyFtue;
 using Wellezo.Core.Util;
 using Wellezo.Casino.Tracking.ZTrack;
 using Wellezo.Casino.Utility;
@@ -119,7 +120,7 @@ namespace Wellezo.Casino.Unity.UI.Popups
 				getGrantRequest = new GetGrantAmountRequest();
 			}
 
-			getGrantRequest.ExecuteAsync(OnGetGrantAmountCompleted);
+			getGrantRequest.Initialize(OnGetGrantAmountCompleted);
 		}
 
 		public override void OnDestroy()
@@ -145,7 +146,7 @@ namespace Wellezo.Casino.Unity.UI.Popups
 			}
 			else
 			{
-				Log.Warning(Channel + ": " + Name + " could not complete " + method);
+				Log.Warning(Channel + ": " + name + " could not complete " + method);
 			}
 		}
 		#endregion
@@ -179,11 +180,11 @@ namespace Wellezo.Casino.Unity.UI.Popups
 			}
 			else
 			{
-				Log.Warning(Channel + ": " + Name + " could not complete " + method);
+				Log.Warning(Channel + ": " + name + " could not complete " + method);
 
 				this.component.Data["success"] = false;
 
-				this.FadeOut();
+				this.Dismiss();
 			}
 		}
 		
@@ -211,7 +212,7 @@ namespace Wellezo.Casino.Unity.UI.Popups
 		{
 			if (this.chipAmount <= 0)
 			{
-				this.FadeOut();
+				this.Dismiss();
 				return;
 			}
 
@@ -235,10 +236,10 @@ namespace Wellezo.Casino.Unity.UI.Popups
 			}
 			else
 			{
-				Log.Warning(Channel + ": " + Name + " could not complete " + method);
+				Log.Warning(Channel + ": " + name + " could not complete " + method);
 			}
 
-			this.FadeOut();
+			this.Dismiss();
 		}
 		
 		public void AnimateClaimChips()
@@ -270,7 +271,7 @@ namespace Wellezo.Casino.Unity.UI.Popups
 		public void AutoDismiss()
 		{
 			this.TrackAction(ZtrackGenusAutoClose);
-			this.Exit();
+			this.Dismiss();
 		}
 		
 		private void TrackAction(string action)

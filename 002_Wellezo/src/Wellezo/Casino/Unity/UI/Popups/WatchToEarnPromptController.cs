@@ -12,6 +12,23 @@ namespace Wellezo.Casino.Unity.UI.Popups
 
 		}
 
+		public const string PromptPopupName = "WatchToEarnPrompt";
+
+		/// <summary>
+		/// Shows the watch-to-earn prompt once the rewarded-video feature it reads has loaded; the prompt learns it shows.
+		/// </summary>
+		public static void Display()
+		{
+			CasinoApp.Instance.features.Request(MOTDFeature.Name, delegate(Feature feature, string name, bool successful)
+			{
+				PopupFactory.Instance.CreatePopup(PromptPopupName, delegate(GameObject instance)
+				{
+					WatchToEarnPromptController controller = instance.GetComponentInChildren<WatchToEarnPromptController>();
+					instance.GetComponentInChildren<Popup>().displayed += controller.OnDisplayed;
+				});
+			});
+		}
+
 		public UILabel titleLabel;
 		public UILabel bodyLabel;
 		public UIButton watchButton;
@@ -55,7 +72,7 @@ namespace Wellezo.Casino.Unity.UI.Popups
 
 		private void Start()
 		{
-			Feature feature = DWFManager.instance.GetFeature("RV_MOTD");
+			Feature feature = CasinoApp.Instance.features.GetFeature("RV_MOTD");
 			AccessingFeatureInfoContext context = ((MOTDContext)feature.context).accessingFeatureInfoContext;
 			context.getZtrackPhylum(out ztrackPhylum);
 
@@ -239,7 +256,7 @@ namespace Wellezo.Casino.Unity.UI.Popups
 				break;
 				case VideoState.ErrorState:
 
-				popup.Close();
+				popup.Dismiss();
 
 				break;
 			}
