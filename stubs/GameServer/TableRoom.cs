@@ -20,7 +20,8 @@
 //   defaultWinner seat, stack, pot ids…         updateChips  per player: seat, chips, points
 //   clear         -                             userLost   seat
 //   tableState    (to a seated user who comes back) one JSON data object: players, pots, hole and community cards,
-//                 dealer, seat with action, call and raise amounts, blinds, whether a hand is in progress
+//                 dealer, seat with action, call and raise amounts, blinds, whether a hand is in progress, and
+//                 unreachableProtectInfo {handCompleted, chipDelta, …} when a hand ended while its connection was gone
 // Cards are rank 2..14 (ace high) and suit 0..3. Bets go into one pot. It is not a game server.
 using System;
 using System.Collections.Generic;
@@ -55,6 +56,9 @@ namespace GameServerStandIn
 			public bool acted;
 			public int missedTurns;
 			public int[] holes;
+			public long handStartStack;
+			/// <summary>The chips won or lost in a hand that ended while the user's connection was gone.</summary>
+			public long? protectedDelta;
 		}
 
 		private readonly GameServer server;
@@ -231,6 +235,11 @@ namespace GameServerStandIn
 				"{{\"players\":[{0}],\"pots\":[{1}],\"holeCards\":[{2}],\"communityCards\":[{3}],\"dealerSeatNumber\":{4},\"seatNumberWithAction\":{5},\"timeElapsed\":0,\"turnTimeout\":{6},\"callAmount\":{7},\"minimumRaiseAmount\":{8},\"maximumRaiseAmount\":{9},\"smallBlind\":{10},\"bigBlind\":{11},\"inProgress\":{12}}}",
 				players, this.pot, dealt ? string.Join(",", me.holes.Select(card)) : "", string.Join(",", this.board.Select(card)), this.dealer, this.turn, this.server.turnTimeoutSeconds,
 				toCall, Math.Min(this.currentBet + this.lastRaise, me.bet + me.stack), me.bet + me.stack, this.room.smallBlind, this.room.bigBlind, this.handInProgress ? "true" : "false");
+			if (me.protectedDelta != null)
+			{
+				state = state.Substring(0, state.Length - 1) + ",\"unreachableProtectInfo\":{\"handCompleted\":true,\"usedUnreachableProtects\":1,\"maxUnreachableProtects\":" + MaxMissedTurns + ",\"chipDelta\":" + me.protectedDelta.Value.ToString(CultureInfo.InvariantCulture) + "}}";
+				me.protectedDelta = null;
+			}
 			this.Send(client, "tableState", state);
 			if (this.handInProgress && this.turn >= 0 && this.seats[this.turn] == me)
 			{
@@ -322,6 +331,7 @@ namespace GameServerStandIn
 				{
 					seat.inHand = seat.stack > 0;
 					seat.bet = 0;
+					seat.handStartStack = seat.stack;
 					seat.holes = seat.inHand ? new[] { this.Draw(), this.Draw() } : null;
 					if (seat.inHand)
 					{
@@ -566,6 +576,10 @@ namespace GameServerStandIn
 				if (this.seats[i] != null)
 				{
 					chips.AddRange(new object[] { i, this.seats[i].stack, 0 });
+					if (this.seats[i].client != null && !this.Users().Contains(this.seats[i].client))
+					{
+						this.seats[i].protectedDelta = this.seats[i].stack - this.seats[i].handStartStack;
+					}
 				}
 			}
 			this.Broadcast("updateChips", chips.ToArray());

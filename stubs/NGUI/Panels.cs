@@ -9,6 +9,7 @@ public class UIPanel : UIRect
 
 	public int depth;
 	public bool anchorOffset;
+	public int startingRenderQueue = 3000;
 	public Vector2 clipSoftness;
 
 	/// <summary>How far the content has been scrolled, so that the clip region stays in place.</summary>
@@ -36,6 +37,22 @@ public class UIPanel : UIRect
 			Vector3 center = new Vector3(mClipRegion.x + clipOffset.x, mClipRegion.y + clipOffset.y, 0f);
 			return new Bounds(center, new Vector3(mClipRegion.z - clipSoftness.x * 2f, mClipRegion.w - clipSoftness.y * 2f, 0f));
 		}
+	}
+
+	/// <summary>The panel the transform draws in: its own or its nearest parent's.</summary>
+	public static UIPanel Find(Transform trans)
+	{
+		for (Transform t = trans; t != null; t = t.parent)
+		{
+			UIPanel panel = t.GetComponent<UIPanel>();
+			if (panel != null) return panel;
+		}
+		return null;
+	}
+
+	public void GetPanelRectInfo(out PanelRectInfo info)
+	{
+		info = new PanelRectInfo { clips = clips, clipBounds = clipBounds };
 	}
 
 	/// <summary>Rebuilds the panel's draw calls; nothing is drawn, so there is nothing to rebuild.</summary>

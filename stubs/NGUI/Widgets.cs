@@ -53,8 +53,13 @@ public class UIWidget : UIRect
 	private Pivot mPivot = Pivot.Center;
 
 	public int depth;
+	public bool enableRectClipping;
+	/// <summary>The triangles' vertex indices that OnFill adds beside its vertices.</summary>
+	public BetterList<int> indices = new BetterList<int>();
 
 	private Shader mShader;
+
+	public virtual Material material { get; set; }
 
 	public virtual Shader shader { get { return mShader; } set { mShader = value; } }
 

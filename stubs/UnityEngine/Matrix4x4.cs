@@ -13,6 +13,12 @@ namespace UnityEngine
 			this.map = map;
 		}
 
+		/// <summary>b's mapping, then a's.</summary>
+		public static Matrix4x4 operator *(Matrix4x4 a, Matrix4x4 b)
+		{
+			return new Matrix4x4(p => a.MultiplyPoint3x4(b.MultiplyPoint3x4(p)));
+		}
+
 		/// <summary>The point moved, turned and scaled as the matrix says.</summary>
 		public Vector3 MultiplyPoint3x4(Vector3 point)
 		{

@@ -200,10 +200,7 @@ namespace Wellezo.Tests
 		{
 			string zid = LogInAsANewGuest().userData.zid;
 			PokerSession session = (PokerSession)SmartfoxConnectionManager.Instance.activeSession;
-			session.JoinRoomAndBuyInAtMax(9, 50, 100, "normal");
-			PokerTableFeature table = null;
-			Assert.True(StandInPlayer.Run(() => (table = CasinoApp.Instance.features.GetFeature<PokerTableFeature>()) != null && table.tableStateMachine != null
-				&& table.tableStateMachine.table.hasUserSeated && table.tableStateMachine.table.isHandInProgress, 10f), "no hand");
+			PokerTableFeature table = SitInAHand(session);
 			TableReconnectInfo reconnected = null;
 			CasinoApp.Instance.features.GetFeature<PokerTableDisconnectManager>().TableReconnected += info => reconnected = info;
 			GameObject prefab = new GameObject("TableReconnectedBanner");

@@ -74,6 +74,7 @@ namespace Wellezo.Poker.Analytics
 
 		public static class BankrollProtect
 		{
+			public const string Name = "bankroll_protect";
 			public const string LearnMore = "learn_more";
 			public const string Click = "click";
 		}

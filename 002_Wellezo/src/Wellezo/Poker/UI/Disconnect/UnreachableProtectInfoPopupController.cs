@@ -31,6 +31,7 @@ namespace Wellezo.Poker.UI.Disconnect
 
 		public static void ShowPopup()
 		{
+			Wellezo.Casino.Unity.ApplicationMonoBehaviour.popupController.Show(UnreachableProtectInfoPopupPrefabName, new PopupConfig(), null);
 		}
 
 		/// <summary>

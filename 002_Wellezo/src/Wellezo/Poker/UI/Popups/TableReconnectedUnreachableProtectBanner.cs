@@ -3,6 +3,8 @@ using Wellezo.Casino.Unity.UI.Popups;
 using Wellezo.Casino.Utility;
 using Wellezo.Poker.Analytics;
 using Wellezo.Poker.Unity.Table;
+using Wellezo.Poker.UI.Disconnect;
+using BankrollProtect = Wellezo.Poker.Analytics.StaticEvents.BankrollProtect;
 
 using UnityEngine;
 
@@ -41,17 +43,14 @@ namespace Wellezo.Poker.UI.Popups
 
             LogCounter(this.reconnectInfo.Case, StaticEvents.Lobby.Genus.View);
             LogCounter(this.reconnectInfo.Case, StaticEvents.BankrollProtect.LearnMore);
-            currencyLabelText.text = reconnectInfo.ActualChipsDelta.ToString(GlobalConstants.NUMBER_FORMAT_WITH_COMMA);
+            chipsDeltaAmountLabel.text = reconnectInfo.ActualChipsDelta.ToString(GlobalConstants.NUMBER_FORMAT_WITH_COMMA);
             gameObject.transform.parent.GetComponent<UITable>().Reposition ();
         }
 
         public void MoreDetailsButtonPressed()
         {
             LogCounter(this.reconnectInfo.Case, StaticEvents.BankrollProtect.Click);
-            DismissPopup(
-                () => BankrollProtectInfoPopup.ShowPopup(
-                    this.reconnectInfo.ActualChipsDelta,
-                    this.reconnectInfo.ActualChipsEnd));
+            DismissPopup(UnreachableProtectInfoPopupController.ShowPopup);
         }
 
         public void CloseButtonPressed()

@@ -54,6 +54,7 @@ namespace Wellezo.Poker.Unity.Table
 				PokerRouter.Instance.ReconnectStarting += OnReconnectStarting;
 				TableState.TableStateReceived += OnNewTableState;
 				TableReconnected += Wellezo.Poker.UI.Popups.TableReconnectedBanner.ShowBanner;
+				UnreachableProtectTableReconnected += Wellezo.Poker.UI.Popups.TableReconnectedUnreachableProtectBanner.ShowBanner;
 				isPostConstructed = true;
 			}
 			base.Init();

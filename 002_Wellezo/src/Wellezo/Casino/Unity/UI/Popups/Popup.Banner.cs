@@ -28,6 +28,15 @@ namespace Wellezo.Casino.Unity.UI.Popups
 		}
 
 		/// <summary>
+		/// Dismisses the popup, then does what follows (e.g. shows the next popup).
+		/// </summary>
+		protected void DismissPopup(System.Action then)
+		{
+			Dismiss();
+			then();
+		}
+
+		/// <summary>
 		/// Shows the text in the popup's body.
 		/// </summary>
 		public void SetLabel(string text)

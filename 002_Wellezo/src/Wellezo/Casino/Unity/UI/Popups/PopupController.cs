@@ -17,6 +17,7 @@ namespace Wellezo.Casino.Unity.UI.Popups
 		public Color modalLayerColor = new Color(0f, 0f, 0f, 0.5f);
 
 		private readonly List<Popup> shown = new List<Popup>();
+		private UITable bannerTable;
 
 		public void Show(string popupName, PopupConfig config, Action<GameObject> shownHandler)
 		{
@@ -29,6 +30,16 @@ namespace Wellezo.Casino.Unity.UI.Popups
 			GameObject instance = UnityEngine.Object.Instantiate(prefab);
 			instance.SetActive(true);
 			UnityEngine.Object.DontDestroyOnLoad(instance);
+			if (config != null && config.isPositionPinned)
+			{
+				// A banner stays at its place: banners stack in one table, one under the other.
+				if (bannerTable == null)
+				{
+					bannerTable = new GameObject("Banners").AddComponent<UITable>();
+					UnityEngine.Object.DontDestroyOnLoad(bannerTable.gameObject);
+				}
+				instance.transform.parent = bannerTable.transform;
+			}
 			Popup popup = instance.GetComponentInChildren<Popup>(true);
 			if (popup != null)
 			{

@@ -1,0 +1,59 @@
+using System.Collections.Generic;
+using System.Diagnostics;
+using System.Threading;
+using GameServerStandIn;
+using UnityEngine;
+using Wellezo.Casino;
+using Wellezo.Casino.Smartfox;
+using Wellezo.Poker.Smartfox;
+using Wellezo.Poker.Table;
+using Wellezo.Poker.UI.Popups;
+using Wellezo.Poker.Unity.Table;
+using Xunit;
+
+namespace Wellezo.Tests
+{
+	public partial class LoginFlowTests
+	{
+		/// <summary>Joins a 50/100 table with the most chips and waits until the user sits in a hand there.</summary>
+		private static PokerTableFeature SitInAHand(PokerSession session)
+		{
+			session.JoinRoomAndBuyInAtMax(9, 50, 100, "normal");
+			PokerTableFeature table = null;
+			Assert.True(StandInPlayer.Run(() => (table = CasinoApp.Instance.features.GetFeature<PokerTableFeature>()) != null && table.tableStateMachine != null
+				&& table.tableStateMachine.table.hasUserSeated && table.tableStateMachine.table.isHandInProgress, 10f), "no hand");
+			return table;
+		}
+
+		[Fact]
+		public void AHandThatEndsWhileTheSocketIsDownShowsTheUnreachableProtectBannerWithTheChipsDeltaOnReconnect()
+		{
+			game.turnTimeoutSeconds = 1;
+			string zid = LogInAsANewGuest().userData.zid;
+			SitInAHand((PokerSession)SmartfoxConnectionManager.Instance.activeSession);
+			UnreachableProtectTableReconnectInfo reported = null;
+			CasinoApp.Instance.features.GetFeature<PokerTableDisconnectManager>().UnreachableProtectTableReconnected += info => reported = info;
+			GameObject prefab = new GameObject("TableReconnectedUnreachableProtectBanner");
+			prefab.SetActive(false);
+			typeof(TableReconnectedUnreachableProtectBanner).GetField("chipsDeltaAmountLabel", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
+				.SetValue(prefab.AddComponent<TableReconnectedUnreachableProtectBanner>(), NGUITools.AddChild(prefab).AddComponent<UILabel>());
+			UnityEngine.Object.DontDestroyOnLoad(prefab);
+			StandInPlayer.AddAsset(prefab.name, prefab);
+			bool handOver = false;
+			game.Log += line => handOver |= line.EndsWith(": clear ");
+
+			// The hand goes on without the user (its turn times out) and ends before the client sees the drop.
+			game.rooms.Find(r => r.isGame && r.users.Exists(u => u.zid == zid)).users.Find(u => u.zid == zid).Close();
+			Stopwatch waited = Stopwatch.StartNew();
+			while (!handOver && waited.Elapsed.TotalSeconds < 10)
+			{
+				Thread.Sleep(20);
+			}
+			Assert.True(handOver, "the hand did not end");
+
+			Assert.True(StandInPlayer.Run(() => reported != null, 10f), "no unreachable-protect reconnect reported");
+			Assert.Equal(UnreachableProtectReconnectCase.HandComplete, reported.Case);
+			Assert.Contains(UnityEngine.Object.FindObjectsOfType<UILabel>(), label => label.text == reported.ActualChipsDelta.ToString("#,0") && label.gameObject.activeInHierarchy);
+		}
+	}
+}
