@@ -54,6 +54,7 @@ namespace UnityEngine
 		}
 
 		public static void DestroyImmediate(Object obj) { Destroy(obj); }
+		public static void DestroyImmediate(Object obj, bool allowDestroyingAssets) { Destroy(obj); }
 
 		public static void DontDestroyOnLoad(Object target)
 		{

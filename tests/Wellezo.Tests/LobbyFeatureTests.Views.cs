@@ -9,6 +9,8 @@ using Wellezo.Poker.Features.AdNetwork;
 using Wellezo.Poker.Features.Avatar;
 using Wellezo.Poker.UI.Avatar;
 using Wellezo.Poker.Features.ChipGift;
+using Wellezo.Poker.Features.Zade;
+using Wellezo.Poker.Unity.Zade;
 using Wellezo.Poker.Unity.ChipGifts;
 using Xunit;
 
@@ -113,6 +115,23 @@ namespace Wellezo.Tests
 			Assert.False(shown.Value);
 		}
 	
+		[Fact]
+		public void TheLobbysMoreGamesButtonLoadsTheZadeAdManagerAndWithNoAdShowsNothing()
+		{
+			server.levers["lobbyBannerAdSlot"] = "image-320x241";
+			Guest();
+			GameObject more = new GameObject("MoreGames");
+			more.SetActive(false);
+			MoreGamesButton button = more.AddComponent<MoreGamesButton>();
+			button.button = new GameObject("Button");
+			more.SetActive(true);
+			Assert.True(StandInPlayer.Run(() => CasinoApp.Instance.features.IsFeatureInitialized(ZadeAdManager.Name), 10f));
+			StandInPlayer.Run(null, 0.2f);
+			Assert.False(button.button.activeSelf);
+			Assert.Null(CasinoApp.Instance.features.GetFeature<ZadeAdManager>().FindBar("lobby", ZadeLobbyBanner.AdSlotId));
+			Assert.Null(UnityEngine.Object.FindObjectOfType<ZadeLobbyBanner>());
+		}
+
 		[Fact]
 		public void TheAvatarButtonLoadsTheAvatarList()
 		{

@@ -24,6 +24,19 @@ namespace Wellezo.Casino
 			this.entries[lever] = value;
 		}
 
+		public Dictionary<string, object> GetLeversStartingWithPrefix(string prefix)
+		{
+			Dictionary<string, object> levers = new Dictionary<string, object>();
+			foreach (KeyValuePair<string, object> lever in this.entries)
+			{
+				if (lever.Key.StartsWith(prefix, StringComparison.Ordinal))
+				{
+					levers.Add(lever.Key, lever.Value);
+				}
+			}
+			return levers;
+		}
+
 		public void ClearLeversStartingWithPrefix(string prefix)
 		{
 			foreach (string lever in new List<string>(this.entries.Keys))

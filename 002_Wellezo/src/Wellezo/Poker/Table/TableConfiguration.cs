@@ -237,6 +237,12 @@ namespace Wellezo.Poker.Table
 
         public bool rakeEnabled;
 
+        /// <summary>A Jump table: a player who folds moves on to another table.</summary>
+        public bool isZoom { get { return gameType == GameType.Jump; } }
+
+        /// <summary>The game type's name, as tracking names it.</summary>
+        public string gameName { get { return gameType.ToString().ToLowerInvariant(); } }
+
         private Dictionary<string, UserJoinData> playerZidToJoinDataValue;
 
         public Dictionary<string, UserJoinData> playerZidToJoinData {

@@ -43,6 +43,8 @@ public partial class PokerTableModel
   {
     config = new TableConfiguration(tableInfo);
     userZid = tableInfo.GetValueOrDefault<string>(Wellezo.Casino.Auth.UserData.ZidKey, string.Empty);
+    tableGuid = System.Convert.ToString(tableInfo.GetValueOrDefault<object>(Wellezo.Poker.Smartfox.PokerStateMachine.RoomIdKey, null));
+    hostZid = tableInfo.GetValueOrDefault<string>("hostZid", null);
     playersBySeat = new Player.PlayerData[config.numberOfSeats];
     playersByZid = new Dictionary<string, Player.PlayerData>();
     playerZidsByChatId = new Dictionary<int, string>();

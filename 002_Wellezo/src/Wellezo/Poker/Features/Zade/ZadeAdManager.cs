@@ -5,9 +5,9 @@ using Zap;
 using Wellezo.Casino.Network;
 using Wellezo.Casino.Unity;
 using Wellezo.Casino.FeatureFramework;
-using Wellezo.Casino.Networking;
 using Wellezo.Casino.Unity.UI;
-using Wellezo.Casino.Virality;
+using Wellezo.Casino.Unity.UI.Popups;
+using Wellezo.Casino;
 using Wellezo.Poker;
 using Wellezo.Poker.FeatureFramework;
 using Wellezo.Poker.Unity.Zade;
@@ -15,7 +15,7 @@ using Wellezo.Poker.Unity.Zade;
 namespace Wellezo.Poker.Features.Zade
 {
     [PokerFeature(Name)]
-    public class ZadeAdManager : AjaxFeature, AdDelegate
+    public partial class ZadeAdManager : AjaxFeature, AdDelegate
     {
         private class AdStorage
         {
@@ -62,21 +62,41 @@ namespace Wellezo.Poker.Features.Zade
             this.zadeFeatureData = new ZadeFeatureData(this.GetCategoryConfigFromFeatureClientData("zade"));
         }
 
+        protected override AjaxRequest GetRequest()
+        {
+            return new ZadeAdManagerRequest();
+        }
+
+        /// <summary>
+        /// The answer holds the ad slots' levers under "zadeLevers"; the answer itself is what HandleSuccess reads.
+        /// </summary>
+        protected override bool ValidateResponse(AjaxResponse response)
+        {
+            if (response.responseData == null || !(response.responseData.ContainsKey(ZadeResponseKey) && response.responseData[ZadeResponseKey] is Wellezo.Casino.Utility.CheckableDictionary))
+            {
+                return false;
+            }
+            response.Data = response.result;
+            return true;
+        }
+
         protected override void HandleFailure(AjaxResponse response)
         {
             if (this.zadeFeatureData.interstitalAdLever)
             {
                 this.RequestInterstitialAd();
             }
+            this.FinishInitialization(false);
         }
 
         protected override void HandleSuccess(AjaxResponse response)
         {
+            this.FinishInitialization(true);
             if (this.newAdSlotName != null)
             {
                 Dictionary<string, object> json = response.Data as Dictionary<string, object>;
-                Wellezo.Casino.Utility.CheckableDictionary checkedData = Wellezo.Casino.Utility.CheckableDictionaryFactory.Create(json);
-                Wellezo.Casino.Utility.CheckableDictionary levers = Wellezo.Casino.Utility.CheckableDictionaryFactory.Create(checkedData.GetCheckedValue("zadeLevers", json));
+                Wellezo.Casino.Utility.CheckableDictionary checkedData = new Wellezo.Casino.Utility.CheckableDictionary(json);
+                Wellezo.Casino.Utility.CheckableDictionary levers = new Wellezo.Casino.Utility.CheckableDictionary(checkedData.GetCheckedValue("zadeLevers", json));
                 string oldAdSlotName = this.newAdSlotName;
                 if (this.zadeFeatureData.moreGamesLever)
                 {
@@ -225,7 +245,7 @@ namespace Wellezo.Poker.Features.Zade
 
         private void CreateZadeLobbyBannerPopup(Texture2D texture, Ad ad = null)
         {
-            new CasinoNativeUICallback("ZadeLobbyBanner", delegate(GameObject popup)
+            PopupFactory.Instance.CreatePopup("ZadeLobbyBanner", delegate(GameObject popup)
             {
                 ZadeLobbyBanner component = popup.GetComponent<ZadeLobbyBanner>();
                 this.RefreshLobbyBanner();
@@ -247,9 +267,9 @@ namespace Wellezo.Poker.Features.Zade
                 {
                     ZAP.Instance.AssignMRAIDAd(adSlotName, cachedAdStorage.Ad.LoadMRaidScreen());
                     ZadeAdScreen.CurrentScreen.SetScreen(screenName);
-                    CasinoApp.Instance.ScreenManager.ScreenLoaded -= onScreenLoadCallback;
+                    ScreenManager.Instance.OnScreenLoaded -= onScreenLoadCallback;
                 };
-                CasinoApp.Instance.ScreenManager.ScreenLoaded += onScreenLoadCallback;
+                ScreenManager.Instance.OnScreenLoaded += onScreenLoadCallback;
             }
             else
             {
@@ -290,7 +310,7 @@ namespace Wellezo.Poker.Features.Zade
                 if (text == "moreGamesListAdSlot")
                 {
                     Debug.Log("\n\n!!!ZADE VIEW: ZADE onReceivedError Callback: one probable cause is no networking, also the call/signal is written to disk and will retry once network is back");
-                    new CasinoNativeUICallback("MoreGames", delegate(GameObject popup)
+                    PopupFactory.Instance.CreatePopup("MoreGames", delegate(GameObject popup)
                     {
                         Debug.Log("ZADE : error");
                     });

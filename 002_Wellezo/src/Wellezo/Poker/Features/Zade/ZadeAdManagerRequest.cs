@@ -7,5 +7,12 @@ namespace Wellezo.Poker.Features.Zade
     {
         private const string DeviceModel = "deviceModel";
         private const string DeviceMemory = "deviceMemory";
+        public const string Action = "zadeAdManager";
+
+        public ZadeAdManagerRequest() : base(Action)
+        {
+            this.AddParameter(DeviceModel, UnityEngine.SystemInfo.deviceModel);
+            this.AddParameter(DeviceMemory, UnityEngine.SystemInfo.systemMemorySize);
+        }
     }
 }

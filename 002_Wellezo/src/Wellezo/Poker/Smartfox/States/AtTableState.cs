@@ -43,7 +43,7 @@ namespace Wellezo.Poker.Smartfox.States
 			Dictionary<string, object> tableData = new Dictionary<string, object>
 			{
 				{ "maxPlayers", this.joinOk.maxPlayers }, { "smallBlind", (long)this.joinOk.smallBlind }, { "bigBlind", (long)this.joinOk.bigBlind },
-				{ "maxBuyin", this.joinOk.maxBuyIn }, { "turnTimeout", this.joinOk.turnTimeout }
+				{ "maxBuyin", this.joinOk.maxBuyIn }, { "turnTimeout", this.joinOk.turnTimeout }, { PokerStateMachine.RoomIdKey, this.joinOk.roomId }
 			};
 			if (CasinoApp.Instance.user != null && CasinoApp.Instance.user.userData != null)
 			{

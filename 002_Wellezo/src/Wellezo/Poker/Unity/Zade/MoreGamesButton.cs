@@ -13,7 +13,6 @@ using Wellezo.Poker.Features.Zade;
 using Wellezo.Poker.Features.Zade.Model;
 using Wellezo.Poker.Features.Zoom;
 using Wellezo.Poker.Player;
-using Wellezo.Poker.Unity.Loom;
 using Wellezo.Casino;
 
 namespace Wellezo.Poker.Unity.Zade
@@ -29,7 +28,7 @@ namespace Wellezo.Poker.Unity.Zade
 
         public void Start()
         {
-            CasinoApp.Instance.features.GetFeatureSafe<ZadeAdManagerFeature>(ZadeAdManagerFeatureLoaded);
+            CasinoApp.Instance.features.GetFeatureSafe<ZadeAdManager>(ZadeAdManagerFeatureLoaded);
         }
 
         public void OnDestroy()
@@ -38,7 +37,7 @@ namespace Wellezo.Poker.Unity.Zade
 
         private void ZadeAdManagerFeatureLoaded(Feature genericFeature, string name, bool successful)
         {
-            ZadeAdManagerFeature zadeAdManagerFeature = genericFeature as ZadeAdManagerFeature;
+            ZadeAdManager zadeAdManagerFeature = genericFeature as ZadeAdManager;
 
             ZadeAdAppData bar = zadeAdManagerFeature.FindBar("lobby", ZadeLobbyBanner.AdSlotId);
             button.SetActive(bar != null);
@@ -52,7 +51,7 @@ namespace Wellezo.Poker.Unity.Zade
                 
                 string zoomEnabled = player.isInRoom && player.Table.roomConfig.isZoom ? "1" : "0";
                 string isHost = player.isInRoom && (player.Table.hostZid == player.zid) ? "1" : "0";
-                string inZoomWaitList = player.isInRoom && player.Table.roomConfig.isZoom && CasinoApp.Instance.features.GetFeature<PokerZoomFeature>().IsQueued ? "1" : "0";
+                string inZoomWaitList = player.isInRoom && player.Table.roomConfig.isZoom && CasinoApp.Instance.features.GetFeature<Wellezo.Poker.Unity.JumpPoker.JumpPokerFeature>().isJumpingToAnotherTable ? "1" : "0";
                 string gameName = player.isInRoom ? player.Table.roomConfig.gameName : "lobby";
 
                 Zybit.ZadeBannerInterstitial.WaitingPage.ClickBanner(true, true).

@@ -6,7 +6,6 @@ using Wellezo.Poker.Analytics;
 using Wellezo.Poker.Features.Zade;
 using Wellezo.Poker.Features.Zade.Model;
 using Wellezo.Poker.Features.Quests;
-using Wellezo.Poker.Quest;
 using Wellezo.Casino.Unity;
 using Wellezo.Casino.Unity.UI.Popups;
 using Wellezo.Casino.FeatureFramework;
@@ -15,7 +14,7 @@ using Wellezo.Casino;
 
 namespace Wellezo.Poker.Unity.Zade
 {
-    public class ZadeLobbyBanner : OneImageBanner
+    public partial class ZadeLobbyBanner : OneImageBanner
     {
         public Ad currentAd;
 
@@ -24,7 +23,7 @@ namespace Wellezo.Poker.Unity.Zade
             QuestFeature quest = CasinoApp.Instance.features.GetFeature<QuestFeature>();
             if (quest != null && quest.HasAvailableQuests())
             {
-                quest.CompleteActionForQuest(PokerUser.userData,null , ZadeAdManagerFeature.AdQuestEvent, Casino.Utility.CheckableDictionary.EMPTY_DICTIONARY, null);
+                quest.CompleteActionForQuest(PokerUser.userData,null , ZadeAdManager.AdQuestEvent, Casino.Utility.CheckableDictionary.EMPTY_DICTIONARY, null);
             }
 
             DismissMe();
