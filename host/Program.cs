@@ -162,6 +162,7 @@ namespace Host
 					TableState.HandWon += winners => Console.WriteLine("[Host] Speech bubbles: {0}", string.Join(" / ", System.Linq.Enumerable.Where(System.Linq.Enumerable.Select(System.Linq.Enumerable.Range(0, scene.chiclets.Length), seat => seat + ": " + scene.Says(seat)), said => !said.EndsWith(": "))));
 					TableState.TimeoutWarning += (missed, max) => Console.WriteLine("[Host] Time-out warning banner: {0}", scene.TimeoutBanner());
 					TableState.RiverDealt += card => Console.WriteLine("[Host] Hand-strength meter: {0:0.00}", scene.handStrengthMeter.hsmSlider.value);
+					TableState.PlayerWithActionUpdated += (player, left) => { if (player != null && player.seatNumber == PokerTableFeature.CurrentTable.userSeat) Console.WriteLine("[Host] Bet controls: {0}", scene.ShowBetControls()); };
 					TableState.HandWon += winners => Console.WriteLine("[Host] Chiclets: {0}", string.Join(" / ", System.Linq.Enumerable.Where(System.Linq.Enumerable.Select(System.Linq.Enumerable.Range(0, scene.chiclets.Length), scene.Shown), shown => shown.Trim().Length > 0)));
 					TableState.HandWon += winners => Console.WriteLine("[Host] Views: dealer puck at seat {0}; player chat: {1}; dealer chat: {2}", scene.dealerPuck.fsm.FsmVariables.GetFsmInt(FSMVariableKeys.SeatNumber).Value,
 						string.Join(" / ", TableScene.Lines(scene.playerChat)), string.Join(" / ", TableScene.Lines(scene.dealerChat)));

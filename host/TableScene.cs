@@ -26,6 +26,12 @@ namespace Host
 		public readonly HandStrengthMeterScript handStrengthMeter;
 		public readonly PlayerChiclet[] chiclets = new PlayerChiclet[9];
 		public readonly TimeoutWarningNotification timeoutWarning;
+		public readonly GameObject betControls;
+		public readonly ConfirmActionButton confirmButton;
+		public readonly BetSliderMarkers sliderMarkers;
+		public readonly BetSliderPotMarker potMarker;
+		public readonly BetSliderAllInMarker allInMarker;
+		public readonly IdleBetActionCheckbox checkOrFoldBox;
 
 		/// <summary>
 		/// The views under the table screen's object (HoldemScreen adds the seat manager), or under one of their own
@@ -66,10 +72,66 @@ namespace Host
 				this.chiclets[seat] = Chiclet(NGUITools.AddChild(root));
 				this.chiclets[seat].transform.parent.name = SeatManager.SeatAnchorPrefix + (seat + 1);
 			}
+			this.betControls = NGUITools.AddChild(root);
+			this.betControls.SetActive(false);
+			Wellezo.Poker.UI.FineTunableSlider slider = this.betControls.AddComponent<Wellezo.Poker.UI.FineTunableSlider>();
+			SliderMinMaxLimits limits = this.betControls.AddComponent<SliderMinMaxLimits>();
+			SliderRawToScaledValue scale = this.betControls.AddComponent<SliderRawToScaledValue>();
+			scale.limits = limits;
+			UIWidget size = this.betControls.AddComponent<UIWidget>();
+			size.width = 400;
+			this.confirmButton = NGUITools.AddChild(this.betControls).AddComponent<ConfirmActionButton>();
+			this.confirmButton.betAction = new BetAction { action = BetAction.Action.Confirm };
+			this.confirmButton.raiseSlider = slider;
+			this.confirmButton.limits = limits;
+			this.sliderMarkers = this.betControls.AddComponent<BetSliderMarkers>();
+			this.sliderMarkers.minMaxLimits = limits;
+			this.sliderMarkers.sliderSizeWidget = size;
+			this.sliderMarkers.sliderRawToScaled = scale;
+			this.sliderMarkers.markers = new System.Collections.Generic.List<BetSliderMarkers.SliderMarker>();
+			foreach (int percent in new[] { 100, 0, 50 })
+			{
+				this.sliderMarkers.markers.Add(new BetSliderMarkers.SliderMarker { percentAmount = percent, markerLabel = NGUITools.AddChild(this.betControls).AddComponent<UILabel>() });
+			}
+			this.potMarker = this.betControls.AddComponent<BetSliderPotMarker>();
+			this.potMarker.minMaxLimits = limits;
+			this.potMarker.sliderSizeWidget = size;
+			this.potMarker.sliderRawToScaled = scale;
+			this.potMarker.potMarker = NGUITools.AddChild(this.betControls);
+			NGUITools.AddChild(this.potMarker.potMarker).AddComponent<UILabel>();
+			this.potMarker.markerFormatString = "{0} {1}";
+			this.potMarker.labelLocKey = "betcontrols.pot";
+			this.allInMarker = this.betControls.AddComponent<BetSliderAllInMarker>();
+			this.allInMarker.markerLabel = NGUITools.AddChild(this.betControls).AddComponent<UILabel>();
+			this.allInMarker.limits = limits;
+			this.allInMarker.allInLocKey = "betcontrols.allin";
+			this.allInMarker.maxBetLocKey = "betcontrols.maxbet";
+			this.betControls.SetActive(true);
+			GameObject box = NGUITools.AddChild(root);
+			box.SetActive(false);
+			this.checkOrFoldBox = box.AddComponent<IdleBetActionCheckbox>();
+			this.checkOrFoldBox.betAction = new BetAction { action = BetAction.Action.CheckOrFold };
+			this.checkOrFoldBox.checkBox = box.AddComponent<UIToggle>();
+			this.checkOrFoldBox.checkBox.name = "CheckOrFoldBox";
+			EventDelegate.Add(this.checkOrFoldBox.checkBox.onChange, this.checkOrFoldBox.OnToggleChanged);
+			box.SetActive(true);
 			if (screen != null)
 			{
 				screen.GetComponent<SeatManager>().AssignSeats();
 			}
+		}
+
+		/// <summary>
+		/// What the bet controls show when they open again on the user's turn (as the screen's state machine opens
+		/// them): the slider's markers, the pot marker when shown, and the all-in marker.
+		/// </summary>
+		public string ShowBetControls()
+		{
+			this.betControls.SetActive(false);
+			this.betControls.SetActive(true);
+			return string.Join(" | ", this.sliderMarkers.markers.ConvertAll(marker => marker.markerLabel.text + " at " + marker.markerLabel.transform.localPosition.x))
+				+ (this.potMarker.potMarker.activeSelf ? " | " + this.potMarker.potMarker.GetComponentInChildren<UILabel>().text + " at " + this.potMarker.potMarker.transform.localPosition.x : "")
+				+ " | " + this.allInMarker.markerLabel.text;
 		}
 
 		/// <summary>

@@ -43,6 +43,31 @@ namespace Wellezo.Poker.Table
 		public long lastBuyInAmount { get; private set; }
 
 		/// <summary>
+		/// The table the user is at, or null.
+		/// </summary>
+		public static PokerTableModel CurrentTable
+		{
+			get
+			{
+				PokerTableFeature feature = Wellezo.Casino.CasinoApp.Instance.features.GetFeature<PokerTableFeature>();
+				return feature == null || feature.tableStateMachine == null ? null : feature.tableStateMachine.table;
+			}
+		}
+
+		/// <summary>
+		/// The big blind and the game type of the table the user is at (0 and Lobby at none), as the views track them.
+		/// </summary>
+		public static long BigBlind
+		{
+			get { return CurrentTable == null ? 0 : CurrentTable.config.bigBlind; }
+		}
+
+		public static TableConfiguration.GameType GameType
+		{
+			get { return CurrentTable == null ? TableConfiguration.GameType.Lobby : CurrentTable.config.gameType; }
+		}
+
+		/// <summary>
 		/// Builds the table's state machine and model from the table data and starts it; the user takes a seat
 		/// when the table says to buy in on joining.
 		/// </summary>

@@ -1,3 +1,4 @@
+using Wellezo.Casino.Localization;
 using Wellezo.Casino.Unity;
 
 namespace Wellezo.Poker.UI.Screens
@@ -13,8 +14,13 @@ namespace Wellezo.Poker.UI.Screens
         {
         }
 
+        /// <summary>
+        /// The marker at the slider's top says "all in" when the most the user can bet is all their chips, and "max
+        /// bet" when the table caps it below that.
+        /// </summary>
         public void OnEnable()
         {
+            LocalizationService.Get(limits.isAllIn ? allInLocKey : maxBetLocKey, markerLabel);
         }
     }
 }

@@ -1,4 +1,5 @@
 using Wellezo.Casino.Unity;
+using RaiseSliderChipStacker = BetSlider;
 
 namespace Wellezo.Poker.UI.Screens
 {

@@ -1,4 +1,6 @@
+using System;
 using Wellezo.Casino.Utility;
+using PokerBetSlider = Wellezo.Poker.UI.FineTunableSlider;
 
 namespace Wellezo.Poker.UI.Screens
 {
@@ -11,8 +13,12 @@ namespace Wellezo.Poker.UI.Screens
         {
         }
 
+        /// <summary>
+        /// Each time the bet controls show, the raise slider spans the limits and starts at the least raise.
+        /// </summary>
         private void OnEnable()
         {
+            raiseSlider.Initialize(limits.minimum, limits.minimum, limits.maximum);
         }
 
         private void OnDisable()
@@ -21,10 +27,19 @@ namespace Wellezo.Poker.UI.Screens
 
         public override void OnPress(bool isDown)
         {
+            if (!isDown)
+            {
+                ConfirmRaise();
+            }
         }
 
+        /// <summary>
+        /// Raises by the amount the slider shows, kept within the limits.
+        /// </summary>
         public void ConfirmRaise()
         {
+            betAction.raiseAmount = Math.Min(Math.Max(raiseSlider.amount, limits.minimum), limits.maximum);
+            ExecuteAction();
         }
 
         private void OnGameEvent(string name, CheckableDictionary dict)

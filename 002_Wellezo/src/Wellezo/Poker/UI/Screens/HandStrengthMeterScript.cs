@@ -76,8 +76,7 @@ namespace Wellezo.Poker.UI.Screens
 
         private static PokerTableModel Table()
         {
-            PokerTableFeature feature = CasinoApp.Instance.features.GetFeature<PokerTableFeature>();
-            return feature != null && feature.tableStateMachine != null ? feature.tableStateMachine.table : null;
+            return PokerTableFeature.CurrentTable;
         }
 
         private static PlayerData User(PokerTableModel table)

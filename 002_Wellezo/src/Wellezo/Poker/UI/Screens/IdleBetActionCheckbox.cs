@@ -5,6 +5,7 @@ using Wellezo.Casino.Analytics;
 using Wellezo.Poker;
 using Wellezo.Poker.Analytics;
 using Wellezo.Poker.Player;
+using PokerGameManager = Wellezo.Poker.Table.PokerTableFeature;
 
 namespace Wellezo.Poker.UI.Screens
 {
