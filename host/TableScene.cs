@@ -31,6 +31,7 @@ namespace Host
 		public readonly BetSliderMarkers sliderMarkers;
 		public readonly BetSliderPotMarker potMarker;
 		public readonly BetSliderAllInMarker allInMarker;
+		public readonly BoundedSliderTracking betBubble;
 		public readonly IdleBetActionCheckbox checkOrFoldBox;
 
 		/// <summary>
@@ -106,6 +107,14 @@ namespace Host
 			this.allInMarker.limits = limits;
 			this.allInMarker.allInLocKey = "betcontrols.allin";
 			this.allInMarker.maxBetLocKey = "betcontrols.maxbet";
+			slider.thumb = NGUITools.AddChild(this.betControls).transform;
+			this.betBubble = NGUITools.AddChild(this.betControls).AddComponent<BoundedSliderTracking>();
+			this.betBubble.slider = slider;
+			this.betBubble.sliderThumb = slider.thumb;
+			this.betBubble.boundingCollider = this.betControls.AddComponent<BoxCollider>();
+			this.betBubble.boundingCollider.bounds = new Bounds(Vector3.zero, new Vector3(size.width, 60, 0));
+			this.betBubble.myColliders = new Collider[] { this.betBubble.gameObject.AddComponent<BoxCollider>() };
+			this.betBubble.myColliders[0].bounds = new Bounds(Vector3.zero, new Vector3(60, 20, 0));
 			this.betControls.SetActive(true);
 			GameObject box = NGUITools.AddChild(root);
 			box.SetActive(false);

@@ -71,6 +71,23 @@ namespace Wellezo.Tests
 		}
 
 		[Fact]
+		public void TheBetBubbleFollowsTheSlidersThumbButStaysWithinTheControls()
+		{
+			TableScene scene = new TableScene();
+			StandInPlayer.Run(null, 0.05f);
+			List<float> followed = new List<float>();
+
+			foreach (Vector2 thumbAndValue in new[] { new Vector2(-50, 0.3f), new Vector2(190, 0.9f), new Vector2(-300, 0.1f) })
+			{
+				scene.confirmButton.raiseSlider.thumb.localPosition = new Vector3(thumbAndValue.x, 0, 0);
+				scene.confirmButton.raiseSlider.value = thumbAndValue.y;
+				followed.Add(scene.betBubble.transform.position.x);
+			}
+
+			Assert.Equal(new[] { -50f, 170f, -170f }, followed);
+		}
+
+		[Fact]
 		public void TheTickedCheckOrFoldBoxChecksWhenMyTurnComesAndIsClearedThen()
 		{
 			TrackedItems tracked = new TrackedItems();
