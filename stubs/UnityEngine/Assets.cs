@@ -49,6 +49,8 @@ namespace UnityEngine
 		public int sortingOrder { get; set; }
 	}
 
+	public class SpriteRenderer : Renderer { }
+
 	public class Collider : Component
 	{
 		public bool enabled { get; set; } = true;

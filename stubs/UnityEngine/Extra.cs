@@ -8,7 +8,7 @@ namespace UnityEngine
 	public class ParticleRenderer : Renderer { }
 
 	/// <summary>The legacy animation player: no clips play here.</summary>
-	public class Animation : Behaviour { public bool Play(string animation) { return false; } }
+	public class Animation : Behaviour { public bool Play() { return false; } public bool Play(string animation) { return false; } public void Stop(string animation) { } }
 
 	public class AnimationClip : Object { }
 

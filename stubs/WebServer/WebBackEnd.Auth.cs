@@ -91,8 +91,9 @@ namespace WebServer
 			LoggedIn(reply, account, "sg", SecureGuestSnid);
 		}
 
-		private static void LoggedIn(Dictionary<string, object> reply, Account account, string prefix, string snid)
+		private void LoggedIn(Dictionary<string, object> reply, Account account, string prefix, string snid)
 		{
+			reply["DailyDrip"] = DailyDripState(account.zid.ToString());
 			reply["zid"] = account.zid.ToString();
 			reply["uid"] = account.zid;
 			reply["snid"] = snid;

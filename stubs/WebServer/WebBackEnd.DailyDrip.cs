@@ -3,6 +3,8 @@
 //  - ep.php "claimDailyDrip" {"purchased"}: once a (UTC) day each user is awarded dailyDripChips, added to its
 //    balance: {"err":0,"awarded":true,"eligible":false,"total_chips" (the new balance),"variant":"free_1k_chips"};
 //    a second claim on the same day is refused (InvalidCommand).
+//  - a login answer carries the user's drip state under "DailyDrip": eligible unless claimed today, awarded when
+//    claimed, the variant, the XP multipliers (percent) before and after the claim and the balance.
 using System;
 using System.Collections.Generic;
 
@@ -28,12 +30,18 @@ namespace WebServer
 				}
 				dailyDripClaimed[zid] = DateTime.UtcNow.Date;
 			}
-			reply["err"] = 0;
-			reply["awarded"] = true;
-			reply["eligible"] = false;
-			reply["total_chips"] = AddChips(zid, dailyDripChips);
-			reply["variant"] = "free_1k_chips";
+			AddChips(zid, dailyDripChips);
+			foreach (KeyValuePair<string, object> entry in DailyDripState(zid)) reply[entry.Key] = entry.Value;
 			return true;
+		}
+
+		private Dictionary<string, object> DailyDripState(string zid)
+		{
+			DateTime claimed;
+			bool awarded;
+			lock (dailyDripClaimed) awarded = dailyDripClaimed.TryGetValue(zid, out claimed) && claimed == DateTime.UtcNow.Date;
+			return new Dictionary<string, object> { { "err", 0 }, { "awarded", awarded }, { "eligible", !awarded }, { "total_chips", Balance(zid) },
+				{ "variant", "free_1k_chips" }, { "preMult", 100 }, { "postMult", 125 } };
 		}
 	}
 }

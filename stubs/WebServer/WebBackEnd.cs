@@ -180,7 +180,7 @@ namespace WebServer
 						|| TablesAjax(action, parameters, reply) || ShootoutAjax(action, parameters, reply) || SlotsEndpoint(action, ajax, reply)
 						|| EconomyAjax(action, ajax, reply) || LeaguesAjax(action, parameters, ajax, reply)
 						|| MessagingAjax(action, parameters, ajax, reply) || AdsAjax(action, reply) || CustomizedSaleAjax(action, reply)
-						|| FeedbackAjax(action, parameters, ajax, reply)) break;
+						|| FeedbackAjax(action, parameters, ajax, reply) || LikesAjax(action, parameters, ajax, reply)) break;
 					if (!ServicesAjax(action, ajax, reply, out status)) return reply;
 					break;
 			}

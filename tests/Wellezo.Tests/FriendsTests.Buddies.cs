@@ -24,10 +24,9 @@ namespace Wellezo.Tests
 			return status;
 		}
 
-		[Fact]
-		public void ABuddyRequestAcceptedOnItsBannerMakesBothPlayersBuddies()
+		/// <summary>The other player (10002), logged in to the game-server stand-in on a session of its own.</summary>
+		private SmartFoxTestSession SecondPlayer()
 		{
-			OpenTheFriendListAsTheFirstGuest();
 			SmartFoxTestSession other = new SmartFoxTestSession();
 			bool loggedIn = false;
 			other.loggedIn += () => loggedIn = true;
@@ -35,6 +34,14 @@ namespace Wellezo.Tests
 			Assert.True(StandInPlayer.Run(() => other.isConnected, 10f), "not connected");
 			other.LogIn(new Login { zid = "10002", password = "pw" }, "zone");
 			Assert.True(StandInPlayer.Run(() => loggedIn, 10f), "not logged in");
+			return other;
+		}
+
+		[Fact]
+		public void ABuddyRequestAcceptedOnItsBannerMakesBothPlayersBuddies()
+		{
+			OpenTheFriendListAsTheFirstGuest();
+			SmartFoxTestSession other = SecondPlayer();
 			NewBuddy newBuddy = null;
 			other.AddResponseHandler(NewBuddy.Command, (key, packet) => newBuddy = (NewBuddy)packet);
 			BuddyRequestFeature feature = null;

@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using Wellezo.Casino.Auth;
 
 namespace Wellezo.Poker
 {
@@ -20,6 +21,29 @@ namespace Wellezo.Poker
         public static long LastMacroTime { get; set; }
 
         public static string CachedAvatarID { get; set; }
+
+        /// <summary>
+        /// The user logged in; null before a login.
+        /// </summary>
+        public static UserData LoginUser
+        {
+            get { return UserData.current; }
+        }
+
+        /// <summary>
+        /// The avatar the user chose; the chat reads it as the cached avatar id.
+        /// </summary>
+        public static int AvatarID
+        {
+            get
+            {
+                int avatarId;
+                return int.TryParse(CachedAvatarID, out avatarId) ? avatarId : 0;
+            }
+            set { CachedAvatarID = value.ToString(); }
+        }
+
+        public static int CustomAvatarID { get; set; }
 
         public static void AddChatMessage(string name, string message)
         {

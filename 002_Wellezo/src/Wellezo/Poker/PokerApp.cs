@@ -9,7 +9,7 @@ namespace Wellezo.Poker
       
       public PokerApp()
       {
-
+         Service.Set(new Wellezo.Poker.Unity.Profile.SocialFeature());
       }
       public override void SetupDefaultLevers()
       {

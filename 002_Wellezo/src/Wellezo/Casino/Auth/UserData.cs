@@ -256,6 +256,17 @@ namespace Wellezo.Casino.Auth
 			}
 		}
 
+		/// <summary>
+		/// The name the user logs in under: its zid.
+		/// </summary>
+		public string Username
+		{
+			get
+			{
+				return this.zid;
+			}
+		}
+
 		public ZLiveId zLiveId
 		{
 			get

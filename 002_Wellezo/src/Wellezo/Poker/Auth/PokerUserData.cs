@@ -37,6 +37,14 @@ namespace Wellezo.Poker.Auth
             this.InitFromGuestDictionary(dataSet);
         }
 
+        /// <summary>
+        /// A field of the login answer that holds a dictionary (a feature's state); null when there is none.
+        /// </summary>
+        public CheckableDictionary GetDictionaryProperty(string propertyName)
+        {
+            return this.properties.GetValueOrDefault<CheckableDictionary>(propertyName, null);
+        }
+
         public override int GetIntProperty(string propertyName)
         {
             return this.properties.GetValueOrDefault<int>(propertyName, 0);

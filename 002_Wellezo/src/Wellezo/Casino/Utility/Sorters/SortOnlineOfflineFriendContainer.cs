@@ -20,7 +20,7 @@ namespace Wellezo.Casino.Utility.Sorters
             return IsOnline(y).CompareTo(IsOnline(x));
         }
 
-        private static bool IsOnline(FriendContainer friend)
+        internal static bool IsOnline(FriendContainer friend)
         {
             return friend.zoomFriendData != null && friend.zoomFriendData.isOnline;
         }

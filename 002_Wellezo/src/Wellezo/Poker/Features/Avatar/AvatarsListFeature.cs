@@ -16,6 +16,18 @@ namespace Wellezo.Poker.Features.Avatar
 	{
 		public const string Name = "AvatarsListFeature";
 
+		/// <summary>
+		/// The tracking names of the avatar popup: its default family, and the genus of a choice (the avatar
+		/// index prefix with the index; success or failure of saving it).
+		/// </summary>
+		public static class Tracking
+		{
+			public const string SelectionPopupFamily = "avatar_selection";
+			public const string AvatarIndex = "avatar_";
+			public const string Success = "success";
+			public const string Failed = "failed";
+		}
+
 		private const string AllAvatarsKey = "allavatars";
 
 		private const string FbAvatarsKey = "fbavatar";

@@ -1,4 +1,7 @@
+using Wellezo.Casino;
 using Wellezo.Casino.FeatureFramework;
+using Wellezo.Casino.Payments;
+using Wellezo.Poker.Auth;
 using Wellezo.Poker.Player;
 using Wellezo.Casino.Network;
 using Wellezo.Casino.Utility;
@@ -80,6 +83,59 @@ namespace Wellezo.Poker.Features.DailyDrip {
         }
 
 
+        /// <summary>
+        /// The server sent the drip's state (its variant): the drip is offered.
+        /// </summary>
+        public bool Available {
+            get { return this.variant != null; }
+        }
+
+        /// <summary>
+        /// The drip's XP ramp: the XP multiplier in force before the drip is collected, or after (given in percent).
+        /// </summary>
+        public Feature Feature {
+            get { return this.Available ? new XPRampFeature((this.awarded ? this.postMult : this.preMult) / 100f) : null; }
+        }
+
+        /// <summary>
+        /// Hands the feature to the handler once it is loaded, and again at each of its updates.
+        /// </summary>
+        public static void subscribe(DailyDripUpdatedHandler handler)
+        {
+            CasinoApp.Instance.features.Request<DailyDripFeature>(Name, delegate(Feature feature, string name, bool successful)
+            {
+                DailyDripFeature dailyDrip = feature as DailyDripFeature;
+                if (successful && dailyDrip != null)
+                {
+                    dailyDrip.DailyDripUpdated += handler;
+                    handler(dailyDrip);
+                }
+            });
+        }
+
+        public static void unsubscribe(DailyDripUpdatedHandler handler)
+        {
+            DailyDripFeature dailyDrip = CasinoApp.Instance == null ? null : CasinoApp.Instance.features.GetFeature<DailyDripFeature>();
+            if (dailyDrip != null)
+            {
+                dailyDrip.DailyDripUpdated -= handler;
+            }
+        }
+
+        /// <summary>
+        /// The state of the drip comes with the user's login data.
+        /// </summary>
+        protected override void Init()
+        {
+            PokerUserData userData = CasinoApp.Instance.user == null ? null : CasinoApp.Instance.user.userData as PokerUserData;
+            CheckableDictionary dictionary = userData == null ? null : userData.GetDictionaryProperty(Name);
+            if (dictionary != null)
+            {
+                this.InitFromUserDictionary(dictionary);
+            }
+            base.Init();
+        }
+
         public void InitFromUserDictionary(CheckableDictionary dictionary)
         {
             this.firstView = dictionary.GetValueOrDefault(FirstViewKey, this.firstView);
@@ -99,6 +155,21 @@ namespace Wellezo.Poker.Features.DailyDrip {
         public void ClaimDailyDrip(bool purchased)
         {
             new DailyDripClaimRequest(purchased).Send(null, this.HandleDailyDripClaimRequestSuccess, this.HandleDailyDripClaimRequestFailure);
+        }
+
+        /// <summary>
+        /// Collects the day's drip; once the server has awarded it, the handler hears the chips the user holds now.
+        /// </summary>
+        public void DailyDripPurchase(PurchaseManager.PurchaseCompletedHandler onCompleted)
+        {
+            new DailyDripClaimRequest(false).Send(null, delegate(EPResponse response)
+            {
+                this.HandleDailyDripClaimRequestSuccess(response);
+                if (this.awarded && onCompleted != null)
+                {
+                    onCompleted(this.totalChips, 1, PurchaseableItem.ProductType.Chips, Name, null);
+                }
+            }, this.HandleDailyDripClaimRequestFailure);
         }
 
         public void ClaimDailyDripWithPurchase(string purchaseId)

@@ -5,15 +5,15 @@
  * success and closes the popup either way. Analytics use the popup's tracking family, or the
  * feature's default family when that is empty.
  */
+using Wellezo.Casino.Localization;
 using Wellezo.Casino.Network;
 using Wellezo.Casino.Platform.ObserverClient;
 using Wellezo.Casino.Unity;
+using Wellezo.Casino.Unity.UI.Popups;
 using Wellezo.Poker.Features.Avatar;
 
 using Wellezo.Poker.UI.Popups;
-
-using Wellezo.Dravalin.Util;
-
+using AvatarFeature = Wellezo.Poker.Features.Avatar.AvatarsListFeature;
 
 namespace Wellezo.Poker.UI.Avatar
 {
@@ -24,7 +24,7 @@ namespace Wellezo.Poker.UI.Avatar
         
         public void OnSelected()
         {
-            int index = avatar.Index;
+            int index = avatar.avatarId;
 
             string sessionToken = SharedSettings.Instance.SessionToken;
             string loginUsername = MyPlayer.LoginUser.Username;
@@ -76,7 +76,7 @@ namespace Wellezo.Poker.UI.Avatar
             {
                 // A failure shows the generic dialog with the login and invalid_login_body text
                 // keys, then closes the popup as Canceled without changing the stored avatar.
-                UIManager.DisplayGenericDB(null, "login", "invalid_login_body", null, null);
+                PopupFactory.Instance.CreateOneButtonErrorPopup(LocalizationService.Get("login"), LocalizationService.Get("invalid_login_body"));
                 
                 this.avatarPopup.PopupDismissed(null, new PopupDismissedEventArgs(PopupReturnValue.Canceled));
 

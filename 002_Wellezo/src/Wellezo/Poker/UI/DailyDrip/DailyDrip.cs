@@ -10,9 +10,7 @@ using UnityEngine;
 using Wellezo.Poker.Features.DailyDrip;
 
 using Wellezo.Casino.Unity;
-using Wellezo.Foundation.Configuration;
-using Wellezo.Foundation;
-using Wellezo.Poker.Features.Store;
+using Wellezo.Casino.Platform.ObserverClient;
 using Wellezo.Casino.Payments;
 using Wellezo.Core.Util;
 
@@ -69,7 +67,7 @@ namespace Wellezo.Poker.UI.DailyDrip
         /// </summary>
         private void MakeDailyDripObject(string objectName)
         {
-            ResourceManager.Instance.ObtainAsset(Features.FeatureName.OldAvatar, "PregameIconSet", this.OnIconPrefabLoaded);
+            UnityPrefabLoader.Load("PregameIconSet", this.OnIconPrefabLoaded);
         }
 
         private void OnIconPrefabLoaded(string name, Object asset)
@@ -188,7 +186,7 @@ namespace Wellezo.Poker.UI.DailyDrip
                     }
 
                     //  Determine animation based on (claimable? daily + multiplier) or (daily drip collected? multiplier)
-                    if (dailyDripFeature.Eligible)
+                    if (dailyDripFeature.eligible)
                     {
                         // Eligible shows the claim button and hides the tag, while not eligible
                         // reverses both; both cases play this object's default animation.

@@ -5,6 +5,9 @@ using Wellezo.Casino.Utility;
 using Wellezo.Casino.Unity;
 using Wellezo.Casino.FeatureFramework;
 using Wellezo.Casino.Network;
+using Wellezo.Casino.FriendManagement;
+using FeatureRequestHandler = Wellezo.Casino.FeatureFramework.FeatureInitializedHandler;
+using FriendListResponse = Wellezo.Casino.FriendManagement.FriendListFeature;
 
 namespace Wellezo.Poker.Unity.Profile
 {
@@ -89,7 +92,7 @@ namespace Wellezo.Poker.Unity.Profile
 
 		private void InvalidateCache(string zidString)
 		{
-			CacheService.Get<Login>().Dirty = true;
+			FriendListFeature.GetSafe((feature, name, successful) => { if (successful) ((FriendListFeature)feature).UpdateFriendListForced(); });
 			
 			DirtyZidCacheEvent dirtyZidEvent = new DirtyZidCacheEvent(null, zidString);
 			Service.Get<EventDispatcher>().DispatchEvent(dirtyZidEvent);

@@ -27,14 +27,14 @@ namespace Wellezo.Poker.Unity.Profile
 		public void UpdateFromDictionary(CheckableDictionary dictionary)
 		{
 			CheckableList likesList = dictionary.EmptyIfTypeMismatch<CheckableDictionary>("status").GetValueOrDefault<CheckableList>("like");
-			isActive = (likesList == null || !likesList.Contains(_uid.uid, "from"));
+			isActive = (likesList == null || !likesList.Contains(_uid.stringValue, "from"));
 		}
 
 		public void SendLikeRequest()
 		{
             TrackClick(true);
 
-            LikeRequest likeRequest = Service.Get<SocialFeature>().socialFeatureBuilder.BuildLikeRequest(_uid.uid, _snid.StringValue(), VisualDesigner.LIKE_ACT);
+            LikeRequest likeRequest = Service.Get<SocialFeature>().socialFeatureBuilder.BuildLikeRequest(_uid.stringValue, _snid.stringValue, VisualDesigner.LIKE_ACT);
             likeRequest.Send();
 
             InvalidateCache();
@@ -44,7 +44,7 @@ namespace Wellezo.Poker.Unity.Profile
 		{
 			TrackClick(false);
 
-            LikeRequest likeRequest = Service.Get<SocialFeature>().socialFeatureBuilder.BuildLikeRequest(_uid.uid, _snid.StringValue(), VisualDesigner.UNLIKE_ACT);
+            LikeRequest likeRequest = Service.Get<SocialFeature>().socialFeatureBuilder.BuildLikeRequest(_uid.stringValue, _snid.stringValue, VisualDesigner.UNLIKE_ACT);
             likeRequest.Send();
 
 			InvalidateCache();

@@ -148,6 +148,20 @@ namespace Wellezo.Poker.Unity.Profile
         public ProfileType profileType { get; private set; }
         public bool isBuddyRemovable { get; private set; }
 
+        /// <summary>
+        /// Listens for profiles gone out of date (a like or buddy button's request) to drop them from the cache.
+        /// </summary>
+        protected override void Init()
+        {
+            Service.Get<EventDispatcher>().AddListener<Action<DirtyZidCacheEvent>>(this.OnDirtyZidCache);
+            base.Init();
+        }
+
+        private void OnDirtyZidCache(DirtyZidCacheEvent dirtyZidEvent)
+        {
+            this.InvalidateCacheForZid(dirtyZidEvent.zid);
+        }
+
         #region Feature Lifecycle (Shutdown)
 
         /// <summary>
@@ -155,6 +169,7 @@ namespace Wellezo.Poker.Unity.Profile
         /// </summary>
         protected override void Dispose(bool disposed)
         {
+            Service.Get<EventDispatcher>().RemoveListener<Action<DirtyZidCacheEvent>>(this.OnDirtyZidCache);
         }
 
         #endregion

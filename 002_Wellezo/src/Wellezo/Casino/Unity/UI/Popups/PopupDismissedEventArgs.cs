@@ -10,6 +10,7 @@ namespace Wellezo.Casino.Unity.UI.Popups
 		public GameObject button { get; private set; }
 		public string text  { get; private set; }
 		public UIInput textInput { get; private set; }
+		public PopupReturnValue returnValue { get; private set; }
 		
 		public PopupDismissedEventArgs()
 		{
@@ -29,5 +30,19 @@ namespace Wellezo.Casino.Unity.UI.Popups
 			this.text = text;
 			this.textInput = textInput;
 		}
+
+		public PopupDismissedEventArgs(PopupReturnValue returnValue)
+		{
+			this.returnValue = returnValue;
+		}
+	}
+
+	/// <summary>
+	/// How a popup was closed: done with (the default), or canceled.
+	/// </summary>
+	public enum PopupReturnValue
+	{
+		Ok,
+		Canceled
 	}
 }
