@@ -67,6 +67,7 @@ namespace Wellezo.Tests
 			Assert.True(StandInPlayer.Run(() => state.Value == "SetEligible", 10f));
 			Assert.True(button.claimDailyDripButton.activeSelf);
 			Assert.False(button.tagObject.activeSelf);
+			Assert.Equal("100% XP", button.xpMultiplierLabel.text);
 
 			// The FSM moves an eligible button to Claim; the tap claims.
 			state.Value = "Claim";
@@ -74,6 +75,7 @@ namespace Wellezo.Tests
 			Assert.True(StandInPlayer.Run(() => state.Value == "Disable", 10f));
 			Assert.False(button.claimDailyDripButton.activeSelf);
 			Assert.True(button.tagObject.activeSelf);
+			Assert.Equal("125% XP", button.xpMultiplierLabel.text);
 			Assert.Equal(server.startingChips + server.dailyDripChips, server.Balance(zid));
 		}
 	}
