@@ -2,6 +2,7 @@ using UnityEngine;
 using Wellezo.Casino.Auth;
 using Wellezo.Casino.Unity.UI.Popups;
 using Wellezo.Poker;
+using Wellezo.Poker.UI.Avatar;
 using Wellezo.Poker.UI.Popups;
 using Wellezo.Poker.Unity.Profile;
 using WebServer;
@@ -33,15 +34,15 @@ namespace Wellezo.Tests
 		}
 
 		[Fact]
-		public void AnAvatarChosenInTheAvatarPopupIsSavedAndBecomesTheUsers()
+		public void AnAvatarChosenInThePopupOfTheAvatarButtonIsSavedAndBecomesTheUsers()
 		{
 			string zid = Guest();
-			GameObject popupObject = new GameObject("AvatarSelectionPopup");
-			AvatarSelectionPopup popup = popupObject.AddComponent<AvatarSelectionPopup>();
-			popup.contentGrid = NGUITools.AddChild(popupObject).AddComponent<UIGrid>();
+			Host.ProfileScene.AddAvatarPopup();
+			new GameObject("AvatarButton").AddComponent<AvatarButton>().OnPress(false);
+			AvatarSelectionPopup popup = null;
+			Assert.True(StandInPlayer.Run(() => (popup = Object.FindObjectOfType<AvatarSelectionPopup>()) != null && popup.contentGrid.transform.childCount == WebBackEnd.AvatarCount, 10f));
 			PopupDismissedEventArgs closed = null;
 			popup.dismissed += (sender, args) => closed = args;
-			Assert.True(StandInPlayer.Run(() => popup.contentGrid.transform.childCount == WebBackEnd.AvatarCount, 10f));
 
 			GameObject third = popup.contentGrid.transform.GetChild(2).gameObject;
 			third.SendMessage("OnClick");
@@ -56,13 +57,7 @@ namespace Wellezo.Tests
 		public void TheDailyDripButtonShowsTheDaysDripAndCollectsItOnce()
 		{
 			string zid = Guest();
-			GameObject buttonObject = new GameObject("DailyDripButton");
-			buttonObject.AddComponent<Animation>();
-			DailyDripButton button = buttonObject.AddComponent<DailyDripButton>();
-			button.mFSM = buttonObject.AddComponent<PlayMakerFSM>();
-			button.claimDailyDripButton = NGUITools.AddChild(buttonObject);
-			button.tagObject = NGUITools.AddChild(buttonObject);
-			button.xpMultiplierLabel = buttonObject.AddComponent<UILabel>();
+			DailyDripButton button = Host.ProfileScene.AddDailyDripButton(new GameObject("Lobby"));
 			HutongGames.PlayMaker.FsmString state = button.mFSM.FsmVariables.GetFsmString("State");
 			Assert.True(StandInPlayer.Run(() => state.Value == "SetEligible", 10f));
 			Assert.True(button.claimDailyDripButton.activeSelf);

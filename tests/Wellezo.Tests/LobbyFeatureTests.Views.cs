@@ -6,8 +6,6 @@ using Wellezo.Casino.Network;
 using Wellezo.Casino.Unity;
 using Wellezo.Casino.Unity.UI.DynamicTable;
 using Wellezo.Poker.Features.AdNetwork;
-using Wellezo.Poker.Features.Avatar;
-using Wellezo.Poker.UI.Avatar;
 using Wellezo.Poker.Features.ChipGift;
 using Wellezo.Poker.Features.Zade;
 using Wellezo.Poker.Unity.Zade;
@@ -130,16 +128,6 @@ namespace Wellezo.Tests
 			Assert.False(button.button.activeSelf);
 			Assert.Null(CasinoApp.Instance.features.GetFeature<ZadeAdManager>().FindBar("lobby", ZadeLobbyBanner.AdSlotId));
 			Assert.Null(UnityEngine.Object.FindObjectOfType<ZadeLobbyBanner>());
-		}
-
-		[Fact]
-		public void TheAvatarButtonLoadsTheAvatarList()
-		{
-			Guest();
-			new GameObject("AvatarButton").AddComponent<AvatarButton>().OnPress(false);
-			AvatarsListFeature avatars = null;
-			Assert.True(StandInPlayer.Run(() => (avatars = CasinoApp.Instance.features.GetFeature<AvatarsListFeature>(AvatarsListFeature.Name)) != null && avatars.isInitialized, 10f));
-			Assert.Equal(8, avatars.AvatarList.Count);
 		}
 	}
 }

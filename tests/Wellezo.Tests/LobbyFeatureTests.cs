@@ -1,9 +1,12 @@
 using System;
+using System.Linq;
 using UnityEngine;
 using Wellezo.Casino;
 using Wellezo.Casino.Auth;
 using Wellezo.Casino.Network;
 using Wellezo.Casino.Unity;
+using Wellezo.Casino.Unity.DataBinding;
+using Wellezo.Casino.Unity.UI.Popups;
 using Wellezo.Casino.Utility;
 using Wellezo.Poker;
 using Wellezo.Poker.Features.Avatar;
@@ -211,24 +214,31 @@ namespace Wellezo.Tests
 		}
 
 		[Fact]
-		public void AnotherPlayersProfileShowsTheirNameAndStats()
+		public void AnotherPlayersProfileShowsTheirNameAndStatsAndHandsItsButtonsThePlayer()
 		{
 			string other = Guest();
 			bool saved = false;
 			new GuestSettingRequest("Bob", null).Send(null, response => saved = true, null);
 			Assert.True(StandInPlayer.Run(() => saved, 10f));
 
-			Guest();
+			string viewer = Guest();
+			Host.ProfileScene.AddSideProfilePopup();
 			UserProfile profile = null;
 			CasinoApp.Instance.features.Request<UserProfile>(UserProfile.Name, (feature, name, successful) => profile = (UserProfile)feature);
 			Assert.True(StandInPlayer.Run(() => profile != null, 10f));
-			profile.ShowProfileForUser(null, null, new PlayerData(new SitJoined { zid = other }));
+			profile.ShowProfileForUser(new Snid("1"), new Uid(uint.Parse(other)), new PlayerData(new SitJoined { zid = other }));
 
-			Assert.True(StandInPlayer.Run(() => profile.playerName != null, 10f));
+			DynamicDataPopup popup = null;
+			Assert.True(StandInPlayer.Run(() => (popup = UnityEngine.Object.FindObjectOfType<DynamicDataPopup>()) != null, 10f));
 			Assert.Equal("Bob", profile.playerName);
 			Assert.Equal(UserProfile.ProfileType.Opponent, profile.profileType);
-			Assert.Equal(1u, profile.xpLevel);
 			Assert.Equal(0ul, profile.handsPlayed);
+			Assert.Equal(new[] { "Bob", "1" }, popup.GetComponentsInChildren<DictionaryLabelTextUpdater>(true).Take(2).Select(label => label.label.text));
+			Assert.True(popup.GetComponentInChildren<BuddyButton>(true).isActive);
+
+			popup.GetComponentInChildren<LikeButton>(true).SendLikeRequest();
+			Assert.True(StandInPlayer.Run(() => server.Likes(other).Length == 1, 10f));
+			Assert.Equal(viewer, server.Likes(other)[0]);
 		}
 	}
 }

@@ -1,6 +1,6 @@
 /*
  * Button that, on release, asks the feature manager to load the avatar feature and records an
- * analytics click once the load callback runs.
+ * analytics click once the load callback runs; a loaded feature opens the avatar popup.
  */
 using UnityEngine;
 
@@ -48,6 +48,10 @@ namespace Wellezo.Poker.UI.Avatar
                 // Logged whether or not the load succeeded, since the successful flag is not
                 // checked; zTrackCounter is passed through as the last tracking value.
                 AnalyticsTracker.Instance.Action(AnalyticsTracker.Action.Clicked, AnalyticsTracker.Page.GameTable, "avatar_menu", this.zTrackCounter);
+            }
+            if (successful)
+            {
+                PopupFactory.Instance.CreatePopup(AvatarDestination, delegate(GameObject popup) { });
             }
         }
 

@@ -11,7 +11,7 @@ using FriendListResponse = Wellezo.Casino.FriendManagement.FriendListFeature;
 
 namespace Wellezo.Poker.Unity.Profile
 {
-	public class BuddyButton : Behavior
+	public class BuddyButton : Behavior, Wellezo.Casino.Unity.DataBinding.IDictionaryDataBindingUpdater
 	{
 		private string _zid;
 		private string _playerName;
@@ -47,7 +47,7 @@ namespace Wellezo.Poker.Unity.Profile
 		public void UpdateFromDictionary(CheckableDictionary dictionary)
 		{
             Uid profileUid = dictionary.EmptyIfTypeMismatch<CheckableDictionary>("profileManaged").GetValueOrDefault<long>("uid", 0).ToUid();
-            SetActive(ProfileManager.IsOwnProfile(UserData.current.uid, profileUid));
+            SetActive(!ProfileManager.IsOwnProfile(UserData.current.uid, profileUid));
         }
 
 		public void SendAddBuddyRequest()

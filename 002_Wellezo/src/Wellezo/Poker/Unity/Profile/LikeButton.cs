@@ -8,7 +8,7 @@ using Wellezo.Casino.Auth;
 
 namespace Wellezo.Poker.Unity.Profile
 {
-	public class LikeButton : Behavior
+	public class LikeButton : Behavior, Wellezo.Casino.Unity.DataBinding.IDictionaryDataBindingUpdater
 	{
 		
 		private Uid _uid;

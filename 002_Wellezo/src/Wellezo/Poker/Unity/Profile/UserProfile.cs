@@ -215,10 +215,35 @@ namespace Wellezo.Poker.Unity.Profile
 
         private void PopulateFullscreenProfilePopup(GameObject popup)
         {
+            this.OnPopupCreated(popup);
+            popup.GetComponentInChildren<Wellezo.Poker.UI.Profile.ProfilePopup>().InitFromUserProfile(this);
         }
 
+        /// <summary>
+        /// Hands the side popup's like and buddy buttons their player, then the profile's data to the popup's data-bound views.
+        /// </summary>
         private void PopulateHalfScreenProfilePopup(GameObject popup)
         {
+            this.OnPopupCreated(popup);
+            foreach (LikeButton likeButton in popup.GetComponentsInChildren<LikeButton>(true))
+            {
+                likeButton.uid = this.uid;
+                likeButton.snid = this.sn;
+            }
+            foreach (BuddyButton buddyButton in popup.GetComponentsInChildren<BuddyButton>(true))
+            {
+                buddyButton.zid = this.currentProfileData.GetValueOrDefault<string>(ZidKey);
+                buddyButton.playerName = this.playerName;
+                buddyButton.snid = this.sn;
+                buddyButton.uid = this.uid;
+            }
+            this.currentPopup.Broadcast(this.currentProfileData);
+        }
+
+        private void OnPopupCreated(GameObject popup)
+        {
+            this.currentPopup = popup.GetComponentInChildren<Popup>();
+            this.currentPopup.dismissed += this.ProfilePopupDismissed;
         }
 
         private void SetTypeForProfilePopupFsm()
@@ -229,8 +254,25 @@ namespace Wellezo.Poker.Unity.Profile
         {
         }
 
+        /// <summary>
+        /// The player's own profile opens full screen (ProfilePopup, which holds the name and avatar settings); another
+        /// player's opens at the side (SideProfilePopup, whose like and buddy buttons act on that player).
+        /// </summary>
         private void CreatePopup()
         {
+            if (this.alreadyDisplayingProfile)
+            {
+                return;
+            }
+            this.SetAlreadyDisplayingProfile(true);
+            if (this.profileType == ProfileType.Self)
+            {
+                PopupFactory.Instance.CreatePopup(FullScreenProfilePopupName, this.PopulateFullscreenProfilePopup);
+            }
+            else
+            {
+                PopupFactory.Instance.CreatePopup(HalfScreenProfilePopupName, this.PopulateHalfScreenProfilePopup);
+            }
         }
                
         private void CreateStatsCompareDestinationHandler(string destination, object data)
@@ -351,10 +393,13 @@ namespace Wellezo.Poker.Unity.Profile
 
         public void SetAlreadyDisplayingProfile(bool alreadyDisplaying)
         {
+            this.alreadyDisplayingProfile = alreadyDisplaying;
         }
 
         public void ProfilePopupDismissed(Popup sender, PopupDismissedEventArgs e)
         {
+            this.currentPopup = null;
+            this.SetAlreadyDisplayingProfile(false);
         }
     }
 }

@@ -1,0 +1,177 @@
+// The start (not part of the game): the lobby's avatar button and daily drip button, the avatar popup and the side
+// profile popup as their prefabs would hold them, and the player's taps on them. The prefabs are engine assets and
+// are not written; this builds, in the fewest objects, the components and references their inspector fields hold.
+//   --avatar N     taps the avatar button; the popup lists the avatars; taps avatar N, which the game saves.
+//   --daily-drip   shows the daily drip button and taps it to collect the day's drip.
+//   --profile ZID  opens the profile of the player ZID (as a tap on that player does); taps its like and buddy buttons.
+using System;
+using System.Linq;
+using UnityEngine;
+using Wellezo.Casino;
+using Wellezo.Casino.Auth;
+using Wellezo.Casino.Platform.SmartFox.Packets.Response;
+using Wellezo.Casino.Unity.DataBinding;
+using Wellezo.Casino.Unity.UI.Popups;
+using Wellezo.Poker;
+using Wellezo.Poker.Player;
+using Wellezo.Poker.UI.Avatar;
+using Wellezo.Poker.UI.Popups;
+using Wellezo.Poker.Unity.Profile;
+using DailyDripButton = Wellezo.Poker.UI.DailyDrip.DailyDrip;
+
+namespace Host
+{
+	public static class ProfileScene
+	{
+		/// <summary>The keys of the profile data that the side popup's labels show.</summary>
+		public static readonly string[] ProfileLabels = { UserProfile.NameKey, UserProfile.XpLevelKey, "chips", UserProfile.BuddyCountKey };
+
+		private static string avatar;
+		private static string profile;
+		private static bool dailyDrip;
+
+		/// <summary>Takes the option at i (and its value); answers the index of its last word.</summary>
+		public static int Option(string[] args, int i)
+		{
+			switch (args[i])
+			{
+				case "--avatar": avatar = args[++i]; break;
+				case "--profile": profile = args[++i]; break;
+				default: dailyDrip = true; break;
+			}
+			return i;
+		}
+
+		public static bool Asked
+		{
+			get { return avatar != null || profile != null || dailyDrip; }
+		}
+
+		/// <summary>In the lobby (its screen's object): the taps asked for, one view after the other.</summary>
+		public static void Run(GameObject lobby, float end)
+		{
+			if (dailyDrip)
+			{
+				DailyDripButton button = AddDailyDripButton(lobby);
+				HutongGames.PlayMaker.FsmString state = button.mFSM.FsmVariables.GetFsmString("State");
+				StandInPlayer.Run(() => !string.IsNullOrEmpty(state.Value), end - Time.realtimeSinceStartup);
+				Console.WriteLine("[Host] Daily drip button: {0}", Shown(button));
+				if (state.Value == "SetEligible")
+				{
+					// The button's FSM (DailyDripButtonState.prefab) moves an eligible button to Claim; the player taps it.
+					state.Value = "Claim";
+					button.OnClick();
+					StandInPlayer.Run(() => state.Value != "Claim", end - Time.realtimeSinceStartup);
+					Console.WriteLine("[Host] Daily drip button after the tap: {0}", Shown(button));
+				}
+			}
+			if (avatar != null)
+			{
+				AddAvatarPopup();
+				NGUITools.AddChild(lobby).AddComponent<AvatarButton>().gameObject.SendMessage("OnPress", false);
+				AvatarSelectionPopup popup = null;
+				StandInPlayer.Run(() => (popup = UnityEngine.Object.FindObjectOfType<AvatarSelectionPopup>()) != null && popup.contentGrid.transform.childCount > 0, end - Time.realtimeSinceStartup);
+				Transform[] cells = popup == null ? new Transform[0] : Enumerable.Range(0, popup.contentGrid.transform.childCount).Select(popup.contentGrid.transform.GetChild).ToArray();
+				Console.WriteLine("[Host] Avatar popup: {0}", string.Join(", ", cells.Select(cell => cell.name)));
+				Transform chosen = cells.FirstOrDefault(cell => cell.name == "Avatar" + avatar);
+				if (chosen != null)
+				{
+					bool closed = false;
+					popup.dismissed += (sender, e) => closed = true;
+					chosen.gameObject.SendMessage("OnClick");
+					StandInPlayer.Run(() => closed, end - Time.realtimeSinceStartup);
+					Console.WriteLine("[Host] Avatar popup closed: my avatar is {0}", MyPlayer.AvatarID);
+				}
+			}
+			if (profile != null)
+			{
+				AddSideProfilePopup();
+				DynamicDataPopup popup = OpenProfile(profile, end);
+				if (popup != null)
+				{
+					Console.WriteLine("[Host] Tap like and add buddy");
+					popup.GetComponentInChildren<LikeButton>(true).SendLikeRequest();
+					popup.GetComponentInChildren<BuddyButton>(true).SendAddBuddyRequest();
+					StandInPlayer.Run(null, Math.Min(1f, end - Time.realtimeSinceStartup));
+					popup.Dismiss();
+					OpenProfile(profile, end);
+				}
+			}
+		}
+
+		/// <summary>Opens the player's profile as a tap on the player does, and prints what its popup shows.</summary>
+		private static DynamicDataPopup OpenProfile(string zid, float end)
+		{
+			UserProfile userProfile = null;
+			CasinoApp.Instance.features.Request<UserProfile>(UserProfile.Name, (feature, name, successful) => userProfile = (UserProfile)feature);
+			StandInPlayer.Run(() => userProfile != null, end - Time.realtimeSinceStartup);
+			DynamicDataPopup popup = null;
+			StandInPlayer.Run(() => UnityEngine.Object.FindObjectOfType<DynamicDataPopup>() == null, end - Time.realtimeSinceStartup);
+			userProfile.ShowProfileForUser(CasinoApp.Instance.user.userData.snid, new Uid(uint.Parse(zid)), new PlayerData(new SitJoined { zid = zid }));
+			StandInPlayer.Run(() => (popup = UnityEngine.Object.FindObjectOfType<DynamicDataPopup>()) != null, end - Time.realtimeSinceStartup);
+			if (popup != null)
+			{
+				Console.WriteLine("[Host] Profile of {0}: {1}; like button {2}, buddy button {3}", zid,
+					string.Join(", ", popup.GetComponentsInChildren<DictionaryLabelTextUpdater>(true).Select(label => label.dictionaryKey + " " + label.label.text)),
+					popup.GetComponentInChildren<LikeButton>(true).isActive ? "shown" : "hidden", popup.GetComponentInChildren<BuddyButton>(true).isActive ? "shown" : "hidden");
+			}
+			return popup;
+		}
+
+		private static string Shown(DailyDripButton button)
+		{
+			return string.Format("state {0}, claim button {1}, tag {2}, \"{3}\"", button.mFSM.FsmVariables.GetFsmString("State").Value,
+				button.claimDailyDripButton.activeSelf ? "shown" : "hidden", button.tagObject.activeSelf ? "shown" : "hidden", button.xpMultiplierLabel.text);
+		}
+
+		/// <summary>The daily drip button in the parent, with its FSM, claim button, tag and XP label.</summary>
+		public static DailyDripButton AddDailyDripButton(GameObject parent)
+		{
+			GameObject buttonObject = NGUITools.AddChild(parent);
+			buttonObject.name = "DailyDripButton";
+			buttonObject.AddComponent<Animation>();
+			DailyDripButton button = buttonObject.AddComponent<DailyDripButton>();
+			button.mFSM = buttonObject.AddComponent<PlayMakerFSM>();
+			button.claimDailyDripButton = NGUITools.AddChild(buttonObject);
+			button.tagObject = NGUITools.AddChild(buttonObject);
+			button.xpMultiplierLabel = buttonObject.AddComponent<UILabel>();
+			return button;
+		}
+
+		/// <summary>Hands the player the avatar popup's prefab (the popup, its close button and its grid).</summary>
+		public static void AddAvatarPopup()
+		{
+			GameObject popupObject = NGUITools.AddChild(Holder());
+			popupObject.name = "AvatarSelectionPopup";
+			AvatarSelectionPopup popup = popupObject.AddComponent<AvatarSelectionPopup>();
+			popup.closeButton = NGUITools.AddChild(popupObject).AddComponent<UIButton>();
+			popup.contentGrid = NGUITools.AddChild(popupObject).AddComponent<UIGrid>();
+			StandInPlayer.AddAsset(popupObject.name, popupObject);
+		}
+
+		/// <summary>Hands the player the side profile popup's prefab: a data popup with its labels, like and buddy buttons.</summary>
+		public static void AddSideProfilePopup()
+		{
+			GameObject popupObject = NGUITools.AddChild(Holder());
+			popupObject.name = "SideProfilePopup";
+			popupObject.AddComponent<DynamicDataPopup>();
+			foreach (string key in ProfileLabels)
+			{
+				DictionaryLabelTextUpdater label = NGUITools.AddChild(popupObject).AddComponent<DictionaryLabelTextUpdater>();
+				label.dictionaryKey = key;
+				label.label = label.gameObject.AddComponent<UILabel>();
+			}
+			NGUITools.AddChild(popupObject).AddComponent<LikeButton>();
+			NGUITools.AddChild(popupObject).AddComponent<BuddyButton>();
+			StandInPlayer.AddAsset(popupObject.name, popupObject);
+		}
+
+		/// <summary>An inactive object holding prefabs, so that they do not wake themselves.</summary>
+		private static GameObject Holder()
+		{
+			GameObject holder = new GameObject("Prefabs");
+			holder.SetActive(false);
+			return holder;
+		}
+	}
+}
