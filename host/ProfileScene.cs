@@ -1,9 +1,11 @@
-// The start (not part of the game): the lobby's avatar button and daily drip button, the avatar popup and the side
-// profile popup as their prefabs would hold them, and the player's taps on them. The prefabs are engine assets and
+// The start (not part of the game): the lobby's avatar, daily drip, send chip gifts and inbox buttons, and the avatar,
+// side profile, send chip gifts and inbox popups as their prefabs would hold them, and the player's taps on them. The prefabs are engine assets and
 // are not written; this builds, in the fewest objects, the components and references their inspector fields hold.
 //   --avatar N     taps the avatar button; the popup lists the avatars; taps avatar N, which the game saves.
 //   --daily-drip   shows the daily drip button and taps it to collect the day's drip.
 //   --profile ZID  opens the profile of the player ZID (as a tap on that player does); taps its like and buddy buttons.
+//   --gift ZID     taps the send chip gifts button; in its popup picks ZID and sends.
+//   --inbox        shows the inbox button's badge, taps it; the inbox lists the gifts waiting; accepts the first.
 using System;
 using System.Linq;
 using UnityEngine;
@@ -11,11 +13,15 @@ using Wellezo.Casino;
 using Wellezo.Casino.Auth;
 using Wellezo.Casino.Platform.SmartFox.Packets.Response;
 using Wellezo.Casino.Unity.DataBinding;
+using Wellezo.Casino.Unity.UI.DynamicTable;
 using Wellezo.Casino.Unity.UI.Popups;
 using Wellezo.Poker;
+using Wellezo.Poker.Features.ChipGift;
 using Wellezo.Poker.Player;
 using Wellezo.Poker.UI.Avatar;
 using Wellezo.Poker.UI.Popups;
+using Wellezo.Poker.UI.Screens;
+using Wellezo.Poker.Unity.ChipGifts;
 using Wellezo.Poker.Unity.Profile;
 using DailyDripButton = Wellezo.Poker.UI.DailyDrip.DailyDrip;
 
@@ -29,6 +35,8 @@ namespace Host
 		private static string avatar;
 		private static string profile;
 		private static bool dailyDrip;
+		private static string gift;
+		private static bool inbox;
 
 		/// <summary>Takes the option at i (and its value); answers the index of its last word.</summary>
 		public static int Option(string[] args, int i)
@@ -37,6 +45,8 @@ namespace Host
 			{
 				case "--avatar": avatar = args[++i]; break;
 				case "--profile": profile = args[++i]; break;
+				case "--gift": gift = args[++i]; break;
+				case "--inbox": inbox = true; break;
 				default: dailyDrip = true; break;
 			}
 			return i;
@@ -44,7 +54,7 @@ namespace Host
 
 		public static bool Asked
 		{
-			get { return avatar != null || profile != null || dailyDrip; }
+			get { return avatar != null || profile != null || dailyDrip || gift != null || inbox; }
 		}
 
 		/// <summary>In the lobby (its screen's object): the taps asked for, one view after the other.</summary>
@@ -83,6 +93,45 @@ namespace Host
 					Console.WriteLine("[Host] Avatar popup closed: my avatar is {0}", MyPlayer.AvatarID);
 				}
 			}
+			if (gift != null)
+			{
+				AddSendChipGiftsPopup();
+				SendChipGiftsButton button = NGUITools.AddChild(lobby).AddComponent<SendChipGiftsButton>();
+				button.sendChipGiftsDestination = "SendChipGifts";
+				StandInPlayer.Run(null, 0.1f);
+				button.gameObject.SendMessage("OnPress", false);
+				SendChipGiftsPopup popup = null;
+				StandInPlayer.Run(() => (popup = UnityEngine.Object.FindObjectOfType<SendChipGiftsPopup>()) != null, end - Time.realtimeSinceStartup);
+				string[] sent = null;
+				CasinoApp.Instance.features.Request<ChipGiftsFeature>(ChipGiftsFeature.Name, (feature, name, successful) => ((ChipGiftsFeature)feature).ChipGiftsSent += zids => sent = zids);
+				// The popup's friend list hands it the friends the player picks; the player picks ZID and taps send.
+				popup.SelectedUsersUpdated(new System.Collections.Generic.HashSet<string> { gift });
+				popup.SendGiftsButtonPressed();
+				StandInPlayer.Run(() => sent != null, end - Time.realtimeSinceStartup);
+				Console.WriteLine("[Host] Send chip gifts popup: sent a gift to {0}", sent == null ? "no one" : string.Join(", ", sent));
+			}
+			if (inbox)
+			{
+				AddInboxPopup();
+				InboxButton button = NGUITools.AddChild(lobby).AddComponent<InboxButton>();
+				button.notification = NGUITools.AddChild(button.gameObject).AddComponent<UISprite>();
+				button.notificationLabel = NGUITools.AddChild(button.gameObject).AddComponent<UILabel>();
+				StandInPlayer.Run(() => !string.IsNullOrEmpty(button.notificationLabel.text), end - Time.realtimeSinceStartup);
+				Console.WriteLine("[Host] Inbox button: badge {0} ({1})", button.notificationLabel.text, button.notification.gameObject.activeSelf ? "shown" : "hidden");
+				button.gameObject.SendMessage("OnPress", false);
+				ChipGiftsTableDataSource list = null;
+				StandInPlayer.Run(() => (list = UnityEngine.Object.FindObjectOfType<ChipGiftsTableDataSource>()) != null && list.IsInitialized() && list.GetScrollView().GetComponentsInChildren<ChipGiftsMessageHandler>().Length == list.GetCellCount(), end - Time.realtimeSinceStartup);
+				Console.WriteLine("[Host] Inbox: {0} gift(s): {1}", list.GetCellCount(), string.Join(", ", Enumerable.Range(0, list.GetCellCount()).Select(index => list.GetTableCellDataAtIndex(index).GetString(ChipGiftsTableDataSource.GiftIdKey))));
+				ChipGiftsMessageHandler first = list.GetScrollView().GetComponentsInChildren<ChipGiftsMessageHandler>().FirstOrDefault(cell => cell.GetComponent<DynamicTableCell>().dataIndex == 0);
+				if (first != null)
+				{
+					long awarded = -1;
+					CasinoApp.Instance.features.GetFeature<ChipGiftsFeature>(ChipGiftsFeature.Name).ChipGiftAccepted += (chips, id, message) => awarded = chips;
+					first.OnAcceptPressed();
+					StandInPlayer.Run(() => awarded >= 0, end - Time.realtimeSinceStartup);
+					Console.WriteLine("[Host] Inbox: accepted the first gift: {0} chips; the cell shows accepted {1}", awarded, list.GetTableCellDataAtIndex(0).GetBoolean(ChipGiftsTableDataSource.GiftAcceptedKey));
+				}
+			}
 			if (profile != null)
 			{
 				AddSideProfilePopup();
@@ -106,9 +155,9 @@ namespace Host
 			CasinoApp.Instance.features.Request<UserProfile>(UserProfile.Name, (feature, name, successful) => userProfile = (UserProfile)feature);
 			StandInPlayer.Run(() => userProfile != null, end - Time.realtimeSinceStartup);
 			DynamicDataPopup popup = null;
-			StandInPlayer.Run(() => UnityEngine.Object.FindObjectOfType<DynamicDataPopup>() == null, end - Time.realtimeSinceStartup);
+			StandInPlayer.Run(() => SideProfilePopup() == null, end - Time.realtimeSinceStartup);
 			userProfile.ShowProfileForUser(CasinoApp.Instance.user.userData.snid, new Uid(uint.Parse(zid)), new PlayerData(new SitJoined { zid = zid }));
-			StandInPlayer.Run(() => (popup = UnityEngine.Object.FindObjectOfType<DynamicDataPopup>()) != null, end - Time.realtimeSinceStartup);
+			StandInPlayer.Run(() => (popup = SideProfilePopup()) != null, end - Time.realtimeSinceStartup);
 			if (popup != null)
 			{
 				Console.WriteLine("[Host] Profile of {0}: {1}; like button {2}, buddy button {3}", zid,
@@ -116,6 +165,11 @@ namespace Host
 					popup.GetComponentInChildren<LikeButton>(true).isActive ? "shown" : "hidden", popup.GetComponentInChildren<BuddyButton>(true).isActive ? "shown" : "hidden");
 			}
 			return popup;
+		}
+
+		private static DynamicDataPopup SideProfilePopup()
+		{
+			return UnityEngine.Object.FindObjectsOfType<DynamicDataPopup>().FirstOrDefault(popup => popup.GetComponentInChildren<LikeButton>(true) != null);
 		}
 
 		private static string Shown(DailyDripButton button)
@@ -163,6 +217,38 @@ namespace Host
 			}
 			NGUITools.AddChild(popupObject).AddComponent<LikeButton>();
 			NGUITools.AddChild(popupObject).AddComponent<BuddyButton>();
+			StandInPlayer.AddAsset(popupObject.name, popupObject);
+		}
+
+		/// <summary>Hands the player the send chip gifts popup's prefab.</summary>
+		public static void AddSendChipGiftsPopup()
+		{
+			GameObject popupObject = NGUITools.AddChild(Holder());
+			popupObject.name = "SendChipGiftsPopup";
+			popupObject.AddComponent<SendChipGiftsPopup>();
+			StandInPlayer.AddAsset(popupObject.name, popupObject);
+		}
+
+		/// <summary>Hands the player the inbox popup's prefab (its gift list: scroll view, data source, table view) and the list's cell.</summary>
+		public static void AddInboxPopup()
+		{
+			GameObject holder = Holder();
+			GameObject cell = NGUITools.AddChild(holder);
+			cell.name = "ChipGiftCell";
+			cell.AddComponent<ChipGiftsMessageHandler>();
+			cell.AddComponent<DynamicTableCell>();
+			cell.AddComponent<StreamingJob>();
+			StandInPlayer.AddAsset(cell.name, cell);
+			GameObject popupObject = NGUITools.AddChild(holder);
+			popupObject.name = "Inbox";
+			GameObject scroll = NGUITools.AddChild(popupObject);
+			scroll.AddComponent<UIPanel>().baseClipRegion = new Vector4(0f, 0f, 300f, 500f);
+			GameObject source = NGUITools.AddChild(popupObject);
+			ChipGiftsTableDataSource list = source.AddComponent<ChipGiftsTableDataSource>();
+			list.scrollView = scroll.AddComponent<UIScrollView>();
+			typeof(ChipGiftsTableDataSource).GetField("cellPrefabName", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(list, cell.name);
+			source.AddComponent<ChipGifts>().dataSource = list;
+			NGUITools.AddChild(popupObject).AddComponent<DynamicTableView>().dataSource = list;
 			StandInPlayer.AddAsset(popupObject.name, popupObject);
 		}
 

@@ -2,7 +2,7 @@
 // root object with its components (PokerBootstrap and the NetReachabilityMonitor that its inspector field points
 // at), then drives the stand-in engine's frames until the app quits or the given seconds have passed.
 //   dotnet run --project host -- --seconds N --web-url http://127.0.0.1:PORT/ [--prefs FILE] [--guest | --facebook ID] [--table]
-//       [--friends] [--buddy ZID] [--console] [--automation-port PORT] [--goto NAME] [--slots THEME] [--avatar N] [--daily-drip] [--profile ZID]
+//       [--friends] [--buddy ZID] [--console] [--automation-port PORT] [--goto NAME] [--slots THEME] [--avatar N] [--daily-drip] [--profile ZID] [--gift ZID] [--inbox]
 // --prefs keeps the player's preferences (stored credentials among them) in FILE from one start to the next;
 // --guest does what the player does on the Login screen to play as a guest, --facebook ID what the player does there
 // to log in with Facebook as the Facebook user ID (the Facebook SDK stand-in's setting; "" cancels the login);
@@ -80,7 +80,7 @@ namespace Host
 					case "--friends": friends = true; break;
 					case "--slots": slots = args[++i]; break;
 					case "--buddy": buddy = args[++i]; break;
-					case "--avatar": case "--profile": case "--daily-drip": i = ProfileScene.Option(args, i); break;
+					case "--avatar": case "--profile": case "--daily-drip": case "--gift": case "--inbox": i = ProfileScene.Option(args, i); break;
 					default: Console.Error.WriteLine("unknown option " + args[i]); return 2;
 				}
 			}

@@ -10,6 +10,8 @@ using Wellezo.Poker.Features.ChipGift;
 using Wellezo.Poker.Features.Zade;
 using Wellezo.Poker.Unity.Zade;
 using Wellezo.Poker.Unity.ChipGifts;
+using Wellezo.Poker.UI.Popups;
+using Wellezo.Poker.UI.Screens;
 using Xunit;
 
 namespace Wellezo.Tests
@@ -24,41 +26,25 @@ namespace Wellezo.Tests
 			target.GetType().GetField(name, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Public).SetValue(target, value);
 		}
 
-		/// <summary>A table view of the data source made by addSource on an inactive object, its cells from the prefab cell.</summary>
-		internal static T Table<T>(GameObject cell, Func<GameObject, T> addSource) where T : DynamicTableDataSource
-		{
-			cell.AddComponent<DynamicTableCell>();
-			cell.AddComponent<StreamingJob>();
-			StandInPlayer.AddAsset(cell.name, cell);
-			GameObject scroll = new GameObject("Scroll");
-			scroll.AddComponent<UIPanel>().baseClipRegion = new Vector4(0f, 0f, 300f, 500f);
-			scroll.AddComponent<UIScrollView>();
-			GameObject sourceObject = new GameObject("Source");
-			sourceObject.SetActive(false);
-			T source = addSource(sourceObject);
-			SetField(source, "scrollView", scroll.GetComponent<UIScrollView>());
-			SetField(source, "cellPrefabName", cell.name);
-			sourceObject.SetActive(true);
-			GameObject tableObject = new GameObject("Table");
-			tableObject.SetActive(false);
-			tableObject.AddComponent<DynamicTableView>().dataSource = source;
-			tableObject.SetActive(true);
-			return source;
-		}
-
 		private static T[] Cells<T>(DynamicTableDataSource source) where T : Component
 		{
 			return source.GetScrollView().GetComponentsInChildren<T>().ToArray();
 		}
 
 		[Fact]
-		public void TheSendChipGiftsPopupSendsAGiftToEachChosenFriend()
+		public void TheSendChipGiftsButtonsPopupSendsAGiftToEachChosenFriend()
 		{
 			string friend = Guest();
 			Guest();
 			string[] sent = null;
 			Feature().ChipGiftsSent += zids => sent = zids;
-			Wellezo.Poker.UI.Popups.SendChipGiftsPopup popup = new GameObject("SendChipGiftsPopup").AddComponent<Wellezo.Poker.UI.Popups.SendChipGiftsPopup>();
+			new Wellezo.Poker.PokerRouter();
+			Host.ProfileScene.AddSendChipGiftsPopup();
+			SendChipGiftsButton button = new GameObject("SendChipGiftsButton").AddComponent<SendChipGiftsButton>();
+			button.sendChipGiftsDestination = "SendChipGifts";
+			StandInPlayer.Run(null, 0.1f);
+			button.OnPress(false);
+			SendChipGiftsPopup popup = UnityEngine.Object.FindObjectOfType<SendChipGiftsPopup>();
 			popup.SelectedUsersUpdated(new System.Collections.Generic.HashSet<string> { friend });
 			popup.SendGiftsButtonPressed();
 			Assert.True(StandInPlayer.Run(() => sent != null, 10f));
@@ -66,7 +52,7 @@ namespace Wellezo.Tests
 		}
 
 		[Fact]
-		public void TheChipGiftListShowsTheGiftsWaitingAndAcceptsOrIgnoresOneFromItsCell()
+		public void TheInboxButtonCountsTheGiftsWaitingAndItsListAcceptsOrIgnoresOneFromItsCell()
 		{
 			string receiver = Guest();
 			string receiverToken = CasinoApp.Instance.user.accessToken.token;
@@ -78,15 +64,15 @@ namespace Wellezo.Tests
 			Assert.True(StandInPlayer.Run(() => sent != null, 10f));
 
 			Guest(receiverToken);
-			GameObject cell = new GameObject("ChipGiftCell");
-			cell.AddComponent<ChipGiftsMessageHandler>();
-			ChipGiftsTableDataSource list = Table(cell, o =>
-			{
-				ChipGiftsTableDataSource source = o.AddComponent<ChipGiftsTableDataSource>();
-				o.AddComponent<ChipGifts>().dataSource = source;
-				return source;
-			});
-			Assert.True(StandInPlayer.Run(() => Cells<ChipGiftsMessageHandler>(list).Length == 2, 10f));
+			new Wellezo.Poker.PokerRouter();
+			Host.ProfileScene.AddInboxPopup();
+			InboxButton button = new GameObject("InboxButton").AddComponent<InboxButton>();
+			button.notification = NGUITools.AddChild(button.gameObject).AddComponent<UISprite>();
+			button.notificationLabel = NGUITools.AddChild(button.gameObject).AddComponent<UILabel>();
+			Assert.True(StandInPlayer.Run(() => button.notificationLabel.text == "2", 10f));
+			button.OnPress(false);
+			ChipGiftsTableDataSource list = null;
+			Assert.True(StandInPlayer.Run(() => (list = UnityEngine.Object.FindObjectOfType<ChipGiftsTableDataSource>()) != null && Cells<ChipGiftsMessageHandler>(list).Length == 2, 10f));
 			Assert.Equal("chipGifts.defaultChipGiftMessage", list.GetTableCellDataAtIndex(0).GetString(ChipGiftsTableDataSource.ChipGiftFriendMessageKey));
 
 			string accepted = list.GetTableCellDataAtIndex(0).GetString(ChipGiftsTableDataSource.GiftIdKey);

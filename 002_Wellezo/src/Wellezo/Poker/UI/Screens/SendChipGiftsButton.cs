@@ -22,18 +22,28 @@ namespace Wellezo.Poker.UI.Screens
 
 		public void Start()
 		{
+			Service.Get<Wellezo.Poker.Navigation.INavigationController>().AddDestination(sendChipGiftsDestination, this.ShowBuyPagePopup);
 		}
         
 		public void OnDestroy()
 		{
+			Service.Get<Wellezo.Poker.Navigation.INavigationController>().RemoveDestination(sendChipGiftsDestination, this.ShowBuyPagePopup);
 		}
 
 		public void OnPress(bool isDown)
 		{
+			if (!isDown)
+			{
+				Service.Get<Wellezo.Poker.Navigation.INavigationController>().NavigateTo(sendChipGiftsDestination, null);
+			}
 		}
 
+		/// <summary>
+		/// The destination's handler: opens the send chip gifts popup.
+		/// </summary>
 		public void ShowBuyPagePopup(string destination, object data)
 		{
+			PopupFactory.Instance.CreatePopup(sendChipGiftsPopupName, delegate(GameObject popup) { });
 		}
 	}
 }
