@@ -1,13 +1,17 @@
 // The start (not part of the game): the lobby screen's smart lobby as its prefab would hold it, the Jump, Sit-n-Go
-// and Shootout cards with their labels, and its Get Chips button. The prefab is an engine asset and is not written;
-// each card's own Start loads its feature, which registers the lobby's destinations with the router (jumpNow,
-// FindSitNGoTournament, FindShootoutTournament, ...), and the button registers BuyPage.
+// and Shootout cards with their labels, its Get Chips, Feedback and More Games buttons. The prefab is an engine asset and
+// is not written; each card's own Start loads its feature, which registers the lobby's destinations with the router
+// (jumpNow, FindSitNGoTournament, FindShootoutTournament, ...), the Get Chips button registers BuyPage, the Feedback
+// button Feedback, and the More Games button loads the Zade ad manager. Play presses a card's play button.
 using System;
 using UnityEngine;
 using Wellezo.Casino;
 using Wellezo.Casino.SmartLobby;
+using Wellezo.Casino.SmartLobby.UI;
 using Wellezo.Poker.Features.Shootout;
 using Wellezo.Poker.Features.SitNGo;
+using Wellezo.Poker.Features.Zade;
+using Wellezo.Poker.Unity.Zade;
 using Wellezo.Poker.UI.Screens;
 using Wellezo.Poker.Unity.JumpPoker;
 
@@ -18,6 +22,7 @@ namespace Host
 		public readonly JumpCard jump;
 		public readonly SitngoCard sitngo;
 		public readonly ShootoutCard shootout;
+		public readonly MoreGamesButton moreGames;
 
 		public LobbyScene(GameObject lobby)
 		{
@@ -30,14 +35,36 @@ namespace Host
 			this.sitngo.firstPlaceRewardLabel = NGUITools.AddChild(this.sitngo.gameObject).AddComponent<UILabel>();
 			this.shootout = NGUITools.AddChild(cards).AddComponent<ShootoutCard>();
 			NGUITools.AddChild(lobby).AddComponent<GetChipsButton>();
+			NGUITools.AddChild(lobby).AddComponent<FeedbackButton>();
+			GameObject moreGames = NGUITools.AddChild(lobby);
+			moreGames.SetActive(false);
+			this.moreGames = moreGames.AddComponent<MoreGamesButton>();
+			this.moreGames.button = NGUITools.AddChild(moreGames);
+			moreGames.SetActive(true);
 		}
 
 		/// <summary>Runs frames until the cards' features are loaded, then prints what the cards show.</summary>
 		public void WaitForTheCards(float end)
 		{
-			StandInPlayer.Run(() => Array.TrueForAll(new[] { JumpPokerFeature.Name, SitNGoFeature.Name, ShootoutFeature.Name }, CasinoApp.Instance.features.IsFeatureInitialized),
+			StandInPlayer.Run(() => Array.TrueForAll(new[] { JumpPokerFeature.Name, SitNGoFeature.Name, ShootoutFeature.Name, ZadeAdManager.Name }, CasinoApp.Instance.features.IsFeatureInitialized),
 				end - Time.realtimeSinceStartup);
-			Console.WriteLine("[Host] Lobby cards: Jump buy-in {0}; Sit-n-Go fee {1}, first prize {2}", this.jump.buyInLabel.text, this.sitngo.buyInAndFeeLabel.text, this.sitngo.firstPlaceRewardLabel.text);
+			Console.WriteLine("[Host] Lobby cards: Jump buy-in {0}; Sit-n-Go fee {1}, first prize {2}; More Games button {3}", this.jump.buyInLabel.text, this.sitngo.buyInAndFeeLabel.text,
+				this.sitngo.firstPlaceRewardLabel.text, this.moreGames.button.activeSelf ? "shown" : "hidden (no ad)");
+		}
+
+		/// <summary>Presses the play button of the card: jump, sitngo or shootout.</summary>
+		public void Play(string card)
+		{
+			Console.WriteLine("[Host] Press the {0} card's play button", card);
+			(card == "jump" ? this.jump : card == "sitngo" ? this.sitngo : (SmartLobbyCard)this.shootout).OnPlayPressed();
+			if (card != "shootout")
+			{
+				return;
+			}
+			// The shootout asks the game server for the player's standing; the status popup it names has no view here.
+			ShootoutFeature feature = CasinoApp.Instance.features.GetFeature<ShootoutFeature>();
+			StandInPlayer.Run(null, 1f);
+			Console.WriteLine("[Host] Shootout standing from the game server: round {0}, playing now: {1}", feature.shootoutConfig.userConfig.currentRound, feature.shootoutConfig.userConfig.isCurrentlyPlaying);
 		}
 	}
 }

@@ -2,7 +2,8 @@
 // root object with its components (PokerBootstrap and the NetReachabilityMonitor that its inspector field points
 // at), then drives the stand-in engine's frames until the app quits or the given seconds have passed.
 //   dotnet run --project host -- --seconds N --web-url http://127.0.0.1:PORT/ [--prefs FILE] [--guest | --facebook ID] [--table]
-//       [--friends] [--buddy ZID] [--console] [--automation-port PORT] [--goto NAME] [--slots THEME]
+//       [--friends] [--buddy ZID] [--console] [--automation-port PORT] [--goto NAME] [--play CARD] [--feedback RATING] [--slots THEME]
+//       [--windows-store SKU:NAME:PRICE ...]
 // --prefs keeps the player's preferences (stored credentials among them) in FILE from one start to the next;
 // --guest does what the player does on the Login screen to play as a guest, --facebook ID what the player does there
 // to log in with Facebook as the Facebook user ID (the Facebook SDK stand-in's setting; "" cancels the login);
@@ -10,7 +11,10 @@
 // window of the table screen and says a line,
 // and then calls or checks on each turn; after each hand it prints what the table screen's views (TableScene) show.
 // --goto does what a lobby button does: it asks the router for the named destination once the lobby shows (and its
-// cards, LobbyScene, have loaded their features, which register the lobby's destinations).
+// cards, LobbyScene, have loaded their features, which register the lobby's destinations); --play CARD presses the play
+// button of the lobby's jump, sitngo or shootout card. The popups the game opens show through the scene's popup layer
+// (PopupLayer), which prints what they show; --feedback RATING gives that rating with the feedback popup's first option.
+// --windows-store runs as the Windows store player, whose store sells the product (one option a product).
 // --slots, what the player does with the lobby's slots card: open the machine of the theme and spin once (SlotsScene).
 // --console types the lines of standard input into the game's debug console and prints its answers.
 // --automation-port sets the port of the automation server (PokerHierarchyManager), which the scene then holds.
@@ -60,6 +64,7 @@ namespace Host
 			bool facebook = false;
 			bool table = false;
 			string destination = null;
+			string lobbyCard = null;
 			bool friends = false;
 			string buddy = null;
 			bool console = false;
@@ -75,6 +80,9 @@ namespace Host
 					case "--facebook": facebook = true; Environment.SetEnvironmentVariable(FB.UserIdSetting, args[++i]); break;
 					case "--table": table = true; break;
 					case "--goto": destination = args[++i]; break;
+					case "--play": lobbyCard = args[++i]; break;
+					case "--feedback": PopupLayer.feedbackRating = int.Parse(args[++i]); break;
+					case "--windows-store": WindowsStoreProduct(args[++i]); break;
 					case "--console": console = true; break;
 					case "--automation-port": PlayerPrefs.SetInt(HierarchySocketCommunicationServer.PortKey, int.Parse(args[++i])); break;
 					case "--friends": friends = true; break;
@@ -92,6 +100,7 @@ namespace Host
 			PlayerPrefs.SetString(ServerConfig.LeverKey, ServerName);
 
 			float end = Time.realtimeSinceStartup + seconds;
+			PopupLayer.Add();
 			StartScene();
 			// With stored credentials the router goes to the lobby without the Login screen: log in only when it shows.
 			if ((guest || facebook) && StandInPlayer.Run(() => ScreenShown(LoginScreen.Name) || ScreenShown(LobbyScreen.Name), seconds) && ScreenShown(LoginScreen.Name))
@@ -107,11 +116,19 @@ namespace Host
 				}
 				PokerRouter.Instance.BeginAuthFlow();
 			}
-			if (destination != null && StandInPlayer.Run(() => ScreenShown(LobbyScreen.Name), end - Time.realtimeSinceStartup))
+			if ((destination != null || lobbyCard != null) && StandInPlayer.Run(() => ScreenShown(LobbyScreen.Name), end - Time.realtimeSinceStartup))
 			{
-				new LobbyScene(UnityEngine.Object.FindObjectOfType<LobbyScreen>().gameObject).WaitForTheCards(end);
-				Console.WriteLine("[Host] Go to " + destination);
-				PokerRouter.Instance.RequestDestination(destination);
+				LobbyScene lobby = new LobbyScene(UnityEngine.Object.FindObjectOfType<LobbyScreen>().gameObject);
+				lobby.WaitForTheCards(end);
+				if (destination != null)
+				{
+					Console.WriteLine("[Host] Go to " + destination);
+					PokerRouter.Instance.RequestDestination(destination);
+				}
+				if (lobbyCard != null)
+				{
+					lobby.Play(lobbyCard);
+				}
 			}
 			if (slots != null && StandInPlayer.Run(() => ScreenShown(LobbyScreen.Name), end - Time.realtimeSinceStartup))
 			{
@@ -207,6 +224,16 @@ namespace Host
 				}
 				return false;
 			};
+		}
+
+		/// <summary>
+		/// Runs as the Windows store player, whose store (the Windows store stand-in) sells the product "SKU:NAME:PRICE".
+		/// </summary>
+		private static void WindowsStoreProduct(string product)
+		{
+			Application.platform = RuntimePlatform.MetroPlayerX64;
+			string[] parts = product.Split(':');
+			Windows.ApplicationModel.Store.CurrentApp.store.products[parts[0]] = new System.Collections.Generic.KeyValuePair<string, decimal>(parts[1], decimal.Parse(parts[2], System.Globalization.CultureInfo.InvariantCulture));
 		}
 
 		private static bool ScreenShown(string name)

@@ -103,6 +103,21 @@ namespace Wellezo.Tests
 		}
 
 		[Fact]
+		public void TheBuyPageShowsThePackagesOfTheStoreWithTheirPrices()
+		{
+			GameObject page = new GameObject(Wellezo.Poker.UI.Popups.BuyPagePopup.Name);
+			page.SetActive(false);
+			Wellezo.Poker.UI.Popups.BuyPagePopup popup = page.AddComponent<Wellezo.Poker.UI.Popups.BuyPagePopup>();
+			popup.buyPageItemsDataSource = NGUITools.AddChild(page).AddComponent<Wellezo.Poker.UI.Payments.BuyPageTableDataSource>();
+			bool initialized = false;
+			popup.onBuyPageInitialized += () => initialized = true;
+			page.SetActive(true);
+			Assert.True(StandInPlayer.Run(() => initialized, 10f));
+			Assert.Equal(Wellezo.Poker.UI.Popups.BuyPagePopup.DisplaySuccess.Complete, popup.displaySuccess);
+			Assert.Equal("0,99 €", popup.buyPageItemsDataSource.GetTableCellDataAtIndex(0)[Wellezo.Poker.UI.Payments.PurchaseItemsTableDataSource.ItemPriceKey]);
+		}
+
+		[Fact]
 		public void TheFirstTimeBuyersOfferListsItsPackagesWithPricesInTheStoresLocale()
 		{
 			Wellezo.Poker.UI.Payments.FirstTimeBuyerDataSource offer = new GameObject("FirstTimeBuyer").AddComponent<Wellezo.Poker.UI.Payments.FirstTimeBuyerDataSource>();

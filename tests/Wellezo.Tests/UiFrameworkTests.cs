@@ -356,6 +356,25 @@ namespace Wellezo.Tests
 		}
 
 		[Fact]
+		public void TheLobbysFeedbackButtonOpensTheFeedbackPopupThroughTheRouter()
+		{
+			new CasinoApp();
+			new Wellezo.Poker.PokerRouter();
+			MakeLobbyPopupScene();
+			GameObject prefabs = new GameObject("Prefabs");
+			prefabs.SetActive(false);
+			NGUITools.AddChild(prefabs).AddComponent<FeedbackPopup>().name = FeedbackPopup.PopupName;
+			StandInPlayer.AddAsset(FeedbackPopup.PopupName, prefabs.transform.GetChild(0).gameObject);
+			FeedbackButton button = new GameObject("Feedback").AddComponent<FeedbackButton>();
+			StandInPlayer.Frame();
+
+			button.OnPress(true);
+			Assert.Empty(UnityEngine.Object.FindObjectsOfType<FeedbackPopup>());
+			button.OnPress(false);
+			Assert.Single(UnityEngine.Object.FindObjectsOfType<FeedbackPopup>());
+		}
+
+		[Fact]
 		public void ABannerHidesTheHudWhileItShows()
 		{
 			GameObject hud = new GameObject("HUD");

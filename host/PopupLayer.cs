@@ -1,0 +1,107 @@
+// The start (not part of the game): the scene's popup layer as the first scene would hold it: the displayer
+// (PopupDisplayer) with the popup queue its inspector names as its collection, and the scene's popup context; and the
+// prefabs of the popups the lobby opens by name through the popup factory: the buy page (BuyPagePopup with its package
+// list, BuyPageTableDataSource) and the feedback popup (its option list, rating slider and submit button). The prefabs
+// are engine assets and are not written. Both outlive the scene loads. Each popup the displayer shows prints what it shows.
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using UnityEngine;
+using Wellezo.Casino.Unity.UI.Popups;
+using Wellezo.Casino.Utility;
+using Wellezo.Poker.UI.Payments;
+using Wellezo.Poker.UI.Popups;
+
+namespace Host
+{
+	public class PopupLayer : MonoBehaviour
+	{
+		/// <summary>The displayer with the collection the scene's inspector gives it.</summary>
+		private class SceneDisplayer : PopupDisplayer
+		{
+			public void UseCollection(PopupCollection collection) { defaultCollection = collection; }
+		}
+
+		/// <summary>The rating the player gives in the feedback popup, with its first option (--feedback); 0 gives none.</summary>
+		public static int feedbackRating;
+
+		public static void Add()
+		{
+			GameObject root = new GameObject("Popups");
+			root.SetActive(false);
+			PopupQueue queue = root.AddComponent<PopupQueue>();
+			queue.collectionTag = "Default";
+			root.AddComponent<SceneDisplayer>().UseCollection(queue);
+			root.AddComponent<PopupContext>().identifier = "Lobby";
+			root.SetActive(true);
+			DontDestroyOnLoad(root);
+
+			GameObject holder = new GameObject("Popup prefabs");
+			holder.SetActive(false);
+			DontDestroyOnLoad(holder);
+			GameObject buyPage = NGUITools.AddChild(holder);
+			buyPage.name = BuyPagePopup.Name;
+			BuyPagePopup popup = buyPage.AddComponent<BuyPagePopup>();
+			popup.headlineLabel = buyPage.AddComponent<UILabel>();
+			popup.buyPageItemsDataSource = NGUITools.AddChild(buyPage).AddComponent<BuyPageTableDataSource>();
+			buyPage.AddComponent<PopupLayer>();
+			StandInPlayer.AddAsset(BuyPagePopup.Name, buyPage);
+
+			GameObject feedback = NGUITools.AddChild(holder);
+			feedback.name = FeedbackPopup.PopupName;
+			FeedbackPopup feedbackPopup = feedback.AddComponent<FeedbackPopup>();
+			feedbackPopup.categoryPopupList = feedback.AddComponent<UIPopupList>();
+			feedbackPopup.ratingSlider = feedback.AddComponent<UISlider>();
+			feedbackPopup.ratingSlider.numberOfSteps = 5;
+			feedbackPopup.submitButton = feedback.AddComponent<UIButton>();
+			feedback.AddComponent<PopupLayer>();
+			StandInPlayer.AddAsset(FeedbackPopup.PopupName, feedback);
+		}
+
+		private void Awake()
+		{
+			GetComponent<Popup>().displayed += (popup, e) => StartCoroutine(Shown(popup));
+		}
+
+		/// <summary>Prints what the popup shows once its content has come.</summary>
+		private IEnumerator Shown(Popup popup)
+		{
+			Console.WriteLine("[Host] Popup shown: " + popup.name);
+			BuyPagePopup buyPage = popup as BuyPagePopup;
+			FeedbackPopup feedback = popup as FeedbackPopup;
+			bool buyPageInitialized = false;
+			if (buyPage != null)
+			{
+				buyPage.onBuyPageInitialized += () => buyPageInitialized = true;
+			}
+			for (float end = Time.realtimeSinceStartup + 5f; Time.realtimeSinceStartup < end; )
+			{
+				if (buyPage != null && (buyPageInitialized || buyPage.ztrackErrorMessage != null))
+				{
+					List<string> packages = new List<string>();
+					for (int i = 0; i < buyPage.buyPageItemsDataSource.GetCellCount(); i++)
+					{
+						CheckableDictionary cell = buyPage.buyPageItemsDataSource.GetTableCellDataAtIndex(i);
+						packages.Add(cell[PurchaseItemsTableDataSource.ItemNameKey] + " for " + cell[PurchaseItemsTableDataSource.ItemPriceKey]);
+					}
+					Console.WriteLine("[Host] Buy page ({0}): {1}", buyPage.displaySuccess, packages.Count > 0 ? string.Join("; ", packages) : buyPage.ztrackErrorMessage);
+					yield break;
+				}
+				if (feedback != null && feedback.categoryPopupList.items.Count > 0)
+				{
+					Console.WriteLine("[Host] Feedback popup options: " + string.Join("; ", feedback.categoryPopupList.items));
+					if (feedbackRating > 0)
+					{
+						Console.WriteLine("[Host] Give the feedback: rating {0}, \"{1}\"", feedbackRating, feedback.categoryPopupList.items[0]);
+						feedback.categoryPopupList.value = feedback.categoryPopupList.items[0];
+						feedback.SendMessage("OnCategoryChanged");
+						feedback.ratingSlider.value = (feedbackRating - 1) / (float)(feedback.ratingSlider.numberOfSteps - 1);
+						feedback.OnSubmit();
+					}
+					yield break;
+				}
+				yield return null;
+			}
+		}
+	}
+}
