@@ -96,7 +96,7 @@ namespace GameServerStandIn
 				{
 					room = server.rooms.Find(r => r.isGame && r.users.Contains(client));
 				}
-				if (room == null || !(command == "replayState" || command == "sit" || command == "act" || command == "standUp"))
+				if (room == null || !(command == "replayState" || command == "sit" || command == "act" || command == "standUp" || command == "tipTheDealer"))
 				{
 					return false;
 				}
@@ -129,6 +129,9 @@ namespace GameServerStandIn
 						break;
 					case "standUp":
 						table.StandUp(client);
+						break;
+					case "tipTheDealer":
+						table.TipTheDealer(client, Convert.ToInt64(data["amount"], CultureInfo.InvariantCulture));
 						break;
 				}
 			}

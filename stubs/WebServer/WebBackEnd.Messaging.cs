@@ -2,7 +2,7 @@
 //  - api/ "getMessagingPopups": the popups of the campaigns (--message "id|prefab|title|body[|trigger]", the trigger
 //    being the client's MessagingTrigger reason, AuthenticationComplete when none is given) whose trigger is the one
 //    the client sends in "triggerInfo" and that the session's user has not accepted or closed yet:
-//    {"popups": [{"id","triggerId","prefabName","hasXOut","callbackTriggers","values": {"titleTxt","bodyTxt",
+//    {"popups": [{"id","messageId","triggerId","prefabName","hasXOut","callbackTriggers","values": {"titleTxt","bodyTxt",
 //    "okAct","okTxt"}}]}.
 //  - api/ "registerPopupDisplayed": what the user did with a popup (displayed, accepted, canceled), kept per user.
 using System.Collections.Generic;
@@ -48,7 +48,7 @@ namespace WebServer
 					List<string> done;
 					if (campaignTrigger != reason || (actions.TryGetValue(id, out done) && (done.Contains("accepted") || done.Contains("canceled")))) continue;
 					popups.Add(new Dictionary<string, object> {
-						{ "id", id }, { "triggerId", id }, { "prefabName", campaign[1] }, { "hasXOut", true },
+						{ "id", id }, { "messageId", id }, { "triggerId", id }, { "prefabName", campaign[1] }, { "hasXOut", true },
 						{ "callbackTriggers", new List<object> { "displayed", "accepted", "canceled" } },
 						{ "values", new Dictionary<string, object> { { "titleTxt", campaign[2] }, { "bodyTxt", campaign[3] }, { "okAct", "dismiss" }, { "okTxt", "OK" } } } });
 				}

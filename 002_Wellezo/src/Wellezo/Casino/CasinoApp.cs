@@ -243,6 +243,11 @@ namespace Wellezo.Casino
 			Service.Set<Wellezo.Casino.Unity.ILockManager>(new Wellezo.Casino.Unity.LockManager());
 			Service.Set<Wellezo.Poker.Social.ISocialEnvironmentProduct>(new Wellezo.Poker.Social.SocialEnvironmentProduct());
 			Service.Set(new Wellezo.Casino.Analytics.ZTrackTracker());
+			Service.Set(new Wellezo.Casino.Unity.BuildIdentifier());
+			Service.Set(new Wellezo.Casino.Platform.FacebookManager());
+			Service.Set(new Wellezo.Casino.Platform.ExternalLinking());
+			Service.Set(new Wellezo.Casino.Platform.SocialServiceInterface());
+			Service.Set(new Wellezo.Casino.Platform.NewXPManager());
 			this.SetupDefaultLevers();
 		}
 

@@ -25,6 +25,14 @@ namespace Wellezo.Casino
             set;
         }
 
+        /// <summary>
+        /// The environment the app plays in: the active server's name.
+        /// </summary>
+        public static string Environment
+        {
+            get { return activeServer != null ? activeServer.name : string.Empty; }
+        }
+
         public ServerConfig()
         {
         }

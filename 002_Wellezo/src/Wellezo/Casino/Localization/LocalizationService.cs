@@ -32,6 +32,14 @@ namespace Wellezo.Casino.Localization
       get { return instance; }
     }
 
+    /// <summary>
+    /// The lists that the strings hold beside the texts (the dealer's tips).
+    /// </summary>
+    public ExtraDataManager extraDataManager
+    {
+      get { return new ExtraDataManager(strings.Keys); }
+    }
+
     public static string Get(string key)
     {
       return Get(key, null);

@@ -59,6 +59,33 @@ namespace Wellezo.Casino.Unity
     }
 
     /// <summary>
+    /// The scene's object of that type, if one is there.
+    /// </summary>
+    protected static T Find<T>() where T : Object
+    {
+      return FindObjectOfType<T>();
+    }
+
+    /// <summary>
+    /// The sprite that shows this button.
+    /// </summary>
+    protected void SetSprite(UISprite sprite)
+    {
+      SetMonitoredBehavior(sprite);
+    }
+
+    /// <summary>
+    /// Presses on the widget's object reach this object's OnPress as well.
+    /// </summary>
+    protected void RegisterPressHandler(UIWidget widget)
+    {
+      if (widget.gameObject != gameObject)
+      {
+        UIEventListener.Get(widget.gameObject).onPress += (pressed, isDown) => SendMessage("OnPress", isDown, SendMessageOptions.DontRequireReceiver);
+      }
+    }
+
+    /// <summary>
     /// Hands the data to the data-bound components of this object and its children.
     /// </summary>
     public void Broadcast(CheckableDictionary dictionary)

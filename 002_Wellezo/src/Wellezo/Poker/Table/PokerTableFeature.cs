@@ -43,6 +43,11 @@ namespace Wellezo.Poker.Table
 		public long lastBuyInAmount { get; private set; }
 
 		/// <summary>
+		/// The build of the Flash (SWF) table, where one shows the table.
+		/// </summary>
+		public string SWFBuildVersion { get; set; }
+
+		/// <summary>
 		/// Builds the table's state machine and model from the table data and starts it; the user takes a seat
 		/// when the table says to buy in on joining.
 		/// </summary>

@@ -13,6 +13,7 @@ namespace Wellezo.Poker.UI.Messaging
     {
         public GameObject exitButton;
         public JsonToGameObjectMapping[] jsonControlledObjects;
+        public UIImageButton[] buttonImages = new UIImageButton[0];
         protected CheckableDictionary popupData;
         protected CheckableDictionary popupValues;
         private int displayPopupId;
@@ -31,6 +32,9 @@ namespace Wellezo.Poker.UI.Messaging
         public const string DestinationSuffix = "Dest";
         public const string DismissAction = "dismiss";
         public const string GoToDestinationAction = "goToDestination";
+        public const string ConfirmAction = "confirm";
+        public const string LinkDestination = "link";
+        private const string TitleKey = "titleTxt";
         private const string CallbackTriggerCanceled = "canceled";
         private const string CallbackTriggerAccepted = "accepted";
         private const string CallbackTriggerDisplayed = "displayed";
@@ -40,6 +44,15 @@ namespace Wellezo.Poker.UI.Messaging
         private Dictionary<string, GameObject> requestedImages;
         private Dictionary<GameObject, ButtonAction> buttonActionInformation;
         private HashSet<string> callbackTriggers;
+
+        /// <summary> The server's data of the popup, as text. </summary>
+        protected Dictionary<string, string> data { get; private set; }
+
+        /// <summary> The popup's title, as the server's values give it. </summary>
+        protected string title
+        {
+            get { return this.popupValues.GetChecked<string>(TitleKey, string.Empty); }
+        }
 
         protected BaseMessagingPopup()
         {
@@ -64,6 +77,11 @@ namespace Wellezo.Poker.UI.Messaging
         public void InitializeFromData(CheckableDictionary data)
         {
             this.popupData = data;
+            this.data = new Dictionary<string, string>();
+            foreach (KeyValuePair<string, object> entry in data)
+            {
+                this.data[entry.Key] = System.Convert.ToString(entry.Value);
+            }
             this.popupValues = data.GetChecked<CheckableDictionary>(DataDictionaryKey, null);
             this.displayPopupId = data.GetChecked<int>(PopupIdKey, PopupIdNotAvailable);
             if (this.popupValues == null)
@@ -216,7 +234,15 @@ namespace Wellezo.Poker.UI.Messaging
 
         protected abstract void OnInitializeFinished(CheckableDictionary data);
 
-        protected abstract void OnDismissAction(GameObject button);
+        protected virtual void OnDismissAction(GameObject button)
+        {
+            this.Dismiss();
+        }
+
+        protected void DoDismiss()
+        {
+            this.Dismiss();
+        }
 
         protected void RegisterPopupOnAccept()
         {

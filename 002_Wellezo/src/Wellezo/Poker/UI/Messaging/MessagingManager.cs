@@ -61,6 +61,7 @@ namespace Wellezo.Poker.UI.Messaging
         {
             this.currentTrigger = new MessagingTrigger(MessagingTrigger.TriggerType.AuthenticationComplete);
             this.currentTrigger.IncrementTotalAttempts();
+            Service.Set(this);
             User.LoggedOut += this.OnUserLogout;
             Wellezo.Casino.Unity.UI.ScreenManager.Instance.onScreenTransition += this.OnScreenTransition;
             base.Init();
@@ -151,6 +152,19 @@ namespace Wellezo.Poker.UI.Messaging
         private void DoSendRequest()
         {
             this.UpdateFeatureWithRequest();
+        }
+
+        /// <summary> The player is done with the message: the server hears that it was accepted, so it does not come again. </summary>
+        public void RemoveMessage(string messageId)
+        {
+            int id = int.Parse(messageId);
+            CheckableDictionary data;
+            if (this.popupData.TryGetValue(id, out data))
+            {
+                new RegisterPopupDisplayedRequest(id, data.GetChecked<int>(TriggerId, 0), RegisterPopupDisplayedRequest.CallbackAction.Accepted).Send();
+                this.popupData.Remove(id);
+                this.popupNames.Remove(id);
+            }
         }
 
         private void OnRequestThrottled()

@@ -3,6 +3,7 @@ using Wellezo.Casino.Analytics;
 using Wellezo.Casino.FeatureFramework;
 using Wellezo.Casino.Platform;
 using Wellezo.Casino.Unity.UI.Popups;
+using Wellezo.Poker.Analytics;
 using Wellezo.Poker.Sweepstakes;
 using Wellezo.Poker.UI.Screens;
 using Wellezo.Poker.Unity.Table;
@@ -40,6 +41,7 @@ namespace Wellezo.Poker.UI.Popups
 			base.Start();
 
 			TrackAction(ZtrackGenusView);
+			Wellezo.Casino.CasinoApp.Instance.features.Request(SweepstakesFeature.Name, SweepstakesFeatureInitialized);
 		}
 		
 		public override void OnDestroy()

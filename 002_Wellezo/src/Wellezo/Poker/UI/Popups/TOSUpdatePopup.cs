@@ -3,6 +3,8 @@ using UnityEngine;
 using Wellezo.Casino.Analytics;
 using Wellezo.Casino.Network;
 using Wellezo.Casino.Unity.UI.Popups;
+using Wellezo.Poker.UI.Messaging;
+using MessagingService = Wellezo.Poker.UI.Messaging.MessagingManager;
 using Wellezo.Casino.Utility;
 
 namespace Wellezo.Poker.UI.Popups
@@ -67,6 +69,7 @@ namespace Wellezo.Poker.UI.Popups
         protected override void OnInitializeFinished(CheckableDictionary data)
         {
             initialized = true;
+            UIEventListener.Get(confirmButton).onPress += OnConfirmPressed;
         }
 
         protected override void OnDismissAction(GameObject button)

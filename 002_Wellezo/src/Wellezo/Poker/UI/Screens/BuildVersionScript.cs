@@ -6,6 +6,9 @@ using Wellezo.Poker;
 using Wellezo.Poker.Unity.Table;
 
 using UnityEngine;
+using Dependencies = Service;
+using env = Wellezo.Casino.ServerConfig;
+using PokerGameManager = Wellezo.Poker.Table.PokerTableFeature;
 
 namespace Wellezo.Poker.UI.Screens
 {

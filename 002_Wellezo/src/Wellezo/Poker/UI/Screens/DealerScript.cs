@@ -2,6 +2,10 @@ using Wellezo.Casino.Unity;
 using Wellezo.Poker.Analytics;
 using Wellezo.Poker.Player;
 using UnityEngine;
+using Wellezo.Casino.Analytics;
+using Wellezo.Casino.Config;
+using Localizer = Wellezo.Casino.Localization.LocalizationService;
+using PokerGameManager = Wellezo.Poker.Table.PokerTableFeature;
 
 namespace Wellezo.Poker.UI.Screens
 {
@@ -32,7 +36,7 @@ namespace Wellezo.Poker.UI.Screens
 
         private void Start()
         {
-            if (Service.Get<PlayerPreferencesManager>().GetBool(PlayerPreferencesManager.PlayerShownDealerButtonKey, false) == false)
+            if (LocalStorage.instance.GetBool(PlayerShownDealerButtonKey, false) == false)
             {
                 Service.Get<EventDispatcher>().AddListener(EventId.FirstTimeDealerTipsAwardedEvent, OnTipTheDealerEnabled);
             }
@@ -53,7 +57,8 @@ namespace Wellezo.Poker.UI.Screens
                 tipTheDealer.SetActive(false);
             }
             Service.Get<ZTrackTracker>().TrackEvent(StaticEvents.Lobby.Counter.Flow, StaticEvents.TipTheDealer.Kingdom, StaticEvents.Lobby.Genus.Click);
-            Service.Get<PlayerPreferencesManager>().SetBool(PlayerPreferencesManager.PlayerTippedDealerKey, true);
+            LocalStorage.instance.SetBool(PlayerTippedDealerKey, true);
+            Service.Get<PokerGameManager>().TipTheDealer();
         }
 
         /// <summary>

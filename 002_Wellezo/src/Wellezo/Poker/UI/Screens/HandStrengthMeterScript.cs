@@ -228,7 +228,7 @@ namespace Wellezo.Poker.UI.Screens
             fsm.SendEvent("ResetHandStrength");
         }
 
-        public void ExecuteHSMZTrack(string className, string genus)
+        public static void ExecuteHSMZTrack(string className, string genus)
         {
             Service.Get<ZTrackTracker>()
                    .TrackEvent(StaticEvents.Lobby.Counter.Flow,

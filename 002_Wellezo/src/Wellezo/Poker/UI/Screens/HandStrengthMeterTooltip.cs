@@ -10,10 +10,14 @@ using Wellezo.Poker.UI.Screens;
 using UnityEngine;
 using Wellezo.Core.Util;
 using Localizer = Wellezo.Casino.Localization.LocalizationService;
+using Wellezo.Casino.Config;
+using static Wellezo.Poker.UI.Screens.HandStrengthMeterScript;
+using PokerGameManager = Wellezo.Poker.Table.PokerTableFeature;
+using PokerPlayer = Wellezo.Poker.Player.PlayerData;
 
 namespace Wellezo.Poker.UI.Screens
 {
-    public class HandStrengthMeterTooltip : Behavior
+    public class HandStrengthMeterTooltip : Popup
     {
         public const string HandStrengthMeterEnabled = "HandStrengthMeterEnabled";
 
@@ -27,7 +31,7 @@ namespace Wellezo.Poker.UI.Screens
             HandStrengthMeterScript hsmScript = FindObjectOfType<HandStrengthMeterScript>();
             if (hsmScript != null)
             {
-                bool isHsmEnabled = Service.Get<LocalPrefsManager>().GetBool(HandStrengthMeterEnabled, true);
+                bool isHsmEnabled = LocalStorage.instance.GetBool(HandStrengthMeterEnabled, true);
                 if (isHsmEnabled)
                 {
                     hsmScript.EnableHSM();
@@ -55,11 +59,11 @@ namespace Wellezo.Poker.UI.Screens
 
         private void EnableHSM()
         {
-            Service.Get<LocalPrefsManager>().SetBool(HandStrengthMeterEnabled, true);
+            LocalStorage.instance.SetBool(HandStrengthMeterEnabled, true);
             StartCoroutine(SmartHammerPopup.ShowPopup(HandStrengthMeterEnabled, ()=>{}));
 
             PokerGameManager gameManager = Service.Get<PokerGameManager>();
-            PokerPlayer player = gameManager.PlayerManager.GetPlayerForFakeSeatNumber((int)Seat.OWNER);
+            PokerPlayer player = gameManager.tableStateMachine.table.GetPlayerAtSeat(gameManager.tableStateMachine.table.userSeat);
 
             PokerTableMessager messager = FindObjectOfType<PokerTableMessager>();
             if (messager != null && player != null)

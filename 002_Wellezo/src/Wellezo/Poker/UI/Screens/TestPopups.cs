@@ -1,6 +1,7 @@
 using Wellezo.Casino.Unity.UI.Popups;
 using Wellezo.Casino.Unity;
 using UnityEngine;
+using NoButtonPopup = Wellezo.Casino.Unity.UI.Popups.InfinitePopup;
 
 namespace Wellezo.Poker.UI.Screens
 {

@@ -11,6 +11,8 @@ namespace Wellezo.Casino.Unity.UI.Popups
 		/// </summary>
 		public const int SingleButtonClicked = 0;
 
+		public const string RewardKey = "reward";
+
 		#endregion
 		
 		#region Member Variables
@@ -51,6 +53,34 @@ namespace Wellezo.Casino.Unity.UI.Popups
 			{
 				this.cancelClicked(this, button, SingleButtonClicked);
 			}
+		}
+
+		/// <summary>
+		/// The button was pressed, as its click.
+		/// </summary>
+		protected void OneButtonPressed(GameObject pressedButton)
+		{
+			OnButtonClick();
+		}
+
+		/// <summary>
+		/// Tells the one who showed the popup that it was closed with the result given.
+		/// </summary>
+		protected void Report(int result)
+		{
+			if (this.cancelClicked != null)
+			{
+				this.cancelClicked(this, button, result);
+			}
+		}
+
+		/// <summary>
+		/// Shows what the button earns (the popup's "reward" data), none when null.
+		/// </summary>
+		protected void UpdateReward(string reward)
+		{
+			Add(RewardKey, reward ?? string.Empty, true);
+			BroadcastData();
 		}
 		#endregion
 	}

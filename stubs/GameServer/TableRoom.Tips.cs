@@ -1,0 +1,23 @@
+// Stand-in for the game server: a seated player's tip to the dealer comes out of its stack (not a game server).
+using System.Linq;
+
+namespace GameServerStandIn
+{
+	public partial class TableRoom
+	{
+		/// <summary>
+		/// The tipper's stack pays the tip; a tip above the stack, or from no seat, is refused.
+		/// </summary>
+		private void TipTheDealer(ClientConnection client, long amount)
+		{
+			Seat seat = this.seats.FirstOrDefault(s => s != null && s.client == client);
+			if (seat == null || amount <= 0 || amount > seat.stack)
+			{
+				this.Send(client, "tipTooExpensive");
+				return;
+			}
+			seat.stack -= amount;
+			this.server.Write("table " + this.room.id + ": " + client.zid + " tips the dealer " + amount + ", stack " + seat.stack);
+		}
+	}
+}
