@@ -123,6 +123,14 @@ namespace Wellezo.Tests
 			return session;
 		}
 
+		/// <summary>Friend 10002 comes online and the first guest's friend list shows it.</summary>
+		private ZoomSession FriendOnline(FriendPresenceFeature feature)
+		{
+			ZoomSession friend = FriendComesOnline("10002", "10001");
+			Assert.True(StandInPlayer.Run(() => PresenceOf(feature, "10002") != null, 10f), "not online");
+			return friend;
+		}
+
 		private static void SitAt(ZoomSession friend, int roomId)
 		{
 			ZoomRequestPacket update = new ZoomRequestPacket(PokerZoomFeature.UpdateRequest);
@@ -180,10 +188,9 @@ namespace Wellezo.Tests
 		public void AnInvitationReachesTheFriendAndJoiningOneTakesTheUserToTheFriendsTable()
 		{
 			FriendPresenceFeature feature = OpenTheFriendListAsTheFirstGuest();
-			ZoomSession friend = FriendComesOnline("10002", "10001");
 			IZoomPacket received = null;
+			ZoomSession friend = FriendOnline(feature);
 			friend.AddResponseHandler(TableInvitation.Command, (key, packet) => received = packet);
-			Assert.True(StandInPlayer.Run(() => PresenceOf(feature, "10002") != null, 10f), "not online");
 
 			feature.InviteFriend("10002");
 
