@@ -100,7 +100,7 @@ namespace GameServerStandIn
 				{
 					room = server.rooms.Find(r => r.isGame && r.users.Contains(client));
 				}
-				if (room == null || !(command == "replayState" || command == "sit" || command == "act" || command == "standUp"))
+				if (room == null || !(command == "replayState" || command == "sit" || command == "act" || command == "standUp" || command == "tipTheDealer"))
 				{
 					return false;
 				}
@@ -133,6 +133,9 @@ namespace GameServerStandIn
 						break;
 					case "standUp":
 						table.StandUp(client);
+						break;
+					case "tipTheDealer":
+						table.TipTheDealer(client, Convert.ToInt64(data["amount"], CultureInfo.InvariantCulture));
 						break;
 				}
 			}
