@@ -100,7 +100,7 @@ namespace GameServerStandIn
 				{
 					room = server.rooms.Find(r => r.isGame && r.users.Contains(client));
 				}
-				if (room == null || !(command == "replayState" || command == "sit" || command == "act" || command == "standUp"))
+				if (room == null || !(command == "replayState" || command == "sit" || command == "act" || command == "standUp" || command == "buyGift"))
 				{
 					return false;
 				}
@@ -133,6 +133,9 @@ namespace GameServerStandIn
 						break;
 					case "standUp":
 						table.StandUp(client);
+						break;
+					case "buyGift":
+						table.BuyGift(client, Convert.ToInt32(data["giftId"], CultureInfo.InvariantCulture), Convert.ToString(data["toZid"], CultureInfo.InvariantCulture));
 						break;
 				}
 			}

@@ -16,5 +16,10 @@ namespace Wellezo.Casino.Unity
         {
             get { return popups; }
         }
+
+        public static Wellezo.Casino.Unity.UI.ScreenManager screenManager
+        {
+            get { return Wellezo.Casino.Unity.UI.ScreenManager.Instance; }
+        }
     }
 }

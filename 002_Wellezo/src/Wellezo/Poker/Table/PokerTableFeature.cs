@@ -57,6 +57,14 @@ namespace Wellezo.Poker.Table
 			}
 		}
 
+		/// <summary>
+		/// The table feature as it runs now; none when no table was set up.
+		/// </summary>
+		public static PokerTableFeature GetFeature()
+		{
+			return Casino.CasinoApp.Instance.features.GetFeature<PokerTableFeature>();
+		}
+
 		protected override void Init()
 		{
 			Service.Set(this);

@@ -107,6 +107,14 @@ namespace Wellezo.Casino.Unity.UI
 		public abstract void OnDoneTransitioningOff();
 
 		/// <summary>
+		/// The screen's root view: the object the screen sits on.
+		/// </summary>
+		public GameObject GetRootView()
+		{
+			return gameObject;
+		}
+
+		/// <summary>
 		/// Notifies that the screen has loaded.
 		/// </summary>
 		protected void NotifyScreenLoaded()

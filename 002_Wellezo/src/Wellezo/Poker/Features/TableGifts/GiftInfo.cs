@@ -18,5 +18,9 @@ namespace Wellezo.Poker.Features.TableGifts
         public int price;
         public int unlockLevel;
         public int userFilter;
+        /// <summary>The gift's name in the shop (a premium item's holds the premium item's).</summary>
+        public string giftId;
+        /// <summary>Whether the gift is on the popular tab.</summary>
+        public bool popular;
     }
 }

@@ -88,6 +88,7 @@ namespace Wellezo.Poker.Features.TableGifts
             this.giftPrices = new Dictionary<int, Wellezo.Casino.Platform.SmartFox.Packets.Response.GiftPriceInfo>();
             this.giftPriceCategories = new Dictionary<int, Wellezo.Casino.Platform.SmartFox.Packets.Response.GiftPriceCategoryInfo>();
             SmartfoxConnectionManager.Instance.newActiveSession += this.OnActiveSessionChanged;
+            Wellezo.Casino.Common.GlobalServices.Instance.AddGameEvent(SendGiftsEventName, this.OnSendGifts);
             this.OnActiveSessionChanged(null, SmartfoxConnectionManager.Instance.activeSession);
             this.FinishInitialization(true);
         }

@@ -42,6 +42,7 @@ namespace Wellezo.Poker.Features.TableGifts
         protected override void Dispose(bool disposing)
         {
             SmartfoxConnectionManager.Instance.newActiveSession -= this.OnActiveSessionChanged;
+            Wellezo.Casino.Common.GlobalServices.Instance.RemoveGameEvent(SendGiftsEventName, this.OnSendGifts);
         }
 
         protected override void HandleFailure(AjaxResponse response)
@@ -84,6 +85,7 @@ namespace Wellezo.Poker.Features.TableGifts
         {
             this.SendTableGiftLoginRequest(newSession);
             newSession.AddResponseHandler(GiftPrices.Command, new SmartfoxSession.ResponseHandler(this.OnGiftPrices));
+            newSession.AddResponseHandler(Wellezo.Casino.Platform.SmartFox.Packets.Response.GetGiftInfo.Command, this.OnGiftInfo);
         }
     }
 }

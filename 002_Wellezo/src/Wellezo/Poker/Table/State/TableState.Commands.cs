@@ -13,7 +13,7 @@ namespace Wellezo.Poker.Table.State
 	/// <summary>
 	/// The half of the table states that takes the server's responses: each state registers the commands it
 	/// answers with AddSupportedCommand; the ones registered without a handler, which every table state answers
-	/// (players joining and leaving, chip updates, the dealer of a new hand, a time-out warning), go to HandleCommand.
+	/// (players joining and leaving, chip updates, the dealer of a new hand, a time-out warning, a gift bought at the table), go to HandleCommand.
 	/// </summary>
 	public abstract partial class TableState
 	{
@@ -60,6 +60,11 @@ namespace Wellezo.Poker.Table.State
 					return true;
 				case Response.TimeoutWarning.Command:
 					this.NotifyTimeoutWarning(((Response.TimeoutWarning)packet).missedTurns, ((Response.TimeoutWarning)packet).maxMissedTurns);
+					return true;
+				case Response.BoughtGift.Command:
+					Response.BoughtGift gift = (Response.BoughtGift)packet;
+					this.NotifyBoughtGift(gift.fromSit, gift.toSit, gift.giftId);
+					this.DisplayBoughtGiftInDealerChat(gift.fromSit, gift.toSit, gift.giftId, this.model.userSeat);
 					return true;
 				case Response.SitTaken.Command:
 					this.NotifySitTaken(((Response.SitTaken)packet).seatNumber);
@@ -109,6 +114,7 @@ namespace Wellezo.Poker.Table.State
 			this.AddSupportedCommand(Response.UpdateChips.Command);
 			this.AddSupportedCommand(Response.TurnChanged.Command);
 			this.AddSupportedCommand(Response.TimeoutWarning.Command);
+			this.AddSupportedCommand(Response.BoughtGift.Command);
 		}
 
 		/// <summary>

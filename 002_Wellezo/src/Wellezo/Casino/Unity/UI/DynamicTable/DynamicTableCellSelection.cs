@@ -81,6 +81,19 @@ namespace Wellezo.Casino.Unity.UI.DynamicTable
 		}
 
 		/// <summary>
+		/// Shows the cell selected (or not) without telling the listeners: the state is already theirs.
+		/// </summary>
+		public void SelectedState()
+		{
+			selected = true;
+		}
+
+		public void DeselectedState()
+		{
+			selected = false;
+		}
+
+		/// <summary>
 		/// Handles on cell selected events.
 		/// </summary>
 		public void OnCellSelected()

@@ -16,6 +16,11 @@ namespace Wellezo.Casino.Unity.UI.Popups
 		/// </summary>
 		public Color modalLayerColor = new Color(0f, 0f, 0f, 0.5f);
 
+		/// <summary>
+		/// The game event sent (GlobalServices) when all popups are closed.
+		/// </summary>
+		public const string AllCloseEventName = "AllPopupsClosed";
+
 		private readonly List<Popup> shown = new List<Popup>();
 		private UITable bannerTable;
 
@@ -71,6 +76,7 @@ namespace Wellezo.Casino.Unity.UI.Popups
 			{
 				popup.Dismiss();
 			}
+			Wellezo.Casino.Common.GlobalServices.Instance.SendGameEvent(AllCloseEventName, null, null);
 		}
 	}
 }

@@ -4,7 +4,17 @@ namespace Wellezo.Casino.Unity.UI.Popups
 {
 	public abstract class PopupControllerBase : Behavior
 	{
-		private Popup popup;
+		/// <summary>
+		/// The game event a popup's controller sends to have its popup closed.
+		/// </summary>
+		public const string ClosePopupControllerEventName = "ClosePopupController";
+
+		protected Popup popup;
+
+		/// <summary>
+		/// The screen the popup shows, as its root view's screen.
+		/// </summary>
+		protected IScreen myScreen;
 		
 		/// <summary>
 		/// Initialize the controller. Used instead of MonoBehaviour's Start/Awake methods

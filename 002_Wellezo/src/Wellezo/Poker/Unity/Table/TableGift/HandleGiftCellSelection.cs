@@ -3,8 +3,6 @@ using UnityEngine;
 using Wellezo.Casino.Unity;
 using Wellezo.Casino.Unity.UI.DynamicTable;
 using Wellezo.Casino.Utility;
-using Wellezo.Framework.Cache;
-using Wellezo.Framework.ZTrack.Runtime.Components;
 using Wellezo.Poker.Analytics;
 using Wellezo.Poker.Features.TableGifts;
 

@@ -7,18 +7,13 @@ using Wellezo.Casino.Unity.UI;
 using Wellezo.Casino.Unity.UI.DynamicTable;
 using Wellezo.Casino.Utility;
 using Wellezo.Poker.Analytics;
-using Wellezo.Poker.Features.Gifts;
 using Wellezo.Poker.Features.TableGifts;
-using Wellezo.Poker.Unity.UI;
-using Wellezo.Poker.Features.TableGiftsWithZoom;
 using Wellezo.Poker.Features.Zoom;
-using Wellezo.Poker.UserData;
-using Wellezo.Casino.Platform.SmartFox.Packets.Parsers;
-using Wellezo.Poker.Features.TableGifts.Smartfox;
 using Wellezo.Casino.Platform.SmartFox.Packets.Response;
 using Wellezo.Casino.Platform.SmartFox;
-using Wellezo.Poker.Smartfox.Packets.Response;
 using Wellezo.Casino;
+using Wellezo.Poker.Table;
+using TableGiftsFeature = Wellezo.Poker.Features.TableGifts.TableGiftFeature;
 
 
 namespace Wellezo.Poker.Unity.Table.TableGift
@@ -71,6 +66,54 @@ namespace Wellezo.Poker.Unity.Table.TableGift
             }
         }
 
+        /// <summary>
+        /// The gift selected in the table now; none when no gift is.
+        /// </summary>
+        public GiftInfo SelectedGift { get; private set; }
+
+        public override bool IsInitialized()
+        {
+            return giftInfoList != null;
+        }
+
+        public override CheckableDictionary GetTableCellDataAtIndex(int index)
+        {
+            GiftInfo gift = giftInfoList[index];
+            CheckableDictionary cellData = new CheckableDictionary();
+            cellData.Add(GiftImageKey, gift.pictureUrl);
+            cellData.Add(GiftImageCacheStrategyKey, TableGiftsFeature.TableGiftCacheStrategyName);
+            cellData.Add(GiftNameKey, gift.name);
+            cellData.Add(GiftPriceKey, Wellezo.Casino.Localization.LocalizationService.MakeLocalizedMoneyString(gift.price, false));
+            cellData.Add(GiftPriceRawKey, gift.price);
+            cellData.Add(GiftCell.SelectedKey, SelectedGift == gift);
+            return cellData;
+        }
+
+        public override int GetCellCount()
+        {
+            return giftInfoList == null ? 0 : giftInfoList.Count;
+        }
+
+        public override string GetCellPrefabName()
+        {
+            return cellPrefabName;
+        }
+
+        public override UIScrollView GetScrollView()
+        {
+            return scrollView;
+        }
+
+        public override float GetCellBufferRatio()
+        {
+            return cellBufferRatio;
+        }
+
+        public override float GetFirstCellPositionNudge()
+        {
+            return 0f;
+        }
+
         private void Start()
         {
             if (PokerTableFeature.GetFeature() != null)
@@ -87,6 +130,7 @@ namespace Wellezo.Poker.Unity.Table.TableGift
         {
             if (successful)
             {
+                giftInfoList = ((TableGiftsFeature)feature).Gifts;
                 InitializeCategoryLists();
             }
         }
@@ -104,18 +148,23 @@ namespace Wellezo.Poker.Unity.Table.TableGift
             });
             allGiftList = giftInfoList.FindAll(delegate (GiftInfo info)
             {
-                return !info.giftId.Contains(PokerShoutoutShopData.PremiumItemData.identifier);
+                return !info.giftId.Contains(PokerShoutoutShopData.PremiumItemData.giftId);
             });
         }
 
         public override void HandleCellsSelected(HashSet<int> cellIndices)
         {
+            foreach (int index in cellIndices)
+            {
+                selectedGiftIndex = index;
+            }
             GiftInfo selectedGift = giftInfoList[GetApplicationCellIndex(selectedGiftIndex)];
             if (selectedGift == null)
             {
                 return;
             }
 
+            SelectedGift = selectedGift;
             //SEND a GiftSelectionEvent
             //Send the selected GiftInfo through the event.
             if (giftSelectionEvent != null)
@@ -132,6 +181,7 @@ namespace Wellezo.Poker.Unity.Table.TableGift
                 return;
             }
 
+            SelectedGift = null;
             //SEND a GiftDeselectionEvent
             //Send the selected GiftInfo through the event.
             if (giftDeSelectionEvent != null)

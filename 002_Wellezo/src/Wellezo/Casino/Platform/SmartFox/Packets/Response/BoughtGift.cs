@@ -14,5 +14,21 @@ namespace Wellezo.Casino.Platform.SmartFox.Packets.Response
 
         [SPath(4)]
         private SmartFoxDataObject data;
+
+        /// <summary>The seat of the player who bought the gift, the seat it was bought for, and the gift.</summary>
+        public int fromSit
+        {
+            get { return this.data.GetInt("fromSit"); }
+        }
+
+        public int toSit
+        {
+            get { return this.data.GetInt("toSit"); }
+        }
+
+        public int giftId
+        {
+            get { return this.data.GetInt("giftId"); }
+        }
     }
 }
