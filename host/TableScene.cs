@@ -100,6 +100,11 @@ namespace Host
 			bubble.speechLabel = NGUITools.AddChild(bubble.gameObject).AddComponent<UILabel>();
 			bubble.myFsm = bubble.gameObject.AddComponent<PlayMakerFSM>();
 			bubble.maxCharacterCount = 40;
+			PlayerChicletGift gift = NGUITools.AddChild(chicletObject).AddComponent<PlayerChicletGift>();
+			gift.gift = gift.gameObject.AddComponent<Wellezo.Poker.Gifts.BasicTableGift>();
+			gift.fsm = chiclet.fsm;
+			gift.tableGiftReceivedEventName = Wellezo.Poker.FSMEvents.BoughtGift;
+			chiclet.childListeners = new SeatNumberListener[] { gift };
 			return chiclet;
 		}
 
@@ -109,6 +114,14 @@ namespace Host
 		public string Says(int tableSeat)
 		{
 			return this.chiclets[tableSeat].GetComponentInChildren<SpeechBubble>().speechLabel.text;
+		}
+
+		/// <summary>
+		/// The gift a seat's chiclet shows (-1: none).
+		/// </summary>
+		public int Gift(int tableSeat)
+		{
+			return this.chiclets[tableSeat].GetComponentInChildren<Wellezo.Poker.Gifts.BasicTableGift>().GiftId;
 		}
 
 		/// <summary>

@@ -22,12 +22,25 @@ namespace Wellezo.Poker.Gifts
         {
         }
 
+        /// <summary>
+        /// The gift shown now; -1 for none.
+        /// </summary>
+        public int GiftId
+        {
+            get { return giftId; }
+        }
+
         public void UpdateGift(int id, string url)
         {
+            UpdateGift(id, url, null);
         }
 
         public void UpdateGift(int id, string url, GiftImageLoadHandler callback)
         {
+            giftId = id;
+            giftImageUrl = url;
+            imageLoadedHandler = callback;
+            LoadAndUpdateGiftImage();
         }
 
         public void OnDestroy()

@@ -47,6 +47,13 @@ public partial class PokerTableModel : IDisposable
   //NOTE: Most of these properties could use a logic overhaul/cleanup. 
   protected Player.PlayerData[] playersBySeat;                              //Accessed by seat index
   protected Dictionary<string, Player.PlayerData> playersByZid;             //Accessed by zid, used for quick player lookups
+
+  /// <summary>
+  /// The seated players by zid.
+  /// </summary>
+  public Dictionary<string, Player.PlayerData> zidPlayerDataDict {
+    get { return playersByZid; }
+  }
   protected Dictionary<int, string> playerZidsByChatId;                     //Accessed by room associated chat id
   protected bool hasAPlayerSat;                   //At the start of the round are any players seated?
   protected int lastPlayerSeatedCount;            //I think this might be legacy and no longer used anywhere by the normal code.

@@ -33,6 +33,12 @@ namespace Wellezo.Framework.ZTrack.Runtime
             return this;
         }
 
+        /// <summary>The event counted under the behavioural codes.</summary>
+        public ZTrackBehaviouralLogging Tracking(ZTrackBehaviouralICodes iCodes)
+        {
+            return new ZTrackBehaviouralLogging(this, iCodes);
+        }
+
         /// <summary>Counts the event; the payload's values go as the counter's value.</summary>
         public void Track()
         {

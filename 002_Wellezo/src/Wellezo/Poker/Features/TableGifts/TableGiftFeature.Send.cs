@@ -25,6 +25,15 @@ namespace Wellezo.Poker.Features.TableGifts
             get { return new List<GiftInfo>(this.gifts.Values); }
         }
 
+        /// <summary>
+        /// The catalogue's gift of that id; none when the catalogue has no such gift.
+        /// </summary>
+        public GiftInfo GetGift(int giftId)
+        {
+            GiftInfo gift;
+            return this.gifts.TryGetValue(giftId, out gift) ? gift : null;
+        }
+
         private void OnGiftInfo(string commandKey, ISmartFoxPacket packet)
         {
             foreach (SmartFoxDataObject item in ((Wellezo.Casino.Platform.SmartFox.Packets.Response.GetGiftInfo)packet).Gifts)

@@ -218,6 +218,14 @@ namespace Wellezo.Poker.Unity.UserList
             }
         }
 
+        /// <summary>
+        /// Whether any user is selected.
+        /// </summary>
+        public bool HasSelection
+        {
+            get { return selectedUserIndices != null && selectedUserIndices.Count > 0; }
+        }
+
         public HashSet<string> GetSelected()
         {
             HashSet<string> zids = new HashSet<string>();

@@ -6,6 +6,7 @@ using Wellezo.Poker.Features.TableGifts;
 using Wellezo.Poker.Player;
 using Wellezo.Poker.UI.Screens;
 using Wellezo.Poker.Gifts;
+using Wellezo.Poker.Table.State;
 
 namespace Wellezo.Poker.Unity.Table.PlayerChiclet
 {
@@ -34,23 +35,33 @@ namespace Wellezo.Poker.Unity.Table.PlayerChiclet
         #region Unity API
         public void Start()
         {
+            AddListeners();
+            Casino.CasinoApp.Instance.features.Request(TableGiftFeature.Name, TableGiftsReady);
         }
 
         public void OnDestroy()
         {
+            RemoveListeners();
         }
 
         private void AddListeners()
         {
+            TableState.BoughtGift += OnBoughtGift;
         }
 
         private void RemoveListeners()
         {
+            TableState.BoughtGift -= OnBoughtGift;
         }
         #endregion
 
         private void TableGiftsReady(Feature feature, string name, bool successful)
         {
+            if (successful)
+            {
+                tableGifts = (TableGiftFeature)feature;
+            }
+            Casino.CasinoApp.Instance.features.RemoveInitializationHandlerForFeature(name, TableGiftsReady);
         }
 
         /// <summary>
@@ -81,21 +92,41 @@ namespace Wellezo.Poker.Unity.Table.PlayerChiclet
         {
         }
 
+        /// <summary>
+        /// A gift bought for this seat's player shows on the chiclet.
+        /// </summary>
         public void OnBoughtGift(int fromSit, int toSit, int giftId)
         {
+            if (seatNumber <= 0 || toSit != SeatManager.TableSeat(seatNumber) || tableGifts == null)
+            {
+                return;
+            }
+            currentGift = tableGifts.GetGift(giftId);
+            UpdateGift(null);
         }
         #endregion
 
         private void UpdateGift(BasicTableGift.GiftImageLoadHandler imageLoadedHandler)
         {
+            UpdateGiftDisplay(imageLoadedHandler);
         }
 
         private void UpdateGiftDisplay(BasicTableGift.GiftImageLoadHandler imageLoadedHandler)
         {
+            if (gift == null || currentGift == null)
+            {
+                return;
+            }
+            gift.UpdateGift(currentGift.id, currentGift.pictureUrl, imageLoadedHandler);
+            if (fsm != null && !string.IsNullOrEmpty(tableGiftReceivedEventName))
+            {
+                fsm.SendEvent(tableGiftReceivedEventName);
+            }
         }
 
         public override void SetSeatNumber(int seatNumber)
         {
+            this.seatNumber = seatNumber;
         }
 
         public override void SetSeatManager(SeatManager manager)

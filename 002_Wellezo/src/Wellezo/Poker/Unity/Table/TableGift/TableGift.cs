@@ -13,9 +13,7 @@ using Wellezo.Poker.Auth;
 using Wellezo.Poker.Features.TableGifts;
 using Wellezo.Poker.Player;
 using Wellezo.Poker.Unity.UI;
-using Wellezo.Poker.Unity.UI.Controllers.UserList;
 using Wellezo.Poker.Unity.UserList;
-using Wellezo.Poker.UserData;
 
 using Zybit = Wellezo.Poker.Analytics.Zybit;
 
@@ -125,9 +123,9 @@ namespace Wellezo.Poker.Unity.Table.TableGift
             Zybit.TableGifts.SendGift()
             .Tracking(new ZTrackBehaviouralICodes(Zybit.TableGifts.SendGiftICode, null))
             .Target(new ZTable(tableGiftsDataSource.tableId, null))
-            .Payload(new GiftSentPartialPayload(premiumItemsData.priceInChips.ToString(), premiumItemsData.priceInChips.ToString(),
-                                                chipsData.priceInChips.ToString(), chipsData.priceInChips.ToString(),
-                                                xpData.priceInChips.ToString(), xpData.priceInChips.ToString())     
+            .Payload(new GiftSentPartialPayload(premiumItemsData.price.ToString(), premiumItemsData.price.ToString(),
+                                                chipsData.price.ToString(), chipsData.price.ToString(),
+                                                xpData.price.ToString(), xpData.price.ToString())     
             ).Track();
         }
     }

@@ -11,11 +11,13 @@ using Wellezo.Poker.Unity.UI;
 using Wellezo.Casino.Common;
 using Wellezo.Casino.Utility;
 using Wellezo.Casino.FeatureFramework;
-using Wellezo.Framework.ZTrack.Runtime.Components;
 using Wellezo.Poker.Unity.Loom;
 using Wellezo.Framework.ZTrack.Runtime;
 using Wellezo.Casino;
 using PokerUser = Wellezo.Poker.Auth.PokerUser;
+using PokerTableFeature = Wellezo.Poker.Table.PokerTableFeature;
+using TableGiftsFeature = Wellezo.Poker.Features.TableGifts.TableGiftFeature;
+using GlobalPopupController = Wellezo.Casino.Unity.UI.Popups.PopupController;
 using LocalizationService = Wellezo.Casino.Localization.LocalizationService;
 
 namespace Wellezo.Poker.Unity.Table.TableGift
@@ -284,7 +286,7 @@ namespace Wellezo.Poker.Unity.Table.TableGift
                 var zid = kvp.Key;
                 var data = kvp.Value;
 
-                if (!string.IsNullOrEmpty(zid) && !zid.Equals(PokerUser.userData.zid) && data.Chips >= BettingModel.SitInBuyInMinimum)
+                if (!string.IsNullOrEmpty(zid) && !zid.Equals(PokerUser.userData.zid) && data.tableStack >= BettingModel.SitInBuyInMinimum)
                 {
                     SetSendAllGiftButtonActive(true);
 

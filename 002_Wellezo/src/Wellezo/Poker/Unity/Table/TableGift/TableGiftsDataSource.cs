@@ -71,6 +71,18 @@ namespace Wellezo.Poker.Unity.Table.TableGift
         /// </summary>
         public GiftInfo SelectedGift { get; private set; }
 
+        /// <summary>
+        /// The table the gifts are sent at.
+        /// </summary>
+        public string tableId
+        {
+            get
+            {
+                PokerTableFeature feature = PokerTableFeature.GetFeature();
+                return feature == null || feature.tableStateMachine == null ? null : feature.tableStateMachine.table.tableGuid;
+            }
+        }
+
         public override bool IsInitialized()
         {
             return giftInfoList != null;

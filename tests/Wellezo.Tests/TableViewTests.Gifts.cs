@@ -1,0 +1,52 @@
+using System.Collections.Generic;
+using Host;
+using UnityEngine;
+using Wellezo.Casino;
+using Wellezo.Casino.Unity.UI.Popups;
+using Wellezo.Poker.Features.TableGifts;
+using Wellezo.Poker.Table.State;
+using Wellezo.Poker.Unity.Table.TableGift;
+using Xunit;
+
+namespace Wellezo.Tests
+{
+	/// <summary>
+	/// The table's gift popup.
+	/// </summary>
+	public partial class TableTests
+	{
+		[Fact]
+		public void AGiftChosenInTheGiftPopupIsBoughtForTheSeatAndShowsOnItsChiclet()
+		{
+			TableScene scene = new TableScene();
+			this.SitDown();
+			TableGiftFeature gifts = null;
+			Assert.True(StandInPlayer.Run(() => this.model.hasUserSeated && (gifts = CasinoApp.Instance.features.GetFeature<TableGiftFeature>()) != null && gifts.giftsInitialized, Seconds), "no gift catalogue");
+			List<string> bought = new List<string>();
+			TableState.BoughtGiftHandler onBought = (from, to, id) => bought.Add(from + ">" + to + ":" + id);
+			TableState.BoughtGift += onBought;
+			this.tearDown += () => TableState.BoughtGift -= onBought;
+
+			// The popup prefab (Table_Gifting_Prefab): its controller over the gifts' data source.
+			GameObject popup = new GameObject("Table_Gifting_Prefab");
+			popup.SetActive(false);
+			TableGiftsDataSource source = popup.AddComponent<TableGiftsDataSource>();
+			TableGiftingController controller = popup.AddComponent<TableGiftingController>();
+			controller.dataSource = source;
+			controller.SetPopup(popup.AddComponent<TimedPopup>());
+			popup.SetActive(true);
+			Assert.True(StandInPlayer.Run(() => source.IsInitialized(), Seconds), "no gifts in the popup");
+
+			controller.OnAllGiftsClicked();
+			source.HandleCellsSelected(new HashSet<int> { 1 });
+			controller.SetReceiverZid("standin1");
+			controller.OnSendGiftClicked();
+
+			Assert.True(StandInPlayer.Run(() => bought.Count > 0 && scene.Gift(0) != -1, Seconds), "the gift did not reach the table");
+			Assert.Equal(new[] { "Cocktail", "Cigar" }, new[] { source.GetTableCellDataAtIndex(0).GetString(TableGiftsDataSource.GiftNameKey), source.SelectedGift.name });
+			Assert.Equal(this.model.userSeat + ">0:2", bought[0]);
+			Assert.Equal(2, scene.Gift(0));
+			Assert.Equal(-1, scene.Gift(this.model.userSeat));
+		}
+	}
+}
