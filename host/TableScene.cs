@@ -40,6 +40,7 @@ namespace Host
 			this.dealerChat = ChatLog<DealerChatWindow>(popup.gameObject);
 			popup.gameObject.SetActive(false);
 			this.chatButton = root.AddComponent<ChatWindowButton>();
+			root.AddComponent<SitAtTableOnStart>();
 			this.chatButton.windowAnchor = anchor;
 			GameObject puck = NGUITools.AddChild(root);
 			this.dealerPuck = puck.AddComponent<DealerPuck>();

@@ -26,6 +26,26 @@ namespace Wellezo.Tests
 		}
 
 		[Fact]
+		public void JoiningATableToWatchSitsTheUserInWithTheMinimumBuyInOnceTheTableScreenHasLoaded()
+		{
+			LogInAsANewGuest();
+			GameObject tableScreen = new GameObject("HoldemScreen");
+			tableScreen.AddComponent<SitAtTableOnStart>();
+			UnityEngine.Object.DontDestroyOnLoad(tableScreen);
+			List<string> loaded = new List<string>();
+			Wellezo.Casino.Unity.UI.ScreenManager.Instance.OnScreenLoaded += name => loaded.Add(name);
+
+			((PokerSession)SmartfoxConnectionManager.Instance.activeSession).JoinRoom(9, 50, 100, "normal");
+			PokerTableFeature table = null;
+			Assert.True(StandInPlayer.Run(() => (table = CasinoApp.Instance.features.GetFeature<PokerTableFeature>()) != null && table.tableStateMachine != null
+				&& table.tableStateMachine.table.hasUserSeated, 10f), "not seated");
+
+			Assert.Contains("HoldemScreen", loaded);
+			Assert.IsAssignableFrom<Wellezo.Casino.Unity.UI.IScreen>(tableScreen.GetComponent<Wellezo.Poker.UI.Screens.HoldemScreen>());
+			Assert.Equal(table.tableStateMachine.table.config.minimumBuyIn, table.lastBuyInAmount);
+		}
+
+		[Fact]
 		public void AHandThatEndsWhileTheSocketIsDownShowsTheUnreachableProtectBannerWithTheChipsDeltaOnReconnect()
 		{
 			game.turnTimeoutSeconds = 1;

@@ -8,6 +8,7 @@ namespace Wellezo.Casino.Unity
     public static class ApplicationMonoBehaviour
     {
         private static readonly PopupController popups = new PopupController();
+        private static readonly ModalStackController modalStack = new ModalStackController();
 
         /// <summary>
         /// Shows the popups and banners that the views ask for by prefab name.
@@ -15,6 +16,14 @@ namespace Wellezo.Casino.Unity
         public static PopupController popupController
         {
             get { return popups; }
+        }
+
+        /// <summary>
+        /// Who holds back the requests for modal input.
+        /// </summary>
+        public static ModalStackController modalStackController
+        {
+            get { return modalStack; }
         }
 
         public static Wellezo.Casino.Unity.UI.ScreenManager screenManager

@@ -20,6 +20,14 @@ namespace Wellezo.Casino.Unity
     public bool Debuggable;
 
     /// <summary>
+    /// This behaviour as the component that is switched on once what it waits for is ready.
+    /// </summary>
+    protected Behaviour cachedComponent
+    {
+      get { return this; }
+    }
+
+    /// <summary>
     /// Makes a new child object of the given name under this object.
     /// </summary>
     public GameObject CreateChild(string name)

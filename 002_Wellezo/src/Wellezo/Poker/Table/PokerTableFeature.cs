@@ -10,7 +10,7 @@ using Wellezo.Poker.Table.State;
 namespace Wellezo.Poker.Table
 {
 	[CasinoFeature("PokerTableFeature")]
-	public class PokerTableFeature : InstantFeature
+	public partial class PokerTableFeature : InstantFeature
 	{
 		public const string Name = "PokerTableFeature";
 
@@ -49,6 +49,7 @@ namespace Wellezo.Poker.Table
 		public void SetUpTable(CheckableDictionary tableData)
 		{
 			TearDownTable();
+			sitRequested = false;
 			tableStateMachine = new TableStateMachine(tableData);
 			tableStateMachine.RequestState(new TableSetupState(tableStateMachine));
 			if (tableStateMachine.table.config.shouldBuyInOnJoin)
@@ -168,6 +169,7 @@ namespace Wellezo.Poker.Table
 		private void SendSitMessage(int seatNumber, long amount, string ztrackFamily)
 		{
 			lastBuyInAmount = amount;
+			sitRequested = true;
 			Send(new Sit { seatNumber = seatNumber, buyInAmount = amount });
 		}
 

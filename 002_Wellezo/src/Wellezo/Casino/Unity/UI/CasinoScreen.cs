@@ -100,6 +100,7 @@ namespace Wellezo.Casino.Unity.UI
 			isScreenLoading = false;
 			Log.Info(LogUtil.ChannelMessage(GetType().Name, "Screen loaded"));
 			NotifyScreenLoaded();
+			BroadcastMessage("ScreenLoaded", UnityEngine.SendMessageOptions.DontRequireReceiver);
 		}
 
 		public override void DoTransitionOn()

@@ -45,6 +45,37 @@ namespace Wellezo.Poker.Features.Zoom
             get { return this.isZoomEPRequestFinished; }
         }
 
+        private System.Action joinScreenRefreshCommand;
+
+        /// <summary>
+        /// What the join screen does once the Zoom server's details for a join are there.
+        /// </summary>
+        public void RegisterJoinScreenrefeshCommand(System.Action command)
+        {
+            this.joinScreenRefreshCommand = command;
+        }
+
+        public void UnregisterJoinScreenrefeshCommand()
+        {
+            this.joinScreenRefreshCommand = null;
+        }
+
+        /// <summary>
+        /// The join screen's command runs when the Zoom server's details are there; else the connection cycle
+        /// starts again to get them.
+        /// </summary>
+        public void SendGetJoinMetaRequest()
+        {
+            if (this.HasMeta && this.joinScreenRefreshCommand != null)
+            {
+                this.joinScreenRefreshCommand();
+            }
+            else if (!this.HasMeta)
+            {
+                this.StartZoomCycle();
+            }
+        }
+
         /// <summary>
         /// Starts the connection cycle again: a full count of attempts, and a connection when there is none.
         /// </summary>

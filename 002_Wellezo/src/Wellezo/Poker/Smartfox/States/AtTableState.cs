@@ -40,20 +40,29 @@ namespace Wellezo.Poker.Smartfox.States
 			{
 				return;
 			}
+			Dictionary<string, object> tableData = TableData(this.joinOk, this.buyInAmount);
+			CasinoApp.Instance.features.GetFeatureSafe<PokerTableFeature>((feature, name, successful) => ((PokerTableFeature)feature).SetUpTable(new CheckableDictionary(tableData)));
+		}
+
+		/// <summary>
+		/// The table's data from the joined room's values, the user's zid and the buy-in (none: the user only watches).
+		/// </summary>
+		public static Dictionary<string, object> TableData(JoinOk joinOk, long? buyInAmount)
+		{
 			Dictionary<string, object> tableData = new Dictionary<string, object>
 			{
-				{ "maxPlayers", this.joinOk.maxPlayers }, { "smallBlind", (long)this.joinOk.smallBlind }, { "bigBlind", (long)this.joinOk.bigBlind },
-				{ "maxBuyin", this.joinOk.maxBuyIn }, { "turnTimeout", this.joinOk.turnTimeout }, { PokerStateMachine.RoomIdKey, this.joinOk.roomId }
+				{ "maxPlayers", joinOk.maxPlayers }, { "smallBlind", (long)joinOk.smallBlind }, { "bigBlind", (long)joinOk.bigBlind },
+				{ "maxBuyin", joinOk.maxBuyIn }, { "turnTimeout", joinOk.turnTimeout }, { PokerStateMachine.RoomIdKey, joinOk.roomId }
 			};
 			if (CasinoApp.Instance.user != null && CasinoApp.Instance.user.userData != null)
 			{
 				tableData[Wellezo.Casino.Auth.UserData.ZidKey] = CasinoApp.Instance.user.userData.zid;
 			}
-			if (this.buyInAmount != null && this.buyInAmount.Value > 0)
+			if (buyInAmount != null && buyInAmount.Value > 0)
 			{
-				tableData[TableConfiguration.BuyInAmountKey] = this.buyInAmount.Value;
+				tableData[TableConfiguration.BuyInAmountKey] = buyInAmount.Value;
 			}
-			CasinoApp.Instance.features.GetFeatureSafe<PokerTableFeature>((feature, name, successful) => ((PokerTableFeature)feature).SetUpTable(new CheckableDictionary(tableData)));
+			return tableData;
 		}
 		
 		override public void OnExit()

@@ -9,13 +9,10 @@ using Wellezo.Casino.Utility;
 using Wellezo.Casino.FeatureFramework;
 using Wellezo.Poker.Features.Zoom;
 using Wellezo.Poker.Player;
-using Wellezo.Poker.RoomList;
-using Wellezo.Poker.Smartfox.Packets;
-using Wellezo.Poker.Smartfox.Packets.Request;
-using Wellezo.Poker.Smartfox.Packets.Response;
-using Wellezo.Poker.Unity.UI;
-using Wellezo.Poker.Unity.UI.Controllers;
+using Wellezo.Poker.Table;
 using Wellezo.Casino;
+using TableFeature = Wellezo.Poker.Table.PokerTableFeature;
+using JoinOkPacket = Wellezo.Casino.Platform.SmartFox.Packets.Response.JoinOk;
 using UnreachableMessages = Wellezo.Casino.Platform.SmartFox.Packets.Response.UserUnderUnreachableProtect;
 
 namespace Wellezo.Poker.Unity.Table
@@ -34,7 +31,8 @@ namespace Wellezo.Poker.Unity.Table
             CasinoApp.Instance.features.GetFeatureSafe<ServerConfigurationFeature>(OnTableFeatureLoaded);
 
             // Listen for new Smartfox Session; when we're reconnected we usually want to sit at the table again
-            ApplicationMonoBehaviour.sessionMgr.newSessionEvent += OnNewSmartfoxSession;
+            SmartfoxConnectionManager.Instance.newActiveSession += OnNewSmartfoxSession;
+            Wellezo.Poker.Table.State.TableState.PlayerUnderUnreachableProtect += OnPlayerUnderUnreachableProtect;
         }
 
         private void OnTableFeatureLoaded(Feature feature, string name, bool successful)
@@ -51,7 +49,7 @@ namespace Wellezo.Poker.Unity.Table
         {
             pokerTableFeature = (PokerTableFeature)feature;
             pokerTableFeature.RegisterCommand(ResponseCommands.SitInCommand, this.OnJoinOk);
-            pokerTableFeature.RegisterCommand(ResponseCommands.UnreachableProtectTableReconnect, (string commandKey, ISmartFoxPacket packet) => OnReconnectAfterUnreachableProtect(new UnreachableProtectTableReconnectInfo((JoinOkPacket)packet)));
+            CasinoApp.Instance.features.GetFeatureSafe<PokerTableDisconnectManager>((manager, managerName, loaded) => ((PokerTableDisconnectManager)manager).UnreachableProtectTableReconnected += OnReconnectAfterUnreachableProtect);
         }
 
         private void OnDestroy()
@@ -61,7 +59,8 @@ namespace Wellezo.Poker.Unity.Table
                 pokerTableFeature.UnregisterCommand(ResponseCommands.SitInCommand, this.OnJoinOk);
             }
 
-            ApplicationMonoBehaviour.sessionMgr.newSessionEvent -= OnNewSmartfoxSession;
+            SmartfoxConnectionManager.Instance.newActiveSession -= OnNewSmartfoxSession;
+            Wellezo.Poker.Table.State.TableState.PlayerUnderUnreachableProtect -= OnPlayerUnderUnreachableProtect;
         }
 
         public void ScreenLoaded()
@@ -82,7 +81,7 @@ namespace Wellezo.Poker.Unity.Table
         {
             if (reconnectInfo.reachable)
             {
-                tableResponseHandler.OnSitDown(reconnectInfo.tableId, reconnectInfo.isTournamentHand, reconnectInfo.tournProps, -1, new UserInfo(), reconnectInfo.currentTurnZid, reconnectInfo.turn, reconnectInfo.timerValue, reconnectInfo.smallBlind, reconnectInfo.dealerPosition, reconnectInfo.communityCards, reconnectInfo.pot, reconnectInfo.subPots, reconnectInfo.winners, reconnectInfo.isRestAfterHand, reconnectInfo.isShowDown, reconnectInfo.queuePosition, reconnectInfo.roundId, reconnectInfo.muckSuccess, reconnectInfo.playerGestureData, reconnectInfo.players);
+                tableResponseHandler.OnSitDown(reconnectInfo.joinOk);
             }
         }
 
@@ -96,7 +95,7 @@ namespace Wellezo.Poker.Unity.Table
 
         void ReSitAtTableAfterUP()
         {
-            TableFeature tableFeature = (TableFeature)FeatureRegistry.GetTableFeature(gameObject);
+            TableFeature tableFeature = CasinoApp.Instance.features.GetFeature<TableFeature>();
 
             ApplicationMonoBehaviour.modalStackController.BlockRequestForModalInput(this);
 
@@ -118,7 +117,7 @@ namespace Wellezo.Poker.Unity.Table
                 return;
             }
             
-            TableFeature tableFeature = (TableFeature)FeatureRegistry.GetTableFeature(gameObject);
+            TableFeature tableFeature = CasinoApp.Instance.features.GetFeature<TableFeature>();
             if(tableFeature.HasJoinUrl()){
                 
                 PokerZoomFeature zoomFeature = CasinoApp.Instance.features.GetFeature<PokerZoomFeature>();

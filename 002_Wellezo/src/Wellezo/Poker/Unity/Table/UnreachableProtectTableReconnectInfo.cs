@@ -7,6 +7,16 @@ namespace Wellezo.Poker.Unity.Table
 		public readonly UnreachableProtectReconnectCase reconnectCase;
 		public readonly long handChipsDelta;
 
+		/// <summary>
+		/// Whether the user reached the table itself (its join came back), rather than being kept there by unreachable protect.
+		/// </summary>
+		public readonly bool reachable;
+
+		/// <summary>
+		/// The join of the table room that the user reached.
+		/// </summary>
+		public readonly Wellezo.Casino.Platform.SmartFox.Packets.Response.JoinOk joinOk;
+
 		public UnreachableProtectReconnectCase Case
 		{
 			get { return reconnectCase; }
@@ -24,6 +34,12 @@ namespace Wellezo.Poker.Unity.Table
 		{
 			this.reconnectCase = reconnectCase;
 			this.handChipsDelta = handChipsDelta;
+		}
+
+		public UnreachableProtectTableReconnectInfo(Wellezo.Casino.Platform.SmartFox.Packets.Response.JoinOk joinOk)
+		{
+			this.reachable = true;
+			this.joinOk = joinOk;
 		}
 	}
 }

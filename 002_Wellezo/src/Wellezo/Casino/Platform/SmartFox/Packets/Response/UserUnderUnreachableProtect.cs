@@ -23,6 +23,7 @@ namespace Wellezo.Casino.Platform.SmartFox.Packets.Response
 			Timeout,
 			Stoodup,
 			Invalid,
+			CHAIR_REASSIGNED,
 		}
 
 		// SmartFoxDataObject(0):Boolean userID:Number chips:Number name:String
