@@ -100,7 +100,7 @@ namespace GameServerStandIn
 				{
 					room = server.rooms.Find(r => r.isGame && r.users.Contains(client));
 				}
-				if (room == null || !(command == "replayState" || command == "sit" || command == "act" || command == "standUp" || command == "tipTheDealer"))
+				if (room == null || !(command == "replayState" || command == "sit" || command == "act" || command == "standUp" || command == "tipTheDealer" || command == "buyGift"))
 				{
 					return false;
 				}
@@ -136,6 +136,9 @@ namespace GameServerStandIn
 						break;
 					case "tipTheDealer":
 						table.TipTheDealer(client, Convert.ToInt64(data["amount"], CultureInfo.InvariantCulture));
+						break;
+					case "buyGift":
+						table.BuyGift(client, Convert.ToInt32(data["giftId"], CultureInfo.InvariantCulture), Convert.ToString(data["toZid"], CultureInfo.InvariantCulture));
 						break;
 				}
 			}
