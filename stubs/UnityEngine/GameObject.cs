@@ -263,6 +263,7 @@ namespace UnityEngine
 				if (c is Transform) continue;
 				Component cc = (Component)Messages.ShallowCopy(c);
 				cc.owner = copy;
+				if (cc is MonoBehaviour) ((MonoBehaviour)cc).ForgetLifecycle();
 				copy.components.Add(cc);
 				copies[c] = cc;
 			}

@@ -11,8 +11,17 @@ namespace UnityEngine
 	{
 		internal bool awoken;
 		internal bool started;
-		internal readonly List<Coroutine> coroutines = new List<Coroutine>();
-		private readonly List<KeyValuePair<string, Coroutine>> invokes = new List<KeyValuePair<string, Coroutine>>();
+		internal List<Coroutine> coroutines = new List<Coroutine>();
+		private List<KeyValuePair<string, Coroutine>> invokes = new List<KeyValuePair<string, Coroutine>>();
+
+		/// <summary>An instantiated copy starts its own life: not awoken nor started, with no coroutines.</summary>
+		internal void ForgetLifecycle()
+		{
+			awoken = false;
+			started = false;
+			coroutines = new List<Coroutine>();
+			invokes = new List<KeyValuePair<string, Coroutine>>();
+		}
 
 		public bool useGUILayout { get; set; }
 

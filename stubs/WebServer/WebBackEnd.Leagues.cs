@@ -7,13 +7,15 @@
 //    s_b_i end, interval_start, interval_end, tr seconds left in the interval: unix seconds), "a_r_l" the rate limits
 //    in seconds, "t" {"t":[{"t":[[sub-tier name, promotion cut-off, demotion cut-off, name, suffix, colour]…]}]},
 //    "s_i_r" each interval's rewards (Chips, XP, LeaguePoints), "mnsf" whether the first-time flow is still to show,
-//    and once leaguesPostseason is set (the season is over) "sep" the season whose result is to show.
+//    "sept" the end of season sweepstakes texts (h, s, ep, eh, ech, ecm, esb, sb, db), and once leaguesPostseason
+//    is set (the season is over) "sep" the season whose result is to show.
 //  - api/ "getLeaguesBucket": "isMe" {flag, error, lp, target_tier: the lowest sub-tier} (flag 1 placed in a tier,
 //    -8 opted out, -4 in the postseason), "n" [the user's
 //    rank], "bs" the bucket size, "bucket" the user and leaguesBucketPlayers others by rank: {isMe, f, r, lp, hp, hw,
 //    user_season_progress}.
 //  - api/ "getLeaguesFriendsLeaderboard": the user alone, in the same shape, keyed by rank.
-//  - api/ "sweepstakesOptInOut" {"action":"in"|"out"}: records it; "optedIn".
+//  - api/ "sweepstakesOptInOut" {"action":"in"|"out", "season", "email"}: records it, and the email the user enters
+//    the season's sweepstakes by; "optedIn".
 //  - api/ "leaguesFtueSeen" {"zid","ftue"}: records that the first-time flow was seen.
 //  - api/ "getSweepstakesRules" {"zid","season"}: {season id: the season's rules text}.
 //  - api/ "getSweepstakesInfo": the daily sweepstakes, beside "data": "SweepstakesInfo" {daily_end_time: seconds to
@@ -38,6 +40,7 @@ namespace WebServer
 		private readonly Dictionary<string, long> leaguesPoints = new Dictionary<string, long>();
 		public readonly HashSet<string> leaguesOptedOut = new HashSet<string>();
 		public readonly HashSet<string> leaguesFtueSeen = new HashSet<string>();
+		public readonly Dictionary<string, string> sweepstakesEmails = new Dictionary<string, string>();
 
 		private bool LeaguesAjax(string action, Dictionary<string, string> parameters, JsonElement ajax, Dictionary<string, object> reply)
 		{
@@ -83,6 +86,9 @@ namespace WebServer
 						}
 						reply["s_i_r"] = intervalRewards;
 						reply["mnsf"] = !leaguesFtueSeen.Contains(zid);
+						reply["sept"] = new Dictionary<string, object> { { "h", "Season " + leaguesSeasonId + " sweepstakes" }, { "s", "Your entries" },
+							{ "ep", "One entry per league point" }, { "eh", "Enter by email" }, { "ech", "Thank you" }, { "ecm", "You are entered" },
+							{ "esb", "Enter sweepstakes" }, { "sb", "Submit" }, { "db", "Done" } };
 						if (leaguesPostseason) reply["sep"] = leaguesSeasonId;
 						return true;
 					case "getLeaguesBucket":
@@ -101,6 +107,8 @@ namespace WebServer
 					case "sweepstakesOptInOut":
 						bool optIn = AjaxString(ajax, "action") == "in";
 						if (optIn) leaguesOptedOut.Remove(zid); else leaguesOptedOut.Add(zid);
+						string email = AjaxString(ajax, "email");
+						if (!optIn) sweepstakesEmails.Remove(zid); else if (email != null) sweepstakesEmails[zid] = email;
 						reply["optedIn"] = optIn;
 						return true;
 					case "leaguesFtueSeen":

@@ -25,8 +25,8 @@ namespace Wellezo.Tests
 			return view.AddComponent<T>();
 		}
 
-		/// <summary>A table of the source's cells; each cell shows the value under the key through a bound label.</summary>
-		private static DynamicTableCell[] TableOf(DynamicTableDataSource source, string cellPrefabName, string key)
+		/// <summary>A cell prefab that shows the value under the key through a bound label.</summary>
+		private static void CellPrefab(string cellPrefabName, string key)
 		{
 			GameObject cell = new GameObject(cellPrefabName);
 			cell.AddComponent<DynamicTableCell>();
@@ -35,7 +35,12 @@ namespace Wellezo.Tests
 			label.label = cell.AddComponent<UILabel>();
 			label.dictionaryKey = key;
 			StandInPlayer.AddAsset(cellPrefabName, cell);
+		}
 
+		/// <summary>A table of the source's cells.</summary>
+		private static DynamicTableCell[] TableOf(DynamicTableDataSource source, string cellPrefabName, string key)
+		{
+			CellPrefab(cellPrefabName, key);
 			GameObject tableObject = new GameObject("Table");
 			tableObject.SetActive(false);
 			tableObject.AddComponent<DynamicTableView>().dataSource = source;

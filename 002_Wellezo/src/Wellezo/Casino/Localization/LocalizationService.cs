@@ -12,7 +12,7 @@ namespace Wellezo.Casino.Localization
   /// Localizer, LocalizationManager or ZLocalization reach it through a using alias, and the
   /// member names they call are kept below.
   /// </summary>
-  public class LocalizationService
+  public partial class LocalizationService
   {
     private static readonly LocalizationService instance = new LocalizationService();
 

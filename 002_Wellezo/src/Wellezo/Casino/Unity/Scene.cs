@@ -11,6 +11,19 @@ namespace Wellezo.Casino.Unity
 		}
 
 		/// <summary>
+		/// The scene the app set (Service), and its object, which holds the views put in the scene.
+		/// </summary>
+		public static Scene Instance
+		{
+			get { return Service.Get<Scene>(); }
+		}
+
+		public UnityEngine.GameObject Container
+		{
+			get { return gameObject; }
+		}
+
+		/// <summary>
 		/// The name of the scene (level) loaded.
 		/// </summary>
 		public string SceneName

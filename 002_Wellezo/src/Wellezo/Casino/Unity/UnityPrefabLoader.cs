@@ -49,6 +49,25 @@ namespace Wellezo.Casino.Unity
 			}
 		}
 
+		/// <summary>
+		/// Hands the prefab of the name to the callback once loaded (each load is cached by the resources either way).
+		/// </summary>
+		public void Request(string prefabName, PrefabLoadedHandler callback, bool cache = true, bool keepLoaded = false)
+		{
+			GetPrefab(prefabName, callback);
+		}
+
+		/// <summary>
+		/// Hands the asset at the path to the callback; nothing is asked for without a path.
+		/// </summary>
+		public void Request(string path, AssetLoadedHandler callback)
+		{
+			if (!string.IsNullOrEmpty(path))
+			{
+				LoadAsset(path, callback);
+			}
+		}
+
 		public const string LogChannel = "PrefabLoader";
 
 		public delegate void AssetLoadedHandler(string path, Object asset);

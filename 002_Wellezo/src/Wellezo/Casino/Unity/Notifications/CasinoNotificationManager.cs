@@ -3,7 +3,7 @@ using Wellezo.Casino.Network;
 
 namespace Wellezo.Casino.Unity.Notifications
 {
-	public class CasinoNotificationManager : Singleton<CasinoNotificationManager>
+	public partial class CasinoNotificationManager : Singleton<CasinoNotificationManager>
 	{
 		public delegate void LocalNotificationRegistrationHandler();
 

@@ -29,6 +29,7 @@ namespace Wellezo.Casino.Unity.UI
 		{
 			set
 			{
+				internalCountdownTimeInSeconds = value;
 			}
 		}
 

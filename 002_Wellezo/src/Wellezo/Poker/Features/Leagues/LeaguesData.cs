@@ -86,6 +86,7 @@ namespace Wellezo.Poker.Features.Leagues
 			{
 				CheckableList fields = (CheckableList)entry;
 				LeaguesSubTierData subTier = new LeaguesSubTierData();
+				subTier.TierId = subTiers.Count;
 				subTier.tierName = Convert.ToString(fields[LeaguesFeature.TierNameIndex]);
 				subTier.promotionCutoff = Convert.ToInt32(fields[LeaguesFeature.PromotionCutoffIndex]);
 				subTier.demotionCutoff = Convert.ToInt32(fields[LeaguesFeature.DemotionCutoffIndex]);

@@ -43,6 +43,8 @@ namespace Wellezo.Poker.Features.Leagues
 
             LeaguesLeaderboard leaderboard = this.bucketLeaderboard ?? new LeaguesLeaderboard();
             leaderboard.OnScoreChanged = this.OnScoreUpdateForSignificantIntervalEvent;
+            leaderboard.PromotionZoneSize = this.CurrentBucketTier.promotionCutoff;
+            leaderboard.DemotionZoneSize = this.CurrentBucketTier.demotionCutoff;
             return leaderboard;
         }
 
@@ -64,7 +66,7 @@ namespace Wellezo.Poker.Features.Leagues
 
         public LeaguesNewIntervalManager LeaguesNewIntervalManager
         {
-            get { return this.newIntervalManager ?? (this.newIntervalManager = new LeaguesNewIntervalManager()); }
+            get { return this.newIntervalManager ?? (this.newIntervalManager = new LeaguesNewIntervalManager { feature = this }); }
         }
 
         /// <summary>
@@ -105,6 +107,7 @@ namespace Wellezo.Poker.Features.Leagues
             }
 
             this.RestoreLastViewedSeasonPerformanceId();
+            this.ParseSweepstakesEosTexts(data);
         }
     }
 
@@ -137,7 +140,7 @@ namespace Wellezo.Poker.Features.Leagues
     /// <summary>
     /// The start of a new interval as the views show it: whether its signal has come and not been shown yet.
     /// </summary>
-    public class LeaguesNewIntervalManager
+    public partial class LeaguesNewIntervalManager
     {
         public bool ReceivedNewIntervalSignal { get; set; }
     }

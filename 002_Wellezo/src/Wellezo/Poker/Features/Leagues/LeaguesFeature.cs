@@ -435,7 +435,9 @@ namespace Wellezo.Poker.Features.Leagues
             RateLimiterTriggered = 10,
             FailedToGetTier = 11,
             GameServicesNotEnabled = 12,
-            UserLevelTooLow = 13
+            UserLevelTooLow = 13,
+            NewSeasonVet = 14,
+            NewSeasonRookie = 15
         }
 
         private enum Error
@@ -470,7 +472,7 @@ namespace Wellezo.Poker.Features.Leagues
             Periodic = 3
         }
 
-        public class BadgeImageData
+        public partial class BadgeImageData
         {
             public string atlas;
 

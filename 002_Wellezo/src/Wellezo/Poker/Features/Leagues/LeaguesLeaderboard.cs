@@ -51,6 +51,13 @@ namespace Wellezo.Poker.Features.Leagues
             get { return this; }
         }
 
+        /// <summary>
+        /// The first ranks that go up a sub-tier at the interval's end, and the last ranks that go down.
+        /// </summary>
+        public int PromotionZoneSize { get; internal set; }
+
+        public int DemotionZoneSize { get; internal set; }
+
         public int Size
         {
             get { return this.leaguesPlayers.Count; }

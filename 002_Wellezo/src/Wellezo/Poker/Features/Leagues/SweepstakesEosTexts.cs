@@ -36,6 +36,15 @@ namespace Wellezo.Poker.Features.Leagues
 
 		public SweepstakesEosTexts(CheckableDictionary textCopies)
 		{
+			this.header = textCopies.GetObject<string>(HeaderKey, null);
+			this.subHeader = textCopies.GetObject<string>(SubHeaderKey, null);
+			this.entryPoints = textCopies.GetObject<string>(EntryPointKey, null);
+			this.emailHeader = textCopies.GetObject<string>(EmailHeaderKey, null);
+			this.emailConfirmationHeader = textCopies.GetObject<string>(EmailConfirmationHeaderKey, null);
+			this.emailConfirmationMessage = textCopies.GetObject<string>(EmailConfirmationMessageKey, null);
+			this.enterSweepstakesButton = textCopies.GetObject<string>(EnterSweepstakesButtonKey, null);
+			this.submitEmailButton = textCopies.GetObject<string>(SubmitEmailButtonKey, null);
+			this.doneButton = textCopies.GetObject<string>(DoneButtonKey, null);
 		}
 
 		public void Dispose()

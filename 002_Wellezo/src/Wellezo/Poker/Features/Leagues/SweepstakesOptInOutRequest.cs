@@ -19,5 +19,18 @@ namespace Wellezo.Poker.Features.Leagues
 		{
 			this.AddParameter(ActionKey, action);
 		}
+
+		/// <summary>
+		/// The sweepstakes of the season, entered by the email where one is given.
+		/// </summary>
+		public SweepstakesOptInOutRequest(string action, int seasonId, string email)
+			: this(action)
+		{
+			this.AddParameter(SeasonIdKey, seasonId);
+			if (!string.IsNullOrEmpty(email))
+			{
+				this.AddParameter(EmailKey, email);
+			}
+		}
 	}
 }

@@ -1,11 +1,11 @@
 using UnityEngine;
 
 using Wellezo.Casino.FeatureFramework;
-using Wellezo.Casino.Lobby;
 using Wellezo.Casino.Unity;
 using Wellezo.Framework.Lib.Tracking;
 using Wellezo.Poker.Features.Leagues;
 using Wellezo.Casino;
+using PrefabManager = Wellezo.Casino.Unity.UnityPrefabLoader;
 
 namespace Wellezo.Poker.Unity.Leagues
 {

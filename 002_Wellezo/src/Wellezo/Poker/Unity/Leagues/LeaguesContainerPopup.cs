@@ -152,6 +152,13 @@ namespace Wellezo.Poker.Unity.Leagues
         viewCopy.transform.localScale = Vector3.one;
         viewCopy.transform.localPosition = Vector3.zero;
 
+        BaseLeaguesView leaguesView = viewCopy.GetComponent<BaseLeaguesView>();
+        if (null != leaguesView)
+        {
+          leaguesView.SetContainer(this);
+          leaguesView.Initialize();
+        }
+
         loadingSpinnerRoot.SetActive(false);
       }
     }

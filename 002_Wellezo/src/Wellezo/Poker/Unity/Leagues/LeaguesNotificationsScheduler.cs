@@ -2,12 +2,14 @@ using UnityEngine;
 
 using Wellezo.Casino.FeatureFramework;
 using Wellezo.Casino.LocalPush;
-using Wellezo.Casino.Slots.LocalPush;
 using Wellezo.Casino.Unity;
 using Wellezo.Poker.Features.Leagues;
 using LocalizationManager = Wellezo.Casino.Localization.LocalizationService;
 using Wellezo.Casino;
-using Wellezo.Casino.Smartfox;
+using Wellezo.Casino.Unity.Notifications;
+using IBucket = Wellezo.Poker.Features.Leagues.LeaguesLeaderboard;
+using LocalNotificationData = Wellezo.Casino.Unity.Notifications.CasinoLocalNotification;
+using WellezoLocalPushManager = Wellezo.Casino.Unity.Notifications.CasinoNotificationManager;
 
 namespace Wellezo.Poker.Unity.Leagues
 {
@@ -37,8 +39,7 @@ namespace Wellezo.Poker.Unity.Leagues
 
     private void OnBucketLeaderboardChanged()
     {
-      CancelLocalNotificationPacket cancelLocalNotification = new CancelLocalNotificationPacket(LeaguesNotificationData.NotificationName);
-      SmartfoxConnectionManager.Instance.SendMessage(cancelLocalNotification);
+      CasinoNotificationManager.Instance.CancelLocalNotification(LeaguesNotificationData.NotificationName);
 
       LeaguesFeature leaguesFeature = CasinoApp.Instance.features.GetFeature(LeaguesFeature.PrefabName) as LeaguesFeature;
 

@@ -8,6 +8,9 @@ using Wellezo.Framework.Lib.Tracking;
 using Wellezo.Poker.Features.Leagues;
 using Wellezo.Poker.Unity.Leagues.Playmaker;
 using Wellezo.Casino;
+using Wellezo.Casino.Localization;
+using LocalizationManager = Wellezo.Casino.Localization.LocalizationService;
+using PrefabData = Wellezo.Casino.Unity.UnityPrefabLoader;
 
 namespace Wellezo.Poker.Unity.Leagues
 {
@@ -156,7 +159,7 @@ namespace Wellezo.Poker.Unity.Leagues
 
     private void SetupTierDescriptor(LeaguesFeature leaguesFeature, TierDescriptor tierDescriptor, int subTier)
     {
-      LeagueConfigData.SubTier tierData = leaguesFeature.GetTierData(subTier);
+      LeaguesSubTierData tierData = leaguesFeature.GetTierData(subTier);
       LeaguesFeature.BadgeImageData imageData = leaguesFeature.BadgeImageDataSource.GetDataForScore((int)leaguesFeature.LeagueUserInfo.LifetimeLeaguePoints);
 
       tierDescriptor.tierLabel.text = tierData.Name;

@@ -7,6 +7,9 @@ using Wellezo.Casino.Unity.UI.DynamicTable;
 using Wellezo.Framework.Lib.Tracking;
 using Wellezo.Poker.Features.Leagues;
 using Wellezo.Casino;
+using Wellezo.Casino.Localization;
+using LocalizationManager = Wellezo.Casino.Localization.LocalizationService;
+using PrefabData = Wellezo.Casino.Unity.UnityPrefabLoader;
 
 namespace Wellezo.Poker.Unity.Leagues
 {
@@ -109,7 +112,7 @@ namespace Wellezo.Poker.Unity.Leagues
       {
         SetDataSourceForLeaderboardTableView(leaguesFeature.GetBucketLeaderboard(false, true) == null ? friendSource : bucketSource);
 
-        timeRemainingLabel.CountdownTime = (int)leaguesFeature.SecondsRemainingInInterval;
+        timeRemainingLabel.countdownTimeInSeconds = (int)leaguesFeature.SecondsRemainingInInterval;
         LocalizedNumber intervalNumber = LocalizationManager.Instance.GetLocalizedNumber(leaguesFeature.IntervalId + 1);
         currentWeekLabel.text = LocalizationManager.Instance.GetLocalizedText(CurrentIntervalLocKey, intervalNumber.Text);
       }

@@ -45,9 +45,7 @@ namespace Wellezo.Poker.Unity.Leagues.EndOfSeason
     {
       fsm.SendEventSafe("HandleOptInSweepsRequest");
 
-      IListener listener = MainThreadListener.Instance()
-                                             .CreateRelativeDelayListener(1f);
-      listener.For(
+      StartCoroutine(
           delegate
           {
             string email = emailEntryField.value;
@@ -59,7 +57,7 @@ namespace Wellezo.Poker.Unity.Leagues.EndOfSeason
             }
 
             fsm.SendEventSafe("HandleOptInSweepsResponse");
-          });
+          }, 1f);
 
       Dictionary<string, string> userDetails = new Dictionary<string, string>();
 
@@ -72,9 +70,7 @@ namespace Wellezo.Poker.Unity.Leagues.EndOfSeason
     {
       fsm.SendEventSafe("HandleOptOutSweepsRequest");
 
-      IListener listener = MainThreadListener.Instance()
-                                             .CreateRelativeDelayListener(1f);
-      listener.For(
+      StartCoroutine(
           delegate
           {
             LeaguesFeature leaguesFeature = CasinoApp.Instance.features.GetFeature(LeaguesFeature.PrefabName) as LeaguesFeature;
@@ -83,7 +79,7 @@ namespace Wellezo.Poker.Unity.Leagues.EndOfSeason
             {
               leaguesFeature.SendOptOutSweepstakesRequest();
             }
-          });
+          }, 1f);
 
       Dictionary<string, string> userDetails = new Dictionary<string, string>();
 
@@ -121,7 +117,7 @@ namespace Wellezo.Poker.Unity.Leagues.EndOfSeason
 
           if (listenerKey == EnterSweepstakesButtonTextKey)
           {
-            string buttonText = sweepstakesEosTexts.emailOptInButton ?? sweepstakesEosTexts.socialOptInButton;
+            string buttonText = sweepstakesEosTexts.enterSweepstakesButton;
 
             if (!string.IsNullOrEmpty(triggerKey))
             {
@@ -134,7 +130,7 @@ namespace Wellezo.Poker.Unity.Leagues.EndOfSeason
           }
           else if (listenerKey == SubmitEmailButtonTextKey)
           {
-            string buttonText = (sweepstakesEosTexts.submitOptInRequestButton);
+            string buttonText = (sweepstakesEosTexts.submitEmailButton);
 
             if (!string.IsNullOrEmpty(triggerKey))
             {
@@ -147,7 +143,7 @@ namespace Wellezo.Poker.Unity.Leagues.EndOfSeason
           }
           else if (listenerKey == DoneButtonTextKey)
           {
-            string buttonText = sweepstakesEosTexts.eosLetterDone ?? sweepstakesEosTexts.emailCaptureConfirmationButton;
+            string buttonText = sweepstakesEosTexts.doneButton;
 
             if (!string.IsNullOrEmpty(triggerKey))
             {

@@ -5,7 +5,7 @@ using Wellezo.Casino.Unity;
 using Wellezo.Casino.Unity.UI;
 using Wellezo.Framework.Lib.Tracking;
 using Wellezo.Poker.Features.Leagues;
-using Wellezo.Zap.Asset;
+using AssetData = Wellezo.Casino.Unity.UnityPrefabLoader;
 using Wellezo.Casino;
 
 namespace Wellezo.Poker.Unity.Leagues.Ftue

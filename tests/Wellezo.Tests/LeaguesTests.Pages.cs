@@ -1,0 +1,180 @@
+using System;
+using System.Linq;
+using UnityEngine;
+using Wellezo.Casino.Unity.Notifications;
+using Wellezo.Casino.Unity.UI;
+using Wellezo.Casino.Unity.UI.DynamicTable;
+using Wellezo.Casino.Unity.UI.Popups;
+using Wellezo.Poker.Features.Leagues;
+using Wellezo.Poker.Unity.Leagues;
+using Wellezo.Poker.Unity.Leagues.EndOfSeason;
+using Wellezo.Poker.Unity.Leagues.Ftue;
+using Wellezo.Zap.Platform;
+using Xunit;
+
+namespace Wellezo.Tests
+{
+	/// <summary>
+	/// The leagues pages (ranking, new interval, sweepstakes, first-time rewards and welcome) and the leagues local
+	/// notification, against the web back-end stand-in.
+	/// </summary>
+	public partial class LeaguesFeatureTests
+	{
+		private static T Child<T>(GameObject parent, string name) where T : Component
+		{
+			GameObject child = new GameObject(name);
+			child.transform.parent = parent.transform;
+			return child.AddComponent<T>();
+		}
+
+		/// <summary>A prefab of the name under an inactive holder, so that only its instances run.</summary>
+		private static GameObject Prefab(string name)
+		{
+			GameObject holder = new GameObject("Prefabs");
+			holder.SetActive(false);
+			GameObject prefab = new GameObject(name);
+			prefab.transform.parent = holder.transform;
+			StandInPlayer.AddAsset(name, prefab);
+			return prefab;
+		}
+
+		private LeaguesContainerPopup Container(string viewPrefabName)
+		{
+			Assert.True(StandInPlayer.Run(() => statuses.Contains(LeaguesFeature.UserStatus.PlacedInTier), 10f), "not placed");
+			LeaguesContainerPopup popup = new GameObject("LeagueboardContainer").AddComponent<LeaguesContainerPopup>();
+			popup.views = new[] { new LeaguesContainerPopup.LeagueUserStatusToView { userStatus = LeaguesFeature.UserStatus.PlacedInTier, prefabName = viewPrefabName } };
+			popup.viewRoot = new GameObject("Views").transform;
+			popup.loadingSpinnerRoot = new GameObject("Spinner");
+			popup.leagueRewardsRoot = new GameObject("Rewards");
+			popup.leaguePointsLabel = popup.gameObject.AddComponent<UILabel>();
+			popup.fsm = popup.gameObject.AddComponent<PlayMakerFSM>();
+			return popup;
+		}
+
+		[Fact]
+		public void TheLeaguesNotificationIsScheduledHalfwayToTheIntervalsEndAndReplacedAtEachBucketChange()
+		{
+			int bucketChanges = 0;
+			leagues.BucketLeaderboardChanged += () => bucketChanges++;
+			new GameObject("LeaguesNotifications").AddComponent<LeaguesNotificationsScheduler>();
+
+			Assert.True(StandInPlayer.Run(() => { leagues.GetBucketLeaderboard(true); return bucketChanges >= 2; }, 20f), "no bucket changes");
+
+			CasinoLocalNotification scheduled = Assert.Single(CasinoNotificationManager.Instance.platformWrapper.RetrieveLocalNotifications());
+			Assert.Equal("Halfway there: you are ranked 5 and about to move down", scheduled.alertBody);
+			Assert.InRange((scheduled.fireDate - DateTime.Now).TotalSeconds, leagues.SecondsRemainingInInterval / 2 - 60, leagues.SecondsRemainingInInterval / 2);
+			CasinoNotificationManager.Instance.CancelAllScheduledLocalNotifications();
+		}
+
+		[Fact]
+		public void TheRankingViewListsTheBucketWithTheWeekAndTheUsersTierBadge()
+		{
+			GameObject prefab = Prefab("LeaguesRankingView");
+			RankingView view = prefab.AddComponent<RankingView>();
+			view.timeRemainingLabel = Child<CountdownLabel>(prefab, "TimeRemaining");
+			view.currentWeekLabel = Child<UILabel>(prefab, "Week");
+			view.userTierImage = Child<UISprite>(prefab, "Badge");
+			view.userTierLabel = Child<UILabel>(prefab, "Tier");
+			view.bucketSource = Child<LeaguesRankingDataSource>(prefab, "Bucket");
+			view.bucketSource.rankingType = LeaguesRankingDataSource.RankingType.Bucket;
+			view.bucketSource.scrollView = ScrollView();
+			view.bucketSource.scrollView.transform.parent = prefab.transform;
+			view.friendSource = Child<LeaguesRankingDataSource>(prefab, "Friends");
+			view.friendSource.scrollView = view.bucketSource.scrollView;
+			view.tableView = Child<DynamicTableView>(prefab, "Table");
+			view.tableView.dataSource = view.bucketSource;
+			CellPrefab("LeaguesRankingCell", "LeaguesName");
+			Prefab(LeaguesFeature.BadgeImageAtlasName).AddComponent<UIAtlas>();
+
+			LeaguesContainerPopup popup = Container("LeaguesRankingView");
+
+			Assert.True(StandInPlayer.Run(() => popup.viewRoot.GetComponentsInChildren<RankingView>().Any(v => v.userTierImage.atlas != null), 10f), "no badge");
+			RankingView shown = popup.viewRoot.GetComponentsInChildren<RankingView>().First(v => v.userTierImage.atlas != null);
+			Assert.True(StandInPlayer.Run(() => shown.bucketSource.GetScrollView().GetComponentsInChildren<DynamicTableCell>().Length == 5, 10f), "no table");
+			Assert.Equal(new[] { "standin4", "standin3", "standin2", "standin1" }, shown.bucketSource.GetScrollView().GetComponentsInChildren<DynamicTableCell>().Take(4).Select(c => c.GetComponent<UILabel>().text));
+			Assert.Equal("Week 2", shown.currentWeekLabel.text);
+			Assert.Equal("Bronze", shown.userTierLabel.text);
+			Assert.Equal("Bronze 3", shown.userTierImage.spriteName);
+		}
+
+		private static NewIntervalView.TierDescriptor Tier(GameObject parent, string name)
+		{
+			return new NewIntervalView.TierDescriptor { tierBackground = Child<UISprite>(parent, name + "Background"), tierLabel = Child<UILabel>(parent, name + "Label") };
+		}
+
+		[Fact]
+		public void TheNewIntervalViewShowsTheUsersTierAndItsEndClosesTheFlow()
+		{
+			Prefab(LeaguesButton.LeagueboardPrefabName);
+			GameObject prefab = Prefab("LeaguesNewIntervalView");
+			NewIntervalView view = prefab.AddComponent<NewIntervalView>();
+			view.oldWeekTier = Tier(prefab, "Old");
+			view.newWeekTier = Tier(prefab, "New");
+			view.heading = Child<UILabel>(prefab, "Heading");
+			view.buttonLabel = Child<UILabel>(prefab, "Button");
+			view.previousWeekSource = Child<IntervalDataSource>(prefab, "PreviousWeek");
+			view.previousWeekSource.scrollView = ScrollView();
+			view.currentWeekSource = Child<IntervalDataSource>(prefab, "CurrentWeek");
+			view.currentWeekSource.scrollView = view.previousWeekSource.scrollView;
+			view.tableView = Child<DynamicTableView>(prefab, "Table");
+			view.tableView.dataSource = view.currentWeekSource;
+
+			LeaguesContainerPopup popup = Container("LeaguesNewIntervalView");
+
+			Assert.True(StandInPlayer.Run(() => popup.viewRoot.GetComponentsInChildren<NewIntervalView>().Any(v => v.tableView.CurrentDataSource == v.previousWeekSource && v.newWeekTier.tierLabel.text != null), 10f), "the interval that ended is not shown");
+			NewIntervalView shown = popup.viewRoot.GetComponentsInChildren<NewIntervalView>().First(v => v.tableView.CurrentDataSource == v.previousWeekSource);
+			Assert.Equal("Bronze", shown.newWeekTier.tierLabel.text);
+
+			shown.SetupNewIntervalDisplay();
+			Assert.Same(shown.currentWeekSource, shown.tableView.CurrentDataSource);
+			shown.FinishNewIntervalFlow();
+			Assert.Contains("LeaguesCloseNewIntervalFinished", popup.fsm.Fsm.EventsSent);
+		}
+
+		[Fact]
+		public void TheSweepstakesViewLabelsItsButtonsAndEntersTheUserByEmail()
+		{
+			GameObject view = new GameObject("Sweepstakes");
+			NOTNGUITween enter = view.AddComponent<NOTNGUITween>();
+			enter.Name = "Sweepstakes.enterSweepstakesButtonText";
+			NOTNGUITween done = view.AddComponent<NOTNGUITween>();
+			done.Name = "Sweepstakes.doneButtonText";
+			done.TriggerKey = "confirmed";
+			SweepstakesView sweepstakes = view.AddComponent<SweepstakesView>();
+			sweepstakes.fsm = view.AddComponent<PlayMakerFSM>();
+			sweepstakes.emailEntryField = view.AddComponent<UIInput>();
+
+			Assert.True(StandInPlayer.Run(() => enter.interactions.Count > 0, 10f), "no button texts");
+			Assert.Equal("Enter sweepstakes", enter.interactions[0].value);
+			Assert.Equal("confirmed.Done", done.interactions[0].value);
+
+			sweepstakes.emailEntryField.value = "player@example.com";
+			sweepstakes.OptInToSweepstakes();
+			Assert.True(StandInPlayer.Run(() => server.sweepstakesEmails.Count > 0, 10f), "not entered");
+			Assert.Equal("player@example.com", server.sweepstakesEmails.Values.Single());
+			Assert.Equal(new[] { "HandleOptInSweepsRequest", "HandleOptInSweepsResponse" }, sweepstakes.fsm.Fsm.EventsSent);
+		}
+
+		[Fact]
+		public void TheFirstTimeRewardsPopupOpensOnTheInGameTabUnderItsTitle()
+		{
+			GameObject popupObject = new GameObject("Rewards_Sweeps");
+			RewardsPopup popup = popupObject.AddComponent<RewardsPopup>();
+			UILabel title = Child<UILabel>(popupObject, "title");
+			popup.inGameDataSource = Child<RewardsDataSource>(popupObject, "InGame");
+			popup.inGameDataSource.scrollView = ScrollView();
+			RewardsTabsDataSource tabs = Child<RewardsTabsDataSource>(popupObject, "Tabs");
+			tabs.scrollView = ScrollView();
+			popup.tabsTableView = Child<DynamicTableView>(popupObject, "TabsTable");
+			popup.tabsTableView.dataSource = tabs;
+			popup.inGameRewardsRoot = new GameObject("InGameRewards");
+			popup.sweepstakesRewardsRoot = new GameObject("SweepstakesRewards");
+			popup.finePrintLabel = Child<UILabel>(popupObject, "FinePrint");
+
+			Assert.True(StandInPlayer.Run(() => !popup.sweepstakesRewardsRoot.activeSelf, 10f), "the sweepstakes tab stays");
+			Assert.True(popup.inGameRewardsRoot.activeSelf);
+			Assert.Equal(RewardsDataSource.RewardType.InGamePrize, popup.inGameDataSource.rewardType);
+			Assert.Equal("Rewards", title.text);
+		}
+	}
+}
