@@ -1,7 +1,8 @@
 // The start (not part of the game): the lobby screen's smart lobby as its prefab would hold it, the Jump, Sit-n-Go
 // and Shootout cards with their labels, and its Get Chips button. The prefab is an engine asset and is not written;
 // each card's own Start loads its feature, which registers the lobby's destinations with the router (jumpNow,
-// FindSitNGoTournament, FindShootoutTournament, ...), and the button registers BuyPage.
+// FindSitNGoTournament, FindShootoutTournament, ...), the Get Chips button registers BuyPage and the leagues button
+// (LeaguesScene) LeaguesCreateLeagueboard.
 using System;
 using UnityEngine;
 using Wellezo.Casino;
@@ -30,6 +31,7 @@ namespace Host
 			this.sitngo.firstPlaceRewardLabel = NGUITools.AddChild(this.sitngo.gameObject).AddComponent<UILabel>();
 			this.shootout = NGUITools.AddChild(cards).AddComponent<ShootoutCard>();
 			NGUITools.AddChild(lobby).AddComponent<GetChipsButton>();
+			LeaguesScene.AddTo(lobby);
 		}
 
 		/// <summary>Runs frames until the cards' features are loaded, then prints what the cards show.</summary>

@@ -1,0 +1,88 @@
+// The start (not part of the game): the lobby's leagues button, and the leagues popup with its ranking view as their
+// prefabs would hold them. The prefabs are engine assets and are not written; this builds the components and the
+// references the views' inspector fields would hold, so that the game's own code runs on them: the button registers
+// the lobby's LeaguesCreateLeagueboard destination, which shows the popup, which shows the view of the user's status.
+using System;
+using System.Linq;
+using UnityEngine;
+using Wellezo.Casino.Unity;
+using Wellezo.Casino.Unity.UI;
+using Wellezo.Casino.Unity.UI.DynamicTable;
+using Wellezo.Casino.Unity.DataBinding;
+using Wellezo.Poker.Features.Leagues;
+using Wellezo.Poker.Unity.Leagues;
+
+namespace Host
+{
+	public class LeaguesScene : MonoBehaviour
+	{
+		private bool printed;
+
+		/// <summary>The leagues button in the lobby, and the popup, view and cell prefabs it shows.</summary>
+		public static void AddTo(GameObject lobby)
+		{
+			GameObject prefabs = new GameObject("LeaguesPrefabs");
+			prefabs.SetActive(false);
+			LeaguesContainerPopup popup = Prefab(prefabs, LeaguesButton.LeagueboardPrefabName).AddComponent<LeaguesContainerPopup>();
+			popup.views = new[] { new LeaguesContainerPopup.LeagueUserStatusToView { userStatus = LeaguesFeature.UserStatus.PlacedInTier, prefabName = "LeaguesRankingView" } };
+			popup.viewRoot = Child<Transform>(popup.gameObject);
+			popup.loadingSpinnerRoot = NGUITools.AddChild(popup.gameObject);
+			popup.leagueRewardsRoot = NGUITools.AddChild(popup.gameObject);
+			popup.leaguePointsLabel = Child<UILabel>(popup.gameObject);
+			popup.fsm = popup.gameObject.AddComponent<PlayMakerFSM>();
+
+			RankingView view = Prefab(prefabs, "LeaguesRankingView").AddComponent<RankingView>();
+			view.timeRemainingLabel = Child<CountdownLabel>(view.gameObject);
+			view.currentWeekLabel = Child<UILabel>(view.gameObject);
+			view.userTierImage = Child<UISprite>(view.gameObject);
+			view.userTierLabel = Child<UILabel>(view.gameObject);
+			UIScrollView scroll = Child<UIScrollView>(view.gameObject);
+			scroll.gameObject.AddComponent<UIPanel>().baseClipRegion = new Vector4(0f, 0f, 300f, 2000f);
+			view.bucketSource = Child<LeaguesRankingDataSource>(view.gameObject);
+			view.bucketSource.rankingType = LeaguesRankingDataSource.RankingType.Bucket;
+			view.bucketSource.scrollView = scroll;
+			view.friendSource = Child<LeaguesRankingDataSource>(view.gameObject);
+			view.friendSource.scrollView = scroll;
+			view.tableView = Child<DynamicTableView>(view.gameObject);
+			view.tableView.dataSource = view.bucketSource;
+
+			Prefab(prefabs, LeaguesFeature.BadgeImageAtlasName).AddComponent<UIAtlas>();
+			GameObject cell = Prefab(prefabs, "LeaguesRankingCell");
+			cell.AddComponent<DynamicTableCell>();
+			cell.AddComponent<StreamingJob>();
+			DictionaryLabelTextUpdater label = cell.AddComponent<DictionaryLabelTextUpdater>();
+			label.label = cell.AddComponent<UILabel>();
+			label.dictionaryKey = "LeaguesName";
+
+			LeaguesButton button = NGUITools.AddChild(lobby).AddComponent<LeaguesButton>();
+			button.displayRoot = NGUITools.AddChild(button.gameObject);
+			button.gameObject.AddComponent<LeaguesScene>();
+		}
+
+		private static GameObject Prefab(GameObject prefabs, string name)
+		{
+			GameObject prefab = NGUITools.AddChild(prefabs);
+			prefab.name = name;
+			StandInPlayer.AddAsset(name, prefab);
+			return prefab;
+		}
+
+		private static T Child<T>(GameObject parent) where T : Component
+		{
+			GameObject child = NGUITools.AddChild(parent);
+			return child.GetComponent<T>() ?? child.AddComponent<T>();
+		}
+
+		/// <summary>Prints what the ranking view shows once its table is filled.</summary>
+		private void Update()
+		{
+			RankingView shown = printed ? null : FindObjectsOfType<RankingView>().FirstOrDefault(v => !string.IsNullOrEmpty(v.userTierLabel.text) && v.bucketSource.scrollView.GetComponentsInChildren<DynamicTableCell>().Length > 0);
+			if (shown != null)
+			{
+				printed = true;
+				Console.WriteLine("[Host] Leagues ranking: {0}, tier {1}; bucket: {2}", shown.currentWeekLabel.text, shown.userTierLabel.text,
+					string.Join(", ", shown.bucketSource.scrollView.GetComponentsInChildren<DynamicTableCell>().Select(c => c.GetComponent<UILabel>().text)));
+			}
+		}
+	}
+}
