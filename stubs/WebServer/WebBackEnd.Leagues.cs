@@ -7,7 +7,9 @@
 //    s_b_i end, interval_start, interval_end, tr seconds left in the interval: unix seconds), "a_r_l" the rate limits
 //    in seconds, "t" {"t":[{"t":[[sub-tier name, promotion cut-off, demotion cut-off, name, suffix, colour]…]}]},
 //    "s_i_r" each interval's rewards (Chips, XP, LeaguePoints), "mnsf" whether the first-time flow is still to show,
-//    "sept" the end of season sweepstakes texts (h, s, ep, eh, ech, ecm, esb, sb, db), and once leaguesPostseason
+//    "sept" the end of season sweepstakes texts (h, s, ep, eh, ech, ecm, esb, sb, db), "l_n" the local notifications
+//    (z its version; e on; end of interval "ei" 3 hours before, if 600 s away; mid-week "mw" Thursdays at 12; end of
+//    season "es" a day after; come back "cb" in 4 days), and once leaguesPostseason
 //    is set (the season is over) "sep" the season whose result is to show.
 //  - api/ "getLeaguesBucket": "isMe" {flag, error, lp, target_tier: the lowest sub-tier} (flag 1 placed in a tier,
 //    -8 opted out, -4 in the postseason), "n" [the user's
@@ -89,6 +91,9 @@ namespace WebServer
 						reply["sept"] = new Dictionary<string, object> { { "h", "Season " + leaguesSeasonId + " sweepstakes" }, { "s", "Your entries" },
 							{ "ep", "One entry per league point" }, { "eh", "Enter by email" }, { "ech", "Thank you" }, { "ecm", "You are entered" },
 							{ "esb", "Enter sweepstakes" }, { "sb", "Submit" }, { "db", "Done" } };
+						reply["l_n"] = new Dictionary<string, object> { { "z", leaguesSeasonId.ToString() }, { "e", true },
+							{ "ei", new Dictionary<string, object> { { "e", true }, { "hb", 3 }, { "t", 600 } } }, { "mw", new Dictionary<string, object> { { "e", true }, { "hd", 12 }, { "dw", 4 } } },
+							{ "es", new Dictionary<string, object> { { "e", true }, { "da", 1 } } }, { "cb", new Dictionary<string, object> { { "e", true }, { "d", 4 } } } };
 						if (leaguesPostseason) reply["sep"] = leaguesSeasonId;
 						return true;
 					case "getLeaguesBucket":

@@ -4,6 +4,7 @@ using Wellezo.Casino;
 using Wellezo.Casino.Auth;
 using Wellezo.Casino.Network;
 using Wellezo.Casino.Session;
+using Wellezo.Casino.Unity.Notifications;
 using Wellezo.Poker.Auth;
 using Wellezo.Poker.Features.Leagues;
 using Wellezo.Poker.Sweepstakes;
@@ -41,6 +42,7 @@ namespace Wellezo.Tests
 
 		public void Dispose()
 		{
+			CasinoNotificationManager.Instance.CancelAllScheduledLocalNotifications();
 			ServerRequestManager.Instance.ShutDownRequests();
 			SessionHelper.instance = null;
 			server.Stop();

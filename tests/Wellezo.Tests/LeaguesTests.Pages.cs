@@ -1,6 +1,7 @@
 using System;
 using System.Linq;
 using UnityEngine;
+using Wellezo.Casino;
 using Wellezo.Casino.Unity.Notifications;
 using Wellezo.Casino.Unity.UI;
 using Wellezo.Casino.Unity.UI.DynamicTable;
@@ -60,10 +61,30 @@ namespace Wellezo.Tests
 
 			Assert.True(StandInPlayer.Run(() => { leagues.GetBucketLeaderboard(true); return bucketChanges >= 2; }, 20f), "no bucket changes");
 
-			CasinoLocalNotification scheduled = Assert.Single(CasinoNotificationManager.Instance.platformWrapper.RetrieveLocalNotifications());
+			CasinoLocalNotification scheduled = Assert.Single(Scheduled(LeaguesNotificationData.NotificationName));
 			Assert.Equal("Halfway there: you are ranked 5 and about to move down", scheduled.alertBody);
 			Assert.InRange((scheduled.fireDate - DateTime.Now).TotalSeconds, leagues.SecondsRemainingInInterval / 2 - 60, leagues.SecondsRemainingInInterval / 2);
-			CasinoNotificationManager.Instance.CancelAllScheduledLocalNotifications();
+		}
+
+		private static CasinoLocalNotification[] Scheduled(string notificationName)
+		{
+			return CasinoNotificationManager.Instance.platformWrapper.RetrieveLocalNotifications().Where(n => notificationName.Equals(n.userInfo[CasinoNotificationManager.NotificationNameKey])).ToArray();
+		}
+
+		[Fact]
+		public void TheConfigurationsLeaguesNotificationsAreScheduledInPlaceOfTheLastOnes()
+		{
+			bool reloaded = false;
+			CasinoApp.Instance.features.Request<LeaguesFeature>(LeaguesFeature.Name, (feature, name, successful) => reloaded = true, true);
+			Assert.True(StandInPlayer.Run(() => reloaded, 10f), "not loaded again");
+
+			foreach (string kind in new[] { LeaguesFeature.EndOfIntervalLocalNotifName, LeaguesFeature.MidWeekLocalNotifName, LeaguesFeature.EndOfSeasonLocalNotifName, LeaguesFeature.ComeBackLocalNotifName })
+			{
+				Assert.Single(Scheduled(kind));
+			}
+			LeaguesFeature again = LeaguesFeature.InstanceIfHasInitialized;
+			Assert.Equal(again.interval.intervalEnd.ToLocalTime().AddHours(-3), Scheduled(LeaguesFeature.EndOfIntervalLocalNotifName)[0].fireDate);
+			Assert.Equal(DayOfWeek.Thursday, Scheduled(LeaguesFeature.MidWeekLocalNotifName)[0].fireDate.DayOfWeek);
 		}
 
 		[Fact]

@@ -3,9 +3,11 @@ using System.Collections;
 using System.Collections.Generic;
 using UnityEngine;
 using Wellezo.Casino;
+using Wellezo.Casino.Localization;
 using Wellezo.Casino.Network;
 using Wellezo.Casino.Platform.SmartFox;
 using Wellezo.Casino.Platform.SmartFox.Packets.Response;
+using Wellezo.Casino.Unity.Notifications;
 using Wellezo.Casino.Utility;
 using Wellezo.Core.Util;
 
@@ -238,9 +240,48 @@ namespace Wellezo.Poker.Features.Leagues
             this.tablePlayerInformation = players;
         }
 
+        /// <summary>
+        /// Schedules the local notifications the configuration enables, each in place of its last: the end of the
+        /// interval (hours before it, when that is more than the threshold away), the next mid-week day and hour in
+        /// the interval, the end of the season (days after it) and the come back reminder (days from now). The
+        /// texts are the iOS ones: the device's notifications go through the iOS wrapper.
+        /// </summary>
         private void ScheduleLocalNotifications(LeaguesFeature.UpdateReason reason)
         {
             Log.Info(string.Concat("dev_notifications leagues notifications scheduled for ", reason));
+            DateTime now = DateTime.Now;
+            if (this.isEndOfIntervalNotificationEnabled && this.interval != null)
+            {
+                DateTime endOfInterval = this.interval.intervalEnd.ToLocalTime().AddHours(-this.endOfIntervalNotifHoursBefore);
+                this.hasScheduledEndOfIntervalNotification = (endOfInterval - now).TotalSeconds > this.endOfIntervalNotifThresholdInSeconds
+                    && this.ScheduleLocalNotification(EndOfIntervalLocalNotifName, IosLocalNotifEndOfIntervalBodyLocKey, endOfInterval);
+            }
+
+            if (this.isMidWeekNotificationEnabled && this.interval != null)
+            {
+                DateTime midWeek = now.Date.AddDays(((int)this.midWeekNotifDayOfWeek - (int)now.DayOfWeek + 7) % 7).AddHours(this.midWeekNotifHourOfDay);
+                midWeek = midWeek > now ? midWeek : midWeek.AddDays(7);
+                this.hasScheduledMidWeekNotification = midWeek < this.interval.intervalEnd.ToLocalTime()
+                    && this.ScheduleLocalNotification(MidWeekLocalNotifName, IosLocalNotifMidWeekBodyLocKey, midWeek);
+            }
+
+            if (this.isEndOfSeasonNotificationEnabled && this.season != null)
+            {
+                DateTime endOfSeason = DateTimeOffset.FromUnixTimeSeconds(this.season.endTimeInSeconds).LocalDateTime.AddDays(this.endOfSeasonNotifDaysAfter);
+                this.hasScheduledEndOfSeasonNotification = endOfSeason > now && this.ScheduleLocalNotification(EndOfSeasonLocalNotifName, IosLocalNotifEndOfSeasonLocKey, endOfSeason);
+            }
+
+            if (this.isComeBackNotificationEnabled)
+            {
+                this.hasScheduledComeBackNotification = this.ScheduleLocalNotification(ComeBackLocalNotifName, IosLocalNotifComeBackBodyLocKey, now.AddDays(this.comeBackNotifDaysFromNow));
+            }
+        }
+
+        private bool ScheduleLocalNotification(string notificationName, string bodyLocKey, DateTime fireDate)
+        {
+            CasinoNotificationManager.Instance.CancelLocalNotification(notificationName);
+            CasinoNotificationManager.Instance.ScheduleLocalNotification(new LeaguesNotificationData(notificationName, LocalizationService.Get(bodyLocKey), fireDate));
+            return true;
         }
     }
 }
