@@ -1,7 +1,10 @@
 using System;
+using System.Collections.Generic;
 using System.Linq;
 using UnityEngine;
 using Wellezo.Casino;
+using Wellezo.Casino.Tracking.ZTrack;
+using Wellezo.Casino.Tracking.ZTrack.Unity;
 using Wellezo.Casino.Unity.Notifications;
 using Wellezo.Casino.Unity.UI;
 using Wellezo.Casino.Unity.UI.DynamicTable;
@@ -196,6 +199,36 @@ namespace Wellezo.Tests
 			Assert.True(popup.inGameRewardsRoot.activeSelf);
 			Assert.Equal(RewardsDataSource.RewardType.InGamePrize, popup.inGameDataSource.rewardType);
 			Assert.Equal("Rewards", title.text);
+		}
+
+		[Fact]
+		public void TheWelcomePageDrawsItsLogoFromAnAtlasOfItsOwnAndTracksItsFirstPage()
+		{
+			CasinoApp.Instance.levers.Set("feature.UnifiedClient.ztrackBatchTimeInSeconds", "0.1");
+			ZTrackDispatcher.Instance.UpdateConfiguration();
+			ZTrackPhpWrapper.Instance.SetZTrackDispatcher(ZTrackDispatcher.Instance);
+			try
+			{
+				GameObject page = new GameObject("WelcomePage");
+				page.SetActive(false);
+				WelcomePage welcome = page.AddComponent<WelcomePage>();
+				UISprite logo = Child<UISprite>(page, "Logo");
+				UIAtlas shared = new GameObject("LeaguesAtlas").AddComponent<UIAtlas>();
+				shared.texture = new Texture2D(1, 1);
+				logo.atlas = shared;
+				typeof(WelcomePage).GetField("leaguesLogo", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).SetValue(welcome, logo);
+				page.SetActive(true);
+
+				Func<Dictionary<string, System.Text.Json.JsonElement>, bool> ftuePage = item => item["counter"].GetString() == "leagues_board" && item["phylum"].GetString() == "eos_ftue";
+				Assert.True(StandInPlayer.Run(() => { lock (server.trackedBatches) return server.trackedBatches.SelectMany(b => b).Any(ftuePage); }, 10f), "the first page is not tracked");
+				Assert.NotSame(shared, logo.atlas);
+				Assert.Same(shared.texture, logo.atlas.texture);
+			}
+			finally
+			{
+				ZTrackPhpWrapper.Instance.SetZTrackDispatcher(null);
+				ZTrackDispatcher.ReleaseInstance();
+			}
 		}
 	}
 }

@@ -88,8 +88,8 @@ namespace Wellezo.Poker.Features.Leagues
         }
 
         /// <summary>
-        /// The badge the user's season points earn: that of the sub-tier the user plays in, drawn from the badge atlas
-        /// as the tier's name and suffix (LeaguesConfig's separator between them).
+        /// The badge the views show for the user's points: that of the sub-tier the user's points placed it in, drawn
+        /// from the badge atlas as the tier's name and suffix (LeaguesConfig's separator between them).
         /// </summary>
         public LeaguesFeature.BadgeImageData GetDataForScore(int score)
         {
@@ -153,7 +153,10 @@ namespace Wellezo.Poker.Features.Leagues
             {
                 this.sweepstakesEosTexts = new SweepstakesEosTexts(data.GetObject<CheckableDictionary>(SweepstakesEosTextsKey));
             }
+        }
 
+        private void NotifyTierDataLoaded()
+        {
             if (this.TierDataLoaded != null && this.subTiers != null)
             {
                 this.TierDataLoaded(this.targetTier);

@@ -108,6 +108,7 @@ namespace Wellezo.Poker.Features.Leagues
 
             this.RestoreLastViewedSeasonPerformanceId();
             this.ParseSweepstakesEosTexts(data);
+            this.NotifyTierDataLoaded();
         }
     }
 
