@@ -2,7 +2,8 @@
 // and Shootout cards with their labels, its Get Chips, Feedback and More Games buttons. The prefab is an engine asset and
 // is not written; each card's own Start loads its feature, which registers the lobby's destinations with the router
 // (jumpNow, FindSitNGoTournament, FindShootoutTournament, ...), the Get Chips button registers BuyPage, the Feedback
-// button Feedback, and the More Games button loads the Zade ad manager. Play presses a card's play button.
+// button Feedback, and the More Games button loads the Zade ad manager. Play presses a card's play button. The leagues
+// button (LeaguesScene) registers LeaguesCreateLeagueboard.
 using System;
 using UnityEngine;
 using Wellezo.Casino;
@@ -41,6 +42,7 @@ namespace Host
 			this.moreGames = moreGames.AddComponent<MoreGamesButton>();
 			this.moreGames.button = NGUITools.AddChild(moreGames);
 			moreGames.SetActive(true);
+			LeaguesScene.AddTo(lobby);
 		}
 
 		/// <summary>Runs frames until the cards' features are loaded, then prints what the cards show.</summary>
