@@ -45,7 +45,8 @@ namespace Wellezo.Tests
 			cards.Single(card => card.cardName == theme).OnPlayPressed();
 			SlotsUIFSMManager ui = null;
 			Assert.True(StandInPlayer.Run(() => !screens.isScreenLoading && scenes.machine != null
-				&& (ui = scenes.machine.GetComponentInChildren<SlotsUIFSMManager>()).slotsUIStateMachine.currentState is SlotsUIReadyToSpinState, 10f), "machine not ready");
+				&& (ui = scenes.machine.GetComponentInChildren<SlotsUIFSMManager>()) != null && ui.slotsUIStateMachine != null
+				&& ui.slotsUIStateMachine.currentState is SlotsUIReadyToSpinState, 10f), "machine not ready");
 			Assert.Equal(SlotMachineScreen.Name, screens.toScreen);
 			return ui;
 		}
