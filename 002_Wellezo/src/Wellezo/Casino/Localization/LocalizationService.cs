@@ -12,7 +12,7 @@ namespace Wellezo.Casino.Localization
   /// Localizer, LocalizationManager or ZLocalization reach it through a using alias, and the
   /// member names they call are kept below.
   /// </summary>
-  public class LocalizationService
+  public partial class LocalizationService
   {
     private static readonly LocalizationService instance = new LocalizationService();
 
@@ -30,6 +30,14 @@ namespace Wellezo.Casino.Localization
     public static LocalizationService Instance
     {
       get { return instance; }
+    }
+
+    /// <summary>
+    /// The lists that the strings hold beside the texts (the dealer's tips).
+    /// </summary>
+    public ExtraDataManager extraDataManager
+    {
+      get { return new ExtraDataManager(strings.Keys); }
     }
 
     public static string Get(string key)

@@ -15,6 +15,7 @@ namespace Wellezo.Poker.UI.Messaging
 
         public GameObject exitButton;
         public JsonToGameObjectMapping[] jsonControlledObjects;
+        public UIImageButton[] buttonImages = new UIImageButton[0];
         protected CheckableDictionary popupData;
         protected CheckableDictionary popupValues;
         private int displayPopupId;
@@ -33,6 +34,9 @@ namespace Wellezo.Poker.UI.Messaging
         public const string DestinationSuffix = "Dest";
         public const string DismissAction = "dismiss";
         public const string GoToDestinationAction = "goToDestination";
+        public const string ConfirmAction = "confirm";
+        public const string LinkDestination = "link";
+        private const string TitleKey = "titleTxt";
         private const string CallbackTriggerCanceled = "canceled";
         private const string CallbackTriggerAccepted = "accepted";
         private const string CallbackTriggerDisplayed = "displayed";
@@ -51,6 +55,15 @@ namespace Wellezo.Poker.UI.Messaging
         /// <summary> The key of the data source (the app's, by key) the popup keeps its values in; empty: none. </summary>
         protected string datasourceKey = string.Empty;
         protected MemoryDataSource memoryDataSource;
+
+        /// <summary> The server's data of the popup, as text. </summary>
+        protected Dictionary<string, string> data { get; private set; }
+
+        /// <summary> The popup's title, as the server's values give it. </summary>
+        protected string title
+        {
+            get { return this.popupValues.GetChecked<string>(TitleKey, string.Empty); }
+        }
 
         protected BaseMessagingPopup()
         {
@@ -75,6 +88,11 @@ namespace Wellezo.Poker.UI.Messaging
         public void InitializeFromData(CheckableDictionary data)
         {
             this.popupData = data;
+            this.data = new Dictionary<string, string>();
+            foreach (KeyValuePair<string, object> entry in data)
+            {
+                this.data[entry.Key] = System.Convert.ToString(entry.Value);
+            }
             this.popupValues = data.GetChecked<CheckableDictionary>(DataDictionaryKey, null);
             this.displayPopupId = data.GetChecked<int>(PopupIdKey, PopupIdNotAvailable);
             this.messagingU2UMessageName = data.GetChecked<string>(PrefabNameKey, this.popupName);
@@ -231,7 +249,15 @@ namespace Wellezo.Poker.UI.Messaging
         {
         }
 
-        protected abstract void OnDismissAction(GameObject button);
+        protected virtual void OnDismissAction(GameObject button)
+        {
+            this.Dismiss();
+        }
+
+        protected void DoDismiss()
+        {
+            this.Dismiss();
+        }
 
         protected void RegisterPopupOnAccept()
         {
