@@ -1,13 +1,18 @@
 // The start (not part of the game): the lobby screen's smart lobby as its prefab would hold it, the Jump, Sit-n-Go
-// and Shootout cards with their labels, its Get Chips button and its build label. The prefab is an engine asset and is not written;
-// each card's own Start loads its feature, which registers the lobby's destinations with the router (jumpNow,
-// FindSitNGoTournament, FindShootoutTournament, ...), and the button registers BuyPage.
+// and Shootout cards with their labels, its Get Chips, Feedback and More Games buttons and its build label. The prefab is an engine asset and
+// is not written; each card's own Start loads its feature, which registers the lobby's destinations with the router
+// (jumpNow, FindSitNGoTournament, FindShootoutTournament, ...), the Get Chips button registers BuyPage, the Feedback
+// button Feedback, and the More Games button loads the Zade ad manager. Play presses a card's play button. The leagues
+// button (LeaguesScene) registers LeaguesCreateLeagueboard.
 using System;
 using UnityEngine;
 using Wellezo.Casino;
 using Wellezo.Casino.SmartLobby;
+using Wellezo.Casino.SmartLobby.UI;
 using Wellezo.Poker.Features.Shootout;
 using Wellezo.Poker.Features.SitNGo;
+using Wellezo.Poker.Features.Zade;
+using Wellezo.Poker.Unity.Zade;
 using Wellezo.Poker.UI.Screens;
 using Wellezo.Poker.Unity.JumpPoker;
 
@@ -19,6 +24,7 @@ namespace Host
 		public readonly SitngoCard sitngo;
 		public readonly ShootoutCard shootout;
 		public readonly UILabel buildLabel;
+		public readonly MoreGamesButton moreGames;
 
 		public LobbyScene(GameObject lobby)
 		{
@@ -31,6 +37,13 @@ namespace Host
 			this.sitngo.firstPlaceRewardLabel = NGUITools.AddChild(this.sitngo.gameObject).AddComponent<UILabel>();
 			this.shootout = NGUITools.AddChild(cards).AddComponent<ShootoutCard>();
 			NGUITools.AddChild(lobby).AddComponent<GetChipsButton>();
+			NGUITools.AddChild(lobby).AddComponent<FeedbackButton>();
+			GameObject moreGames = NGUITools.AddChild(lobby);
+			moreGames.SetActive(false);
+			this.moreGames = moreGames.AddComponent<MoreGamesButton>();
+			this.moreGames.button = NGUITools.AddChild(moreGames);
+			moreGames.SetActive(true);
+			LeaguesScene.AddTo(lobby);
 			this.buildLabel = NGUITools.AddChild(lobby).AddComponent<UILabel>();
 			this.buildLabel.gameObject.AddComponent<BuildVersionScript>();
 		}
@@ -38,10 +51,26 @@ namespace Host
 		/// <summary>Runs frames until the cards' features are loaded, then prints what the cards show.</summary>
 		public void WaitForTheCards(float end)
 		{
-			StandInPlayer.Run(() => Array.TrueForAll(new[] { JumpPokerFeature.Name, SitNGoFeature.Name, ShootoutFeature.Name }, CasinoApp.Instance.features.IsFeatureInitialized),
+			StandInPlayer.Run(() => Array.TrueForAll(new[] { JumpPokerFeature.Name, SitNGoFeature.Name, ShootoutFeature.Name, ZadeAdManager.Name }, CasinoApp.Instance.features.IsFeatureInitialized),
 				end - Time.realtimeSinceStartup);
-			Console.WriteLine("[Host] Lobby cards: Jump buy-in {0}; Sit-n-Go fee {1}, first prize {2}", this.jump.buyInLabel.text, this.sitngo.buyInAndFeeLabel.text, this.sitngo.firstPlaceRewardLabel.text);
+			Console.WriteLine("[Host] Lobby cards: Jump buy-in {0}; Sit-n-Go fee {1}, first prize {2}; More Games button {3}", this.jump.buyInLabel.text, this.sitngo.buyInAndFeeLabel.text,
+				this.sitngo.firstPlaceRewardLabel.text, this.moreGames.button.activeSelf ? "shown" : "hidden (no ad)");
 			Console.WriteLine("[Host] Build label: " + this.buildLabel.text);
+		}
+
+		/// <summary>Presses the play button of the card: jump, sitngo or shootout.</summary>
+		public void Play(string card)
+		{
+			Console.WriteLine("[Host] Press the {0} card's play button", card);
+			(card == "jump" ? this.jump : card == "sitngo" ? this.sitngo : (SmartLobbyCard)this.shootout).OnPlayPressed();
+			if (card != "shootout")
+			{
+				return;
+			}
+			// The shootout asks the game server for the player's standing; the status popup it names has no view here.
+			ShootoutFeature feature = CasinoApp.Instance.features.GetFeature<ShootoutFeature>();
+			StandInPlayer.Run(null, 1f);
+			Console.WriteLine("[Host] Shootout standing from the game server: round {0}, playing now: {1}", feature.shootoutConfig.userConfig.currentRound, feature.shootoutConfig.userConfig.isCurrentlyPlaying);
 		}
 	}
 }
