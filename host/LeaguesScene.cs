@@ -1,7 +1,8 @@
 // The start (not part of the game): the lobby's leagues button, and the leagues popup with its ranking view as their
 // prefabs would hold them. The prefabs are engine assets and are not written; this builds the components and the
 // references the views' inspector fields would hold, so that the game's own code runs on them: the button registers
-// the lobby's LeaguesCreateLeagueboard destination, which shows the popup, which shows the view of the user's status.
+// the lobby's LeaguesCreateLeagueboard destination, which shows the popup, which shows the view of the user's status;
+// the scene object the leagues confirmation popup goes in, and the settings' leagues toggle that opens it.
 using System;
 using System.Linq;
 using UnityEngine;
@@ -16,7 +17,12 @@ namespace Host
 {
 	public class LeaguesScene : MonoBehaviour
 	{
+		/// <summary>Turn the settings' leagues toggle off and confirm it, once the ranking shows (--leagues-opt-out).</summary>
+		public static bool optOut;
+
 		private bool printed;
+		private LeaguesButton button;
+		private UIToggle toggle;
 
 		/// <summary>The leagues button in the lobby, and the popup, view and cell prefabs it shows.</summary>
 		public static void AddTo(GameObject lobby)
@@ -54,9 +60,22 @@ namespace Host
 			label.label = cell.AddComponent<UILabel>();
 			label.dictionaryKey = "LeaguesName";
 
+			new GameObject("Scene").AddComponent<Scene>();
+			GameObject confirmation = Prefab(prefabs, "Leagues_Notifications_LTP");
+			Child<LeagueableToggleNotificationRenderer>(confirmation).name = "Notification";
+			GameObject settings = NGUITools.AddChild(lobby);
+			settings.SetActive(false);
+			UIToggle toggle = Child<UIToggle>(settings);
+			toggle.value = true;
+			toggle.gameObject.AddComponent<LeaguesOptInOut>().toggle = toggle;
+			settings.SetActive(true);
+
 			LeaguesButton button = NGUITools.AddChild(lobby).AddComponent<LeaguesButton>();
 			button.displayRoot = NGUITools.AddChild(button.gameObject);
-			button.gameObject.AddComponent<LeaguesScene>();
+			button.endOfWeekEffectsRoot = NGUITools.AddChild(button.gameObject);
+			LeaguesScene scene = button.gameObject.AddComponent<LeaguesScene>();
+			scene.button = button;
+			scene.toggle = toggle;
 		}
 
 		private static GameObject Prefab(GameObject prefabs, string name)
@@ -80,8 +99,16 @@ namespace Host
 			if (shown != null)
 			{
 				printed = true;
-				Console.WriteLine("[Host] Leagues ranking: {0}, tier {1}; bucket: {2}", shown.currentWeekLabel.text, shown.userTierLabel.text,
-					string.Join(", ", shown.bucketSource.scrollView.GetComponentsInChildren<DynamicTableCell>().Select(c => c.GetComponent<UILabel>().text)));
+				Console.WriteLine("[Host] Leagues ranking: {0}, tier {1}; bucket: {2}; new week effect {3}", shown.currentWeekLabel.text, shown.userTierLabel.text,
+					string.Join(", ", shown.bucketSource.scrollView.GetComponentsInChildren<DynamicTableCell>().Select(c => c.GetComponent<UILabel>().text)),
+					button.endOfWeekEffectsRoot.activeSelf ? "shown" : "hidden");
+				if (optOut)
+				{
+					toggle.value = false;
+					LeagueableToggleNotificationRenderer confirmation = Scene.Instance.Container.GetComponentsInChildren<LeagueableToggleNotificationRenderer>().First();
+					Console.WriteLine("[Host] Leagues toggle off: the confirmation shows in the scene (to take part: {0}); confirm", confirmation.showEnableState);
+					confirmation.EnableButtonPressed();
+				}
 			}
 		}
 	}

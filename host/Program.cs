@@ -88,6 +88,7 @@ namespace Host
 					case "--friends": friends = true; break;
 					case "--slots": slots = args[++i]; break;
 					case "--buddy": buddy = args[++i]; break;
+					case "--leagues-opt-out": LeaguesScene.optOut = true; break;
 					default: Console.Error.WriteLine("unknown option " + args[i]); return 2;
 				}
 			}

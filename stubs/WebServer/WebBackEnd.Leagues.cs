@@ -10,8 +10,11 @@
 //    "sept" the end of season sweepstakes texts (h, s, ep, eh, ech, ecm, esb, sb, db), "l_n" the local notifications
 //    (z its version; e on; end of interval "ei" 3 hours before, if 600 s away; mid-week "mw" Thursdays at 12; end of
 //    season "es" a day after; come back "cb" in 4 days), and once leaguesPostseason
-//    is set (the season is over) "sep" the season whose result is to show.
-//  - api/ "getLeaguesBucket": "isMe" {flag, error, lp, target_tier: the lowest sub-tier} (flag 1 placed in a tier,
+//    is set (the season is over) "sep" the season whose result is to show; "nif" whether a new interval began that the
+//    user has not seen (after the first, until it has seen the first-time flow); "s_r" the season's end rewards (s_d
+//    the season, c_r chips, s_r sweepstakes entries and prizes: s_g_p the grand prize, s_p the others, {name, image}).
+//  - api/ "getLeaguesBucket": "isMe" {flag, error, lp, target_tier: the lowest sub-tier, user_season_progress: each
+//    interval so far, from 0, {iid, t sub-tier, r rank, s score, lp}: the user played only the current one} (flag 1 placed in a tier,
 //    -8 opted out, -4 in the postseason), "n" [the user's
 //    rank], "bs" the bucket size, "bucket" the user and leaguesBucketPlayers others by rank: {isMe, f, r, lp, hp, hw,
 //    user_season_progress}.
@@ -95,14 +98,25 @@ namespace WebServer
 							{ "ei", new Dictionary<string, object> { { "e", true }, { "hb", 3 }, { "t", 600 } } }, { "mw", new Dictionary<string, object> { { "e", true }, { "hd", 12 }, { "dw", 4 } } },
 							{ "es", new Dictionary<string, object> { { "e", true }, { "da", 1 } } }, { "cb", new Dictionary<string, object> { { "e", true }, { "d", 4 } } } };
 						if (leaguesPostseason) reply["sep"] = leaguesSeasonId;
+						reply["nif"] = interval > 1 && !leaguesFtueSeen.Contains(zid);
+						reply["s_r"] = new Dictionary<string, object> { { "s_d", reply["s_d"] }, { "c_r", new Dictionary<string, object> { { "v", 50000 } } },
+							{ "s_r", new Dictionary<string, object> { { "v", 10 }, { "s_g_p", new Dictionary<string, object> { { "name", "Grand prize" }, { "image", "LeaguesGrandPrize" } } },
+								{ "s_p", new object[] { new Dictionary<string, object> { { "name", "Prize" }, { "image", "LeaguesPrize" } } } } } } };
 						return true;
 					case "getLeaguesBucket":
 						bool optedOut = leaguesOptedOut.Contains(zid);
-						reply["isMe"] = new Dictionary<string, object> { { "flag", leaguesPostseason ? -4 : optedOut ? -8 : 1 }, { "error", 0 }, { "lp", points }, { "target_tier", 0 } };
 						List<KeyValuePair<string, long>> bucket = new List<KeyValuePair<string, long>> { new KeyValuePair<string, long>(zid, points) };
 						for (int i = 1; i <= leaguesBucketPlayers; i++) bucket.Add(new KeyValuePair<string, long>("standin" + i, 10L * i));
 						bucket.Sort((a, b) => b.Value.CompareTo(a.Value));
-						reply["n"] = new object[] { bucket.FindIndex(p => p.Key == zid) + 1 };
+						int rank = bucket.FindIndex(p => p.Key == zid) + 1;
+						Dictionary<string, object> progress = new Dictionary<string, object>();
+						long current = Math.Min((DateTimeOffset.UtcNow.ToUnixTimeSeconds() - leaguesSeasonStart) / LeaguesWeek, leaguesIntervals - 1);
+						for (long i = 0; i <= current; i++)
+						{
+							progress[i.ToString()] = new Dictionary<string, object> { { "iid", i }, { "t", 0 }, { "r", i == current ? rank : bucket.Count }, { "s", i == current ? points : 0 }, { "lp", i == current ? points : 0 } };
+						}
+						reply["isMe"] = new Dictionary<string, object> { { "flag", leaguesPostseason ? -4 : optedOut ? -8 : 1 }, { "error", 0 }, { "lp", points }, { "target_tier", 0 }, { "user_season_progress", progress } };
+						reply["n"] = new object[] { rank };
 						reply["bs"] = bucket.Count;
 						reply["bucket"] = LeaguesLeaderboard(bucket, zid);
 						return true;

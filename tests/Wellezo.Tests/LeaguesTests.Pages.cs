@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using UnityEngine;
 using Wellezo.Casino;
+using Wellezo.Casino.Localization;
 using Wellezo.Casino.Tracking.ZTrack;
 using Wellezo.Casino.Tracking.ZTrack.Unity;
 using Wellezo.Casino.Unity.Notifications;
@@ -137,6 +138,7 @@ namespace Wellezo.Tests
 			view.heading = Child<UILabel>(prefab, "Heading");
 			view.buttonLabel = Child<UILabel>(prefab, "Button");
 			view.previousWeekSource = Child<IntervalDataSource>(prefab, "PreviousWeek");
+			view.previousWeekSource.intervalStats = new[] { IntervalDataSource.IntervalStat.Rank };
 			view.previousWeekSource.scrollView = ScrollView();
 			view.currentWeekSource = Child<IntervalDataSource>(prefab, "CurrentWeek");
 			view.currentWeekSource.scrollView = view.previousWeekSource.scrollView;
@@ -148,6 +150,9 @@ namespace Wellezo.Tests
 			Assert.True(StandInPlayer.Run(() => popup.viewRoot.GetComponentsInChildren<NewIntervalView>().Any(v => v.tableView.CurrentDataSource == v.previousWeekSource && v.newWeekTier.tierLabel.text != null), 10f), "the interval that ended is not shown");
 			NewIntervalView shown = popup.viewRoot.GetComponentsInChildren<NewIntervalView>().First(v => v.tableView.CurrentDataSource == v.previousWeekSource);
 			Assert.Equal("Bronze", shown.newWeekTier.tierLabel.text);
+			Assert.True(leagues.LeaguesNewIntervalManager.ReceivedNewIntervalSignal);
+			Assert.Equal(LocalizationService.Instance.GetLocalizedText("leagues.newinterval.nextHeading.same").Replace("%s", "1"), shown.heading.text);
+			Assert.Equal("5", shown.previousWeekSource.GetTableCellDataAtIndex(0).GetObject("newInterval.value"));
 
 			shown.SetupNewIntervalDisplay();
 			Assert.Same(shown.currentWeekSource, shown.tableView.CurrentDataSource);
@@ -202,7 +207,7 @@ namespace Wellezo.Tests
 		}
 
 		[Fact]
-		public void TheWelcomePageDrawsItsLogoFromAnAtlasOfItsOwnAndTracksItsFirstPage()
+		public void TheWelcomePageShowsTheSeasonsPrizesDrawsItsLogoFromAnAtlasOfItsOwnAndTracksItsFirstPage()
 		{
 			CasinoApp.Instance.levers.Set("feature.UnifiedClient.ztrackBatchTimeInSeconds", "0.1");
 			ZTrackDispatcher.Instance.UpdateConfiguration();
@@ -217,18 +222,50 @@ namespace Wellezo.Tests
 				shared.texture = new Texture2D(1, 1);
 				logo.atlas = shared;
 				typeof(WelcomePage).GetField("leaguesLogo", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).SetValue(welcome, logo);
+				Texture2D grandPrize = new Texture2D(1, 1), prize = new Texture2D(1, 1);
+				StandInPlayer.AddAsset("LeaguesGrandPrize", grandPrize);
+				StandInPlayer.AddAsset("LeaguesPrize", prize);
+				welcome.grandPrizeTexture = Child<UITexture>(page, "GrandPrize");
+				welcome.normalPrizeTextures = new[] { Child<UITexture>(page, "Prize") };
 				page.SetActive(true);
 
 				Func<Dictionary<string, System.Text.Json.JsonElement>, bool> ftuePage = item => item["counter"].GetString() == "leagues_board" && item["phylum"].GetString() == "eos_ftue";
 				Assert.True(StandInPlayer.Run(() => { lock (server.trackedBatches) return server.trackedBatches.SelectMany(b => b).Any(ftuePage); }, 10f), "the first page is not tracked");
 				Assert.NotSame(shared, logo.atlas);
 				Assert.Same(shared.texture, logo.atlas.texture);
+				Assert.Same(grandPrize, welcome.grandPrizeTexture.mainTexture);
+				Assert.Same(prize, welcome.normalPrizeTextures[0].mainTexture);
 			}
 			finally
 			{
 				ZTrackPhpWrapper.Instance.SetZTrackDispatcher(null);
 				ZTrackDispatcher.ReleaseInstance();
 			}
+		}
+
+		[Fact]
+		public void TurningTheLeaguesToggleOffAsksInTheSceneAndItsConfirmationOptsTheUserOut()
+		{
+			new GameObject("Scene").AddComponent<Wellezo.Casino.Unity.Scene>();
+			GameObject confirmation = Prefab("Leagues_Notifications_LTP");
+			Child<LeagueableToggleNotificationRenderer>(confirmation, "Notification");
+			GameObject settings = new GameObject("Settings");
+			settings.SetActive(false);
+			UIToggle toggle = Child<UIToggle>(settings, "LeaguesToggle");
+			toggle.value = true;
+			toggle.gameObject.AddComponent<LeaguesOptInOut>().toggle = toggle;
+			settings.SetActive(true);
+			// The toggle's state (in) is sent once the feature is there; let it come back.
+			StandInPlayer.Run(() => false, 1f);
+			Assert.NotEmpty(toggle.onChange);
+
+			toggle.value = false;
+			LeagueableToggleNotificationRenderer shown = Wellezo.Casino.Unity.Scene.Instance.Container.GetComponentsInChildren<LeagueableToggleNotificationRenderer>().Single();
+			Assert.False(shown.showEnableState);
+			shown.EnableButtonPressed();
+
+			Assert.True(StandInPlayer.Run(() => server.leaguesOptedOut.Count > 0, 10f), "not opted out");
+			Assert.False(toggle.value);
 		}
 	}
 }

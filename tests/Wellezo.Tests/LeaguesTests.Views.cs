@@ -117,6 +117,11 @@ namespace Wellezo.Tests
 			LeaguesFeature postseason = LoadAgain();
 			Assert.Equal(1, postseason.seasonPerformanceId);
 			Assert.NotEqual(postseason.seasonPerformanceId, postseason.lastViewedSeasonPerformanceId);
+			PerformanceDataSource performance = View<PerformanceDataSource>("Performance");
+			performance.scrollView = ScrollView();
+			performance.cellPrefabName = "PerformanceCell";
+			Assert.Equal(4, TableOf(performance, "PerformanceCell", "seasonPerformance.Title").Length);
+			Assert.Equal(new object[] { true, true, false, false }, Enumerable.Range(0, 4).Select(i => performance.GetTableCellDataAtIndex(i).GetObject("seasonPerformance.Enabled")));
 
 			new GameObject("LeaguesEOSContainer").AddComponent<EndOfSeasonPopup>().FinishEndOfSeasonSummary();
 

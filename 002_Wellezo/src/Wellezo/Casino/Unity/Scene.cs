@@ -18,6 +18,14 @@ namespace Wellezo.Casino.Unity
 			get { return Service.Get<Scene>(); }
 		}
 
+		/// <summary>
+		/// The scene sets itself as the app's scene when it wakes.
+		/// </summary>
+		private void Awake()
+		{
+			Service.Set(this);
+		}
+
 		public UnityEngine.GameObject Container
 		{
 			get { return gameObject; }

@@ -94,9 +94,13 @@ namespace Wellezo.Casino.Unity
 			return (GameObject)new UnityPrefabLoader().Instantiate(prefabName);
 		}
 
+		/// <summary>
+		/// Hands the asset at the path (an image as well as a prefab) to the callback.
+		/// </summary>
 		public void LoadAsset(string path, AssetLoadedHandler callback)
 		{
-			callback(path, Load(path));
+			Object asset = Resources.Load(path);
+			callback(path, asset != null ? asset : Load(path));
 		}
 
 		public static void Load(string prefabName, AssetLoadedHandler callback)

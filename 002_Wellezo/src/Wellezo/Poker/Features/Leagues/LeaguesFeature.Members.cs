@@ -215,7 +215,8 @@ namespace Wellezo.Poker.Features.Leagues
         }
 
         /// <summary>
-        /// The user's own entry of a bucket answer: its season points, its target tier and its rank.
+        /// The user's own entry of a bucket answer: its season points, its target tier, its progress by interval and
+        /// its rank.
         /// </summary>
         private void ParseUserInfo(CheckableDictionary userInfo, int flagValue)
         {
@@ -229,10 +230,51 @@ namespace Wellezo.Poker.Features.Leagues
                 this.targetTier = Convert.ToInt32(userInfo.GetObject(TargetTierKey));
             }
 
+            this.seasonProgress = this.ParseSeasonProgress(userInfo);
             if (flagValue == (int)LeaguesFeature.Flag.PlacedInTier && this.bucketLeaderboard != null && this.bucketLeaderboard.user != null)
             {
                 PlayerPrefs.SetInt(LastDisplayedRankKey, (int)this.bucketLeaderboard.user.ranking);
             }
+        }
+
+        /// <summary>
+        /// The user's stats of each interval of the season so far, by interval (from 0): its sub-tier, rank, score
+        /// and league points. An interval ended in a promotion or a demotion when the next one is played in a higher
+        /// or a lower sub-tier (the sub-tiers go from the lowest up).
+        /// </summary>
+        private Dictionary<int, PlayerIntervalStats> ParseSeasonProgress(CheckableDictionary userInfo)
+        {
+            CheckableDictionary progress = userInfo.GetObject(SeasonProgressKey) as CheckableDictionary;
+            if (progress == null)
+            {
+                return this.seasonProgress;
+            }
+
+            Dictionary<int, PlayerIntervalStats> stats = new Dictionary<int, PlayerIntervalStats>();
+            foreach (string key in progress.Keys)
+            {
+                CheckableDictionary interval = progress.GetObject<CheckableDictionary>(key);
+                PlayerIntervalStats intervalStats = new PlayerIntervalStats();
+                intervalStats.statsExist = true;
+                intervalStats.intervalId = Convert.ToUInt32(interval.GetObject(IntervalIdKey));
+                intervalStats.tier = Convert.ToInt32(interval.GetObject<object>(ResponseKeyTierData, NoTier));
+                intervalStats.rank = Convert.ToInt32(interval.GetObject<object>(RankKey, NoRank));
+                intervalStats.score = Convert.ToUInt64(interval.GetObject<object>(ScoreKey, 0));
+                intervalStats.leaguesPoints = Convert.ToUInt64(interval.GetObject<object>(LeaguesPointsKey, 0));
+                stats[intervalStats.IntervalNumber] = intervalStats;
+            }
+
+            foreach (PlayerIntervalStats intervalStats in stats.Values)
+            {
+                PlayerIntervalStats next;
+                if (stats.TryGetValue(intervalStats.IntervalNumber + 1, out next))
+                {
+                    intervalStats.Result = next.tier > intervalStats.tier ? PlayerIntervalStats.IntervalResult.Promotion
+                        : next.tier < intervalStats.tier ? PlayerIntervalStats.IntervalResult.Demotion : PlayerIntervalStats.IntervalResult.None;
+                }
+            }
+
+            return stats;
         }
 
         internal void SetTablePlayerInformation(Dictionary<int, LeaguesPlayerTableInfo> players)

@@ -788,6 +788,7 @@ namespace Wellezo.Poker.Features.Leagues
             {
                 CheckableDictionary seasonRewardsData = responseData.GetObject<CheckableDictionary>("s_r");
                 this.season = new LeaguesSeasonData(seasonRewardsData.GetObject<CheckableDictionary>("s_d"));
+                this.season.ParseSeasonSweepstakesRewards(seasonRewardsData.GetObject<CheckableDictionary>("s_r"));
                 this.seasonRewards = new Rewards(seasonRewardsData.GetObject<CheckableDictionary>("c_r"), seasonRewardsData.GetObject<CheckableDictionary>("g_r"), seasonRewardsData.GetObject<CheckableDictionary>("g_r_m"), seasonRewardsData.GetObject<CheckableDictionary>("d_r"), seasonRewardsData.GetObject<CheckableDictionary>("s_r"));
             }
             else
@@ -826,6 +827,11 @@ namespace Wellezo.Poker.Features.Leagues
             if (responseData.ContainsKey("b_i_f_l"))
             {
                 this.showFriendLeaderboardDuringBufferInterval = responseData.GetObject<bool>("b_i_f_l", false);
+            }
+
+            if (responseData.ContainsKey("nif"))
+            {
+                this.LeaguesNewIntervalManager.ReceivedNewIntervalSignal = responseData.GetObject<bool>("nif", false);
             }
 
             this.ParseEndOfSeason(responseData);
@@ -910,6 +916,7 @@ namespace Wellezo.Poker.Features.Leagues
             if (flagValue == (int)LeaguesFeature.Flag.InPostseason)
             {
                 Log.Info("dev_reasoner Server returning InPostseason for endpoint getBucket");
+                this.seasonPerformance = this.ParseSeasonProgress(userInfo);
                 this.currentUserStatus = LeaguesFeature.UserStatus.InPostseason;
                 CasinoApp.Instance.features.StartCoroutine(this.WaitForPostseasonEnd());
                 return;

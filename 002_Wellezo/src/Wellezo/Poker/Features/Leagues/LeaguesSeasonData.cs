@@ -35,8 +35,33 @@ namespace Wellezo.Poker.Features.Leagues
 
 		public bool hasSweepstakes { get; private set; }
 
+		/// <summary>
+		/// The season's sweepstakes prizes: the grand prize and the others, each its name and image.
+		/// </summary>
 		public void ParseSeasonSweepstakesRewards(CheckableDictionary rewardsDictionary)
 		{
+			this.sweepstakesPrizes = new List<PrizeData>();
+			if (rewardsDictionary == null)
+			{
+				return;
+			}
+
+			CheckableDictionary grandPrize = rewardsDictionary.GetObject<CheckableDictionary>(SweepstakesGrandPrizeRewardKey);
+			if (grandPrize != null)
+			{
+				this.sweepstakesGrandPrize = new PrizeData(grandPrize.GetObject<string>(RewardKeyImage), grandPrize.GetObject<string>(RewardKeyName));
+			}
+
+			if (rewardsDictionary.ContainsKey(SweepstakesPrizeRewardKey))
+			{
+				foreach (object entry in rewardsDictionary.GetArrayList(SweepstakesPrizeRewardKey))
+				{
+					CheckableDictionary prize = (CheckableDictionary)entry;
+					this.sweepstakesPrizes.Add(new PrizeData(prize.GetObject<string>(RewardKeyImage), prize.GetObject<string>(RewardKeyName)));
+				}
+			}
+
+			this.hasSweepstakes = this.sweepstakesGrandPrize != null || this.sweepstakesPrizes.Count > 0;
 		}
 
 		public void ParseSeasonEndChipRewards(CheckableDictionary rewardsDictionary)
@@ -55,6 +80,8 @@ namespace Wellezo.Poker.Features.Leagues
 		{
 			public PrizeData(string imageUrl, string translatedName)
 			{
+				this.imageUrl = imageUrl;
+				this.translatedName = translatedName;
 			}
 
 			public string imageUrl { get; private set; }
