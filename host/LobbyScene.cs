@@ -1,5 +1,5 @@
 // The start (not part of the game): the lobby screen's smart lobby as its prefab would hold it, the Jump, Sit-n-Go
-// and Shootout cards with their labels, its Get Chips, Feedback and More Games buttons. The prefab is an engine asset and
+// and Shootout cards with their labels, its Get Chips, Feedback and More Games buttons and its build label. The prefab is an engine asset and
 // is not written; each card's own Start loads its feature, which registers the lobby's destinations with the router
 // (jumpNow, FindSitNGoTournament, FindShootoutTournament, ...), the Get Chips button registers BuyPage, the Feedback
 // button Feedback, and the More Games button loads the Zade ad manager. Play presses a card's play button. The leagues
@@ -23,6 +23,7 @@ namespace Host
 		public readonly JumpCard jump;
 		public readonly SitngoCard sitngo;
 		public readonly ShootoutCard shootout;
+		public readonly UILabel buildLabel;
 		public readonly MoreGamesButton moreGames;
 
 		public LobbyScene(GameObject lobby)
@@ -43,6 +44,8 @@ namespace Host
 			this.moreGames.button = NGUITools.AddChild(moreGames);
 			moreGames.SetActive(true);
 			LeaguesScene.AddTo(lobby);
+			this.buildLabel = NGUITools.AddChild(lobby).AddComponent<UILabel>();
+			this.buildLabel.gameObject.AddComponent<BuildVersionScript>();
 		}
 
 		/// <summary>Runs frames until the cards' features are loaded, then prints what the cards show.</summary>
@@ -52,6 +55,7 @@ namespace Host
 				end - Time.realtimeSinceStartup);
 			Console.WriteLine("[Host] Lobby cards: Jump buy-in {0}; Sit-n-Go fee {1}, first prize {2}; More Games button {3}", this.jump.buyInLabel.text, this.sitngo.buyInAndFeeLabel.text,
 				this.sitngo.firstPlaceRewardLabel.text, this.moreGames.button.activeSelf ? "shown" : "hidden (no ad)");
+			Console.WriteLine("[Host] Build label: " + this.buildLabel.text);
 		}
 
 		/// <summary>Presses the play button of the card: jump, sitngo or shootout.</summary>
