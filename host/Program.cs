@@ -128,6 +128,7 @@ namespace Host
 					}
 				});
 				StandInPlayer.Run(() => CasinoApp.Instance.features.IsFeatureInitialized(FriendPresenceFeature.Name), end - Time.realtimeSinceStartup);
+				FriendsPopup.Open(end);
 			}
 			if (buddy != null && StandInPlayer.Run(() => ScreenShown(LobbyScreen.Name), end - Time.realtimeSinceStartup))
 			{

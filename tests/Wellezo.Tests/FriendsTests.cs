@@ -60,6 +60,7 @@ namespace Wellezo.Tests
 
 		public void Dispose()
 		{
+			ClosePopups();
 			Application.logMessageReceived -= this.Log;
 			friends.ForEach(f => f.Dispose());
 			SmartfoxConnectionManager.Instance.ReleaseActiveSession();

@@ -62,7 +62,26 @@ namespace Wellezo.Casino
 
 	public class GameState
 	{
+		private static readonly GameState instance = new GameState();
+
 		public GameStateData data;
+
+		public static GameState getInstance()
+		{
+			return instance;
+		}
+
+		/// <summary>
+		/// The user is at a public table (a lobby room, not a challenge, tournament or jump table).
+		/// </summary>
+		public bool IsPublicTableType
+		{
+			get
+			{
+				Wellezo.Poker.Table.PokerTableFeature table = CasinoApp.Instance == null ? null : CasinoApp.Instance.features.GetFeature<Wellezo.Poker.Table.PokerTableFeature>();
+				return table != null && table.tableStateMachine != null && table.tableStateMachine.table.config.gameType == Wellezo.Poker.Table.TableConfiguration.GameType.Lobby;
+			}
+		}
 
 		public void Clear()
 		{

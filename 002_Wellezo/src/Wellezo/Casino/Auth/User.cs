@@ -57,6 +57,11 @@ namespace Wellezo.Casino.Auth
 
 		protected bool internalIsLoggedIn;
 
+		public bool isLoggedIn
+		{
+			get { return this.internalIsLoggedIn; }
+		}
+
 		/// <summary>
 		/// Protected so each subclass can hold its current auth request here.
 		/// </summary>

@@ -256,6 +256,11 @@ namespace Wellezo.Casino.Auth
 			}
 		}
 
+		/// <summary>
+		/// What the lobby knows of the user's place, as JSON (see Wellezo.Casino.LobbyInfo).
+		/// </summary>
+		public string LobbyInfo { get; set; }
+
 		public ZLiveId zLiveId
 		{
 			get

@@ -38,7 +38,7 @@ namespace Wellezo.Casino.PrivateChat
         /// </summary>
         public static bool PrivateChatShouldLoadDelegates(PrivateChatFeature feature)
         {
-            return feature.isInitialized;
+            return feature.zoomSession != null;
         }
 
         public int NumUnreadConversations

@@ -27,6 +27,15 @@ namespace Wellezo.Poker.Table
 		public delegate void TableDisposedHandler();
 		public event TableDisposedHandler OnTableDisposed;
 
+		/// <summary>
+		/// The game events of the table the user is at (none while at no table).
+		/// </summary>
+		public event EventHandler GameEvent
+		{
+			add { if (tableStateMachine != null) tableStateMachine.SubscribeToGameEvents(value); }
+			remove { if (tableStateMachine != null) tableStateMachine.UnsubscribeFromGameEvents(value); }
+		}
+
 		private bool createdByReconnect = false;
 
 		public bool isCreatedByReconnect {

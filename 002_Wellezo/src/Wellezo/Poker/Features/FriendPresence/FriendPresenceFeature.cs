@@ -101,6 +101,32 @@ namespace Wellezo.Poker.Features.FriendPresence {
         }
 
         /// <summary>
+        /// The feature once loaded, or null.
+        /// </summary>
+        public static FriendPresenceFeature Instance
+        {
+            get { return CasinoApp.Instance.features.GetFeature<FriendPresenceFeature>(); }
+        }
+
+        /// <summary>
+        /// Takes the poker friends from the friend list again (friends who began to play since), keeping what
+        /// the presence server told of each.
+        /// </summary>
+        public void SearchForInGameFriends()
+        {
+            FriendListFeature.GetSafe(delegate(Casino.FeatureFramework.Feature feature, string name, bool successful)
+            {
+                FriendListFeature friendList = feature as FriendListFeature;
+                if (successful && friendList != null)
+                {
+                    List<FriendContainer> found = friendList.GetPokerFriends();
+                    found.Sort(this.sortStrategy);
+                    this.pokerFriends = found;
+                }
+            });
+        }
+
+        /// <summary>
         /// Hands the feature to the handler once it is loaded with its Zoom link and friends.
         /// </summary>
         public static void Create(FeatureInitializedHandler handler)
@@ -207,6 +233,11 @@ namespace Wellezo.Poker.Features.FriendPresence {
                 if (friend != null && friend.zoomFriendData != null)
                 {
                     Logger.Log(Channel, friend.zid.stringValue, " invites you to room ", friend.zoomFriendData.roomId, " on server ", friend.zoomFriendData.serverId);
+                    // The inviter's table is the friend's table the lobby offers to join.
+                    LobbyInfo info = LobbyInfo.Parse(CasinoApp.Instance.UserData.LobbyInfo);
+                    info.FriendsTable = new SerializableDictionary(new Dictionary<string, object> { { PokerStateMachine.FriendZidKey, friend.zid.stringValue },
+                        { PokerStateMachine.ServerIdKey, friend.zoomFriendData.serverId }, { PokerStateMachine.RoomIdKey, friend.zoomFriendData.roomId } });
+                    CasinoApp.Instance.UserData.LobbyInfo = info.ToJson();
                     ZoomResponseReceived handler = this.onInvitationReceived;
                     if (handler != null)
                     {

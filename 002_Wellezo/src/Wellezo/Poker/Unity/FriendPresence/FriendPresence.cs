@@ -1,9 +1,7 @@
 using System;
 using UnityEngine;
 using Unity.ZTools.Analytics;
-using Wellezo.Casino.Bucks.ModelObjects;
 using Wellezo.Casino.Config;
-using Wellezo.Poker.Features.Analytics.Constants;
 using Wellezo.Casino.FeatureFramework;
 using Wellezo.Casino;
 using Wellezo.Casino.Unity;
@@ -12,8 +10,8 @@ using Wellezo.Casino.Unity.Utility;
 using Wellezo.Casino.Utility;
 using Wellezo.Casino.Zoom;
 using System.Collections.Generic;
-using Wellezo.Poker.Features.Currency;
-using Wellezo.Poker.Features.PrivateChat;
+using Wellezo.Poker.Features.FriendPresence;
+using Wellezo.Casino.PrivateChat;
 
 namespace Wellezo.Poker.Unity.FriendPresence
 {
@@ -198,7 +196,7 @@ namespace Wellezo.Poker.Unity.FriendPresence
 
 		private void CreateFriendBanner(string bannerName, System.Action<OneImageBanner> callback)
 		{
-			Popup.Create(bannerName, delegate(GameObject popup)
+			PopupFactory.Instance.CreatePopup(bannerName, delegate(GameObject popup)
 			             { callback(popup.GetComponent<OneImageBanner>()); });
 		}
 

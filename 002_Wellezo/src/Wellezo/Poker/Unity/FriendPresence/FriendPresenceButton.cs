@@ -1,7 +1,6 @@
 using UnityEngine;
 using Wellezo.Core.Util;
 using Wellezo.Casino.FeatureFramework;
-using Wellezo.Casino.Game;
 using Wellezo.Casino;
 using Wellezo.Casino.Unity;
 using Wellezo.Casino.Unity.UI.Popups;
@@ -10,9 +9,8 @@ using Wellezo.Casino.Zoom;
 using System.Collections;
 using System.Collections.Generic;
 using Unity.ZTools.Analytics;
-using Wellezo.Poker.Features.Analytics.Constants;
-using Wellezo.Poker.Features.PrivateChat;
-using Wellezo.Poker.Features.ZoomActions;
+using Wellezo.Casino.PrivateChat;
+using Wellezo.Poker.Features.FriendPresence;
 
 namespace Wellezo.Poker.Unity.FriendPresence
 {
@@ -110,7 +108,7 @@ namespace Wellezo.Poker.Unity.FriendPresence
 
 					this.CreateZTrackCall(ZtrackGenusClick);
 
-					Popup.Create(SocialHubPrefabName, delegate(GameObject popup)
+					PopupFactory.Instance.CreatePopup(SocialHubPrefabName, delegate(GameObject popup)
 						             { OnPopupCreated(popup); });
 				}
 				else
@@ -122,7 +120,7 @@ namespace Wellezo.Poker.Unity.FriendPresence
 
 					FriendPresenceFeature.Instance.SearchForInGameFriends();
 
-					Popup.Create(FriendListPrefabName, 
+					PopupFactory.Instance.CreatePopup(FriendListPrefabName, 
 					                            delegate(GameObject popup) { this.activeFriendList = popup; });
 					this.CreateZTrackCall(ZtrackGenusClick);
 				}

@@ -7,13 +7,10 @@ using Wellezo.Casino;
 using Wellezo.Casino.Smartfox;
 using Wellezo.Casino.Unity.UI.Popups;
 using Wellezo.Casino.Utility;
-using Wellezo.Poker.Features.Currency;
-using Wellezo.Poker.Unity.ChildScene.ApplicationScene;
-using Wellezo.Poker.Features.Analytics.Constants;
 
 namespace Wellezo.Poker.Unity.FriendPresence
 {
-	public class FriendPresenceCellController : Behavior
+	public class FriendPresenceCellController : Behavior, Wellezo.Casino.Unity.DataBinding.IDictionaryDataBindingUpdater
 	{
         public UIButton inviteButton;
 		public UIButton joinButton;
@@ -50,14 +47,14 @@ namespace Wellezo.Poker.Unity.FriendPresence
 
 		public void UpdateFromDictionary(CheckableDictionary dic)
 		{
-			zid = dic[FriendPresenceDataSource.SnUidKey];
-			inviteButtonLabel.text = dic[FriendPresenceDataSource.NameKey];    
-			joinButtonLabel.text = dic[FriendPresenceDataSource.NameKey];
-			stakesLabel.text = dic [FriendPresenceDataSource.TableStakesKey];
+			zid = (string)dic[FriendPresenceDataSource.SnUidKey];
+			inviteButtonLabel.text = (string)dic[FriendPresenceDataSource.NameKey];    
+			joinButtonLabel.text = (string)dic[FriendPresenceDataSource.NameKey];
+			stakesLabel.text = (string)dic [FriendPresenceDataSource.TableStakesKey];
 			
 			//set the online indicator 
 			if(isOnlineIndicator != null)
-				isOnlineIndicator.SetActive(dic[FriendPresenceDataSource.IsOnlineKey]);
+				isOnlineIndicator.SetActive((bool)dic[FriendPresenceDataSource.IsOnlineKey]);
 			
 			//set colors
 			ColorControls();

@@ -1,17 +1,16 @@
-using Wellezo.Casino.Unity.Components;
 using Wellezo.Casino.Unity.UI.Popups;
 using UnityEngine;
 using Wellezo.Casino.FeatureFramework;
 using Wellezo.Casino.FriendManagement;
-using Wellezo.Casino.Game;
 using Wellezo.Casino;
 using Wellezo.Casino.Unity.UI.DynamicTable;
 using Wellezo.Casino.Utility;
 using Wellezo.Casino.Unity;
 using Unity.ZTools.Analytics;
 using Wellezo.Casino.Zoom;
-using Wellezo.Poker.Features.Analytics.Constants;
 using Wellezo.Poker.Features.Preferences;
+using Wellezo.Poker.Features.FriendPresence;
+using Wellezo.Poker.Table;
 
 namespace Wellezo.Poker.Unity.FriendPresence
 {
@@ -45,7 +44,7 @@ namespace Wellezo.Poker.Unity.FriendPresence
 		
 		private void OnGameEvent(string name, CheckableDictionary data)
 		{
-			close();
+			Dismiss();
 		}
 
 		public override void OnDestroy()
@@ -70,7 +69,7 @@ namespace Wellezo.Poker.Unity.FriendPresence
 		
 		public void OnClose()
 		{
-			this.close();
+			this.Dismiss();
 			CreateZTrackCall();
 		}
 

@@ -5,9 +5,7 @@ using Wellezo.Casino.Unity.UI.Popups;
 using Wellezo.Casino.Unity.Utility;
 using Wellezo.Casino.Utility;
 using Wellezo.Casino.Zoom;
-using Wellezo.Poker.Unity.ChildScene.ApplicationScene;
 using Wellezo.Casino.FriendManagement;
-using Wellezo.Casino.LocalNotifications;
 using Wellezo.Casino.FeatureFramework;
 using Wellezo.Poker.Unity.Lobby.Popups;
 using Wellezo.Poker.Unity.Modal;
@@ -15,7 +13,7 @@ using Wellezo.Poker.Unity.Modal;
 
 namespace Wellezo.Poker.Unity.FriendPresence
 {
-	public class JoinFriendCellController : Behavior
+	public class JoinFriendCellController : Behavior, Wellezo.Casino.Unity.DataBinding.IDictionaryDataBindingUpdater
 	{
 		string zid;
 
@@ -45,7 +43,7 @@ namespace Wellezo.Poker.Unity.FriendPresence
 
 		public void UpdateFromDictionary(CheckableDictionary dic)
 		{
-			zid = dic[FriendPresenceDataSource.ZidKey];
+			zid = (string)dic[FriendPresenceDataSource.ZidKey];
 		}
 	}
 }

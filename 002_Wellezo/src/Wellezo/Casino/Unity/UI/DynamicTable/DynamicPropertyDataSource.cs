@@ -76,6 +76,12 @@ namespace Wellezo.Casino.Unity.UI.DynamicTable
 		private bool notifyingRefresh;
 
 		/// <summary>
+		/// A refresh asked for while one was under way this frame, done at the frame's end.
+		/// </summary>
+		private bool refreshAtEndOfFrame;
+		private bool refreshItemsAtEndOfFrame;
+
+		/// <summary>
 		/// The rows as given, before the data processors run.
 		/// </summary>
 		protected List<CheckableDictionary> items = new List<CheckableDictionary>();
@@ -159,6 +165,11 @@ namespace Wellezo.Casino.Unity.UI.DynamicTable
 			{
 				StartCoroutine(NotifyRefresh(refreshItems));
 			}
+			else if(notifyingRefresh)
+			{
+				refreshItemsAtEndOfFrame |= refreshItems;
+				refreshAtEndOfFrame = true;
+			}
 		}
 		
 		private IEnumerator NotifyRefresh(bool refreshItems)
@@ -169,6 +180,12 @@ namespace Wellezo.Casino.Unity.UI.DynamicTable
 			//at the end of every frame, see if we should refresh data
 			yield return new WaitForEndOfFrame();
 			notifyingRefresh = false;
+			if(refreshAtEndOfFrame)
+			{
+				bool withItems = refreshItemsAtEndOfFrame;
+				refreshAtEndOfFrame = refreshItemsAtEndOfFrame = false;
+				NotifyShouldRefresh(withItems);
+			}
 		}
 		
 		private void Refresh(bool refreshItems)
