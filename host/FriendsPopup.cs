@@ -4,6 +4,7 @@ using System;
 using System.Linq;
 using UnityEngine;
 using Wellezo.Casino.Unity.UI.DynamicTable;
+using Wellezo.Casino.Unity.UI.Popups;
 using Wellezo.Poker.Unity.FriendPresence;
 
 namespace Host
@@ -43,7 +44,24 @@ namespace Host
 			list.cellPrefabName = CellPrefabName;
 			NGUITools.AddChild(popup).AddComponent<DynamicTableView>().dataSource = list;
 			StandInPlayer.AddAsset(FriendPresenceButton.FriendListPrefabName, popup);
-			return new GameObject("FriendsButton").AddComponent<FriendPresenceButton>();
+
+			// The friend banners (online, joined a table): the banner with its names, picture and tap.
+			foreach (string name in new[] { "FriendOnlineBannerPopup", "FriendJoinedBannerPopup" })
+			{
+				GameObject banner = NGUITools.AddChild(holder);
+				banner.name = name;
+				OneImageBanner parts = banner.AddComponent<OneImageBanner>();
+				parts.topnameLabel = NGUITools.AddChild(banner).AddComponent<UILabel>();
+				parts.rightnameLabel = NGUITools.AddChild(banner).AddComponent<UILabel>();
+				parts.profileImageSprite = NGUITools.AddChild(banner).AddComponent<UISprite>();
+				parts.profileImage = NGUITools.AddChild(banner).AddComponent<UITexture>();
+				parts.backgroundButton = banner.AddComponent<BannerButton>();
+				banner.AddComponent<BannerLine>();
+				StandInPlayer.AddAsset(name, banner);
+			}
+			GameObject button = new GameObject("FriendsButton");
+			button.AddComponent<FriendPresence>();
+			return button.AddComponent<FriendPresenceButton>();
 		}
 
 		/// <summary>The cells the popup shows: name, online or not, stakes.</summary>
@@ -65,6 +83,17 @@ namespace Host
 			button.gameObject.AddComponent<PopupRows>();
 			StandInPlayer.Run(null, 0.1f);
 			button.OnPress(true);
+		}
+	}
+
+	/// <summary>Prints a friend banner's lines once its owner has filled them.</summary>
+	public class BannerLine : MonoBehaviour
+	{
+		private System.Collections.IEnumerator Start()
+		{
+			yield return null;
+			OneImageBanner banner = GetComponent<OneImageBanner>();
+			Console.WriteLine("[Host] Friend banner {0}: {1} {2}", name, banner.topnameLabel.text, banner.rightnameLabel.text);
 		}
 	}
 

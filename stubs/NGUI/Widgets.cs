@@ -58,6 +58,11 @@ public class UIWidget : UIRect
 
 	public virtual Shader shader { get { return mShader; } set { mShader = value; } }
 
+	public virtual Material material { get; set; }
+
+	/// <summary>Sizes the widget to its art; the stand-in has no art, so the size stays.</summary>
+	public virtual void MakePixelPerfect() { }
+
 	public Color color { get { return mColor; } set { mColor = value; } }
 	public float aspectRatio { get { return mHeight == 0 ? 0f : (float)mWidth / mHeight; } }
 

@@ -5,6 +5,7 @@ using UnityEngine;
 using Wellezo.Casino;
 using Wellezo.Casino.Platform.Zoom;
 using Wellezo.Casino.Platform.Zoom.Packets;
+using Wellezo.Casino.Unity.UI.Popups;
 using Wellezo.Casino.Zoom;
 using Wellezo.Poker.Features.FriendPresence;
 using Wellezo.Poker.Unity.FriendPresence;
@@ -65,6 +66,24 @@ namespace Wellezo.Tests
 			button.OnPress(true);
 			StandInPlayer.Run(null, 0.2f);
 			Assert.Single(Object.FindObjectsOfType<FriendPresencePopupController>());
+		}
+
+		[Fact]
+		public void AFriendWhoComesOnlineThenSitsDownIsShownOnTheFriendBanners()
+		{
+			OpenTheFriendListAsTheFirstGuest();
+			FriendsPopup.Add();
+			StandInPlayer.Run(null, 0.2f);
+
+			ZoomSession friend = FriendComesOnline("10002", "10001");
+			OneImageBanner online = null;
+			Assert.True(StandInPlayer.Run(() => (online = Object.FindObjectsOfType<OneImageBanner>().FirstOrDefault(b => b.name.StartsWith("FriendOnlineBannerPopup") && b.topnameLabel.text != null)) != null, 10f), "no banner");
+			Assert.Equal("Friend", online.topnameLabel.text);
+
+			SitAt(friend, 2);
+			OneImageBanner joined = null;
+			Assert.True(StandInPlayer.Run(() => (joined = Object.FindObjectsOfType<OneImageBanner>().FirstOrDefault(b => b.name.StartsWith("FriendJoinedBannerPopup") && b.rightnameLabel.text != null)) != null, 10f), "no joined banner");
+			Assert.Equal("Friend", joined.topnameLabel.text);
 		}
 
 		[Fact]

@@ -14,6 +14,14 @@ namespace Wellezo.Casino
 		}
 
 		/// <summary>
+		/// The player's general game preferences.
+		/// </summary>
+		public Wellezo.Poker.Features.Preferences.Preferences Preferences
+		{
+			get { return Wellezo.Poker.Features.Preferences.PreferencesManager.GetPreference(Wellezo.Poker.Features.Preferences.PreferencesConstants.GeneralPreferenceSetKey); }
+		}
+
+		/// <summary>
 		/// The logged-in user's data, or null.
 		/// </summary>
 		public UserData UserData

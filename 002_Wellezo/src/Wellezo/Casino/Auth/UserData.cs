@@ -261,6 +261,14 @@ namespace Wellezo.Casino.Auth
 		/// </summary>
 		public string LobbyInfo { get; set; }
 
+		/// <summary>
+		/// The user's game-server session, or null.
+		/// </summary>
+		public Wellezo.Casino.Smartfox.SmartfoxSession ActiveSession
+		{
+			get { return Wellezo.Casino.Smartfox.SmartfoxConnectionManager.Instance.activeSession; }
+		}
+
 		public ZLiveId zLiveId
 		{
 			get

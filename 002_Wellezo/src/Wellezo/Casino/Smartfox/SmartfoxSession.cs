@@ -94,7 +94,12 @@ namespace Wellezo.Casino.Smartfox
 		/// <summary>
 		/// Write-only from outside: the getter is private, so only this class reads the room id.
 		/// </summary>
-		public int roomId { set; private get; }
+		public int roomId { set; get; }
+
+		/// <summary>
+		/// The data of the game events the session watches (a table's, a tournament's), by channel.
+		/// </summary>
+		public Wellezo.Casino.Utility.CheckableDictionary MessageData { get; private set; } = new Wellezo.Casino.Utility.CheckableDictionary();
 		public string zone { get; protected set; }
 		/// <summary>
 		/// Set by subclasses; other code can only read it.

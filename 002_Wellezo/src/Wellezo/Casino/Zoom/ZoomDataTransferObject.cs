@@ -41,8 +41,57 @@ namespace Wellezo.Casino.Zoom
 
         private bool isSameRoomId;
 
+        /// <summary>
+        /// What the friend did, as the presence feature tells it: came online, sat down at a table, watches one, or
+        /// went away.
+        /// </summary>
+        public enum Action
+        {
+            PLAYER_CAME_ONLINE,
+            PLAYER_SAT_DOWN,
+            PLAYER_SPECTATING,
+            PLAYER_AWAY
+        }
+
+        /// <summary>
+        /// A presence that is a table's or a tournament's game event rather than the player's own.
+        /// </summary>
+        public enum Type
+        {
+            Player,
+            TableEvent,
+            Tournament
+        }
+
+        public Action action;
+
+        public int type;
+
+        /// <summary>
+        /// The game session's channel of a game event.
+        /// </summary>
+        public string channel;
+
         public ZoomDataTransferObject()
         {
+        }
+
+        /// <summary>
+        /// The friend's zid as a number (the snUid), or 0.
+        /// </summary>
+        public int zid
+        {
+            get { int value; return int.TryParse(this.snUid, out value) ? value : 0; }
+        }
+
+        public long roomIdAsLong
+        {
+            get { return this.roomId; }
+        }
+
+        public string pictureUrl
+        {
+            get { return this.imageUrl; }
         }
 
         /// <summary>

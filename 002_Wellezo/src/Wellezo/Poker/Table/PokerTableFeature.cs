@@ -49,6 +49,14 @@ namespace Wellezo.Poker.Table
 		
 		public TableStateMachine tableStateMachine { get; private set; }
 
+		/// <summary>
+		/// The table the user is at, or null.
+		/// </summary>
+		public PokerTableModel ActiveTable
+		{
+			get { return tableStateMachine == null ? null : tableStateMachine.table; }
+		}
+
 		public long lastBuyInAmount { get; private set; }
 
 		/// <summary>

@@ -25,6 +25,20 @@ namespace Wellezo.Casino.Unity.Utility
 				requestedImages[path.Key] = path.Value;
 		}
 
+		/// <summary>
+		/// Loads the image at the url for the named sprite and hands it, with the url, to the callback with the
+		/// context given (the image as the player holds it; none here).
+		/// </summary>
+		public void AsyncSetImage<T>(string url, string spriteName, UnityEngine.Material material, System.Action<T, string, UnityEngine.Object> callback, T context)
+		{
+			if (string.IsNullOrEmpty(url))
+			{
+				return;
+			}
+			requestedImages[url] = spriteName;
+			callback(context, url, UnityEngine.Resources.Load(url));
+		}
+
 		public void AddAssetBundleNamesAndUrl(string url, string assetBundleName)
 		{
 			assetBundleNames[url] = assetBundleName;

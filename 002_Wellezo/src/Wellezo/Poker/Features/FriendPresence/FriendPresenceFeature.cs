@@ -81,6 +81,20 @@ namespace Wellezo.Poker.Features.FriendPresence {
         //Events
         public event BuddySpectatingOnLiveJoin onBuddySpectating;
 
+        // A friend came online, sat down at a table, watches one, or went away: the friends' banners show these.
+        public event ZoomResponseReceived BuddyCameOnline;
+        public event ZoomResponseReceived ActiveFriendSitDown;
+        public event ZoomResponseReceived ActiveFriendSpectating;
+        public event ZoomResponseReceived FriendSitOutOrAway;
+
+        /// <summary>
+        /// The user's own id, as the presence server names players.
+        /// </summary>
+        public string myPlayerId
+        {
+            get { return CasinoApp.Instance.user.userData.zid; }
+        }
+
 
         /// <summary>
         /// The online friends, in the order of the sort strategy (online first).
@@ -301,6 +315,8 @@ namespace Wellezo.Poker.Features.FriendPresence {
                 return;
             }
             ZoomDataTransferObject zoomData = friend.zoomFriendData = friend.zoomFriendData ?? new ZoomDataTransferObject();
+            bool wasOnline = zoomData.isOnline;
+            int lastRoomId = zoomData.roomId;
             seed(zoomData);
             this.numberOfOnlineFriends = this.pokerFriends.FindAll(f => f.zoomFriendData != null && f.zoomFriendData.isOnline).Count;
             this.pokerFriends.Sort(this.sortStrategy);
@@ -310,6 +326,26 @@ namespace Wellezo.Poker.Features.FriendPresence {
             if (handler != null)
             {
                 handler(zoomData);
+            }
+            ZoomResponseReceived news = null;
+            if (!wasOnline && zoomData.isOnline)
+            {
+                zoomData.action = ZoomDataTransferObject.Action.PLAYER_CAME_ONLINE;
+                news = this.BuddyCameOnline;
+            }
+            else if (wasOnline && !zoomData.isOnline)
+            {
+                zoomData.action = ZoomDataTransferObject.Action.PLAYER_AWAY;
+                news = this.FriendSitOutOrAway;
+            }
+            else if (zoomData.isOnline && zoomData.roomId > MaxLobbyRoomId && zoomData.roomId != lastRoomId)
+            {
+                zoomData.action = ZoomDataTransferObject.Action.PLAYER_SAT_DOWN;
+                news = this.ActiveFriendSitDown;
+            }
+            if (news != null)
+            {
+                news(zoomData);
             }
         }
 

@@ -115,6 +115,12 @@ namespace Wellezo.Poker.Features.Zoom
             update.parameters["roomDescription"] = this.joinedRoom == null ? string.Empty : this.joinedRoom.gameType;
             update.parameters["roomStakes"] = this.joinedRoom == null ? string.Empty : this.joinedRoom.smallBlind + "/" + this.joinedRoom.bigBlind;
             session.SendMessage(update);
+            if (CasinoApp.Instance.UserData != null)
+            {
+                LobbyInfo info = LobbyInfo.Parse(CasinoApp.Instance.UserData.LobbyInfo);
+                info.tableId = this.joinedRoom == null ? 0 : this.joinedRoom.roomId;
+                CasinoApp.Instance.UserData.LobbyInfo = info.ToJson();
+            }
         }
 
         private void OnNewSmartfoxConnection(SmartfoxSession oldSession, SmartfoxSession newSession)

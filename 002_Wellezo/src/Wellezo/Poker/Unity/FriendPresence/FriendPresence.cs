@@ -12,6 +12,7 @@ using Wellezo.Casino.Zoom;
 using System.Collections.Generic;
 using Wellezo.Poker.Features.FriendPresence;
 using Wellezo.Casino.PrivateChat;
+using TableManager = Wellezo.Poker.Table.PokerTableFeature;
 
 namespace Wellezo.Poker.Unity.FriendPresence
 {

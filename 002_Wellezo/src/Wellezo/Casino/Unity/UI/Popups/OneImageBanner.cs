@@ -11,6 +11,15 @@ namespace Wellezo.Casino.Unity.UI.Popups
 		/// </summary>
 		public UITexture image = null;
 
+		/// <summary>
+		/// The friend banners' parts: the name on top, the line beside it, the profile picture and the banner's tap.
+		/// </summary>
+		public UILabel topnameLabel;
+		public UILabel rightnameLabel;
+		public UISprite profileImageSprite;
+		public UITexture profileImage;
+		public BannerButton backgroundButton;
+
 		#endregion
 
 		#region Public Methods
