@@ -53,12 +53,15 @@ public class UIWidget : UIRect
 	private Pivot mPivot = Pivot.Center;
 
 	public int depth;
+	public bool enableRectClipping;
+	/// <summary>The triangles' vertex indices that OnFill adds beside its vertices.</summary>
+	public BetterList<int> indices = new BetterList<int>();
 
 	private Shader mShader;
 
-	public virtual Shader shader { get { return mShader; } set { mShader = value; } }
-
 	public virtual Material material { get; set; }
+
+	public virtual Shader shader { get { return mShader; } set { mShader = value; } }
 
 	/// <summary>Sizes the widget to its art; the stand-in has no art, so the size stays.</summary>
 	public virtual void MakePixelPerfect() { }

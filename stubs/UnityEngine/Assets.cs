@@ -17,6 +17,8 @@ namespace UnityEngine
 		public void Apply() { }
 	}
 
+	public class Sprite : Object { }
+
 	public class Material : Object
 	{
 		public Texture mainTexture { get; set; }
@@ -48,6 +50,8 @@ namespace UnityEngine
 		public string sortingLayerName { get; set; }
 		public int sortingOrder { get; set; }
 	}
+
+	public class SpriteRenderer : Renderer { }
 
 	public class Collider : Component
 	{

@@ -269,6 +269,17 @@ namespace Wellezo.Casino.Auth
 			get { return Wellezo.Casino.Smartfox.SmartfoxConnectionManager.Instance.activeSession; }
 		}
 
+		/// <summary>
+		/// The name the user logs in under: its zid.
+		/// </summary>
+		public string Username
+		{
+			get
+			{
+				return this.zid;
+			}
+		}
+
 		public ZLiveId zLiveId
 		{
 			get

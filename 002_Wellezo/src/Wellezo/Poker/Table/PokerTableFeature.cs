@@ -10,7 +10,7 @@ using Wellezo.Poker.Table.State;
 namespace Wellezo.Poker.Table
 {
 	[CasinoFeature("PokerTableFeature")]
-	public class PokerTableFeature : InstantFeature
+	public partial class PokerTableFeature : InstantFeature
 	{
 		public const string Name = "PokerTableFeature";
 
@@ -60,18 +60,57 @@ namespace Wellezo.Poker.Table
 		public long lastBuyInAmount { get; private set; }
 
 		/// <summary>
+		/// The table the user is at, or null.
+		/// </summary>
+		public static PokerTableModel CurrentTable
+		{
+			get
+			{
+				PokerTableFeature feature = Wellezo.Casino.CasinoApp.Instance.features.GetFeature<PokerTableFeature>();
+				return feature == null || feature.tableStateMachine == null ? null : feature.tableStateMachine.table;
+			}
+		}
+
+		/// <summary>
+		/// The big blind and the game type of the table the user is at (0 and Lobby at none), as the views track them.
+		/// </summary>
+		public static long BigBlind
+		{
+			get { return CurrentTable == null ? 0 : CurrentTable.config.bigBlind; }
+		}
+
+		public static TableConfiguration.GameType GameType
+		{
+			get { return CurrentTable == null ? TableConfiguration.GameType.Lobby : CurrentTable.config.gameType; }
+		}
+
+		/// <summary>
+		/// The build of the Flash (SWF) table, where one shows the table.
+		/// </summary>
+		public string SWFBuildVersion { get; set; }
+
+		/// <summary>
 		/// Builds the table's state machine and model from the table data and starts it; the user takes a seat
 		/// when the table says to buy in on joining.
 		/// </summary>
 		public void SetUpTable(CheckableDictionary tableData)
 		{
 			TearDownTable();
+			sitRequested = false;
 			tableStateMachine = new TableStateMachine(tableData);
 			tableStateMachine.RequestState(new TableSetupState(tableStateMachine));
 			if (tableStateMachine.table.config.shouldBuyInOnJoin)
 			{
 				SendSitMessage(System.Convert.ToInt32(tableData.GetValue<object>(SeatNumberKey, AnyAvailableSeat)), System.Convert.ToInt64(tableData.GetValue<object>(TableConfiguration.BuyInAmountKey, 0L)));
 			}
+		}
+
+		/// <summary>
+		/// The table feature as it runs now; none when no table was set up.
+		/// </summary>
+		public static PokerTableFeature GetFeature()
+		{
+			return Casino.CasinoApp.Instance.features.GetFeature<PokerTableFeature>();
 		}
 
 		protected override void Init()
@@ -177,6 +216,7 @@ namespace Wellezo.Poker.Table
 		private void SendSitMessage(int seatNumber, long amount, string ztrackFamily)
 		{
 			lastBuyInAmount = amount;
+			sitRequested = true;
 			Send(new Sit { seatNumber = seatNumber, buyInAmount = amount });
 		}
 
