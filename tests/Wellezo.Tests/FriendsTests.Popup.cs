@@ -23,12 +23,12 @@ namespace Wellezo.Tests
 			return FriendsPopup.Cells().FirstOrDefault(c => c.GetComponent<Wellezo.Casino.Unity.UI.DynamicTable.DynamicTableCell>().CellData.GetValue<string>(FriendPresenceDataSource.ZidKey) == zid);
 		}
 
-		/// <summary>The popup lets go of the features before the app does.</summary>
+		/// <summary>The popup and the banners' owner let go of the features before the app does.</summary>
 		private static void ClosePopups()
 		{
-			foreach (FriendPresencePopupController popup in Object.FindObjectsOfType<FriendPresencePopupController>())
+			foreach (Wellezo.Casino.Unity.Behavior view in Object.FindObjectsOfType<FriendPresencePopupController>().Concat<Wellezo.Casino.Unity.Behavior>(Object.FindObjectsOfType<FriendPresence>()))
 			{
-				Object.DestroyImmediate(popup.gameObject);
+				Object.DestroyImmediate(view.gameObject);
 			}
 			StandInPlayer.Run(null, 0.05f);
 		}

@@ -119,7 +119,7 @@ namespace Wellezo.Poker.Features.FriendPresence {
         /// </summary>
         public static FriendPresenceFeature Instance
         {
-            get { return CasinoApp.Instance.features.GetFeature<FriendPresenceFeature>(); }
+            get { return CasinoApp.Instance == null ? null : CasinoApp.Instance.features.GetFeature<FriendPresenceFeature>(); }
         }
 
         /// <summary>
