@@ -81,6 +81,20 @@ namespace Wellezo.Poker.Features.FriendPresence {
         //Events
         public event BuddySpectatingOnLiveJoin onBuddySpectating;
 
+        // A friend came online, sat down at a table, watches one, or went away: the friends' banners show these.
+        public event ZoomResponseReceived BuddyCameOnline;
+        public event ZoomResponseReceived ActiveFriendSitDown;
+        public event ZoomResponseReceived ActiveFriendSpectating;
+        public event ZoomResponseReceived FriendSitOutOrAway;
+
+        /// <summary>
+        /// The user's own id, as the presence server names players.
+        /// </summary>
+        public string myPlayerId
+        {
+            get { return CasinoApp.Instance.user.userData.zid; }
+        }
+
 
         /// <summary>
         /// The online friends, in the order of the sort strategy (online first).
@@ -98,6 +112,32 @@ namespace Wellezo.Poker.Features.FriendPresence {
         public bool Initialized
         {
             get { return this.isInitialized; }
+        }
+
+        /// <summary>
+        /// The feature once loaded, or null.
+        /// </summary>
+        public static FriendPresenceFeature Instance
+        {
+            get { return CasinoApp.Instance == null ? null : CasinoApp.Instance.features.GetFeature<FriendPresenceFeature>(); }
+        }
+
+        /// <summary>
+        /// Takes the poker friends from the friend list again (friends who began to play since), keeping what
+        /// the presence server told of each.
+        /// </summary>
+        public void SearchForInGameFriends()
+        {
+            FriendListFeature.GetSafe(delegate(Casino.FeatureFramework.Feature feature, string name, bool successful)
+            {
+                FriendListFeature friendList = feature as FriendListFeature;
+                if (successful && friendList != null)
+                {
+                    List<FriendContainer> found = friendList.GetPokerFriends();
+                    found.Sort(this.sortStrategy);
+                    this.pokerFriends = found;
+                }
+            });
         }
 
         /// <summary>
@@ -207,6 +247,11 @@ namespace Wellezo.Poker.Features.FriendPresence {
                 if (friend != null && friend.zoomFriendData != null)
                 {
                     Logger.Log(Channel, friend.zid.stringValue, " invites you to room ", friend.zoomFriendData.roomId, " on server ", friend.zoomFriendData.serverId);
+                    // The inviter's table is the friend's table the lobby offers to join.
+                    LobbyInfo info = LobbyInfo.Parse(CasinoApp.Instance.UserData.LobbyInfo);
+                    info.FriendsTable = new SerializableDictionary(new Dictionary<string, object> { { PokerStateMachine.FriendZidKey, friend.zid.stringValue },
+                        { PokerStateMachine.ServerIdKey, friend.zoomFriendData.serverId }, { PokerStateMachine.RoomIdKey, friend.zoomFriendData.roomId } });
+                    CasinoApp.Instance.UserData.LobbyInfo = info.ToJson();
                     ZoomResponseReceived handler = this.onInvitationReceived;
                     if (handler != null)
                     {
@@ -270,6 +315,8 @@ namespace Wellezo.Poker.Features.FriendPresence {
                 return;
             }
             ZoomDataTransferObject zoomData = friend.zoomFriendData = friend.zoomFriendData ?? new ZoomDataTransferObject();
+            bool wasOnline = zoomData.isOnline;
+            int lastRoomId = zoomData.roomId;
             seed(zoomData);
             this.numberOfOnlineFriends = this.pokerFriends.FindAll(f => f.zoomFriendData != null && f.zoomFriendData.isOnline).Count;
             this.pokerFriends.Sort(this.sortStrategy);
@@ -279,6 +326,26 @@ namespace Wellezo.Poker.Features.FriendPresence {
             if (handler != null)
             {
                 handler(zoomData);
+            }
+            ZoomResponseReceived news = null;
+            if (!wasOnline && zoomData.isOnline)
+            {
+                zoomData.action = ZoomDataTransferObject.Action.PLAYER_CAME_ONLINE;
+                news = this.BuddyCameOnline;
+            }
+            else if (wasOnline && !zoomData.isOnline)
+            {
+                zoomData.action = ZoomDataTransferObject.Action.PLAYER_AWAY;
+                news = this.FriendSitOutOrAway;
+            }
+            else if (zoomData.isOnline && zoomData.roomId > MaxLobbyRoomId && zoomData.roomId != lastRoomId)
+            {
+                zoomData.action = ZoomDataTransferObject.Action.PLAYER_SAT_DOWN;
+                news = this.ActiveFriendSitDown;
+            }
+            if (news != null)
+            {
+                news(zoomData);
             }
         }
 
