@@ -33,6 +33,7 @@ namespace WebServer
 					case "--zoom": server.zoomServer = value; break;
 					case "--friend": server.AddFriends(value); break;
 					case "--message": server.AddMessage(value); break;
+					case "--ban": server.AddBan(value); break;
 					case "--secure-guest": server.AddSecureGuest(value.Substring(0, value.IndexOf(':')), value.Substring(value.IndexOf(':') + 1)); break;
 					default: Console.Error.WriteLine("unknown option " + args[i]); return 2;
 				}

@@ -133,7 +133,7 @@ namespace WebServer
 					reply["sfxlist"] = list;
 					break;
 				default:
-					if (!AuthEndpoint(command, parameters, reply) && !GiftsEndpoint(command, parameters, reply)
+					if (!BanCheck(AuthEndpoint(command, parameters, reply), reply) && !GiftsEndpoint(command, parameters, reply)
 						&& !ProfileEndpoint(command, parameters, reply) && !BonusEndpoint(command, parameters, reply)
 						&& !TablesEndpoint(command, parameters, reply) && !FriendsEndpoint(command, parameters, reply)
 						&& !ServicesEndpoint(command, parameters, reply) && !DailyDripEndpoint(command, parameters, reply)) reply["error"] = InvalidCommand;
@@ -180,7 +180,7 @@ namespace WebServer
 						|| TablesAjax(action, parameters, reply) || ShootoutAjax(action, parameters, reply) || SlotsEndpoint(action, ajax, reply)
 						|| EconomyAjax(action, ajax, reply) || LeaguesAjax(action, parameters, ajax, reply)
 						|| MessagingAjax(action, parameters, ajax, reply) || AdsAjax(action, reply) || CustomizedSaleAjax(action, reply)
-						|| FeedbackAjax(action, parameters, ajax, reply)) break;
+						|| FeedbackAjax(action, parameters, ajax, reply) || AgeAjax(action, parameters, ajax, reply)) break;
 					if (!ServicesAjax(action, ajax, reply, out status)) return reply;
 					break;
 			}

@@ -132,10 +132,9 @@ namespace Wellezo.Tests
 			Assert.True(InLobby(user.userData.zid));
 		}
 
-		[Fact]
-		public void NextStartRestoresTheStoredGuestAndGoesToTheLobbyWithoutTheLoginScreen()
+		/// <summary>The previous start: a guest logged in, which stores its credentials and its user type; answers its zid.</summary>
+		private static string PreviousGuestStart()
 		{
-			// The previous start: a guest logged in, which stores its credentials and its user type.
 			new PokerApp();
 			CasinoApp.Instance.SetupUserInstance<GuestUser>();
 			bool loggedIn = false;
@@ -147,6 +146,13 @@ namespace Wellezo.Tests
 			StandInPlayer.Reset();
 			WWWBehavior.ReleaseInstance();
 			WWWBehavior www = WWWBehavior.Instance;
+			return zid;
+		}
+
+		[Fact]
+		public void NextStartRestoresTheStoredGuestAndGoesToTheLobbyWithoutTheLoginScreen()
+		{
+			string zid = PreviousGuestStart();
 
 			StartApp();
 			Assert.True(StandInPlayer.Run(() => requestedScreens.Contains("LobbyScreen"), 10f), "the lobby was not reached");

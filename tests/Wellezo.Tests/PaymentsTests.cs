@@ -135,6 +135,10 @@ namespace Wellezo.Tests
 		[Fact]
 		public void TwiceIsNiceIsOfferedAsItsFeatureEnableAndTheVerificationAnswerSay()
 		{
+			GameObject prefab = new GameObject(Wellezo.Casino.Unity.UI.Popups.TwiceIsNicePopup.TwiceIsNicePopupName);
+			prefab.AddComponent<Wellezo.Casino.Unity.UI.Popups.TwiceIsNicePopup>().bodyLabel = prefab.AddComponent<UILabel>();
+			StandInPlayer.AddAsset(prefab.name, prefab);
+			Func<UILabel[]> shown = () => Array.ConvertAll(Array.FindAll(UnityEngine.Object.FindObjectsOfType<Wellezo.Casino.Unity.UI.Popups.TwiceIsNicePopup>(), p => p.gameObject != prefab), p => p.bodyLabel);
 			PurchaseManager purchases = PurchaseManager.Instance;
 			TwiceIsNiceFeature twiceIsNice = CasinoApp.Instance.features.GetFeature<TwiceIsNiceFeature>(PurchaseManager.TwiceIsNiceName);
 			CheckableDictionary answer = new CheckableDictionary();
@@ -146,9 +150,13 @@ namespace Wellezo.Tests
 			purchases.VerifyPurchaseResponse(answer);
 			Assert.True(twiceIsNice.isOffered);
 			Assert.Equal(2000, twiceIsNice.quantity);
+			Assert.True(StandInPlayer.Run(() => shown().Length == 1 && shown()[0].text != null, 10f), "the offer was not shown");
+			Assert.Equal("Twice is Nice! Buy 2,000 chips again for 199 and get 100% more.", shown()[0].text);
 
 			purchases.VerifyPurchaseResponse(new CheckableDictionary());
 			Assert.False(twiceIsNice.isOffered);
+			StandInPlayer.Run(() => false, 0.5f);
+			Assert.Single(shown());
 		}
 	}
 }

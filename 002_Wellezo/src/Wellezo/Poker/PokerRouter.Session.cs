@@ -151,6 +151,10 @@ namespace Wellezo.Poker
 
             //When the user comes back after the loading the login screen, we must do this so that after login error is shown
             ScreenManager.Instance.OnScreenLoaded += LoginScreenLoadedAfterAuthFailure;
+            if (errorCode == (int)Wellezo.Casino.Network.EPErrorCode.BannedUser)
+            {
+                OnBanned(payload);
+            }
 
             //store this information to display the popup until we get the complete screen prefab
             if (user.type == User.UserType.Unknown)

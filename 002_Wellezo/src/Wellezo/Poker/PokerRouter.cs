@@ -80,6 +80,7 @@ namespace Wellezo.Poker
         private const string DisconnectPopupButton = "login.networkfailure.button";
 
         private const string AssertionFailedPopupName = "Banner Popup";
+        private const string BannedPopupName = "BannedPopup";
         private const string ReconnectPopupName = "ReconnectBanner";
         private const string RtlLoadingScreenName = "ScreenChangeOverlay";
         private const string AssertionFailedPopupBody = "assertionFailed.messageBody";
@@ -290,10 +291,29 @@ namespace Wellezo.Poker
         /// <param name='result'>Login config response</param>
         protected void OnBanned(CheckableDictionary result)
         {
+            banPayload = result;
+            shouldShowBannedPopup = true;
+            Wellezo.Casino.Unity.UI.ScreenManager.Instance.OnScreenLoaded += CreateBannedPopup;
         }
 
+        /// <summary>
+        /// Once the Login screen shows, the banned popup tells the user the ban the login answer gave.
+        /// </summary>
         private void CreateBannedPopup(string screenName)
         {
+            if (!shouldShowBannedPopup || screenName != LoginScreenName)
+            {
+                return;
+            }
+            Wellezo.Casino.Unity.UI.ScreenManager.Instance.OnScreenLoaded -= CreateBannedPopup;
+            shouldShowBannedPopup = false;
+            PopupFactory.Instance.CreatePopup(BannedPopupName, delegate(GameObject popup)
+            {
+                BannedPopup bannedPopup = popup.GetComponentInChildren<BannedPopup>();
+                bannedPopup.InitializePopup(banPayload);
+                bannedPopup.AcceptPenaltyClicked += (sender, e) => OnAcceptPenalty();
+                bannedPopup.WarningAcknowledgedClicked += (sender, e) => OnWarningAcknowledged();
+            });
         }
 
         /// <summary>

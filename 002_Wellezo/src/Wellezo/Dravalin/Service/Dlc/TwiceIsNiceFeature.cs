@@ -19,7 +19,7 @@ namespace Wellezo.Dravalin.Service.Dlc
 		public long quantity { get; private set; }
 		public double percentage { get; private set; }
 
-		public void OnServerResponse(CheckableDictionary response)
+		public virtual void OnServerResponse(CheckableDictionary response)
 		{
 			bool enabled = CasinoApp.Instance.levers.Get(this.name, false);
 			CheckableDictionary offer = response == null || !enabled ? null : response.GetValueOrDefault<CheckableDictionary>(OfferKey);

@@ -48,7 +48,7 @@ namespace Wellezo.Poker.UI.Messaging
         /// <summary> The message's name (its prefab's, as the server gives it), which its tracking names. </summary>
         protected string messagingU2UMessageName;
 
-        /// <summary> The key of the data source (the app's, by key) the popup keeps its values in; empty: none. </summary>
+        /// <summary> The key of the data source (the app's) the popup keeps its values in: the data's, else the message's name. </summary>
         protected string datasourceKey = string.Empty;
         protected MemoryDataSource memoryDataSource;
 
@@ -78,7 +78,7 @@ namespace Wellezo.Poker.UI.Messaging
             this.popupValues = data.GetChecked<CheckableDictionary>(DataDictionaryKey, null);
             this.displayPopupId = data.GetChecked<int>(PopupIdKey, PopupIdNotAvailable);
             this.messagingU2UMessageName = data.GetChecked<string>(PrefabNameKey, this.popupName);
-            this.datasourceKey = data.GetChecked<string>(DataSourceKey, string.Empty);
+            this.datasourceKey = data.GetChecked<string>(DataSourceKey, this.messagingU2UMessageName ?? string.Empty);
             if (this.popupValues == null)
             {
                 this.OnInitializeFailed();

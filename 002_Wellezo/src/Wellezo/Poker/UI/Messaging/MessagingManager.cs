@@ -49,6 +49,23 @@ namespace Wellezo.Poker.UI.Messaging
         /// <summary> The Ajax action that asks the server for the popups of a trigger. </summary>
         public const string Action = "getMessagingPopups";
 
+        private static FeatureInitializedHandler messagingManagerInitialized;
+        private static MessagingManager initializedManager;
+
+        /// <summary> The manager's first answer is handled; a listener that comes later hears it at once. </summary>
+        public static event FeatureInitializedHandler MessagingManagerInitialized
+        {
+            add
+            {
+                messagingManagerInitialized += value;
+                if (initializedManager != null)
+                {
+                    value(initializedManager, Name, true);
+                }
+            }
+            remove { messagingManagerInitialized -= value; }
+        }
+
         public MessagingManager()
         {
             this.popupData = new Dictionary<int, CheckableDictionary>();
@@ -70,6 +87,10 @@ namespace Wellezo.Poker.UI.Messaging
         {
             User.LoggedOut -= this.OnUserLogout;
             Wellezo.Casino.Unity.UI.ScreenManager.Instance.onScreenTransition -= this.OnScreenTransition;
+            if (initializedManager == this)
+            {
+                initializedManager = null;
+            }
             base.Dispose(disposing);
         }
 
@@ -134,6 +155,11 @@ namespace Wellezo.Poker.UI.Messaging
             if (!this.isInitialized)
             {
                 FinishInitialization(true);
+                initializedManager = this;
+                if (messagingManagerInitialized != null)
+                {
+                    messagingManagerInitialized(this, Name, true);
+                }
             }
         }
 

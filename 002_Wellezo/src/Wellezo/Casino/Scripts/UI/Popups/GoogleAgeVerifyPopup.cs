@@ -178,7 +178,7 @@ namespace Wellezo.Casino.Scripts.UI.Popups
         private void HandleInitialFiniteStateMachineTransition()
         {
             MemcacheKeyFeature keyFeature = new MemcacheKeyFeature(FtueProgressKey, DefaultProgressValue.ToString());
-            keyFeature.ExecuteAsync(this.OnSetMemcacheKey);
+            keyFeature.Initialize(this.OnSetMemcacheKey);
         }
 
         private void OnSetMemcacheKey(Feature feature, string name, bool success)
@@ -195,7 +195,7 @@ namespace Wellezo.Casino.Scripts.UI.Popups
                 if (googleAge < 0)
                 {
                     MemcacheKeyFeature memcachedFeature = new MemcacheKeyFeature(FtueProgressKey); 
-                    memcachedFeature.ExecuteAsync(this.OnGetResponse);
+                    memcachedFeature.Initialize(this.OnGetResponse);
                 }
             }
             else
