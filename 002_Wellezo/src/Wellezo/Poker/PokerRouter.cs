@@ -293,11 +293,16 @@ namespace Wellezo.Poker
         {
             banPayload = result;
             shouldShowBannedPopup = true;
+            ZLog.Warning(Channel, "Login banned (status {0}, points {1})", result.GetValueOrDefault<int>("status_id"), result.GetValueOrDefault<int>("points"));
             Wellezo.Casino.Unity.UI.ScreenManager.Instance.OnScreenLoaded += CreateBannedPopup;
+            if (Wellezo.Casino.Unity.UI.ScreenManager.Instance.toScreen == LoginScreenName)
+            {
+                CreateBannedPopup(LoginScreenName);
+            }
         }
 
         /// <summary>
-        /// Once the Login screen shows, the banned popup tells the user the ban the login answer gave.
+        /// Once the Login screen shows (at once when the login was asked from it), the banned popup tells the user the ban the login answer gave.
         /// </summary>
         private void CreateBannedPopup(string screenName)
         {
@@ -310,6 +315,10 @@ namespace Wellezo.Poker
             PopupFactory.Instance.CreatePopup(BannedPopupName, delegate(GameObject popup)
             {
                 BannedPopup bannedPopup = popup.GetComponentInChildren<BannedPopup>();
+                if (bannedPopup == null)
+                {
+                    return;
+                }
                 bannedPopup.InitializePopup(banPayload);
                 bannedPopup.AcceptPenaltyClicked += (sender, e) => OnAcceptPenalty();
                 bannedPopup.WarningAcknowledgedClicked += (sender, e) => OnWarningAcknowledged();

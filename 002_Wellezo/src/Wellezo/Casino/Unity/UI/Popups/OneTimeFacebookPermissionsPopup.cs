@@ -47,6 +47,15 @@ namespace Wellezo.Casino.Unity.UI.Popups
 		#endregion
 
 		#region BaseMessagingPopup overrides
+
+		/// <summary>
+		/// The edit permissions button answers the popup.
+		/// </summary>
+		public override void Start()
+		{
+			base.Start();
+			UIEventListener.Get(this.editPermsButton).onPress += this.OnButtonClick;
+		}
 		
 		protected override void OnInitializeFailed()
 		{
