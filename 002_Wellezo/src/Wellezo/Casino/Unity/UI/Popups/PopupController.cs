@@ -16,7 +16,13 @@ namespace Wellezo.Casino.Unity.UI.Popups
 		/// </summary>
 		public Color modalLayerColor = new Color(0f, 0f, 0f, 0.5f);
 
+		/// <summary>
+		/// The game event sent (GlobalServices) when all popups are closed.
+		/// </summary>
+		public const string AllCloseEventName = "AllPopupsClosed";
+
 		private readonly List<Popup> shown = new List<Popup>();
+		private UITable bannerTable;
 
 		public void Show(string popupName, PopupConfig config, Action<GameObject> shownHandler)
 		{
@@ -29,6 +35,16 @@ namespace Wellezo.Casino.Unity.UI.Popups
 			GameObject instance = UnityEngine.Object.Instantiate(prefab);
 			instance.SetActive(true);
 			UnityEngine.Object.DontDestroyOnLoad(instance);
+			if (config != null && config.isPositionPinned)
+			{
+				// A banner stays at its place: banners stack in one table, one under the other.
+				if (bannerTable == null)
+				{
+					bannerTable = new GameObject("Banners").AddComponent<UITable>();
+					UnityEngine.Object.DontDestroyOnLoad(bannerTable.gameObject);
+				}
+				instance.transform.parent = bannerTable.transform;
+			}
 			Popup popup = instance.GetComponentInChildren<Popup>(true);
 			if (popup != null)
 			{
@@ -60,6 +76,7 @@ namespace Wellezo.Casino.Unity.UI.Popups
 			{
 				popup.Dismiss();
 			}
+			Wellezo.Casino.Common.GlobalServices.Instance.SendGameEvent(AllCloseEventName, null, null);
 		}
 	}
 }
