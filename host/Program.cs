@@ -101,6 +101,7 @@ namespace Host
 
 			float end = Time.realtimeSinceStartup + seconds;
 			PopupLayer.Add();
+			LoginPopups.Add();
 			StartScene();
 			// With stored credentials the router goes to the lobby without the Login screen: log in only when it shows.
 			if ((guest || facebook) && StandInPlayer.Run(() => ScreenShown(LoginScreen.Name) || ScreenShown(LobbyScreen.Name), seconds) && ScreenShown(LoginScreen.Name))
