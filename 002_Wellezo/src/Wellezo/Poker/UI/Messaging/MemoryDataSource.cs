@@ -18,6 +18,7 @@ namespace Wellezo.Poker.UI.Messaging
 		private Dictionary<string, object> committed = new Dictionary<string, object>();
 		private Popup.DataComponent component;
 		private PlayMakerFSM fsm;
+		private bool reverted;
 
 		public event Action<string> PropertyChanged;
 
@@ -28,11 +29,13 @@ namespace Wellezo.Poker.UI.Messaging
 			get { return this.component != null; }
 		}
 
+		/// <summary> Set: the values go back to those last kept; true until RevertBack keeps the values again. </summary>
 		public bool Revert
 		{
-			get { return false; }
+			get { return this.reverted; }
 			set
 			{
+				this.reverted = value;
 				if (value)
 				{
 					this.values.Clear();
@@ -72,6 +75,7 @@ namespace Wellezo.Poker.UI.Messaging
 
 		public void RevertBack()
 		{
+			this.reverted = false;
 			this.committed = new Dictionary<string, object>(this.values);
 			this.WriteToComponent();
 		}
