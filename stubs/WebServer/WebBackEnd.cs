@@ -179,7 +179,7 @@ namespace WebServer
 					if (ProfileAjax(action, parameters, ajax, reply) || BonusAjax(action, parameters, ajax, reply)
 						|| TablesAjax(action, parameters, reply) || ShootoutAjax(action, parameters, reply) || SlotsEndpoint(action, ajax, reply)
 						|| EconomyAjax(action, ajax, reply) || LeaguesAjax(action, parameters, ajax, reply)
-						|| MessagingAjax(action, parameters, ajax, reply) || AdsAjax(action, reply) || CustomizedSaleAjax(action, reply)
+						|| MessagingAjax(action, parameters, ajax, reply) || AdsAjax(action, parameters, ajax, reply) || CustomizedSaleAjax(action, reply)
 						|| FeedbackAjax(action, parameters, ajax, reply) || ZadeAjax(action, ajax, reply) || LikesAjax(action, parameters, ajax, reply)) break;
 					if (!ServicesAjax(action, ajax, reply, out status)) return reply;
 					break;

@@ -107,9 +107,10 @@ namespace Zap
 		}
 	}
 
-	/// <summary>The reward an ad grants once watched.</summary>
+	/// <summary>The reward an ad grants once watched: its amount.</summary>
 	public class AdCredit
 	{
+		public int Amount;
 	}
 
 	/// <summary>What the service reports about a shown ad.</summary>

@@ -133,6 +133,20 @@ namespace Wellezo.Tests
 		}
 
 		[Fact]
+		public void AnAdCreditOfTheAdServiceIsSentToTheBackEndAsTheVideoReward()
+		{
+			string zid = Guest();
+			ZadeAdManager zade = null;
+			CasinoApp.Instance.features.Request(ZadeAdManager.Name, (feature, name, successful) => zade = (ZadeAdManager)feature);
+			Assert.True(StandInPlayer.Run(() => zade != null, 10f));
+			zade.credit(new Zap.Ad { AdSlot = new Zap.AdSlot { Name = "rewardedVideo" } }, new Zap.AdCredit { Amount = 500 });
+			AdNetworkFeature ads = null;
+			Assert.True(StandInPlayer.Run(() => (ads = CasinoApp.Instance.features.GetFeature<AdNetworkFeature>(AdNetworkFeature.Name)) != null
+				&& ads.remainingViews == server.adViews - 1, 10f));
+			Assert.Equal(server.startingChips + 500, server.Balance(zid));
+		}
+
+		[Fact]
 		public void TheAvatarButtonLoadsTheAvatarList()
 		{
 			Guest();

@@ -42,6 +42,14 @@ namespace Wellezo.Poker.Features.AdNetwork
 		private const string Action = "getAdNetwork";
 
 		/// <summary>
+		/// The reward request of a watched video (its answer handlers are OnVideoWatchedSuccess/Failure), with the
+		/// network's reward name and amount; the answer holds the views left.
+		/// </summary>
+		private const string VideoWatchedAction = "videoWatched";
+
+		private const string RemainingViewsKey = "remainingViews";
+
+		/// <summary>
 		/// Holds the current network. It is null before the first successful response, or after
 		/// construction threw, and every use checks for null.
 		/// </summary>
@@ -234,10 +242,12 @@ namespace Wellezo.Poker.Features.AdNetwork
 
 		private void OnVideoWatchedSuccess(AjaxResponse response)
 		{
+			remainingViews = response.responseData.GetValueOrDefault(RemainingViewsKey, remainingViews - 1);
 		}
 
 		private void OnVideoWatchedFailure(AjaxResponse response)
 		{
+			Log.Warning(Channel, "Video reward refused: {0} {1}", response.code, response.message);
 		}
 
 		protected override AjaxRequest GetRequest()
@@ -395,8 +405,17 @@ namespace Wellezo.Poker.Features.AdNetwork
 			}
 		}
 
-		private void OnAdNetworkV4VCResult(bool success, string name, int amount)
+		/// <summary>
+		/// A rewarded view (of this feature's network, or an ad credit of another ad SDK) is sent to the back end as
+		/// the video-watched reward request before it is passed on.
+		/// </summary>
+		public void OnAdNetworkV4VCResult(bool success, string name, int amount)
 		{
+			if (success)
+			{
+				new AjaxActionRequest(VideoWatchedAction, new Dictionary<string, object> { { "name", name }, { "amount", amount } })
+					.Send(null, OnVideoWatchedSuccess, OnVideoWatchedFailure);
+			}
 			if (this.onV4VCResult != null)
 			{
 				this.onV4VCResult(success, name, amount);

@@ -10,6 +10,7 @@ using Wellezo.Casino.Unity.UI.Popups;
 using Wellezo.Casino;
 using Wellezo.Poker;
 using Wellezo.Poker.FeatureFramework;
+using Wellezo.Poker.Features.AdNetwork;
 using Wellezo.Poker.Unity.Zade;
 
 namespace Wellezo.Poker.Features.Zade
@@ -345,8 +346,18 @@ namespace Wellezo.Poker.Features.Zade
         {
         }
 
+        /// <summary>
+        /// The ad service credits a watched ad: the credit goes to the back end as the rewarded video's reward request.
+        /// </summary>
         public void credit(Ad ad, AdCredit credit)
         {
+            CasinoApp.Instance.features.Request(AdNetworkFeature.Name, delegate(Feature feature, string name, bool successful)
+            {
+                if (successful)
+                {
+                    ((AdNetworkFeature)feature).OnAdNetworkV4VCResult(true, ad.AdSlot.Name, credit.Amount);
+                }
+            });
         }
 
         private void RefreshLobbyBanner()
