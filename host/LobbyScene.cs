@@ -13,6 +13,8 @@ using Wellezo.Poker.Features.SitNGo;
 using Wellezo.Poker.Features.Zade;
 using Wellezo.Poker.Unity.Zade;
 using Wellezo.Poker.UI.Screens;
+using Wellezo.Poker.UI.Popups;
+using Wellezo.Poker.Table;
 using Wellezo.Poker.Unity.JumpPoker;
 
 namespace Host
@@ -61,10 +63,23 @@ namespace Host
 			{
 				return;
 			}
-			// The shootout asks the game server for the player's standing; the status popup it names has no view here.
+			// The shootout asks the game server for the player's standing; the status popup (shown as the feature
+			// loaded) plays it with its Play Now.
 			ShootoutFeature feature = CasinoApp.Instance.features.GetFeature<ShootoutFeature>();
 			StandInPlayer.Run(null, 1f);
 			Console.WriteLine("[Host] Shootout standing from the game server: round {0}, playing now: {1}", feature.shootoutConfig.userConfig.currentRound, feature.shootoutConfig.userConfig.isCurrentlyPlaying);
+			ShootoutPopup status = UnityEngine.Object.FindObjectOfType<ShootoutPopup>();
+			if (status != null)
+			{
+				Console.WriteLine("[Host] Press the shootout status popup's Play Now");
+				status.OnPlayNow();
+				if (StandInPlayer.Run(() => PokerTableFeature.CurrentTable != null, 10f))
+				{
+					feature.RequestUserInformation();
+					StandInPlayer.Run(null, 1f);
+					Console.WriteLine("[Host] At the shootout's table: round {0}, playing now: {1}", feature.shootoutConfig.userConfig.currentRound, feature.shootoutConfig.userConfig.isCurrentlyPlaying);
+				}
+			}
 		}
 	}
 }

@@ -1,7 +1,8 @@
 // The start (not part of the game): the scene's popup layer as the first scene would hold it: the displayer
 // (PopupDisplayer) with the popup queue its inspector names as its collection, and the scene's popup context; and the
 // prefabs of the popups the lobby opens by name through the popup factory: the buy page (BuyPagePopup with its package
-// list, BuyPageTableDataSource) and the feedback popup (its option list, rating slider and submit button). The prefabs
+// list, BuyPageTableDataSource), the feedback popup (its option list, rating slider and submit button) and the
+// shootout's status popup (ShootoutPopup, with its Play Now). The prefabs
 // are engine assets and are not written. Both outlive the scene loads. Each popup the displayer shows prints what it shows.
 using System;
 using System.Collections;
@@ -11,6 +12,7 @@ using Wellezo.Casino.Unity.UI.Popups;
 using Wellezo.Casino.Utility;
 using Wellezo.Poker.UI.Payments;
 using Wellezo.Poker.UI.Popups;
+using Wellezo.Poker.UI.Screens;
 
 namespace Host
 {
@@ -56,6 +58,12 @@ namespace Host
 			feedbackPopup.submitButton = feedback.AddComponent<UIButton>();
 			feedback.AddComponent<PopupLayer>();
 			StandInPlayer.AddAsset(FeedbackPopup.PopupName, feedback);
+
+			GameObject shootoutStatus = NGUITools.AddChild(holder);
+			shootoutStatus.name = ShootoutCard.StatusPopupName;
+			shootoutStatus.AddComponent<ShootoutPopup>();
+			shootoutStatus.AddComponent<PopupLayer>();
+			StandInPlayer.AddAsset(ShootoutCard.StatusPopupName, shootoutStatus);
 		}
 
 		private void Awake()

@@ -95,8 +95,13 @@ namespace Wellezo.Tests
 
 			CurrentApp.store = new EconomyTests.PayingStore();
 			CurrentApp.store.products[EconomyTests.Sku] = new KeyValuePair<string, decimal>("1000 Chips", 0.99m);
+			CheckableDictionary verified = null;
+			PurchaseManager.VerifyPurchaseHandler onVerified = answer => verified = answer;
+			PurchaseManager.Instance.verifyPurchase += onVerified;
 			PurchaseManager.Instance.PurchaseAsync(Package(EconomyTests.Sku));
 			Assert.True(StandInPlayer.Run(() => Has("completed " + EconomyTests.Sku + " 1000"), 10f));
+			PurchaseManager.Instance.verifyPurchase -= onVerified;
+			Assert.NotNull(verified);
 			Assert.Equal(1000, EconomyManager.Instance.GetBalance("chips"));
 			Assert.Equal(1000, server.Balance(user.userData.zid, "chips"));
 			Assert.Empty(CurrentApp.store.unfulfilled);

@@ -224,7 +224,7 @@ namespace Wellezo.Tests
 			Assert.True(StandInPlayer.Run(() => updated, 10f), "user state not read");
 			Assert.Equal(0, shootout.shootoutConfig.userConfig.currentRound);
 
-			session.JoinShootoutTournament(1);
+			router.NavigateTo("FindTable", new NavigationDestinationData());
 
 			Assert.True(StandInPlayer.Run(() => session.stateMachine.currentState is AtTableState && MyRoom() != null, 10f), "not at a table");
 			Assert.Equal(GameServer.ShootoutGameType, MyRoom().gameType);

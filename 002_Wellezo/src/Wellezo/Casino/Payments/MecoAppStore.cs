@@ -369,6 +369,7 @@ namespace Wellezo.Casino.Payments
 				this.HandleFailedPurchaseRequest(response);
 				return;
 			}
+			PurchaseManager.Instance.VerifyPurchaseResponse(response.responseData);
 			string sku = (string)this.purchaseVerification["sku"];
 			long quantity = System.Convert.ToInt64(this.purchaseVerification["quantity"]);
 			string receipt = this.purchaseVerification["receipt"] as string;

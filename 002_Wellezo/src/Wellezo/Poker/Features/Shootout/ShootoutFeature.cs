@@ -263,16 +263,30 @@ namespace Wellezo.Poker.Features.Shootout
             Service.Get<INavigationController>().NavigateTo("FindShootoutFailed", data2);
         }
 
+        /// <summary>
+        /// The shootout's table (asked as "FindTable"): the round the player is in, round 1 for one not in the shootout.
+        /// </summary>
+        private void FindShootoutTable(string destination, object data)
+        {
+            Wellezo.Poker.Smartfox.PokerSession session = this.zoomFeature.session as Wellezo.Poker.Smartfox.PokerSession;
+            if (session != null)
+            {
+                session.JoinShootoutTournament(System.Math.Max(1, this.internalShootoutConfig.userConfig.currentRound));
+            }
+        }
+
         private void AddShootoutDestination()
         {
             Service.Get<INavigationController>().AddDestination("FindShootoutTournament", new NavigateDestination(this.FindShootoutTournament));
             Service.Get<INavigationController>().AddDestination("FindShootoutFailed", new NavigateDestination(this.FindTableFailed));
+            Service.Get<INavigationController>().AddDestination("FindTable", new NavigateDestination(this.FindShootoutTable));
         }
 
         private void RemoveShootoutDestination()
         {
             Service.Get<INavigationController>().RemoveDestination("FindShootoutTournament", new NavigateDestination(this.FindShootoutTournament));
             Service.Get<INavigationController>().RemoveDestination("FindShootoutFailed", new NavigateDestination(this.FindTableFailed));
+            Service.Get<INavigationController>().RemoveDestination("FindTable", new NavigateDestination(this.FindShootoutTable));
         }
     }
 

@@ -4,6 +4,7 @@ using Wellezo.Casino.UI;
 using Wellezo.Casino.Unity.Localization;
 using Wellezo.Casino.Unity.UI.Popups;
 using Wellezo.Poker.Features.Shootout;
+using Wellezo.Poker.Navigation;
 using Behaviour = Wellezo.Casino.Unity.Behavior;
 
 namespace Wellezo.Poker.UI.Popups
@@ -45,8 +46,13 @@ namespace Wellezo.Poker.UI.Popups
 		{
 		}
 
+		/// <summary>
+		/// Plays the shootout: its table is found (the round the player is in) and the popup closes.
+		/// </summary>
 		public void OnPlayNow()
 		{
+			Service.Get<INavigationController>().NavigateTo("FindTable", new NavigationDestinationData());
+			this.Dismiss();
 		}
 		
 		public void OnBuyChips()

@@ -25,13 +25,28 @@ namespace Wellezo.Poker.UI.Screens
 		{
 		}
 
+		/// <summary>
+		/// The popup the shootout's standing shows in (the "ShootoutStatusPopup" destination; its Play Now finds the table).
+		/// </summary>
+		public const string StatusPopupName = "ShootoutStatusPopup";
+
+		/// <summary>
+		/// The card opens the shootout's status popup (its feature asks for it with the standing) and loads the feature.
+		/// </summary>
 		private void Start()
 		{
+			Service.Get<Wellezo.Poker.Navigation.INavigationController>().AddDestination(StatusPopupName, this.ShowStatusPopup);
 			Wellezo.Casino.CasinoApp.Instance.features.Request<ShootoutFeature>(ShootoutFeature.Name, this.ShootoutFeatureLoaded);
 		}
 
 		protected override void OnDestroy()
 		{
+			Service.Get<Wellezo.Poker.Navigation.INavigationController>().RemoveDestination(StatusPopupName, this.ShowStatusPopup);
+		}
+
+		private void ShowStatusPopup(string destination, object data)
+		{
+			PopupFactory.Instance.CreatePopup(StatusPopupName, this.PopupCreated);
 		}
 
 		private void ShootoutFeatureLoaded(Casino.FeatureFramework.Feature feature, string name, bool successful)
