@@ -10,7 +10,7 @@ using Wellezo.Poker.Table.State;
 namespace Wellezo.Poker.Table
 {
 	[CasinoFeature("PokerTableFeature")]
-	public class PokerTableFeature : InstantFeature
+	public partial class PokerTableFeature : InstantFeature
 	{
 		public const string Name = "PokerTableFeature";
 
@@ -68,18 +68,32 @@ namespace Wellezo.Poker.Table
 		}
 
 		/// <summary>
+		/// The build of the Flash (SWF) table, where one shows the table.
+		/// </summary>
+		public string SWFBuildVersion { get; set; }
+
+		/// <summary>
 		/// Builds the table's state machine and model from the table data and starts it; the user takes a seat
 		/// when the table says to buy in on joining.
 		/// </summary>
 		public void SetUpTable(CheckableDictionary tableData)
 		{
 			TearDownTable();
+			sitRequested = false;
 			tableStateMachine = new TableStateMachine(tableData);
 			tableStateMachine.RequestState(new TableSetupState(tableStateMachine));
 			if (tableStateMachine.table.config.shouldBuyInOnJoin)
 			{
 				SendSitMessage(System.Convert.ToInt32(tableData.GetValue<object>(SeatNumberKey, AnyAvailableSeat)), System.Convert.ToInt64(tableData.GetValue<object>(TableConfiguration.BuyInAmountKey, 0L)));
 			}
+		}
+
+		/// <summary>
+		/// The table feature as it runs now; none when no table was set up.
+		/// </summary>
+		public static PokerTableFeature GetFeature()
+		{
+			return Casino.CasinoApp.Instance.features.GetFeature<PokerTableFeature>();
 		}
 
 		protected override void Init()
@@ -185,6 +199,7 @@ namespace Wellezo.Poker.Table
 		private void SendSitMessage(int seatNumber, long amount, string ztrackFamily)
 		{
 			lastBuyInAmount = amount;
+			sitRequested = true;
 			Send(new Sit { seatNumber = seatNumber, buyInAmount = amount });
 		}
 
