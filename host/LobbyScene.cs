@@ -60,6 +60,17 @@ namespace Host
 			Console.WriteLine("[Host] Build label: " + this.buildLabel.text);
 		}
 
+		/// <summary>Closes the shootout's status popup (opened as its feature loaded), as a player going elsewhere does.</summary>
+		public void CloseShootoutStatus()
+		{
+			ShootoutPopup status = UnityEngine.Object.FindObjectOfType<ShootoutPopup>();
+			if (status != null)
+			{
+				Console.WriteLine("[Host] Close the shootout status popup");
+				status.OnCancelClick();
+			}
+		}
+
 		/// <summary>Presses the play button of the card: jump, sitngo or shootout.</summary>
 		public void Play(string card)
 		{

@@ -121,6 +121,10 @@ namespace Host
 			{
 				LobbyScene lobby = new LobbyScene(UnityEngine.Object.FindObjectOfType<LobbyScreen>().gameObject);
 				lobby.WaitForTheCards(end);
+				if (lobbyCard != "shootout")
+				{
+					lobby.CloseShootoutStatus();
+				}
 				if (destination != null)
 				{
 					Console.WriteLine("[Host] Go to " + destination);

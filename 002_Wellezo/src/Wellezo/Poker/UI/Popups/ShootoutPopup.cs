@@ -44,6 +44,7 @@ namespace Wellezo.Poker.UI.Popups
 
 		public void OnCancelClick()
 		{
+			this.Dismiss();
 		}
 
 		/// <summary>
