@@ -115,5 +115,19 @@ namespace Wellezo.Tests
 			Assert.Null(CasinoApp.Instance.features.GetFeature<ZadeAdManager>().FindBar("lobby", ZadeLobbyBanner.AdSlotId));
 			Assert.Null(UnityEngine.Object.FindObjectOfType<ZadeLobbyBanner>());
 		}
+
+		[Fact]
+		public void AnAdCreditOfTheAdServiceIsSentToTheBackEndAsTheVideoReward()
+		{
+			string zid = Guest();
+			ZadeAdManager zade = null;
+			CasinoApp.Instance.features.Request(ZadeAdManager.Name, (feature, name, successful) => zade = (ZadeAdManager)feature);
+			Assert.True(StandInPlayer.Run(() => zade != null, 10f));
+			zade.credit(new global::Zap.Ad { AdSlot = new global::Zap.AdSlot { Name = "rewardedVideo" } }, new global::Zap.AdCredit { Amount = 500 });
+			AdNetworkFeature ads = null;
+			Assert.True(StandInPlayer.Run(() => (ads = CasinoApp.Instance.features.GetFeature<AdNetworkFeature>(AdNetworkFeature.Name)) != null
+				&& ads.remainingViews == server.adViews - 1, 10f));
+			Assert.Equal(server.startingChips + 500, server.Balance(zid));
+		}
 	}
 }
