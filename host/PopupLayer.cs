@@ -7,6 +7,7 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using UnityEngine;
+using Wellezo.Casino.Payments;
 using Wellezo.Casino.Unity.UI.Popups;
 using Wellezo.Casino.Utility;
 using Wellezo.Poker.UI.Payments;
@@ -21,6 +22,9 @@ namespace Host
 		{
 			public void UseCollection(PopupCollection collection) { defaultCollection = collection; }
 		}
+
+		/// <summary>The package the player taps on the buy page (--buy SKU); null taps none.</summary>
+		public static string buySku;
 
 		/// <summary>The rating the player gives in the feedback popup, with its first option (--feedback); 0 gives none.</summary>
 		public static int feedbackRating;
@@ -63,6 +67,37 @@ namespace Host
 			GetComponent<Popup>().displayed += (popup, e) => StartCoroutine(Shown(popup));
 		}
 
+		/// <summary>Taps the package's cell (its BuyPageItemCreatorButton, as the cell prefab holds it) and prints the outcome and the balance.</summary>
+		private IEnumerator Buy(BuyPageTableDataSource packages)
+		{
+			string outcome = null;
+			PurchaseManager.Instance.purchaseCanceled += item => outcome = "canceled";
+			PurchaseManager.Instance.purchaseFailed += (item, message, details) => outcome = "failed: " + message;
+			PurchaseManager.Instance.purchaseFailedPreAppStore += (item, message) => outcome = "failed before the store: " + message;
+			PurchaseManager.Instance.purchaseCompleted += (amount, quantity, type, sku, item) => outcome = "completed: " + quantity;
+			long balance = Economy.EconomyManager.Instance.GetBalance("chips");
+			for (int i = 0; i < packages.GetCellCount(); i++)
+			{
+				CheckableDictionary cell = packages.GetTableCellDataAtIndex(i);
+				if (((PurchaseableItem)cell[PurchaseItemsTableDataSource.ChipProductKey]).id == buySku)
+				{
+					Console.WriteLine("[Host] Tap the package {0} ({1})", buySku, cell[PurchaseItemsTableDataSource.ItemNameKey]);
+					BuyPageItemCreatorButton button = NGUITools.AddChild(packages.gameObject).AddComponent<BuyPageItemCreatorButton>();
+					button.dictionaryKey = PurchaseItemsTableDataSource.ChipProductKey;
+					button.UpdateFromDictionary(cell);
+					button.OnPress(true);
+					button.OnPress(false);
+					for (float end = Time.realtimeSinceStartup + 5f; outcome == null && Time.realtimeSinceStartup < end; )
+					{
+						yield return null;
+					}
+					Console.WriteLine("[Host] Purchase {0}; chips balance {1} before, {2} after", outcome ?? "gave no answer", balance, Economy.EconomyManager.Instance.GetBalance("chips"));
+					yield break;
+				}
+			}
+			Console.WriteLine("[Host] No package " + buySku + " on the buy page");
+		}
+
 		/// <summary>Prints what the popup shows once its content has come.</summary>
 		private IEnumerator Shown(Popup popup)
 		{
@@ -85,6 +120,10 @@ namespace Host
 						packages.Add(cell[PurchaseItemsTableDataSource.ItemNameKey] + " for " + cell[PurchaseItemsTableDataSource.ItemPriceKey]);
 					}
 					Console.WriteLine("[Host] Buy page ({0}): {1}", buyPage.displaySuccess, packages.Count > 0 ? string.Join("; ", packages) : buyPage.ztrackErrorMessage);
+					if (buySku != null)
+					{
+						yield return StartCoroutine(Buy(buyPage.buyPageItemsDataSource));
+					}
 					yield break;
 				}
 				if (feedback != null && feedback.categoryPopupList.items.Count > 0)

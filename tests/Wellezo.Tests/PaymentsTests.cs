@@ -89,7 +89,12 @@ namespace Wellezo.Tests
 			PurchaseManager.Instance.PurchaseAsync(Package("chips.unknown"));
 			Assert.True(Has("failed before the store chips.unknown"));
 
-			PurchaseManager.Instance.PurchaseAsync(Package(EconomyTests.Sku));
+			// The player taps the package's cell on the buy page.
+			Wellezo.Poker.UI.Payments.BuyPageItemCreatorButton cell = new GameObject("Cell").AddComponent<Wellezo.Poker.UI.Payments.BuyPageItemCreatorButton>();
+			cell.dictionaryKey = Wellezo.Poker.UI.Payments.PurchaseItemsTableDataSource.ChipProductKey;
+			cell.UpdateFromDictionary(new Wellezo.Casino.Utility.CheckableDictionary { { cell.dictionaryKey, Package(EconomyTests.Sku) } });
+			cell.OnPress(true);
+			cell.OnPress(false);
 			Assert.True(Has("canceled " + EconomyTests.Sku));
 			Assert.Equal(0, EconomyManager.Instance.GetBalance("chips"));
 

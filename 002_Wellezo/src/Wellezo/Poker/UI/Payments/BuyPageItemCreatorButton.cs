@@ -15,10 +15,16 @@ namespace Wellezo.Poker.UI.Payments
 
         public virtual void UpdateFromDictionary(CheckableDictionary dictionary)
         {
+            this.purchaseableItem = dictionary.GetChecked<PurchaseableItem>(this.dictionaryKey, null);
         }
 
         public void OnPress(bool isDown)
         {
+            if (!isDown && this.purchaseableItem != null)
+            {
+                this.TrackItemSelection();
+                PurchaseManager.Instance.PurchaseAsync(this.purchaseableItem);
+            }
         }
 
         protected virtual void TrackItemSelection()
