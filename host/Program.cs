@@ -3,7 +3,7 @@
 // at), then drives the stand-in engine's frames until the app quits or the given seconds have passed.
 //   dotnet run --project host -- --seconds N --web-url http://127.0.0.1:PORT/ [--prefs FILE] [--guest | --facebook ID] [--table]
 //       [--friends] [--buddy ZID] [--console] [--automation-port PORT] [--goto NAME] [--play CARD] [--feedback RATING] [--slots THEME]
-//       [--windows-store SKU:NAME:PRICE ...] [--buy SKU] [--avatar N] [--daily-drip] [--profile ZID] [--gift ZID] [--inbox]
+//       [--windows-store SKU:NAME:PRICE ...] [--avatar N] [--daily-drip] [--profile ZID] [--gift ZID] [--inbox]
 // --prefs keeps the player's preferences (stored credentials among them) in FILE from one start to the next;
 // --guest does what the player does on the Login screen to play as a guest, --facebook ID what the player does there
 // to log in with Facebook as the Facebook user ID (the Facebook SDK stand-in's setting; "" cancels the login);
@@ -84,6 +84,7 @@ namespace Host
 					case "--feedback": PopupLayer.feedbackRating = int.Parse(args[++i]); break;
 					case "--windows-store": WindowsStoreProduct(args[++i]); break;
 					case "--buy": PopupLayer.buySku = args[++i]; break;
+					case "--pause-at": AppPause.At(float.Parse(args[++i], System.Globalization.CultureInfo.InvariantCulture)); break;
 					case "--console": console = true; break;
 					case "--automation-port": PlayerPrefs.SetInt(HierarchySocketCommunicationServer.PortKey, int.Parse(args[++i])); break;
 					case "--friends": friends = true; break;
