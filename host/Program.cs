@@ -90,6 +90,7 @@ namespace Host
 					case "--friends": friends = true; break;
 					case "--slots": slots = args[++i]; break;
 					case "--buddy": buddy = args[++i]; break;
+					case "--leagues-opt-out": LeaguesScene.optOut = true; break;
 					case "--avatar": case "--profile": case "--daily-drip": case "--gift": case "--inbox": i = ProfileScene.Option(args, i); break;
 					default: Console.Error.WriteLine("unknown option " + args[i]); return 2;
 				}
@@ -104,6 +105,7 @@ namespace Host
 
 			float end = Time.realtimeSinceStartup + seconds;
 			PopupLayer.Add();
+			LoginPopups.Add();
 			StartScene();
 			// With stored credentials the router goes to the lobby without the Login screen: log in only when it shows.
 			if ((guest || facebook) && StandInPlayer.Run(() => ScreenShown(LoginScreen.Name) || ScreenShown(LobbyScreen.Name), seconds) && ScreenShown(LoginScreen.Name))
@@ -148,6 +150,7 @@ namespace Host
 					}
 				});
 				StandInPlayer.Run(() => CasinoApp.Instance.features.IsFeatureInitialized(FriendPresenceFeature.Name), end - Time.realtimeSinceStartup);
+				FriendsPopup.Open(end);
 			}
 			if (buddy != null && StandInPlayer.Run(() => ScreenShown(LobbyScreen.Name), end - Time.realtimeSinceStartup))
 			{
