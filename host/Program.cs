@@ -83,6 +83,8 @@ namespace Host
 					case "--play": lobbyCard = args[++i]; break;
 					case "--feedback": PopupLayer.feedbackRating = int.Parse(args[++i]); break;
 					case "--windows-store": WindowsStoreProduct(args[++i]); break;
+					case "--buy": PopupLayer.buySku = args[++i]; break;
+					case "--pause-at": AppPause.At(float.Parse(args[++i], System.Globalization.CultureInfo.InvariantCulture)); break;
 					case "--console": console = true; break;
 					case "--automation-port": PlayerPrefs.SetInt(HierarchySocketCommunicationServer.PortKey, int.Parse(args[++i])); break;
 					case "--friends": friends = true; break;
