@@ -202,8 +202,13 @@ namespace UnityEngine
 					{
 						Object target = field.GetValue(copied) as Object;
 						if (!ReferenceEquals(target, null) && copies.ContainsKey(target)) field.SetValue(copied, copies[target]);
-						// A [Serializable] plain object, alone or in an array, is copied by value, as the engine serializes it.
 						object value = field.GetValue(copied);
+						if (type.Assembly != typeof(GameObject).Assembly && IsRuntimeCollection(value))
+						{
+							field.SetValue(copied, CopyCollection(field, value));
+							continue;
+						}
+						// A [Serializable] plain object, alone or in an array, is copied by value, as the engine serializes it.
 						if (IsPlainSerializable(field.FieldType))
 						{
 							field.SetValue(copied, CopyPlain(value, copies));
@@ -233,6 +238,22 @@ namespace UnityEngine
 			// The game's own serializable classes: not the runtime's collections or delegates, which the engine does not copy so.
 			return !type.IsValueType && !type.IsArray && type != typeof(string) && !typeof(Object).IsAssignableFrom(type) && type.IsSerializable
 				&& !typeof(Delegate).IsAssignableFrom(type) && (type.Namespace == null || !type.Namespace.StartsWith("System"));
+		}
+
+		private static bool IsRuntimeCollection(object value)
+		{
+			return value != null && !(value is Array) && value is System.Collections.ICollection && value.GetType().Namespace == "System.Collections.Generic";
+		}
+
+		/// <summary>
+		/// The engine makes a copy's runtime collections anew (its constructor's): only a serialized list (public or
+		/// [SerializeField]) keeps its items; a copy of a script never shares a collection with its original.
+		/// </summary>
+		private static object CopyCollection(System.Reflection.FieldInfo field, object value)
+		{
+			bool serialized = (field.IsPublic || field.IsDefined(typeof(SerializeField), false)) && !field.IsNotSerialized
+				&& value.GetType().IsGenericType && value.GetType().GetGenericTypeDefinition() == typeof(List<>);
+			return serialized ? Activator.CreateInstance(value.GetType(), value) : Activator.CreateInstance(value.GetType());
 		}
 
 		/// <summary>A copy of the plain object whose references into the copied hierarchy point at the copies.</summary>

@@ -32,10 +32,17 @@ namespace Wellezo.Tests
 			return prefab;
 		}
 
+		/// <summary>The popup made from the prefab whose title says <paramref name="title"/>.</summary>
+		private static MessagingPopup PopupTitled(GameObject prefab, string title)
+		{
+			return UnityEngine.Object.FindObjectsOfType<MessagingPopup>().Single(p => p.gameObject != prefab && p.jsonControlledObjects[0].target.GetComponent<UILabel>().text == title);
+		}
+
 		[Fact]
-		public void TheServersCampaignShowsAsAPopupUntilThePlayerAcceptsIt()
+		public void TheServersCampaignsShowAsPopupsOneAfterTheOtherUntilThePlayerAcceptsThem()
 		{
 			server.AddMessage("7|MessagingPopup|Weekend bonus|Double chips today");
+			server.AddMessage("8|MessagingPopup|New tables|Try Jump poker");
 			string zid = Guest();
 			UiFrameworkTests.MakeLobbyPopupScene();
 			GameObject prefab = AddPopupPrefab();
@@ -43,15 +50,20 @@ namespace Wellezo.Tests
 			CasinoApp.Instance.features.Request<MessagingManager>(MessagingManager.Name, (feature, name, successful) => manager = (MessagingManager)feature);
 			Assert.True(StandInPlayer.Run(() => manager != null, 10f));
 
-			MessagingPopup shownPopup = UnityEngine.Object.FindObjectsOfType<MessagingPopup>().Single(p => p.gameObject != prefab);
-			Assert.Equal(new[] { "Weekend bonus", "Double chips today", "OK" }, shownPopup.jsonControlledObjects.Select(m => m.target.GetComponent<UILabel>().text));
-			Assert.True(StandInPlayer.Run(() => server.messageActions[zid].ContainsKey(7), 5f));
-
-			shownPopup.transform.Find("ok").gameObject.SendMessage("OnPress", false);
-			Assert.True(StandInPlayer.Run(() => server.messageActions[zid][7].Count == 2, 5f));
-			Assert.Equal(new[] { "displayed", "accepted" }, server.messageActions[zid][7]);
-			StandInPlayer.Frame();
-			Assert.True(shownPopup == null);
+			// The second waits until the first is accepted: the server hears of each when it shows.
+			foreach (string[] campaign in new[] { new[] { "7", "Weekend bonus" }, new[] { "8", "New tables" } })
+			{
+				int id = int.Parse(campaign[0]);
+				Assert.True(StandInPlayer.Run(() => server.messageActions[zid].ContainsKey(id), 5f), "popup " + id + " not shown");
+				Assert.False(id == 7 && StandInPlayer.Run(() => server.messageActions[zid].ContainsKey(8), 1f), "the second popup showed with the first");
+				MessagingPopup shownPopup = PopupTitled(prefab, campaign[1]);
+				Assert.Equal("OK", shownPopup.jsonControlledObjects[2].target.GetComponent<UILabel>().text);
+				shownPopup.transform.Find("ok").gameObject.SendMessage("OnPress", false);
+				Assert.True(StandInPlayer.Run(() => server.messageActions[zid][id].Count == 2, 5f));
+				Assert.Equal(new[] { "displayed", "accepted" }, server.messageActions[zid][id]);
+				StandInPlayer.Frame();
+				Assert.True(shownPopup == null);
+			}
 
 			manager.RequestPopupFromTrigger(new MessagingTrigger(MessagingTrigger.TriggerType.AuthenticationComplete));
 			StandInPlayer.Run(() => false, 1f);

@@ -70,7 +70,7 @@ namespace Wellezo.Poker.UI.Messaging
 
         /// <summary>
         /// Fills the popup from the server's data: each mapped object shows its "values" (text, text colour, image, or a
-        /// button's action and destination), the exit button shows when "hasXOut" says so; the server is told the popup shows.
+        /// button's action and destination), the exit button shows when "hasXOut" says so.
         /// </summary>
         public void InitializeFromData(CheckableDictionary data)
         {
@@ -111,7 +111,13 @@ namespace Wellezo.Poker.UI.Messaging
             }
 
             this.OnInitializeFinished(data);
+        }
+
+        /// <summary> The server hears that the popup shows once the popup layer displays it, not while it waits its turn. </summary>
+        protected override PopupDisplayedEventArgs OnDisplayed()
+        {
             this.RegisterPopupOnDisplay();
+            return base.OnDisplayed();
         }
 
         protected virtual void OnInitializeFailed()
