@@ -141,6 +141,9 @@ namespace Host
 					}
 				});
 			}
+			// Heard from the join on (the table screen comes after the seats).
+			bool atTable = false;
+			TableState.SitStructureReceived += players => atTable = true;
 			if (table && StandInPlayer.Run(() => ScreenShown(LobbyScreen.Name), end - Time.realtimeSinceStartup))
 			{
 				Console.WriteLine("[Host] Sit at a table");
@@ -168,8 +171,6 @@ namespace Host
 						string.Join(" / ", TableScene.Lines(scene.playerChat)), string.Join(" / ", TableScene.Lines(scene.dealerChat)));
 				}
 			}
-			bool atTable = false;
-			TableState.SitStructureReceived += players => atTable = true;
 			FriendPresenceFeature presence = CasinoApp.Instance.features.GetFeature<FriendPresenceFeature>();
 			Predicate<FriendContainer> online = friend => friend.zoomFriendData != null && friend.zoomFriendData.isOnline;
 			if (table && presence != null && StandInPlayer.Run(() => atTable && presence.friends.Exists(online), end - Time.realtimeSinceStartup))
