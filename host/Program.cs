@@ -159,6 +159,7 @@ namespace Host
 				{
 					Console.WriteLine("[Host] At the table screen: open the chat window and say a line");
 					TableScene scene = new TableScene(UnityEngine.Object.FindObjectOfType<HoldemScreen>().gameObject);
+					ReconnectBanners.Add();
 					StandInPlayer.Run(null, 0.1f);
 					scene.chatButton.ShowChatWindow("chat", null);
 					scene.playerChat.SendChatMessage("good luck", Wellezo.Poker.UI.Chat.PlayerChatWindow.ChatMessageType.CustomMessage);

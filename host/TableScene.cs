@@ -136,6 +136,11 @@ namespace Host
 		/// </summary>
 		public string ShowBetControls()
 		{
+			if (this.root == null)
+			{
+				// A reconnect loads the table screen anew: these views went with the old one.
+				return "(not shown: the table screen was loaded again)";
+			}
 			this.betControls.SetActive(false);
 			this.betControls.SetActive(true);
 			return string.Join(" | ", this.sliderMarkers.markers.ConvertAll(marker => marker.markerLabel.text + " at " + marker.markerLabel.transform.localPosition.x))
@@ -179,7 +184,7 @@ namespace Host
 		/// </summary>
 		public string Says(int tableSeat)
 		{
-			return this.chiclets[tableSeat].GetComponentInChildren<SpeechBubble>().speechLabel.text;
+			return this.root == null ? string.Empty : this.chiclets[tableSeat].GetComponentInChildren<SpeechBubble>().speechLabel.text;
 		}
 
 		/// <summary>
@@ -188,7 +193,7 @@ namespace Host
 		public string Shown(int tableSeat)
 		{
 			PlayerChiclet chiclet = this.chiclets[tableSeat];
-			return chiclet.GetComponentInChildren<InnerPlayerChicletStats>().nameLabel.text + " " + chiclet.chipsLabel.targetLabel.text;
+			return this.root == null ? string.Empty : chiclet.GetComponentInChildren<InnerPlayerChicletStats>().nameLabel.text + " " + chiclet.chipsLabel.targetLabel.text;
 		}
 
 		private BetActionButton ActionButton(BetAction.Action action)
