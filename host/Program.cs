@@ -165,6 +165,8 @@ namespace Host
 					scene.playerChat.SendChatMessage("good luck", Wellezo.Poker.UI.Chat.PlayerChatWindow.ChatMessageType.CustomMessage);
 					TableState.HandWon += winners => Console.WriteLine("[Host] Speech bubbles: {0}", string.Join(" / ", System.Linq.Enumerable.Where(System.Linq.Enumerable.Select(System.Linq.Enumerable.Range(0, scene.chiclets.Length), seat => seat + ": " + scene.Says(seat)), said => !said.EndsWith(": "))));
 					TableState.TimeoutWarning += (missed, max) => Console.WriteLine("[Host] Time-out warning banner: {0}", scene.TimeoutBanner());
+					TableState.FlopDealt += cards => Console.WriteLine("[Host] Hand-strength meter: {0:0.00}", scene.handStrengthMeter.hsmSlider.value);
+					TableState.StreetDealt += card => Console.WriteLine("[Host] Hand-strength meter: {0:0.00}", scene.handStrengthMeter.hsmSlider.value);
 					TableState.RiverDealt += card => Console.WriteLine("[Host] Hand-strength meter: {0:0.00}", scene.handStrengthMeter.hsmSlider.value);
 					TableState.PlayerWithActionUpdated += (player, left) => { if (player != null && player.seatNumber == PokerTableFeature.CurrentTable.userSeat) Console.WriteLine("[Host] Bet controls: {0}", scene.ShowBetControls()); };
 					TableState.HandWon += winners => Console.WriteLine("[Host] Chiclets: {0}", string.Join(" / ", System.Linq.Enumerable.Where(System.Linq.Enumerable.Select(System.Linq.Enumerable.Range(0, scene.chiclets.Length), scene.Shown), shown => shown.Trim().Length > 0)));
