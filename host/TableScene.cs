@@ -47,6 +47,7 @@ namespace Host
 			this.dealerChat = ChatLog<DealerChatWindow>(popup.gameObject);
 			popup.gameObject.SetActive(false);
 			this.chatButton = root.AddComponent<ChatWindowButton>();
+			root.AddComponent<SitAtTableOnStart>();
 			this.chatButton.windowAnchor = anchor;
 			GameObject puck = NGUITools.AddChild(root);
 			this.dealerPuck = puck.AddComponent<DealerPuck>();
@@ -176,6 +177,11 @@ namespace Host
 			bubble.speechLabel = NGUITools.AddChild(bubble.gameObject).AddComponent<UILabel>();
 			bubble.myFsm = bubble.gameObject.AddComponent<PlayMakerFSM>();
 			bubble.maxCharacterCount = 40;
+			PlayerChicletGift gift = NGUITools.AddChild(chicletObject).AddComponent<PlayerChicletGift>();
+			gift.gift = gift.gameObject.AddComponent<Wellezo.Poker.Gifts.BasicTableGift>();
+			gift.fsm = chiclet.fsm;
+			gift.tableGiftReceivedEventName = Wellezo.Poker.FSMEvents.BoughtGift;
+			chiclet.childListeners = new SeatNumberListener[] { gift };
 			return chiclet;
 		}
 
@@ -185,6 +191,14 @@ namespace Host
 		public string Says(int tableSeat)
 		{
 			return this.root == null ? string.Empty : this.chiclets[tableSeat].GetComponentInChildren<SpeechBubble>().speechLabel.text;
+		}
+
+		/// <summary>
+		/// The gift a seat's chiclet shows (-1: none).
+		/// </summary>
+		public int Gift(int tableSeat)
+		{
+			return this.chiclets[tableSeat].GetComponentInChildren<Wellezo.Poker.Gifts.BasicTableGift>().GiftId;
 		}
 
 		/// <summary>

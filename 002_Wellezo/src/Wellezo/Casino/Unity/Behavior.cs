@@ -20,6 +20,14 @@ namespace Wellezo.Casino.Unity
     public bool Debuggable;
 
     /// <summary>
+    /// This behaviour as the component that is switched on once what it waits for is ready.
+    /// </summary>
+    protected Behaviour cachedComponent
+    {
+      get { return this; }
+    }
+
+    /// <summary>
     /// Makes a new child object of the given name under this object.
     /// </summary>
     public GameObject CreateChild(string name)
@@ -56,6 +64,33 @@ namespace Wellezo.Casino.Unity
     protected void TrackGenus(string family, string genus)
     {
       ZTrackPhpWrapper.Instance.TrackEvent(TrackGenusCounter, TrackGenusKingdom, null, null, family, genus);
+    }
+
+    /// <summary>
+    /// The scene's object of that type, if one is there.
+    /// </summary>
+    protected static T Find<T>() where T : Object
+    {
+      return FindObjectOfType<T>();
+    }
+
+    /// <summary>
+    /// The sprite that shows this button.
+    /// </summary>
+    protected void SetSprite(UISprite sprite)
+    {
+      SetMonitoredBehavior(sprite);
+    }
+
+    /// <summary>
+    /// Presses on the widget's object reach this object's OnPress as well.
+    /// </summary>
+    protected void RegisterPressHandler(UIWidget widget)
+    {
+      if (widget.gameObject != gameObject)
+      {
+        UIEventListener.Get(widget.gameObject).onPress += (pressed, isDown) => SendMessage("OnPress", isDown, SendMessageOptions.DontRequireReceiver);
+      }
     }
 
     /// <summary>

@@ -10,7 +10,7 @@ using Wellezo.Poker.Table.State;
 namespace Wellezo.Poker.Table
 {
 	[CasinoFeature("PokerTableFeature")]
-	public class PokerTableFeature : InstantFeature
+	public partial class PokerTableFeature : InstantFeature
 	{
 		public const string Name = "PokerTableFeature";
 
@@ -27,6 +27,15 @@ namespace Wellezo.Poker.Table
 		public delegate void TableDisposedHandler();
 		public event TableDisposedHandler OnTableDisposed;
 
+		/// <summary>
+		/// The game events of the table the user is at (none while at no table).
+		/// </summary>
+		public event EventHandler GameEvent
+		{
+			add { if (tableStateMachine != null) tableStateMachine.SubscribeToGameEvents(value); }
+			remove { if (tableStateMachine != null) tableStateMachine.UnsubscribeFromGameEvents(value); }
+		}
+
 		private bool createdByReconnect = false;
 
 		public bool isCreatedByReconnect {
@@ -39,6 +48,14 @@ namespace Wellezo.Poker.Table
 		}
 		
 		public TableStateMachine tableStateMachine { get; private set; }
+
+		/// <summary>
+		/// The table the user is at, or null.
+		/// </summary>
+		public PokerTableModel ActiveTable
+		{
+			get { return tableStateMachine == null ? null : tableStateMachine.table; }
+		}
 
 		public long lastBuyInAmount { get; private set; }
 
@@ -68,18 +85,32 @@ namespace Wellezo.Poker.Table
 		}
 
 		/// <summary>
+		/// The build of the Flash (SWF) table, where one shows the table.
+		/// </summary>
+		public string SWFBuildVersion { get; set; }
+
+		/// <summary>
 		/// Builds the table's state machine and model from the table data and starts it; the user takes a seat
 		/// when the table says to buy in on joining.
 		/// </summary>
 		public void SetUpTable(CheckableDictionary tableData)
 		{
 			TearDownTable();
+			sitRequested = false;
 			tableStateMachine = new TableStateMachine(tableData);
 			tableStateMachine.RequestState(new TableSetupState(tableStateMachine));
 			if (tableStateMachine.table.config.shouldBuyInOnJoin)
 			{
 				SendSitMessage(System.Convert.ToInt32(tableData.GetValue<object>(SeatNumberKey, AnyAvailableSeat)), System.Convert.ToInt64(tableData.GetValue<object>(TableConfiguration.BuyInAmountKey, 0L)));
 			}
+		}
+
+		/// <summary>
+		/// The table feature as it runs now; none when no table was set up.
+		/// </summary>
+		public static PokerTableFeature GetFeature()
+		{
+			return Casino.CasinoApp.Instance.features.GetFeature<PokerTableFeature>();
 		}
 
 		protected override void Init()
@@ -185,6 +216,7 @@ namespace Wellezo.Poker.Table
 		private void SendSitMessage(int seatNumber, long amount, string ztrackFamily)
 		{
 			lastBuyInAmount = amount;
+			sitRequested = true;
 			Send(new Sit { seatNumber = seatNumber, buyInAmount = amount });
 		}
 

@@ -3,9 +3,11 @@ using System.Collections;
 using System.Collections.Generic;
 using UnityEngine;
 using Wellezo.Casino;
+using Wellezo.Casino.Localization;
 using Wellezo.Casino.Network;
 using Wellezo.Casino.Platform.SmartFox;
 using Wellezo.Casino.Platform.SmartFox.Packets.Response;
+using Wellezo.Casino.Unity.Notifications;
 using Wellezo.Casino.Utility;
 using Wellezo.Core.Util;
 
@@ -213,7 +215,8 @@ namespace Wellezo.Poker.Features.Leagues
         }
 
         /// <summary>
-        /// The user's own entry of a bucket answer: its season points, its target tier and its rank.
+        /// The user's own entry of a bucket answer: its season points, its target tier, its progress by interval and
+        /// its rank.
         /// </summary>
         private void ParseUserInfo(CheckableDictionary userInfo, int flagValue)
         {
@@ -227,10 +230,51 @@ namespace Wellezo.Poker.Features.Leagues
                 this.targetTier = Convert.ToInt32(userInfo.GetObject(TargetTierKey));
             }
 
+            this.seasonProgress = this.ParseSeasonProgress(userInfo);
             if (flagValue == (int)LeaguesFeature.Flag.PlacedInTier && this.bucketLeaderboard != null && this.bucketLeaderboard.user != null)
             {
                 PlayerPrefs.SetInt(LastDisplayedRankKey, (int)this.bucketLeaderboard.user.ranking);
             }
+        }
+
+        /// <summary>
+        /// The user's stats of each interval of the season so far, by interval (from 0): its sub-tier, rank, score
+        /// and league points. An interval ended in a promotion or a demotion when the next one is played in a higher
+        /// or a lower sub-tier (the sub-tiers go from the lowest up).
+        /// </summary>
+        private Dictionary<int, PlayerIntervalStats> ParseSeasonProgress(CheckableDictionary userInfo)
+        {
+            CheckableDictionary progress = userInfo.GetObject(SeasonProgressKey) as CheckableDictionary;
+            if (progress == null)
+            {
+                return this.seasonProgress;
+            }
+
+            Dictionary<int, PlayerIntervalStats> stats = new Dictionary<int, PlayerIntervalStats>();
+            foreach (string key in progress.Keys)
+            {
+                CheckableDictionary interval = progress.GetObject<CheckableDictionary>(key);
+                PlayerIntervalStats intervalStats = new PlayerIntervalStats();
+                intervalStats.statsExist = true;
+                intervalStats.intervalId = Convert.ToUInt32(interval.GetObject(IntervalIdKey));
+                intervalStats.tier = Convert.ToInt32(interval.GetObject<object>(ResponseKeyTierData, NoTier));
+                intervalStats.rank = Convert.ToInt32(interval.GetObject<object>(RankKey, NoRank));
+                intervalStats.score = Convert.ToUInt64(interval.GetObject<object>(ScoreKey, 0));
+                intervalStats.leaguesPoints = Convert.ToUInt64(interval.GetObject<object>(LeaguesPointsKey, 0));
+                stats[intervalStats.IntervalNumber] = intervalStats;
+            }
+
+            foreach (PlayerIntervalStats intervalStats in stats.Values)
+            {
+                PlayerIntervalStats next;
+                if (stats.TryGetValue(intervalStats.IntervalNumber + 1, out next))
+                {
+                    intervalStats.Result = next.tier > intervalStats.tier ? PlayerIntervalStats.IntervalResult.Promotion
+                        : next.tier < intervalStats.tier ? PlayerIntervalStats.IntervalResult.Demotion : PlayerIntervalStats.IntervalResult.None;
+                }
+            }
+
+            return stats;
         }
 
         internal void SetTablePlayerInformation(Dictionary<int, LeaguesPlayerTableInfo> players)
@@ -238,9 +282,48 @@ namespace Wellezo.Poker.Features.Leagues
             this.tablePlayerInformation = players;
         }
 
+        /// <summary>
+        /// Schedules the local notifications the configuration enables, each in place of its last: the end of the
+        /// interval (hours before it, when that is more than the threshold away), the next mid-week day and hour in
+        /// the interval, the end of the season (days after it) and the come back reminder (days from now). The
+        /// texts are the iOS ones: the device's notifications go through the iOS wrapper.
+        /// </summary>
         private void ScheduleLocalNotifications(LeaguesFeature.UpdateReason reason)
         {
             Log.Info(string.Concat("dev_notifications leagues notifications scheduled for ", reason));
+            DateTime now = DateTime.Now;
+            if (this.isEndOfIntervalNotificationEnabled && this.interval != null)
+            {
+                DateTime endOfInterval = this.interval.intervalEnd.ToLocalTime().AddHours(-this.endOfIntervalNotifHoursBefore);
+                this.hasScheduledEndOfIntervalNotification = (endOfInterval - now).TotalSeconds > this.endOfIntervalNotifThresholdInSeconds
+                    && this.ScheduleLocalNotification(EndOfIntervalLocalNotifName, IosLocalNotifEndOfIntervalBodyLocKey, endOfInterval);
+            }
+
+            if (this.isMidWeekNotificationEnabled && this.interval != null)
+            {
+                DateTime midWeek = now.Date.AddDays(((int)this.midWeekNotifDayOfWeek - (int)now.DayOfWeek + 7) % 7).AddHours(this.midWeekNotifHourOfDay);
+                midWeek = midWeek > now ? midWeek : midWeek.AddDays(7);
+                this.hasScheduledMidWeekNotification = midWeek < this.interval.intervalEnd.ToLocalTime()
+                    && this.ScheduleLocalNotification(MidWeekLocalNotifName, IosLocalNotifMidWeekBodyLocKey, midWeek);
+            }
+
+            if (this.isEndOfSeasonNotificationEnabled && this.season != null)
+            {
+                DateTime endOfSeason = DateTimeOffset.FromUnixTimeSeconds(this.season.endTimeInSeconds).LocalDateTime.AddDays(this.endOfSeasonNotifDaysAfter);
+                this.hasScheduledEndOfSeasonNotification = endOfSeason > now && this.ScheduleLocalNotification(EndOfSeasonLocalNotifName, IosLocalNotifEndOfSeasonLocKey, endOfSeason);
+            }
+
+            if (this.isComeBackNotificationEnabled)
+            {
+                this.hasScheduledComeBackNotification = this.ScheduleLocalNotification(ComeBackLocalNotifName, IosLocalNotifComeBackBodyLocKey, now.AddDays(this.comeBackNotifDaysFromNow));
+            }
+        }
+
+        private bool ScheduleLocalNotification(string notificationName, string bodyLocKey, DateTime fireDate)
+        {
+            CasinoNotificationManager.Instance.CancelLocalNotification(notificationName);
+            CasinoNotificationManager.Instance.ScheduleLocalNotification(new LeaguesNotificationData(notificationName, LocalizationService.Get(bodyLocKey), fireDate));
+            return true;
         }
     }
 }

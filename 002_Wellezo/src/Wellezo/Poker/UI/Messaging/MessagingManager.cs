@@ -49,6 +49,23 @@ namespace Wellezo.Poker.UI.Messaging
         /// <summary> The Ajax action that asks the server for the popups of a trigger. </summary>
         public const string Action = "getMessagingPopups";
 
+        private static FeatureInitializedHandler messagingManagerInitialized;
+        private static MessagingManager initializedManager;
+
+        /// <summary> The manager's first answer is handled; a listener that comes later hears it at once. </summary>
+        public static event FeatureInitializedHandler MessagingManagerInitialized
+        {
+            add
+            {
+                messagingManagerInitialized += value;
+                if (initializedManager != null)
+                {
+                    value(initializedManager, Name, true);
+                }
+            }
+            remove { messagingManagerInitialized -= value; }
+        }
+
         public MessagingManager()
         {
             this.popupData = new Dictionary<int, CheckableDictionary>();
@@ -61,6 +78,7 @@ namespace Wellezo.Poker.UI.Messaging
         {
             this.currentTrigger = new MessagingTrigger(MessagingTrigger.TriggerType.AuthenticationComplete);
             this.currentTrigger.IncrementTotalAttempts();
+            Service.Set(this);
             User.LoggedOut += this.OnUserLogout;
             Wellezo.Casino.Unity.UI.ScreenManager.Instance.onScreenTransition += this.OnScreenTransition;
             base.Init();
@@ -70,6 +88,10 @@ namespace Wellezo.Poker.UI.Messaging
         {
             User.LoggedOut -= this.OnUserLogout;
             Wellezo.Casino.Unity.UI.ScreenManager.Instance.onScreenTransition -= this.OnScreenTransition;
+            if (initializedManager == this)
+            {
+                initializedManager = null;
+            }
             base.Dispose(disposing);
         }
 
@@ -134,6 +156,11 @@ namespace Wellezo.Poker.UI.Messaging
             if (!this.isInitialized)
             {
                 FinishInitialization(true);
+                initializedManager = this;
+                if (messagingManagerInitialized != null)
+                {
+                    messagingManagerInitialized(this, Name, true);
+                }
             }
         }
 
@@ -155,6 +182,19 @@ namespace Wellezo.Poker.UI.Messaging
         private void DoSendRequest()
         {
             this.UpdateFeatureWithRequest();
+        }
+
+        /// <summary> The player is done with the message: the server hears that it was accepted, so it does not come again. </summary>
+        public void RemoveMessage(string messageId)
+        {
+            int id = int.Parse(messageId);
+            CheckableDictionary data;
+            if (this.popupData.TryGetValue(id, out data))
+            {
+                new RegisterPopupDisplayedRequest(id, data.GetChecked<int>(TriggerId, 0), RegisterPopupDisplayedRequest.CallbackAction.Accepted).Send();
+                this.popupData.Remove(id);
+                this.popupNames.Remove(id);
+            }
         }
 
         private void OnRequestThrottled()
