@@ -169,6 +169,9 @@ namespace Host
 				});
 			}
 			if (ProfileScene.Asked && StandInPlayer.Run(() => ScreenShown(LobbyScreen.Name), end - Time.realtimeSinceStartup)) ProfileScene.Run(UnityEngine.Object.FindObjectOfType<LobbyScreen>().gameObject, end);
+			// Heard from the join on (the table screen comes after the seats).
+			bool atTable = false;
+			TableState.SitStructureReceived += players => atTable = true;
 			if (table && StandInPlayer.Run(() => ScreenShown(LobbyScreen.Name), end - Time.realtimeSinceStartup))
 			{
 				Console.WriteLine("[Host] Sit at a table");
@@ -184,11 +187,14 @@ namespace Host
 				{
 					Console.WriteLine("[Host] At the table screen: open the chat window and say a line");
 					TableScene scene = new TableScene(UnityEngine.Object.FindObjectOfType<HoldemScreen>().gameObject);
+					ReconnectBanners.Add();
 					StandInPlayer.Run(null, 0.1f);
 					scene.chatButton.ShowChatWindow("chat", null);
 					scene.playerChat.SendChatMessage("good luck", Wellezo.Poker.UI.Chat.PlayerChatWindow.ChatMessageType.CustomMessage);
 					TableState.HandWon += winners => Console.WriteLine("[Host] Speech bubbles: {0}", string.Join(" / ", System.Linq.Enumerable.Where(System.Linq.Enumerable.Select(System.Linq.Enumerable.Range(0, scene.chiclets.Length), seat => seat + ": " + scene.Says(seat)), said => !said.EndsWith(": "))));
 					TableState.TimeoutWarning += (missed, max) => Console.WriteLine("[Host] Time-out warning banner: {0}", scene.TimeoutBanner());
+					TableState.FlopDealt += cards => Console.WriteLine("[Host] Hand-strength meter: {0:0.00}", scene.handStrengthMeter.hsmSlider.value);
+					TableState.StreetDealt += card => Console.WriteLine("[Host] Hand-strength meter: {0:0.00}", scene.handStrengthMeter.hsmSlider.value);
 					TableState.RiverDealt += card => Console.WriteLine("[Host] Hand-strength meter: {0:0.00}", scene.handStrengthMeter.hsmSlider.value);
 					TableState.PlayerWithActionUpdated += (player, left) => { if (player != null && player.seatNumber == PokerTableFeature.CurrentTable.userSeat) Console.WriteLine("[Host] Bet controls: {0}", scene.ShowBetControls()); };
 					TableState.HandWon += winners => Console.WriteLine("[Host] Chiclets: {0}", string.Join(" / ", System.Linq.Enumerable.Where(System.Linq.Enumerable.Select(System.Linq.Enumerable.Range(0, scene.chiclets.Length), scene.Shown), shown => shown.Trim().Length > 0)));
@@ -196,8 +202,6 @@ namespace Host
 						string.Join(" / ", TableScene.Lines(scene.playerChat)), string.Join(" / ", TableScene.Lines(scene.dealerChat)));
 				}
 			}
-			bool atTable = false;
-			TableState.SitStructureReceived += players => atTable = true;
 			FriendPresenceFeature presence = CasinoApp.Instance.features.GetFeature<FriendPresenceFeature>();
 			Predicate<FriendContainer> online = friend => friend.zoomFriendData != null && friend.zoomFriendData.isOnline;
 			if (table && presence != null && StandInPlayer.Run(() => atTable && presence.friends.Exists(online), end - Time.realtimeSinceStartup))
