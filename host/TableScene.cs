@@ -10,6 +10,10 @@ using Wellezo.Casino.Unity.UI;
 using Wellezo.Poker.Unity.Table;
 using Wellezo.Poker.Unity.Table.PlayerChiclet;
 using Wellezo.Casino.Unity.UI.Popups;
+using Wellezo.Poker.Unity.Table.TableGift;
+using Wellezo.Poker.Player;
+using Wellezo.Poker.Table;
+using Wellezo.Poker.Table.State;
 
 namespace Host
 {
@@ -33,6 +37,7 @@ namespace Host
 		public readonly BetSliderAllInMarker allInMarker;
 		public readonly BoundedSliderTracking betBubble;
 		public readonly IdleBetActionCheckbox checkOrFoldBox;
+		public readonly TableGiftsButton[] giftButtons = new TableGiftsButton[9];
 
 		/// <summary>
 		/// The views under the table screen's object (HoldemScreen adds the seat manager), or under one of their own
@@ -73,7 +78,27 @@ namespace Host
 			{
 				this.chiclets[seat] = Chiclet(NGUITools.AddChild(root));
 				this.chiclets[seat].transform.parent.name = SeatManager.SeatAnchorPrefix + (seat + 1);
+				this.giftButtons[seat] = this.chiclets[seat].GetComponentInChildren<TableGiftsButton>();
 			}
+			GameObject giftPopup = new GameObject("Table_Gifting_Prefab");
+			giftPopup.SetActive(false);
+			TableGiftingController giftController = giftPopup.AddComponent<TableGiftingController>();
+			giftController.dataSource = giftPopup.AddComponent<TableGiftsDataSource>();
+			giftController.sendGift = NGUITools.AddChild(giftPopup).AddComponent<UIButton>();
+			Field(giftPopup.AddComponent<PopupControlPanel>(), "popupController", giftController);
+			StandInPlayer.AddAsset(giftPopup.name, giftPopup);
+			GameObject reconnected = new GameObject("TableReconnectedBanner");
+			reconnected.SetActive(false);
+			TableReconnectedBanner reconnectedBanner = reconnected.AddComponent<TableReconnectedBanner>();
+			foreach (string layout in new[] { "buttonLayout", "noButtonLayout" })
+			{
+				TableReconnectedBannerLayout parts = new TableReconnectedBannerLayout { topLevelGameObject = NGUITools.AddChild(reconnected) };
+				parts.bodyLabel = parts.topLevelGameObject.AddComponent<UILabel>();
+				Field(reconnectedBanner, layout, parts);
+			}
+			Field(reconnectedBanner, "localizationKeySeated", "table.reconnected.seated");
+			Object.DontDestroyOnLoad(reconnected);
+			StandInPlayer.AddAsset(reconnected.name, reconnected);
 			this.betControls = NGUITools.AddChild(root);
 			this.betControls.SetActive(false);
 			Wellezo.Poker.UI.FineTunableSlider slider = this.betControls.AddComponent<Wellezo.Poker.UI.FineTunableSlider>();
@@ -176,7 +201,10 @@ namespace Host
 			gift.gift = gift.gameObject.AddComponent<Wellezo.Poker.Gifts.BasicTableGift>();
 			gift.fsm = chiclet.fsm;
 			gift.tableGiftReceivedEventName = Wellezo.Poker.FSMEvents.BoughtGift;
-			chiclet.childListeners = new SeatNumberListener[] { gift };
+			TableGiftsButton giftButton = NGUITools.AddChild(chicletObject).AddComponent<TableGiftsButton>();
+			giftButton.tableGiftsDestination = "TableGifts";
+			giftButton.ztrackFamily = "table_gifts";
+			chiclet.childListeners = new SeatNumberListener[] { gift, giftButton };
 			return chiclet;
 		}
 
@@ -194,6 +222,101 @@ namespace Host
 		public int Gift(int tableSeat)
 		{
 			return this.chiclets[tableSeat].GetComponentInChildren<Wellezo.Poker.Gifts.BasicTableGift>().GiftId;
+		}
+
+		/// <summary>
+		/// What the host does at the table screen as the player: on its turns it raises once with the bet slider at
+		/// half way (the confirm button), lets its second turn run out (the time-out warning), folds once (the fold
+		/// button) and else calls or checks (the call button); after the first hand it sends the popup's first gift to
+		/// the first other player, from that player's chiclet. It prints what it does and what the views show then.
+		/// </summary>
+		public void Play()
+		{
+			int turns = 0;
+			TableState.PlayerWithActionUpdated += (player, seconds) =>
+			{
+				if (player == null || player.seatNumber != PokerTableFeature.CurrentTable.userSeat)
+				{
+					return;
+				}
+				switch (++turns)
+				{
+					case 1:
+						this.confirmButton.raiseSlider.value = 0.5f;
+						System.Console.WriteLine("[Host] My turn: raise {0} (bet slider at half way, confirm button)", this.confirmButton.raiseSlider.amount);
+						this.confirmButton.SendMessage("OnPress", false);
+						break;
+					case 2:
+						System.Console.WriteLine("[Host] My turn: let it run out");
+						break;
+					case 4:
+						System.Console.WriteLine("[Host] My turn: fold (fold button)");
+						this.foldButton.SendMessage("OnPress", false);
+						break;
+					default:
+						System.Console.WriteLine("[Host] My turn: call or check (call button)");
+						this.callButton.SendMessage("OnPress", false);
+						break;
+				}
+			};
+			bool gifted = false;
+			TableState.HandWon += winners =>
+			{
+				for (int seat = 0; !gifted && seat < this.chiclets.Length; seat++)
+				{
+					PlayerData player = PokerTableFeature.CurrentTable.GetPlayerAtSeat(seat);
+					if (player != null && seat != PokerTableFeature.CurrentTable.userSeat)
+					{
+						gifted = true;
+						this.root.GetComponent<SeatManager>().StartCoroutine(this.SendAGift(seat));
+					}
+				}
+			};
+			TableState.BoughtGift += (from, to, id) => System.Console.WriteLine("[Host] Table gift {0} from seat {1} to seat {2}; that seat's chiclet shows gift {3}", id, from, to, this.Gift(to));
+			Wellezo.Casino.CasinoApp.Instance.features.GetFeatureSafe<PokerTableDisconnectManager>((manager, name, loaded) => ((PokerTableDisconnectManager)manager).TableReconnected += info =>
+				System.Console.WriteLine("[Host] Reconnected ({0}); banner: {1}", info.Case, ReconnectedBanner()));
+		}
+
+		/// <summary>
+		/// The text of the reconnected banner on show, or null when none shows.
+		/// </summary>
+		public static string ReconnectedBanner()
+		{
+			TableReconnectedBanner banner = Object.FindObjectOfType<TableReconnectedBanner>();
+			return banner == null ? null : string.Join(" ", System.Array.ConvertAll(banner.GetComponentsInChildren<UILabel>(), label => label.text));
+		}
+
+		private System.Collections.IEnumerator SendAGift(int tableSeat)
+		{
+			TableGiftingController popup = this.OpenGifts(tableSeat);
+			while (popup != null && !popup.dataSource.IsInitialized())
+			{
+				yield return null;
+			}
+			if (popup != null)
+			{
+				System.Console.WriteLine("[Host] Gift popup from the chiclet of seat {0}: send {1}", tableSeat, popup.dataSource.GetTableCellDataAtIndex(0).GetString(TableGiftsDataSource.GiftNameKey));
+				SendGift(popup, 0);
+			}
+		}
+
+		/// <summary>
+		/// The player taps the gift button on a seat's chiclet; the gift popup that opens (null: none yet).
+		/// </summary>
+		public TableGiftingController OpenGifts(int tableSeat)
+		{
+			this.giftButtons[tableSeat].SendMessage("OnPress", false);
+			return Object.FindObjectOfType<TableGiftingController>();
+		}
+
+		/// <summary>
+		/// In the gift popup the player picks the gift in the "all" tab and taps the send button.
+		/// </summary>
+		public static void SendGift(TableGiftingController popup, int giftIndex)
+		{
+			popup.OnAllGiftsClicked();
+			popup.dataSource.HandleCellsSelected(new System.Collections.Generic.HashSet<int> { giftIndex });
+			popup.sendGift.SendMessage("OnClick");
 		}
 
 		/// <summary>

@@ -27,23 +27,13 @@ namespace Wellezo.Tests
 			TableState.BoughtGift += onBought;
 			this.tearDown += () => TableState.BoughtGift -= onBought;
 
-			// The popup prefab (Table_Gifting_Prefab): its controller over the gifts' data source.
-			GameObject popup = new GameObject("Table_Gifting_Prefab");
-			popup.SetActive(false);
-			TableGiftsDataSource source = popup.AddComponent<TableGiftsDataSource>();
-			TableGiftingController controller = popup.AddComponent<TableGiftingController>();
-			controller.dataSource = source;
-			controller.SetPopup(popup.AddComponent<TimedPopup>());
-			popup.SetActive(true);
-			Assert.True(StandInPlayer.Run(() => source.IsInitialized(), Seconds), "no gifts in the popup");
-
-			controller.OnAllGiftsClicked();
-			source.HandleCellsSelected(new HashSet<int> { 1 });
-			controller.SetReceiverZid("standin1");
-			controller.OnSendGiftClicked();
+			// The gift button on the chiclet of seat 0 opens the gift popup with its player as the receiver.
+			TableGiftingController controller = scene.OpenGifts(0);
+			Assert.True(controller != null && StandInPlayer.Run(() => controller.dataSource.IsInitialized(), Seconds), "no gifts in the popup");
+			TableScene.SendGift(controller, 1);
 
 			Assert.True(StandInPlayer.Run(() => bought.Count > 0 && scene.Gift(0) != -1, Seconds), "the gift did not reach the table");
-			Assert.Equal(new[] { "Cocktail", "Cigar" }, new[] { source.GetTableCellDataAtIndex(0).GetString(TableGiftsDataSource.GiftNameKey), source.SelectedGift.name });
+			Assert.Equal(new[] { "Cocktail", "Cigar" }, new[] { controller.dataSource.GetTableCellDataAtIndex(0).GetString(TableGiftsDataSource.GiftNameKey), controller.dataSource.SelectedGift.name });
 			Assert.Equal(this.model.userSeat + ">0:2", bought[0]);
 			Assert.Equal(2, scene.Gift(0));
 			Assert.Equal(-1, scene.Gift(this.model.userSeat));

@@ -20,16 +20,25 @@ namespace Wellezo.Poker.UI.Screens
 		public string ztrackFamily;
 		private int seatNumber = -1;
 
+		private const string ZTrackGenusView = "view";
+		private const string ZTrackGenusClick = "click";
+
+		/// <summary>
+		/// The button's destination shows the table gift popup.
+		/// </summary>
 		public void Start()
 		{
+			Service.Get<Wellezo.Poker.Navigation.INavigationController>().AddDestination(tableGiftsDestination, ShowTableGiftPopup);
 		}
 
 		public void OnDestroy()
 		{
+			Service.Get<Wellezo.Poker.Navigation.INavigationController>().RemoveDestination(tableGiftsDestination, ShowTableGiftPopup);
 		}
 
 		public override void SetSeatNumber (int seatNumber)
 		{
+			this.seatNumber = seatNumber;
 		}
 
 		/// <summary>
@@ -39,18 +48,41 @@ namespace Wellezo.Poker.UI.Screens
 		/// <param name="zid">Zid of the table gifts recipient in string form.</param>
 		public void SetReceiverZid(string zid)
 		{
+			receiverZid = zid;
 		}
 
 		public void UpdateFromDictionary(CheckableDictionary dictionary)
 		{
+			if (dictionary != null && dictionary.ContainsKey(ZidDataKey))
+			{
+				SetReceiverZid(dictionary.GetString(ZidDataKey));
+			}
 		}
 
+		/// <summary>
+		/// On release the destination is asked for, with the zid of the player at this button's seat as the receiver.
+		/// </summary>
 		public void OnPress(bool isDown)
 		{
+			if (isDown)
+			{
+				return;
+			}
+			ExecuteOnClickZTrack();
+			Wellezo.Poker.Player.PlayerData player = seatNumber > 0 && Wellezo.Poker.Table.PokerTableFeature.CurrentTable != null ? Wellezo.Poker.Table.PokerTableFeature.CurrentTable.GetPlayerAtSeat(SeatManager.TableSeat(seatNumber)) : null;
+			if (player != null)
+			{
+				SetReceiverZid(player.zid);
+			}
+			CheckableDictionary data = new CheckableDictionary();
+			data.Add(ZidDataKey, receiverZid);
+			Service.Get<Wellezo.Poker.Navigation.INavigationController>().NavigateTo(tableGiftsDestination, data);
 		}
 
 		public void ShowTableGiftPopup(string destination, object data)
 		{
+			UpdateFromDictionary(data as CheckableDictionary);
+			ApplicationMonoBehaviour.popupController.Show(tableGiftsPopupName, new PopupConfig(), OnPopupLoaded);
 		}
         
 		/// <summary>
@@ -59,14 +91,25 @@ namespace Wellezo.Poker.UI.Screens
 		/// <param name="popup">Popup.</param>
 		private void OnPopupLoaded(GameObject popup)
 		{
+			SetupTableGiftPreSelection(popup);
+			SetupOnViewZTrack(popup);
 		}
 
+		/// <summary>
+		/// The receiver is selected in the popup (none: the controller sends to the user).
+		/// </summary>
 		private void SetupTableGiftPreSelection(GameObject popup)
 		{
+			Wellezo.Poker.Unity.Table.TableGift.TableGiftingController controller = popup.GetComponentInChildren<Wellezo.Poker.Unity.Table.TableGift.TableGiftingController>(true);
+			if (controller != null)
+			{
+				controller.SetReceiverZid(receiverZid);
+			}
 		}
         
 		private void SetupOnViewZTrack(GameObject popup)
 		{
+			TrackGenus(ztrackFamily, ZTrackGenusView);
 		}
 
 		/// <summary>
@@ -75,6 +118,7 @@ namespace Wellezo.Poker.UI.Screens
 		/// </summary>
 		public void ExecuteOnClickZTrack()
 		{
+			TrackGenus(ztrackFamily, ZTrackGenusClick);
 		}
 	}
 }

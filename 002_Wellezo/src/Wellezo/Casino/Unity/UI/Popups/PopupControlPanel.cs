@@ -23,6 +23,10 @@ namespace Wellezo.Casino.Unity.UI.Popups
 		{
 			base.Start();
 			
+			if (popupController != null)
+			{
+				popupController.SetPopup(this);
+			}
 			WireUpCloseButton();
 			WireUpAnimationController();
 		}
@@ -44,6 +48,10 @@ namespace Wellezo.Casino.Unity.UI.Popups
 		{
 			base.NotifyDisplay();
 			
+			if (popupController != null)
+			{
+				popupController.OnDisplayed();
+			}
 			Broadcast("ControlPanelShown");
 		}
 		
@@ -51,6 +59,10 @@ namespace Wellezo.Casino.Unity.UI.Popups
 		{
 			base.NotifyDismiss();
 			
+			if (popupController != null)
+			{
+				popupController.OnDismissed();
+			}
 			// Let the background popup know things need to go away
 			Broadcast("ControlPanelHidden");
 		}

@@ -22,11 +22,6 @@ namespace Wellezo.Casino.Unity.UI.Popups
 		/// </summary>
 		public abstract void Init();
 			
-		private void Start()
-		{
-			Init();	
-		}
-
 		private void Awake()
 		{
 			Init();
