@@ -259,6 +259,8 @@ namespace Host
 						break;
 				}
 			};
+			TableState.PlayerWithActionUpdated += (player, seconds) => { if (player != null) System.Console.WriteLine("[Host] Acting seat {0}: its chiclet {1}", player.seatNumber, LastEvent(this.chiclets[player.seatNumber])); };
+			TableState.HandWon += winners => winners.ForEach(w => System.Console.WriteLine("[Host] Winner's chiclet: {0}, {1}", this.Shown(w.seatNumber), LastEvent(this.chiclets[w.seatNumber])));
 			bool gifted = false;
 			TableState.HandWon += winners =>
 			{
@@ -275,6 +277,12 @@ namespace Host
 			TableState.BoughtGift += (from, to, id) => System.Console.WriteLine("[Host] Table gift {0} from seat {1} to seat {2}; that seat's chiclet shows gift {3}", id, from, to, this.Gift(to));
 			Wellezo.Casino.CasinoApp.Instance.features.GetFeatureSafe<PokerTableDisconnectManager>((manager, name, loaded) => ((PokerTableDisconnectManager)manager).TableReconnected += info =>
 				System.Console.WriteLine("[Host] Reconnected ({0}); banner: {1}", info.Case, ReconnectedBanner()));
+		}
+
+		private static string LastEvent(PlayerChiclet chiclet)
+		{
+			System.Collections.Generic.IList<string> sent = chiclet.fsm.Fsm.EventsSent;
+			return sent.Count == 0 ? "-" : sent[sent.Count - 1];
 		}
 
 		/// <summary>
