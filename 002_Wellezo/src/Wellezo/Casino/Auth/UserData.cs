@@ -257,6 +257,19 @@ namespace Wellezo.Casino.Auth
 		}
 
 		/// <summary>
+		/// What the lobby knows of the user's place, as JSON (see Wellezo.Casino.LobbyInfo).
+		/// </summary>
+		public string LobbyInfo { get; set; }
+
+		/// <summary>
+		/// The user's game-server session, or null.
+		/// </summary>
+		public Wellezo.Casino.Smartfox.SmartfoxSession ActiveSession
+		{
+			get { return Wellezo.Casino.Smartfox.SmartfoxConnectionManager.Instance.activeSession; }
+		}
+
+		/// <summary>
 		/// The name the user logs in under: its zid.
 		/// </summary>
 		public string Username
