@@ -87,18 +87,6 @@ namespace Host
 			giftController.sendGift = NGUITools.AddChild(giftPopup).AddComponent<UIButton>();
 			Field(giftPopup.AddComponent<PopupControlPanel>(), "popupController", giftController);
 			StandInPlayer.AddAsset(giftPopup.name, giftPopup);
-			GameObject reconnected = new GameObject("TableReconnectedBanner");
-			reconnected.SetActive(false);
-			TableReconnectedBanner reconnectedBanner = reconnected.AddComponent<TableReconnectedBanner>();
-			foreach (string layout in new[] { "buttonLayout", "noButtonLayout" })
-			{
-				TableReconnectedBannerLayout parts = new TableReconnectedBannerLayout { topLevelGameObject = NGUITools.AddChild(reconnected) };
-				parts.bodyLabel = parts.topLevelGameObject.AddComponent<UILabel>();
-				Field(reconnectedBanner, layout, parts);
-			}
-			Field(reconnectedBanner, "localizationKeySeated", "table.reconnected.seated");
-			Object.DontDestroyOnLoad(reconnected);
-			StandInPlayer.AddAsset(reconnected.name, reconnected);
 			this.betControls = NGUITools.AddChild(root);
 			this.betControls.SetActive(false);
 			Wellezo.Poker.UI.FineTunableSlider slider = this.betControls.AddComponent<Wellezo.Poker.UI.FineTunableSlider>();
@@ -280,23 +268,12 @@ namespace Host
 				}
 			};
 			TableState.BoughtGift += (from, to, id) => System.Console.WriteLine("[Host] Table gift {0} from seat {1} to seat {2}; that seat's chiclet shows gift {3}", id, from, to, this.Gift(to));
-			Wellezo.Casino.CasinoApp.Instance.features.GetFeatureSafe<PokerTableDisconnectManager>((manager, name, loaded) => ((PokerTableDisconnectManager)manager).TableReconnected += info =>
-				System.Console.WriteLine("[Host] Reconnected ({0}); banner: {1}", info.Case, ReconnectedBanner()));
 		}
 
 		private static string LastEvent(PlayerChiclet chiclet)
 		{
 			System.Collections.Generic.IList<string> sent = chiclet.fsm.Fsm.EventsSent;
 			return sent.Count == 0 ? "-" : sent[sent.Count - 1];
-		}
-
-		/// <summary>
-		/// The text of the reconnected banner on show, or null when none shows.
-		/// </summary>
-		public static string ReconnectedBanner()
-		{
-			TableReconnectedBanner banner = Object.FindObjectOfType<TableReconnectedBanner>();
-			return banner == null ? null : string.Join(" ", System.Array.ConvertAll(banner.GetComponentsInChildren<UILabel>(), label => label.text));
 		}
 
 		private System.Collections.IEnumerator SendAGift(int tableSeat)
