@@ -184,7 +184,7 @@ namespace Host
 				TableState.FlopDealt += cards => Console.WriteLine("[Host] Flop: {0}", Cards(cards));
 				TableState.StreetDealt += card => Console.WriteLine("[Host] Turn: {0}", Cards(card));
 				TableState.RiverDealt += card => Console.WriteLine("[Host] River: {0}", Cards(card));
-				TableState.HandWon += winners => winners.ForEach(w => Console.WriteLine("[Host] Seat {0} wins {1} with {2}; stack {3}", w.seatNumber, w.chipsWon, w.handDescription, w.newTableStack));
+				TableState.HandWon += winners => winners.ForEach(w => Console.WriteLine("[Host] Seat {0} wins {1} with {2}; stack {3}", w.seatNumber, w.chipsWon, Wellezo.Casino.Localization.LocalizationService.Get(w.handDescription), w.newTableStack));
 				((PokerSession)SmartfoxConnectionManager.Instance.activeSession).JoinRoomAndBuyInAtMax(9, 50, 100, "normal");
 				if (StandInPlayer.Run(() => ScreenShown(HoldemScreen.Name), end - Time.realtimeSinceStartup))
 				{
