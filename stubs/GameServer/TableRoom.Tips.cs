@@ -1,4 +1,6 @@
-// Stand-in for the game server: a seated player's tip to the dealer comes out of its stack (not a game server).
+// Stand-in for the game server: a seated player's tip to the dealer comes out of its stack and the table is told
+// (%xt%dealerTipped%room%{"seatNumber","amount","fromChips"}%) (not a game server).
+using System.Globalization;
 using System.Linq;
 
 namespace GameServerStandIn
@@ -18,6 +20,7 @@ namespace GameServerStandIn
 			}
 			seat.stack -= amount;
 			this.server.Write("table " + this.room.id + ": " + client.zid + " tips the dealer " + amount + ", stack " + seat.stack);
+			this.Broadcast("dealerTipped", string.Format(CultureInfo.InvariantCulture, "{{\"seatNumber\":{0},\"amount\":{1},\"fromChips\":{2}}}", System.Array.IndexOf(this.seats, seat), amount, seat.stack));
 		}
 	}
 }

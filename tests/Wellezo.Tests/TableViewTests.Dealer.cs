@@ -15,7 +15,7 @@ namespace Wellezo.Tests
 	public partial class TableTests
 	{
 		[Fact]
-		public void TheTipTheDealerButtonShowsOnceTheTipIsKnownAndItsPressSendsTheTipToTheTable()
+		public void ATipAtTheTableShowsTheDealersThanksAndTheTipTheDealerButtonTheFirstTimeAndThePressSendsTheTip()
 		{
 			this.SitDown();
 			Assert.True(StandInPlayer.Run(() => this.model.hasUserSeated, Seconds), "not seated");
@@ -29,13 +29,16 @@ namespace Wellezo.Tests
 			StandInPlayer.Frame();
 			Assert.False(dealer.tipTheDealer.activeSelf);
 
-			Service.Get<EventDispatcher>().DispatchEvent(EventId.FirstTimeDealerTipsAwardedEvent, null);
-			Assert.True(dealer.tipTheDealer.activeSelf);
 			dealer.OnTipTheDealer();
-
-			Assert.False(dealer.tipTheDealer.activeSelf);
 			Assert.True(LocalStorage.instance.GetBool("PlayerTippedDealer", false));
-			Assert.True(StandInPlayer.Run(() => { lock (this.serverLog) { return this.serverLog.Any(line => line.Contains("alice tips the dealer 100")); } }, Seconds), string.Join("\n", this.serverLog.Skip(this.serverLog.Count - 8)));
+			Assert.True(StandInPlayer.Run(() => dealer.dealerSpeech.label.text.Contains("alice"), Seconds), dealer.dealerSpeech.label.text);
+			Assert.True(dealer.tipTheDealer.activeSelf);
+			Assert.True(LocalStorage.instance.GetBool("PlayerShownDealerButton", false));
+
+			dealer.dealerSpeech.label.text = "";
+			dealer.OnTipTheDealer();
+			Assert.True(StandInPlayer.Run(() => dealer.dealerSpeech.label.text.Contains("alice"), Seconds), "no second tip");
+			Assert.False(dealer.tipTheDealer.activeSelf);
 		}
 
 		[Fact]

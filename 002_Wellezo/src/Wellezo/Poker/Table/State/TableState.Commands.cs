@@ -9,11 +9,13 @@ namespace Wellezo.Poker.Table.State
 	using ChatMessage = Wellezo.Casino.Chat.ChatMessage;
 	using MessageReceivedEventArgs = Wellezo.Casino.Chat.MessageReceivedEventArgs;
 	using Log = Wellezo.Core.Util.Log;
+	using EventDispatcher = Wellezo.Casino.Unity.EventDispatcher;
+	using EventId = Wellezo.Casino.Unity.EventId;
 
 	/// <summary>
 	/// The half of the table states that takes the server's responses: each state registers the commands it
 	/// answers with AddSupportedCommand; the ones registered without a handler, which every table state answers
-	/// (players joining and leaving, chip updates, the dealer of a new hand, a time-out warning, a gift bought at the table), go to HandleCommand.
+	/// (players joining and leaving, chip updates, a tip to the dealer, the dealer of a new hand, a time-out warning, a gift bought at the table), go to HandleCommand.
 	/// </summary>
 	public abstract partial class TableState
 	{
@@ -66,6 +68,16 @@ namespace Wellezo.Poker.Table.State
 					this.NotifyBoughtGift(gift.fromSit, gift.toSit, gift.giftId);
 					this.DisplayBoughtGiftInDealerChat(gift.fromSit, gift.toSit, gift.giftId, this.model.userSeat);
 					return true;
+				case Response.TipTheDealer.Command:
+					Response.TipTheDealer tip = (Response.TipTheDealer)packet;
+					PlayerData tipper = this.PlayerAt(tip.seatNumber);
+					if(tipper != null)
+					{
+						this.NotifyPlayerChipsUpdated(tipper, tip.fromChips);
+					}
+					Service.Get<EventDispatcher>().DispatchEvent(EventId.FirstTimeDealerTipsAwardedEvent, tip.amount);
+					this.NotifyDealerTipped(tipper, tip.amount);
+					return true;
 				case Response.SitTaken.Command:
 					this.NotifySitTaken(((Response.SitTaken)packet).seatNumber);
 					return true;
@@ -115,6 +127,7 @@ namespace Wellezo.Poker.Table.State
 			this.AddSupportedCommand(Response.TurnChanged.Command);
 			this.AddSupportedCommand(Response.TimeoutWarning.Command);
 			this.AddSupportedCommand(Response.BoughtGift.Command);
+			this.AddSupportedCommand(Response.TipTheDealer.Command);
 		}
 
 		/// <summary>

@@ -1,4 +1,5 @@
 using Wellezo.Casino.Config;
+using Wellezo.Casino.Unity;
 
 namespace Wellezo.Poker.UI.Screens
 {
@@ -12,10 +13,12 @@ namespace Wellezo.Poker.UI.Screens
         private const string PlayerTippedDealerKey = "PlayerTippedDealer";
 
         /// <summary>
-        /// The first dealer tips are awarded, so the tip's amount is known: the Tip The Dealer button shows.
+        /// The first dealer tips are awarded (a tip at the table), so the tip's amount is known: the Tip The Dealer
+        /// button shows, this first time only.
         /// </summary>
         private void OnTipTheDealerEnabled(object data)
         {
+            Service.Get<EventDispatcher>().RemoveListener(EventId.FirstTimeDealerTipsAwardedEvent, OnTipTheDealerEnabled);
             shouldShowTipDealerButton = true;
             LocalStorage.instance.SetBool(PlayerShownDealerButtonKey, true);
             if (tipTheDealer != null)

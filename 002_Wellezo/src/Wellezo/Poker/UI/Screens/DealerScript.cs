@@ -36,6 +36,7 @@ namespace Wellezo.Poker.UI.Screens
 
         private void Start()
         {
+            Wellezo.Poker.Table.State.TableState.DealerTipped += ShowDealerSpeech;
             if (LocalStorage.instance.GetBool(PlayerShownDealerButtonKey, false) == false)
             {
                 Service.Get<EventDispatcher>().AddListener(EventId.FirstTimeDealerTipsAwardedEvent, OnTipTheDealerEnabled);
@@ -44,6 +45,7 @@ namespace Wellezo.Poker.UI.Screens
 
         private void OnDestroy()
         {
+            Wellezo.Poker.Table.State.TableState.DealerTipped -= ShowDealerSpeech;
             Service.Get<EventDispatcher>().RemoveListener(EventId.FirstTimeDealerTipsAwardedEvent, OnTipTheDealerEnabled);
         }
 

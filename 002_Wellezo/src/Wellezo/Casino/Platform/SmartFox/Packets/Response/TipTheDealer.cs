@@ -20,5 +20,21 @@ namespace Wellezo.Casino.Platform.SmartFox.Packets.Response
 		
 		[SPath(4)]
 		private SmartFoxDataObject data;
+
+		/// <summary>The tipper's seat, the tip, and the chips the tipper has left.</summary>
+		public int seatNumber
+		{
+			get { return this.data.Children.ContainsKey("seatNumber") ? this.data.GetInt("seatNumber") : DefaultSeatNumber; }
+		}
+
+		public long amount
+		{
+			get { return this.data.Children.ContainsKey("amount") ? this.data.GetLong("amount") : DefaultAmount; }
+		}
+
+		public long fromChips
+		{
+			get { return this.data.Children.ContainsKey("fromChips") ? this.data.GetLong("fromChips") : DefaultFromChips; }
+		}
 	}
 }
