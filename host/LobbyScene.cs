@@ -1,8 +1,9 @@
 // The start (not part of the game): the lobby screen's smart lobby as its prefab would hold it, the Jump, Sit-n-Go
-// and Shootout cards with their labels, its Get Chips, Feedback and More Games buttons and its build label. The prefab is an engine asset and
+// and Shootout cards with their labels, its Get Chips, Feedback, Settings and More Games buttons, its build label and its idle timer (which loads the messaging manager,
+// whose messages show through the popup layer). The prefab is an engine asset and
 // is not written; each card's own Start loads its feature, which registers the lobby's destinations with the router
 // (jumpNow, FindSitNGoTournament, FindShootoutTournament, ...), the Get Chips button registers BuyPage, the Feedback
-// button Feedback, and the More Games button loads the Zade ad manager. Play presses a card's play button. The leagues
+// button Feedback, the Settings button SettingsMenu, and the More Games button loads the Zade ad manager. Play presses a card's play button. The leagues
 // button (LeaguesScene) registers LeaguesCreateLeagueboard.
 using System;
 using UnityEngine;
@@ -13,6 +14,7 @@ using Wellezo.Poker.Features.Shootout;
 using Wellezo.Poker.Features.SitNGo;
 using Wellezo.Poker.Features.Zade;
 using Wellezo.Poker.Unity.Zade;
+using Wellezo.Poker.UI.Messaging;
 using Wellezo.Poker.UI.Screens;
 using Wellezo.Poker.Unity.JumpPoker;
 
@@ -38,6 +40,8 @@ namespace Host
 			this.shootout = NGUITools.AddChild(cards).AddComponent<ShootoutCard>();
 			NGUITools.AddChild(lobby).AddComponent<GetChipsButton>();
 			NGUITools.AddChild(lobby).AddComponent<FeedbackButton>();
+			NGUITools.AddChild(lobby).AddComponent<LobbyIdleTimer>();
+			NGUITools.AddChild(lobby).AddComponent<SettingsButton>();
 			GameObject moreGames = NGUITools.AddChild(lobby);
 			moreGames.SetActive(false);
 			this.moreGames = moreGames.AddComponent<MoreGamesButton>();

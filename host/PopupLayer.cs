@@ -1,14 +1,17 @@
 // The start (not part of the game): the scene's popup layer as the first scene would hold it: the displayer
 // (PopupDisplayer) with the popup queue its inspector names as its collection, and the scene's popup context; and the
 // prefabs of the popups the lobby opens by name through the popup factory: the buy page (BuyPagePopup with its package
-// list, BuyPageTableDataSource) and the feedback popup (its option list, rating slider and submit button). The prefabs
+// list, BuyPageTableDataSource), the feedback popup (its option list, rating slider and submit button) the messaging
+// popup (title, body and OK button, which the player presses) and the settings menu (the preferences' toggles). The prefabs
 // are engine assets and are not written. Both outlive the scene loads. Each popup the displayer shows prints what it shows.
 using System;
 using System.Collections;
 using System.Collections.Generic;
 using UnityEngine;
+using Wellezo.Casino.Unity.UI.Messaging;
 using Wellezo.Casino.Unity.UI.Popups;
 using Wellezo.Casino.Utility;
+using Wellezo.Poker.UI.Messaging;
 using Wellezo.Poker.UI.Payments;
 using Wellezo.Poker.UI.Popups;
 
@@ -56,6 +59,33 @@ namespace Host
 			feedbackPopup.submitButton = feedback.AddComponent<UIButton>();
 			feedback.AddComponent<PopupLayer>();
 			StandInPlayer.AddAsset(FeedbackPopup.PopupName, feedback);
+
+			GameObject message = NGUITools.AddChild(holder);
+			message.name = "MessagingPopup";
+			MessagingPopup messagingPopup = message.AddComponent<MessagingPopup>();
+			List<JsonToGameObjectMapping> mappings = new List<JsonToGameObjectMapping>();
+			foreach (string prefix in new[] { "title", "body", "ok" })
+			{
+				GameObject part = NGUITools.AddChild(message);
+				part.name = prefix;
+				part.AddComponent<UILabel>();
+				mappings.Add(new JsonToGameObjectMapping { target = part, prefix = prefix, isButton = prefix == "ok" });
+			}
+			messagingPopup.jsonControlledObjects = mappings.ToArray();
+			message.AddComponent<PopupLayer>();
+			StandInPlayer.AddAsset(message.name, message);
+
+			GameObject settings = NGUITools.AddChild(holder);
+			settings.name = "SettingsMenu";
+			settings.AddComponent<SettingsMenu>();
+			PlayerPreferencesMenu preferences = settings.AddComponent<PlayerPreferencesMenu>();
+			preferences.vibrateToggle = NGUITools.AddChild(settings).AddComponent<UIToggle>();
+			preferences.soundFxToggle = NGUITools.AddChild(settings).AddComponent<UIToggle>();
+			preferences.musicToggle = NGUITools.AddChild(settings).AddComponent<UIToggle>();
+			preferences.chatBubbleToggle = NGUITools.AddChild(settings).AddComponent<UIToggle>();
+			preferences.hideHandStrengthMeterToggle = NGUITools.AddChild(settings).AddComponent<UIToggle>();
+			settings.AddComponent<PopupLayer>();
+			StandInPlayer.AddAsset(settings.name, settings);
 		}
 
 		private void Awake()
@@ -69,6 +99,22 @@ namespace Host
 			Console.WriteLine("[Host] Popup shown: " + popup.name);
 			BuyPagePopup buyPage = popup as BuyPagePopup;
 			FeedbackPopup feedback = popup as FeedbackPopup;
+			MessagingPopup message = popup as MessagingPopup;
+			PlayerPreferencesMenu preferences = popup.GetComponent<PlayerPreferencesMenu>();
+			if (preferences != null)
+			{
+				yield return null;
+				Console.WriteLine("[Host] Settings: vibrate {0}, sound {1}, music {2}, chat bubbles {3}, hide hand strength meter {4}", preferences.vibrateToggle.value, preferences.soundFxToggle.value,
+					preferences.musicToggle.value, preferences.chatBubbleToggle.value, preferences.hideHandStrengthMeterToggle.value);
+				yield break;
+			}
+			if (message != null)
+			{
+				// The player reads the server's message and accepts it; the next one comes after it.
+				Console.WriteLine("[Host] Message: " + string.Join(" / ", Array.ConvertAll(message.jsonControlledObjects, m => m.target.GetComponent<UILabel>().text)));
+				message.transform.Find("ok").gameObject.SendMessage("OnPress", false);
+				yield break;
+			}
 			bool buyPageInitialized = false;
 			if (buyPage != null)
 			{

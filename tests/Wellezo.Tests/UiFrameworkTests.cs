@@ -236,17 +236,28 @@ namespace Wellezo.Tests
 			web.Stop();
 		}
 
+		/// <summary>The lobby's settings button opens the settings menu (its prefab holds the preferences' toggles) through the router.</summary>
 		private static PlayerPreferencesMenu OpenSettings()
 		{
-			GameObject menuObject = new GameObject("Settings");
-			menuObject.SetActive(false);
+			new Wellezo.Poker.PokerRouter();
+			MakeLobbyPopupScene();
+			GameObject prefabs = new GameObject("Prefabs");
+			prefabs.SetActive(false);
+			GameObject menuObject = NGUITools.AddChild(prefabs);
+			menuObject.name = "SettingsMenu";
+			menuObject.AddComponent<SettingsMenu>();
 			PlayerPreferencesMenu menu = menuObject.AddComponent<PlayerPreferencesMenu>();
-			menu.vibrateToggle = new GameObject("Vibrate").AddComponent<UIToggle>();
-			menu.soundFxToggle = new GameObject("SoundFx").AddComponent<UIToggle>();
-			menu.musicToggle = new GameObject("Music").AddComponent<UIToggle>();
-			menu.chatBubbleToggle = new GameObject("ChatBubble").AddComponent<UIToggle>();
-			menu.hideHandStrengthMeterToggle = new GameObject("HideMeter").AddComponent<UIToggle>();
-			menuObject.SetActive(true);
+			menu.vibrateToggle = NGUITools.AddChild(menuObject).AddComponent<UIToggle>();
+			menu.soundFxToggle = NGUITools.AddChild(menuObject).AddComponent<UIToggle>();
+			menu.musicToggle = NGUITools.AddChild(menuObject).AddComponent<UIToggle>();
+			menu.chatBubbleToggle = NGUITools.AddChild(menuObject).AddComponent<UIToggle>();
+			menu.hideHandStrengthMeterToggle = NGUITools.AddChild(menuObject).AddComponent<UIToggle>();
+			StandInPlayer.AddAsset(menuObject.name, menuObject);
+			SettingsButton button = new GameObject("Settings").AddComponent<SettingsButton>();
+			StandInPlayer.Frame();
+
+			button.OnPress(false);
+			menu = UnityEngine.Object.FindObjectsOfType<PlayerPreferencesMenu>().Single();
 			Assert.True(StandInPlayer.Run(() => menu.soundFxToggle.value, 5f), "the settings did not show");
 			return menu;
 		}

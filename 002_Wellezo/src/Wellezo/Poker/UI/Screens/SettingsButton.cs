@@ -13,12 +13,20 @@ namespace Wellezo.Poker.UI.Screens
 		
 		private SettingsMenu settingsMenuPopup = null;
 
+		/// <summary>
+		/// The button opens the settings menu as the lobby's "SettingsMenu" destination.
+		/// </summary>
 		public void Start()
 		{
+			Service.Get<Wellezo.Poker.Navigation.INavigationController>().AddDestination(settingsMenuDestination, ShowSettingsMenu);
 		}
 
 		public void OnPress (bool isDown)
 		{
+			if (!isDown)
+			{
+				Service.Get<Wellezo.Poker.Navigation.INavigationController>().NavigateTo(settingsMenuDestination, null);
+			}
 		}
        
         /// <summary>
@@ -36,15 +44,24 @@ namespace Wellezo.Poker.UI.Screens
 
 		public void OnDestroy()
 		{
+			Service.Get<Wellezo.Poker.Navigation.INavigationController>().RemoveDestination(settingsMenuDestination, ShowSettingsMenu);
 		}
         
 		public void ShowSettingsMenu (string destinatio, object datan)
 		{
-            
+			PopupFactory.Instance.CreatePopup(settingsMenuDestination, PopupCreated);
 		}
         
+		/// <summary>
+		/// The menu shows at the button's anchor.
+		/// </summary>
 		private void PopupCreated (GameObject popupObj)
 		{
+			settingsMenuPopup = popupObj.GetComponentInChildren<SettingsMenu>();
+			if (menuAnchor != null)
+			{
+				popupObj.transform.parent = menuAnchor.transform;
+			}
 		}
 
 		
