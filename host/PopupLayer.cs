@@ -75,6 +75,12 @@ namespace Host
 			message.AddComponent<PopupLayer>();
 			StandInPlayer.AddAsset(message.name, message);
 
+			AddSettingsMenu(holder).gameObject.AddComponent<PopupLayer>();
+		}
+
+		/// <summary>The settings menu prefab (SettingsMenu, the name its button asks for): the preferences' toggles.</summary>
+		public static PlayerPreferencesMenu AddSettingsMenu(GameObject holder)
+		{
 			GameObject settings = NGUITools.AddChild(holder);
 			settings.name = "SettingsMenu";
 			settings.AddComponent<SettingsMenu>();
@@ -84,8 +90,8 @@ namespace Host
 			preferences.musicToggle = NGUITools.AddChild(settings).AddComponent<UIToggle>();
 			preferences.chatBubbleToggle = NGUITools.AddChild(settings).AddComponent<UIToggle>();
 			preferences.hideHandStrengthMeterToggle = NGUITools.AddChild(settings).AddComponent<UIToggle>();
-			settings.AddComponent<PopupLayer>();
 			StandInPlayer.AddAsset(settings.name, settings);
+			return preferences;
 		}
 
 		private void Awake()

@@ -243,21 +243,12 @@ namespace Wellezo.Tests
 			MakeLobbyPopupScene();
 			GameObject prefabs = new GameObject("Prefabs");
 			prefabs.SetActive(false);
-			GameObject menuObject = NGUITools.AddChild(prefabs);
-			menuObject.name = "SettingsMenu";
-			menuObject.AddComponent<SettingsMenu>();
-			PlayerPreferencesMenu menu = menuObject.AddComponent<PlayerPreferencesMenu>();
-			menu.vibrateToggle = NGUITools.AddChild(menuObject).AddComponent<UIToggle>();
-			menu.soundFxToggle = NGUITools.AddChild(menuObject).AddComponent<UIToggle>();
-			menu.musicToggle = NGUITools.AddChild(menuObject).AddComponent<UIToggle>();
-			menu.chatBubbleToggle = NGUITools.AddChild(menuObject).AddComponent<UIToggle>();
-			menu.hideHandStrengthMeterToggle = NGUITools.AddChild(menuObject).AddComponent<UIToggle>();
-			StandInPlayer.AddAsset(menuObject.name, menuObject);
+			Host.PopupLayer.AddSettingsMenu(prefabs);
 			SettingsButton button = new GameObject("Settings").AddComponent<SettingsButton>();
 			StandInPlayer.Frame();
 
 			button.OnPress(false);
-			menu = UnityEngine.Object.FindObjectsOfType<PlayerPreferencesMenu>().Single();
+			PlayerPreferencesMenu menu = UnityEngine.Object.FindObjectsOfType<PlayerPreferencesMenu>().Single();
 			Assert.True(StandInPlayer.Run(() => menu.soundFxToggle.value, 5f), "the settings did not show");
 			return menu;
 		}
