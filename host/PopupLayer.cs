@@ -1,19 +1,22 @@
 // The start (not part of the game): the scene's popup layer as the first scene would hold it: the displayer
 // (PopupDisplayer) with the popup queue its inspector names as its collection, and the scene's popup context; and the
 // prefabs of the popups the lobby opens by name through the popup factory: the buy page (BuyPagePopup with its package
-// list, BuyPageTableDataSource), the feedback popup (its option list, rating slider and submit button) the messaging
-// popup (title, body and OK button, which the player presses) and the settings menu (the preferences' toggles). The prefabs
+// list, BuyPageTableDataSource), the feedback popup (its option list, rating slider and submit button), the
+// shootout's status popup (ShootoutPopup, with its Play Now), the messaging popup (title, body and OK button, which the
+// player presses) and the settings menu (the preferences' toggles). The prefabs
 // are engine assets and are not written. Both outlive the scene loads. Each popup the displayer shows prints what it shows.
 using System;
 using System.Collections;
 using System.Collections.Generic;
 using UnityEngine;
+using Wellezo.Casino.Payments;
 using Wellezo.Casino.Unity.UI.Messaging;
 using Wellezo.Casino.Unity.UI.Popups;
 using Wellezo.Casino.Utility;
 using Wellezo.Poker.UI.Messaging;
 using Wellezo.Poker.UI.Payments;
 using Wellezo.Poker.UI.Popups;
+using Wellezo.Poker.UI.Screens;
 
 namespace Host
 {
@@ -24,6 +27,9 @@ namespace Host
 		{
 			public void UseCollection(PopupCollection collection) { defaultCollection = collection; }
 		}
+
+		/// <summary>The package the player taps on the buy page (--buy SKU); null taps none.</summary>
+		public static string buySku;
 
 		/// <summary>The rating the player gives in the feedback popup, with its first option (--feedback); 0 gives none.</summary>
 		public static int feedbackRating;
@@ -59,6 +65,12 @@ namespace Host
 			feedbackPopup.submitButton = feedback.AddComponent<UIButton>();
 			feedback.AddComponent<PopupLayer>();
 			StandInPlayer.AddAsset(FeedbackPopup.PopupName, feedback);
+
+			GameObject shootoutStatus = NGUITools.AddChild(holder);
+			shootoutStatus.name = ShootoutCard.StatusPopupName;
+			shootoutStatus.AddComponent<ShootoutPopup>();
+			shootoutStatus.AddComponent<PopupLayer>();
+			StandInPlayer.AddAsset(ShootoutCard.StatusPopupName, shootoutStatus);
 
 			GameObject message = NGUITools.AddChild(holder);
 			message.name = "MessagingPopup";
@@ -99,6 +111,37 @@ namespace Host
 			GetComponent<Popup>().displayed += (popup, e) => StartCoroutine(Shown(popup));
 		}
 
+		/// <summary>Taps the package's cell (its BuyPageItemCreatorButton, as the cell prefab holds it) and prints the outcome and the balance.</summary>
+		private IEnumerator Buy(BuyPageTableDataSource packages)
+		{
+			string outcome = null;
+			PurchaseManager.Instance.purchaseCanceled += item => outcome = "canceled";
+			PurchaseManager.Instance.purchaseFailed += (item, message, details) => outcome = "failed: " + message;
+			PurchaseManager.Instance.purchaseFailedPreAppStore += (item, message) => outcome = "failed before the store: " + message;
+			PurchaseManager.Instance.purchaseCompleted += (amount, quantity, type, sku, item) => outcome = "completed: " + quantity;
+			long balance = Economy.EconomyManager.Instance.GetBalance("chips");
+			for (int i = 0; i < packages.GetCellCount(); i++)
+			{
+				CheckableDictionary cell = packages.GetTableCellDataAtIndex(i);
+				if (((PurchaseableItem)cell[PurchaseItemsTableDataSource.ChipProductKey]).id == buySku)
+				{
+					Console.WriteLine("[Host] Tap the package {0} ({1})", buySku, cell[PurchaseItemsTableDataSource.ItemNameKey]);
+					BuyPageItemCreatorButton button = NGUITools.AddChild(packages.gameObject).AddComponent<BuyPageItemCreatorButton>();
+					button.dictionaryKey = PurchaseItemsTableDataSource.ChipProductKey;
+					button.UpdateFromDictionary(cell);
+					button.OnPress(true);
+					button.OnPress(false);
+					for (float end = Time.realtimeSinceStartup + 5f; outcome == null && Time.realtimeSinceStartup < end; )
+					{
+						yield return null;
+					}
+					Console.WriteLine("[Host] Purchase {0}; chips balance {1} before, {2} after", outcome ?? "gave no answer", balance, Economy.EconomyManager.Instance.GetBalance("chips"));
+					yield break;
+				}
+			}
+			Console.WriteLine("[Host] No package " + buySku + " on the buy page");
+		}
+
 		/// <summary>Prints what the popup shows once its content has come.</summary>
 		private IEnumerator Shown(Popup popup)
 		{
@@ -137,6 +180,10 @@ namespace Host
 						packages.Add(cell[PurchaseItemsTableDataSource.ItemNameKey] + " for " + cell[PurchaseItemsTableDataSource.ItemPriceKey]);
 					}
 					Console.WriteLine("[Host] Buy page ({0}): {1}", buyPage.displaySuccess, packages.Count > 0 ? string.Join("; ", packages) : buyPage.ztrackErrorMessage);
+					if (buySku != null)
+					{
+						yield return StartCoroutine(Buy(buyPage.buyPageItemsDataSource));
+					}
 					yield break;
 				}
 				if (feedback != null && feedback.categoryPopupList.items.Count > 0)

@@ -3,7 +3,7 @@
 // at), then drives the stand-in engine's frames until the app quits or the given seconds have passed.
 //   dotnet run --project host -- --seconds N --web-url http://127.0.0.1:PORT/ [--prefs FILE] [--guest | --facebook ID] [--table]
 //       [--friends] [--buddy ZID] [--console] [--automation-port PORT] [--goto NAME] [--play CARD] [--feedback RATING] [--slots THEME]
-//       [--windows-store SKU:NAME:PRICE ...]
+//       [--windows-store SKU:NAME:PRICE ...] [--avatar N] [--daily-drip] [--profile ZID] [--gift ZID] [--inbox]
 // --prefs keeps the player's preferences (stored credentials among them) in FILE from one start to the next;
 // --guest does what the player does on the Login screen to play as a guest, --facebook ID what the player does there
 // to log in with Facebook as the Facebook user ID (the Facebook SDK stand-in's setting; "" cancels the login);
@@ -83,11 +83,15 @@ namespace Host
 					case "--play": lobbyCard = args[++i]; break;
 					case "--feedback": PopupLayer.feedbackRating = int.Parse(args[++i]); break;
 					case "--windows-store": WindowsStoreProduct(args[++i]); break;
+					case "--buy": PopupLayer.buySku = args[++i]; break;
+					case "--pause-at": AppPause.At(float.Parse(args[++i], System.Globalization.CultureInfo.InvariantCulture)); break;
 					case "--console": console = true; break;
 					case "--automation-port": PlayerPrefs.SetInt(HierarchySocketCommunicationServer.PortKey, int.Parse(args[++i])); break;
 					case "--friends": friends = true; break;
 					case "--slots": slots = args[++i]; break;
 					case "--buddy": buddy = args[++i]; break;
+					case "--leagues-opt-out": LeaguesScene.optOut = true; break;
+					case "--avatar": case "--profile": case "--daily-drip": case "--gift": case "--inbox": i = ProfileScene.Option(args, i); break;
 					default: Console.Error.WriteLine("unknown option " + args[i]); return 2;
 				}
 			}
@@ -101,6 +105,7 @@ namespace Host
 
 			float end = Time.realtimeSinceStartup + seconds;
 			PopupLayer.Add();
+			LoginPopups.Add();
 			StartScene();
 			// With stored credentials the router goes to the lobby without the Login screen: log in only when it shows.
 			if ((guest || facebook) && StandInPlayer.Run(() => ScreenShown(LoginScreen.Name) || ScreenShown(LobbyScreen.Name), seconds) && ScreenShown(LoginScreen.Name))
@@ -120,6 +125,10 @@ namespace Host
 			{
 				LobbyScene lobby = new LobbyScene(UnityEngine.Object.FindObjectOfType<LobbyScreen>().gameObject);
 				lobby.WaitForTheCards(end);
+				if (lobbyCard != "shootout")
+				{
+					lobby.CloseShootoutStatus();
+				}
 				if (destination != null)
 				{
 					Console.WriteLine("[Host] Go to " + destination);
@@ -145,6 +154,7 @@ namespace Host
 					}
 				});
 				StandInPlayer.Run(() => CasinoApp.Instance.features.IsFeatureInitialized(FriendPresenceFeature.Name), end - Time.realtimeSinceStartup);
+				FriendsPopup.Open(end);
 			}
 			if (buddy != null && StandInPlayer.Run(() => ScreenShown(LobbyScreen.Name), end - Time.realtimeSinceStartup))
 			{
@@ -158,6 +168,10 @@ namespace Host
 					}
 				});
 			}
+			if (ProfileScene.Asked && StandInPlayer.Run(() => ScreenShown(LobbyScreen.Name), end - Time.realtimeSinceStartup)) ProfileScene.Run(UnityEngine.Object.FindObjectOfType<LobbyScreen>().gameObject, end);
+			// Heard from the join on (the table screen comes after the seats).
+			bool atTable = false;
+			TableState.SitStructureReceived += players => atTable = true;
 			if (table && StandInPlayer.Run(() => ScreenShown(LobbyScreen.Name), end - Time.realtimeSinceStartup))
 			{
 				Console.WriteLine("[Host] Sit at a table");
@@ -173,11 +187,14 @@ namespace Host
 				{
 					Console.WriteLine("[Host] At the table screen: open the chat window and say a line");
 					TableScene scene = new TableScene(UnityEngine.Object.FindObjectOfType<HoldemScreen>().gameObject);
+					ReconnectBanners.Add();
 					StandInPlayer.Run(null, 0.1f);
 					scene.chatButton.ShowChatWindow("chat", null);
 					scene.playerChat.SendChatMessage("good luck", Wellezo.Poker.UI.Chat.PlayerChatWindow.ChatMessageType.CustomMessage);
 					TableState.HandWon += winners => Console.WriteLine("[Host] Speech bubbles: {0}", string.Join(" / ", System.Linq.Enumerable.Where(System.Linq.Enumerable.Select(System.Linq.Enumerable.Range(0, scene.chiclets.Length), seat => seat + ": " + scene.Says(seat)), said => !said.EndsWith(": "))));
 					TableState.TimeoutWarning += (missed, max) => Console.WriteLine("[Host] Time-out warning banner: {0}", scene.TimeoutBanner());
+					TableState.FlopDealt += cards => Console.WriteLine("[Host] Hand-strength meter: {0:0.00}", scene.handStrengthMeter.hsmSlider.value);
+					TableState.StreetDealt += card => Console.WriteLine("[Host] Hand-strength meter: {0:0.00}", scene.handStrengthMeter.hsmSlider.value);
 					TableState.RiverDealt += card => Console.WriteLine("[Host] Hand-strength meter: {0:0.00}", scene.handStrengthMeter.hsmSlider.value);
 					TableState.PlayerWithActionUpdated += (player, left) => { if (player != null && player.seatNumber == PokerTableFeature.CurrentTable.userSeat) Console.WriteLine("[Host] Bet controls: {0}", scene.ShowBetControls()); };
 					TableState.HandWon += winners => Console.WriteLine("[Host] Chiclets: {0}", string.Join(" / ", System.Linq.Enumerable.Where(System.Linq.Enumerable.Select(System.Linq.Enumerable.Range(0, scene.chiclets.Length), scene.Shown), shown => shown.Trim().Length > 0)));
@@ -185,8 +202,6 @@ namespace Host
 						string.Join(" / ", TableScene.Lines(scene.playerChat)), string.Join(" / ", TableScene.Lines(scene.dealerChat)));
 				}
 			}
-			bool atTable = false;
-			TableState.SitStructureReceived += players => atTable = true;
 			FriendPresenceFeature presence = CasinoApp.Instance.features.GetFeature<FriendPresenceFeature>();
 			Predicate<FriendContainer> online = friend => friend.zoomFriendData != null && friend.zoomFriendData.isOnline;
 			if (table && presence != null && StandInPlayer.Run(() => atTable && presence.friends.Exists(online), end - Time.realtimeSinceStartup))

@@ -133,7 +133,7 @@ namespace WebServer
 					reply["sfxlist"] = list;
 					break;
 				default:
-					if (!AuthEndpoint(command, parameters, reply) && !GiftsEndpoint(command, parameters, reply)
+					if (!BanCheck(AuthEndpoint(command, parameters, reply), reply) && !GiftsEndpoint(command, parameters, reply)
 						&& !ProfileEndpoint(command, parameters, reply) && !BonusEndpoint(command, parameters, reply)
 						&& !TablesEndpoint(command, parameters, reply) && !FriendsEndpoint(command, parameters, reply)
 						&& !ServicesEndpoint(command, parameters, reply) && !DailyDripEndpoint(command, parameters, reply)) reply["error"] = InvalidCommand;
@@ -179,8 +179,9 @@ namespace WebServer
 					if (ProfileAjax(action, parameters, ajax, reply) || BonusAjax(action, parameters, ajax, reply)
 						|| TablesAjax(action, parameters, reply) || ShootoutAjax(action, parameters, reply) || SlotsEndpoint(action, ajax, reply)
 						|| EconomyAjax(action, ajax, reply) || LeaguesAjax(action, parameters, ajax, reply)
-						|| MessagingAjax(action, parameters, ajax, reply) || AdsAjax(action, reply) || CustomizedSaleAjax(action, reply)
-						|| FeedbackAjax(action, parameters, ajax, reply) || ZadeAjax(action, ajax, reply) || LikesAjax(action, parameters, ajax, reply)) break;
+						|| MessagingAjax(action, parameters, ajax, reply) || AdsAjax(action, parameters, ajax, reply) || CustomizedSaleAjax(action, reply)
+						|| FeedbackAjax(action, parameters, ajax, reply) || ZadeAjax(action, ajax, reply) || LikesAjax(action, parameters, ajax, reply)
+						|| AgeAjax(action, parameters, ajax, reply)) break;
 					if (!ServicesAjax(action, ajax, reply, out status)) return reply;
 					break;
 			}

@@ -89,14 +89,24 @@ namespace Wellezo.Tests
 			PurchaseManager.Instance.PurchaseAsync(Package("chips.unknown"));
 			Assert.True(Has("failed before the store chips.unknown"));
 
-			PurchaseManager.Instance.PurchaseAsync(Package(EconomyTests.Sku));
+			// The player taps the package's cell on the buy page.
+			Wellezo.Poker.UI.Payments.BuyPageItemCreatorButton cell = new GameObject("Cell").AddComponent<Wellezo.Poker.UI.Payments.BuyPageItemCreatorButton>();
+			cell.dictionaryKey = Wellezo.Poker.UI.Payments.PurchaseItemsTableDataSource.ChipProductKey;
+			cell.UpdateFromDictionary(new Wellezo.Casino.Utility.CheckableDictionary { { cell.dictionaryKey, Package(EconomyTests.Sku) } });
+			cell.OnPress(true);
+			cell.OnPress(false);
 			Assert.True(Has("canceled " + EconomyTests.Sku));
 			Assert.Equal(0, EconomyManager.Instance.GetBalance("chips"));
 
 			CurrentApp.store = new EconomyTests.PayingStore();
 			CurrentApp.store.products[EconomyTests.Sku] = new KeyValuePair<string, decimal>("1000 Chips", 0.99m);
+			CheckableDictionary verified = null;
+			PurchaseManager.VerifyPurchaseHandler onVerified = answer => verified = answer;
+			PurchaseManager.Instance.verifyPurchase += onVerified;
 			PurchaseManager.Instance.PurchaseAsync(Package(EconomyTests.Sku));
 			Assert.True(StandInPlayer.Run(() => Has("completed " + EconomyTests.Sku + " 1000"), 10f));
+			PurchaseManager.Instance.verifyPurchase -= onVerified;
+			Assert.NotNull(verified);
 			Assert.Equal(1000, EconomyManager.Instance.GetBalance("chips"));
 			Assert.Equal(1000, server.Balance(user.userData.zid, "chips"));
 			Assert.Empty(CurrentApp.store.unfulfilled);
@@ -150,6 +160,10 @@ namespace Wellezo.Tests
 		[Fact]
 		public void TwiceIsNiceIsOfferedAsItsFeatureEnableAndTheVerificationAnswerSay()
 		{
+			GameObject prefab = new GameObject(Wellezo.Casino.Unity.UI.Popups.TwiceIsNicePopup.TwiceIsNicePopupName);
+			prefab.AddComponent<Wellezo.Casino.Unity.UI.Popups.TwiceIsNicePopup>().bodyLabel = prefab.AddComponent<UILabel>();
+			StandInPlayer.AddAsset(prefab.name, prefab);
+			Func<UILabel[]> shown = () => Array.ConvertAll(Array.FindAll(UnityEngine.Object.FindObjectsOfType<Wellezo.Casino.Unity.UI.Popups.TwiceIsNicePopup>(), p => p.gameObject != prefab), p => p.bodyLabel);
 			PurchaseManager purchases = PurchaseManager.Instance;
 			TwiceIsNiceFeature twiceIsNice = CasinoApp.Instance.features.GetFeature<TwiceIsNiceFeature>(PurchaseManager.TwiceIsNiceName);
 			CheckableDictionary answer = new CheckableDictionary();
@@ -161,9 +175,13 @@ namespace Wellezo.Tests
 			purchases.VerifyPurchaseResponse(answer);
 			Assert.True(twiceIsNice.isOffered);
 			Assert.Equal(2000, twiceIsNice.quantity);
+			Assert.True(StandInPlayer.Run(() => shown().Length == 1 && shown()[0].text != null, 10f), "the offer was not shown");
+			Assert.Equal("Twice is Nice! Buy 2,000 chips again for 199 and get 100% more.", shown()[0].text);
 
 			purchases.VerifyPurchaseResponse(new CheckableDictionary());
 			Assert.False(twiceIsNice.isOffered);
+			StandInPlayer.Run(() => false, 0.5f);
+			Assert.Single(shown());
 		}
 	}
 }
