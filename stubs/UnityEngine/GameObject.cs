@@ -205,7 +205,7 @@ namespace UnityEngine
 						object value = field.GetValue(copied);
 						if (type.Assembly != typeof(GameObject).Assembly && IsRuntimeCollection(value))
 						{
-							field.SetValue(copied, CopyCollection(field, value));
+							field.SetValue(copied, CopyCollection(value));
 							continue;
 						}
 						// A [Serializable] plain object, alone or in an array, is copied by value, as the engine serializes it.
@@ -246,14 +246,12 @@ namespace UnityEngine
 		}
 
 		/// <summary>
-		/// The engine makes a copy's runtime collections anew (its constructor's): only a serialized list (public or
-		/// [SerializeField]) keeps its items; a copy of a script never shares a collection with its original.
+		/// A copy of a script never shares a collection with its original: it gets its own, holding the same items (a
+		/// serialized list as the engine serializes it, a runtime one as the script's constructor filled it).
 		/// </summary>
-		private static object CopyCollection(System.Reflection.FieldInfo field, object value)
+		private static object CopyCollection(object value)
 		{
-			bool serialized = (field.IsPublic || field.IsDefined(typeof(SerializeField), false)) && !field.IsNotSerialized
-				&& value.GetType().IsGenericType && value.GetType().GetGenericTypeDefinition() == typeof(List<>);
-			return serialized ? Activator.CreateInstance(value.GetType(), value) : Activator.CreateInstance(value.GetType());
+			return Activator.CreateInstance(value.GetType(), value);
 		}
 
 		/// <summary>A copy of the plain object whose references into the copied hierarchy point at the copies.</summary>
