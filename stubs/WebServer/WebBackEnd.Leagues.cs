@@ -18,7 +18,8 @@
 //    -8 opted out, -4 in the postseason), "n" [the user's
 //    rank], "bs" the bucket size, "bucket" the user and leaguesBucketPlayers others by rank: {isMe, f, r, lp, hp, hw,
 //    user_season_progress}.
-//  - api/ "getLeaguesFriendsLeaderboard": the user alone, in the same shape, keyed by rank.
+//  - api/ "getLeaguesFriendsLeaderboard": the user and its friends (--friend, as "getFriendList" answers them) by
+//    their leagues points, in the same shape, keyed by rank.
 //  - api/ "sweepstakesOptInOut" {"action":"in"|"out", "season", "email"}: records it, and the email the user enters
 //    the season's sweepstakes by; "optedIn".
 //  - api/ "leaguesFtueSeen" {"zid","ftue"}: records that the first-time flow was seen.
@@ -27,6 +28,7 @@
 //    the next UTC midnight, prize_amount: sweepstakesPrize, is_active}.
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using System.Text.Json;
 
 namespace WebServer
@@ -42,7 +44,7 @@ namespace WebServer
 		private const long LeaguesWeek = 7 * 24 * 3600;
 		private static readonly string[] LeaguesTiers = { "Bronze", "Silver", "Gold", "Platinum", "Diamond" };
 		private readonly long leaguesSeasonStart = DateTimeOffset.UtcNow.ToUnixTimeSeconds() - LeaguesWeek;
-		private readonly Dictionary<string, long> leaguesPoints = new Dictionary<string, long>();
+		public readonly Dictionary<string, long> leaguesPoints = new Dictionary<string, long>();
 		public readonly HashSet<string> leaguesOptedOut = new HashSet<string>();
 		public readonly HashSet<string> leaguesFtueSeen = new HashSet<string>();
 		public readonly Dictionary<string, string> sweepstakesEmails = new Dictionary<string, string>();
@@ -121,7 +123,13 @@ namespace WebServer
 						reply["bucket"] = LeaguesLeaderboard(bucket, zid);
 						return true;
 					case "getLeaguesFriendsLeaderboard":
-						foreach (KeyValuePair<string, object> entry in LeaguesLeaderboard(new List<KeyValuePair<string, long>> { new KeyValuePair<string, long>(zid, points) }, zid)) reply[entry.Key] = entry.Value;
+						List<KeyValuePair<string, long>> friends = new List<KeyValuePair<string, long>> { new KeyValuePair<string, long>(zid, points) };
+						lock (friendsByZid)
+						{
+							if (friendsByZid.ContainsKey(zid)) friends.AddRange(friendsByZid[zid].Select(f => new KeyValuePair<string, long>(f, leaguesPoints.TryGetValue(f, out long lp) ? lp : 0)));
+						}
+						friends.Sort((a, b) => b.Value.CompareTo(a.Value));
+						foreach (KeyValuePair<string, object> entry in LeaguesLeaderboard(friends, zid)) reply[entry.Key] = entry.Value;
 						return true;
 					case "sweepstakesOptInOut":
 						bool optIn = AjaxString(ajax, "action") == "in";

@@ -74,6 +74,27 @@ namespace Wellezo.Tests
 		}
 
 		[Fact]
+		public void TheFriendsLeaderboardLoadsAndTheRankingViewListsItInRankOrder()
+		{
+			Assert.True(StandInPlayer.Run(() => leagues.bucketLeaderboard != null && leagues.friendsLeaderboard != null, 10f), "no leaderboards");
+			string zid = leagues.bucketLeaderboard.user.firstName;
+			server.AddFriends(zid + ":2001");
+			server.AddFriends(zid + ":2002");
+			server.leaguesPoints["2001"] = 10;
+			server.leaguesPoints["2002"] = 30;
+			leagues.GetBucketLeaderboard(true);
+			Assert.True(StandInPlayer.Run(() => leagues.friendsLeaderboard.players.Count == 3, 10f), "no friends");
+			LeaguesRankingDataSource source = View<LeaguesRankingDataSource>("Friends");
+			source.rankingType = LeaguesRankingDataSource.RankingType.Friend;
+			source.scrollView = ScrollView();
+
+			DynamicTableCell[] cells = TableOf(source, "LeaguesRankingCell", "LeaguesName");
+
+			Assert.Equal(new[] { "2002", "2001", zid }, cells.Select(c => c.GetComponent<UILabel>().text));
+			Assert.True((bool)source.GetTableCellDataAtIndex(2).GetObject("Highlight"));
+		}
+
+		[Fact]
 		public void TheLeaguesPopupShowsTheViewOfTheUsersStatusOnceItIsKnown()
 		{
 			LeaguesContainerPopup popup = new GameObject("LeagueboardContainer").AddComponent<LeaguesContainerPopup>();
