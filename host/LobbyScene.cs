@@ -1,5 +1,5 @@
 // The start (not part of the game): the lobby screen's smart lobby as its prefab would hold it, the Jump, Sit-n-Go
-// and Shootout cards with their labels, its Get Chips, Feedback, Settings and More Games buttons, its build label and its idle timer (which loads the messaging manager,
+// and Shootout cards with their labels, its Get Chips, Feedback, Settings and More Games buttons, its build label, its title and level label and its idle timer (which loads the messaging manager,
 // whose messages show through the popup layer). The prefab is an engine asset and
 // is not written; each card's own Start loads its feature, which registers the lobby's destinations with the router
 // (jumpNow, FindSitNGoTournament, FindShootoutTournament, ...), the Get Chips button registers BuyPage, the Feedback
@@ -28,6 +28,7 @@ namespace Host
 		public readonly SitngoCard sitngo;
 		public readonly ShootoutCard shootout;
 		public readonly UILabel buildLabel;
+		public readonly TitleAndLevel titleAndLevel;
 		public readonly MoreGamesButton moreGames;
 
 		public LobbyScene(GameObject lobby)
@@ -52,6 +53,8 @@ namespace Host
 			LeaguesScene.AddTo(lobby);
 			this.buildLabel = NGUITools.AddChild(lobby).AddComponent<UILabel>();
 			this.buildLabel.gameObject.AddComponent<BuildVersionScript>();
+			this.titleAndLevel = NGUITools.AddChild(lobby).AddComponent<TitleAndLevel>();
+			this.titleAndLevel.titleAndLevel = this.titleAndLevel.gameObject.AddComponent<UILabel>();
 		}
 
 		/// <summary>Runs frames until the cards' features are loaded, then prints what the cards show.</summary>
@@ -62,6 +65,7 @@ namespace Host
 			Console.WriteLine("[Host] Lobby cards: Jump buy-in {0}; Sit-n-Go fee {1}, first prize {2}; More Games button {3}", this.jump.buyInLabel.text, this.sitngo.buyInAndFeeLabel.text,
 				this.sitngo.firstPlaceRewardLabel.text, this.moreGames.button.activeSelf ? "shown" : "hidden (no ad)");
 			Console.WriteLine("[Host] Build label: " + this.buildLabel.text);
+			Console.WriteLine("[Host] Title and level: " + this.titleAndLevel.titleAndLevel.text);
 		}
 
 		/// <summary>Closes the shootout's status popup (opened as its feature loaded), as a player going elsewhere does.</summary>

@@ -11,6 +11,7 @@ namespace Wellezo.Poker.Auth
     public class PokerUserData : UserData
     {
         public const string AppName = "Poker";
+        public const string LevelKey = "level";
 
         private CheckableDictionary properties = new CheckableDictionary();
 
@@ -53,6 +54,14 @@ namespace Wellezo.Poker.Auth
         public override uint GetUnsignedIntProperty(string propertyName)
         {
             return this.properties.GetValueOrDefault<uint>(propertyName, 0);
+        }
+
+        /// <summary>A new value from the server (the level after a level-up), told to the uint change listeners.</summary>
+        public void SetUnsignedIntProperty(string propertyName, uint value)
+        {
+            uint old = this.GetUnsignedIntProperty(propertyName);
+            this.properties[propertyName] = value;
+            this.OnPlayerUnsignedIntInfoChanged(propertyName, old, value);
         }
 
         public override long GetLongProperty(string propertyName)

@@ -9,13 +9,15 @@ namespace Wellezo.Poker.Table.State
 	using ChatMessage = Wellezo.Casino.Chat.ChatMessage;
 	using MessageReceivedEventArgs = Wellezo.Casino.Chat.MessageReceivedEventArgs;
 	using Log = Wellezo.Core.Util.Log;
+	using PokerUser = Wellezo.Poker.Auth.PokerUser;
+	using PokerUserData = Wellezo.Poker.Auth.PokerUserData;
 	using EventDispatcher = Wellezo.Casino.Unity.EventDispatcher;
 	using EventId = Wellezo.Casino.Unity.EventId;
 
 	/// <summary>
 	/// The half of the table states that takes the server's responses: each state registers the commands it
 	/// answers with AddSupportedCommand; the ones registered without a handler, which every table state answers
-	/// (players joining and leaving, chip updates, a tip to the dealer, the dealer of a new hand, a time-out warning, a gift bought at the table), go to HandleCommand.
+	/// (players joining and leaving, chip updates, a tip to the dealer, the dealer of a new hand, a time-out warning, a gift bought at the table, the user's level-up), go to HandleCommand.
 	/// </summary>
 	public abstract partial class TableState
 	{
@@ -67,6 +69,14 @@ namespace Wellezo.Poker.Table.State
 					Response.BoughtGift gift = (Response.BoughtGift)packet;
 					this.NotifyBoughtGift(gift.fromSit, gift.toSit, gift.giftId);
 					this.DisplayBoughtGiftInDealerChat(gift.fromSit, gift.toSit, gift.giftId, this.model.userSeat);
+					return true;
+				case Response.UserLevelledUp.Command:
+					Response.UserLevelledUp levelledUp = (Response.UserLevelledUp)packet;
+					if(PokerUser.userData != null)
+					{
+						PokerUser.userData.SetUnsignedIntProperty(PokerUserData.LevelKey, (uint)levelledUp.level);
+					}
+					this.NotifyUserLevelledUp(levelledUp.level, levelledUp.reward);
 					return true;
 				case Response.TipTheDealer.Command:
 					Response.TipTheDealer tip = (Response.TipTheDealer)packet;
@@ -128,6 +138,7 @@ namespace Wellezo.Poker.Table.State
 			this.AddSupportedCommand(Response.TimeoutWarning.Command);
 			this.AddSupportedCommand(Response.BoughtGift.Command);
 			this.AddSupportedCommand(Response.TipTheDealer.Command);
+			this.AddSupportedCommand(Response.UserLevelledUp.Command);
 		}
 
 		/// <summary>

@@ -17,7 +17,21 @@ namespace Wellezo.Casino.Platform.SmartFox.Packets.Response
         public const int NoMoreRoomUnlocks = -1;
         public const int NoMoreAchievementUnlocks = -1;
 		
+		public const int DefaultLevel = 0;
+		public const long DefaultReward = 0;
+
 		[SPath(4)]
 		private SmartFoxDataObject data;
+
+		/// <summary>The user's new level, and the chips it rewards.</summary>
+		public int level
+		{
+			get { return this.data.Children.ContainsKey("level") ? this.data.GetInt("level") : DefaultLevel; }
+		}
+
+		public long reward
+		{
+			get { return this.data.Children.ContainsKey("reward") ? this.data.GetLong("reward") : DefaultReward; }
+		}
 	}
 }
