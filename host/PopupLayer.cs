@@ -3,7 +3,8 @@
 // prefabs of the popups the lobby opens by name through the popup factory: the buy page (BuyPagePopup with its package
 // list, BuyPageTableDataSource), the feedback popup (its option list, rating slider and submit button), the
 // shootout's status popup (ShootoutPopup, with its Play Now), the messaging popup (title, body and OK button, which the
-// player presses) and the settings menu (the preferences' toggles). The prefabs
+// player presses), the terms update popup (TOSUpdatePopup: title, body and its confirm button, which the player presses,
+// with the lobby's main menu animator it tells) and the settings menu (the preferences' toggles). The prefabs
 // are engine assets and are not written. Both outlive the scene loads. Each popup the displayer shows prints what it shows.
 using System;
 using System.Collections;
@@ -74,20 +75,37 @@ namespace Host
 
 			GameObject message = NGUITools.AddChild(holder);
 			message.name = "MessagingPopup";
-			MessagingPopup messagingPopup = message.AddComponent<MessagingPopup>();
+			message.AddComponent<MessagingPopup>().jsonControlledObjects = Labels(message, "title", "body", "ok");
+			message.AddComponent<PopupLayer>();
+			StandInPlayer.AddAsset(message.name, message);
+
+			// The lobby's main menu, whose animator the terms update popup tells when it closes.
+			DontDestroyOnLoad(new GameObject("MainMenuScreenNew").AddComponent<Animator>().gameObject);
+			GameObject terms = NGUITools.AddChild(holder);
+			terms.name = "TOSUpdatePopup";
+			TOSUpdatePopup termsPopup = terms.AddComponent<TOSUpdatePopup>();
+			termsPopup.jsonControlledObjects = Labels(terms, "title", "body");
+			GameObject confirm = NGUITools.AddChild(terms);
+			confirm.name = "confirm";
+			typeof(TOSUpdatePopup).GetField("confirmButton", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(termsPopup, confirm);
+			terms.AddComponent<PopupLayer>();
+			StandInPlayer.AddAsset(terms.name, terms);
+
+			AddSettingsMenu(holder).gameObject.AddComponent<PopupLayer>();
+		}
+
+		/// <summary>The labels of a messaging popup prefab, one a prefix of the server's values ("ok" is its button).</summary>
+		private static JsonToGameObjectMapping[] Labels(GameObject popup, params string[] prefixes)
+		{
 			List<JsonToGameObjectMapping> mappings = new List<JsonToGameObjectMapping>();
-			foreach (string prefix in new[] { "title", "body", "ok" })
+			foreach (string prefix in prefixes)
 			{
-				GameObject part = NGUITools.AddChild(message);
+				GameObject part = NGUITools.AddChild(popup);
 				part.name = prefix;
 				part.AddComponent<UILabel>();
 				mappings.Add(new JsonToGameObjectMapping { target = part, prefix = prefix, isButton = prefix == "ok" });
 			}
-			messagingPopup.jsonControlledObjects = mappings.ToArray();
-			message.AddComponent<PopupLayer>();
-			StandInPlayer.AddAsset(message.name, message);
-
-			AddSettingsMenu(holder).gameObject.AddComponent<PopupLayer>();
+			return mappings.ToArray();
 		}
 
 		/// <summary>The settings menu prefab (SettingsMenu, the name its button asks for): the preferences' toggles.</summary>
@@ -148,7 +166,7 @@ namespace Host
 			Console.WriteLine("[Host] Popup shown: " + popup.name);
 			BuyPagePopup buyPage = popup as BuyPagePopup;
 			FeedbackPopup feedback = popup as FeedbackPopup;
-			MessagingPopup message = popup as MessagingPopup;
+			BaseMessagingPopup message = popup as BaseMessagingPopup;
 			PlayerPreferencesMenu preferences = popup.GetComponent<PlayerPreferencesMenu>();
 			if (preferences != null)
 			{
@@ -159,9 +177,10 @@ namespace Host
 			}
 			if (message != null)
 			{
-				// The player reads the server's message and accepts it; the next one comes after it.
-				Console.WriteLine("[Host] Message: " + string.Join(" / ", Array.ConvertAll(message.jsonControlledObjects, m => m.target.GetComponent<UILabel>().text)));
-				message.transform.Find("ok").gameObject.SendMessage("OnPress", false);
+				// The player reads the server's message and accepts it (the OK button; the terms update's confirm button); the next one comes after it.
+				Transform confirm = message.transform.Find("confirm");
+				Console.WriteLine("[Host] {0}: {1}", confirm != null ? "Terms update" : "Message", string.Join(" / ", Array.ConvertAll(message.jsonControlledObjects, m => m.target.GetComponent<UILabel>().text)));
+				(confirm ?? message.transform.Find("ok")).gameObject.SendMessage("OnPress", confirm != null);
 				yield break;
 			}
 			bool buyPageInitialized = false;

@@ -87,6 +87,7 @@ namespace Host
 					case "--feedback": PopupLayer.feedbackRating = int.Parse(args[++i]); break;
 					case "--windows-store": WindowsStoreProduct(args[++i]); break;
 					case "--buy": PopupLayer.buySku = args[++i]; break;
+					case "--delete-credentials": DebugScene.Add(); break;
 					case "--pause-at": AppPause.At(float.Parse(args[++i], System.Globalization.CultureInfo.InvariantCulture)); break;
 					case "--console": console = true; break;
 					case "--automation-port": PlayerPrefs.SetInt(HierarchySocketCommunicationServer.PortKey, int.Parse(args[++i])); break;
