@@ -4,7 +4,7 @@
 //   dotnet run --project host -- --seconds N --web-url http://127.0.0.1:PORT/ [--prefs FILE] [--guest | --facebook ID] [--table]
 //       [--friends] [--buddy ZID] [--console] [--automation-port PORT] [--goto NAME] [--play CARD] [--feedback RATING] [--slots THEME]
 //       [--windows-store SKU:NAME:PRICE ...] [--buy SKU] [--avatar N] [--daily-drip] [--profile ZID] [--gift ZID] [--inbox]
-//       [--leagues-opt-out] [--pause-at SECONDS]
+//       [--leagues-opt-out] [--pause-at SECONDS] [--delete-credentials]
 // --prefs keeps the player's preferences (stored credentials among them) in FILE from one start to the next;
 // --guest does what the player does on the Login screen to play as a guest, --facebook ID what the player does there
 // to log in with Facebook as the Facebook user ID (the Facebook SDK stand-in's setting; "" cancels the login);
@@ -17,7 +17,8 @@
 // (PopupLayer), which prints what they show; --feedback RATING gives that rating with the feedback popup's first option.
 // --windows-store runs as the Windows store player, whose store sells the product (one option a product); --buy SKU taps
 // that package on the buy page. --pause-at sends the app's pause (the player leaving the app) at that time.
-// --avatar, --daily-drip, --profile, --gift, --inbox (ProfileScene) and --leagues-opt-out (LeaguesScene): see the README.
+// --avatar, --daily-drip, --profile, --gift, --inbox (ProfileScene), --leagues-opt-out (LeaguesScene) and
+// --delete-credentials (DebugScene): see the README.
 // --slots, what the player does with the lobby's slots card: open the machine of the theme and spin once (SlotsScene).
 // --console types the lines of standard input into the game's debug console and prints its answers.
 // --automation-port sets the port of the automation server (PokerHierarchyManager), which the scene then holds.
