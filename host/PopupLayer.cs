@@ -87,7 +87,7 @@ namespace Host
 			termsPopup.jsonControlledObjects = Labels(terms, "title", "body");
 			GameObject confirm = NGUITools.AddChild(terms);
 			confirm.name = "confirm";
-			typeof(TOSUpdatePopup).GetField("confirmButton", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(termsPopup, confirm);
+			TableScene.Field(termsPopup, "confirmButton", confirm);
 			terms.AddComponent<PopupLayer>();
 			StandInPlayer.AddAsset(terms.name, terms);
 

@@ -246,7 +246,7 @@ namespace Host
 			GameObject source = NGUITools.AddChild(popupObject);
 			ChipGiftsTableDataSource list = source.AddComponent<ChipGiftsTableDataSource>();
 			list.scrollView = scroll.AddComponent<UIScrollView>();
-			typeof(ChipGiftsTableDataSource).GetField("cellPrefabName", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(list, cell.name);
+			TableScene.Field(list, "cellPrefabName", cell.name);
 			source.AddComponent<ChipGifts>().dataSource = list;
 			NGUITools.AddChild(popupObject).AddComponent<DynamicTableView>().dataSource = list;
 			StandInPlayer.AddAsset(popupObject.name, popupObject);

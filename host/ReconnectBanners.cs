@@ -3,7 +3,6 @@
 // are not written. Once the disconnect manager shows a banner after a reconnect, the host prints what it says.
 using System;
 using System.Linq;
-using System.Reflection;
 using UnityEngine;
 using Wellezo.Casino;
 using Wellezo.Poker.UI.Popups;
@@ -21,11 +20,11 @@ namespace Host
 			{
 				TableReconnectedBannerLayout parts = new TableReconnectedBannerLayout { topLevelGameObject = NGUITools.AddChild(banner) };
 				parts.bodyLabel = parts.topLevelGameObject.AddComponent<UILabel>();
-				Field(reconnected, layout, parts);
+				TableScene.Field(reconnected, layout, parts);
 			}
-			Field(reconnected, "localizationKeySeated", "table.reconnected.seated");
+			TableScene.Field(reconnected, "localizationKeySeated", "table.reconnected.seated");
 			GameObject protect = Prefab("TableReconnectedUnreachableProtectBanner");
-			Field(protect.AddComponent<TableReconnectedUnreachableProtectBanner>(), "chipsDeltaAmountLabel", NGUITools.AddChild(protect).AddComponent<UILabel>());
+			TableScene.Field(protect.AddComponent<TableReconnectedUnreachableProtectBanner>(), "chipsDeltaAmountLabel", NGUITools.AddChild(protect).AddComponent<UILabel>());
 
 			PokerTableDisconnectManager manager = CasinoApp.Instance.features.GetFeature<PokerTableDisconnectManager>();
 			manager.TableReconnected += info => Print(typeof(TableReconnectedBanner));
@@ -39,11 +38,6 @@ namespace Host
 			UnityEngine.Object.DontDestroyOnLoad(prefab);
 			StandInPlayer.AddAsset(name, prefab);
 			return prefab;
-		}
-
-		private static void Field(object target, string name, object value)
-		{
-			target.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).SetValue(target, value);
 		}
 
 		/// <summary>What the shown banners (not the prefab) of the type say.</summary>

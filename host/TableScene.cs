@@ -358,7 +358,7 @@ namespace Host
 		/// <summary>
 		/// Sets an inspector field, as the prefab would.
 		/// </summary>
-		private static void Field(object target, string name, object value)
+		internal static void Field(object target, string name, object value)
 		{
 			FieldOf(target.GetType(), name).SetValue(target, value);
 		}

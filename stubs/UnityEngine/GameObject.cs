@@ -205,7 +205,8 @@ namespace UnityEngine
 						object value = field.GetValue(copied);
 						if (type.Assembly != typeof(GameObject).Assembly && IsRuntimeCollection(value))
 						{
-							field.SetValue(copied, CopyCollection(value));
+							// A script's copy gets its own collection holding the original's items: it never shares one.
+							field.SetValue(copied, Activator.CreateInstance(value.GetType(), value));
 							continue;
 						}
 						// A [Serializable] plain object, alone or in an array, is copied by value, as the engine serializes it.
@@ -243,15 +244,6 @@ namespace UnityEngine
 		private static bool IsRuntimeCollection(object value)
 		{
 			return value != null && !(value is Array) && value is System.Collections.ICollection && value.GetType().Namespace == "System.Collections.Generic";
-		}
-
-		/// <summary>
-		/// A copy of a script never shares a collection with its original: it gets its own, holding the same items (a
-		/// serialized list as the engine serializes it, a runtime one as the script's constructor filled it).
-		/// </summary>
-		private static object CopyCollection(object value)
-		{
-			return Activator.CreateInstance(value.GetType(), value);
 		}
 
 		/// <summary>A copy of the plain object whose references into the copied hierarchy point at the copies.</summary>
