@@ -9,6 +9,9 @@ namespace UnityEngine
 	public sealed class GameObject : Object
 	{
 		internal static readonly List<GameObject> all = new List<GameObject>();
+
+		/// <summary>A copy of every live object; connection threads create objects too, so the list is locked.</summary>
+		internal static GameObject[] All { get { lock (all) return all.ToArray(); } }
 		internal readonly List<Component> components = new List<Component>();
 		internal bool keepOnLoad;
 		private bool activeSelfValue = true;
@@ -27,7 +30,7 @@ namespace UnityEngine
 			transform = new Transform();
 			transform.owner = this;
 			this.components.Add(transform);
-			all.Add(this);
+			lock (all) all.Add(this);
 			foreach (Type t in components) AddComponent(t);
 		}
 
@@ -303,7 +306,7 @@ namespace UnityEngine
 			destroyed = true;
 			transform.destroyed = true;
 			transform.SetParent(null);
-			all.Remove(this);
+			lock (all) all.Remove(this);
 		}
 
 		public static GameObject Find(string name)
@@ -311,7 +314,7 @@ namespace UnityEngine
 			if (name.Contains("/"))
 			{
 				string[] parts = name.TrimStart('/').Split('/');
-				foreach (GameObject root in all.Where(g => g.transform.parent == null && g.name == parts[0] && g.activeInHierarchy).ToArray())
+				foreach (GameObject root in All.Where(g => g.transform.parent == null && g.name == parts[0] && g.activeInHierarchy).ToArray())
 				{
 					Transform t = root.transform.Find(string.Join("/", parts.Skip(1).ToArray()));
 					if (parts.Length == 1) return root;
@@ -319,11 +322,11 @@ namespace UnityEngine
 				}
 				return null;
 			}
-			return all.FirstOrDefault(g => g.name == name && g.activeInHierarchy);
+			return All.FirstOrDefault(g => g.name == name && g.activeInHierarchy);
 		}
 
 		public static GameObject FindWithTag(string tag) { return FindGameObjectWithTag(tag); }
-		public static GameObject FindGameObjectWithTag(string tag) { return all.FirstOrDefault(g => g.tag == tag && g.activeInHierarchy); }
-		public static GameObject[] FindGameObjectsWithTag(string tag) { return all.Where(g => g.tag == tag && g.activeInHierarchy).ToArray(); }
+		public static GameObject FindGameObjectWithTag(string tag) { return All.FirstOrDefault(g => g.tag == tag && g.activeInHierarchy); }
+		public static GameObject[] FindGameObjectsWithTag(string tag) { return All.Where(g => g.tag == tag && g.activeInHierarchy).ToArray(); }
 	}
 }

@@ -81,7 +81,7 @@ namespace UnityEngine
 		public static void Reset()
 		{
 			Resources.assets.Clear();
-			foreach (GameObject go in GameObject.all.ToArray()) if (go.transform.parent == null) go.DestroyNow();
+			foreach (GameObject go in GameObject.All) if (go.transform.parent == null) go.DestroyNow();
 			lock (behaviours) behaviours.Clear();
 			scheduled.Clear();
 			lock (mainThreadQueue) mainThreadQueue.Clear();
@@ -90,7 +90,7 @@ namespace UnityEngine
 
 		internal static void LoadLevel()
 		{
-			foreach (GameObject go in GameObject.all.ToArray())
+			foreach (GameObject go in GameObject.All)
 			{
 				if (go.transform.parent == null && !go.keepOnLoad) go.DestroyNow();
 			}
