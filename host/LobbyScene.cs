@@ -1,5 +1,5 @@
 // The start (not part of the game): the lobby screen's smart lobby as its prefab would hold it, the Jump, Sit-n-Go
-// and Shootout cards with their labels, its Get Chips, Feedback, Settings and More Games buttons, its build label, its title and level label and its idle timer (which loads the messaging manager,
+// and Shootout cards with their labels, its Get Chips, Feedback, Settings and More Games buttons, its build label, its title and level label, its idle timer and the check that loads the local notifications feature (which loads the messaging manager,
 // whose messages show through the popup layer). The prefab is an engine asset and
 // is not written; each card's own Start loads its feature, which registers the lobby's destinations with the router
 // (jumpNow, FindSitNGoTournament, FindShootoutTournament, ...), the Get Chips button registers BuyPage, the Feedback
@@ -10,10 +10,12 @@ using UnityEngine;
 using Wellezo.Casino;
 using Wellezo.Casino.SmartLobby;
 using Wellezo.Casino.SmartLobby.UI;
+using Wellezo.Poker.Features.LocalNotifs;
 using Wellezo.Poker.Features.Shootout;
 using Wellezo.Poker.Features.SitNGo;
 using Wellezo.Poker.Features.Zade;
 using Wellezo.Poker.Unity.Zade;
+using Wellezo.Poker.UI;
 using Wellezo.Poker.UI.Messaging;
 using Wellezo.Poker.UI.Screens;
 using Wellezo.Poker.UI.Popups;
@@ -50,6 +52,10 @@ namespace Host
 			this.moreGames = moreGames.AddComponent<MoreGamesButton>();
 			this.moreGames.button = NGUITools.AddChild(moreGames);
 			moreGames.SetActive(true);
+			GameObject localNotifs = NGUITools.AddChild(lobby);
+			localNotifs.SetActive(false);
+			localNotifs.AddComponent<FeatureDependencyCheck>().featureName = LocalNotifFeature.Name;
+			localNotifs.SetActive(true);
 			LeaguesScene.AddTo(lobby);
 			this.buildLabel = NGUITools.AddChild(lobby).AddComponent<UILabel>();
 			this.buildLabel.gameObject.AddComponent<BuildVersionScript>();

@@ -1,11 +1,12 @@
 // The start (not part of the game): the slots room's two scenes, the machine selector and a machine's level
-// (Offline_Tweens), as they would hold their objects and prefabs. Scenes and prefabs are engine assets and are not
+// (Offline_Tweens), as they would hold their objects and prefabs (the symbol prefabs count what their object pool does with them). Scenes and prefabs are engine assets and are not
 // written; this builds the components and references their inspector fields would hold, so that the game's own
 // slots code runs on them. PlayOnce does what the player does there (--slots THEME).
 using System;
 using System.Linq;
 using UnityEngine;
 using Wellezo.Casino.Poker.UI.Screens;
+using Wellezo.Casino.Unity.ObjectPool;
 using Wellezo.Poker.Slots.Common.Auth;
 using Wellezo.Poker.Slots.Common.Model;
 using Wellezo.Poker.Slots.Common.UI;
@@ -72,7 +73,19 @@ namespace Host
 						string.Join(" ", reel.transform.Find("Win Buffer Container").GetComponentsInChildren<ReelSymbol>().Take(3).Select(symbol => symbol.symbolName)));
 				}
 				Console.WriteLine("[Host] Won {0}; chips {1}", model.winnings, SlotsUserData.Instance.chips);
+				string[] symbols = reels.SelectMany(reel => reel.GetComponentsInChildren<ReelSymbol>()).Select(symbol => symbol.name).Distinct().OrderBy(name => name).ToArray();
+				Console.WriteLine("[Host] Symbol object pools: {0} instances handed out to the reels; waiting in the pools after the spin: {1}", PooledSymbol.retrieved,
+					string.Join(", ", symbols.Select(name => name + " " + PrefabPool.GetQueue(name).Count)));
 			}
+		}
+
+		/// <summary>On the symbol prefabs: counts the instances their object pool hands out.</summary>
+		public class PooledSymbol : MonoBehaviour, IPoolable
+		{
+			public static int retrieved;
+
+			public void OnRetrievedFromPool() { retrieved++; }
+			public void OnReturnedToPool() { }
 		}
 
 		private void OnLevelWasLoaded(int level)
@@ -133,6 +146,7 @@ namespace Host
 				ReelSymbol reelSymbol = symbol.AddComponent<ReelSymbol>();
 				reelSymbol.sprite = symbol.AddComponent<UISprite>();
 				reelSymbol.sprite.spriteName = name;
+				symbol.AddComponent<PooledSymbol>();
 				StandInPlayer.AddAsset(name, symbol);
 			}
 			GameObject reel = NGUITools.AddChild(prefabs);

@@ -2,6 +2,7 @@ using System.Collections.Generic;
 using System.Linq;
 using UnityEngine;
 using Wellezo.Casino.Poker.UI.Screens;
+using Wellezo.Casino.Unity.ObjectPool;
 using Wellezo.Casino.Unity.UI;
 using Wellezo.Poker;
 using Wellezo.Poker.Slots.Common.Auth;
@@ -139,6 +140,8 @@ namespace Wellezo.Tests
 				IEnumerable<string> shownSymbols = reel.transform.Find("Win Buffer Container").GetComponentsInChildren<ReelSymbol>().Select(symbol => symbol.symbolName).Take(3);
 				Assert.Equal(Enumerable.Range(stop, 3).Select(cell => strip[cell % strip.Count]), shownSymbols);
 			}
+			// The symbols spun past went back to their object pools.
+			Assert.Contains(model.currentMachineInfo.reels.SelectMany(reel => reel.symbols).Distinct(), name => PrefabPool.GetQueue(name) != null && PrefabPool.GetQueue(name).Count > 0);
 		}
 
 		/// <summary>

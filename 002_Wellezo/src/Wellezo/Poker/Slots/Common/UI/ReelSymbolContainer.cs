@@ -450,6 +450,7 @@ namespace Wellezo.Poker.Slots.Common.UI
 			Vector3 newSpinPosition = spinBufferGameObjectCachedTransform.localPosition;
 			newSpinPosition.y -= delta;
 			spinBufferGameObjectCachedTransform.localPosition = newSpinPosition;
+			CullSpinBufferSymbols();
 		}
 
 		private void SnapWinSymbolsToCellGrid()
