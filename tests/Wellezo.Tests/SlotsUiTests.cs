@@ -2,7 +2,6 @@ using System.Collections.Generic;
 using System.Linq;
 using UnityEngine;
 using Wellezo.Casino.Poker.UI.Screens;
-using Wellezo.Casino.Unity.ObjectPool;
 using Wellezo.Casino.Unity.UI;
 using Wellezo.Poker;
 using Wellezo.Poker.Slots.Common.Auth;
@@ -131,6 +130,7 @@ namespace Wellezo.Tests
 				reel.GetComponent<ReelSpinner>().OnReelStopped += spinner => stopped++;
 			}
 
+			Host.SlotsScene.PooledSymbol.retrieved = 0;
 			ui.slotsUIStateMachine.SendSlotsEvent("DidInitiateSpin");
 			Assert.True(StandInPlayer.Run(() => stopped == 3, 10f), "the reels did not stop");
 			foreach (ReelSymbolContainer reel in reels)
@@ -140,8 +140,8 @@ namespace Wellezo.Tests
 				IEnumerable<string> shownSymbols = reel.transform.Find("Win Buffer Container").GetComponentsInChildren<ReelSymbol>().Select(symbol => symbol.symbolName).Take(3);
 				Assert.Equal(Enumerable.Range(stop, 3).Select(cell => strip[cell % strip.Count]), shownSymbols);
 			}
-			// The symbols spun past went back to their object pools.
-			Assert.Contains(model.currentMachineInfo.reels.SelectMany(reel => reel.symbols).Distinct(), name => PrefabPool.GetQueue(name) != null && PrefabPool.GetQueue(name).Count > 0);
+			// The symbols spun past went back to their object pools, which handed them out again or keep them.
+			Assert.True(reels.Sum(reel => reel.GetComponentsInChildren<ReelSymbol>(true).Length) < Host.SlotsScene.PooledSymbol.retrieved, "no symbol went back to its pool");
 		}
 
 		/// <summary>
