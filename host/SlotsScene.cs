@@ -74,8 +74,8 @@ namespace Host
 				}
 				Console.WriteLine("[Host] Won {0}; chips {1}", model.winnings, SlotsUserData.Instance.chips);
 				string[] symbols = reels.SelectMany(reel => reel.GetComponentsInChildren<ReelSymbol>()).Select(symbol => symbol.name).Distinct().OrderBy(name => name).ToArray();
-				Console.WriteLine("[Host] Symbol object pools: {0} instances handed out to the reels; waiting in the pools after the spin: {1}", PooledSymbol.retrieved,
-					string.Join(", ", symbols.Select(name => name + " " + PrefabPool.GetQueue(name).Count)));
+				Console.WriteLine("[Host] Symbol object pools: {0} hand-outs to the reels, {1} symbols on them after the spin; waiting in the pools: {2}", PooledSymbol.retrieved,
+					reels.Sum(reel => reel.GetComponentsInChildren<ReelSymbol>(true).Length), string.Join(", ", symbols.Select(name => name + " " + PrefabPool.GetQueue(name).Count)));
 			}
 		}
 
