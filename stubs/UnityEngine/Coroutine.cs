@@ -48,7 +48,7 @@ namespace UnityEngine
 		internal void Stop()
 		{
 			done = true;
-			owner.coroutines.Remove(this);
+			lock (owner.coroutines) owner.coroutines.Remove(this);
 		}
 
 		private bool Waiting()

@@ -78,7 +78,7 @@ namespace UnityEngine
 					mb.StopAllCoroutines();
 				}
 			}
-			foreach (Transform child in transform.children.ToArray())
+			foreach (Transform child in transform.Children)
 			{
 				if (child.gameObject.activeSelfValue) child.gameObject.ActivationChanged(nowActive);
 			}
@@ -123,7 +123,7 @@ namespace UnityEngine
 		{
 			if (!includeInactive && !activeInHierarchy) yield break;
 			yield return this;
-			foreach (Transform child in transform.children.ToArray())
+			foreach (Transform child in transform.Children)
 			{
 				foreach (GameObject go in child.gameObject.SelfAndDescendants(includeInactive)) yield return go;
 			}
@@ -281,7 +281,7 @@ namespace UnityEngine
 				copy.components.Add(cc);
 				copies[c] = cc;
 			}
-			foreach (Transform child in transform.children.ToArray()) child.gameObject.Clone(copy.transform, copies);
+			foreach (Transform child in transform.Children) child.gameObject.Clone(copy.transform, copies);
 			return copy;
 		}
 
@@ -301,7 +301,7 @@ namespace UnityEngine
 		internal override void DestroyNow()
 		{
 			if (destroyed) return;
-			foreach (Transform child in transform.children.ToArray()) child.gameObject.DestroyNow();
+			foreach (Transform child in transform.Children) child.gameObject.DestroyNow();
 			foreach (Component c in components.ToArray()) if (!(c is Transform)) RemoveComponent(c);
 			destroyed = true;
 			transform.destroyed = true;

@@ -12,6 +12,9 @@ namespace UnityEngine
 		internal bool awoken;
 		internal bool started;
 		internal List<Coroutine> coroutines = new List<Coroutine>();
+
+		/// <summary>A copy of the running coroutines; connection threads start coroutines too, so the list is locked.</summary>
+		internal Coroutine[] Coroutines { get { lock (coroutines) return coroutines.ToArray(); } }
 		private List<KeyValuePair<string, Coroutine>> invokes = new List<KeyValuePair<string, Coroutine>>();
 
 		/// <summary>An instantiated copy starts its own life: not awoken nor started, with no coroutines.</summary>
@@ -38,7 +41,7 @@ namespace UnityEngine
 		public Coroutine StartCoroutine(IEnumerator routine)
 		{
 			Coroutine c = new Coroutine(this, routine);
-			coroutines.Add(c);
+			lock (coroutines) coroutines.Add(c);
 			c.Step();
 			return c;
 		}
@@ -56,13 +59,13 @@ namespace UnityEngine
 
 		public Coroutine StartCoroutine_Auto(IEnumerator routine) { return StartCoroutine(routine); }
 
-		public void StopCoroutine(IEnumerator routine) { foreach (Coroutine c in coroutines.Where(c => c.routine == routine).ToArray()) c.Stop(); }
+		public void StopCoroutine(IEnumerator routine) { foreach (Coroutine c in Coroutines.Where(c => c.routine == routine).ToArray()) c.Stop(); }
 		public void StopCoroutine(Coroutine routine) { if (routine != null) routine.Stop(); }
-		public void StopCoroutine(string methodName) { foreach (Coroutine c in coroutines.Where(c => c.methodName == methodName).ToArray()) c.Stop(); }
+		public void StopCoroutine(string methodName) { foreach (Coroutine c in Coroutines.Where(c => c.methodName == methodName).ToArray()) c.Stop(); }
 
 		public void StopAllCoroutines()
 		{
-			foreach (Coroutine c in coroutines.ToArray()) c.Stop();
+			foreach (Coroutine c in Coroutines) c.Stop();
 			invokes.Clear();
 		}
 
@@ -72,7 +75,7 @@ namespace UnityEngine
 		{
 			Coroutine c = new Coroutine(this, InvokeRoutine(methodName, time, repeatRate));
 			invokes.Add(new KeyValuePair<string, Coroutine>(methodName, c));
-			coroutines.Add(c);
+			lock (coroutines) coroutines.Add(c);
 			c.Step();
 		}
 

@@ -15,7 +15,7 @@ namespace UnityEngine
 
 		internal static void Register(MonoBehaviour mb) { lock (behaviours) behaviours.Add(mb); }
 
-		internal static void Schedule(float delay, Action action) { scheduled.Add(new KeyValuePair<float, Action>(Time.time + delay, action)); }
+		internal static void Schedule(float delay, Action action) { lock (scheduled) scheduled.Add(new KeyValuePair<float, Action>(Time.time + delay, action)); }
 
 		/// <summary>Queues work from another thread to run on the loop's thread at the next frame.</summary>
 		public static void Post(Action action) { lock (mainThreadQueue) mainThreadQueue.Add(action); }
@@ -43,14 +43,12 @@ namespace UnityEngine
 			foreach (MonoBehaviour mb in live)
 			{
 				if (!mb.gameObject || !mb.gameObject.activeInHierarchy) continue;
-				foreach (Coroutine c in mb.coroutines.ToArray()) c.Step();
+				foreach (Coroutine c in mb.Coroutines) c.Step();
 			}
 			foreach (MonoBehaviour mb in live) if (mb.started && mb.isActiveAndEnabled) mb.Message("LateUpdate");
-			foreach (KeyValuePair<float, Action> due in scheduled.Where(p => p.Key <= Time.time).ToArray())
-			{
-				scheduled.Remove(due);
-				due.Value();
-			}
+			KeyValuePair<float, Action>[] dueNow;
+			lock (scheduled) { dueNow = scheduled.Where(p => p.Key <= Time.time).ToArray(); scheduled.RemoveAll(dueNow.Contains); }
+			foreach (KeyValuePair<float, Action> due in dueNow) due.Value();
 		}
 
 		/// <summary>Runs frames until the condition holds, the app quits or the time runs out; true when the condition held.</summary>
@@ -83,7 +81,7 @@ namespace UnityEngine
 			Resources.assets.Clear();
 			foreach (GameObject go in GameObject.All) if (go.transform.parent == null) go.DestroyNow();
 			lock (behaviours) behaviours.Clear();
-			scheduled.Clear();
+			lock (scheduled) scheduled.Clear();
 			lock (mainThreadQueue) mainThreadQueue.Clear();
 			quitRequested = false;
 		}

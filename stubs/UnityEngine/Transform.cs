@@ -9,6 +9,9 @@ namespace UnityEngine
 	public class Transform : Component, IEnumerable
 	{
 		internal readonly List<Transform> children = new List<Transform>();
+
+		/// <summary>A copy of the children; connection threads parent objects too, so the list is locked.</summary>
+		internal Transform[] Children { get { lock (children) return children.ToArray(); } }
 		private Transform parentTransform;
 
 		public Vector3 localPosition { get; set; }
@@ -38,9 +41,9 @@ namespace UnityEngine
 		public void SetParent(Transform p, bool worldPositionStays)
 		{
 			Vector3 worldPos = position;
-			if (parentTransform != null) parentTransform.children.Remove(this);
+			if (parentTransform != null) lock (parentTransform.children) parentTransform.children.Remove(this);
 			parentTransform = p;
-			if (p != null) p.children.Add(this);
+			if (p != null) lock (p.children) p.children.Add(this);
 			if (worldPositionStays && !destroyed) position = worldPos;
 		}
 
@@ -92,7 +95,7 @@ namespace UnityEngine
 			Transform t = this;
 			foreach (string part in path.Split('/'))
 			{
-				t = t.children.FirstOrDefault(c => c.name == part);
+				t = t.Children.FirstOrDefault(c => c.name == part);
 				if (t == null) return null;
 			}
 			return t;
@@ -106,12 +109,12 @@ namespace UnityEngine
 			return false;
 		}
 
-		public void DetachChildren() { foreach (Transform c in children.ToArray()) c.SetParent(null); }
+		public void DetachChildren() { foreach (Transform c in Children) c.SetParent(null); }
 		public int GetSiblingIndex() { return parentTransform == null ? 0 : parentTransform.children.IndexOf(this); }
 		public void SetAsLastSibling() { if (parentTransform != null) { parentTransform.children.Remove(this); parentTransform.children.Add(this); } }
 		public void SetAsFirstSibling() { if (parentTransform != null) { parentTransform.children.Remove(this); parentTransform.children.Insert(0, this); } }
 
-		public IEnumerator GetEnumerator() { return children.ToList().GetEnumerator(); }
+		public IEnumerator GetEnumerator() { return Children.ToList().GetEnumerator(); }
 
 		internal void CopyFrom(Transform other)
 		{
