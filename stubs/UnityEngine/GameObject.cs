@@ -314,7 +314,7 @@ namespace UnityEngine
 			if (name.Contains("/"))
 			{
 				string[] parts = name.TrimStart('/').Split('/');
-				foreach (GameObject root in All.Where(g => g.transform.parent == null && g.name == parts[0] && g.activeInHierarchy).ToArray())
+				foreach (GameObject root in All.Where(g => g.transform.parent == null && g.name == parts[0] && g.activeInHierarchy))
 				{
 					Transform t = root.transform.Find(string.Join("/", parts.Skip(1).ToArray()));
 					if (parts.Length == 1) return root;

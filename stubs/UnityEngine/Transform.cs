@@ -111,8 +111,8 @@ namespace UnityEngine
 
 		public void DetachChildren() { foreach (Transform c in Children) c.SetParent(null); }
 		public int GetSiblingIndex() { return parentTransform == null ? 0 : parentTransform.children.IndexOf(this); }
-		public void SetAsLastSibling() { if (parentTransform != null) { parentTransform.children.Remove(this); parentTransform.children.Add(this); } }
-		public void SetAsFirstSibling() { if (parentTransform != null) { parentTransform.children.Remove(this); parentTransform.children.Insert(0, this); } }
+		public void SetAsLastSibling() { if (parentTransform != null) lock (parentTransform.children) { parentTransform.children.Remove(this); parentTransform.children.Add(this); } }
+		public void SetAsFirstSibling() { if (parentTransform != null) lock (parentTransform.children) { parentTransform.children.Remove(this); parentTransform.children.Insert(0, this); } }
 
 		public IEnumerator GetEnumerator() { return Children.ToList().GetEnumerator(); }
 
