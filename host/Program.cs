@@ -1,7 +1,7 @@
 // The start (not part of the game): does what the Unity player does for the first scene. It creates the scene's
 // root object with its components (PokerBootstrap and the NetReachabilityMonitor that its inspector field points
 // at), then drives the stand-in engine's frames until the app quits or the given seconds have passed.
-//   dotnet run --project host -- --seconds N --web-url http://127.0.0.1:PORT/ [--prefs FILE] [--guest | --facebook ID] [--table]
+//   dotnet run --project host -- --seconds N --web-url http://127.0.0.1:PORT/ [--prefs FILE] [--guest | --facebook ID] [--table [--tip] [--all-in]]
 //       [--friends] [--buddy ZID] [--console] [--automation-port PORT] [--goto NAME] [--play CARD] [--feedback RATING] [--slots THEME]
 //       [--windows-store SKU:NAME:PRICE ...] [--buy SKU] [--avatar N] [--daily-drip] [--profile ZID] [--gift ZID] [--inbox]
 //       [--leagues-opt-out] [--pause-at SECONDS] [--delete-credentials]
@@ -10,7 +10,8 @@
 // to log in with Facebook as the Facebook user ID (the Facebook SDK stand-in's setting; "" cancels the login);
 // --table, what the player does in the lobby to sit at a table with the most chips the table takes, opens the chat
 // window of the table screen and says a line,
-// and then calls or checks on each turn; after each hand it prints what the table screen's views (TableScene) show.
+// and then calls or checks on each turn; after each hand it prints what the table screen's views (TableScene) show;
+// --tip taps the dealer's Tip The Dealer button once it shows, --all-in raises all in on each turn.
 // --goto does what a lobby button does: it asks the router for the named destination once the lobby shows (and its
 // cards, LobbyScene, have loaded their features, which register the lobby's destinations); --play CARD presses the play
 // button of the lobby's jump, sitngo or shootout card. The popups the game opens show through the scene's popup layer
@@ -83,6 +84,8 @@ namespace Host
 					case "--guest": guest = true; break;
 					case "--facebook": facebook = true; Environment.SetEnvironmentVariable(FB.UserIdSetting, args[++i]); break;
 					case "--table": table = true; break;
+					case "--tip": TableScene.tip = true; break;
+					case "--all-in": TableScene.allIn = true; break;
 					case "--goto": destination = args[++i]; break;
 					case "--play": lobbyCard = args[++i]; break;
 					case "--feedback": PopupLayer.feedbackRating = int.Parse(args[++i]); break;
@@ -187,24 +190,16 @@ namespace Host
 				TableState.StreetDealt += card => Console.WriteLine("[Host] Turn: {0}", Cards(card));
 				TableState.RiverDealt += card => Console.WriteLine("[Host] River: {0}", Cards(card));
 				TableState.HandWon += winners => winners.ForEach(w => Console.WriteLine("[Host] Seat {0} wins {1} with {2}; stack {3}", w.seatNumber, w.chipsWon, Wellezo.Casino.Localization.LocalizationService.Get(w.handDescription), w.newTableStack));
+				TableState.PlayerWonByDefault += (player, stack, pots) => Console.WriteLine("[Host] Seat {0} wins, the others folded; stack {1}", player.seatNumber, stack);
 				((PokerSession)SmartfoxConnectionManager.Instance.activeSession).JoinRoomAndBuyInAtMax(9, 50, 100, "normal");
 				if (StandInPlayer.Run(() => ScreenShown(HoldemScreen.Name), end - Time.realtimeSinceStartup))
 				{
 					Console.WriteLine("[Host] At the table screen: open the chat window and say a line");
-					TableScene scene = new TableScene(UnityEngine.Object.FindObjectOfType<HoldemScreen>().gameObject);
+					TableScene scene = TableScene.Open(UnityEngine.Object.FindObjectOfType<HoldemScreen>().gameObject);
 					ReconnectBanners.Add();
 					StandInPlayer.Run(null, 0.1f);
 					scene.chatButton.ShowChatWindow("chat", null);
 					scene.playerChat.SendChatMessage("good luck", Wellezo.Poker.UI.Chat.PlayerChatWindow.ChatMessageType.CustomMessage);
-					TableState.HandWon += winners => Console.WriteLine("[Host] Speech bubbles: {0}", string.Join(" / ", System.Linq.Enumerable.Where(System.Linq.Enumerable.Select(System.Linq.Enumerable.Range(0, scene.chiclets.Length), seat => seat + ": " + scene.Says(seat)), said => !said.EndsWith(": "))));
-					TableState.TimeoutWarning += (missed, max) => Console.WriteLine("[Host] Time-out warning banner: {0}", scene.TimeoutBanner());
-					TableState.FlopDealt += cards => Console.WriteLine("[Host] Hand-strength meter: {0:0.00}", scene.handStrengthMeter.hsmSlider.value);
-					TableState.StreetDealt += card => Console.WriteLine("[Host] Hand-strength meter: {0:0.00}", scene.handStrengthMeter.hsmSlider.value);
-					TableState.RiverDealt += card => Console.WriteLine("[Host] Hand-strength meter: {0:0.00}", scene.handStrengthMeter.hsmSlider.value);
-					TableState.PlayerWithActionUpdated += (player, left) => { if (player != null && player.seatNumber == PokerTableFeature.CurrentTable.userSeat) Console.WriteLine("[Host] Bet controls: {0}", scene.ShowBetControls()); };
-					TableState.HandWon += winners => Console.WriteLine("[Host] Chiclets: {0}", string.Join(" / ", System.Linq.Enumerable.Where(System.Linq.Enumerable.Select(System.Linq.Enumerable.Range(0, scene.chiclets.Length), scene.Shown), shown => shown.Trim().Length > 0)));
-					TableState.HandWon += winners => Console.WriteLine("[Host] Views: dealer puck at seat {0}; player chat: {1}; dealer chat: {2}", scene.dealerPuck.fsm.FsmVariables.GetFsmInt(FSMVariableKeys.SeatNumber).Value,
-						string.Join(" / ", TableScene.Lines(scene.playerChat)), string.Join(" / ", TableScene.Lines(scene.dealerChat)));
 					TableState.PlayerWithActionUpdated -= CallOnMyTurn;
 					scene.Play();
 				}

@@ -14,6 +14,8 @@ using Wellezo.Poker.Unity.Table.TableGift;
 using Wellezo.Poker.Player;
 using Wellezo.Poker.Table;
 using Wellezo.Poker.Table.State;
+using Wellezo.Poker.Auth;
+using Wellezo.Poker;
 
 namespace Host
 {
@@ -38,6 +40,13 @@ namespace Host
 		public readonly BoundedSliderTracking betBubble;
 		public readonly IdleBetActionCheckbox checkOrFoldBox;
 		public readonly TableGiftsButton[] giftButtons = new TableGiftsButton[9];
+		public readonly DealerScript dealer;
+
+		/// <summary>--tip: the host taps the Tip The Dealer button once it shows; --all-in: it raises all in on each turn.</summary>
+		public static bool tip, allIn;
+
+		/// <summary>The views of the table screen on show (a reconnect loads the screen again: Open builds them anew).</summary>
+		private static TableScene current;
 
 		/// <summary>
 		/// The views under the table screen's object (HoldemScreen adds the seat manager), or under one of their own
@@ -130,6 +139,14 @@ namespace Host
 			this.betBubble.myColliders = new Collider[] { this.betBubble.gameObject.AddComponent<BoxCollider>() };
 			this.betBubble.myColliders[0].bounds = new Bounds(Vector3.zero, new Vector3(60, 20, 0));
 			this.betControls.SetActive(true);
+			GameObject dealerObject = NGUITools.AddChild(root);
+			dealerObject.SetActive(false);
+			this.dealer = dealerObject.AddComponent<DealerScript>();
+			this.dealer.dealerSpeech = dealerObject.AddComponent<DealerSpeech>();
+			this.dealer.dealerSpeech.label = dealerObject.AddComponent<UILabel>();
+			this.dealer.tipTheDealer = NGUITools.AddChild(dealerObject);
+			UIEventListener.Get(this.dealer.tipTheDealer).onClick = button => this.dealer.OnTipTheDealer();
+			dealerObject.SetActive(true);
 			GameObject box = NGUITools.AddChild(root);
 			box.SetActive(false);
 			this.checkOrFoldBox = box.AddComponent<IdleBetActionCheckbox>();
@@ -142,6 +159,33 @@ namespace Host
 			{
 				screen.GetComponent<SeatManager>().AssignSeats();
 			}
+		}
+
+		/// <summary>
+		/// The views of the table screen; each time the router loads the table screen again (a reconnect) they are
+		/// built anew on the new screen, once its seat manager is there.
+		/// </summary>
+		public static TableScene Open(GameObject screen)
+		{
+			current = new TableScene(screen);
+			Object.FindObjectOfType<ScreenManager>().OnScreenLoaded += name => { if (name == HoldemScreen.Name) StandInPlayer.Post(Reopen); };
+			return current;
+		}
+
+		private static void Reopen()
+		{
+			HoldemScreen screen = Object.FindObjectOfType<HoldemScreen>();
+			if (screen == null || screen.gameObject == current.root)
+			{
+				return;
+			}
+			if (screen.GetComponent<SeatManager>() == null)
+			{
+				StandInPlayer.Post(Reopen);
+				return;
+			}
+			current = new TableScene(screen.gameObject);
+			System.Console.WriteLine("[Host] The table screen was loaded again: its views are built on it");
 		}
 
 		/// <summary>
@@ -220,8 +264,10 @@ namespace Host
 		/// <summary>
 		/// What the host does at the table screen as the player: on its turns it raises once with the bet slider at
 		/// half way (the confirm button), lets its second turn run out (the time-out warning), folds once (the fold
-		/// button) and else calls or checks (the call button); after the first hand it sends the popup's first gift to
-		/// the first other player, from that player's chiclet. It prints what it does and what the views show then.
+		/// button) and else calls or checks (the call button), or with --all-in raises with the slider at the most on
+		/// each turn; after the first hand it sends the popup's first gift to the first other player, from that
+		/// player's chiclet; with --tip it taps the dealer's Tip The Dealer button once that shows. It prints what it
+		/// does and what the views of the table screen on show print then.
 		/// </summary>
 		public void Play()
 		{
@@ -232,42 +278,89 @@ namespace Host
 				{
 					return;
 				}
-				switch (++turns)
+				System.Console.WriteLine("[Host] Bet controls: {0}", current.ShowBetControls());
+				switch (allIn ? 1 : ++turns)
 				{
 					case 1:
-						this.confirmButton.raiseSlider.value = 0.5f;
-						System.Console.WriteLine("[Host] My turn: raise {0} (bet slider at half way, confirm button)", this.confirmButton.raiseSlider.amount);
-						this.confirmButton.SendMessage("OnPress", false);
+						current.confirmButton.raiseSlider.value = allIn ? 1f : 0.5f;
+						System.Console.WriteLine("[Host] My turn: raise {0} (bet slider at {1}, confirm button)", current.confirmButton.raiseSlider.amount, allIn ? "the most" : "half way");
+						current.confirmButton.SendMessage("OnPress", false);
 						break;
 					case 2:
 						System.Console.WriteLine("[Host] My turn: let it run out");
 						break;
 					case 4:
 						System.Console.WriteLine("[Host] My turn: fold (fold button)");
-						this.foldButton.SendMessage("OnPress", false);
+						current.foldButton.SendMessage("OnPress", false);
 						break;
 					default:
 						System.Console.WriteLine("[Host] My turn: call or check (call button)");
-						this.callButton.SendMessage("OnPress", false);
+						current.callButton.SendMessage("OnPress", false);
 						break;
 				}
 			};
-			TableState.PlayerWithActionUpdated += (player, seconds) => { if (player != null) System.Console.WriteLine("[Host] Acting seat {0}: its chiclet {1}", player.seatNumber, LastEvent(this.chiclets[player.seatNumber])); };
-			TableState.HandWon += winners => winners.ForEach(w => System.Console.WriteLine("[Host] Winner's chiclet: {0}, {1}", this.Shown(w.seatNumber), LastEvent(this.chiclets[w.seatNumber])));
-			bool gifted = false;
-			TableState.HandWon += winners =>
+			// The views print once they have heard the event too (a table screen loaded again hears it after the host).
+			TableState.PlayerWithActionUpdated += (player, seconds) => { if (player != null) StandInPlayer.Post(() => System.Console.WriteLine("[Host] Acting seat {0}: its chiclet {1}", player.seatNumber, LastEvent(current.chiclets[player.seatNumber]))); };
+			TableState.TimeoutWarning += (missed, max) => System.Console.WriteLine("[Host] Time-out warning banner: {0}", current.TimeoutBanner());
+			TableState.FlopDealt += cards => current.PrintMeter();
+			TableState.StreetDealt += card => current.PrintMeter();
+			TableState.RiverDealt += card => current.PrintMeter();
+			TableState.HandWon += winners => StandInPlayer.Post(() => { winners.ForEach(w => current.AfterTheHand(w.seatNumber)); current.AfterTheHand(-1); });
+			TableState.PlayerWonByDefault += (player, stack, pots) => StandInPlayer.Post(() => { current.AfterTheHand(player.seatNumber); current.AfterTheHand(-1); });
+			TableState.BoughtGift += (from, to, id) => System.Console.WriteLine("[Host] Table gift {0} from seat {1} to seat {2}; that seat's chiclet shows gift {3}; the buyer's chiclet: {4}", id, from, to, current.Gift(to), current.Shown(from));
+			TableState.UserSeatChanged += seat => { if (seat < 0) System.Console.WriteLine("[Host] The table stood me up (no chips left); chiclets: {0}", current.ChicletsShown()); };
+			TableState.UserLevelledUp += level => System.Console.WriteLine("[Host] Level up: level {0}; the user's level {1}", level, PokerUser.userData.GetUnsignedIntProperty(PokerUserData.LevelKey));
+			TableState.DealerTipped += (player, amount) => StandInPlayer.Post(() =>
 			{
-				for (int seat = 0; !gifted && seat < this.chiclets.Length; seat++)
+				System.Console.WriteLine("[Host] Seat {0} tips the dealer {1}: the dealer says \"{2}\"; Tip The Dealer button shown: {3}", player == null ? -1 : player.seatNumber, amount, current.dealer.dealerSpeech.label.text.Replace("\n", " "), current.dealer.tipTheDealer.activeSelf);
+				if (tip && current.dealer.tipTheDealer.activeSelf)
 				{
-					PlayerData player = PokerTableFeature.CurrentTable.GetPlayerAtSeat(seat);
-					if (player != null && seat != PokerTableFeature.CurrentTable.userSeat)
-					{
-						gifted = true;
-						this.root.GetComponent<SeatManager>().StartCoroutine(this.SendAGift(seat));
-					}
+					tip = false;
+					System.Console.WriteLine("[Host] Tap Tip The Dealer");
+					current.dealer.tipTheDealer.SendMessage("OnClick");
 				}
-			};
-			TableState.BoughtGift += (from, to, id) => System.Console.WriteLine("[Host] Table gift {0} from seat {1} to seat {2}; that seat's chiclet shows gift {3}", id, from, to, this.Gift(to));
+			});
+		}
+
+		private void PrintMeter()
+		{
+			System.Console.WriteLine("[Host] Hand-strength meter: {0:0.00}", this.handStrengthMeter.hsmSlider.value);
+		}
+
+		private static bool gifted;
+
+		/// <summary>
+		/// After a hand, won at the showdown or by the others' folds: the winner's chiclet (winnerSeat), or (-1) what
+		/// the views show, and the first gift from the first hand on.
+		/// </summary>
+		private void AfterTheHand(int winnerSeat)
+		{
+			if (winnerSeat >= 0)
+			{
+				System.Console.WriteLine("[Host] Winner's chiclet: {0}, {1}", this.Shown(winnerSeat), LastEvent(this.chiclets[winnerSeat]));
+				return;
+			}
+			System.Console.WriteLine("[Host] Speech bubbles: {0}", string.Join(" / ", System.Linq.Enumerable.Where(System.Linq.Enumerable.Select(System.Linq.Enumerable.Range(0, this.chiclets.Length), seat => seat + ": " + this.Says(seat)), said => !said.EndsWith(": "))));
+			System.Console.WriteLine("[Host] Chiclets: {0}", this.ChicletsShown());
+			System.Console.WriteLine("[Host] Views: dealer puck at seat {0}; player chat: {1}; dealer chat: {2}", this.dealerPuck.fsm.FsmVariables.GetFsmInt(FSMVariableKeys.SeatNumber).Value,
+				string.Join(" / ", Lines(this.playerChat)), string.Join(" / ", Lines(this.dealerChat)));
+			for (int seat = 0; !gifted && seat < this.chiclets.Length; seat++)
+			{
+				PlayerData player = PokerTableFeature.CurrentTable.GetPlayerAtSeat(seat);
+				if (player != null && seat != PokerTableFeature.CurrentTable.userSeat)
+				{
+					gifted = true;
+					this.root.GetComponent<SeatManager>().StartCoroutine(this.SendAGift(seat));
+				}
+			}
+		}
+
+		/// <summary>
+		/// What the chiclets of the seats taken show.
+		/// </summary>
+		public string ChicletsShown()
+		{
+			return string.Join(" / ", System.Linq.Enumerable.Where(System.Linq.Enumerable.Select(System.Linq.Enumerable.Range(0, this.chiclets.Length), this.Shown), shown => shown.Trim().Length > 0));
 		}
 
 		private static string LastEvent(PlayerChiclet chiclet)
@@ -285,8 +378,9 @@ namespace Host
 			}
 			if (popup != null)
 			{
-				System.Console.WriteLine("[Host] Gift popup from the chiclet of seat {0}: send {1}", tableSeat, popup.dataSource.GetTableCellDataAtIndex(0).GetString(TableGiftsDataSource.GiftNameKey));
+				System.Console.WriteLine("[Host] Gift popup from the chiclet of seat {0}: send {1}, then close the popup", tableSeat, popup.dataSource.GetTableCellDataAtIndex(0).GetString(TableGiftsDataSource.GiftNameKey));
 				SendGift(popup, 0);
+				popup.Dismiss();
 			}
 		}
 

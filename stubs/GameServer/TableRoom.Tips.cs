@@ -1,5 +1,6 @@
 // Stand-in for the game server: a seated player's tip to the dealer comes out of its stack and the table is told
-// (%xt%dealerTipped%room%{"seatNumber","amount","fromChips"}%) (not a game server).
+// (%xt%dealerTipped%room%{"seatNumber","amount","fromChips"}%). As players at a table do, the stand-in's own player
+// tips the dealer a big blind from a hand it won (not at a tournament's table) (not a game server).
 using System.Globalization;
 using System.Linq;
 
@@ -18,9 +19,26 @@ namespace GameServerStandIn
 				this.Send(client, "tipTooExpensive");
 				return;
 			}
+			this.TipTheDealer(seat, amount);
+		}
+
+		private void TipTheDealer(Seat seat, long amount)
+		{
 			seat.stack -= amount;
-			this.server.Write("table " + this.room.id + ": " + client.zid + " tips the dealer " + amount + ", stack " + seat.stack);
+			this.server.Write("table " + this.room.id + ": " + seat.zid + " tips the dealer " + amount + ", stack " + seat.stack);
 			this.Broadcast("dealerTipped", string.Format(CultureInfo.InvariantCulture, "{{\"seatNumber\":{0},\"amount\":{1},\"fromChips\":{2}}}", System.Array.IndexOf(this.seats, seat), amount, seat.stack));
+		}
+
+		/// <summary>
+		/// At the end of a hand the stand-in's player, when it won the hand, tips the dealer a big blind.
+		/// </summary>
+		private void StandInTipsTheDealer()
+		{
+			Seat standIn = this.seats.FirstOrDefault(s => s != null && s.client == null);
+			if (!this.isTournament && standIn != null && standIn.stack > standIn.handStartStack)
+			{
+				this.TipTheDealer(standIn, System.Math.Min(this.room.bigBlind, standIn.stack));
+			}
 		}
 	}
 }

@@ -7,9 +7,10 @@
 //                 achievement rank, network id, profile, gift, status, current bet, -, -, protocol, capabilities,
 //                 client type, first time, hidden gifts
 //   sitJoined     name, chat id, buy-in, seat, picture, zid, total chips, rank, network, -, large picture,
-//                 achievement rank, network id, profile, gift, -, play level, protocol, capabilities, client type, …
+//                 achievement rank, network id, profile, gift, -, play level (the user's level), protocol, capabilities, client type, …
 //   turnChanged   dealer seat, hand number (a new hand)
-//   dealHoles     seat, rank, suit, rank, suit, small blind seat, seats dealt…
+//   dealHoles     (to each user in the room) its seat (-1: none), rank, suit, rank, suit (0s: not dealt in), small blind
+//                 seat, seats dealt…; a seated player with no chips left is not dealt in: it stands up (userLost)
 //   postBlind     seat, amount, stack           markTurn   seat, seconds elapsed, turn timeout
 //   timeoutWarning  {"missedTurns","maxMissedTurns"} to a user whose turn timed out (it checks or folds for it), and
 //                 missedTurns 0 once it acts again
@@ -19,7 +20,7 @@
 //   winners       count, then per winner: seat, stack, hole cards (4), hand description, chips won, best hand (10)
 //   defaultWinner seat, stack, pot ids…         updateChips  per player: seat, chips, points
 //   clear         -                             userLost   seat
-//   tableState    (to a seated user who comes back) one JSON data object: players, pots, hole and community cards,
+//   tableState    (to a seated user who comes back) one JSON data object: players (with their levels), pots, hole and community cards,
 //                 dealer, seat with action, call and raise amounts, blinds, whether a hand is in progress, and
 //                 unreachableProtectInfo {handCompleted, chipDelta, …} when a hand ended while its connection was gone
 // Cards are rank 2..14 (ace high) and suit 0..3. Bets go into one pot. It is not a game server.
@@ -232,7 +233,7 @@ namespace GameServerStandIn
 				if (seat != null)
 				{
 					players.Append(players.Length > 0 ? "," : "").AppendFormat(CultureInfo.InvariantCulture,
-						"{{\"seatNumber\":{0},\"zid\":\"{1}\",\"tableStack\":{2},\"currentBet\":{3},\"isInHand\":{4}}}", i, seat.zid, seat.stack, seat.bet, this.handInProgress && seat.inHand ? "true" : "false");
+						"{{\"seatNumber\":{0},\"zid\":\"{1}\",\"tableStack\":{2},\"currentBet\":{3},\"isInHand\":{4},\"level\":{5}}}", i, seat.zid, seat.stack, seat.bet, this.handInProgress && seat.inHand ? "true" : "false", this.server.Level(seat.zid));
 				}
 			}
 			bool dealt = this.handInProgress && me.holes != null;
@@ -266,7 +267,7 @@ namespace GameServerStandIn
 				return;
 			}
 			this.seats[seatNumber] = new Seat { client = client, zid = client.zid, stack = buyIn };
-			this.Broadcast("sitJoined", client.zid, client.userId, buyIn, seatNumber, "", client.zid, buyIn, 1, "", "", "", 0, 0, "", 0, "", 1, 1, 0, "standin", 0, 0, "");
+			this.Broadcast("sitJoined", client.zid, client.userId, buyIn, seatNumber, "", client.zid, buyIn, 1, "", "", "", 0, 0, "", 0, "", this.server.Level(client.zid), 1, 0, "standin", 0, 0, "");
 			this.BroadcastLeaguesUserInfo();
 			if (!this.handInProgress)
 			{
@@ -306,7 +307,8 @@ namespace GameServerStandIn
 		{
 			for (int i = 0; i < this.seats.Length; i++)
 			{
-				if (this.seats[i] != null && this.seats[i].client != null && !this.Users().Contains(this.seats[i].client))
+				// A player gone, or one with no chips left, is not dealt in: it stands up.
+				if (this.seats[i] != null && (this.seats[i].client != null && !this.Users().Contains(this.seats[i].client) || this.seats[i].stack == 0))
 				{
 					this.seats[i] = null;
 					this.Broadcast("userLost", i);
@@ -348,17 +350,16 @@ namespace GameServerStandIn
 			bool headsUp = dealt.Count == 2;
 			int smallBlind = headsUp ? this.dealer : this.Next(this.dealer, s => s.inHand);
 			int bigBlind = this.Next(smallBlind, s => s.inHand);
-			for (int i = 0; i < this.seats.Length; i++)
+			// Every user in the room hears who is dealt in; one not dealt in (not seated: seat -1) gets no cards (0s).
+			foreach (ClientConnection user in this.Users())
 			{
-				Seat seat = this.seats[i];
-				if (seat != null && seat.client != null)
-				{
-					List<object> fields = new List<object> { i };
-					fields.AddRange(seat.inHand ? new object[] { seat.holes[0] / 4, seat.holes[0] % 4, seat.holes[1] / 4, seat.holes[1] % 4 } : new object[] { "", "", "", "" });
-					fields.Add(smallBlind);
-					fields.AddRange(dealt);
-					this.Send(seat.client, "dealHoles", fields.ToArray());
-				}
+				int i = Array.FindIndex(this.seats, s => s != null && s.client == user);
+				Seat seat = i >= 0 ? this.seats[i] : null;
+				List<object> fields = new List<object> { i };
+				fields.AddRange(seat != null && seat.inHand ? new object[] { seat.holes[0] / 4, seat.holes[0] % 4, seat.holes[1] / 4, seat.holes[1] % 4 } : new object[] { 0, 0, 0, 0 });
+				fields.Add(smallBlind);
+				fields.AddRange(dealt);
+				this.Send(user, "dealHoles", fields.ToArray());
 			}
 			this.PostBlind(smallBlind, this.room.smallBlind);
 			this.PostBlind(bigBlind, this.room.bigBlind);
@@ -576,6 +577,8 @@ namespace GameServerStandIn
 
 		private void EndHand()
 		{
+			this.StandInTipsTheDealer();
+			this.EarnExperience();
 			List<object> chips = new List<object>();
 			for (int i = 0; i < this.seats.Length; i++)
 			{

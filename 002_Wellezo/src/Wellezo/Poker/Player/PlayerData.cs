@@ -128,6 +128,7 @@ namespace Wellezo.Poker.Player
 			this.socialNetworkId = sfxPlayer.snid;
 			this.rank = sfxPlayer.rank;
 			this.giftId = sfxPlayer.giftId;
+			this.level = sfxPlayer.playLevel;
 			this.AddListeners();
 		}
 
