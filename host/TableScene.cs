@@ -46,7 +46,7 @@ namespace Host
 		public static bool tip, allIn;
 
 		/// <summary>The views of the table screen on show (a reconnect loads the screen again: Open builds them anew).</summary>
-		private static TableScene current;
+		public static TableScene current;
 
 		/// <summary>
 		/// The views under the table screen's object (HoldemScreen adds the seat manager), or under one of their own
@@ -265,7 +265,7 @@ namespace Host
 		/// What the host does at the table screen as the player: on its turns it raises once with the bet slider at
 		/// half way (the confirm button), lets its second turn run out (the time-out warning), folds once (the fold
 		/// button) and else calls or checks (the call button), or with --all-in raises with the slider at the most on
-		/// each turn; after the first hand it sends the popup's first gift to the first other player, from that
+		/// each turn (and sends no gift); after the first hand it sends the popup's first gift to the first other player, from that
 		/// player's chiclet; with --tip it taps the dealer's Tip The Dealer button once that shows. It prints what it
 		/// does and what the views of the table screen on show print then.
 		/// </summary>
@@ -344,7 +344,7 @@ namespace Host
 			System.Console.WriteLine("[Host] Chiclets: {0}", this.ChicletsShown());
 			System.Console.WriteLine("[Host] Views: dealer puck at seat {0}; player chat: {1}; dealer chat: {2}", this.dealerPuck.fsm.FsmVariables.GetFsmInt(FSMVariableKeys.SeatNumber).Value,
 				string.Join(" / ", Lines(this.playerChat)), string.Join(" / ", Lines(this.dealerChat)));
-			for (int seat = 0; !gifted && seat < this.chiclets.Length; seat++)
+			for (int seat = 0; !gifted && !allIn && seat < this.chiclets.Length; seat++)
 			{
 				PlayerData player = PokerTableFeature.CurrentTable.GetPlayerAtSeat(seat);
 				if (player != null && seat != PokerTableFeature.CurrentTable.userSeat)
@@ -378,9 +378,8 @@ namespace Host
 			}
 			if (popup != null)
 			{
-				System.Console.WriteLine("[Host] Gift popup from the chiclet of seat {0}: send {1}, then close the popup", tableSeat, popup.dataSource.GetTableCellDataAtIndex(0).GetString(TableGiftsDataSource.GiftNameKey));
+				System.Console.WriteLine("[Host] Gift popup from the chiclet of seat {0}: send {1}", tableSeat, popup.dataSource.GetTableCellDataAtIndex(0).GetString(TableGiftsDataSource.GiftNameKey));
 				SendGift(popup, 0);
-				popup.Dismiss();
 			}
 		}
 

@@ -87,13 +87,14 @@ namespace GameServerStandIn
 		{
 			if (args.Length < 1)
 			{
-				Console.Error.WriteLine("usage: GameServer <port> [--heartbeat seconds] [--turn-timeout seconds] [--level-up N,N,...] [zid:password ...]");
+				Console.Error.WriteLine("usage: GameServer <port> [--heartbeat seconds] [--turn-timeout seconds] [--level-up N,N,...] [--stand-in-tips] [zid:password ...]");
 				return;
 			}
 			Dictionary<string, string> accounts = new Dictionary<string, string>();
 			double heartbeat = 30;
 			int turnTimeout = TableRoom.TurnTimeout;
 			int[] levelThresholds = new int[0];
+			bool standInTips = false;
 			for (int i = 1; i < args.Length; i++)
 			{
 				if (args[i] == "--heartbeat" && i + 1 < args.Length)
@@ -108,6 +109,10 @@ namespace GameServerStandIn
 				{
 					levelThresholds = Array.ConvertAll(args[++i].Split(','), int.Parse);
 				}
+				else if (args[i] == "--stand-in-tips")
+				{
+					standInTips = true;
+				}
 				else if (args[i].Contains(":"))
 				{
 					accounts[args[i].Substring(0, args[i].IndexOf(':'))] = args[i].Substring(args[i].IndexOf(':') + 1);
@@ -118,6 +123,7 @@ namespace GameServerStandIn
 				server.Log += Console.WriteLine;
 				server.turnTimeoutSeconds = turnTimeout;
 				server.levelThresholds = levelThresholds;
+				server.standInTips = standInTips;
 				Console.WriteLine("game server stand-in listening on 127.0.0.1:" + server.Port);
 				Thread.Sleep(Timeout.Infinite);
 			}

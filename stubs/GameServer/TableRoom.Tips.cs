@@ -1,11 +1,18 @@
 // Stand-in for the game server: a seated player's tip to the dealer comes out of its stack and the table is told
-// (%xt%dealerTipped%room%{"seatNumber","amount","fromChips"}%). As players at a table do, the stand-in's own player
-// tips the dealer a big blind from a hand it won (not at a tournament's table) (not a game server).
+// (%xt%dealerTipped%room%{"seatNumber","amount","fromChips"}%). With --stand-in-tips the stand-in's own player, as
+// players at a table do, tips the dealer a big blind from each hand it won (not at a tournament's table) (not a game
+// server).
 using System.Globalization;
 using System.Linq;
 
 namespace GameServerStandIn
 {
+	public partial class GameServer
+	{
+		/// <summary>Whether the stand-in's player tips the dealer from the hands it wins (--stand-in-tips).</summary>
+		public bool standInTips;
+	}
+
 	public partial class TableRoom
 	{
 		/// <summary>
@@ -30,12 +37,12 @@ namespace GameServerStandIn
 		}
 
 		/// <summary>
-		/// At the end of a hand the stand-in's player, when it won the hand, tips the dealer a big blind.
+		/// At the end of a hand the stand-in's player, when it won the hand, tips the dealer a big blind (--stand-in-tips).
 		/// </summary>
 		private void StandInTipsTheDealer()
 		{
 			Seat standIn = this.seats.FirstOrDefault(s => s != null && s.client == null);
-			if (!this.isTournament && standIn != null && standIn.stack > standIn.handStartStack)
+			if (this.server.standInTips && !this.isTournament && standIn != null && standIn.stack > standIn.handStartStack)
 			{
 				this.TipTheDealer(standIn, System.Math.Min(this.room.bigBlind, standIn.stack));
 			}

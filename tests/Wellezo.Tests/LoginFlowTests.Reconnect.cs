@@ -2,11 +2,14 @@ using System.Collections.Generic;
 using System.Diagnostics;
 using System.Threading;
 using GameServerStandIn;
+using Host;
 using UnityEngine;
 using Wellezo.Casino;
 using Wellezo.Casino.Smartfox;
 using Wellezo.Poker.Smartfox;
 using Wellezo.Poker.Table;
+using Wellezo.Poker.Table.State;
+using Wellezo.Poker.UI.Screens;
 using Wellezo.Poker.UI.Popups;
 using Wellezo.Poker.Unity.Table;
 using Xunit;
@@ -43,6 +46,43 @@ namespace Wellezo.Tests
 			Assert.Contains("HoldemScreen", loaded);
 			Assert.IsAssignableFrom<Wellezo.Casino.Unity.UI.IScreen>(tableScreen.GetComponent<Wellezo.Poker.UI.Screens.HoldemScreen>());
 			Assert.Equal(table.tableStateMachine.table.config.minimumBuyIn, table.lastBuyInAmount);
+		}
+
+		[Fact]
+		public void AfterAReconnectTheHostBuildsTheViewsOfTheTableScreenLoadedAgainAndThePlayerActsWithThem()
+		{
+			string zid = LogInAsANewGuest().userData.zid;
+			SitInAHand((PokerSession)SmartfoxConnectionManager.Instance.activeSession);
+			HoldemScreen screen = null;
+			Assert.True(StandInPlayer.Run(() => (screen = UnityEngine.Object.FindObjectOfType<HoldemScreen>()) != null && screen.GetComponent<SeatManager>() != null, 10f), "no table screen");
+			GameObject first = screen.gameObject;
+			TableScene.Open(first);
+			bool reconnected = false;
+			CasinoApp.Instance.features.GetFeature<PokerTableDisconnectManager>().TableReconnected += info => reconnected = true;
+
+			game.rooms.Find(r => r.isGame && r.users.Exists(u => u.zid == zid)).users.Find(u => u.zid == zid).Close();
+			Assert.True(StandInPlayer.Run(() => reconnected && TableScene.current.root != null && TableScene.current.root != first, 20f), "no views on the table screen loaded again");
+
+			// On my next turn I raise with the new screen's raise button (a turn that times out only checks or folds).
+			bool raised = false;
+			game.Log += line => raised |= line.Contains(": raise " + PokerTableFeature.CurrentTable.userSeat + ",");
+			TableState.MarkTurnHandler turn = (player, seconds) =>
+			{
+				if (player != null && player.seatNumber == PokerTableFeature.CurrentTable.userSeat)
+				{
+					TableScene.current.raiseButton.betAction.raiseAmount = 300;
+					TableScene.current.raiseButton.OnPress(false);
+				}
+			};
+			TableState.PlayerWithActionUpdated += turn;
+			try
+			{
+				Assert.True(StandInPlayer.Run(() => raised, 30f), "I did not act after the reconnect");
+			}
+			finally
+			{
+				TableState.PlayerWithActionUpdated -= turn;
+			}
 		}
 
 		[Fact]

@@ -11,30 +11,27 @@ using Xunit;
 
 namespace Wellezo.Tests
 {
-	/// <summary>The user's level-up from the game server reaches the user data and the lobby's title/level label.</summary>
+	/// <summary>The game server's level-up of the user reaches the user data and the lobby's title/level label.</summary>
 	public partial class TableTests
 	{
 		[Fact]
-		public void TheServersLevelUpReachesTheUsersLevelAndTheLobbysTitleAndLevelFollows()
+		public void TheHandsPlayedLevelTheUserUpAtTheServersThresholdAndTheLobbysTitleAndLevelFollows()
 		{
-			this.SitDown();
-			Assert.True(StandInPlayer.Run(() => this.model.hasUserSeated, Seconds), "not seated");
+			this.server.levelThresholds = new[] { 1, 3 };
 			CasinoApp.Instance.SetupUserInstance<GuestUser>();
 			PokerUserData data = new PokerUserData();
-			data.InitFromGuestDictionary(new CheckableDictionary(new Dictionary<string, object> { { PokerUserData.LevelKey, 7u } }));
+			data.InitFromGuestDictionary(new CheckableDictionary(new Dictionary<string, object> { { PokerUserData.LevelKey, 0u } }));
 			CasinoApp.Instance.user.userData = data;
 			TitleAndLevel view = new GameObject("TitleAndLevel").AddComponent<TitleAndLevel>();
 			view.titleAndLevel = view.gameObject.AddComponent<UILabel>();
 			StandInPlayer.Frame();
-			Assert.Equal("Level 7", view.titleAndLevel.text);
+			Assert.Equal("Level 0", view.titleAndLevel.text);
 
-			Room room = this.server.rooms.Single(r => r.id == 2);
-			lock (room.users)
-			{
-				room.users.Single(user => user.zid == "alice").Send("%xt%userLevelledUp%2%{\"level\":8,\"reward\":500}%");
-			}
-			Assert.True(StandInPlayer.Run(() => view.titleAndLevel.text == "Level 8", Seconds), view.titleAndLevel.text);
-			Assert.Equal(8u, PokerUser.userData.GetUnsignedIntProperty(PokerUserData.LevelKey));
+			this.PlayHand(table => table.CallOrCheck(), () => false);
+
+			Assert.True(StandInPlayer.Run(() => view.titleAndLevel.text == "Level 1", Seconds), view.titleAndLevel.text);
+			Assert.Equal(1u, PokerUser.userData.GetUnsignedIntProperty(PokerUserData.LevelKey));
+			Assert.Contains("table 2: alice levels up to 1", this.serverLog.ToArray());
 		}
 	}
 }

@@ -55,6 +55,59 @@ namespace Wellezo.Tests
 			StandInPlayer.Reset();
 		}
 
+		/// <summary>
+		/// A second user, bob, joins the table's room and sits at seat 5 with the buy-in; he calls or checks on each turn.
+		/// </summary>
+		private SmartFoxTestSession BobSits(Action<SmartFoxTestSession> before = null)
+		{
+			SmartFoxTestSession bob = new SmartFoxTestSession();
+			this.tearDown += bob.Dispose;
+			if (before != null)
+			{
+				before(bob);
+			}
+			ManualResetEventSlim joined = new ManualResetEventSlim();
+			bob.connected += () => bob.LogIn(new Login { zid = "bob", password = "any" }, "TexasHoldemUp");
+			bob.loggedIn += () => bob.SendMessage(new SuperJoin { roomToJoin = 2 });
+			bob.AddResponseHandler(JoinOk.Command, (key, packet) => joined.Set());
+			bob.AddResponseHandler(MarkTurn.Command, (key, packet) => { if (((MarkTurn)packet).seatNumber == 5) bob.SendMessage(new Wellezo.Casino.Platform.SmartFox.Packets.Request.Call()); });
+			bob.Open(this.server.Port);
+			Assert.True(joined.Wait(TimeSpan.FromSeconds(Seconds)), "bob is not at the table");
+			bob.SendMessage(new Sit { seatNumber = 5, buyInAmount = BuyIn });
+			return bob;
+		}
+
+		[Fact]
+		public void APlayerWithNoChipsLeftIsStoodUpAndItsTableFollowsTheHandsDealtToTheOthers()
+		{
+			List<int> mySeats = new List<int>();
+			List<string> dealt = new List<string>();
+			int blinds = 0;
+			Wellezo.Poker.Table.State.TableState.UserSeatChangedHandler seated = mySeats.Add;
+			Wellezo.Poker.Table.State.TableState.NewHandDealtHandler newHand = (seats, smallBlind) => dealt.Add(string.Join(",", seats));
+			Wellezo.Poker.Table.State.TableState.BlindPostedHandler blind = (player, amount, stack) => blinds++;
+			Wellezo.Poker.Table.State.TableState.UserSeatChanged += seated;
+			Wellezo.Poker.Table.State.TableState.NewHandDealt += newHand;
+			Wellezo.Poker.Table.State.TableState.BlindPosted += blind;
+			this.tearDown += () => { Wellezo.Poker.Table.State.TableState.UserSeatChanged -= seated; Wellezo.Poker.Table.State.TableState.NewHandDealt -= newHand; Wellezo.Poker.Table.State.TableState.BlindPosted -= blind; };
+			this.feature.SetUpTable(new Wellezo.Casino.Utility.CheckableDictionary(new Dictionary<string, object>
+			{
+				{ "RoomType", 0 }, { "maxPlayers", 9 }, { "smallBlind", 50L }, { "bigBlind", 100L }, { "maxBuyin", 10000L }, { Wellezo.Casino.Auth.UserData.ZidKey, "alice" }
+			}));
+
+			// Alice sits with no chips: she is not dealt in but stood up.
+			this.session.SendMessage(new Sit { seatNumber = 3, buyInAmount = 0 });
+			Assert.True(StandInPlayer.Run(() => mySeats.Count == 2, Seconds), string.Join(",", mySeats));
+			Assert.Equal(new[] { 3, -1 }, mySeats);
+			Assert.False(this.model.hasUserSeated);
+			Assert.Null(this.model.GetPlayerAtSeat(3));
+
+			this.BobSits();
+			Assert.True(StandInPlayer.Run(() => dealt.Count > 0 && blinds == 2, Seconds), "alice's table did not follow the hand");
+			Assert.Equal("0,5", dealt[0]);
+			Assert.Equal(new[] { 3, -1 }, mySeats);
+		}
+
 		[Fact]
 		public void AHandsPacketsReachTheSessionParsed()
 		{

@@ -15,29 +15,27 @@ namespace Wellezo.Tests
 	public partial class TableTests
 	{
 		[Fact]
-		public void ATipAtTheTableShowsTheDealersThanksAndTheTipTheDealerButtonTheFirstTimeAndThePressSendsTheTip()
+		public void TheStandInsTipFromAHandItWonShowsTheTipTheDealerButtonTheFirstTimeAndItsTapTipsFromMyStack()
 		{
-			this.SitDown();
-			Assert.True(StandInPlayer.Run(() => this.model.hasUserSeated, Seconds), "not seated");
-			GameObject screen = new GameObject("Dealer");
-			screen.SetActive(false);
-			DealerScript dealer = screen.AddComponent<DealerScript>();
-			dealer.dealerSpeech = screen.AddComponent<DealerSpeech>();
-			dealer.dealerSpeech.label = screen.AddComponent<UILabel>();
-			dealer.tipTheDealer = NGUITools.AddChild(screen);
-			screen.SetActive(true);
+			this.server.standInTips = true;
+			TableScene scene = new TableScene();
+			DealerScript dealer = scene.dealer;
 			StandInPlayer.Frame();
 			Assert.False(dealer.tipTheDealer.activeSelf);
 
-			dealer.OnTipTheDealer();
-			Assert.True(LocalStorage.instance.GetBool("PlayerTippedDealer", false));
-			Assert.True(StandInPlayer.Run(() => dealer.dealerSpeech.label.text.Contains("alice"), Seconds), dealer.dealerSpeech.label.text);
-			Assert.True(dealer.tipTheDealer.activeSelf);
+			// I fold: the stand-in's player wins the hand and tips the dealer.
+			this.PlayHand(table => table.Fold(), () => dealer.tipTheDealer.activeSelf);
+			Assert.True(StandInPlayer.Run(() => dealer.tipTheDealer.activeSelf, Seconds), "no Tip The Dealer button");
+			Assert.Contains("standin1", dealer.dealerSpeech.label.text);
 			Assert.True(LocalStorage.instance.GetBool("PlayerShownDealerButton", false));
 
-			dealer.dealerSpeech.label.text = "";
-			dealer.OnTipTheDealer();
-			Assert.True(StandInPlayer.Run(() => dealer.dealerSpeech.label.text.Contains("alice"), Seconds), "no second tip");
+			long stack = this.model.GetPlayerAtSeat(this.model.userSeat).tableStack;
+			dealer.tipTheDealer.SendMessage("OnClick");
+			Assert.False(dealer.tipTheDealer.activeSelf);
+			Assert.True(LocalStorage.instance.GetBool("PlayerTippedDealer", false));
+			Assert.True(StandInPlayer.Run(() => dealer.dealerSpeech.label.text.Contains("alice"), Seconds), dealer.dealerSpeech.label.text);
+			Assert.Equal(stack - 100, this.model.GetPlayerAtSeat(this.model.userSeat).tableStack);
+			Assert.Contains(this.serverLog.ToArray(), line => line.EndsWith("alice tips the dealer 100, stack " + (stack - 100)));
 			Assert.False(dealer.tipTheDealer.activeSelf);
 		}
 

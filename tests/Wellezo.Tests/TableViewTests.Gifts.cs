@@ -11,7 +11,7 @@ using Xunit;
 namespace Wellezo.Tests
 {
 	/// <summary>
-	/// The table's gift popup.
+	/// The table's gift popup; a gift costs its buyer the catalogue's price.
 	/// </summary>
 	public partial class TableTests
 	{
@@ -30,6 +30,7 @@ namespace Wellezo.Tests
 			// The gift button on the chiclet of seat 0 opens the gift popup with its player as the receiver.
 			TableGiftingController controller = scene.OpenGifts(0);
 			Assert.True(controller != null && StandInPlayer.Run(() => controller.dataSource.IsInitialized(), Seconds), "no gifts in the popup");
+			long stack = this.model.GetPlayerAtSeat(this.model.userSeat).tableStack;
 			TableScene.SendGift(controller, 1);
 
 			Assert.True(StandInPlayer.Run(() => bought.Count > 0 && scene.Gift(0) != -1, Seconds), "the gift did not reach the table");
@@ -37,6 +38,10 @@ namespace Wellezo.Tests
 			Assert.Equal(this.model.userSeat + ">0:2", bought[0]);
 			Assert.Equal(2, scene.Gift(0));
 			Assert.Equal(-1, scene.Gift(this.model.userSeat));
+			// The Cigar's price (250) comes out of my stack for each gift bought (the popup's send may reach a gift feature
+			// of an earlier test too), and my chiclet shows it.
+			Assert.True(StandInPlayer.Run(() => this.model.GetPlayerAtSeat(this.model.userSeat).tableStack == stack - 250 * bought.Count, Seconds), "the gift's price was not taken");
+			Assert.EndsWith(" " + (stack - 250 * bought.Count).ToString("N0"), scene.Shown(this.model.userSeat));
 		}
 	}
 }

@@ -29,17 +29,8 @@ namespace Wellezo.Tests
 			TableScene scene = new TableScene();
 			this.SitDown();
 			Assert.True(StandInPlayer.Run(() => this.model.hasUserSeated, Seconds), "not seated");
-			SmartFoxTestSession bob = new SmartFoxTestSession();
-			this.tearDown += bob.Dispose;
 			string bobHeard = string.Empty;
-			bob.AddResponseHandler("QuickChat", (key, packet) => bobHeard += ((Wellezo.Casino.Chat.QuickChatMessage)packet).Values[0] + "|");
-			ManualResetEventSlim joined = new ManualResetEventSlim();
-			bob.connected += () => bob.LogIn(new Login { zid = "bob", password = "any" }, "TexasHoldemUp");
-			bob.loggedIn += () => bob.SendMessage(new SuperJoin { roomToJoin = 2 });
-			bob.AddResponseHandler(JoinOk.Command, (key, packet) => joined.Set());
-			bob.Open(this.server.Port);
-			Assert.True(joined.Wait(TimeSpan.FromSeconds(Seconds)), "bob is not at the table");
-			bob.SendMessage(new Sit { seatNumber = 5, buyInAmount = BuyIn });
+			SmartFoxTestSession bob = this.BobSits(session => session.AddResponseHandler("QuickChat", (key, packet) => bobHeard += ((Wellezo.Casino.Chat.QuickChatMessage)packet).Values[0] + "|"));
 			Assert.True(StandInPlayer.Run(() => this.model.GetPlayerAtSeat(5) != null, Seconds), "bob is not seated");
 			scene.chatButton.ShowChatWindow("chat", null);
 
