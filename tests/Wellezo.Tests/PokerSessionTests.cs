@@ -9,6 +9,7 @@ using Wellezo.Casino.Network;
 using Wellezo.Casino.Platform.SmartFox.Packets.Request;
 using Wellezo.Casino.Session;
 using Wellezo.Casino.Unity;
+using Wellezo.Casino.Unity.Dispatcher;
 using Wellezo.Poker.Smartfox;
 using Wellezo.Poker.Smartfox.States;
 using WebServer;
@@ -31,6 +32,7 @@ namespace Wellezo.Tests
 		public PokerSessionTests()
 		{
 			StandInPlayer.Reset();
+			new GameObject("Dispatcher").AddComponent<DispatcherBehavior>();
 			web.AddSmartFoxServer("127.0.0.1:" + game.Port);
 			HttpTests.PointClientAt(web);
 			session = new PokerSession();

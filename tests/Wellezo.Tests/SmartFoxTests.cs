@@ -17,14 +17,38 @@ using ClientHeartbeatRequest = Wellezo.Casino.Platform.SmartFox.Packets.Request.
 using ClientHeartbeat = Wellezo.Casino.Platform.SmartFox.Packets.Response.ClientHeartbeat;
 using CasinoRoomList = Wellezo.Casino.Platform.SmartFox.Packets.Response.CasinoRoomList;
 using Wellezo.Casino.Smartfox;
+using Wellezo.Casino.Unity.Dispatcher;
+using UnityEngine;
 using Xunit;
 
 namespace Wellezo.Tests
 {
 	[Collection("StandInPlayer")]
-	public class SmartFoxTests
+	public class SmartFoxTests : IDisposable
 	{
 		private static readonly TimeSpan Wait = TimeSpan.FromSeconds(10);
+
+		/// <summary>
+		/// The sessions route their packets on the main thread, through the scene's dispatcher.
+		/// </summary>
+		public SmartFoxTests()
+		{
+			StandInPlayer.Reset();
+			new GameObject("Dispatcher").AddComponent<DispatcherBehavior>();
+		}
+
+		public void Dispose()
+		{
+			StandInPlayer.Reset();
+		}
+
+		/// <summary>
+		/// Runs the player's frames until the event is set.
+		/// </summary>
+		private static bool Arrives(ManualResetEventSlim e, TimeSpan limit)
+		{
+			return StandInPlayer.Run(() => e.IsSet, (float)limit.TotalSeconds);
+		}
 
 		private static GameServer StartServer(double heartbeatSeconds = 0)
 		{
@@ -45,7 +69,7 @@ namespace Wellezo.Tests
 				beforeConnect(session);
 			}
 			session.Open(server.Port);
-			Assert.True(loggedIn.Wait(Wait), "not logged in");
+			Assert.True(Arrives(loggedIn, Wait), "not logged in");
 			return session;
 		}
 
@@ -72,7 +96,7 @@ namespace Wellezo.Tests
 				session.loginFailure += r => { reason = r; failed.Set(); };
 				session.Open(server.Port);
 
-				Assert.True(failed.Wait(Wait));
+				Assert.True(Arrives(failed, Wait));
 				Assert.StartsWith("Wrong password.", reason);
 				Assert.False(session.isLoggedIn);
 			}
@@ -91,7 +115,7 @@ namespace Wellezo.Tests
 				session.AddResponseHandler(JoinKo.Command, (key, packet) => { refused = (JoinKo)packet; answered.Set(); });
 
 				session.SendMessage(new SuperJoin { roomId = 1, roomToJoin = 2 });
-				Assert.True(answered.Wait(Wait));
+				Assert.True(Arrives(answered, Wait));
 				Assert.Equal(9, joined.maxPlayers);
 				Assert.Equal(100, joined.bigBlind);
 				Assert.Equal(1, joined.numberOfPlayers);
@@ -99,7 +123,7 @@ namespace Wellezo.Tests
 
 				answered.Reset();
 				session.SendMessage(new SuperJoin { roomId = 1, roomToJoin = 99 });
-				Assert.True(answered.Wait(Wait));
+				Assert.True(Arrives(answered, Wait));
 				Assert.Equal("Room not found", refused.errorMessage);
 			}
 		}
@@ -120,6 +144,34 @@ namespace Wellezo.Tests
 			Assert.Equal("hb", (string)json["b"]["o"]["commandName"]);
 			Assert.Equal(5, (int)json["b"]["o"]["id"]);
 			Assert.Equal(30, (int)json["b"]["o"]["ping"]);
+		}
+
+		[Fact]
+		public void HandlersRunOnTheMainThreadAndOneThatThrowsIsLoggedWhileTheNextPacketsAreStillRouted()
+		{
+			using (ScriptedServer server = new ScriptedServer("%xt%dealHoles%7%3%14%2%10%1%0%3%4%", "%xt%noSuchCommand%1%x%"))
+			using (SmartFoxTestSession session = new SmartFoxTestSession())
+			{
+				List<int> threads = new List<int>();
+				List<string> errors = new List<string>();
+				ManualResetEventSlim last = new ManualResetEventSlim();
+				Application.LogCallback log = (text, trace, type) => { if (type == LogType.Error) lock (errors) errors.Add(text); };
+				session.AddResponseHandler(DealHoleCards.Command, (key, packet) => { threads.Add(Thread.CurrentThread.ManagedThreadId); throw new FormatException("no cards"); });
+				session.AddResponseHandler("noSuchCommand", (key, packet) => { threads.Add(Thread.CurrentThread.ManagedThreadId); last.Set(); });
+				Application.logMessageReceived += log;
+				try
+				{
+					session.Open(server.Port);
+					Assert.True(Arrives(last, Wait));
+				}
+				finally
+				{
+					Application.logMessageReceived -= log;
+				}
+
+				Assert.Equal(new[] { Thread.CurrentThread.ManagedThreadId, Thread.CurrentThread.ManagedThreadId }, threads);
+				Assert.Contains(errors, e => e.Contains("dealHoles") && e.Contains("no cards"));
+			}
 		}
 
 		[Fact]
@@ -149,7 +201,7 @@ namespace Wellezo.Tests
 					}
 				});
 				session.Open(server.Port);
-				Assert.True(last.Wait(Wait));
+				Assert.True(Arrives(last, Wait));
 
 				RoomList rooms = (RoomList)routed[RoomList.Command];
 				Assert.Equal(7, rooms.roomId);
@@ -195,7 +247,7 @@ namespace Wellezo.Tests
 				});
 				session.Open(server.Port);
 
-				Assert.True(both.Wait(Wait));
+				Assert.True(Arrives(both, Wait));
 				Assert.Equal("Table \u00e9t\u00e9 full", ((JoinKo)packets[0]).errorMessage);
 				Assert.Equal(4, ((SitTaken)packets[1]).seatNumber);
 			}
@@ -215,7 +267,7 @@ namespace Wellezo.Tests
 				session.disconnected += (r, e) => { reason = r; disconnected.Set(); };
 				session.Open(port);
 
-				Assert.True(disconnected.Wait(Wait));
+				Assert.True(Arrives(disconnected, Wait));
 				Assert.Equal(DisconnectReason.Client_FailedToConnect, reason);
 				Assert.False(session.isConnected);
 			}
@@ -236,7 +288,7 @@ namespace Wellezo.Tests
 				};
 				using (SmartFoxTestSession session = LogIn(server, "bob", "any", s => s.UseHeartbeat(new ServerHeartbeatController(s))))
 				{
-					Assert.True(answered.Wait(Wait));
+					Assert.True(Arrives(answered, Wait));
 				}
 			}
 		}
@@ -256,8 +308,8 @@ namespace Wellezo.Tests
 					s.disconnected += (r, e) => { reason = r; disconnected.Set(); };
 				}))
 				{
-					Assert.True(timedOut.Wait(TimeSpan.FromSeconds(15)));
-					Assert.True(disconnected.Wait(Wait));
+					Assert.True(Arrives(timedOut, TimeSpan.FromSeconds(15)));
+					Assert.True(Arrives(disconnected, Wait));
 					Assert.Equal(DisconnectReason.Client_TimeOutChecker_Alert, reason);
 					Assert.False(session.isConnected);
 				}
@@ -277,11 +329,11 @@ namespace Wellezo.Tests
 				session.disconnected += (r, e) => { reason = r; disconnected.Set(); };
 
 				session.LogOut();
-				Assert.True(loggedOut.Wait(Wait));
+				Assert.True(Arrives(loggedOut, Wait));
 				Assert.False(session.isLoggedIn);
 
 				server.Dispose();
-				Assert.True(disconnected.Wait(Wait));
+				Assert.True(Arrives(disconnected, Wait));
 				Assert.Equal(DisconnectReason.Client_SocketError, reason);
 			}
 		}

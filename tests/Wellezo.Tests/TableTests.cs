@@ -39,7 +39,7 @@ namespace Wellezo.Tests
 			this.session.loggedIn += () => this.session.SendMessage(new SuperJoin { roomToJoin = 2 });
 			this.session.AddResponseHandler(JoinOk.Command, (key, packet) => joined.Set());
 			this.session.Open(this.server.Port);
-			Assert.True(joined.Wait(TimeSpan.FromSeconds(Seconds)), "not in the table's room");
+			Assert.True(StandInPlayer.Run(() => joined.IsSet, Seconds), "not in the table's room");
 		}
 
 		public void Dispose()
@@ -81,7 +81,7 @@ namespace Wellezo.Tests
 				}
 			});
 			this.session.SendMessage(new Sit { seatNumber = -1, buyInAmount = BuyIn });
-			Assert.True(cleared.Wait(TimeSpan.FromSeconds(Seconds)), "the hand did not end");
+			Assert.True(StandInPlayer.Run(() => cleared.IsSet, Seconds), "the hand did not end");
 
 			SitJoined me = packets.OfType<SitJoined>().Single();
 			Assert.Equal(BuyIn, me.buyin);

@@ -38,7 +38,7 @@ namespace Wellezo.Tests
 			bob.loggedIn += () => bob.SendMessage(new SuperJoin { roomToJoin = 2 });
 			bob.AddResponseHandler(JoinOk.Command, (key, packet) => joined.Set());
 			bob.Open(this.server.Port);
-			Assert.True(joined.Wait(TimeSpan.FromSeconds(Seconds)), "bob is not at the table");
+			Assert.True(StandInPlayer.Run(() => joined.IsSet, Seconds), "bob is not at the table");
 			bob.SendMessage(new Sit { seatNumber = 5, buyInAmount = BuyIn });
 			Assert.True(StandInPlayer.Run(() => this.model.GetPlayerAtSeat(5) != null, Seconds), "bob is not seated");
 			scene.chatButton.ShowChatWindow("chat", null);

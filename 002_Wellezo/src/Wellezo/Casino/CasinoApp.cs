@@ -226,8 +226,8 @@ namespace Wellezo.Casino
 		}
 
 		/// <summary>
-		/// Makes the levers, the experiments and the two registries (on one object that outlives
-		/// scene loads), then sets the default levers.
+		/// Makes the levers, the experiments and the two registries, with the dispatcher that runs the
+		/// main thread's scheduled work (on one object that outlives scene loads), then sets the default levers.
 		/// </summary>
 		protected virtual void Init()
 		{
@@ -237,6 +237,7 @@ namespace Wellezo.Casino
 			UnityEngine.Object.DontDestroyOnLoad(registries);
 			this.features = registries.AddComponent<FeatureRegistry>();
 			this.crashReporters = registries.AddComponent<CrashReporterFactory>();
+			registries.AddComponent<Wellezo.Casino.Unity.Dispatcher.DispatcherBehavior>();
 			Service.Set<CasinoApp>(this);
 			Service.Set(new Wellezo.Casino.Unity.EventDispatcher());
 			Service.Set(new Wellezo.Casino.Unity.UnityPrefabLoader());

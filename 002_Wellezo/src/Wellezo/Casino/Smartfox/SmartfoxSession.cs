@@ -13,6 +13,8 @@ using Wellezo.Casino.Platform.Network;
 using Wellezo.Casino.Platform.SmartFox;
 using Wellezo.Casino.Platform.SmartFox.Packets.Request;
 using Wellezo.Casino.Platform.SmartFox.Packets.Response;
+using Wellezo.Casino.Unity.Dispatcher;
+using Wellezo.Core.Util;
 
 namespace Wellezo.Casino.Smartfox
 {
@@ -353,10 +355,19 @@ namespace Wellezo.Casino.Smartfox
 			if (this.heartbeatController != null) {
 				this.heartbeatController.OnIncomingPacketQueued();
 			}
+			// Raised on the connection's reading thread: the packets are routed on the main thread.
+			ScheduledDispatcher.Instance.Dispatch(this, 0, this.RouteQueuedPackets, Channel);
+		}
+
+		private void RouteQueuedPackets() {
 			SmartFoxConnection current = this.connection;
 			ISmartFoxPacket packet;
 			while (current != null && current.TryGetNextPacket(out packet)) {
-				this.RoutePacket(packet);
+				try {
+					this.RoutePacket(packet);
+				} catch (Exception e) {
+					Log.Error(Channel, "The handler of {0} failed: {1}", packet.commandKey, e);
+				}
 			}
 		}
 		

@@ -15,6 +15,7 @@ namespace Wellezo.Casino.Zoom
     using Wellezo.Casino.Platform.Zoom;
     using Wellezo.Casino.Platform.Zoom.Packets;
     using Wellezo.Casino.Platform.Network;
+    using Wellezo.Casino.Unity.Dispatcher;
     using Wellezo.Casino.Utility;
     using Wellezo.Core.Util;
 
@@ -220,13 +221,28 @@ namespace Wellezo.Casino.Zoom
             this.OnDisconnected();
         }
 
+        /// <summary>
+        /// Raised on the connection's reading thread: the packets are routed on the main thread.
+        /// </summary>
         private void OnIncomingPacketQueued()
+        {
+            ScheduledDispatcher.Instance.Dispatch(this, 0, this.RouteQueuedPackets, Channel);
+        }
+
+        private void RouteQueuedPackets()
         {
             ZoomConnection current = this.connection;
             IZoomPacket packet;
             while (current != null && current.TryGetNextPacket(out packet))
             {
-                this.RoutePacket(packet);
+                try
+                {
+                    this.RoutePacket(packet);
+                }
+                catch (Exception e)
+                {
+                    Logger.LogError(Channel, "the handler of ", packet.commandKey, " failed: ", e);
+                }
             }
         }
 

@@ -25,9 +25,14 @@ namespace Wellezo.Casino.Unity.Dispatcher
     /// </summary>
     public static event DispatcherExceptionHandler scheduledActionExceptionHandler
     {
-      add{}
-      remove{}
+      add{ s_dispatcherExceptionHandler += value; }
+      remove{ s_dispatcherExceptionHandler -= value; }
     }
+
+    /// <summary>
+    /// When the actions were last updated, in milliseconds since start.
+    /// </summary>
+    private long m_lastUpdateMillis;
     #endregion
 
     #region unity lifecycle
@@ -36,6 +41,7 @@ namespace Wellezo.Casino.Unity.Dispatcher
     /// </summary>
     void Awake()
     {
+      m_lastUpdateMillis = NowMillis();
     }
 
     /// <summary>
@@ -43,6 +49,12 @@ namespace Wellezo.Casino.Unity.Dispatcher
     /// </summary>
     void Destroy()
     {
+      ScheduledDispatcher.Instance.DiscardAllActions();
+    }
+
+    void Update()
+    {
+      UpdateAndInvokeActions();
     }
 
     /// <summary>
@@ -50,6 +62,47 @@ namespace Wellezo.Casino.Unity.Dispatcher
     /// </summary>
     void UpdateAndInvokeActions()
     {
+      long now = NowMillis();
+      long elapsed = now - m_lastUpdateMillis;
+      m_lastUpdateMillis = now;
+      ScheduledDispatcher dispatcher = ScheduledDispatcher.Instance;
+      List<ScheduledAction> due = new List<ScheduledAction>();
+      lock (dispatcher.lockObj)
+      {
+        foreach (ScheduledAction action in dispatcher.actions)
+        {
+          action.millisRemaining -= elapsed;
+          if (action.millisRemaining <= 0)
+          {
+            due.Add(action);
+          }
+        }
+        dispatcher.actions.RemoveAll(due.Contains);
+      }
+      foreach (ScheduledAction action in due)
+      {
+        try
+        {
+          action.handler();
+        }
+        catch (System.Exception e)
+        {
+          DispatcherExceptionHandler handler = s_dispatcherExceptionHandler;
+          if (handler != null)
+          {
+            handler(e);
+          }
+          else
+          {
+            Wellezo.Core.Util.Log.Exception(e);
+          }
+        }
+      }
+    }
+
+    private static long NowMillis()
+    {
+      return (long)(Time.realtimeSinceStartup * 1000);
     }
 
     #endregion
@@ -82,7 +135,7 @@ namespace Wellezo.Casino.Unity.Dispatcher
     public InvocationHandler handler
     {
         get { return m_handler; }
-        private set {}
+        private set { m_handler = value; }
     }
 
     /// <summary>
@@ -102,6 +155,10 @@ namespace Wellezo.Casino.Unity.Dispatcher
     /// </param>
     public ScheduledAction(object requester, long delay, InvocationHandler callback, string tag)
     {
+      this.requester = requester;
+      this.millisRemaining = delay;
+      this.handler = callback;
+      this.tag = tag;
     }
   }
 
@@ -113,12 +170,12 @@ namespace Wellezo.Casino.Unity.Dispatcher
     /// <summary>
     /// The actions.
     /// </summary>
-    List<ScheduledAction> m_actions;
+    List<ScheduledAction> m_actions = new List<ScheduledAction>();
 
     /// <summary>
     /// Locks the object before we update the list.
     /// </summary>
-    object m_lockObj;
+    object m_lockObj = new object();
 
     /// <summary>
     /// Gets or sets the actions.
@@ -129,7 +186,7 @@ namespace Wellezo.Casino.Unity.Dispatcher
     public List<ScheduledAction> actions
     {
       get { return m_actions; }
-      private set { }
+      private set { m_actions = value; }
     }
 
     /// <summary>
@@ -141,7 +198,7 @@ namespace Wellezo.Casino.Unity.Dispatcher
     public object lockObj
     {
       get { return m_lockObj; }
-      private set { }
+      private set { m_lockObj = value; }
     }
 
     /*!
@@ -152,6 +209,7 @@ namespace Wellezo.Casino.Unity.Dispatcher
   */
     public void Dispatch(long delayMs, InvocationHandler handler, string tag)
     {
+      Dispatch(null, delayMs, handler, tag);
     }
 
     /*!
@@ -162,6 +220,10 @@ namespace Wellezo.Casino.Unity.Dispatcher
     */
     public void Dispatch(object requester, long delayMs, InvocationHandler handler, string tag)
     {
+      lock (m_lockObj)
+      {
+        m_actions.Add(new ScheduledAction(requester, delayMs, handler, tag));
+      }
     }
 
     /*!
@@ -171,6 +233,10 @@ namespace Wellezo.Casino.Unity.Dispatcher
   */
     public void DiscardActionForRequester(object requester)
     {
+      lock (m_lockObj)
+      {
+        m_actions.RemoveAll(action => action.requester == requester);
+      }
     }
 
     /// <summary>
@@ -180,6 +246,10 @@ namespace Wellezo.Casino.Unity.Dispatcher
     /// </summary>
     public void DiscardAllActions()
     {
+      lock (m_lockObj)
+      {
+        m_actions.Clear();
+      }
     }
   }
 }
