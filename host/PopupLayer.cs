@@ -4,7 +4,8 @@
 // list, BuyPageTableDataSource), the feedback popup (its option list, rating slider and submit button), the
 // shootout's status popup (ShootoutPopup, with its Play Now), the messaging popup (title, body and OK button, which the
 // player presses), the terms update popup (TOSUpdatePopup: title, body and its confirm button, which the player presses,
-// with the lobby's main menu animator it tells) and the settings menu (the preferences' toggles). The prefabs
+// with the lobby's main menu animator it tells), the settings menu (the preferences' toggles) and the popup without
+// buttons (NoButtonPopup: title and body; the game-unavailable message). The prefabs
 // are engine assets and are not written. Both outlive the scene loads. Each popup the displayer shows prints what it shows.
 using System;
 using System.Collections;
@@ -14,6 +15,7 @@ using Wellezo.Casino.Payments;
 using Wellezo.Casino.Unity.UI.Messaging;
 using Wellezo.Casino.Unity.UI.Popups;
 using Wellezo.Casino.Utility;
+using Wellezo.Poker.Features.PlayerPreferences;
 using Wellezo.Poker.UI.Messaging;
 using Wellezo.Poker.UI.Payments;
 using Wellezo.Poker.UI.Popups;
@@ -34,6 +36,9 @@ namespace Host
 
 		/// <summary>The rating the player gives in the feedback popup, with its first option (--feedback); 0 gives none.</summary>
 		public static int feedbackRating;
+
+		/// <summary>The settings menu's toggles the player taps, by their preference option (--setting m=off).</summary>
+		public static readonly Dictionary<string, bool> settingTaps = new Dictionary<string, bool>();
 
 		public static void Add()
 		{
@@ -92,6 +97,20 @@ namespace Host
 			StandInPlayer.AddAsset(terms.name, terms);
 
 			AddSettingsMenu(holder).gameObject.AddComponent<PopupLayer>();
+			AddNoButtonPopup(holder);
+		}
+
+		/// <summary>The popup without buttons (NoButtonPopup, an InfinitePopup: title and body), which the router shows while the game is unavailable.</summary>
+		public static InfinitePopup AddNoButtonPopup(GameObject holder)
+		{
+			GameObject prefab = NGUITools.AddChild(holder);
+			prefab.name = "NoButtonPopup";
+			InfinitePopup popup = prefab.AddComponent<InfinitePopup>();
+			popup.titleLabel = NGUITools.AddChild(prefab).AddComponent<UILabel>();
+			popup.bodyLabel = NGUITools.AddChild(prefab).AddComponent<UILabel>();
+			prefab.AddComponent<PopupLayer>();
+			StandInPlayer.AddAsset(prefab.name, prefab);
+			return popup;
 		}
 
 		/// <summary>The labels of a messaging popup prefab, one a prefix of the server's values ("ok" is its button).</summary>
@@ -164,6 +183,11 @@ namespace Host
 		private IEnumerator Shown(Popup popup)
 		{
 			Console.WriteLine("[Host] Popup shown: " + popup.name);
+			if (popup is InfinitePopup)
+			{
+				Console.WriteLine("[Host] Popup without buttons: {0} / {1}", popup.PopupTitle, popup.Body);
+				yield break;
+			}
 			BuyPagePopup buyPage = popup as BuyPagePopup;
 			FeedbackPopup feedback = popup as FeedbackPopup;
 			BaseMessagingPopup message = popup as BaseMessagingPopup;
@@ -173,6 +197,18 @@ namespace Host
 				yield return null;
 				Console.WriteLine("[Host] Settings: vibrate {0}, sound {1}, music {2}, chat bubbles {3}, hide hand strength meter {4}", preferences.vibrateToggle.value, preferences.soundFxToggle.value,
 					preferences.musicToggle.value, preferences.chatBubbleToggle.value, preferences.hideHandStrengthMeterToggle.value);
+				UIToggle[] toggles = { preferences.vibrateToggle, preferences.soundFxToggle, preferences.musicToggle, preferences.chatBubbleToggle, preferences.hideHandStrengthMeterToggle };
+				string[] options = { PlayerPreferencesFeature.OptionVibrate, PlayerPreferencesFeature.OptionSoundFX, PlayerPreferencesFeature.OptionMusic,
+					PlayerPreferencesFeature.OptionChatBubble, PlayerPreferencesFeature.OptionHideHandStrengthMeter };
+				foreach (KeyValuePair<string, bool> tap in settingTaps)
+				{
+					int option = Array.IndexOf(options, tap.Key);
+					Console.WriteLine("[Host] Tap the settings toggle {0}: {1}", tap.Key, option < 0 ? "no such toggle" : tap.Value ? "on" : "off");
+					if (option >= 0)
+					{
+						toggles[option].value = tap.Value;
+					}
+				}
 				yield break;
 			}
 			if (message != null)

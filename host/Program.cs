@@ -4,7 +4,7 @@
 //   dotnet run --project host -- --seconds N --web-url http://127.0.0.1:PORT/ [--prefs FILE] [--guest | --facebook ID] [--table]
 //       [--friends] [--buddy ZID] [--console] [--automation-port PORT] [--goto NAME] [--play CARD] [--feedback RATING] [--slots THEME]
 //       [--windows-store SKU:NAME:PRICE ...] [--buy SKU] [--avatar N] [--daily-drip] [--profile ZID] [--gift ZID] [--inbox]
-//       [--leagues-opt-out] [--pause-at SECONDS] [--delete-credentials]
+//       [--leagues-opt-out] [--pause-at SECONDS] [--delete-credentials] [--setting OPTION=on|off ...]
 // --prefs keeps the player's preferences (stored credentials among them) in FILE from one start to the next;
 // --guest does what the player does on the Login screen to play as a guest, --facebook ID what the player does there
 // to log in with Facebook as the Facebook user ID (the Facebook SDK stand-in's setting; "" cancels the login);
@@ -14,7 +14,8 @@
 // --goto does what a lobby button does: it asks the router for the named destination once the lobby shows (and its
 // cards, LobbyScene, have loaded their features, which register the lobby's destinations); --play CARD presses the play
 // button of the lobby's jump, sitngo or shootout card. The popups the game opens show through the scene's popup layer
-// (PopupLayer), which prints what they show; --feedback RATING gives that rating with the feedback popup's first option.
+// (PopupLayer), which prints what they show; --feedback RATING gives that rating with the feedback popup's first option;
+// --setting OPTION=on|off taps the settings menu's toggle of that preference option (v, sfx, m, c, hhsm) once it shows.
 // --windows-store runs as the Windows store player, whose store sells the product (one option a product); --buy SKU taps
 // that package on the buy page. --pause-at sends the app's pause (the player leaving the app) at that time.
 // --avatar, --daily-drip, --profile, --gift, --inbox (ProfileScene), --leagues-opt-out (LeaguesScene) and
@@ -86,6 +87,7 @@ namespace Host
 					case "--goto": destination = args[++i]; break;
 					case "--play": lobbyCard = args[++i]; break;
 					case "--feedback": PopupLayer.feedbackRating = int.Parse(args[++i]); break;
+					case "--setting": string[] tap = args[++i].Split('='); PopupLayer.settingTaps[tap[0]] = tap[1] == "on"; break;
 					case "--windows-store": WindowsStoreProduct(args[++i]); break;
 					case "--buy": PopupLayer.buySku = args[++i]; break;
 					case "--delete-credentials": DebugScene.Add(); break;
@@ -281,13 +283,13 @@ namespace Host
 		}
 
 		/// <summary>
-		/// The first scene: one root object holding the bootstrap and the reachability monitor it is
-		/// given, the debug console's commands, and the automation server when its port is set; its
-		/// components wake together when the scene is loaded.
+		/// The first scene: one root object, Root (the console's tree starts from it), holding the bootstrap
+		/// and the reachability monitor it is given, the debug console's commands, and the automation server
+		/// when its port is set; its components wake together when the scene is loaded.
 		/// </summary>
 		public static GameObject StartScene()
 		{
-			GameObject root = new GameObject("Bootstrap");
+			GameObject root = new GameObject("Root");
 			root.SetActive(false);
 			NetReachabilityMonitor monitor = root.AddComponent<NetReachabilityMonitor>();
 			PokerBootstrap bootstrap = root.AddComponent<PokerBootstrap>();

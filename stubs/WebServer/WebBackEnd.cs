@@ -5,7 +5,7 @@
 //    "@<option>", "access_token", "signed_request", "reqid" and "sid"; the reply is {"success","code","action",
 //    "message"} plus the action's data. A user action without a session or credential is refused with HTTP 403.
 //  - .../gameUnavailable (the active server's gameUnavailableUrl): {} while the game is available, else
-//    {"messageTitle","messageBody"}.
+//    {"messageTitle","messageBody"} (an empty body when only a title is given).
 // Any other path gets a plain-text 404.
 using System;
 using System.Collections.Generic;
@@ -106,7 +106,7 @@ namespace WebServer
 				if (gameUnavailableMessage != null)
 				{
 					reply["messageTitle"] = gameUnavailableMessage[0];
-					reply["messageBody"] = gameUnavailableMessage[1];
+					reply["messageBody"] = gameUnavailableMessage.Length > 1 ? gameUnavailableMessage[1] : string.Empty;
 				}
 				Reply(context, 200, "application/json", JsonSerializer.Serialize(reply));
 			}

@@ -64,6 +64,7 @@ namespace Wellezo.Tests
 			BuddyRequestBanner shown = null;
 			Assert.True(StandInPlayer.Run(() => (shown = Array.Find(UnityEngine.Object.FindObjectsOfType<BuddyRequestBanner>(), b => b.playerZid == "10002")) != null, 10f), "no banner");
 			StandInPlayer.Run(() => false, 0.1f);
+			Assert.EndsWith(" wants to be your buddy", shown.GetComponent<UILabel>().text);
 			shown.transform.GetChild(0).gameObject.SendMessage("OnPress", false);
 
 			Assert.True(StandInPlayer.Run(() => newBuddy != null, 10f), "no new buddy");

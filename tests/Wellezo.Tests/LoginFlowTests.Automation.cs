@@ -31,7 +31,7 @@ namespace Wellezo.Tests
 				JsonData reply = JsonMapper.ToObject(answer.Result);
 				Assert.Equal("Nodes_list", (string)reply["IDENTIFIER"]);
 				string tree = answer.Result;
-				Assert.Contains("{\"name\":\"Bootstrap\"},{\"active_self\":true},{\"active_in_hierarchy\":true},{\"world_x\":0.0}", tree);
+				Assert.Contains("{\"name\":\"Root\"},{\"active_self\":true},{\"active_in_hierarchy\":true},{\"world_x\":0.0}", tree);
 				Assert.Contains("\"name\":\"LoginScreen\"", tree);
 				Assert.Contains("{\"coordenate_type\":\"non_graphical\"},{\"children\":[", tree);
 

@@ -55,5 +55,23 @@ namespace Wellezo.Tests
 			Assert.True(popup.cancelButton.activeSelf);
 			Assert.False(popup.contactUsButton.activeSelf);
 		}
+
+		[Theory]
+		[InlineData(-1, Popup.PopupType.Warning, "Warning", "You have broken the Terms of Service. Another breach can get your account suspended or banned.")]
+		[InlineData(1, Popup.PopupType.Suspend, "Account Suspended", "Your account has been suspended for breaking the Terms of Service.")]
+		[InlineData(3, Popup.PopupType.Suspend, "Account Suspended", "Your account has been suspended for breaking the Terms of Service.")]
+		public void AWarnedOrSuspendedUserSeesItsBanInTheShippedEnglishStrings(int status, Popup.PopupType type, string title, string body)
+		{
+			web.AddBan(PreviousGuestStart() + ":" + status + ":0");
+			AddBannedPopupPrefab();
+
+			StartApp();
+			Assert.True(StandInPlayer.Run(() => Object.FindObjectsOfType<BannedPopup>().Any(), 10f), "no banned popup");
+
+			BannedPopup popup = Object.FindObjectsOfType<BannedPopup>().Single();
+			Assert.Equal((int)type, popup.messageType);
+			Assert.Equal(title, popup.PopupTitle);
+			Assert.Equal(body, popup.Body);
+		}
 	}
 }

@@ -17,8 +17,8 @@ namespace Wellezo.Tests
 
 			Assert.Equal(Application.dataPath, GConsole.Eval("version"));
 			Assert.Equal("No player logged in.", GConsole.Eval("player_info"));
-			GameObject root = new GameObject("Root");
-			new GameObject("Panel").transform.parent = root.transform;
+			// The scene's root object, which the host's scene names Root as the game's scene does.
+			new GameObject("Panel").transform.parent = GameObject.Find("Root").transform;
 			Assert.Equal("  Root\n    Panel\n", GConsole.Eval("tree"));
 			Assert.Equal("Invalid path: Root-Nothing", GConsole.Eval("tree Root-Nothing"));
 			Assert.Equal("FPS shown", GConsole.Eval("show_fps on"));

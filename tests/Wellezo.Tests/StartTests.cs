@@ -7,7 +7,9 @@ using Wellezo.Casino;
 using Wellezo.Casino.Config;
 using Wellezo.Casino.Unity;
 using Wellezo.Casino.Unity.UI;
+using Wellezo.Casino.Unity.UI.Popups;
 using Wellezo.Poker;
+using Wellezo.Poker.Features.PlayerPreferences;
 using Wellezo.Poker.UI.Screens;
 using Wellezo.Poker.Unity;
 using WebServer;
@@ -95,15 +97,45 @@ namespace Wellezo.Tests
 			Assert.Equal(ScreenState.ACTIVE, Assert.IsType<LoginScreen>(ScreenManager.Instance.GetScreen("LoginScreen")).currentScreenState);
 		}
 
-		[Fact]
-		public void UnavailableGameKeepsThePlayerOffTheLoginScreen()
+		[Theory]
+		[InlineData("Down|Back soon", "Back soon")]
+		[InlineData("Maintenance", "")]
+		public void UnavailableGameKeepsThePlayerOffTheLoginScreenAndShowsTheServersMessage(string message, string body)
 		{
-			server.gameUnavailableMessage = new[] { "Down", "Back soon" };
+			UiFrameworkTests.MakeLobbyPopupScene();
+			GameObject prefabs = new GameObject("Prefabs");
+			prefabs.SetActive(false);
+			Host.PopupLayer.AddNoButtonPopup(prefabs);
+			server.gameUnavailableMessage = message.Split('|');
 			server.Start(HttpTests.FreePort());
 			StartApp(server.baseUrl);
+			InfinitePopup popup = null;
+			StandInPlayer.Run(() => (popup = UnityEngine.Object.FindObjectOfType<InfinitePopup>()) != null, 5f);
 
-			Assert.Equal("required:Down", checkOutcome);
+			Assert.Equal("required:" + message.Split('|')[0], checkOutcome);
 			Assert.Empty(requestedScreens);
+			Assert.NotNull(popup);
+			Assert.Equal(message.Split('|')[0], popup.PopupTitle);
+			Assert.Equal(body, popup.Body);
+		}
+
+		[Fact]
+		public void TheSettingsThePlayerChoseAreKeptForTheNextStart()
+		{
+			server.Start(HttpTests.FreePort());
+			StartApp(server.baseUrl);
+			CasinoApp.Instance.features.GetFeature<PlayerPreferencesFeature>().SetMusicSetting(false);
+
+			// The next start on the same device.
+			CasinoApp.Release();
+			StandInPlayer.Reset();
+			requestedScreens.Clear();
+			ScreenManager.Instance.onScreenTransition += (from, to) => requestedScreens.Add(to);
+			StartApp(server.baseUrl);
+
+			Assert.Equal(new[] { "LoginScreen" }, requestedScreens.ToArray());
+			Assert.False(CasinoApp.Instance.features.GetFeature<PlayerPreferencesFeature>().GetSetting(PlayerPreferencesFeature.OptionMusic));
+			Assert.True(CasinoApp.Instance.features.GetFeature<PlayerPreferencesFeature>().GetSetting(PlayerPreferencesFeature.OptionSoundFX));
 		}
 
 		[Fact]

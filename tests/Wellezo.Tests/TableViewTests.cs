@@ -57,6 +57,8 @@ namespace Wellezo.Tests
 			Assert.True(StandInPlayer.Run(() => TableScene.Lines(scene.dealerChat).Length > 0, Seconds), "no dealer line");
 			Assert.True(StandInPlayer.Run(() => TableScene.Lines(scene.dealerChat).Any(line => line.EndsWith(" posts the small blind of 50")), Seconds), string.Join(",", TableScene.Lines(scene.dealerChat)));
 			Assert.All(TableScene.Lines(scene.dealerChat), line => Assert.DoesNotContain("dealerchatV2.", line));
+			bob.SendMessage(new Wellezo.Casino.Chat.SendChat(new string[] { "a line too long for the speech bubble over bob's seat", null }));
+			Assert.True(StandInPlayer.Run(() => scene.Says(5) == "...", Seconds), scene.Says(5));
 		}
 	
 		[Fact]

@@ -341,6 +341,35 @@ namespace Wellezo.Tests
 			Assert.Equal(new[] { "Out of chips|Get more?|Buy", "Welcome|Hi|Go" }, shown);
 		}
 
+		/// <summary>The console's popup command: PopupManager shows a popup by its prefab's name through the displayer and hides it by that name.</summary>
+		[Fact]
+		public void APopupShownByItsPrefabNameShowsOneAtATimeAndHidesByThatName()
+		{
+			Service.Set(new UnityPrefabLoader());
+			MakeLobbyPopupScene();
+			GameObject prefabs = new GameObject("Prefabs");
+			prefabs.SetActive(false);
+			foreach (string name in new[] { "First", "Second" })
+			{
+				GameObject prefab = NGUITools.AddChild(prefabs);
+				prefab.name = name;
+				prefab.AddComponent<InfinitePopup>().fsm = prefab.AddComponent<PlayMakerFSM>();
+				StandInPlayer.AddAsset(name, prefab);
+			}
+			Func<string, IList<string>> events = name => UnityEngine.Object.FindObjectsOfType<InfinitePopup>().Single(p => p.name == name).fsm.Fsm.EventsSent;
+
+			PopupManager.Instance.ShowPopup("First");
+			PopupManager.Instance.ShowPopup("Second");
+			Assert.Equal(new[] { "POPUP_DISPLAYED" }, events("First"));
+			Assert.Empty(events("Second"));
+
+			IList<string> first = events("First");
+			PopupManager.Instance.HidePopup("First");
+			Assert.True(StandInPlayer.Run(() => events("Second").Count > 0, 5f), "the second popup did not show");
+			Assert.Equal(new[] { "POPUP_DISPLAYED", "POPUP_DISMISSED" }, first);
+			Assert.Equal(new[] { "POPUP_DISPLAYED" }, events("Second"));
+		}
+
 		[Fact]
 		public void TheLobbysGetChipsButtonOpensTheBuyPageThroughTheRouter()
 		{

@@ -23,6 +23,11 @@ namespace Wellezo.Poker
         private const string LobbyScreenName = "LobbyScreen";
         private const string HoldemScreenName = "HoldemScreen";
 
+        /// <summary>
+        /// The prefab of the popup without buttons (InfinitePopup), as the debug screen's test popups name it.
+        /// </summary>
+        private const string GameUnavailablePopupName = "NoButtonPopup";
+
         private Dictionary<string, DestinationDelegate> destinationDelegates = new Dictionary<string, DestinationDelegate>();
 
         public delegate void DestinationDelegate(string destination, object data);
@@ -206,12 +211,35 @@ namespace Wellezo.Poker
         {
         }
 
+        /// <summary>
+        /// The game-unavailable popup is dismissed, if it shows.
+        /// </summary>
         protected void DismissGameUnavailablePopup()
         {
+            if (currentlyDisplayedGameUnavailablePopup != null)
+            {
+                currentlyDisplayedGameUnavailablePopup.Dismiss();
+                currentlyDisplayedGameUnavailablePopup = null;
+            }
         }
 
+        /// <summary>
+        /// The popup without buttons (an InfinitePopup: the player cannot close it) shows the server's title and body
+        /// until the game is available again.
+        /// </summary>
         protected void ShowGameUnavailable(string title, string body)
         {
+            ZLog.Info(Wellezo.Core.Util.LogUtil.ChannelMessage(Channel, "Showing the game unavailable popup"));
+            Wellezo.Casino.Unity.UI.Popups.PopupFactory.Instance.CreatePopup(GameUnavailablePopupName, delegate(UnityEngine.GameObject popup)
+            {
+                DismissGameUnavailablePopup();
+                currentlyDisplayedGameUnavailablePopup = popup.GetComponentInChildren<Wellezo.Casino.Unity.UI.Popups.InfinitePopup>();
+                if (currentlyDisplayedGameUnavailablePopup != null)
+                {
+                    currentlyDisplayedGameUnavailablePopup.PopupTitle = title;
+                    currentlyDisplayedGameUnavailablePopup.Body = body;
+                }
+            });
         }
 
         public void ReturnToLobby()

@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using LitJson;
 using Wellezo.Casino.Config;
 using Wellezo.Casino.FeatureFramework;
 using Wellezo.Casino.Network;
@@ -22,8 +23,6 @@ namespace Wellezo.Poker.Features.PlayerPreferences
 		public const string OptionHideHandStrengthMeter = "hhsm";
 
 		public const string GetPlayerPreferencesKey = "prefs";
-
-		private const string StorageKeyPrefix = "PlayerPreferences.";
 
 		/// <summary>
 		/// The options and their values when the player has set none: all on but the hidden hand strength meter.
@@ -55,14 +54,25 @@ namespace Wellezo.Poker.Features.PlayerPreferences
 		}
 
 		/// <summary>
-		/// The player's settings as kept on this device, the default for each one not set.
+		/// The player's settings as kept on this device (one JSON object under GetPlayerPreferencesKey, the key
+		/// whose presence tells the bootstrap that the player has preferences), the default for each one not set.
 		/// </summary>
 		private void LoadSettingsFromLocalStorage()
 		{
-			settings = new Dictionary<string, bool>();
+			settings = new Dictionary<string, bool>(DefaultSettings);
+			string stored = LocalStorage.instance.GetString(GetPlayerPreferencesKey, null);
+			if (string.IsNullOrEmpty(stored))
+			{
+				return;
+			}
+			Dictionary<string, bool> kept = JsonMapper.ToObject<Dictionary<string, bool>>(stored);
 			foreach (KeyValuePair<string, bool> option in DefaultSettings)
 			{
-				settings[option.Key] = LocalStorage.instance.GetBool(StorageKeyPrefix + option.Key, option.Value);
+				bool isOn;
+				if (kept.TryGetValue(option.Key, out isOn))
+				{
+					settings[option.Key] = isOn;
+				}
 			}
 		}
 
@@ -82,7 +92,7 @@ namespace Wellezo.Poker.Features.PlayerPreferences
 		private void SetSetting(string option, bool isOn)
 		{
 			settings[option] = isOn;
-			LocalStorage.instance.SetBool(StorageKeyPrefix + option, isOn);
+			LocalStorage.instance.SetString(GetPlayerPreferencesKey, JsonMapper.ToJson(settings));
 		}
 
 		public void UpdateSettings()

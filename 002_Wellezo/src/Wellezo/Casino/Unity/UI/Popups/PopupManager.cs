@@ -84,12 +84,43 @@ namespace Wellezo.Casino.Unity.UI.Popups
 			}
 		}
 
+		/// <summary>
+		/// Loads the popup by its prefab's name and shows it through the displayer; the registry keeps it
+		/// under that name until it is dismissed. A name without a popup prefab shows nothing.
+		/// </summary>
 		public void ShowPopup(string popupPrefabName)
 		{
+			PopupFactory.Instance.CreatePopup(popupPrefabName, delegate(UnityEngine.GameObject instance)
+			{
+				Popup popup = instance.GetComponentInChildren<Popup>();
+				if (popup == null)
+				{
+					Log.Warning("No popup prefab " + popupPrefabName);
+					UnityEngine.Object.Destroy(instance);
+					return;
+				}
+				popupRegistry[popupPrefabName] = instance;
+				popup.dismissed += delegate(Popup sender, PopupDismissedEventArgs e)
+				{
+					UnityEngine.GameObject registered;
+					if (popupRegistry.TryGetValue(popupPrefabName, out registered) && registered == instance)
+					{
+						popupRegistry.Remove(popupPrefabName);
+					}
+				};
+			});
 		}
 		
+		/// <summary>
+		/// Dismisses the popup that ShowPopup showed under that name.
+		/// </summary>
 		public void HidePopup(string popupPrefabName)
 		{
+			UnityEngine.GameObject instance;
+			if (popupRegistry.TryGetValue(popupPrefabName, out instance) && instance != null)
+			{
+				instance.GetComponentInChildren<Popup>().Dismiss();
+			}
 		}
 		
 		public void StorePopups(params Popup[] popupsToStore)
