@@ -39,7 +39,7 @@ namespace Wellezo.Tests
 			this.session.loggedIn += () => this.session.SendMessage(new SuperJoin { roomToJoin = 2 });
 			this.session.AddResponseHandler(JoinOk.Command, (key, packet) => joined.Set());
 			this.session.Open(this.server.Port);
-			Assert.True(joined.Wait(TimeSpan.FromSeconds(Seconds)), "not in the table's room");
+			Assert.True(StandInPlayer.Run(() => joined.IsSet, Seconds), "not in the table's room");
 		}
 
 		public void Dispose()
@@ -72,7 +72,7 @@ namespace Wellezo.Tests
 			bob.AddResponseHandler(JoinOk.Command, (key, packet) => joined.Set());
 			bob.AddResponseHandler(MarkTurn.Command, (key, packet) => { if (((MarkTurn)packet).seatNumber == 5) bob.SendMessage(new Wellezo.Casino.Platform.SmartFox.Packets.Request.Call()); });
 			bob.Open(this.server.Port);
-			Assert.True(joined.Wait(TimeSpan.FromSeconds(Seconds)), "bob is not at the table");
+			Assert.True(StandInPlayer.Run(() => joined.IsSet, Seconds), "bob is not at the table");
 			bob.SendMessage(new Sit { seatNumber = 5, buyInAmount = BuyIn });
 			return bob;
 		}
@@ -134,7 +134,7 @@ namespace Wellezo.Tests
 				}
 			});
 			this.session.SendMessage(new Sit { seatNumber = -1, buyInAmount = BuyIn });
-			Assert.True(cleared.Wait(TimeSpan.FromSeconds(Seconds)), "the hand did not end");
+			Assert.True(StandInPlayer.Run(() => cleared.IsSet, Seconds), "the hand did not end");
 
 			SitJoined me = packets.OfType<SitJoined>().Single();
 			Assert.Equal(BuyIn, me.buyin);
