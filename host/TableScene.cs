@@ -162,11 +162,12 @@ namespace Host
 		}
 
 		/// <summary>
-		/// The views of the table screen; each time the router loads the table screen again (a reconnect) they are
-		/// built anew on the new screen, once its seat manager is there.
+		/// The views of the table screen, once its seat manager is there; each time the router loads the table screen
+		/// again (a reconnect) they are built anew on the new screen.
 		/// </summary>
 		public static TableScene Open(GameObject screen)
 		{
+			StandInPlayer.Run(() => screen.GetComponent<SeatManager>() != null, 5f);
 			current = new TableScene(screen);
 			Object.FindObjectOfType<ScreenManager>().OnScreenLoaded += name => { if (name == HoldemScreen.Name) StandInPlayer.Post(Reopen); };
 			return current;
