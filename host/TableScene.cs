@@ -91,6 +91,7 @@ namespace Host
 			}
 			GameObject giftPopup = new GameObject("Table_Gifting_Prefab");
 			giftPopup.SetActive(false);
+			NGUITools.AddChild(giftPopup).AddComponent<CasinoScreen>();
 			TableGiftingController giftController = giftPopup.AddComponent<TableGiftingController>();
 			giftController.dataSource = giftPopup.AddComponent<TableGiftsDataSource>();
 			giftController.sendGift = NGUITools.AddChild(giftPopup).AddComponent<UIButton>();
@@ -266,7 +267,7 @@ namespace Host
 		/// What the host does at the table screen as the player: on its turns it raises once with the bet slider at
 		/// half way (the confirm button), lets its second turn run out (the time-out warning), folds once (the fold
 		/// button) and else calls or checks (the call button), or with --all-in raises with the slider at the most on
-		/// each turn (and sends no gift); after the first hand it sends the popup's first gift to the first other player, from that
+		/// each turn; after the first hand it sends the popup's first gift to the first other player, from that
 		/// player's chiclet; with --tip it taps the dealer's Tip The Dealer button once that shows. It prints what it
 		/// does and what the views of the table screen on show print then.
 		/// </summary>
@@ -345,7 +346,7 @@ namespace Host
 			System.Console.WriteLine("[Host] Chiclets: {0}", this.ChicletsShown());
 			System.Console.WriteLine("[Host] Views: dealer puck at seat {0}; player chat: {1}; dealer chat: {2}", this.dealerPuck.fsm.FsmVariables.GetFsmInt(FSMVariableKeys.SeatNumber).Value,
 				string.Join(" / ", Lines(this.playerChat)), string.Join(" / ", Lines(this.dealerChat)));
-			for (int seat = 0; !gifted && !allIn && seat < this.chiclets.Length; seat++)
+			for (int seat = 0; !gifted && seat < this.chiclets.Length; seat++)
 			{
 				PlayerData player = PokerTableFeature.CurrentTable.GetPlayerAtSeat(seat);
 				if (player != null && seat != PokerTableFeature.CurrentTable.userSeat)

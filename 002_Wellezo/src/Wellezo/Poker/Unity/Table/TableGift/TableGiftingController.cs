@@ -120,6 +120,7 @@ namespace Wellezo.Poker.Unity.Table.TableGift
             switch (name)
             {
                 case GlobalPopupController.AllCloseEventName:
+                    EnsureReferencesAreSetup();
                     GlobalServices.Instance.SendGameEvent(ClosePopupControllerEventName, myScreen.GetRootView(), myScreen, null);
                     break;
             }
