@@ -30,6 +30,7 @@ namespace Wellezo.Tests
 			// The gift button on the chiclet of seat 0 opens the gift popup with its player as the receiver.
 			TableGiftingController controller = scene.OpenGifts(0);
 			Assert.True(controller != null && StandInPlayer.Run(() => controller.dataSource.IsInitialized(), Seconds), "no gifts in the popup");
+			this.tearDown += controller.OnDismissed; // what its dismissal does once the popup has gone (it listens to the table)
 			long stack = this.model.GetPlayerAtSeat(this.model.userSeat).tableStack;
 			TableScene.SendGift(controller, 1);
 
@@ -42,6 +43,31 @@ namespace Wellezo.Tests
 			// of an earlier test too), and my chiclet shows it.
 			Assert.True(StandInPlayer.Run(() => this.model.GetPlayerAtSeat(this.model.userSeat).tableStack == stack - 250 * bought.Count, Seconds), "the gift's price was not taken");
 			Assert.EndsWith(" " + (stack - 250 * bought.Count).ToString("N0"), scene.Shown(this.model.userSeat));
+		}
+
+		[Fact]
+		public void StandingUpWithTheGiftPopupOpenClosesItAndTheTableHearsIHaveNoSeat()
+		{
+			CasinoApp.Instance.SetupUserInstance<Wellezo.Casino.Auth.GuestUser>();
+			Wellezo.Poker.Auth.PokerUserData me = new Wellezo.Poker.Auth.PokerUserData();
+			me.InitFromGuestDictionary(new Wellezo.Casino.Utility.CheckableDictionary(new Dictionary<string, object> { { Wellezo.Casino.Auth.UserData.ZidKey, "alice" } }));
+			CasinoApp.Instance.user.userData = me;
+			TableScene scene = new TableScene();
+			this.SitDown();
+			TableGiftFeature gifts = null;
+			Assert.True(StandInPlayer.Run(() => this.model.hasUserSeated && (gifts = CasinoApp.Instance.features.GetFeature<TableGiftFeature>()) != null && gifts.giftsInitialized, Seconds), "no gift catalogue");
+			TableGiftingController controller = scene.OpenGifts(0);
+			Assert.True(controller != null && StandInPlayer.Run(() => controller.dataSource.IsInitialized(), Seconds), "no gift popup");
+			this.tearDown += controller.OnDismissed;
+			List<int> mySeats = new List<int>();
+			TableState.UserSeatChangedHandler seated = mySeats.Add;
+			TableState.UserSeatChanged += seated;
+			this.tearDown += () => TableState.UserSeatChanged -= seated;
+
+			this.feature.StandUp();
+
+			Assert.True(StandInPlayer.Run(() => mySeats.Contains(-1), Seconds), "the table did not hear that I have no seat");
+			Assert.Null(Object.FindObjectOfType<TableGiftingController>());
 		}
 	}
 }
