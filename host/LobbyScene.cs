@@ -4,8 +4,10 @@
 // is not written; each card's own Start loads its feature, which registers the lobby's destinations with the router
 // (jumpNow, FindSitNGoTournament, FindShootoutTournament, ...), the Get Chips button registers BuyPage, the Feedback
 // button Feedback, the Settings button SettingsMenu, and the More Games button loads the Zade ad manager. Play presses a card's play button. The leagues
-// button (LeaguesScene) registers LeaguesCreateLeagueboard.
+// button (LeaguesScene) registers LeaguesCreateLeagueboard. The lobby is built each time the lobby screen shows
+// (BuildWhenShown), and the Get Chips button's Free, New and Sale pills are printed each time they change.
 using System;
+using System.Linq;
 using UnityEngine;
 using Wellezo.Casino;
 using Wellezo.Casino.SmartLobby;
@@ -32,6 +34,50 @@ namespace Host
 		public readonly UILabel buildLabel;
 		public readonly TitleAndLevel titleAndLevel;
 		public readonly MoreGamesButton moreGames;
+		public readonly GetChipsButton getChips;
+
+		/// <summary>The lobby built on the lobby screen that shows last; null until one shows.</summary>
+		public static LobbyScene current;
+
+		/// <summary>On a root that outlives level loads: builds the lobby on each new lobby screen once it shows, and prints the Get Chips pills when they change.</summary>
+		private class Builder : MonoBehaviour
+		{
+			public bool closeShootoutStatus;
+			private ShootoutPopup closedStatus;
+			private GameObject built;
+			private string pills;
+
+			private void Update()
+			{
+				LobbyScreen screen = UnityEngine.Object.FindObjectOfType<LobbyScreen>();
+				if (screen != null && screen.gameObject != this.built && Program.ScreenShown(LobbyScreen.Name))
+				{
+					this.built = screen.gameObject;
+					current = new LobbyScene(this.built);
+				}
+				ShootoutPopup status = this.closeShootoutStatus && current != null ? UnityEngine.Object.FindObjectOfType<ShootoutPopup>() : null;
+				if (status != null && status != this.closedStatus)
+				{
+					this.closedStatus = status;
+					current.CloseShootoutStatus();
+				}
+				GetChipsButton button = current != null ? current.getChips : null;
+				string shown = button == null ? null : string.Join(", ", new[] { button.pillFree, button.pillNew, button.pillSale }.Where(pill => pill.activeSelf).Select(pill => pill.name));
+				if (button != null && shown != this.pills)
+				{
+					this.pills = shown;
+					Console.WriteLine("[Host] Get Chips pills: " + (shown.Length > 0 ? shown : "none"));
+				}
+			}
+		}
+
+		/// <summary>Builds the lobby each time it shows; the player closes the shootout's status popup once it shows, unless it is to play the shootout.</summary>
+		public static void BuildWhenShown(bool closeShootoutStatus)
+		{
+			Builder builder = new GameObject("Lobby scene builder").AddComponent<Builder>();
+			builder.closeShootoutStatus = closeShootoutStatus;
+			UnityEngine.Object.DontDestroyOnLoad(builder.gameObject);
+		}
 
 		public LobbyScene(GameObject lobby)
 		{
@@ -43,7 +89,13 @@ namespace Host
 			this.sitngo.buyInAndFeeLabel = this.sitngo.gameObject.AddComponent<UILabel>();
 			this.sitngo.firstPlaceRewardLabel = NGUITools.AddChild(this.sitngo.gameObject).AddComponent<UILabel>();
 			this.shootout = NGUITools.AddChild(cards).AddComponent<ShootoutCard>();
-			NGUITools.AddChild(lobby).AddComponent<GetChipsButton>();
+			GameObject getChips = NGUITools.AddChild(lobby);
+			getChips.SetActive(false);
+			this.getChips = getChips.AddComponent<GetChipsButton>();
+			this.getChips.pillFree = Pill(getChips, "Free");
+			this.getChips.pillNew = Pill(getChips, "New");
+			this.getChips.pillSale = Pill(getChips, "Sale");
+			getChips.SetActive(true);
 			NGUITools.AddChild(lobby).AddComponent<FeedbackButton>();
 			NGUITools.AddChild(lobby).AddComponent<LobbyIdleTimer>();
 			NGUITools.AddChild(lobby).AddComponent<SettingsButton>();
@@ -61,6 +113,14 @@ namespace Host
 			this.buildLabel.gameObject.AddComponent<BuildVersionScript>();
 			this.titleAndLevel = NGUITools.AddChild(lobby).AddComponent<TitleAndLevel>();
 			this.titleAndLevel.titleAndLevel = this.titleAndLevel.gameObject.AddComponent<UILabel>();
+		}
+
+		private static GameObject Pill(GameObject button, string name)
+		{
+			GameObject pill = NGUITools.AddChild(button);
+			pill.name = name;
+			pill.SetActive(false);
+			return pill;
 		}
 
 		/// <summary>Runs frames until the cards' features are loaded, then prints what the cards show.</summary>

@@ -110,6 +110,8 @@ namespace Host
 
 			float end = Time.realtimeSinceStartup + seconds;
 			PopupLayer.Add();
+			LobbyPopups.Add();
+			LobbyScene.BuildWhenShown(lobbyCard != "shootout");
 			LoginPopups.Add();
 			StartScene();
 			// With stored credentials the router goes to the lobby without the Login screen: log in only when it shows.
@@ -126,14 +128,10 @@ namespace Host
 				}
 				PokerRouter.Instance.BeginAuthFlow();
 			}
-			if ((destination != null || lobbyCard != null) && StandInPlayer.Run(() => ScreenShown(LobbyScreen.Name), end - Time.realtimeSinceStartup))
+			if ((destination != null || lobbyCard != null) && StandInPlayer.Run(() => LobbyScene.current != null, end - Time.realtimeSinceStartup))
 			{
-				LobbyScene lobby = new LobbyScene(UnityEngine.Object.FindObjectOfType<LobbyScreen>().gameObject);
+				LobbyScene lobby = LobbyScene.current;
 				lobby.WaitForTheCards(end);
-				if (lobbyCard != "shootout")
-				{
-					lobby.CloseShootoutStatus();
-				}
 				if (destination != null)
 				{
 					Console.WriteLine("[Host] Go to " + destination);
@@ -259,7 +257,7 @@ namespace Host
 			Windows.ApplicationModel.Store.CurrentApp.store.products[parts[0]] = new System.Collections.Generic.KeyValuePair<string, decimal>(parts[1], decimal.Parse(parts[2], System.Globalization.CultureInfo.InvariantCulture));
 		}
 
-		private static bool ScreenShown(string name)
+		internal static bool ScreenShown(string name)
 		{
 			ScreenManager screens = UnityEngine.Object.FindObjectOfType<ScreenManager>();
 			return screens != null && screens.toScreen == name && !screens.isScreenLoading;

@@ -226,11 +226,27 @@ namespace UnityEngine
 		public static void Vibrate() { }
 	}
 
-	/// <summary>No assets ship with the stand-in: loads find nothing, as for a missing resource.</summary>
+	/// <summary>
+	/// No assets ship with the stand-in: loads find nothing, as for a missing resource, but the JSON text files that
+	/// the game ships in its Resources folder (an assembly's embedded resource "Resources/PATH.json"), as TextAssets.
+	/// </summary>
 	public static class Resources
 	{
 		internal static readonly Dictionary<string, Object> assets = new Dictionary<string, Object>();
-		public static Object Load(string path) { Object asset; return assets.TryGetValue(path, out asset) ? asset : null; }
+		public static Object Load(string path) { Object asset; return assets.TryGetValue(path, out asset) ? asset : LoadText(path); }
+
+		private static TextAsset LoadText(string path)
+		{
+			foreach (System.Reflection.Assembly assembly in AppDomain.CurrentDomain.GetAssemblies().Where(a => !a.IsDynamic))
+			{
+				using (Stream stream = assembly.GetManifestResourceStream("Resources/" + path + ".json"))
+				{
+					if (stream != null) return new TextAsset { name = path, text = new StreamReader(stream).ReadToEnd() };
+				}
+			}
+			return null;
+		}
+
 		public static Object Load(string path, Type systemTypeInstance) { return Load(path); }
 		public static T Load<T>(string path) where T : Object { return null; }
 		public static T[] LoadAll<T>(string path) where T : Object { return new T[0]; }

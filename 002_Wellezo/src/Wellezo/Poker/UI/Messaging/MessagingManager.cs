@@ -249,7 +249,7 @@ namespace Wellezo.Poker.UI.Messaging
             }
         }
 
-        /// <summary> The new popup takes the data of the first asked popup of its prefab that is not made yet, then waits its turn. </summary>
+        /// <summary> The new popup takes the data of the first asked popup of its prefab that is not made yet (its ids, where it takes them), then waits its turn. </summary>
         private void OnPopupCreated(GameObject popupInstance)
         {
             Popup popup = popupInstance.GetComponentInChildren<Popup>();
@@ -263,8 +263,11 @@ namespace Wellezo.Poker.UI.Messaging
 
                 CheckableDictionary data = this.popupData[pair.Key];
                 this.popupsDisplaying[pair.Key] = popup;
-                registration.SetPopupId(pair.Key);
-                registration.SetTriggerId(data.GetChecked<int>(TriggerId, 0));
+                if (registration != null)
+                {
+                    registration.SetPopupId(pair.Key);
+                    registration.SetTriggerId(data.GetChecked<int>(TriggerId, 0));
+                }
                 popup.dismissed += this.OnPopupDismissed;
                 if (popup is BaseMessagingPopup)
                 {

@@ -18,6 +18,8 @@ namespace Wellezo.Poker.UI.Popups
 		/// </summary>
 		public void OnDestroy()
 		{
+			this.buypagepopup.onBuyPageInitialized -= this.BuyPageInitialized;
+			this.customLoadCompleteCallback = null;
 		}
 
 		/// <summary>
@@ -28,10 +30,15 @@ namespace Wellezo.Poker.UI.Popups
 		/// <param name="popupLoaded">Popup loaded.</param>
 		public override void DoCustomLoad(GameObject popupInstance, PopupCustomLoad.PopupLoaded popupLoaded)
 		{
+			this.buypagePopupInstance = popupInstance;
+			this.customLoadCompleteCallback = popupLoaded;
+			this.buypagepopup.onBuyPageInitialized += this.BuyPageInitialized;
 		}
 
 		private void BuyPageInitialized()
 		{
+			this.buypagepopup.onBuyPageInitialized -= this.BuyPageInitialized;
+			this.customLoadCompleteCallback(this.buypagePopupInstance);
 		}
 	}
 }

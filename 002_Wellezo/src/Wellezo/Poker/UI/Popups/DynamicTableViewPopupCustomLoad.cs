@@ -21,6 +21,8 @@ namespace Wellezo.Poker.UI.Popups
 		/// </summary>
 		public void OnDestroy()
 		{
+			this.dynamicTableDataSource.dataSourceInitialized -= this.TableViewInitialized;
+			this.customLoadCompleteCallback = null;
 		}
 
 		/// <summary>
@@ -31,10 +33,15 @@ namespace Wellezo.Poker.UI.Popups
 		/// <param name="popupLoaded">Popup loaded.</param>
 		public override void DoCustomLoad(GameObject popupInstance, PopupCustomLoad.PopupLoaded popupLoaded)
 		{
+			this.currentPopupInstance = popupInstance;
+			this.customLoadCompleteCallback = popupLoaded;
+			this.dynamicTableDataSource.dataSourceInitialized += this.TableViewInitialized;
 		}
 
 		private void TableViewInitialized(DynamicViewDataSource dataSource)
 		{
+			this.dynamicTableDataSource.dataSourceInitialized -= this.TableViewInitialized;
+			this.customLoadCompleteCallback(this.currentPopupInstance);
 		}
 	}
 }

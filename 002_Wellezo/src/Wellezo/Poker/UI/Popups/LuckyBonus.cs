@@ -2,6 +2,8 @@ using System.Linq;
 using System.Runtime.CompilerServices;
 using Wellezo.Casino.Unity.UI.Popups;
 using Wellezo.Poker.Features.LuckyBonus;
+using Wellezo.Casino.Localization;
+using Wellezo.Casino.Utility;
 using Wellezo.Poker.Slots.Common.Model;
 using Wellezo.Poker.Slots.Common.UI;
 using Behaviour = Wellezo.Casino.Unity.Behavior;
@@ -99,6 +101,10 @@ namespace Wellezo.Poker.UI.Popups
 			base.OnDestroy();
 			reelContainer.reelContainerLoaded -= OnReelContainerLoaded;
 			this.SlotMachineStopped -= OnLuckyBonusPopupStopped;
+			if (this.luckyBonusFeature != null)
+			{
+				this.luckyBonusFeature.luckyBonusOnSpinResult -= OnSpinResult;
+			}
 		}
 
 		/**************
@@ -110,6 +116,19 @@ namespace Wellezo.Poker.UI.Popups
 		***************/
 		public void SetupUI(SlotMachineInfo slotMachineInfo, LuckyBonusFeature luckyBonusFeature)
 		{
+			this.machineInfo = slotMachineInfo;
+			this.luckyBonusFeature = luckyBonusFeature;
+			this.luckyBonusFeature.luckyBonusOnSpinResult += OnSpinResult;
+			this.reelContainer.reelContainerLoaded += OnReelContainerLoaded;
+			this.reelContainer.SetMachineInfo(slotMachineInfo);
+			if (luckyBonusFeature.isFreeSpinEligible)
+			{
+				this.bannerLabel.text = LocalizationService.Get(FreeSpinReadyBannerKey);
+			}
+			if (this.luckyBonusPopupLoaded != null)
+			{
+				this.luckyBonusPopupLoaded(this);
+			}
 		}
 
 		/********************************************************
@@ -129,6 +148,14 @@ namespace Wellezo.Poker.UI.Popups
 		***************/
 		public void Spin()
 		{
+			if (this.isSpinning)
+			{
+				return;
+			}
+			this.isSpinning = true;
+			this.bannerLabel.text = LocalizationService.Get(GoodLuckyBannerKey);
+			this.reelContainer.SpinMachine();
+			this.luckyBonusFeature.SpinFreeSlot();
 		}
 
 		/**************
@@ -138,6 +165,21 @@ namespace Wellezo.Poker.UI.Popups
 		***************/
 		private void OnSpinResult()
 		{
+			if (this.luckyBonusFeature.requestStatus == LuckyBonusFeature.SpinSlotRequestStatus.Success)
+			{
+				// The reels stop where each shows its symbol of the combination won.
+				System.Collections.Generic.List<object> stops = new System.Collections.Generic.List<object>();
+				for (int reel = 0; reel < this.luckyBonusFeature.reelSymbols.Count; reel++)
+				{
+					stops.Add(this.machineInfo.reels[reel].symbols.IndexOf((string)this.luckyBonusFeature.reelSymbols[reel]));
+				}
+				this.reelContainer.StopMachineAtSymbols(new CheckableList(stops), this.ReelDelayTimeFloat);
+			}
+			else
+			{
+				this.reelContainer.StopMachine(this.ReelDelayTimeFloat);
+			}
+			this.ShowSpinResult();
 		}
 
 		/********************************************************
@@ -179,6 +221,7 @@ namespace Wellezo.Poker.UI.Popups
 		/// </summary>
 		public void OnClose()
 		{
+			this.Dismiss();
 		}
 
 		/********************************************************
@@ -211,6 +254,7 @@ namespace Wellezo.Poker.UI.Popups
 		***************/
 		private void OnReelContainerLoaded(SlotsReelContainer reelContainer)
 		{
+			reelContainer.SetMachineInfo(this.machineInfo);
 		}
 
 		/**************
@@ -220,6 +264,11 @@ namespace Wellezo.Poker.UI.Popups
 		***************/
 		private void ShowSpinResult()
 		{
+			this.isSpinning = false;
+			if (this.luckyBonusFeature.requestStatus == LuckyBonusFeature.SpinSlotRequestStatus.Success)
+			{
+				this.totalChipsLabel.text = this.luckyBonusFeature.chipsGranted.ToString("N0");
+			}
 		}
 
 		/**************

@@ -2,6 +2,7 @@ using Wellezo.Casino.Unity.UI.Popups;
 using Wellezo.Casino.FeatureFramework;
 using Wellezo.Poker.Features.LuckyBonus;
 using Wellezo.Casino.Utility;
+using Wellezo.Casino.Unity;
 using Wellezo.Poker.Slots.Common.Model;
 using Behaviour = Wellezo.Casino.Unity.Behavior;
 
@@ -28,6 +29,7 @@ namespace Wellezo.Poker.UI.Popups
 		/// </summary>
 		public void Start()
 		{
+			Wellezo.Casino.CasinoApp.Instance.features.Request(LuckyBonusFeature.Name, this.OnLuckyBonusFeatureLoaded);
 		}
 
 		/********************************************************
@@ -40,6 +42,8 @@ namespace Wellezo.Poker.UI.Popups
 		/// <param name="popupLoaded">Popup loaded.</param>
 		public override void DoCustomLoad(UnityEngine.GameObject popupInstance, PopupCustomLoad.PopupLoaded popupLoaded)
 		{
+			this.customLoadCompleteCallback = popupLoaded;
+			this.LoadLuckyBonusJson();
 		}
 
 		/// <summary>
@@ -47,22 +51,59 @@ namespace Wellezo.Poker.UI.Popups
 		/// </summary>
 		private void OnDestroy()
 		{
+			this.GetComponent<LuckyBonus>().luckyBonusPopupLoaded -= this.OnLuckyBonusPopupLoaded;
+			this.customLoadCompleteCallback = null;
 		}
 
 		private void OnLuckyBonusFeatureLoaded(Feature feature, string name, bool successful)
 		{
+			if (!successful)
+			{
+				Wellezo.Core.Util.Log.Warning(LuckyBonusFeature.LogChannel, "The lucky bonus did not load");
+				return;
+			}
+			this.luckyBonusFeature = (LuckyBonusFeature)feature;
+			this.featureLoaded = true;
+			this.SetupWhenLoaded();
 		}
 
 		private void LoadLuckyBonusJson()
 		{
+			Service.Get<UnityPrefabLoader>().Request(this.luckyBonusJsonAssetName, this.OnLuckyBonusJsonLoaded);
 		}
 
 		private void OnLuckyBonusJsonLoaded(string assetPath, UnityEngine.Object asset)
 		{
+			UnityEngine.TextAsset json = asset as UnityEngine.TextAsset;
+			if (json == null)
+			{
+				Wellezo.Core.Util.Log.Warning(LuckyBonusFeature.LogChannel, "No lucky bonus machine at {0}", assetPath);
+				return;
+			}
+			this.luckyBonusJsonString = json.text;
+			this.jsonLoaded = true;
+			this.SetupWhenLoaded();
+		}
+
+		/// <summary>
+		/// Once both the feature and the machine's JSON are there, sets up the popup with them.
+		/// </summary>
+		private void SetupWhenLoaded()
+		{
+			if (!this.featureLoaded || !this.jsonLoaded)
+			{
+				return;
+			}
+			LuckyBonus luckyBonus = this.GetComponent<LuckyBonus>();
+			luckyBonus.luckyBonusPopupLoaded += this.OnLuckyBonusPopupLoaded;
+			SlotMachineInfo machineInfo = new SlotMachineInfo(Wellezo.Core.Util.JsonUtils.ToCheckable(LitJson.JsonMapper.ToObject(this.luckyBonusJsonString)));
+			luckyBonus.SetupUI(machineInfo, this.luckyBonusFeature);
 		}
 
 		private void OnLuckyBonusPopupLoaded(LuckyBonus luckyBonus)
 		{
+			luckyBonus.luckyBonusPopupLoaded -= this.OnLuckyBonusPopupLoaded;
+			this.customLoadCompleteCallback(this.gameObject);
 		}
 	}
 }

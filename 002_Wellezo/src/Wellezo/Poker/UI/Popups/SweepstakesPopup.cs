@@ -138,6 +138,7 @@ namespace Wellezo.Poker.UI.Popups
 	                            (endTimeCurrent.Minutes * TimeSpan.TicksPerMinute) +
 	                            (endTimeCurrent.Seconds * TimeSpan.TicksPerSecond) +
 	                            (endTimeCurrent.Milliseconds * TimeSpan.TicksPerMillisecond);
+	            CountDown();
 	        }
 			
 	        if (prizeAmountLabel != null)
@@ -148,6 +149,22 @@ namespace Wellezo.Poker.UI.Popups
 	                prizeAmountLabel.text = "0";
 	        }
 			
+		}
+
+		/// <summary>
+		/// Shows the time left until the sweepstakes closes, and again each second while some is left.
+		/// </summary>
+		private void CountDown()
+		{
+			if (countDownLabel != null)
+			{
+				countDownLabel.text = new TimeSpan(Math.Max(countDownTime, 0)).ToString(@"hh\:mm\:ss");
+			}
+			if (countDownTime > 0)
+			{
+				countDownTime -= TimeSpan.TicksPerSecond;
+				Invoke(CountDownMethodName, 1f);
+			}
 		}
 	}
 }

@@ -94,13 +94,34 @@ namespace Wellezo.Casino.Unity.UI.Popups
 					Destroy(loadingOverlay);
 				}
 				this.DestroyLoadingOverlay();
-				callback(popup);
-				if (!shouldOverlay)
+				RunCustomLoad(popup, delegate(GameObject loadedPopup)
 				{
-					QueueForDisplay(popup);
-				}
+					callback(loadedPopup);
+					if (!shouldOverlay)
+					{
+						QueueForDisplay(loadedPopup);
+					}
+				});
 			});
 			return popup;
+		}
+
+		/// <summary>
+		/// Runs the popup's custom load, where it has one, and hands the popup on when the load calls back; a popup
+		/// without one is handed on at once.
+		/// </summary>
+		private static void RunCustomLoad(GameObject popup, PopupLoadedHandler loaded)
+		{
+			PopupCustomLoad customLoad = popup.GetComponentInChildren<PopupCustomLoad>();
+			if (customLoad == null)
+			{
+				loaded(popup);
+				return;
+			}
+			customLoad.DoCustomLoad(popup, delegate(GameObject popupInstance)
+			{
+				loaded(popupInstance);
+			});
 		}
 
 		private static GameObject FindChildWithName(GameObject parent, string childName)

@@ -82,7 +82,7 @@ namespace Wellezo.Casino.Unity.UI.Popups
 			GameObject popupInstance = GameObject.Instantiate(popupPrefab) as GameObject;
 			Popup popup = popupInstance.GetComponentInChildren<Popup>();
 			OnScreenTransition(null, popup.collectionTag);
-			callback(popupInstance);
+			RunCustomLoad(popupInstance, callback);
 		}
 		
 		public void RemoveLoadingPopup(string popupName)
