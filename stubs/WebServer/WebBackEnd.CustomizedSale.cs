@@ -1,6 +1,7 @@
 // Stand-in for the game's web back end, the customized sale (not the real server):
 //  - Ajax "getCustomizedSale": the catalog's packages as the sale's "packages" (each with its "imageUrls" main image)
-//    and "saleDetails" {"title", "body", "otherOffers"} as localization keys; an empty catalog answers no packages.
+//    (a placeholder under the server's /images/sale/) and "saleDetails" {"title", "body", "otherOffers"} as localization keys;
+//    an empty catalog answers no packages: then there is no sale, and the Get Chips button shows the buy page.
 using System.Collections.Generic;
 
 namespace WebServer
@@ -17,7 +18,7 @@ namespace WebServer
 				{
 					items.Add(new Dictionary<string, object> { { "id", package["sku"] }, { "name", package["name"] }, { "type", "chips" },
 						{ "quantity", ((Dictionary<string, object>)((List<object>)package["adjustments"])[0])["amount"] }, { "dollars", package["price"] },
-						{ "imageUrls", new Dictionary<string, object> { { "main", new Dictionary<string, object> { { "default", "http://127.0.0.1/sale/" + package["sku"] + ".png" } } } } } });
+						{ "imageUrls", new Dictionary<string, object> { { "main", new Dictionary<string, object> { { "default", baseUrl + "/images/sale/" + package["sku"] + ".png" } } } } } });
 				}
 			}
 			reply["packages"] = items;

@@ -1,5 +1,8 @@
+using System.Linq;
 using UnityEngine;
 using Wellezo.Casino;
+using Wellezo.Poker.UI.Popups;
+using Wellezo.Poker.UI.Screens;
 using Wellezo.Poker.Unity.CustomizedSale;
 using Xunit;
 
@@ -18,6 +21,56 @@ namespace Wellezo.Tests
 			Assert.Equal(EconomyTests.Sku, Assert.Single(sale.saleItems).id);
 			Assert.Equal("customizedSale.popup.noThanksOtherOffers", sale.otherOffersText);
 			Assert.Equal("C_Payments_SpecialOffer", sale.atlasName);
+		}
+
+		/// <summary>The guest's lobby with its Get Chips button (its pills as the prefab holds them) and the prefabs of the popups it opens.</summary>
+		private static GetChipsButton GetChipsButtonInTheLobby()
+		{
+			Guest();
+			new Wellezo.Poker.PokerRouter();
+			UiFrameworkTests.MakeLobbyPopupScene();
+			AddPrefab<CustomizedSalePopup>(CustomizedSaleFeature.PopupName, (root, popup) => popup.otherOffersLabel = Child(root, "Other offers").AddComponent<UILabel>());
+			AddPrefab<BuyPagePopup>(BuyPagePopup.Name, (root, popup) => { });
+			GameObject getChips = new GameObject("GetChips");
+			getChips.SetActive(false);
+			GetChipsButton button = getChips.AddComponent<GetChipsButton>();
+			button.pillFree = Child(getChips, "Free");
+			button.pillNew = Child(getChips, "New");
+			button.pillSale = Child(getChips, "Sale");
+			getChips.SetActive(true);
+			StandInPlayer.Frame();
+			return button;
+		}
+
+		[Fact]
+		public void TheGetChipsButtonOpensTheBuyPageThroughTheRouterWhenThereIsNoSale()
+		{
+			GetChipsButton button = GetChipsButtonInTheLobby();
+			button.OnPress(true);
+			Assert.Empty(Shown<BuyPagePopup>());
+			button.OnPress(false);
+			Assert.True(StandInPlayer.Run(() => Shown<BuyPagePopup>().Length == 1, 10f), "no buy page");
+			Assert.Empty(Shown<CustomizedSalePopup>());
+		}
+
+		[Fact]
+		public void TheGetChipsButtonShowsTheFreePillForTheDripAndTheSaleBeforeTheBuyPage()
+		{
+			server.AddPackage(EconomyTests.Sku + ":1000:0.99");
+			GetChipsButton button = GetChipsButtonInTheLobby();
+
+			// The guest's drip of the day waits to be claimed.
+			Assert.True(StandInPlayer.Run(() => button.pillFree.activeSelf, 10f), "no Free pill");
+			Assert.False(button.pillNew.activeSelf || button.pillSale.activeSelf);
+
+			button.OnPress(false);
+			Assert.True(StandInPlayer.Run(() => Shown<CustomizedSalePopup>().Length == 1, 10f), "no sale");
+			CustomizedSalePopup sale = Shown<CustomizedSalePopup>().Single();
+			Assert.Equal("customizedSale.popup.noThanksOtherOffers", sale.otherOffersLabel.text);
+			Assert.Empty(Shown<BuyPagePopup>());
+
+			sale.OnStandardBuyPageClick();
+			Assert.True(StandInPlayer.Run(() => Shown<BuyPagePopup>().Length == 1 && Shown<CustomizedSalePopup>().Length == 0, 10f), "no buy page after the sale");
 		}
 	}
 }

@@ -4,8 +4,11 @@ using Wellezo.Casino;
 using Wellezo.Casino.Scripts.UI.Popups;
 using Wellezo.Casino.Unity.UI.Messaging;
 using Wellezo.Casino.Unity.UI.Popups;
+using Wellezo.Poker.Features.LuckyBonus;
 using Wellezo.Poker.Slots.Common.Auth;
+using Wellezo.Poker.Slots.Common.UI;
 using Wellezo.Poker.UI.Messaging;
+using Wellezo.Poker.UI.Popups;
 using Xunit;
 
 namespace Wellezo.Tests
@@ -82,6 +85,37 @@ namespace Wellezo.Tests
 			Assert.True(StandInPlayer.Run(() => Shown<LobbyFtuePopup>().Length == 1, 5f));
 			Assert.True(StandInPlayer.Run(() => Shown<LobbyFtuePopup>().Length == 0, 10f), "the popup without a grant stayed");
 			Assert.Equal(chips + server.lobbyFtueGrantChips, SlotsUserData.Instance.chips);
+		}
+
+		[Fact]
+		public void TheLuckyBonusCampaignShowsThePopupOnceItsCustomLoadIsDoneAndItSpinsFreeOnce()
+		{
+			server.AddMessage("6|LuckyBonus|Lucky|Spin");
+			Guest();
+			UiFrameworkTests.MakeLobbyPopupScene();
+			AddPrefab<LuckyBonus>("LuckyBonus", (root, popup) =>
+			{
+				root.AddComponent<LuckyBonusCustomLoad>().luckyBonusJsonAssetName = Host.LobbyPopups.LuckyBonusMachineAsset;
+				popup.reelContainer = Child(root, "Reels").AddComponent<SlotsReelContainer>();
+				popup.bannerLabel = Child(root, "Banner").AddComponent<UILabel>();
+				popup.totalChipsLabel = Child(root, "Won").AddComponent<UILabel>();
+				popup.fsm = root.AddComponent<PlayMakerFSM>();
+			});
+			Messaging();
+
+			// The popup shows once its custom load has set it up with the feature and the machine's JSON asset.
+			Assert.True(StandInPlayer.Run(() => Shown<LuckyBonus>().Any(p => p.fsm.Fsm.EventsSent.Contains("POPUP_DISPLAYED")), 10f), "not shown");
+			LuckyBonus bonus = Shown<LuckyBonus>().Single();
+			Assert.Equal(LuckyBonus.FreeSpinReadyBannerKey, bonus.bannerLabel.text);
+			LuckyBonusFeature feature = CasinoApp.Instance.features.GetFeature<LuckyBonusFeature>();
+
+			bonus.Spin();
+			Assert.True(StandInPlayer.Run(() => feature.requestStatus == LuckyBonusFeature.SpinSlotRequestStatus.Success, 10f));
+			Assert.Equal(feature.chipsGranted.ToString("N0"), bonus.totalChipsLabel.text);
+			bonus.Spin();
+			Assert.True(StandInPlayer.Run(() => feature.requestStatus == LuckyBonusFeature.SpinSlotRequestStatus.Failure, 10f));
+			bonus.OnClose();
+			Assert.True(StandInPlayer.Run(() => Shown<LuckyBonus>().Length == 0, 5f));
 		}
 
 		[Fact]

@@ -342,22 +342,6 @@ namespace Wellezo.Tests
 		}
 
 		[Fact]
-		public void TheLobbysGetChipsButtonOpensTheBuyPageThroughTheRouter()
-		{
-			new CasinoApp();
-			new Wellezo.Poker.PokerRouter();
-			MakeLobbyPopupScene();
-			StandInPlayer.AddAsset(BuyPagePopup.Name, new GameObject(BuyPagePopup.Name, typeof(BuyPagePopup)));
-			GetChipsButton button = new GameObject("GetChips").AddComponent<GetChipsButton>();
-			StandInPlayer.Frame();
-
-			button.OnPress(true);
-			Assert.Single(UnityEngine.Object.FindObjectsOfType<BuyPagePopup>());
-			button.OnPress(false);
-			Assert.True(StandInPlayer.Run(() => UnityEngine.Object.FindObjectsOfType<BuyPagePopup>().Length == 2, 5f), "no buy page");
-		}
-
-		[Fact]
 		public void TheLobbysFeedbackButtonOpensTheFeedbackPopupThroughTheRouter()
 		{
 			new CasinoApp();
