@@ -186,7 +186,7 @@ namespace Host
 				TableState.RiverDealt += card => Console.WriteLine("[Host] River: {0}", Cards(card));
 				TableState.HandWon += winners => winners.ForEach(w => Console.WriteLine("[Host] Seat {0} wins {1} with {2}; stack {3}", w.seatNumber, w.chipsWon, Wellezo.Casino.Localization.LocalizationService.Get(w.handDescription), w.newTableStack));
 				((PokerSession)SmartfoxConnectionManager.Instance.activeSession).JoinRoomAndBuyInAtMax(9, 50, 100, "normal");
-				if (StandInPlayer.Run(() => ScreenShown(HoldemScreen.Name), end - Time.realtimeSinceStartup))
+				if (StandInPlayer.Run(() => ScreenShown(HoldemScreen.Name) && UnityEngine.Object.FindObjectOfType<HoldemScreen>().GetComponent<SeatManager>() != null, end - Time.realtimeSinceStartup))
 				{
 					Console.WriteLine("[Host] At the table screen: open the chat window and say a line");
 					TableScene scene = new TableScene(UnityEngine.Object.FindObjectOfType<HoldemScreen>().gameObject);
