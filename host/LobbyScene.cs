@@ -2,7 +2,7 @@
 // and Shootout cards with their labels, its Get Chips, Feedback, Settings and More Games buttons, its build label, its title and level label, its idle timer (which loads the messaging manager,
 // whose messages show through the popup layer) and the check that loads the local notifications feature. The prefab is an engine asset and
 // is not written; each card's own Start loads its feature, which registers the lobby's destinations with the router
-// (jumpNow, FindSitNGoTournament, FindShootoutTournament, ...), the Get Chips button registers BuyPage, the Feedback
+// (jumpNow, FindSitNGoTournament, FindShootoutTournament, ...), the Get Chips button registers BuyPage (and BuyPageNoCustomizedSale), the Feedback
 // button Feedback, the Settings button SettingsMenu, and the More Games button loads the Zade ad manager. Play presses a card's play button. The leagues
 // button (LeaguesScene) registers LeaguesCreateLeagueboard. The lobby is built each time the lobby screen shows
 // (BuildWhenShown), and the Get Chips button's Free, New and Sale pills are printed each time they change.

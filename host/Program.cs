@@ -14,7 +14,8 @@
 // --goto does what a lobby button does: it asks the router for the named destination once the lobby shows (and its
 // cards, LobbyScene, have loaded their features, which register the lobby's destinations); --play CARD presses the play
 // button of the lobby's jump, sitngo or shootout card. The popups the game opens show through the scene's popup layer
-// (PopupLayer), which prints what they show; --feedback RATING gives that rating with the feedback popup's first option.
+// (PopupLayer, and LobbyPopups for those the messaging names), which prints what they show; --feedback RATING gives that
+// rating with the feedback popup's first option. The lobby (LobbyScene) is built each time the lobby screen shows.
 // --windows-store runs as the Windows store player, whose store sells the product (one option a product); --buy SKU taps
 // that package on the buy page. --pause-at sends the app's pause (the player leaving the app) at that time.
 // --avatar, --daily-drip, --profile, --gift, --inbox (ProfileScene), --leagues-opt-out (LeaguesScene) and
