@@ -4,7 +4,7 @@
 //   dotnet run --project host -- --seconds N --web-url http://127.0.0.1:PORT/ [--prefs FILE] [--guest | --facebook ID] [--table]
 //       [--friends] [--buddy ZID] [--console] [--automation-port PORT] [--goto NAME] [--play CARD] [--feedback RATING] [--slots THEME]
 //       [--windows-store SKU:NAME:PRICE ...] [--buy SKU] [--avatar N] [--daily-drip] [--profile ZID] [--gift ZID] [--inbox]
-//       [--leagues-opt-out] [--pause-at SECONDS] [--delete-credentials]
+//       [--leagues-opt-out] [--pause-at SECONDS] [--delete-credentials] [--sitngo-stake N]
 // --prefs keeps the player's preferences (stored credentials among them) in FILE from one start to the next;
 // --guest does what the player does on the Login screen to play as a guest, --facebook ID what the player does there
 // to log in with Facebook as the Facebook user ID (the Facebook SDK stand-in's setting; "" cancels the login);
@@ -13,7 +13,8 @@
 // and then calls or checks on each turn; after each hand it prints what the table screen's views (TableScene) show.
 // --goto does what a lobby button does: it asks the router for the named destination once the lobby shows (and its
 // cards, LobbyScene, have loaded their features, which register the lobby's destinations); --play CARD presses the play
-// button of the lobby's jump, sitngo or shootout card. The popups the game opens show through the scene's popup layer
+// button of the lobby's jump, sitngo or shootout card (--sitngo-stake N first picks that stake in the Sit-n-Go's table
+// selector, SitNGoScene). The popups the game opens show through the scene's popup layer
 // (PopupLayer), which prints what they show; --feedback RATING gives that rating with the feedback popup's first option.
 // --windows-store runs as the Windows store player, whose store sells the product (one option a product); --buy SKU taps
 // that package on the buy page. --pause-at sends the app's pause (the player leaving the app) at that time.
@@ -85,6 +86,7 @@ namespace Host
 					case "--table": table = true; break;
 					case "--goto": destination = args[++i]; break;
 					case "--play": lobbyCard = args[++i]; break;
+					case "--sitngo-stake": SitNGoScene.stake = int.Parse(args[++i]); break;
 					case "--feedback": PopupLayer.feedbackRating = int.Parse(args[++i]); break;
 					case "--windows-store": WindowsStoreProduct(args[++i]); break;
 					case "--buy": PopupLayer.buySku = args[++i]; break;
@@ -110,6 +112,7 @@ namespace Host
 
 			float end = Time.realtimeSinceStartup + seconds;
 			PopupLayer.Add();
+			SitNGoScene.Add();
 			LoginPopups.Add();
 			StartScene();
 			// With stored credentials the router goes to the lobby without the Login screen: log in only when it shows.
@@ -139,9 +142,17 @@ namespace Host
 					Console.WriteLine("[Host] Go to " + destination);
 					PokerRouter.Instance.RequestDestination(destination);
 				}
+				if (SitNGoScene.stake >= 0)
+				{
+					SitNGoScene.ChooseStake(lobby, end);
+				}
 				if (lobbyCard != null)
 				{
 					lobby.Play(lobbyCard);
+				}
+				if (lobbyCard == "sitngo")
+				{
+					SitNGoScene.AtTheTable(() => ScreenShown(HoldemScreen.Name), end);
 				}
 			}
 			if (slots != null && StandInPlayer.Run(() => ScreenShown(LobbyScreen.Name), end - Time.realtimeSinceStartup))
@@ -270,7 +281,7 @@ namespace Host
 			return string.Join(" ", Array.ConvertAll(cards, c => c.rank + "/" + c.suit));
 		}
 
-		private static void CallOnMyTurn(PlayerData player, float seconds)
+		internal static void CallOnMyTurn(PlayerData player, float seconds)
 		{
 			PokerTableFeature feature = CasinoApp.Instance.features.GetFeature<PokerTableFeature>();
 			if (player != null && feature != null && player.seatNumber == feature.tableStateMachine.table.userSeat)

@@ -2,8 +2,11 @@
 // Shootout.cs, which learns each place; not a game server). Each player, the stand-in
 // one too, starts with the server's tournamentStack whatever it buys in with. No hand is dealt until every seat is
 // taken; then initTourney ('play') starts it. After each hand a player without chips is out: it gets
-// tover (players left, chips won or "nothing.", experience) with the prize of its place, and its seat is freed;
-// the last player left wins first place and the tournament is over.
+// tover (players left, itself counted, which is its place; chips won or "nothing."; experience) with the prize of its
+// place, and its seat is freed; players out in the same hand take their own places, the smaller stack at the hand's
+// start the lower place; the last player left wins first place and the tournament is over. A player whose connection
+// has ended keeps its seat and is dealt in, its turns checked or folded at once, until its chips are gone.
+using System.Collections.Generic;
 using System.Linq;
 
 namespace GameServerStandIn
@@ -39,6 +42,12 @@ namespace GameServerStandIn
 			return true;
 		}
 
+		/// <summary>A tournament player whose connection has ended: its turns are played at once.</summary>
+		private bool DealtOut(Seat seat)
+		{
+			return this.isTournament && seat.client != null && !this.Users().Contains(seat.client);
+		}
+
 		/// <summary>Sends out the players without chips with their places' prizes; true when the tournament is over.</summary>
 		private bool TournamentHandOver()
 		{
@@ -47,24 +56,24 @@ namespace GameServerStandIn
 				return false;
 			}
 			int left = this.seats.Count(s => s != null && s.stack > 0);
-			for (int i = 0; i < this.seats.Length; i++)
+			List<int> finished = Enumerable.Range(0, this.seats.Length).Where(i => this.seats[i] != null && (this.seats[i].stack == 0 || left == 1))
+				.OrderByDescending(i => this.seats[i].stack).ThenByDescending(i => this.seats[i].handStartStack).ToList();
+			for (int n = 0; n < finished.Count; n++)
 			{
-				if (this.seats[i] != null && (this.seats[i].stack == 0 || left == 1))
+				int i = finished[n];
+				int place = (left == 1 ? 1 : left + 1) + n;
+				long prize = place <= this.server.tournamentPayoutPercents.Length ? this.room.fee * this.room.maxUsers * this.server.tournamentPayoutPercents[place - 1] / 100 : 0;
+				if (this.seats[i].client != null)
 				{
-					int place = this.seats[i].stack == 0 ? left + 1 : 1;
-					long prize = place <= this.server.tournamentPayoutPercents.Length ? this.room.fee * this.room.maxUsers * this.server.tournamentPayoutPercents[place - 1] / 100 : 0;
-					if (this.seats[i].client != null)
-					{
-						this.Send(this.seats[i].client, "tover", place - 1, prize > 0 ? prize.ToString() : NoChipsWon, 0);
-					}
-					if (this.room.round > 0)
-					{
-						this.server.ShootoutPlaced(this.seats[i].zid, this.room.round, place);
-					}
-					this.server.Write("tournament " + this.room.id + ": " + this.seats[i].zid + " finished " + place + ", won " + prize);
-					this.seats[i] = null;
-					this.Broadcast("userLost", i);
+					this.Send(this.seats[i].client, "tover", place, prize > 0 ? prize.ToString() : NoChipsWon, 0);
 				}
+				if (this.room.round > 0)
+				{
+					this.server.ShootoutPlaced(this.seats[i].zid, this.room.round, place);
+				}
+				this.server.Write("tournament " + this.room.id + ": " + this.seats[i].zid + " finished " + place + ", won " + prize);
+				this.seats[i] = null;
+				this.Broadcast("userLost", i);
 			}
 			return left <= 1;
 		}

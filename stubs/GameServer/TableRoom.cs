@@ -306,7 +306,7 @@ namespace GameServerStandIn
 		{
 			for (int i = 0; i < this.seats.Length; i++)
 			{
-				if (this.seats[i] != null && this.seats[i].client != null && !this.Users().Contains(this.seats[i].client))
+				if (this.seats[i] != null && this.seats[i].client != null && !this.isTournament && !this.Users().Contains(this.seats[i].client))
 				{
 					this.seats[i] = null;
 					this.Broadcast("userLost", i);
@@ -394,9 +394,9 @@ namespace GameServerStandIn
 				this.Send(seat.client, "raiseOption", toCall, Math.Min(this.currentBet + this.lastRaise, seat.bet + seat.stack), seat.bet + seat.stack);
 			}
 			this.Broadcast("markTurn", seatNumber, 0, this.server.turnTimeoutSeconds);
-			if (seat.client == null)
+			if (seat.client == null || this.DealtOut(seat))
 			{
-				this.Act(seatNumber, "c", 0);
+				this.Act(seatNumber, seat.client == null || this.currentBet == seat.bet ? "c" : "f", 0);
 				return;
 			}
 			if (this.turnTimer != null)

@@ -15,6 +15,8 @@ namespace WebServer
 		public static int Main(string[] args)
 		{
 			WebBackEnd server = new WebBackEnd();
+			// The Sit-n-Go prizes (first, second, third place) that the game-server stand-in pays; --lever may change them.
+			server.levers["feature.UnifiedClient.SitNGoPrizeDistribution"] = "50,30,20";
 			int port = 0;
 			for (int i = 0; i + 1 < args.Length; i += 2)
 			{

@@ -1,7 +1,8 @@
 // Stand-in for the game's web back end, table choice (not the real server):
 //  - ep.php "getTableList": for each kind of table the stakes it is played at, as the game-server stand-in holds
 //    them: "normal" (size, smBlind, bgBlind, buyIn: the least buy-in, 20 big blinds), "sitngo" (size, fee, smBlind,
-//    bgBlind) and "unifiedJump" (smBlind, buyIn).
+//    bgBlind: the stakes the Sit-n-Go table selector offers, the first the Sit-n-Go feature's own default) and
+//    "unifiedJump" (smBlind, buyIn).
 //  - api/ "LobbyFtueGetGrantAmount": the first-time lobby grant, lobbyFtueGrantChips once per user
 //    ({"grantSuccessful","grantAmount"}); later asks, and asks without a session, get none.
 using System.Collections.Generic;
@@ -26,7 +27,8 @@ namespace WebServer
 			if (command != "getTableList") return false;
 			reply["normal"] = new List<object> {
 				Stakes("size", 9, "smBlind", 50, "bgBlind", 100, "buyIn", 2000), Stakes("size", 5, "smBlind", 500, "bgBlind", 1000, "buyIn", 20000) };
-			reply["sitngo"] = new List<object> { Stakes("size", 2, "fee", 100, "smBlind", 50, "bgBlind", 100), Stakes("size", 9, "fee", 1000, "smBlind", 50, "bgBlind", 100) };
+			reply["sitngo"] = new List<object> { Stakes("size", 9, "fee", 10, "smBlind", 3, "bgBlind", 6), Stakes("size", 9, "fee", 100, "smBlind", 25, "bgBlind", 50),
+				Stakes("size", 9, "fee", 1000, "smBlind", 250, "bgBlind", 500), Stakes("size", 2, "fee", 100, "smBlind", 50, "bgBlind", 100) };
 			reply["unifiedJump"] = new List<object> { Stakes("smBlind", 50, "buyIn", 2000) };
 			return true;
 		}

@@ -7,6 +7,7 @@ using Wellezo.Casino.Platform.SmartFox.Packets.Response;
 using Wellezo.Casino.Smartfox;
 using Wellezo.Casino.Unity;
 using Wellezo.Casino.Unity.UI;
+using Wellezo.Casino.Unity.UI.Popups;
 using Wellezo.Casino.Zoom;
 using Wellezo.Poker;
 using Wellezo.Poker.Lobby;
@@ -175,6 +176,7 @@ namespace Wellezo.Poker.Features.SitNGo
 
         private void ShowTableSelector()
         {
+            PopupFactory.Instance.CreatePopup(TableSelectorPopupName, delegate(GameObject popup) { });
         }
 
         protected override void Dispose(bool isDisposing)
@@ -185,7 +187,7 @@ namespace Wellezo.Poker.Features.SitNGo
         private void LoadPreferences()
         {
             this.ztrackKingdom = Service.Get<INavigationController>().activeNavState.currentState;
-            this.tournamentFee = PlayerPrefs.GetInt("SitNGoFeature.tournamentFee", 10);
+            this.tournamentFee = PlayerPrefs.GetInt(TableSelectorConfig.SitNGoFeeKey, 10);
             TableSelectorConfig.GameSpeed gameSpeed = (TableSelectorConfig.GameSpeed)((long)this.zoomFeature.GetGameConfigVariableAsInt("meta.sitngotable.default.config.speed", 0x7fff));
             if (TableSelectorConfig.InternalGameSpeedValueValid(gameSpeed))
             {
@@ -193,11 +195,12 @@ namespace Wellezo.Poker.Features.SitNGo
             }
             else
             {
-                this.internalGameSpeed = (TableSelectorConfig.GameSpeed)((long)PlayerPrefs.GetInt("SitNGoFeature.gameSpeed", 2));
+                this.internalGameSpeed = (TableSelectorConfig.GameSpeed)((long)PlayerPrefs.GetInt(TableSelectorConfig.SitNGoGameSpeedKey, 2));
             }
-            this.smallBlind = this.zoomFeature.GetGameConfigVariableAsInt("meta.sitngotable.default.config.smallBlind", (int)PlayerPrefs.GetInt("SitNGoFeature.smallBlind", 3));
-            this.bigBlind = this.zoomFeature.GetGameConfigVariableAsInt("meta.sitngotable.default.config.bigBlind", (int)PlayerPrefs.GetInt("SitNGoFeature.bigBlind", 6));
-            this.playerCount = PlayerPrefs.GetInt("SitNGoFeature.playerCount", 9);
+            this.smallBlind = this.zoomFeature.GetGameConfigVariableAsInt("meta.sitngotable.default.config.smallBlind", (int)PlayerPrefs.GetInt(TableSelectorConfig.SitNGoSmallBlindKey, 3));
+            this.bigBlind = this.zoomFeature.GetGameConfigVariableAsInt("meta.sitngotable.default.config.bigBlind", (int)PlayerPrefs.GetInt(TableSelectorConfig.SitNGoBigBlindKey, 6));
+            this.playerCount = PlayerPrefs.GetInt(TableSelectorConfig.SitNGoPlayerCountKey, 9);
+            this.firstPlacePrize = this.PrizeOfPlace(1);
             this.usingDefaultValues = true;
         }
 
@@ -209,17 +212,18 @@ namespace Wellezo.Poker.Features.SitNGo
             this.smallBlind = this.zoomFeature.GetGameConfigVariableAsInt("meta.sitngotable.config.smallBlind", 3);
             this.bigBlind = this.zoomFeature.GetGameConfigVariableAsInt("meta.sitngotable.config.bigBlind", 6);
             this.playerCount = this.zoomFeature.GetGameConfigVariableAsInt("meta.sitngotable.config.playerCount", 9);
+            this.firstPlacePrize = this.PrizeOfPlace(1);
         }
 
         private void SavePreferences()
         {
             if (!this.usingDefaultValues)
             {
-                PlayerPrefs.SetInt("SitNGoFeature.tournamentFee", (int)this.tournamentFee);
-                PlayerPrefs.SetInt("SitNGoFeature.gameSpeed", (int)this.gameSpeed);
-                PlayerPrefs.SetInt("SitNGoFeature.smallBlind", (int)this.smallBlind);
-                PlayerPrefs.SetInt("SitNGoFeature.bigBlind", (int)this.bigBlind);
-                PlayerPrefs.SetInt("SitNGoFeature.playerCount", this.playerCount);
+                PlayerPrefs.SetInt(TableSelectorConfig.SitNGoFeeKey, (int)this.tournamentFee);
+                PlayerPrefs.SetInt(TableSelectorConfig.SitNGoGameSpeedKey, (int)this.gameSpeed);
+                PlayerPrefs.SetInt(TableSelectorConfig.SitNGoSmallBlindKey, (int)this.smallBlind);
+                PlayerPrefs.SetInt(TableSelectorConfig.SitNGoBigBlindKey, (int)this.bigBlind);
+                PlayerPrefs.SetInt(TableSelectorConfig.SitNGoPlayerCountKey, this.playerCount);
             }
         }
     }

@@ -17,7 +17,7 @@ namespace Wellezo.Poker.Table.State
 	/// <summary>
 	/// The half of the table states that takes the server's responses: each state registers the commands it
 	/// answers with AddSupportedCommand; the ones registered without a handler, which every table state answers
-	/// (players joining and leaving, chip updates, a tip to the dealer, the dealer of a new hand, a time-out warning, a gift bought at the table, the user's level-up), go to HandleCommand.
+	/// (players joining and leaving, chip updates, a tip to the dealer, the dealer of a new hand, a time-out warning, a gift bought at the table, the user's level-up, a tournament's start and end), go to HandleCommand.
 	/// </summary>
 	public abstract partial class TableState
 	{
@@ -106,6 +106,16 @@ namespace Wellezo.Poker.Table.State
 						leaving.Dispose();
 					}
 					return true;
+				case Response.InitiateTournament.Command:
+					if(((Response.InitiateTournament)packet).hasTournamentStarted)
+					{
+						this.NotifyTournamentStarted();
+					}
+					return true;
+				case Response.TournamentOver.Command:
+					Response.TournamentOver over = (Response.TournamentOver)packet;
+					this.NotifyTournamentOver(over.playersLeftInRoom, over.chipsWon, over.experienceEarned);
+					return true;
 				case Response.UpdateChips.Command:
 					foreach(Response.UpdateChips.PlayerChipUpdate update in ((Response.UpdateChips)packet).PlayerChipUpdates)
 					{
@@ -139,6 +149,8 @@ namespace Wellezo.Poker.Table.State
 			this.AddSupportedCommand(Response.BoughtGift.Command);
 			this.AddSupportedCommand(Response.TipTheDealer.Command);
 			this.AddSupportedCommand(Response.UserLevelledUp.Command);
+			this.AddSupportedCommand(Response.InitiateTournament.Command);
+			this.AddSupportedCommand(Response.TournamentOver.Command);
 		}
 
 		/// <summary>

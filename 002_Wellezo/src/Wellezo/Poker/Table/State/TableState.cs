@@ -162,6 +162,9 @@ namespace Wellezo.Poker.Table.State
 		public delegate void BlindsChangeHandler(long newSmallBlind, long newBigBlind);
 		public static event BlindsChangeHandler BlindsChanged;
 
+		public delegate void TournamentStartedHandler();
+		public static event TournamentStartedHandler TournamentStarted;
+
 		public delegate void TournamentOverHandler(int playersLeftInRoom, long chipsWon, long? experienceEarned);
 		public static event TournamentOverHandler TournamentOver;
 
@@ -668,6 +671,14 @@ namespace Wellezo.Poker.Table.State
 			if(TableState.BlindsChanged != null)
 			{
 				TableState.BlindsChanged(newSmallBlind, newBigBlind);
+			}
+		}
+
+		protected void NotifyTournamentStarted()
+		{
+			if(TableState.TournamentStarted != null)
+			{
+				TableState.TournamentStarted();
 			}
 		}
 

@@ -4,16 +4,41 @@ using Wellezo.Casino.Unity.UI;
 using Wellezo.Casino.Unity.UI.Popups;
 using Wellezo.Casino.Utility;
 using Wellezo.Poker.Analytics;
+using Wellezo.Poker.Table.State;
 using Wellezo.Casino;
 using LocalizationService = Wellezo.Casino.Localization.LocalizationService;
 
 namespace Wellezo.Poker.Unity.Table
 {
+    /// <summary>
+    /// At the table: when the player's tournament is over, the banner of its place and the chips it won.
+    /// </summary>
     public class TournamentOverNotification : Behavior
     {
+        public const string PopupName = "TournamentOverPopup";
+
         public const string CongratsLocalizationKey = "tourney.congratulations";
         public const string FinishedWithRewardBaseLocalizationKey = "tourney.finishedwithreward.";
         public const string FinishedBaseLocalizationKey = "tourney.finished.";
+
+        public void Awake()
+        {
+            TableState.TournamentOver += this.ShowTournamentOver;
+        }
+
+        public void OnDestroy()
+        {
+            TableState.TournamentOver -= this.ShowTournamentOver;
+        }
+
+        /// <summary>
+        /// The players left in the room when the player went out, itself counted, is its place.
+        /// </summary>
+        public void ShowTournamentOver(int playersLeftInRoom, long chipsWon, long? experienceEarned)
+        {
+            this.CreateBannerPopup(PopupName, playersLeftInRoom, chipsWon > 0 ? LocalizationService.MakeLocalizedMoneyString(chipsWon, false) : null,
+                experienceEarned.HasValue ? experienceEarned.Value.ToString() : null);
+        }
         
         public void CreateFullscreenPopup(string popupName, int playersLeftInRoom, string chipsWonString, string experienceEarned)
         {
@@ -82,20 +107,11 @@ namespace Wellezo.Poker.Unity.Table
                     
                     if (!string.IsNullOrEmpty(chipsWonString))
                     {
-                        int rank;
+                        int rank = playersLeftInRoom;
                         string rankedWinningAmountKey = "tourney.rankedwinning";
                         string winningAmountKey = "tourney.winning";
                         
                         new FlowClickPopUpLogger((int)Wellezo.Poker.Analytics.Zybit.PopupTournamentRewards.ReceivedChipCount, chipsWonString, Wellezo.Poker.Analytics.Zybit.PopupTournamentRewards.Genus).Track();
-
-                        if (playersLeftInRoom % 10 == 1 && playersLeftInRoom != 11)
-                            rank = playersLeftInRoom + 1;
-                        else if (playersLeftInRoom % 10 == 2 && playersLeftInRoom != 12)
-                            rank = playersLeftInRoom + 2;
-                        else if (playersLeftInRoom % 10 == 3 && playersLeftInRoom != 13)
-                            rank = playersLeftInRoom + 3;
-                        else
-                            rank = playersLeftInRoom + 4;
 
 
                         if (rank > 3)

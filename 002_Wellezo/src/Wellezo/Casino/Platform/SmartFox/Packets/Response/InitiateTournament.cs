@@ -24,6 +24,12 @@ namespace Wellezo.Casino.Platform.SmartFox.Packets.Response
         [SPath(4)]
         public string internalHasTournamentStarted;
 
+        /// <summary>Whether the tournament has started ("play").</summary>
+        public bool hasTournamentStarted
+        {
+            get { return this.internalHasTournamentStarted == TournamentHasStartedString; }
+        }
+
         public List<SitStructure.SeatedPlayer> SeatedPlayers
         {
             get;

@@ -26,6 +26,19 @@ namespace Wellezo.Casino.Platform.SmartFox.Packets.Response
 		[SPath(6)]
 		public long? experienceEarned;
 
-		private long internalChipsWon;
+		private long internalChipsWon = ChipsWonNotSet;
+
+		/// <summary>The chips won: none when the server says "nothing.".</summary>
+		public long chipsWon
+		{
+			get
+			{
+				if (this.internalChipsWon == ChipsWonNotSet && !long.TryParse(this.chipsWonAsString, out this.internalChipsWon))
+				{
+					this.internalChipsWon = 0;
+				}
+				return this.internalChipsWon;
+			}
+		}
 	}
 }
