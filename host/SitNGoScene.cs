@@ -103,6 +103,11 @@ namespace Host
 			TournamentOverPopup over = popup as TournamentOverPopup;
 			if (over != null)
 			{
+				// The banner's texts are set as it is shown.
+				for (float end = Time.realtimeSinceStartup + 5f; string.IsNullOrEmpty(over.subTitleLabel.text) && Time.realtimeSinceStartup < end; )
+				{
+					yield return null;
+				}
 				Console.WriteLine("[Host] Tournament over: {0}; the banner shows \"{1}\" / \"{2}\"", tournamentOver, over.titleLabel.text, over.subTitleLabel.text);
 				yield break;
 			}
