@@ -118,12 +118,14 @@ namespace Host
 			}
 			FineTunableSlider slider = selector.tableStakeSlider.slider;
 			int steps = Math.Max(1, slider.numberOfSteps);
+			float shown = slider.value;
 			for (int i = 0; i < steps; i++)
 			{
 				slider.value = steps > 1 ? i / (float)(steps - 1) : 0f;
 				Console.WriteLine("[Host] Sit-n-Go selector, stake {0}: buy-in + fee {1}; prizes {2}, {3}, {4}", i, selector.stakesLabel.text, selector.firstPlaceLabel.text,
 					selector.secondPlaceLabel.text, selector.thirdPlaceLabel.text);
 			}
+			slider.value = shown;
 			if (stake >= 0)
 			{
 				slider.value = steps > 1 ? stake / (float)(steps - 1) : 0f;

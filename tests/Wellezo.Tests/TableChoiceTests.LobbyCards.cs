@@ -1,3 +1,4 @@
+using System.Linq;
 using UnityEngine;
 using GameServerStandIn;
 using Wellezo.Casino;
@@ -6,7 +7,9 @@ using Wellezo.Poker;
 using Wellezo.Poker.Features.Shootout;
 using Wellezo.Poker.Features.SitNGo;
 using Wellezo.Poker.Smartfox.States;
+using Wellezo.Poker.Navigation;
 using Wellezo.Poker.UI;
+using Wellezo.Poker.UI.Popups;
 using Wellezo.Poker.UI.Screens;
 using Wellezo.Poker.Unity.JumpPoker;
 using Xunit;
@@ -40,7 +43,10 @@ namespace Wellezo.Tests
 			CasinoApp.Instance.levers.Set("lobby.shootout", "false");
 			JumpCard jump = Card<JumpCard>("lobby.jump");
 			jump.buyInLabel = jump.gameObject.AddComponent<UILabel>();
+			CasinoApp.Instance.levers.Set(SitNGoFeature.FirstPrizeLeverName, "50,30,20");
 			SitngoCard sitngo = Card<SitngoCard>("lobby.sitngo");
+			sitngo.buyInAndFeeLabel = sitngo.gameObject.AddComponent<UILabel>();
+			sitngo.firstPlaceRewardLabel = NGUITools.AddChild(sitngo.gameObject).AddComponent<UILabel>();
 			ShootoutCard shootout = Card<ShootoutCard>("lobby.shootout");
 
 			Assert.True(StandInPlayer.Run(() => CasinoApp.Instance.features.IsFeatureInitialized(JumpPokerFeature.Name)
@@ -48,10 +54,39 @@ namespace Wellezo.Tests
 			Assert.True(jump.gameObject.activeSelf && sitngo.gameObject.activeSelf);
 			Assert.False(shootout.gameObject.activeSelf);
 			Assert.Equal("$2,000", jump.buyInLabel.text);
+			Assert.Equal("$10", sitngo.buyInAndFeeLabel.text);
+			Assert.Equal("$45", sitngo.firstPlaceRewardLabel.text);
 
 			jump.OnPlayPressed();
 			Assert.True(StandInPlayer.Run(() => session.stateMachine.currentState is AtTableState && MyRoom() != null, 10f));
 			Assert.Equal(GameServer.JumpGameType, MyRoom().gameType);
+		}
+	
+		[Fact]
+		public void TheSitNGoSelectorOffersTheTableListsStakesWithTheirPrizesAndItsChoiceIsTheCardsAndTheFinds()
+		{
+			INavigationController router = new PokerRouter();
+			CasinoApp.Instance.levers.Set(SitNGoFeature.FirstPrizeLeverName, "50,30,20");
+			Host.SitNGoScene.Add();
+			SitngoCard card = new GameObject().AddComponent<SitngoCard>();
+			card.buyInAndFeeLabel = card.gameObject.AddComponent<UILabel>();
+			card.firstPlaceRewardLabel = NGUITools.AddChild(card.gameObject).AddComponent<UILabel>();
+			Assert.True(StandInPlayer.Run(() => CasinoApp.Instance.features.IsFeatureInitialized(SitNGoFeature.Name), 10f));
+
+			card.OnEditPressed();
+			SitNGoTableSelectorPopup selector = null;
+			Assert.True(StandInPlayer.Run(() => (selector = Object.FindObjectsOfType<SitNGoTableSelectorPopup>().FirstOrDefault(p => p.tableStakeSlider.isInitialized)) != null, 10f), "no selector");
+			Assert.Equal(new[] { "$0 + $10", "$45", "$27", "$18" }, new[] { selector.stakesLabel.text, selector.firstPlaceLabel.text, selector.secondPlaceLabel.text, selector.thirdPlaceLabel.text });
+			selector.tableStakeSlider.slider.value = 1f;
+			Assert.Equal(new[] { "$0 + $1,000", "$4,500", "$2,700", "$1,800" }, new[] { selector.stakesLabel.text, selector.firstPlaceLabel.text, selector.secondPlaceLabel.text, selector.thirdPlaceLabel.text });
+			selector.closeWindowButton.SendMessage("OnClick");
+			Assert.True(StandInPlayer.Run(() => card.buyInAndFeeLabel.text == "$1,000", 5f), "the card kept " + card.buyInAndFeeLabel.text);
+			Assert.Equal("$4,500", card.firstPlaceRewardLabel.text);
+
+			card.OnPlayPressed();
+			Assert.True(StandInPlayer.Run(() => session.stateMachine.currentState is AtTableState && MyRoom() != null, 10f), "not at a table");
+			Assert.Equal(1000, MyRoom().fee);
+			Assert.Equal(500, MyRoom().bigBlind);
 		}
 	}
 }

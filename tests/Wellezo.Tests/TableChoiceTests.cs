@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using UnityEngine;
 using GameServerStandIn;
 using Wellezo.Casino;
@@ -17,6 +18,7 @@ using Wellezo.Poker.Features.PlayNow.Unity;
 using Wellezo.Poker.Features.PlayNow.Unity.Variants;
 using Wellezo.Poker;
 using Wellezo.Poker.Features.TableList;
+using Wellezo.Poker.Lobby;
 using Wellezo.Poker.Features.Shootout;
 using Wellezo.Poker.Features.SitNGo;
 using Wellezo.Poker.Navigation;
@@ -26,6 +28,7 @@ using Wellezo.Poker.Smartfox.States;
 using Wellezo.Poker.Table;
 using Wellezo.Poker.Table.State;
 using Wellezo.Poker.Player;
+using Wellezo.Poker.Unity.Table;
 using WebServer;
 using Xunit;
 
@@ -68,6 +71,11 @@ namespace Wellezo.Tests
 			game.Dispose();
 			CasinoApp.Release();
 			PlayerPrefs.DeleteKey("ug_access_token");
+			foreach (string key in new[] { TableSelectorConfig.SitNGoSliderValueKey, TableSelectorConfig.SitNGoFeeKey, TableSelectorConfig.SitNGoFirstPlaceKey,
+				TableSelectorConfig.SitNGoSmallBlindKey, TableSelectorConfig.SitNGoBigBlindKey, TableSelectorConfig.SitNGoPlayerCountKey })
+			{
+				PlayerPrefs.DeleteKey(key);
+			}
 			StandInPlayer.Reset();
 		}
 
@@ -149,14 +157,19 @@ namespace Wellezo.Tests
 		}
 
 		[Fact]
-		public void ASitNGoStartsWhenFullAndPaysTheFinishingOrder()
+		public void ASitNGoStartsWhenFullAndItsEndShowsThePlaceAndPrize()
 		{
 			game.tournamentStack = 100;
 			TableState.PlayerWithActionUpdated += CallOnMyTurn;
 			bool started = false;
-			TournamentOver over = null;
-			session.AddResponseHandler(InitiateTournament.Command, (command, packet) => started = true);
-			session.AddResponseHandler(TournamentOver.Command, (command, packet) => over = (TournamentOver)packet);
+			int place = 0;
+			long prize = -1;
+			TableState.TournamentStartedHandler onStart = () => started = true;
+			TableState.TournamentOverHandler onOver = (playersLeft, chipsWon, experience) => { place = playersLeft; prize = chipsWon; };
+			TableState.TournamentStarted += onStart;
+			TableState.TournamentOver += onOver;
+			Host.SitNGoScene.Add();
+			new GameObject().AddComponent<TournamentOverNotification>();
 
 			INavigationController router = new PokerRouter();
 			CasinoApp.Instance.levers.Set("meta.sitngotable.config.tournamentFee", 100);
@@ -166,13 +179,63 @@ namespace Wellezo.Tests
 			Feature<SitNGoFeature>(SitNGoFeature.Name);
 			NavigationDestinationData lobbyStakes = new NavigationDestinationData();
 			lobbyStakes.AddColumn("overridePrefs", "true");
+			try
+			{
+				router.NavigateTo(SitNGoFeature.FindSitNGoDestinationName, lobbyStakes);
 
+				Assert.True(StandInPlayer.Run(() => started, 10f), "not started");
+				Assert.Equal(TableRoom.TournamentGameType, MyRoom().gameType);
+				Assert.True(StandInPlayer.Run(() => place > 0, 30f), "not over");
+				Assert.Equal(place == 1 ? 100 : 60, prize);
+				TournamentOverPopup shown = null;
+				Assert.True(StandInPlayer.Run(() => (shown = UnityEngine.Object.FindObjectsOfType<TournamentOverPopup>().FirstOrDefault(p => p.subTitleLabel.text != null)) != null, 5f), "no banner");
+				Assert.Equal(place == 1 ? "You finished 1st" : "You finished 2nd", shown.subTitleLabel.text);
+				Assert.Equal("You won " + prize + " chips!", shown.titleLabel.text);
+			}
+			finally
+			{
+				TableState.TournamentStarted -= onStart;
+				TableState.TournamentOver -= onOver;
+			}
+		}
+
+		[Fact]
+		public void ASitNGoGivesEachPlayerItsOwnPlaceAndEndsWithAPlayerWhoseConnectionEnded()
+		{
+			game.tournamentStack = 100;
+			game.turnTimeoutSeconds = 1;
+			TableState.PlayerWithActionUpdated += CallOnMyTurn;
+			List<string> finished = new List<string>();
+			game.Log += line => { if (line.Contains(" finished ")) lock (finished) finished.Add(line); };
+			INavigationController router = new PokerRouter();
+			CasinoApp.Instance.levers.Set("meta.sitngotable.config.tournamentFee", 100);
+			CasinoApp.Instance.levers.Set("meta.sitngotable.config.smallBlind", 50);
+			CasinoApp.Instance.levers.Set("meta.sitngotable.config.bigBlind", 100);
+			CasinoApp.Instance.levers.Set("meta.sitngotable.config.playerCount", 3);
+			Feature<SitNGoFeature>(SitNGoFeature.Name);
+			NavigationDestinationData lobbyStakes = new NavigationDestinationData();
+			lobbyStakes.AddColumn("overridePrefs", "true");
 			router.NavigateTo(SitNGoFeature.FindSitNGoDestinationName, lobbyStakes);
+			Assert.True(StandInPlayer.Run(() => session.stateMachine.currentState is AtTableState && MyRoom() != null, 10f), "not at the table");
 
+			// The third player sits, and its connection ends once the tournament has started.
+			SmartFoxTestSession other = new SmartFoxTestSession();
+			bool loggedIn = false;
+			bool started = false;
+			other.loggedIn += () => loggedIn = true;
+			other.AddResponseHandler(InitiateTournament.Command, (command, packet) => started = true);
+			other.Open(game.Port);
+			Assert.True(StandInPlayer.Run(() => other.isConnected, 10f), "not connected");
+			other.LogIn(new Login { zid = "other", password = "pw" }, "zone");
+			Assert.True(StandInPlayer.Run(() => loggedIn, 10f), "not logged in");
+			other.SendMessage(new Wellezo.Casino.Platform.SmartFox.Packets.Request.HyperJoin { room = MyRoom().id });
+			other.SendMessage(new Sit { seatNumber = -1, buyInAmount = 100 });
 			Assert.True(StandInPlayer.Run(() => started, 10f), "not started");
-			Assert.Equal(TableRoom.TournamentGameType, MyRoom().gameType);
-			Assert.True(StandInPlayer.Run(() => over != null, 30f), "not over");
-			Assert.Equal(over.playersLeftInRoom == 0 ? "100" : "60", over.chipsWonAsString);
+			other.Dispose();
+
+			Assert.True(StandInPlayer.Run(() => finished.Count == 3, 40f), "not over: " + string.Join("; ", finished));
+			Assert.Equal(new[] { "1", "2", "3" }, finished.Select(line => line.Split(' ')[4].TrimEnd(',')).OrderBy(place => place));
+			Assert.Contains(finished, line => line.Contains(" other finished "));
 		}
 
 		[Fact]
@@ -231,7 +294,7 @@ namespace Wellezo.Tests
 			Assert.Equal(1, MyRoom().round);
 			Assert.True(StandInPlayer.Run(() => over != null, 30f), "round not over");
 			ShootoutUserState state = ShootoutState();
-			Assert.Equal(over.playersLeftInRoom == 0 ? 2 : 0, state.currentRound);
+			Assert.Equal(over.playersLeftInRoom == 1 ? 2 : 0, state.currentRound);
 			Assert.False(state.isCurrentlyPlaying);
 		}
 	}
