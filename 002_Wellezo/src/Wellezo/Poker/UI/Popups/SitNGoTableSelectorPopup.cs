@@ -59,7 +59,6 @@ namespace Wellezo.Poker.UI.Popups
 
 		private void Awake()
 		{
-			this.userData = PokerUser.userData;
 			this.tableStakeSlider.StakesChanged += this.StakesSliderChanged;
 			this.tableStakeSlider.OnLoad += this.SliderLoaded;
 			if (this.closeWindowButton != null)
