@@ -18,10 +18,7 @@ namespace Host
 		{
 			GameObject holder = new GameObject("Friend presence prefabs");
 			holder.SetActive(false);
-			GameObject cell = NGUITools.AddChild(holder);
-			cell.name = CellPrefabName;
-			cell.AddComponent<DynamicTableCell>();
-			cell.AddComponent<StreamingJob>();
+			GameObject cell = Cell(holder, CellPrefabName);
 			FriendPresenceCellController controller = cell.AddComponent<FriendPresenceCellController>();
 			controller.inviteButton = NGUITools.AddChild(cell).AddComponent<UIButton>();
 			controller.joinButton = NGUITools.AddChild(cell).AddComponent<UIButton>();
@@ -37,12 +34,7 @@ namespace Host
 			GameObject popup = NGUITools.AddChild(holder);
 			popup.name = FriendPresenceButton.FriendListPrefabName;
 			popup.AddComponent<FriendPresencePopupController>().noFriendsLabel = popup.AddComponent<UILabel>();
-			GameObject scroll = NGUITools.AddChild(popup);
-			scroll.AddComponent<UIPanel>().baseClipRegion = new Vector4(0f, 0f, 300f, 500f);
-			FriendPresenceDataSource list = popup.AddComponent<FriendPresenceDataSource>();
-			list.scrollView = scroll.AddComponent<UIScrollView>();
-			list.cellPrefabName = CellPrefabName;
-			NGUITools.AddChild(popup).AddComponent<DynamicTableView>().dataSource = list;
+			List(popup, CellPrefabName);
 			StandInPlayer.AddAsset(FriendPresenceButton.FriendListPrefabName, popup);
 
 			// The friend banners (online, joined a table): the banner with its names, picture and tap.
@@ -62,6 +54,27 @@ namespace Host
 			GameObject button = new GameObject("FriendsButton");
 			button.AddComponent<FriendPresence>();
 			return button.AddComponent<FriendPresenceButton>();
+		}
+
+		/// <summary>A friend list's cell prefab under the holder: the table's cell, streamed in.</summary>
+		public static GameObject Cell(GameObject holder, string name)
+		{
+			GameObject cell = NGUITools.AddChild(holder);
+			cell.name = name;
+			cell.AddComponent<DynamicTableCell>();
+			cell.AddComponent<StreamingJob>();
+			return cell;
+		}
+
+		/// <summary>The friend list in its parent: the friends' data source in a scroll view, and the table view of its cells.</summary>
+		public static void List(GameObject parent, string cellPrefabName)
+		{
+			GameObject scroll = NGUITools.AddChild(parent);
+			scroll.AddComponent<UIPanel>().baseClipRegion = new Vector4(0f, 0f, 300f, 500f);
+			FriendPresenceDataSource list = parent.AddComponent<FriendPresenceDataSource>();
+			list.scrollView = scroll.AddComponent<UIScrollView>();
+			list.cellPrefabName = cellPrefabName;
+			NGUITools.AddChild(parent).AddComponent<DynamicTableView>().dataSource = list;
 		}
 
 		/// <summary>The cells the popup shows: name, online or not, stakes.</summary>

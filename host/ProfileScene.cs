@@ -3,7 +3,9 @@
 // are not written; this builds, in the fewest objects, the components and references their inspector fields hold.
 //   --avatar N     taps the avatar button; the popup lists the avatars; taps avatar N, which the game saves.
 //   --daily-drip   shows the daily drip button and taps it to collect the day's drip.
-//   --profile ZID  opens the profile of the player ZID (as a tap on that player does); taps its like and buddy buttons.
+//   --profile ZID  opens the profile of the player ZID (as a tap on that player does); taps its like and buddy buttons
+//                  (a buddy's buddy button ends the buddyship); the player's own opens full screen, with its name field.
+//   --guest-name NAME  opens the player's own profile, types NAME in its name field and submits it.
 //   --gift ZID     taps the send chip gifts button; in its popup picks ZID and sends.
 //   --inbox        shows the inbox button's badge, taps it; the inbox lists the gifts waiting; accepts the first.
 using System;
@@ -11,6 +13,7 @@ using System.Linq;
 using UnityEngine;
 using Wellezo.Casino;
 using Wellezo.Casino.Auth;
+using Wellezo.Casino.FriendManagement;
 using Wellezo.Casino.Platform.SmartFox.Packets.Response;
 using Wellezo.Casino.Unity.DataBinding;
 using Wellezo.Casino.Unity.UI.DynamicTable;
@@ -20,6 +23,7 @@ using Wellezo.Poker.Features.ChipGift;
 using Wellezo.Poker.Player;
 using Wellezo.Poker.UI.Avatar;
 using Wellezo.Poker.UI.Popups;
+using Wellezo.Poker.UI.Profile;
 using Wellezo.Poker.UI.Screens;
 using Wellezo.Poker.Unity.ChipGifts;
 using Wellezo.Poker.Unity.Profile;
@@ -34,6 +38,7 @@ namespace Host
 
 		private static string avatar;
 		private static string profile;
+		private static string guestName;
 		private static bool dailyDrip;
 		private static string gift;
 		private static bool inbox;
@@ -45,6 +50,7 @@ namespace Host
 			{
 				case "--avatar": avatar = args[++i]; break;
 				case "--profile": profile = args[++i]; break;
+				case "--guest-name": guestName = args[++i]; break;
 				case "--gift": gift = args[++i]; break;
 				case "--inbox": inbox = true; break;
 				default: dailyDrip = true; break;
@@ -54,7 +60,7 @@ namespace Host
 
 		public static bool Asked
 		{
-			get { return avatar != null || profile != null || dailyDrip || gift != null || inbox; }
+			get { return avatar != null || profile != null || dailyDrip || gift != null || inbox || guestName != null; }
 		}
 
 		/// <summary>In the lobby (its screen's object): the taps asked for, one view after the other.</summary>
@@ -132,11 +138,36 @@ namespace Host
 					Console.WriteLine("[Host] Inbox: accepted the first gift: {0} chips; the cell shows accepted {1}", awarded, list.GetTableCellDataAtIndex(0).GetBoolean(ChipGiftsTableDataSource.GiftAcceptedKey));
 				}
 			}
+			if (guestName != null)
+			{
+				AddProfilePopup();
+				UserProfile userProfile = Profiles(end);
+				userProfile.ShowProfileForSelf();
+				PlayerName field = OwnProfileName(end);
+				if (field != null)
+				{
+					Console.WriteLine("[Host] Type \"{0}\" in my profile's name field and submit", guestName);
+					field.GetComponent<UIInput>().value = guestName;
+					field.Submit();
+					StandInPlayer.Run(() => field.visibleButton.activeSelf, end - Time.realtimeSinceStartup);
+					Console.WriteLine("[Host] My profile's name field: {0}", field.GetComponent<UIInput>().value);
+				}
+			}
 			if (profile != null)
 			{
 				AddSideProfilePopup();
+				AddProfilePopup();
 				DynamicDataPopup popup = OpenProfile(profile, end);
-				if (popup != null)
+				if (popup != null && IsBuddy(profile, end))
+				{
+					Console.WriteLine("[Host] Tap the buddy button of my buddy {0}", profile);
+					popup.GetComponentInChildren<BuddyButton>(true).SendRemoveBuddyRequest();
+					StandInPlayer.Run(() => !IsBuddy(profile, end), end - Time.realtimeSinceStartup);
+					Console.WriteLine("[Host] My friend list: {0}", FriendList(end));
+					popup.Dismiss();
+					OpenProfile(profile, end);
+				}
+				else if (popup != null)
 				{
 					Console.WriteLine("[Host] Tap like and add buddy");
 					popup.GetComponentInChildren<LikeButton>(true).SendLikeRequest();
@@ -148,15 +179,53 @@ namespace Host
 			}
 		}
 
-		/// <summary>Opens the player's profile as a tap on the player does, and prints what its popup shows.</summary>
-		private static DynamicDataPopup OpenProfile(string zid, float end)
+		/// <summary>The friend list as the game keeps it: each friend's zid, "(buddy)" after a poker buddy.</summary>
+		public static string FriendList(float end)
+		{
+			FriendListFeature friendList = null;
+			FriendListFeature.GetSafe((feature, name, successful) => friendList = feature as FriendListFeature);
+			StandInPlayer.Run(() => friendList != null, end - Time.realtimeSinceStartup);
+			return friendList == null || !friendList.HasFriends() ? "no friends" : string.Join(", ", friendList.GetFriends().Select(friend =>
+				friend.zid.stringValue + (friend.pokerFriendData != null && friend.pokerFriendData.isBuddy ? " (buddy)" : string.Empty)));
+		}
+
+		private static bool IsBuddy(string zid, float end)
+		{
+			return FriendList(end).Split(", ").Contains(zid + " (buddy)");
+		}
+
+		private static UserProfile Profiles(float end)
 		{
 			UserProfile userProfile = null;
 			CasinoApp.Instance.features.Request<UserProfile>(UserProfile.Name, (feature, name, successful) => userProfile = (UserProfile)feature);
 			StandInPlayer.Run(() => userProfile != null, end - Time.realtimeSinceStartup);
+			return userProfile;
+		}
+
+		/// <summary>The name field of the player's own profile once it shows, printed; null when it doesn't.</summary>
+		private static PlayerName OwnProfileName(float end)
+		{
+			ProfilePopup popup = null;
+			StandInPlayer.Run(() => (popup = UnityEngine.Object.FindObjectOfType<ProfilePopup>()) != null, end - Time.realtimeSinceStartup);
+			if (popup != null)
+			{
+				Console.WriteLine("[Host] My profile: name field {0}", popup.playerName.value);
+			}
+			return popup == null ? null : popup.playerName.GetComponent<PlayerName>();
+		}
+
+		/// <summary>Opens the player's profile as a tap on the player does, and prints what its popup shows.</summary>
+		private static DynamicDataPopup OpenProfile(string zid, float end)
+		{
+			UserProfile userProfile = Profiles(end);
 			DynamicDataPopup popup = null;
 			StandInPlayer.Run(() => SideProfilePopup() == null, end - Time.realtimeSinceStartup);
 			userProfile.ShowProfileForUser(CasinoApp.Instance.user.userData.snid, new Uid(uint.Parse(zid)), new PlayerData(new SitJoined { zid = zid }));
+			if (zid == CasinoApp.Instance.user.userData.zid)
+			{
+				OwnProfileName(end);
+				return null;
+			}
 			StandInPlayer.Run(() => (popup = SideProfilePopup()) != null, end - Time.realtimeSinceStartup);
 			if (popup != null)
 			{
@@ -217,6 +286,18 @@ namespace Host
 			}
 			NGUITools.AddChild(popupObject).AddComponent<LikeButton>();
 			NGUITools.AddChild(popupObject).AddComponent<BuddyButton>();
+			StandInPlayer.AddAsset(popupObject.name, popupObject);
+		}
+
+		/// <summary>Hands the player the full screen profile popup's prefab: the popup and its name field (an input with its edit button).</summary>
+		public static void AddProfilePopup()
+		{
+			GameObject popupObject = NGUITools.AddChild(Holder());
+			popupObject.name = "ProfilePopup";
+			ProfilePopup popup = popupObject.AddComponent<ProfilePopup>();
+			GameObject field = NGUITools.AddChild(popupObject);
+			popup.playerName = field.AddComponent<UIInput>();
+			field.AddComponent<PlayerName>().visibleButton = NGUITools.AddChild(field);
 			StandInPlayer.AddAsset(popupObject.name, popupObject);
 		}
 

@@ -4,7 +4,7 @@
 //   dotnet run --project host -- --seconds N --web-url http://127.0.0.1:PORT/ [--prefs FILE] [--guest | --facebook ID] [--table]
 //       [--friends] [--buddy ZID] [--console] [--automation-port PORT] [--goto NAME] [--play CARD] [--feedback RATING] [--slots THEME]
 //       [--windows-store SKU:NAME:PRICE ...] [--buy SKU] [--avatar N] [--daily-drip] [--profile ZID] [--gift ZID] [--inbox]
-//       [--leagues-opt-out] [--pause-at SECONDS] [--delete-credentials]
+//       [--leagues-opt-out] [--pause-at SECONDS] [--delete-credentials] [--guest-name NAME] [--private-chat ZID TEXT]
 // --prefs keeps the player's preferences (stored credentials among them) in FILE from one start to the next;
 // --guest does what the player does on the Login screen to play as a guest, --facebook ID what the player does there
 // to log in with Facebook as the Facebook user ID (the Facebook SDK stand-in's setting; "" cancels the login);
@@ -26,6 +26,7 @@
 // table from an invitation, and with --table invite the friends online to the table.
 // --buddy ZID, what the player does with another player's add-buddy button: once in the lobby it asks ZID to be a buddy
 // ("" asks no one); it accepts the buddy requests it gets on their banners (BuddyBanners).
+// --private-chat ZID TEXT, what the player does in the social hub: tap ZID's chat button and type TEXT (PrivateChat).
 // The web back end's address reaches the game through its own settings: the server list of AppConfig and the
 // PlayerPrefs key under which ServerConfig finds the active server.
 using System;
@@ -73,6 +74,7 @@ namespace Host
 			string buddy = null;
 			bool console = false;
 			string slots = null;
+			string[] privateChat = null;
 			for (int i = 0; i < args.Length; i++)
 			{
 				switch (args[i])
@@ -95,8 +97,9 @@ namespace Host
 					case "--friends": friends = true; break;
 					case "--slots": slots = args[++i]; break;
 					case "--buddy": buddy = args[++i]; break;
+					case "--private-chat": privateChat = new[] { args[++i], args[++i] }; break;
 					case "--leagues-opt-out": LeaguesScene.optOut = true; break;
-					case "--avatar": case "--profile": case "--daily-drip": case "--gift": case "--inbox": i = ProfileScene.Option(args, i); break;
+					case "--avatar": case "--profile": case "--daily-drip": case "--gift": case "--inbox": case "--guest-name": i = ProfileScene.Option(args, i); break;
 					default: Console.Error.WriteLine("unknown option " + args[i]); return 2;
 				}
 			}
@@ -173,6 +176,7 @@ namespace Host
 					}
 				});
 			}
+			if (privateChat != null && StandInPlayer.Run(() => ScreenShown(LobbyScreen.Name), end - Time.realtimeSinceStartup)) PrivateChat.Run(privateChat[0], privateChat[1], end);
 			if (ProfileScene.Asked && StandInPlayer.Run(() => ScreenShown(LobbyScreen.Name), end - Time.realtimeSinceStartup)) ProfileScene.Run(UnityEngine.Object.FindObjectOfType<LobbyScreen>().gameObject, end);
 			// Heard from the join on (the table screen comes after the seats).
 			bool atTable = false;

@@ -3,7 +3,9 @@
 // (ignoreBuddy {zid}, ignoreAllBuddy). acceptBuddy {zid, name} of a pending request makes the two buddies and sends
 // each one %xt%newBuddy%-1%zid%name%%%. getCardOptions {zid} answers %xt%cardOptions%-1%zid%status% with status
 // addBuddy (a request can be sent), ignoreBuddy (the user ignored a request of the asker), ignoreAllBuddy, or
-// nothing (already buddies, or the asker's request waits).
+// nothing (already buddies, or the asker's request waits). The web stand-in's friend list asks it, unlogged, for the
+// buddies of a zid (buddiesOf {zid} → %xt%buddiesOf%-1%zid%zid,zid…%) and ends a buddyship both ways (endBuddies
+// {zid, buddy} → %xt%endBuddies%-1%zid%buddy%).
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -72,6 +74,20 @@ namespace GameServerStandIn
 						string status = this.buddies.Contains(Pair(client.zid, zid)) || this.buddyRequests.Contains(Pair(client.zid, zid)) ? string.Empty
 							: this.ignoringAll.Contains(zid) ? "ignoreAllBuddy" : this.ignoredRequests.Contains(Pair(client.zid, zid)) ? "ignoreBuddy" : "addBuddy";
 						client.Send("%xt%cardOptions%-1%" + zid + "%" + status + "%");
+						break;
+					case "buddiesOf":
+						List<string> buddiesOf = new List<string>();
+						foreach (string pair in this.buddies)
+						{
+							if (pair.StartsWith(zid + ">", StringComparison.Ordinal)) buddiesOf.Add(pair.Substring(zid.Length + 1));
+						}
+						client.Send("%xt%buddiesOf%-1%" + zid + "%" + string.Join(",", buddiesOf) + "%");
+						break;
+					case "endBuddies":
+						string buddy = Convert.ToString(data["buddy"], CultureInfo.InvariantCulture);
+						this.buddies.Remove(Pair(zid, buddy));
+						this.buddies.Remove(Pair(buddy, zid));
+						client.Send("%xt%endBuddies%-1%" + zid + "%" + buddy + "%");
 						break;
 					default:
 						return false;

@@ -316,7 +316,7 @@ namespace GameServerStandIn
 					this.Write("heartbeat " + Convert.ToString(data["id"], CultureInfo.InvariantCulture) + " answered by user " + client.userId);
 					break;
 				default:
-					if (!TableRoom.Handle(this, client, command, data) && !this.HandleShootout(client, command) && !this.HandleBuddies(client, command, data) && !this.HandleGifts(client, command, data))
+					if (!TableRoom.Handle(this, client, command, data) && !this.HandleBuddies(client, command, data) && !this.HandleShootout(client, command) && !this.HandleGifts(client, command, data))
 					{
 						this.Write("no answer for " + command);
 					}

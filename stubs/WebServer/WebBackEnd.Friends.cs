@@ -2,15 +2,18 @@
 //  - ep.php "getZoomConnection" ("zid"): the presence server's "host" and "port" (--zoom host:port) and the user's
 //    "hash" as "<hash>:<timestamp>", the hash being the one the presence stand-in checks (SHA-256 of
 //    "zid:timestamp:key"). Without a presence server set the command fails (InvalidCommand).
-//  - api/ "getFriendList": the logged-in user's friends (--friend zid:zid, both ways) under "friends", keyed by
-//    uid, in the client's short keys (1 first name, 2 last name, 5 uid, 6 plays poker, e poker buddy, h zid, i snid,
-//    j mobile). Friends are poker buddies until one of them ends it:
-//  - api/ "removeBuddy" ("snid", "uid": the friend's uid, which is its zid here): ends the buddyship both ways.
+//  - api/ "getFriendList": the logged-in user's friends (--friend zid:zid, both ways) and its buddies made on the
+//    game-server stand-in (which it asks: buddiesOf, on the first --sfx server) under "friends", keyed by uid, in the
+//    client's short keys (1 first name, 2 last name, 5 uid, 6 plays poker, e poker buddy, h zid, i snid, j mobile,
+//    k can private chat: a poker buddy can). Friends are poker buddies until one of them ends it:
+//  - api/ "removeBuddy" ("snid", "uid": the friend's uid, which is its zid here): ends the buddyship both ways, here
+//    and on the game-server stand-in (endBuddies); a buddy who is no --friend friend leaves the friend list.
 //  - api/ "FriendPresence_FriendPresence": the friend-presence settings under "FP_Key" (FP_Show, FP_Join).
 using System;
 using System.Collections.Generic;
 using System.Globalization;
 using System.Linq;
+using System.Net.Sockets;
 using System.Security.Cryptography;
 using System.Text;
 using System.Text.Json;
@@ -77,34 +80,75 @@ namespace WebServer
 						endedBuddies.Add(zid + ">" + buddy);
 						endedBuddies.Add(buddy + ">" + zid);
 					}
+					AskGameServer("endBuddies", zid, buddy);
 					break;
 				case "getFriendList":
 					Dictionary<string, object> friends = new Dictionary<string, object>();
-					HashSet<string> zids;
-					HashSet<string> ended;
-					lock (friendsByZid)
-					{
-						zids = zid != null && friendsByZid.ContainsKey(zid) ? new HashSet<string>(friendsByZid[zid]) : new HashSet<string>();
-						ended = new HashSet<string>(endedBuddies);
-					}
-					foreach (string friend in zids)
+					foreach (KeyValuePair<string, bool> friend in BuddiesOf(zid))
 					{
 						Dictionary<string, object> data = new Dictionary<string, object>();
 						data["1"] = "Player";
-						data["2"] = friend;
-						data["5"] = long.Parse(friend, CultureInfo.InvariantCulture);
+						data["2"] = friend.Key;
+						data["5"] = long.Parse(friend.Key, CultureInfo.InvariantCulture);
 						data["6"] = 1;
-						data["e"] = ended.Contains(zid + ">" + friend) ? "0" : "1";
-						data["h"] = friend;
+						data["e"] = friend.Value ? "1" : "0";
+						data["h"] = friend.Key;
 						data["i"] = GuestSnid;
 						data["j"] = 1;
-						friends[friend] = data;
+						data["k"] = friend.Value ? 1 : 0;
+						friends[friend.Key] = data;
 					}
 					reply["friends"] = friends;
 					break;
 				default:
 					reply["FP_Key"] = new Dictionary<string, object> { { "FP_Show", 1 }, { "FP_Join", 1 } };
 					break;
+			}
+		}
+
+		/// <summary>
+		/// The user's friends (its --friend friends and its buddies on the game-server stand-in), each with whether it is a
+		/// poker buddy; none for a null zid.
+		/// </summary>
+		private Dictionary<string, bool> BuddiesOf(string zid)
+		{
+			Dictionary<string, bool> friends = new Dictionary<string, bool>();
+			if (zid == null) return friends;
+			lock (friendsByZid)
+			{
+				if (friendsByZid.ContainsKey(zid))
+				{
+					foreach (string friend in friendsByZid[zid]) friends[friend] = !endedBuddies.Contains(zid + ">" + friend);
+				}
+			}
+			string[] fields = AskGameServer("buddiesOf", zid, null);
+			foreach (string buddy in fields.Length > 5 ? fields[5].Split(',', StringSplitOptions.RemoveEmptyEntries) : new string[0]) friends[buddy] = true;
+			return friends;
+		}
+
+		/// <summary>
+		/// Sends a command about the zid to the game-server stand-in (the first --sfx server) as the client's JSON
+		/// extension messages go, and answers the fields of its answer, "%xt%command%-1%…%"; none when it can't be reached.
+		/// </summary>
+		private string[] AskGameServer(string command, string zid, string buddy)
+		{
+			if (smartFoxServers.Count == 0) return new string[0];
+			try
+			{
+				using (TcpClient tcp = new TcpClient((string)smartFoxServers[0]["sfx"], (int)smartFoxServers[0]["port"]))
+				{
+					Dictionary<string, object> operation = new Dictionary<string, object> { { "commandName", command }, { "zid", zid }, { "buddy", buddy ?? string.Empty } };
+					byte[] message = Encoding.UTF8.GetBytes(JsonSerializer.Serialize(new Dictionary<string, object> { { "t", "xt" }, { "b", new Dictionary<string, object> { { "x", "buddies" }, { "r", -1 }, { "o", operation } } } }) + "\0");
+					tcp.GetStream().Write(message, 0, message.Length);
+					List<byte> answer = new List<byte>();
+					int next;
+					while ((next = tcp.GetStream().ReadByte()) > 0) answer.Add((byte)next);
+					return Encoding.UTF8.GetString(answer.ToArray()).Split('%');
+				}
+			}
+			catch (SocketException)
+			{
+				return new string[0];
 			}
 		}
 

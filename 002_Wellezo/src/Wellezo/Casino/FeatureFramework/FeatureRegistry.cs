@@ -197,11 +197,12 @@ namespace Wellezo.Casino.FeatureFramework
             FeatureInitializedHandler handler;
             if (this.events.TryGetValue(name + "_delegate", out handler))
             {
+                // Taken out before the handlers run, so that a request they make waits for its own answer.
+                this.events.Remove(name + "_delegate");
                 if (handler != null)
                 {
                     handler(feature, name, successful);
                 }
-                this.events.Remove(name + "_delegate");
             }
         }
 

@@ -20,10 +20,13 @@ namespace Wellezo.Poker.UI.SocialHub
 
         public void Initialize(long buddyZLiveId, string buddyImageUrl, string buddySnUid)
         {
+            this.tracker.buddyZLiveId = buddyZLiveId.ToString();
+            this.windowController.Initialize(buddyZLiveId, buddyImageUrl);
         }
 
         public void CloseButtonPressed() 
         {
+            this.Dismiss();
         }
     }
 }

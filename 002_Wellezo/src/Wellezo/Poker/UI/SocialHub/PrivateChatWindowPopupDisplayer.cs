@@ -7,6 +7,7 @@ using Wellezo.Casino.FeatureFramework;
 using UnityEngine;
 using Wellezo.Casino.PrivateChat;
 using Wellezo.Casino;
+using Wellezo.Poker.Unity.FriendPresence;
 
 namespace Wellezo.Poker.UI.SocialHub
 {
@@ -39,16 +40,36 @@ namespace Wellezo.Poker.UI.SocialHub
                 PrivateChatInitialized);
         }
 
+        /// <summary>
+        /// Takes the buddy of the friend list's row.
+        /// </summary>
         public void UpdateFromDictionary(CheckableDictionary dictionary)
         {
+            this.buddyZLiveId = dictionary.GetValueOrDefault<string>(FriendPresenceDataSource.ZidKey);
+            this.buddyImageUrl = dictionary.GetValueOrDefault<string>(FriendPresenceDataSource.ImageUrlKey);
+            this.buddySnUid = dictionary.GetValueOrDefault<string>(FriendPresenceDataSource.SnUidKey);
+            this.buddyStatus = dictionary.GetValueOrDefault<string>(FriendPresenceDataSource.PlayerStatusKey);
+            long.TryParse(this.buddyZLiveId, out this.buddyZLiveIdLong);
         }
 
+        /// <summary>
+        /// Opens the chat window with the buddy, once private chat is loaded.
+        /// </summary>
         public void DisplayPopup() 
         {
+            this.popupDisplayPending = !CasinoApp.Instance.features.IsFeatureInitialized(PrivateChatFeature.Feature);
+            if (!this.popupDisplayPending)
+            {
+                PopupFactory.Instance.CreatePopup(this.chatPopupPrefabName, this.SetPopupParameters);
+            }
         }
 
         private void PrivateChatInitialized(Feature feature, string name, bool successful)
         {
+            if (successful && this.popupDisplayPending)
+            {
+                this.DisplayPopup();
+            }
         }
 
         private void TrackChatWindowView(Popup sender, PopupDisplayedEventArgs args) 

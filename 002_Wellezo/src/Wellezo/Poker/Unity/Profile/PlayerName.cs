@@ -8,7 +8,7 @@ using Wellezo.Poker.Profile;
 namespace Wellezo.Poker.Unity.Profile
 {
     [UnityEngine.RequireComponent(typeof(UIInput))]
-    public class PlayerName : Behavior
+    public class PlayerName : Behavior, Wellezo.Casino.Unity.DataBinding.IDictionaryDataBindingUpdater
     {
         public string zTrackCounter = "invalid_name";
         public UnityEngine.GameObject visibleButton;

@@ -217,6 +217,7 @@ namespace Wellezo.Poker.Unity.Profile
         {
             this.OnPopupCreated(popup);
             popup.GetComponentInChildren<Wellezo.Poker.UI.Profile.ProfilePopup>().InitFromUserProfile(this);
+            this.currentPopup.Broadcast(this.currentProfileData);
         }
 
         /// <summary>
