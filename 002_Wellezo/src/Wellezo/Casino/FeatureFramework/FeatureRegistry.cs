@@ -197,7 +197,7 @@ namespace Wellezo.Casino.FeatureFramework
             FeatureInitializedHandler handler;
             if (this.events.TryGetValue(name + "_delegate", out handler))
             {
-                // Taken out before the handlers run, so that a request they make waits for its own answer.
+                // Taken out before the handlers run: a request that one of them makes waits for an answer of its own.
                 this.events.Remove(name + "_delegate");
                 if (handler != null)
                 {
@@ -206,12 +206,17 @@ namespace Wellezo.Casino.FeatureFramework
             }
         }
 
+        /// <summary>
+        /// Waits a frame at least: a feature asked for while it tells its own handlers that it is done counts as
+        /// initialized only once they have run.
+        /// </summary>
         private IEnumerator MonitorFeatureInstance(Feature feature, string name)
         {
-            while (!feature.isInitialized && feature.isInitializing)
+            do
             {
                 yield return null;
             }
+            while (!feature.isInitialized && feature.isInitializing);
             this.FeatureCompletedLoading(feature, name, feature.isInitialized);
         }
 

@@ -53,14 +53,14 @@ namespace Wellezo.Poker.UI.SocialHub
         }
 
         /// <summary>
-        /// Opens the chat window with the buddy, once private chat is loaded.
+        /// Opens the chat window with the buddy over the social hub, once private chat is loaded.
         /// </summary>
         public void DisplayPopup() 
         {
             this.popupDisplayPending = !CasinoApp.Instance.features.IsFeatureInitialized(PrivateChatFeature.Feature);
             if (!this.popupDisplayPending)
             {
-                PopupFactory.Instance.CreatePopup(this.chatPopupPrefabName, this.SetPopupParameters);
+                PopupFactory.Instance.OverlayPopup(this.chatPopupPrefabName, this.SetPopupParameters);
             }
         }
 
