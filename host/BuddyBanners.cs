@@ -1,9 +1,11 @@
 // The start (not part of the game): the buddy banners as their prefabs would hold them (the banner with its label and
-// buttons), and the player's tap on a buddy request's accept button once the banner shows.
+// buttons), and the player's tap on a buddy request's accept button once the banner shows; after a new buddy, the
+// friend list the game has reloaded is printed.
 using System;
 using System.Collections;
 using System.Reflection;
 using UnityEngine;
+using Wellezo.Casino.FriendManagement;
 using Wellezo.Casino.Unity.UI.Popups;
 using Wellezo.Poker.Features.Buddies;
 
@@ -37,6 +39,9 @@ namespace Host
 			if (request == null)
 			{
 				Console.WriteLine("[Host] New buddy banner: " + GetComponent<UILabel>().text);
+				// The game reloads its friend list on a new buddy.
+				yield return new WaitForSeconds(1f);
+				FriendListFeature.GetSafe((feature, name, successful) => Console.WriteLine("[Host] My friend list: " + ProfileScene.Friends(feature as FriendListFeature)));
 				yield break;
 			}
 			Console.WriteLine("[Host] Buddy request from {0}: accept", request.playerZid);

@@ -185,6 +185,11 @@ namespace Host
 			FriendListFeature friendList = null;
 			FriendListFeature.GetSafe((feature, name, successful) => friendList = feature as FriendListFeature);
 			StandInPlayer.Run(() => friendList != null, end - Time.realtimeSinceStartup);
+			return Friends(friendList);
+		}
+
+		public static string Friends(FriendListFeature friendList)
+		{
 			return friendList == null || !friendList.HasFriends() ? "no friends" : string.Join(", ", friendList.GetFriends().Select(friend =>
 				friend.zid.stringValue + (friend.pokerFriendData != null && friend.pokerFriendData.isBuddy ? " (buddy)" : string.Empty)));
 		}

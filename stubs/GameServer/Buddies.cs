@@ -93,7 +93,7 @@ namespace GameServerStandIn
 						return false;
 				}
 			}
-			this.Write(command + " " + zid + " from " + client.zid);
+			this.Write(command + " " + zid + " from " + (client.zid ?? "the web stand-in"));
 			if (other != null)
 			{
 				other.Send(message);

@@ -24,30 +24,32 @@ namespace Wellezo.Tests
 			return status;
 		}
 
-		/// <summary>The other player (10002), logged in to the game-server stand-in on a session of its own.</summary>
-		private SmartFoxTestSession SecondPlayer()
+		/// <summary>The other player (10002, unless another zid is given), logged in to the game-server stand-in on a session of its own.</summary>
+		private SmartFoxTestSession SecondPlayer(string zid = "10002")
 		{
 			SmartFoxTestSession other = new SmartFoxTestSession();
 			bool loggedIn = false;
 			other.loggedIn += () => loggedIn = true;
 			other.Open(game.Port);
 			Assert.True(StandInPlayer.Run(() => other.isConnected, 10f), "not connected");
-			other.LogIn(new Login { zid = "10002", password = "pw" }, "zone");
+			other.LogIn(new Login { zid = zid, password = "pw" }, "zone");
 			Assert.True(StandInPlayer.Run(() => loggedIn, 10f), "not logged in");
 			return other;
 		}
 
+		/// <summary>Buddies made on the game-server stand-in are in the friend list (the web stand-in asks it) until the
+		/// buddy button of the buddy's profile ends it.</summary>
 		[Fact]
-		public void ABuddyRequestAcceptedOnItsBannerMakesBothPlayersBuddies()
+		public void ABuddyRequestAcceptedOnItsBannerMakesBothPlayersBuddiesInTheFriendListUntilTheBuddyButtonEndsIt()
 		{
 			OpenTheFriendListAsTheFirstGuest();
-			SmartFoxTestSession other = SecondPlayer();
+			SmartFoxTestSession other = SecondPlayer("10004");
 			NewBuddy newBuddy = null;
 			other.AddResponseHandler(NewBuddy.Command, (key, packet) => newBuddy = (NewBuddy)packet);
 			BuddyRequestFeature feature = null;
 			CasinoApp.Instance.features.GetFeatureSafe<BuddyRequestFeature>((f, name, ok) => feature = f as BuddyRequestFeature);
 			Assert.True(StandInPlayer.Run(() => feature != null, 10f), "no buddy feature");
-			Assert.Equal(CardOptions.BuddyRequestStatus.PossibleBuddy, Options(feature, "10002"));
+			Assert.Equal(CardOptions.BuddyRequestStatus.PossibleBuddy, Options(feature, "10004"));
 
 			// The banner as its prefab holds it (kept inactive): the popup with its label and buttons.
 			GameObject holder = new GameObject();
@@ -62,15 +64,33 @@ namespace Wellezo.Tests
 
 			other.SendMessage(new AddBuddy { zid = "10001" });
 			BuddyRequestBanner shown = null;
-			Assert.True(StandInPlayer.Run(() => (shown = Array.Find(UnityEngine.Object.FindObjectsOfType<BuddyRequestBanner>(), b => b.playerZid == "10002")) != null, 10f), "no banner");
+			Assert.True(StandInPlayer.Run(() => (shown = Array.Find(UnityEngine.Object.FindObjectsOfType<BuddyRequestBanner>(), b => b.playerZid == "10004")) != null, 10f), "no banner");
 			StandInPlayer.Run(() => false, 0.1f);
 			shown.transform.GetChild(0).gameObject.SendMessage("OnPress", false);
 
 			Assert.True(StandInPlayer.Run(() => newBuddy != null, 10f), "no new buddy");
 			Assert.Equal("10001", newBuddy.zid);
-			Assert.True(game.AreBuddies("10002", "10001"));
-			Assert.Equal(CardOptions.BuddyRequestStatus.Unknown, Options(feature, "10002"));
+			Assert.True(game.AreBuddies("10004", "10001"));
+			Assert.Equal(CardOptions.BuddyRequestStatus.Unknown, Options(feature, "10004"));
+			FriendContainer buddy = null;
+			Assert.True(StandInPlayer.Run(() => (buddy = FriendListed("10004")) != null, 10f), "not in the friend list");
+			Assert.True(buddy.pokerFriendData.isBuddy && buddy.pokerFriendData.canPrivateChat);
+
+			Wellezo.Poker.Unity.Profile.BuddyButton button = new GameObject("BuddyButton").AddComponent<Wellezo.Poker.Unity.Profile.BuddyButton>();
+			button.zid = "10004";
+			button.SendRemoveBuddyRequest();
+
+			Assert.True(StandInPlayer.Run(() => FriendListed("10002") != null && FriendListed("10004") == null, 10f), "still in the friend list");
+			Assert.False(game.AreBuddies("10001", "10004"));
 			other.Dispose();
+		}
+
+		/// <summary>The friend of this zid in the friend list as the game keeps it; null when it is not there (or the list is loading).</summary>
+		private static FriendContainer FriendListed(string zid)
+		{
+			FriendListFeature friendList = null;
+			FriendListFeature.GetSafe((f, name, ok) => friendList = ok ? (FriendListFeature)f : null);
+			return friendList == null || !friendList.HasFriends() ? null : friendList.GetFriend(zid);
 		}
 
 		[Fact]

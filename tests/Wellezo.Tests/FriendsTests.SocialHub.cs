@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using UnityEngine;
 using Wellezo.Casino;
 using Wellezo.Casino.Platform.Zoom;
@@ -5,15 +6,18 @@ using Wellezo.Casino.Platform.Zoom.Packets;
 using Wellezo.Casino.Platform.Zoom.Packets.Response;
 using Wellezo.Casino.PrivateChat;
 using Wellezo.Casino.Utility;
+using Wellezo.Casino.Unity.UI.DynamicTable;
 using Wellezo.Casino.Zoom;
 using Wellezo.Poker.Features.FriendPresence;
+using Wellezo.Poker.UI.SocialHub;
 using Wellezo.Poker.Unity.FriendPresence;
 using Xunit;
 
 namespace Wellezo.Tests
 {
 	/// <summary>
-	/// The social hub's friend list (FriendPresenceDataSource) and private chat over the presence stand-in.
+	/// The social hub's friend list (FriendPresenceDataSource) and private chat over the presence stand-in, the chat
+	/// window as the host builds it (Host.PrivateChat).
 	/// </summary>
 	public partial class FriendsTests
 	{
@@ -78,6 +82,62 @@ namespace Wellezo.Tests
 			{
 				// The list lets go of the features before the app does.
 				Object.DestroyImmediate(view.gameObject);
+				StandInPlayer.Run(null, 0.05f);
+			}
+		}
+
+		/// <summary>The lines a chat window shows, in the table's order.</summary>
+		private static string Lines(PrivateChatWindowPopup window)
+		{
+			Transform table = window.GetComponentInChildren<PrivateChatUITable>().transform;
+			List<string> lines = new List<string>();
+			for (int i = 0; i < table.childCount; i++)
+			{
+				lines.Add(table.GetChild(i).name + "\t" + table.GetChild(i).GetComponent<UILabel>().text);
+			}
+			lines.Sort(System.StringComparer.Ordinal);
+			return string.Join(" / ", lines.ConvertAll(line => line.Substring(line.IndexOf('\t') + 1)));
+		}
+
+		[Fact]
+		public void AChatWindowOpenedFromTheSocialHubSendsTheTypedLineAndShowsTheFriendsAnswerAsRead()
+		{
+			OpenTheFriendListAsTheFirstGuest();
+			ZoomSession friend = FriendComesOnline("10002", "10001");
+			IZoomPacket received = null;
+			friend.AddResponseHandler(TableInvitation.Command, (key, packet) => received = packet);
+			FriendPresenceButton button = Host.PrivateChat.Add();
+			StandInPlayer.Run(null, 0.1f);
+			button.OnPress(true);
+			try
+			{
+				PrivateChatWindowPopupDisplayer cell = null;
+				Assert.True(StandInPlayer.Run(() => (cell = System.Array.Find(Object.FindObjectsOfType<PrivateChatWindowPopupDisplayer>(), c => c.GetComponent<DynamicTableCell>().CellData != null
+					&& c.GetComponent<DynamicTableCell>().CellData.GetValue<string>(FriendPresenceDataSource.ZidKey) == "10002")) != null, 10f), "no cell");
+				Assert.True(cell.GetComponent<DynamicTableCell>().CellData.GetValue<bool>(FriendPresenceDataSource.CanPrivateChatKey));
+				cell.DisplayPopup();
+				PrivateChatWindowPopup window = null;
+				Assert.True(StandInPlayer.Run(() => (window = Object.FindObjectOfType<PrivateChatWindowPopup>()) != null, 10f), "no chat window");
+				StandInPlayer.Run(null, 0.1f);
+
+				window.GetComponentInChildren<UIInput>().value = " hello ";
+				window.GetComponentInChildren<PrivateChatKeyboardController>().OnInputSubmitted();
+
+				Assert.True(StandInPlayer.Run(() => received != null, 10f), "the friend got nothing");
+				Assert.Equal("hello", ((TableInvitation)received).message);
+				ZoomRequestPacket hi = new ZoomRequestPacket(FriendPresenceFeature.InviteRequest);
+				hi.parameters["snUid"] = "10001";
+				hi.parameters["message"] = "hi";
+				friend.SendMessage(hi);
+				Assert.True(StandInPlayer.Run(() => Lines(window) == "hello / hi", 10f), Lines(window));
+				Assert.Equal(0, CasinoApp.Instance.features.GetFeature<PrivateChatFeature>().UnreadCount(10002));
+			}
+			finally
+			{
+				foreach (FriendPresenceDataSource list in Object.FindObjectsOfType<FriendPresenceDataSource>())
+				{
+					Object.DestroyImmediate(list.gameObject);
+				}
 				StandInPlayer.Run(null, 0.05f);
 			}
 		}

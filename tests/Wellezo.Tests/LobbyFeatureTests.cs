@@ -128,13 +128,18 @@ namespace Wellezo.Tests
 		}
 
 		[Fact]
-		public void AGuestsNewNameIsSentAndShownAndAnEmptyOneIsRefused()
+		public void AGuestsNewNameIsSentFromTheOwnProfileAndShownAndAnEmptyOneIsRefused()
 		{
 			string zid = Guest();
-			GameObject field = new GameObject("PlayerName");
-			UIInput input = field.AddComponent<UIInput>();
-			input.value = "Guest";
-			PlayerName playerName = field.AddComponent<PlayerName>();
+			Host.ProfileScene.AddProfilePopup();
+			UserProfile profile = null;
+			CasinoApp.Instance.features.Request<UserProfile>(UserProfile.Name, (feature, name, successful) => profile = (UserProfile)feature);
+			Assert.True(StandInPlayer.Run(() => profile != null, 10f));
+			profile.ShowProfileForUser(CasinoApp.Instance.user.userData.snid, new Uid(uint.Parse(zid)), new PlayerData(new SitJoined { zid = zid }));
+			PlayerName playerName = null;
+			Assert.True(StandInPlayer.Run(() => (playerName = UnityEngine.Object.FindObjectOfType<PlayerName>()) != null, 10f), "no own profile");
+			UIInput input = playerName.GetComponent<UIInput>();
+			Assert.Equal("Guest " + zid, input.value);
 
 			input.value = " Ann ";
 			playerName.Submit();
