@@ -38,7 +38,7 @@ namespace Wellezo.Tests
 			bob.loggedIn += () => bob.SendMessage(new SuperJoin { roomToJoin = 2 });
 			bob.AddResponseHandler(JoinOk.Command, (key, packet) => joined.Set());
 			bob.Open(this.server.Port);
-			Assert.True(joined.Wait(TimeSpan.FromSeconds(Seconds)), "bob is not at the table");
+			Assert.True(StandInPlayer.Run(() => joined.IsSet, Seconds), "bob is not at the table");
 			bob.SendMessage(new Sit { seatNumber = 5, buyInAmount = BuyIn });
 			Assert.True(StandInPlayer.Run(() => this.model.GetPlayerAtSeat(5) != null, Seconds), "bob is not seated");
 			scene.chatButton.ShowChatWindow("chat", null);
@@ -57,6 +57,8 @@ namespace Wellezo.Tests
 			Assert.True(StandInPlayer.Run(() => TableScene.Lines(scene.dealerChat).Length > 0, Seconds), "no dealer line");
 			Assert.True(StandInPlayer.Run(() => TableScene.Lines(scene.dealerChat).Any(line => line.EndsWith(" posts the small blind of 50")), Seconds), string.Join(",", TableScene.Lines(scene.dealerChat)));
 			Assert.All(TableScene.Lines(scene.dealerChat), line => Assert.DoesNotContain("dealerchatV2.", line));
+			bob.SendMessage(new Wellezo.Casino.Chat.SendChat(new string[] { "a line too long for the speech bubble over bob's seat", null }));
+			Assert.True(StandInPlayer.Run(() => scene.Says(5) == "...", Seconds), scene.Says(5));
 		}
 	
 		[Fact]
