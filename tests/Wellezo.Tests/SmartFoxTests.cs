@@ -147,9 +147,9 @@ namespace Wellezo.Tests
 		}
 
 		[Fact]
-		public void HandlersRunOnTheMainThreadAndOneThatThrowsIsLoggedWhileTheNextPacketsAreStillRouted()
+		public void HandlersRunOnTheMainThreadAndWhatThrowsIsLoggedWhileTheNextPacketsAreStillRouted()
 		{
-			using (ScriptedServer server = new ScriptedServer("%xt%dealHoles%7%3%14%2%10%1%0%3%4%", "%xt%noSuchCommand%1%x%"))
+			using (ScriptedServer server = new ScriptedServer("%xt%dealHoles%7%3%%%%%%%", "%xt%dealHoles%7%3%14%2%10%1%0%3%4%", "%xt%noSuchCommand%1%x%"))
 			using (SmartFoxTestSession session = new SmartFoxTestSession())
 			{
 				List<int> threads = new List<int>();
@@ -170,6 +170,7 @@ namespace Wellezo.Tests
 				}
 
 				Assert.Equal(new[] { Thread.CurrentThread.ManagedThreadId, Thread.CurrentThread.ManagedThreadId }, threads);
+				Assert.Contains(errors, e => e.Contains("[Smartfox]") && e.Contains("FormatException"));
 				Assert.Contains(errors, e => e.Contains("dealHoles") && e.Contains("no cards"));
 			}
 		}

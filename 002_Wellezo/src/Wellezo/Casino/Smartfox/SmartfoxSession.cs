@@ -393,6 +393,7 @@ namespace Wellezo.Casino.Smartfox
 		}
 
 		private void OnError(Exception exception) {
+			Log.Error(Channel, "{0}", exception);
 			ErrorHandler handler = this.error;
 			if (handler != null) {
 				handler(exception);
