@@ -283,10 +283,13 @@ namespace Host
 		/// <summary>
 		/// The first scene: one root object holding the bootstrap and the reachability monitor it is
 		/// given, the debug console's commands, and the automation server when its port is set; its
-		/// components wake together when the scene is loaded.
+		/// components wake together when the scene is loaded. The scene's crash reporter uses the device
+		/// log and the online tracker.
 		/// </summary>
 		public static GameObject StartScene()
 		{
+			Wellezo.Casino.Tracking.CrashReporter.Instance.useDeviceLog = true;
+			Wellezo.Casino.Tracking.CrashReporter.Instance.useOnlineTracker = true;
 			GameObject root = new GameObject("Bootstrap");
 			root.SetActive(false);
 			NetReachabilityMonitor monitor = root.AddComponent<NetReachabilityMonitor>();

@@ -1,5 +1,6 @@
-// Stand-in for the engine's iOS notification services (UnityEngine.iOS): there is no device push service here. No
-// device token ever arrives and no remote notification is received; local notifications are kept as scheduled and
+// Stand-in for the engine's iOS notification services (UnityEngine.iOS): there is no device push service here. Once
+// the app registers for remote notifications the device has a token (random, the same for the whole run), as a device
+// gets one from its push service; no remote notification is received; local notifications are kept as scheduled and
 // listed back until cancelled.
 using System;
 using System.Collections;
@@ -36,15 +37,19 @@ namespace UnityEngine.iOS
 		private static readonly List<LocalNotification> scheduled = new List<LocalNotification>();
 
 		public static NotificationType enabledNotificationTypes { get; private set; }
-		public static byte[] deviceToken { get { return null; } }
-		public static string registrationError { get; private set; }
+		public static byte[] deviceToken { get; private set; }
 		public static LocalNotification[] scheduledLocalNotifications { get { lock (scheduled) return scheduled.ToArray(); } }
 		public static RemoteNotification[] remoteNotifications { get { return new RemoteNotification[0]; } }
 
 		public static void RegisterForNotifications(NotificationType types, bool registerForRemote)
 		{
 			enabledNotificationTypes = types;
-			if (registerForRemote) registrationError = "no push service on this device";
+			if (registerForRemote && deviceToken == null)
+			{
+				byte[] token = new byte[32];
+				new System.Random().NextBytes(token);
+				deviceToken = token;
+			}
 		}
 
 		public static void ScheduleLocalNotification(LocalNotification notification) { lock (scheduled) scheduled.Add(notification); }

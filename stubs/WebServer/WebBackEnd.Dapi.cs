@@ -2,7 +2,8 @@
 // and a method, in the player's web session (the "zid" cookie that the login set).
 //  - session.startThreeSignIn: the zid sent must be the session's: its DAPI session is established (answers its zid);
 //    any other zid is refused (HTTP 403).
-//  - auth.signIn: answers the zid and snid of an established DAPI session, else an error.
+//  - auth.signIn: answers the zid and snid of an established DAPI session, else an error; a Facebook sign-in (snid 1)
+//    of a session whose zid logged in with Facebook establishes its DAPI session (printed).
 //  - caduceus (friends): addFriend, removeFriend, areFriends and getList (type 0) over the session user's friend zids.
 //  - zidm.identity_list: for each zid asked that has an established DAPI session, its zid.
 //  - time.sync: "time:<unix seconds>".
@@ -39,6 +40,12 @@ namespace WebServer
 						if (zid == null || zid != Param(parameters, "zid")) { Reply(context, 403, "text/plain", "no web session for zid " + Param(parameters, "zid")); return true; }
 						dapiSessions.Add(zid);
 						data["zid"] = zid;
+						break;
+					case "auth.signIn" when Param(parameters, "snid") == FacebookSnid && FacebookAccount(zid):
+						dapiSessions.Add(zid);
+						Console.WriteLine("dapi: Facebook sign-in of zid " + zid + ": its DAPI session is established");
+						data["zid"] = zid;
+						data["snid"] = FacebookSnid;
 						break;
 					case "time.sync": Reply(context, 200, "text/plain", "time:" + DateTimeOffset.UtcNow.ToUnixTimeSeconds()); return true;
 					case "zidm.identity_list":

@@ -1,6 +1,7 @@
 // Stand-in for the game's web back end, part 3 (not the real server): the economy library's requests, POSTed as
 // JSON to <base>/economy/<action> with the player's "zid", and the hex SHA-256 of the body in "X-Economy-Hash"
-// (checked as the client computes it; a body that does not match is refused with 400).
+// (checked as the client computes it; a body that does not match is refused with 400); each is printed ("economy:
+// <action> (zid <zid>)").
 //  - "startup": the catalog (the packages added with AddPackage: sku, code, name, price, currency and the chips
 //    each grants) and the player's balances.
 //  - "transactions": applies each transaction's adjustments to the player's balances, once per transaction id, and
@@ -69,6 +70,7 @@ namespace WebServer
 			}
 			JsonElement request = JsonDocument.Parse(body).RootElement;
 			string zid = request.GetProperty("zid").ToString();
+			Console.WriteLine("economy: " + path.Substring(at + EconomyPath.Length) + " (zid " + zid + ")");
 			Dictionary<string, object> reply = new Dictionary<string, object>();
 			int status = 200;
 			lock (economyLock)

@@ -34,5 +34,12 @@ namespace WebServer
 			}
 			LoggedIn(reply, account, "fb", FacebookSnid);
 		}
+
+		/// <summary>Whether the zid is the account of a Facebook user.</summary>
+		private bool FacebookAccount(string zid)
+		{
+			lock (accountsLock) foreach (Account account in facebookUsersByUid.Values) if (account.zid.ToString() == zid) return true;
+			return false;
+		}
 	}
 }

@@ -8,6 +8,8 @@
 //    option the reply has no "FeedbackOptions").
 //  - EP "getLocalNotifs": {"localNotifs":{"<LocalNotificationType>":{"body","delay"}...}} from --local-notif "type|delay|body".
 //  - EP "getNotificationSettings" answers {"optins":{"<key>":1|0...}}; "setNotificationSettings" takes "optins" and keeps them.
+//  - EP "setDeviceToken" (in a session): the device's push token ("token") is kept for the session's zid in deviceTokens
+//    and printed ("push: device token <token> for zid <zid>").
 using System;
 using System.Collections.Generic;
 using System.Net;
@@ -62,9 +64,24 @@ namespace WebServer
 		/// <summary>Fills the reply of a service's EP command; false when the command is none of theirs.</summary>
 		public readonly Dictionary<string, int> notificationOptIns = new Dictionary<string, int>();
 
+		/// <summary>The push token each zid's device sent last.</summary>
+		public readonly Dictionary<string, string> deviceTokens = new Dictionary<string, string>();
+
 		private bool ServicesEndpoint(string command, Dictionary<string, string> parameters, Dictionary<string, object> reply)
 		{
-			string optIns;
+			string optIns, deviceToken;
+			if (command == "setDeviceToken")
+			{
+				string zid = SessionZid(parameters);
+				if (zid == null || !TryGetJsonString(parameters, "token", out deviceToken) || deviceToken.Length == 0)
+				{
+					reply["error"] = MissingParams;
+					return true;
+				}
+				lock (deviceTokens) deviceTokens[zid] = deviceToken;
+				Console.WriteLine("push: device token " + deviceToken + " for zid " + zid);
+				return true;
+			}
 			if (command == "setNotificationSettings" && TryGetJsonString(parameters, "optins", out optIns))
 			{
 				foreach (KeyValuePair<string, int> optIn in JsonSerializer.Deserialize<Dictionary<string, int>>(optIns)) lock (notificationOptIns) notificationOptIns[optIn.Key] = optIn.Value;

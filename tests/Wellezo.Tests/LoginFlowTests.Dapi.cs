@@ -22,6 +22,17 @@ namespace Wellezo.Tests
 		}
 
 		[Fact]
+		public void AfterAFacebookLoginItsSignInEstablishesTheDapiSession()
+		{
+			User user = LogInWithFacebook("777123");
+
+			WellezoEventManager dapi = Service.Get<WellezoEventManager>();
+			Assert.True(StandInPlayer.Run(() => dapi.signedInZid != null, 10f), "no DAPI sign-in: " + dapi.signInError);
+			Assert.Equal(user.userData.zid, dapi.signedInZid);
+			Assert.Contains(user.userData.zid, web.dapiSessions);
+		}
+
+		[Fact]
 		public void ARefusedDapiSessionReopensTheGameTokenAndClearsTheGameState()
 		{
 			User user = LogInAsANewGuest();

@@ -73,16 +73,15 @@ namespace Wellezo.Tests
 		}
 
 		[Fact]
-		public void ADeviceWithoutAPushTokenNeverReportsARegistration()
+		public void ARegisteredDeviceReportsItsPushTokenAndSettings()
 		{
 			bool registered = false;
 			PlatformNotificationWrapper wrapper = CasinoNotificationManager.Instance.platformWrapper;
 			wrapper.deviceTokenRegistration += () => registered = true;
 			CasinoNotificationManager.Instance.RegisterForRemoteNotifications(CasinoNotificationWrappers.CasinoPushNotificationType.Alert | CasinoNotificationWrappers.CasinoPushNotificationType.Badge);
 
-			StandInPlayer.Run(() => registered, 1.5f);
-			Assert.False(registered);
-			Assert.Null(wrapper.GetDeviceToken());
+			Assert.True(StandInPlayer.Run(() => registered, 1.5f));
+			Assert.Matches("^[0-9a-f]{64}$", wrapper.GetDeviceToken());
 			Assert.True(wrapper.GetAppPNSettings().alertState);
 			Assert.False(wrapper.GetAppPNSettings().soundState);
 		}

@@ -547,6 +547,9 @@ namespace Economy {
 			if (periodicTransactionSender != null) {
 				periodicTransactionSender.Stop();
 			}
+			if (periodicSync != null) {
+				periodicSync.Stop();
+			}
 			if (storeFront != null) {
 				storeFront.OnDestroy();
 			}
@@ -625,6 +628,10 @@ namespace Economy {
 				periodicTransactionSender = new PeriodicTransactionSender(delegate { EconomyTransactionManager.Instance.SendTransactionsToServer(); });
 			}
 			periodicTransactionSender.Start(playerSyncInterval * 1000);
+			if (periodicSync == null) {
+				periodicSync = new PeriodicSync(delegate { CheckLocalStorageData(localStorage.HasCachedAccount, listener); });
+			}
+			periodicSync.Start(fullSyncInterval * 1000);
 			CheckLocalStorageData(localStorage.HasCachedAccount, listener);
 		}
 

@@ -450,6 +450,10 @@ namespace Wellezo.Poker
             {
                 OnPostAuthFailed(name);
             }
+            else if (leversLoaded != null)
+            {
+                leversLoaded();
+            }
             CheckForPostAuthCompletion();
         }
 
@@ -572,8 +576,8 @@ namespace Wellezo.Poker
         protected void InitPayment()
         {
             Wellezo.Casino.Auth.User user = CasinoApp.Instance.user;
-            user.loginCompleted -= OnLoginCompletedPayment;
-            user.loginCompleted += OnLoginCompletedPayment;
+            leversLoaded -= OnLeversLoadedPayment;
+            leversLoaded += OnLeversLoadedPayment;
             user.logout -= OnLogoutPayment;
             user.logout += OnLogoutPayment;
         }
@@ -581,6 +585,14 @@ namespace Wellezo.Poker
         protected void OnLoginCompletedPayment(Wellezo.Casino.Auth.User user)
         {
             PurchaseManager.Instance.OnLoginCompleted(user);
+        }
+
+        /// <summary>
+        /// The levers load after each login: the app store starts with them (its store name, its sync settings).
+        /// </summary>
+        private void OnLeversLoadedPayment()
+        {
+            OnLoginCompletedPayment(CasinoApp.Instance.user);
         }
 
         protected void OnLoginFailedPayment(Wellezo.Casino.Auth.User user)

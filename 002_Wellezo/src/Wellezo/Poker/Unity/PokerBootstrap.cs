@@ -113,13 +113,15 @@ namespace Wellezo.Poker.Unity
       }
 
       /// <summary>
-      /// Starts the ZTrack dispatcher with the levers' settings, hands it to the trackers and to the app's pause and
-      /// resume, names the tracker the screens reach through Service, and tracks the app's entry.
+      /// Starts the ZTrack dispatcher with the levers' settings (again each time the levers load after a login), hands
+      /// it to the trackers and to the app's pause and resume, names the tracker the screens reach through Service, and
+      /// tracks the app's entry.
       /// </summary>
       private void SetupZTrack()
       {
          ZTrackDispatcher dispatcher = ZTrackDispatcher.Instance;
          dispatcher.UpdateConfiguration();
+         PokerRouter.Instance.leversLoaded += dispatcher.UpdateConfiguration;
          AppPaused += dispatcher.OnAppPaused;
          AppResumed += dispatcher.OnAppResumed;
          ZTrackPhpWrapper.Instance.SetZTrackDispatcher(dispatcher);
@@ -246,6 +248,8 @@ namespace Wellezo.Poker.Unity
             SpawnApp();
          }
          crashReporter.Init();
+         CasinoApp.Instance.userChanged += CasinoNotificationManager.Instance.OnAppUserChanged;
+         CasinoNotificationManager.Instance.CheckForNotificationsOnStartup();
          CasinoApp.Instance.features.Request<PlayerPreferencesFeature>(PlayerPreferencesFeature.Name, OnPlayerPreferencesLoaded);
       }
 
