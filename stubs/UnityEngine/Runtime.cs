@@ -73,7 +73,15 @@ namespace UnityEngine
 
 		public static event LogCallback logMessageReceived { add { logHandlers += value; } remove { logHandlers -= value; } }
 
-		public static void RegisterLogCallback(LogCallback handler) { logHandlers = handler; }
+		private static LogCallback registeredLogCallback;
+
+		/// <summary>The one callback set this way replaces the last one set this way; the listeners of logMessageReceived stay.</summary>
+		public static void RegisterLogCallback(LogCallback handler)
+		{
+			logHandlers -= registeredLogCallback;
+			registeredLogCallback = handler;
+			logHandlers += handler;
+		}
 
 		internal static void RaiseLog(string condition, string stackTrace, LogType type)
 		{
