@@ -307,8 +307,8 @@ namespace GameServerStandIn
 		{
 			for (int i = 0; i < this.seats.Length; i++)
 			{
-				// A player gone, or one with no chips left, is not dealt in: it stands up.
-				if (this.seats[i] != null && (this.seats[i].client != null && !this.Users().Contains(this.seats[i].client) || this.seats[i].stack == 0))
+				// A player gone (not at a tournament's table), or one with no chips left, is not dealt in: it stands up.
+				if (this.seats[i] != null && (this.seats[i].client != null && !this.isTournament && !this.Users().Contains(this.seats[i].client) || this.seats[i].stack == 0))
 				{
 					this.seats[i] = null;
 					this.Broadcast("userLost", i);
@@ -395,9 +395,9 @@ namespace GameServerStandIn
 				this.Send(seat.client, "raiseOption", toCall, Math.Min(this.currentBet + this.lastRaise, seat.bet + seat.stack), seat.bet + seat.stack);
 			}
 			this.Broadcast("markTurn", seatNumber, 0, this.server.turnTimeoutSeconds);
-			if (seat.client == null)
+			if (seat.client == null || this.DealtOut(seat))
 			{
-				this.Act(seatNumber, "c", 0);
+				this.Act(seatNumber, seat.client == null || this.currentBet == seat.bet ? "c" : "f", 0);
 				return;
 			}
 			if (this.turnTimer != null)
