@@ -95,6 +95,7 @@ namespace Wellezo.Tests
 			PresenceBadgeRefreshFeature badges = PresenceBadgeRefreshFeature.GetFeatureInstance();
 			Assert.True(StandInPlayer.Run(() => badges.BadgeValues.ContainsKey(FriendPresenceButton.PrivateChatFeatureLever), 10f), "no badge");
 			Assert.Equal("0", badges.BadgeValues[FriendPresenceButton.PrivateChatFeatureLever]);
+			Assert.True(StandInPlayer.Run(() => CasinoApp.Instance.features.IsFeatureInitialized(Wellezo.Casino.FeatureFramework.Feature.GetFeatureName(typeof(Wellezo.Casino.PrivateChat.PrivateChatFeature))), 10f), "private chat not loaded");
 
 			ZoomRequestPacket hi = new ZoomRequestPacket(FriendPresenceFeature.InviteRequest);
 			hi.parameters["snUid"] = "10001";
