@@ -2,7 +2,7 @@
 // root object with its components (PokerBootstrap and the NetReachabilityMonitor that its inspector field points
 // at), then drives the stand-in engine's frames until the app quits or the given seconds have passed.
 //   dotnet run --project host -- --seconds N --web-url http://127.0.0.1:PORT/ [--prefs FILE] [--guest | --facebook ID] [--table]
-//       [--friends] [--buddy ZID] [--console] [--automation-port PORT] [--goto NAME] [--play CARD] [--feedback RATING] [--slots THEME]
+//       [--friends] [--buddy ZID] [--console] [--automation-port PORT] [--goto NAME] [--play CARD] [--feedback RATING] [--slots THEME [--spins N] [--max-bet]]
 //       [--windows-store SKU:NAME:PRICE ...] [--buy SKU] [--avatar N] [--daily-drip] [--profile ZID] [--gift ZID] [--inbox]
 //       [--leagues-opt-out] [--pause-at SECONDS] [--delete-credentials]
 // --prefs keeps the player's preferences (stored credentials among them) in FILE from one start to the next;
@@ -19,7 +19,8 @@
 // that package on the buy page. --pause-at sends the app's pause (the player leaving the app) at that time.
 // --avatar, --daily-drip, --profile, --gift, --inbox (ProfileScene), --leagues-opt-out (LeaguesScene) and
 // --delete-credentials (DebugScene): see the README.
-// --slots, what the player does with the lobby's slots card: open the machine of the theme and spin once (SlotsScene).
+// --slots, what the player does with the lobby's slots card: open the machine of the theme and spin once, or --spins N
+// times, at the bet the bet button raises as far as it goes with --max-bet (SlotsScene).
 // --console types the lines of standard input into the game's debug console and prints its answers.
 // --automation-port sets the port of the automation server (PokerHierarchyManager), which the scene then holds.
 // --friends, what the player does with the lobby's friend list: open it (friends' presence is logged), join a friend's
@@ -94,6 +95,7 @@ namespace Host
 					case "--automation-port": PlayerPrefs.SetInt(HierarchySocketCommunicationServer.PortKey, int.Parse(args[++i])); break;
 					case "--friends": friends = true; break;
 					case "--slots": slots = args[++i]; break;
+					case "--spins": case "--max-bet": i = SlotsScene.Option(args, i); break;
 					case "--buddy": buddy = args[++i]; break;
 					case "--leagues-opt-out": LeaguesScene.optOut = true; break;
 					case "--avatar": case "--profile": case "--daily-drip": case "--gift": case "--inbox": i = ProfileScene.Option(args, i); break;

@@ -1,7 +1,7 @@
 // The start (not part of the game): the slots room's two scenes, the machine selector and a machine's level
 // (Offline_Tweens), as they would hold their objects and prefabs (the symbol prefabs count what their object pool does with them). Scenes and prefabs are engine assets and are not
 // written; this builds the components and references their inspector fields would hold, so that the game's own
-// slots code runs on them. PlayOnce does what the player does there (--slots THEME).
+// slots code runs on them. PlayOnce does what the player does there (--slots THEME, --spins N, --max-bet).
 using System;
 using System.Linq;
 using UnityEngine;
@@ -27,9 +27,29 @@ namespace Host
 		public SlotMachineSelector selector;
 		public GameObject machine;
 
+		/// <summary>How many times the player taps spin (--spins N).</summary>
+		public static int spins = 1;
+
+		/// <summary>Whether the player first raises the bet with the bet button as far as it goes (--max-bet).</summary>
+		public static bool maxBet;
+
+		public static int Option(string[] args, int i)
+		{
+			if (args[i] == "--spins")
+			{
+				spins = int.Parse(args[++i]);
+			}
+			else
+			{
+				maxBet = true;
+			}
+			return i;
+		}
+
 		/// <summary>
 		/// What the player does in the slots room: taps the lobby's slots card, chooses the machine of the theme on the
-		/// selector and taps spin once; the machines, the reels' stops and the payout are printed.
+		/// selector, raises the bet with the bet button (--max-bet) and taps spin (--spins times); the machines, the reels'
+		/// stops, the payout and the chips are printed, or the server's refusal of a spin.
 		/// </summary>
 		public static void PlayOnce(string theme, float end)
 		{
@@ -63,20 +83,42 @@ namespace Host
 			{
 				reel.GetComponent<ReelSpinner>().OnReelStopped += spinner => stopped++;
 			}
-			Console.WriteLine("[Host] Spin {0} at a bet of {1}; chips {2}", theme, model.betModel.betAmount, SlotsUserData.Instance.chips);
-			ui.slotsUIStateMachine.SendSlotsEvent("DidInitiateSpin");
-			if (StandInPlayer.Run(() => stopped == reels.Length && ui.slotsUIStateMachine.currentState is SlotsUIReadyToSpinState, end - Time.realtimeSinceStartup))
+			if (maxBet)
 			{
+				SlotsIncreaseBetListener increase = scene.machine.GetComponentInChildren<SlotsIncreaseBetListener>();
+				for (long bet = -1; bet != model.betModel.betAmount; )
+				{
+					bet = model.betModel.betAmount;
+					increase.IncreaseBet();
+				}
+				Console.WriteLine("[Host] Bet raised with the bet button to {0}", model.betModel.betAmount);
+			}
+			string refusal = null;
+			Application.logMessageReceived += (text, trace, type) => refusal = text.Contains("Spin refused") ? text : refusal;
+			for (int spin = 1; spin <= spins && refusal == null; spin++)
+			{
+				stopped = 0;
+				Console.WriteLine("[Host] Spin {0} at a bet of {1}; chips {2}", theme, model.betModel.betAmount, SlotsUserData.Instance.chips);
+				ui.slotsUIStateMachine.SendSlotsEvent("DidInitiateSpin");
+				if (!StandInPlayer.Run(() => refusal != null || stopped == reels.Length && ui.slotsUIStateMachine.currentState is SlotsUIReadyToSpinState, end - Time.realtimeSinceStartup))
+				{
+					return;
+				}
+				if (refusal != null)
+				{
+					Console.WriteLine("[Host] The server refused the spin ({0}); chips {1}", refusal, SlotsUserData.Instance.chips);
+					return;
+				}
 				foreach (ReelSymbolContainer reel in reels)
 				{
 					Console.WriteLine("[Host] Reel {0} stopped at {1}: {2}", reel.reelId, model.spinResponse.reels[reel.reelId].position,
 						string.Join(" ", reel.transform.Find("Win Buffer Container").GetComponentsInChildren<ReelSymbol>().Take(3).Select(symbol => symbol.symbolName)));
 				}
 				Console.WriteLine("[Host] Won {0}; chips {1}", model.winnings, SlotsUserData.Instance.chips);
-				string[] symbols = reels.SelectMany(reel => reel.GetComponentsInChildren<ReelSymbol>()).Select(symbol => symbol.name).Distinct().OrderBy(name => name).ToArray();
-				Console.WriteLine("[Host] Symbol object pools: {0} hand-outs to the reels, {1} symbols on them after the spin; waiting in the pools: {2}", PooledSymbol.retrieved,
-					reels.Sum(reel => reel.GetComponentsInChildren<ReelSymbol>(true).Length), string.Join(", ", symbols.Select(name => name + " " + PrefabPool.GetQueue(name).Count)));
 			}
+			string[] symbols = reels.SelectMany(reel => reel.GetComponentsInChildren<ReelSymbol>()).Select(symbol => symbol.name).Distinct().OrderBy(name => name).ToArray();
+			Console.WriteLine("[Host] Symbol object pools: {0} hand-outs to the reels, {1} symbols on them after the spins; waiting in the pools: {2}", PooledSymbol.retrieved,
+				reels.Sum(reel => reel.GetComponentsInChildren<ReelSymbol>(true).Length), string.Join(", ", symbols.Select(name => name + " " + PrefabPool.GetQueue(name).Count)));
 		}
 
 		/// <summary>On the symbol prefabs: counts the instances their object pool hands out.</summary>

@@ -19,6 +19,7 @@ namespace GameServerStandIn
 	public partial class GameServer
 	{
 		public const string CasinoZone = "WellezoCasino";
+		/// <summary>The balance a user starts with at the web back end's stand-in, which its login answer gives the client.</summary>
 		public const long SlotsStartingChips = 5000;
 
 		private class SlotsPlayer

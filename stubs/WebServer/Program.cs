@@ -4,7 +4,7 @@
 //             [--game-unavailable "title|body"] [--secure-guest email:password]... [--experiment name=variant]...
 //             [--feedback-option "ID|description"]... [--local-notif "type|delaySeconds|body"]...
 //             [--package sku:chips:price]...
-//             [--zoom 127.0.0.1:9400] [--friend zid:zid]...
+//             [--zoom 127.0.0.1:9400] [--friend zid:zid]... [--leagues-season-over]
 using System;
 using System.Threading;
 
@@ -16,9 +16,9 @@ namespace WebServer
 		{
 			WebBackEnd server = new WebBackEnd();
 			int port = 0;
-			for (int i = 0; i + 1 < args.Length; i += 2)
+			for (int i = 0; i < args.Length; i += 2)
 			{
-				string value = args[i + 1];
+				string value = i + 1 < args.Length ? args[i + 1] : null;
 				switch (args[i])
 				{
 					case "--port": port = int.Parse(value); break;
@@ -34,6 +34,7 @@ namespace WebServer
 					case "--friend": server.AddFriends(value); break;
 					case "--message": server.AddMessage(value); break;
 					case "--ban": server.AddBan(value); break;
+					case "--leagues-season-over": server.leaguesPostseason = true; i--; break;
 					case "--secure-guest": server.AddSecureGuest(value.Substring(0, value.IndexOf(':')), value.Substring(value.IndexOf(':') + 1)); break;
 					default: Console.Error.WriteLine("unknown option " + args[i]); return 2;
 				}

@@ -5,12 +5,13 @@
 // response's "data" object.
 //  - api/ "getLeaguesConfig": "s_d" the season (s id, c_i current interval, i_c interval count, s_c_s start,
 //    s_b_i end, interval_start, interval_end, tr seconds left in the interval: unix seconds), "a_r_l" the rate limits
-//    in seconds, "t" {"t":[{"t":[[sub-tier name, promotion cut-off, demotion cut-off, name, suffix, colour]…]}]},
+//    in seconds, "t" {"t":[{"t":[[sub-tier name, promotion cut-off, demotion cut-off, name, suffix, colour]…],
+//    "pstc" the previous season's tiers {"t": the same sub-tiers}}]},
 //    "s_i_r" each interval's rewards (Chips, XP, LeaguePoints), "mnsf" whether the first-time flow is still to show,
 //    "sept" the end of season sweepstakes texts (h, s, ep, eh, ech, ecm, esb, sb, db), "l_n" the local notifications
 //    (z its version; e on; end of interval "ei" 3 hours before, if 600 s away; mid-week "mw" Thursdays at 12; end of
 //    season "es" a day after; come back "cb" in 4 days), and once leaguesPostseason
-//    is set (the season is over) "sep" the season whose result is to show; "nif" whether a new interval began that the
+//    is set (the season is over; the program's --leagues-season-over) "sep" the season whose result is to show; "nif" whether a new interval began that the
 //    user has not seen (after the first, until it has seen the first-time flow); "s_r" the season's end rewards (s_d
 //    the season, c_r chips, s_r sweepstakes entries and prizes: s_g_p the grand prize, s_p the others, {name, image}).
 //  - api/ "getLeaguesBucket": "isMe" {flag, error, lp, target_tier: the lowest sub-tier, user_season_progress: each
@@ -85,7 +86,8 @@ namespace WebServer
 								subTiers.Add(new object[] { LeaguesTiers[tier] + " " + sub, 2, 2, LeaguesTiers[tier], sub.ToString(), "A05A78" });
 							}
 						}
-						reply["t"] = new Dictionary<string, object> { { "t", new object[] { new Dictionary<string, object> { { "t", subTiers } } } } };
+						reply["t"] = new Dictionary<string, object> { { "t", new object[] { new Dictionary<string, object> { { "t", subTiers },
+							{ "pstc", new Dictionary<string, object> { { "t", subTiers } } } } } } };
 						Dictionary<string, object> intervalRewards = new Dictionary<string, object>();
 						for (int i = 1; i <= leaguesIntervals; i++)
 						{

@@ -12,7 +12,8 @@ namespace WebServer
 		public const string SessionCookie = "zid";
 		/// <summary>The key under which the request's parameters hold the session's zid (not a client key).</summary>
 		private const string SessionZidKey = "@session.zid";
-		public long startingChips = 10000;
+		/// <summary>The balance a user starts with; the game server's stand-in starts its slots room from the same.</summary>
+		public long startingChips = 5000;
 
 		private readonly Dictionary<string, long> balances = new Dictionary<string, long>();
 

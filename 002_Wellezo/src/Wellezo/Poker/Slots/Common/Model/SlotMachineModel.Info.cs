@@ -1,7 +1,8 @@
 /*
  * Turns one machine's remote configuration into typed lists of symbols, reels, paylines, win
  * states, bet steps, rules and name mappings. The constructor pulls each section out of the root
- * dictionary by its key constant and hands it to a Populate method. Each Populate method always
+ * dictionary by its key constant and hands it to a Populate method; the paylines are a list of
+ * lines at the root itself, the attribute SlotMachineModel reads, so the root goes to theirs. Each Populate method always
  * assigns a fresh collection, so every collection property is non-null after construction even
  * when a section is absent. Numbers arrive as strings and go through int.Parse, so a malformed
  * value throws out of the constructor. The one exception is a symbol multiplier, which falls back
@@ -138,8 +139,7 @@ namespace Wellezo.Poker.Slots.Common.Model
             CheckableDictionary reelsDictionary = infoDictionary.CreateCheckableDictionaryForKey(ReelsKey);
             PopulateReels(reelsDictionary);
 
-            CheckableDictionary paylineDictionary = infoDictionary.CreateCheckableDictionaryForKey(PaylinesKey);
-            PopulatePaylines(paylineDictionary);
+            PopulatePaylines(infoDictionary);
 
             CheckableDictionary rulesDictionary = infoDictionary.CreateCheckableDictionaryForKey(RulesKey);
             PopulateRules(rulesDictionary);
