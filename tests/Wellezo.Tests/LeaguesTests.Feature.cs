@@ -56,6 +56,7 @@ namespace Wellezo.Tests
 			Assert.True(StandInPlayer.Run(() => statuses.Contains(LeaguesFeature.UserStatus.PlacedInTier), 10f), "no status");
 			Assert.Equal(1, leagues.season.seasonId);
 			Assert.Equal(15, leagues.subTiers.Count);
+			Assert.Equal(15, leagues.previousSeasonSubTiers.Count);
 			Assert.Equal(5u, leagues.bucketLeaderboard.user.ranking);
 		}
 

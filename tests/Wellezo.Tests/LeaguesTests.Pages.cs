@@ -92,7 +92,7 @@ namespace Wellezo.Tests
 		}
 
 		[Fact]
-		public void TheRankingViewListsTheBucketWithTheWeekAndTheUsersTierBadge()
+		public void TheRankingViewListsTheBucketWithTheWeekAndTheUsersTierBadgeAndItsFriendsTabTheFriends()
 		{
 			GameObject prefab = Prefab("LeaguesRankingView");
 			RankingView view = prefab.AddComponent<RankingView>();
@@ -120,6 +120,10 @@ namespace Wellezo.Tests
 			Assert.Equal("Week 2", shown.currentWeekLabel.text);
 			Assert.Equal("Bronze", shown.userTierLabel.text);
 			Assert.Equal("Bronze 3", shown.userTierImage.spriteName);
+
+			shown.FriendButtonPressed();
+			Assert.True(StandInPlayer.Run(() => shown.bucketSource.GetScrollView().GetComponentsInChildren<DynamicTableCell>().Length == 1, 10f), "the friends are not listed");
+			Assert.Equal(leagues.friendsLeaderboard.players[0].firstName, shown.bucketSource.GetScrollView().GetComponentInChildren<DynamicTableCell>().GetComponent<UILabel>().text);
 		}
 
 		private static NewIntervalView.TierDescriptor Tier(GameObject parent, string name)

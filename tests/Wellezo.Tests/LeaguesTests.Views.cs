@@ -151,6 +151,23 @@ namespace Wellezo.Tests
 		}
 
 		[Fact]
+		public void InThePostseasonTheLeaguesButtonShowsTheSeasonsResultWithItsSweepstakesPrizes()
+		{
+			PlayerPrefs.DeleteAll();
+			server.leaguesPostseason = true;
+			LoadAgain();
+			Wellezo.Poker.PokerRouter router = new Wellezo.Poker.PokerRouter();
+			Host.LeaguesScene.AddTo(new GameObject("Lobby"));
+			StandInPlayer.Run(null, 0.1f);
+
+			router.RequestDestination(LeaguesButton.CreateLeagueboardDestination);
+
+			EndOfSeasonPopup shown = null;
+			Assert.True(StandInPlayer.Run(() => (shown = Object.FindObjectsOfType<EndOfSeasonPopup>().FirstOrDefault(p => p.GetComponentInChildren<PerformanceDataSource>().GetCellCount() == 4)) != null, 10f), "no season's result");
+			Assert.Equal(new object[] { "Grand prize", "Prize" }, shown.GetComponentsInChildren<RewardsDataSource>().SelectMany(r => Enumerable.Range(0, r.GetCellCount()).Select(i => r.GetTableCellDataAtIndex(i).GetObject(RewardsDataSource.NameKey))));
+		}
+
+		[Fact]
 		public void TheFirstTimeFlowPlacesTheUserInItsTierAndItsEndReachesTheServer()
 		{
 			Assert.True(StandInPlayer.Run(() => statuses.Contains(LeaguesFeature.UserStatus.PlacedInTier), 10f), "not placed");

@@ -108,6 +108,8 @@ namespace Wellezo.Tests
 			Assert.Equal(6, model.currentMachineInfo.reels[0].symbols.Count);
 			Assert.Equal(25, model.currentMachineInfo.symbols.Single(symbol => symbol.symbolName == "DIAMOND").multiplier);
 			Assert.Equal(3, model.payLines.Count);
+			Assert.Equal(new List<int> { 1, 1, 1 }, model.currentMachineInfo.payLines[0]);
+			Assert.Equal(3, model.currentMachineInfo.payLines.Count);
 			Assert.Equal("Gems", model.currentMachine);
 			Assert.False(string.IsNullOrEmpty(model.gameId));
 			Assert.Equal(1000, model.betModel.betAmount);
@@ -190,7 +192,7 @@ namespace Wellezo.Tests
 	public class TestSfxSlotsZoneTests
 	{
 		[Fact]
-		public void TheScriptLogsInAndSpinsTheCaesarMachine()
+		public void TheScriptLogsInAndSpinsTheCaesarMachineAndTheSlotsChipsStartAtTheLoginsChipsAsTheGameServersDo()
 		{
 			StandInPlayer.Reset();
 			WebBackEnd web = new WebBackEnd();
@@ -214,6 +216,7 @@ namespace Wellezo.Tests
 				Assert.Equal("Caesar", SlotsSession.Instance.machineTheme);
 				Assert.Equal(100, spin.bet);
 				Assert.Equal(GameServer.SlotsStartingChips - spin.bet + spin.payout, game.SlotsChips(CasinoApp.Instance.user.userData.zid));
+				Assert.Equal(GameServer.SlotsStartingChips, new SlotsUserData().chips);
 			}
 			finally
 			{
