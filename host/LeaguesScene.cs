@@ -95,6 +95,18 @@ namespace Host
 			scene.toggle = toggle;
 		}
 
+		/// <summary>Before the leagues destination, as the player taps the button only once it shows (the user's leagues
+		/// status is known).</summary>
+		public static void WaitForTheButton(string destination, float end)
+		{
+			LeaguesButton button = FindObjectOfType<LeaguesButton>();
+			if (destination == LeaguesButton.CreateLeagueboardDestination && button != null)
+			{
+				StandInPlayer.Run(() => button.displayRoot.activeSelf && LeaguesFeature.InstanceIfHasInitialized != null
+					&& LeaguesFeature.InstanceIfHasInitialized.LeagueUserStatus != LeaguesFeature.UserStatus.UserNotInExperiment, end - Time.realtimeSinceStartup);
+			}
+		}
+
 		private static GameObject Prefab(GameObject prefabs, string name)
 		{
 			GameObject prefab = NGUITools.AddChild(prefabs);

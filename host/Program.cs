@@ -138,6 +138,7 @@ namespace Host
 				}
 				if (destination != null)
 				{
+					LeaguesScene.WaitForTheButton(destination, end);
 					Console.WriteLine("[Host] Go to " + destination);
 					PokerRouter.Instance.RequestDestination(destination);
 				}
