@@ -4,7 +4,8 @@
 //   dotnet run --project host -- --seconds N --web-url http://127.0.0.1:PORT/ [--prefs FILE] [--guest | --facebook ID] [--table]
 //       [--friends] [--buddy ZID] [--console] [--automation-port PORT] [--goto NAME] [--play CARD] [--feedback RATING] [--slots THEME [--spins N] [--max-bet]]
 //       [--windows-store SKU:NAME:PRICE ...] [--buy SKU] [--avatar N] [--daily-drip] [--profile ZID] [--gift ZID] [--inbox]
-//       [--leagues-opt-out] [--pause-at SECONDS] [--delete-credentials]
+//       [--leagues-opt-out] [--pause-at SECONDS] [--delete-credentials] [--setting OPTION=on|off ...] [--sitngo-stake N]
+//       [--guest-name NAME] [--private-chat ZID TEXT]
 // --prefs keeps the player's preferences (stored credentials among them) in FILE from one start to the next;
 // --guest does what the player does on the Login screen to play as a guest, --facebook ID what the player does there
 // to log in with Facebook as the Facebook user ID (the Facebook SDK stand-in's setting; "" cancels the login);
@@ -13,8 +14,11 @@
 // and then calls or checks on each turn; after each hand it prints what the table screen's views (TableScene) show.
 // --goto does what a lobby button does: it asks the router for the named destination once the lobby shows (and its
 // cards, LobbyScene, have loaded their features, which register the lobby's destinations); --play CARD presses the play
-// button of the lobby's jump, sitngo or shootout card. The popups the game opens show through the scene's popup layer
-// (PopupLayer), which prints what they show; --feedback RATING gives that rating with the feedback popup's first option.
+// button of the lobby's jump, sitngo or shootout card (--sitngo-stake N first picks that stake in the Sit-n-Go's table
+// selector, SitNGoScene). The popups the game opens show through the scene's popup layer
+// (PopupLayer, and LobbyPopups for those the messaging names), which prints what they show; --feedback RATING gives that
+// rating with the feedback popup's first option; --setting OPTION=on|off taps the settings menu's toggle of that
+// preference option (v, sfx, m, c, hhsm) once it shows. The lobby (LobbyScene) is built each time the lobby screen shows.
 // --windows-store runs as the Windows store player, whose store sells the product (one option a product); --buy SKU taps
 // that package on the buy page. --pause-at sends the app's pause (the player leaving the app) at that time.
 // --avatar, --daily-drip, --profile, --gift, --inbox (ProfileScene), --leagues-opt-out (LeaguesScene) and
@@ -27,6 +31,7 @@
 // table from an invitation, and with --table invite the friends online to the table.
 // --buddy ZID, what the player does with another player's add-buddy button: once in the lobby it asks ZID to be a buddy
 // ("" asks no one); it accepts the buddy requests it gets on their banners (BuddyBanners).
+// --private-chat ZID TEXT, what the player does in the social hub: tap ZID's chat button and type TEXT (PrivateChat).
 // The web back end's address reaches the game through its own settings: the server list of AppConfig and the
 // PlayerPrefs key under which ServerConfig finds the active server.
 using System;
@@ -74,6 +79,7 @@ namespace Host
 			string buddy = null;
 			bool console = false;
 			string slots = null;
+			string[] privateChat = null;
 			for (int i = 0; i < args.Length; i++)
 			{
 				switch (args[i])
@@ -86,7 +92,9 @@ namespace Host
 					case "--table": table = true; break;
 					case "--goto": destination = args[++i]; break;
 					case "--play": lobbyCard = args[++i]; break;
+					case "--sitngo-stake": SitNGoScene.stake = int.Parse(args[++i]); break;
 					case "--feedback": PopupLayer.feedbackRating = int.Parse(args[++i]); break;
+					case "--setting": string[] tap = args[++i].Split('='); PopupLayer.settingTaps[tap[0]] = tap[1] == "on"; break;
 					case "--windows-store": WindowsStoreProduct(args[++i]); break;
 					case "--buy": PopupLayer.buySku = args[++i]; break;
 					case "--delete-credentials": DebugScene.Add(); break;
@@ -97,8 +105,9 @@ namespace Host
 					case "--slots": slots = args[++i]; break;
 					case "--spins": case "--max-bet": i = SlotsScene.Option(args, i); break;
 					case "--buddy": buddy = args[++i]; break;
+					case "--private-chat": privateChat = new[] { args[++i], args[++i] }; break;
 					case "--leagues-opt-out": LeaguesScene.optOut = true; break;
-					case "--avatar": case "--profile": case "--daily-drip": case "--gift": case "--inbox": i = ProfileScene.Option(args, i); break;
+					case "--avatar": case "--profile": case "--daily-drip": case "--gift": case "--inbox": case "--guest-name": i = ProfileScene.Option(args, i); break;
 					default: Console.Error.WriteLine("unknown option " + args[i]); return 2;
 				}
 			}
@@ -112,6 +121,9 @@ namespace Host
 
 			float end = Time.realtimeSinceStartup + seconds;
 			PopupLayer.Add();
+			LobbyPopups.Add();
+			LobbyScene.BuildWhenShown(lobbyCard != "shootout");
+			SitNGoScene.Add();
 			LoginPopups.Add();
 			StartScene();
 			// With stored credentials the router goes to the lobby without the Login screen: log in only when it shows.
@@ -128,23 +140,27 @@ namespace Host
 				}
 				PokerRouter.Instance.BeginAuthFlow();
 			}
-			if ((destination != null || lobbyCard != null) && StandInPlayer.Run(() => ScreenShown(LobbyScreen.Name), end - Time.realtimeSinceStartup))
+			if ((destination != null || lobbyCard != null) && StandInPlayer.Run(() => LobbyScene.current != null, end - Time.realtimeSinceStartup))
 			{
-				LobbyScene lobby = new LobbyScene(UnityEngine.Object.FindObjectOfType<LobbyScreen>().gameObject);
+				LobbyScene lobby = LobbyScene.current;
 				lobby.WaitForTheCards(end);
-				if (lobbyCard != "shootout")
-				{
-					lobby.CloseShootoutStatus();
-				}
 				if (destination != null)
 				{
 					LeaguesScene.WaitForTheButton(destination, end);
 					Console.WriteLine("[Host] Go to " + destination);
 					PokerRouter.Instance.RequestDestination(destination);
 				}
+				if (SitNGoScene.stake >= 0)
+				{
+					SitNGoScene.ChooseStake(lobby, end);
+				}
 				if (lobbyCard != null)
 				{
 					lobby.Play(lobbyCard);
+				}
+				if (lobbyCard == "sitngo")
+				{
+					SitNGoScene.AtTheTable(() => ScreenShown(HoldemScreen.Name), end);
 				}
 			}
 			if (slots != null && StandInPlayer.Run(() => ScreenShown(LobbyScreen.Name), end - Time.realtimeSinceStartup))
@@ -176,6 +192,7 @@ namespace Host
 					}
 				});
 			}
+			if (privateChat != null && StandInPlayer.Run(() => ScreenShown(LobbyScreen.Name), end - Time.realtimeSinceStartup)) PrivateChat.Run(privateChat[0], privateChat[1], end);
 			if (ProfileScene.Asked && StandInPlayer.Run(() => ScreenShown(LobbyScreen.Name), end - Time.realtimeSinceStartup)) ProfileScene.Run(UnityEngine.Object.FindObjectOfType<LobbyScreen>().gameObject, end);
 			// Heard from the join on (the table screen comes after the seats).
 			bool atTable = false;
@@ -191,7 +208,7 @@ namespace Host
 				TableState.RiverDealt += card => Console.WriteLine("[Host] River: {0}", Cards(card));
 				TableState.HandWon += winners => winners.ForEach(w => Console.WriteLine("[Host] Seat {0} wins {1} with {2}; stack {3}", w.seatNumber, w.chipsWon, Wellezo.Casino.Localization.LocalizationService.Get(w.handDescription), w.newTableStack));
 				((PokerSession)SmartfoxConnectionManager.Instance.activeSession).JoinRoomAndBuyInAtMax(9, 50, 100, "normal");
-				if (StandInPlayer.Run(() => ScreenShown(HoldemScreen.Name), end - Time.realtimeSinceStartup))
+				if (StandInPlayer.Run(() => ScreenShown(HoldemScreen.Name) && UnityEngine.Object.FindObjectOfType<HoldemScreen>().GetComponent<SeatManager>() != null, end - Time.realtimeSinceStartup))
 				{
 					Console.WriteLine("[Host] At the table screen: open the chat window and say a line");
 					TableScene scene = new TableScene(UnityEngine.Object.FindObjectOfType<HoldemScreen>().gameObject);
@@ -262,7 +279,7 @@ namespace Host
 			Windows.ApplicationModel.Store.CurrentApp.store.products[parts[0]] = new System.Collections.Generic.KeyValuePair<string, decimal>(parts[1], decimal.Parse(parts[2], System.Globalization.CultureInfo.InvariantCulture));
 		}
 
-		private static bool ScreenShown(string name)
+		internal static bool ScreenShown(string name)
 		{
 			ScreenManager screens = UnityEngine.Object.FindObjectOfType<ScreenManager>();
 			return screens != null && screens.toScreen == name && !screens.isScreenLoading;
@@ -273,7 +290,7 @@ namespace Host
 			return string.Join(" ", Array.ConvertAll(cards, c => c.rank + "/" + c.suit));
 		}
 
-		private static void CallOnMyTurn(PlayerData player, float seconds)
+		internal static void CallOnMyTurn(PlayerData player, float seconds)
 		{
 			PokerTableFeature feature = CasinoApp.Instance.features.GetFeature<PokerTableFeature>();
 			if (player != null && feature != null && player.seatNumber == feature.tableStateMachine.table.userSeat)
@@ -284,13 +301,16 @@ namespace Host
 		}
 
 		/// <summary>
-		/// The first scene: one root object holding the bootstrap and the reachability monitor it is
-		/// given, the debug console's commands, and the automation server when its port is set; its
-		/// components wake together when the scene is loaded.
+		/// The first scene: one root object, Root (the console's tree starts from it), holding the bootstrap
+		/// and the reachability monitor it is given, the debug console's commands, and the automation server
+		/// when its port is set; its components wake together when the scene is loaded. The scene's crash
+		/// reporter uses the device log and the online tracker.
 		/// </summary>
 		public static GameObject StartScene()
 		{
-			GameObject root = new GameObject("Bootstrap");
+			Wellezo.Casino.Tracking.CrashReporter.Instance.useDeviceLog = true;
+			Wellezo.Casino.Tracking.CrashReporter.Instance.useOnlineTracker = true;
+			GameObject root = new GameObject("Root");
 			root.SetActive(false);
 			NetReachabilityMonitor monitor = root.AddComponent<NetReachabilityMonitor>();
 			PokerBootstrap bootstrap = root.AddComponent<PokerBootstrap>();

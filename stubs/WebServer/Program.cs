@@ -1,7 +1,7 @@
 // Stand-in for the game's web back end (not the real server): a console program that answers the
 // ep.php endpoint and the api/ Ajax actions on a loopback port given on its command line.
 //   WebServer --port 8080 [--sfx 127.0.0.1:9339[:normal]]... [--lever name=value]... [--feature name=0|1]...
-//             [--game-unavailable "title|body"] [--secure-guest email:password]... [--experiment name=variant]...
+//             [--game-unavailable "title[|body]"] [--secure-guest email:password]... [--experiment name=variant]...
 //             [--feedback-option "ID|description"]... [--local-notif "type|delaySeconds|body"]...
 //             [--package sku:chips:price]...
 //             [--zoom 127.0.0.1:9400] [--friend zid:zid]... [--leagues-season-over]
@@ -15,6 +15,8 @@ namespace WebServer
 		public static int Main(string[] args)
 		{
 			WebBackEnd server = new WebBackEnd();
+			// The Sit-n-Go prizes (first, second, third place) that the game-server stand-in pays; --lever may change them.
+			server.levers["feature.UnifiedClient.SitNGoPrizeDistribution"] = "50,30,20";
 			int port = 0;
 			for (int i = 0; i < args.Length; i += 2)
 			{
