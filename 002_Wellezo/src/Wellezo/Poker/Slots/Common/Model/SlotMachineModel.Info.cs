@@ -139,7 +139,7 @@ namespace Wellezo.Poker.Slots.Common.Model
             CheckableDictionary reelsDictionary = infoDictionary.CreateCheckableDictionaryForKey(ReelsKey);
             PopulateReels(reelsDictionary);
 
-            PopulatePaylines(infoDictionary);
+            PopulatePaylines(infoDictionary.ContainsKey(PaylinesKey) ? infoDictionary : null);
 
             CheckableDictionary rulesDictionary = infoDictionary.CreateCheckableDictionaryForKey(RulesKey);
             PopulateRules(rulesDictionary);
