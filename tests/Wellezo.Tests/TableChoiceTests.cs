@@ -156,6 +156,22 @@ namespace Wellezo.Tests
 			return game.rooms.Find(r => r.isGame && r.users.Exists(u => u.zid == CasinoApp.Instance.user.userData.zid));
 		}
 
+		/// <summary>
+		/// Asks the router for a Sit-n-Go of that many seats (fee 100, blinds 50/100), as the lobby's card does.
+		/// </summary>
+		private void FindSitNGo(int players)
+		{
+			INavigationController router = new PokerRouter();
+			CasinoApp.Instance.levers.Set("meta.sitngotable.config.tournamentFee", 100);
+			CasinoApp.Instance.levers.Set("meta.sitngotable.config.smallBlind", 50);
+			CasinoApp.Instance.levers.Set("meta.sitngotable.config.bigBlind", 100);
+			CasinoApp.Instance.levers.Set("meta.sitngotable.config.playerCount", players);
+			Feature<SitNGoFeature>(SitNGoFeature.Name);
+			NavigationDestinationData lobbyStakes = new NavigationDestinationData();
+			lobbyStakes.AddColumn("overridePrefs", "true");
+			router.NavigateTo(SitNGoFeature.FindSitNGoDestinationName, lobbyStakes);
+		}
+
 		[Fact]
 		public void ASitNGoStartsWhenFullAndItsEndShowsThePlaceAndPrize()
 		{
@@ -171,17 +187,9 @@ namespace Wellezo.Tests
 			Host.SitNGoScene.Add();
 			new GameObject().AddComponent<TournamentOverNotification>();
 
-			INavigationController router = new PokerRouter();
-			CasinoApp.Instance.levers.Set("meta.sitngotable.config.tournamentFee", 100);
-			CasinoApp.Instance.levers.Set("meta.sitngotable.config.smallBlind", 50);
-			CasinoApp.Instance.levers.Set("meta.sitngotable.config.bigBlind", 100);
-			CasinoApp.Instance.levers.Set("meta.sitngotable.config.playerCount", 2);
-			Feature<SitNGoFeature>(SitNGoFeature.Name);
-			NavigationDestinationData lobbyStakes = new NavigationDestinationData();
-			lobbyStakes.AddColumn("overridePrefs", "true");
 			try
 			{
-				router.NavigateTo(SitNGoFeature.FindSitNGoDestinationName, lobbyStakes);
+				FindSitNGo(2);
 
 				Assert.True(StandInPlayer.Run(() => started, 10f), "not started");
 				Assert.Equal(TableRoom.TournamentGameType, MyRoom().gameType);
@@ -207,15 +215,7 @@ namespace Wellezo.Tests
 			TableState.PlayerWithActionUpdated += CallOnMyTurn;
 			List<string> finished = new List<string>();
 			game.Log += line => { if (line.Contains(" finished ")) lock (finished) finished.Add(line); };
-			INavigationController router = new PokerRouter();
-			CasinoApp.Instance.levers.Set("meta.sitngotable.config.tournamentFee", 100);
-			CasinoApp.Instance.levers.Set("meta.sitngotable.config.smallBlind", 50);
-			CasinoApp.Instance.levers.Set("meta.sitngotable.config.bigBlind", 100);
-			CasinoApp.Instance.levers.Set("meta.sitngotable.config.playerCount", 3);
-			Feature<SitNGoFeature>(SitNGoFeature.Name);
-			NavigationDestinationData lobbyStakes = new NavigationDestinationData();
-			lobbyStakes.AddColumn("overridePrefs", "true");
-			router.NavigateTo(SitNGoFeature.FindSitNGoDestinationName, lobbyStakes);
+			FindSitNGo(3);
 			Assert.True(StandInPlayer.Run(() => session.stateMachine.currentState is AtTableState && MyRoom() != null, 10f), "not at the table");
 
 			// The third player sits, and its connection ends once the tournament has started.
