@@ -27,6 +27,7 @@ namespace Wellezo.Tests
 			this.PlayHand(table => table.Fold(), () => dealer.tipTheDealer.activeSelf);
 			Assert.True(StandInPlayer.Run(() => dealer.tipTheDealer.activeSelf, Seconds), "no Tip The Dealer button");
 			Assert.Contains("standin1", dealer.dealerSpeech.label.text);
+			Assert.DoesNotContain("dealer.wins", dealer.dealerSpeech.label.text);
 			Assert.True(LocalStorage.instance.GetBool("PlayerShownDealerButton", false));
 
 			long stack = this.model.GetPlayerAtSeat(this.model.userSeat).tableStack;
