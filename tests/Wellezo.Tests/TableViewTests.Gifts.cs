@@ -68,6 +68,8 @@ namespace Wellezo.Tests
 
 			Assert.True(StandInPlayer.Run(() => mySeats.Contains(-1), Seconds), "the table did not hear that I have no seat");
 			Assert.Null(Object.FindObjectOfType<TableGiftingController>());
+			// The popup's end undoes only its own wait for the table's feature: the table keeps its feature.
+			Assert.Same(this.feature, CasinoApp.Instance.features.GetFeature<Wellezo.Poker.Table.PokerTableFeature>());
 		}
 	}
 }

@@ -103,13 +103,14 @@ namespace Wellezo.Casino.FeatureFramework
 
         /// <summary>
         /// Requests T under its feature name; the handler hears of it only when the predicate, if
-        /// any, accepts the feature.
+        /// any, accepts the feature. Without a predicate the handler itself waits, so that
+        /// RemoveInitializationHandlerForFeature takes it out.
         /// </summary>
         public void GetFeatureSafe<T>(FeatureInitializedHandler handler, Func<T, bool> predicate = null) where T : Feature
         {
-            this.Request<T>(Feature.GetFeatureName(typeof(T)), delegate(Feature feature, string name, bool successful)
+            this.Request<T>(Feature.GetFeatureName(typeof(T)), predicate == null ? handler : delegate(Feature feature, string name, bool successful)
             {
-                if (predicate == null || predicate(feature as T))
+                if (predicate(feature as T))
                 {
                     handler(feature, name, successful);
                 }

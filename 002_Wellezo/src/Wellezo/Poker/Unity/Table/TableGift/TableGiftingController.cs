@@ -162,10 +162,7 @@ namespace Wellezo.Poker.Unity.Table.TableGift
         
         private void OnDestroy()
         {
-            if (CasinoApp.Instance.features.GetFeature<PokerTableFeature>() != null)
-            {
-                CasinoApp.Instance.features.ResetFeature(PokerTableFeature.Name);
-            }
+            CasinoApp.Instance.features.RemoveInitializationHandlerForFeature(PokerTableFeature.Name, PokerTableFeatureLoaded);
 
             if (dataSource != null)
             {
