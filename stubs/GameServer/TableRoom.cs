@@ -173,6 +173,11 @@ namespace GameServerStandIn
 			lock (table)
 			{
 				seat.client = client;
+				// A next hand whose timer fired while no one was in the room never started: the player's return starts one.
+				if (!table.handInProgress)
+				{
+					table.ScheduleNextHand();
+				}
 			}
 			server.Write("table " + table.room.id + ": " + client.zid + " is back");
 			server.Join(client, table.room.id);
@@ -365,7 +370,9 @@ namespace GameServerStandIn
 			this.PostBlind(bigBlind, this.room.bigBlind);
 			this.currentBet = this.room.bigBlind;
 			this.lastRaise = this.room.bigBlind;
-			this.MarkTurn(this.Next(bigBlind, s => s.inHand));
+			// The first turn goes to the next player after the big blind with chips behind (one all in on its blind has none).
+			this.turn = bigBlind;
+			this.Advance();
 		}
 
 		private int Draw()
@@ -595,10 +602,15 @@ namespace GameServerStandIn
 			this.Broadcast("clear");
 			this.handInProgress = false;
 			this.turn = -1;
-			if (this.TournamentHandOver())
+			if (!this.TournamentHandOver())
 			{
-				return;
+				this.ScheduleNextHand();
 			}
+		}
+
+		/// <summary>Deals the next hand after a pause, if someone is in the room then.</summary>
+		private void ScheduleNextHand()
+		{
 			if (this.nextHand != null)
 			{
 				this.nextHand.Dispose();
