@@ -5,7 +5,8 @@
 // addBuddy (a request can be sent), ignoreBuddy (the user ignored a request of the asker), ignoreAllBuddy, or
 // nothing (already buddies, or the asker's request waits). The web stand-in's friend list asks it, unlogged, for the
 // buddies of a zid (buddiesOf {zid} → %xt%buddiesOf%-1%zid%zid,zid…%) and ends a buddyship both ways (endBuddies
-// {zid, buddy} → %xt%endBuddies%-1%zid%buddy%).
+// {zid, buddy} → %xt%endBuddies%-1%zid%buddy%); it asks the same way for the level the game server keeps for a zid
+// (levelOf {zid} → %xt%levelOf%-1%zid%level%).
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -82,6 +83,9 @@ namespace GameServerStandIn
 							if (pair.StartsWith(zid + ">", StringComparison.Ordinal)) buddiesOf.Add(pair.Substring(zid.Length + 1));
 						}
 						client.Send("%xt%buddiesOf%-1%" + zid + "%" + string.Join(",", buddiesOf) + "%");
+						break;
+					case "levelOf":
+						client.Send("%xt%levelOf%-1%" + zid + "%" + this.Level(zid) + "%");
 						break;
 					case "endBuddies":
 						string buddy = Convert.ToString(data["buddy"], CultureInfo.InvariantCulture);

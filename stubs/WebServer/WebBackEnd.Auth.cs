@@ -3,7 +3,7 @@
 //    gave out before, that guest logs in again; an unknown token is refused (InvalidCredential).
 //  - "secureGuestAuth": "sguest_email" and "sguest_pwd" of an account added with AddSecureGuest; an empty or absent
 //    one is refused (MissingParams), a wrong pair too (LoginFailure).
-// A login answers the zid, uid and snid, the user's chips (its balance) and the four credentials: "<prefix>_access_token", "<prefix>_signed_request",
+// A login answers the zid, uid and snid, the user's chips (its balance), its level (the one the game-server stand-in keeps, WebBackEnd.Friends.cs) and the four credentials: "<prefix>_access_token", "<prefix>_signed_request",
 // "dapiSession" and "dapiExpiry" (prefix "ug" for a guest, "sg" for a secure guest).
 using System;
 using System.Collections.Generic;
@@ -96,6 +96,7 @@ namespace WebServer
 			reply["DailyDrip"] = DailyDripState(account.zid.ToString());
 			reply["zid"] = account.zid.ToString();
 			reply["chips"] = Balance(account.zid.ToString());
+			reply["level"] = LevelOf(account.zid.ToString());
 			reply["uid"] = account.zid;
 			reply["snid"] = snid;
 			reply[prefix + "_access_token"] = account.accessToken;

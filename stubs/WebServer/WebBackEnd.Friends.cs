@@ -9,6 +9,7 @@
 //  - api/ "removeBuddy" ("snid", "uid": the friend's uid, which is its zid here): ends the buddyship both ways, here
 //    and on the game-server stand-in (endBuddies); a buddy who is no --friend friend leaves the friend list.
 //  - api/ "FriendPresence_FriendPresence": the friend-presence settings under "FP_Key" (FP_Show, FP_Join).
+// A user's level is the one the game-server stand-in keeps (levelOf), which the login answer and getUserProfile carry.
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -124,6 +125,13 @@ namespace WebServer
 			string[] fields = AskGameServer("buddiesOf", zid, null);
 			foreach (string buddy in fields.Length > 5 ? fields[5].Split(',', StringSplitOptions.RemoveEmptyEntries) : new string[0]) friends[buddy] = true;
 			return friends;
+		}
+
+		/// <summary>The user's level as the game-server stand-in keeps it (levelOf); 0 when it can't be reached.</summary>
+		private int LevelOf(string zid)
+		{
+			string[] fields = AskGameServer("levelOf", zid, null);
+			return fields.Length > 5 ? int.Parse(fields[5], CultureInfo.InvariantCulture) : 0;
 		}
 
 		/// <summary>

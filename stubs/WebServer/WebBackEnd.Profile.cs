@@ -3,7 +3,7 @@
 //  - ep.php "guestSetting" {"name","avatar"}: keeps the guest's new name and avatar id; an empty name is refused
 //    (MissingParams); answers the name and avatar kept.
 //  - api/ "getUserProfile" {"zid"}: that user's profile under "userProfile": its zid, name (the one its settings
-//    chose, else "Guest <zid>"), picture (its avatar's), level 1, its poker buddies' count (WebBackEnd.Friends.cs), its chips, its likes (WebBackEnd.Likes.cs) and its stats (none kept).
+//    chose, else "Guest <zid>"), picture (its avatar's), level (the one the game-server stand-in keeps, WebBackEnd.Friends.cs), its poker buddies' count (WebBackEnd.Friends.cs), its chips, its likes (WebBackEnd.Likes.cs) and its stats (none kept).
 //  - api/ "getAvatarList": the AvatarCount avatars under "allavatars", the user's own (all of them, the one its
 //    settings chose "selected") under "myavatars"; images are placeholders under the server's /images/avatars/.
 using System.Collections.Generic;
@@ -59,7 +59,7 @@ namespace WebServer
 			if (action == "getUserProfile" && ajax.TryGetProperty("zid", out zid))
 			{
 				KeyValuePair<string, int> profile = NameAndAvatar(zid.ToString());
-				reply["userProfile"] = new Dictionary<string, object> { { "zid", zid.ToString() }, { "name", profile.Key ?? "Guest " + zid }, { "xpLevel", 1 }, { "buddies", BuddiesOf(zid.ToString()).Count(friend => friend.Value) },
+				reply["userProfile"] = new Dictionary<string, object> { { "zid", zid.ToString() }, { "name", profile.Key ?? "Guest " + zid }, { "xpLevel", LevelOf(zid.ToString()) }, { "buddies", BuddiesOf(zid.ToString()).Count(friend => friend.Value) },
 					{ "profile_pic", profile.Value > 0 ? baseUrl + "/images/avatars/" + profile.Value + "_big.png" : string.Empty }, { "chips", Balance(zid.ToString()) }, { "status", LikeStatus(zid.ToString()) },
 					{ "stats", new Dictionary<string, object> { { "hands_played", 0 }, { "hands_won", 0 }, { "biggest_pot", 0 } } } };
 				return true;

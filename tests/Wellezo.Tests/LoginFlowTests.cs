@@ -132,6 +132,16 @@ namespace Wellezo.Tests
 			Assert.True(InLobby(user.userData.zid));
 		}
 
+		[Fact]
+		public void TheLoginAnswerGivesTheUserTheLevelTheGameServerKeeps()
+		{
+			game.levelThresholds = new[] { 0, 0 }; // every user has reached two levels
+
+			User user = LogInAsANewGuest();
+
+			Assert.Equal(2u, user.userData.GetUnsignedIntProperty(Wellezo.Poker.Auth.PokerUserData.LevelKey));
+		}
+
 		/// <summary>The previous start: a guest logged in, which stores its credentials and its user type; answers its zid.</summary>
 		private static string PreviousGuestStart()
 		{
