@@ -109,6 +109,25 @@ namespace Wellezo.Tests
 		}
 
 		[Fact]
+		public void AHandThatStartsBeforeTheTablesSitStructureComesWaitsForItAndKnowsEverySeatedPlayer()
+		{
+			Wellezo.Poker.Table.PokerTableFeature table = this.feature;
+			this.BobSits();
+			// The hand's packets reach my connection before the table is set up, so they are routed before the answer to its ReplayState.
+			Assert.True(SpinWait.SpinUntil(() => { lock (this.serverLog) return this.serverLog.Contains("table 2: markTurn 0,0,20"); }, 5000), "no hand");
+			Thread.Sleep(200);
+			table.SetUpTable(new Wellezo.Casino.Utility.CheckableDictionary(new Dictionary<string, object>
+			{
+				{ "RoomType", 0 }, { "maxPlayers", 9 }, { "smallBlind", 50L }, { "bigBlind", 100L }, { "maxBuyin", 10000L }, { Wellezo.Casino.Auth.UserData.ZidKey, "alice" }
+			}));
+
+			Assert.True(StandInPlayer.Run(() => this.model.isHandInProgress, Seconds), "the table did not follow the hand");
+			Assert.Equal("standin1", this.model.GetPlayerAtSeat(0).name);
+			Assert.Equal("bob", this.model.GetPlayerAtSeat(5).name);
+			Assert.Equal(new List<int> { 0, 5 }, this.model.seatsDealtInThisHand);
+		}
+
+		[Fact]
 		public void AHandsPacketsReachTheSessionParsed()
 		{
 			List<ISmartFoxPacket> packets = new List<ISmartFoxPacket>();

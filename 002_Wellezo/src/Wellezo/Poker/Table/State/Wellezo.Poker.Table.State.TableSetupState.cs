@@ -15,6 +15,8 @@ namespace Wellezo.Poker.Table.State {
         
         private bool hasReceivedReplayData;
 
+        private ISmartFoxPacket handStart;
+
 		public static event OnTableSetupStateComplete TableSetupStateComplete;
 
         public delegate void OnTableSetupStateComplete();
@@ -44,7 +46,7 @@ namespace Wellezo.Poker.Table.State {
             }
             this.receivedSitStructure = true;
             this.NotifySitStructure(players);
-            this.Complete(null, null);
+            this.Complete(this.handStart == null ? null : Response.DealHoleCards.Command, this.handStart);
             return true;
         }
 
@@ -65,11 +67,12 @@ namespace Wellezo.Poker.Table.State {
         }
 
         /// <summary>
-        /// A hand that starts before the sit structure came moves the table on with it.
+        /// A hand that starts before the sit structure came (its packets routed before the answer to ReplayState) waits
+        /// for it: the table moves on with the latest hand once it knows who sits where.
         /// </summary>
         private bool OnHandStarted(string command, ISmartFoxPacket packet) {
             this.hasReceivedReplayData = true;
-            this.Complete(command, packet);
+            this.handStart = packet;
             return true;
         }
 
