@@ -87,7 +87,7 @@ namespace GameServerStandIn
 		{
 			if (args.Length < 1)
 			{
-				Console.Error.WriteLine("usage: GameServer <port> [--heartbeat seconds] [--turn-timeout seconds] [--level-up N,N,...] [--stand-in-tips] [zid:password ...]");
+				Console.Error.WriteLine("usage: GameServer <port> [--heartbeat seconds] [--turn-timeout seconds] [--level-up N,N,...] [--stand-in-tips] [--chips N] [zid:password ...]");
 				return;
 			}
 			Dictionary<string, string> accounts = new Dictionary<string, string>();
@@ -95,6 +95,7 @@ namespace GameServerStandIn
 			int turnTimeout = TableRoom.TurnTimeout;
 			int[] levelThresholds = new int[0];
 			bool standInTips = false;
+			long chips = 5000;
 			for (int i = 1; i < args.Length; i++)
 			{
 				if (args[i] == "--heartbeat" && i + 1 < args.Length)
@@ -108,6 +109,10 @@ namespace GameServerStandIn
 				else if (args[i] == "--level-up" && i + 1 < args.Length)
 				{
 					levelThresholds = Array.ConvertAll(args[++i].Split(','), int.Parse);
+				}
+				else if (args[i] == "--chips" && i + 1 < args.Length)
+				{
+					chips = long.Parse(args[++i], CultureInfo.InvariantCulture);
 				}
 				else if (args[i] == "--stand-in-tips")
 				{
@@ -124,6 +129,7 @@ namespace GameServerStandIn
 				server.turnTimeoutSeconds = turnTimeout;
 				server.levelThresholds = levelThresholds;
 				server.standInTips = standInTips;
+				server.startingChips = chips;
 				Console.WriteLine("game server stand-in listening on 127.0.0.1:" + server.Port);
 				Thread.Sleep(Timeout.Infinite);
 			}
@@ -328,7 +334,7 @@ namespace GameServerStandIn
 					this.Write("heartbeat " + Convert.ToString(data["id"], CultureInfo.InvariantCulture) + " answered by user " + client.userId);
 					break;
 				default:
-					if (!TableRoom.Handle(this, client, command, data) && !this.HandleBuddies(client, command, data) && !this.HandleShootout(client, command) && !this.HandleGifts(client, command, data))
+					if (!TableRoom.Handle(this, client, command, data) && !this.HandleBuddies(client, command, data) && !this.HandleChips(client, command, data) && !this.HandleShootout(client, command) && !this.HandleGifts(client, command, data))
 					{
 						this.Write("no answer for " + command);
 					}

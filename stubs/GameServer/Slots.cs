@@ -5,7 +5,8 @@
 //   SlotsDebug      theme → CasinoSlotsJoinGame {gameId, currentMachine, smartBet}
 //   SlotsDebug      var2 "playSpin", gid, bet → CasinoSlotsSpin: the bet is taken, the reels stop at random,
 //                   each payline whose reels all show one symbol pays the bet times that symbol's multiplier,
-//                   and the wins are paid; a bet above the player's chips gets isError with a message.
+//                   and the wins are paid, in and out of the user's one balance (Chips.cs); a bet above its
+//                   chips gets isError with a message.
 // The machines (reels, symbols, paylines, bet steps) are read from SlotMachines.json, which the web back end's
 // stand-in hands to the client as each machine's info. Answers are JSON extension messages.
 using System;
@@ -19,12 +20,9 @@ namespace GameServerStandIn
 	public partial class GameServer
 	{
 		public const string CasinoZone = "WellezoCasino";
-		/// <summary>The balance a user starts with at the web back end's stand-in, which its login answer gives the client.</summary>
-		public const long SlotsStartingChips = 5000;
 
 		private class SlotsPlayer
 		{
-			public long chips = SlotsStartingChips;
 			public int roomId;
 			public string gameId;
 			public Dictionary<string, object> machine;
@@ -42,24 +40,6 @@ namespace GameServerStandIn
 		{
 			string path = Path.Combine(AppContext.BaseDirectory, "SlotMachines.json");
 			return (List<object>)Json.Read(File.ReadAllText(path))["machines"];
-		}
-
-		/// <summary>
-		/// The chips the user of the given zid has in the slots room.
-		/// </summary>
-		public long SlotsChips(string zid)
-		{
-			lock (this.slotsPlayers)
-			{
-				foreach (KeyValuePair<ClientConnection, SlotsPlayer> player in this.slotsPlayers)
-				{
-					if (player.Key.zid == zid)
-					{
-						return player.Value.chips;
-					}
-				}
-			}
-			return SlotsStartingChips;
 		}
 
 		private void HandleCasino(ClientConnection client, Dictionary<string, object> data)
@@ -123,9 +103,10 @@ namespace GameServerStandIn
 				client.Send(JsonXt("CasinoSlotsSpin", new Dictionary<string, object> { { "isError", true }, { "errorCode", 3 }, { "errorMessage", "No such game" }, { "gameId", gameId }, { "bet", bet } }));
 				return;
 			}
-			if (bet > player.chips)
+			long chips = this.Chips(client.zid);
+			if (bet > chips)
 			{
-				this.Write("spin of " + bet + " refused: user " + client.userId + " has " + player.chips);
+				this.Write("spin of " + bet + " refused: user " + client.userId + " has " + chips);
 				client.Send(JsonXt("CasinoSlotsSpin", new Dictionary<string, object> { { "isError", true }, { "errorCode", 1 }, { "errorMessage", "Not enough chips" }, { "gameId", gameId }, { "bet", bet } }));
 				return;
 			}
@@ -168,8 +149,7 @@ namespace GameServerStandIn
 						{ "matchDetails", new Dictionary<string, object> { { "matchType", "line" }, { "symbolId", first }, { "lineId", line }, { "symbols", symbols } } } });
 				}
 			}
-			player.chips += payout - bet;
-			this.Write("user " + client.userId + " spun " + bet + " on " + gameId + ": stops " + string.Join(",", positions) + ", paid " + payout + ", chips " + player.chips);
+			this.Write("user " + client.userId + " spun " + bet + " on " + gameId + ": stops " + string.Join(",", positions) + ", paid " + payout + ", chips " + this.AddChips(client.zid, payout - bet));
 			client.Send(JsonXt("CasinoSlotsSpin", new Dictionary<string, object> { { "gameId", gameId }, { "bet", bet }, { "reels", stops }, { "payout", payout },
 				{ "winState", payout > 0 ? "win" : "none" }, { "mode", "normal" }, { "spinsLeft", 0 }, { "payoutEntries", entries } }));
 		}

@@ -1,11 +1,13 @@
 // Stand-in for the game server: a Sit-n-Go table ("Tournament" room) or a shootout round's table ("Shootout" room,
 // Shootout.cs, which learns each place; not a game server). Each player, the stand-in
-// one too, starts with the server's tournamentStack whatever it buys in with. No hand is dealt until every seat is
+// one too, starts with the server's tournamentStack whatever it buys in with; the user's balance pays the table's fee,
+// and gets the prize. No hand is dealt until every seat is
 // taken; then initTourney ('play') starts it. After each hand a player without chips is out: it gets
 // tover (players left, itself counted, which is its place; chips won or "nothing."; experience) with the prize of its
 // place, and its seat is freed; players out in the same hand take their own places, the smaller stack at the hand's
 // start the lower place; the last player left wins first place and the tournament is over. A player whose connection
 // has ended keeps its seat and is dealt in, its turns checked or folded at once, until its chips are gone.
+using System;
 using System.Collections.Generic;
 using System.Linq;
 
@@ -24,6 +26,29 @@ namespace GameServerStandIn
 		private long TournamentStack(long buyIn)
 		{
 			return this.isTournament ? this.server.tournamentStack : buyIn;
+		}
+
+		/// <summary>
+		/// Takes what the user pays to sit from its balance and answers the stack it sits with: a tournament's fee for its
+		/// tournament stack, else the buy-in, at most the balance.
+		/// </summary>
+		private long TakeBuyIn(string zid, long buyIn)
+		{
+			long stack = this.TournamentStack(Math.Min(buyIn, this.server.Chips(zid)));
+			this.server.Write("table " + this.room.id + ": " + zid + " sits with " + stack + ", chips " + this.server.AddChips(zid, this.isTournament ? -this.room.fee : -stack));
+			return stack;
+		}
+
+		/// <summary>A player leaves its seat: the stack it leaves a table with (not a tournament's chips) goes back to its balance.</summary>
+		private void Leave(int seatNumber)
+		{
+			if (!this.isTournament && this.seats[seatNumber].client != null)
+			{
+				this.server.Write("table " + this.room.id + ": " + this.seats[seatNumber].zid + " leaves with " + this.seats[seatNumber].stack + ", chips "
+					+ this.server.AddChips(this.seats[seatNumber].zid, this.seats[seatNumber].stack));
+			}
+			this.seats[seatNumber] = null;
+			this.Broadcast("userLost", seatNumber);
 		}
 
 		/// <summary>A tournament starts once all its seats are taken; a table that is not one starts at once.</summary>
@@ -66,12 +91,13 @@ namespace GameServerStandIn
 				if (this.seats[i].client != null)
 				{
 					this.Send(this.seats[i].client, "tover", place, prize > 0 ? prize.ToString() : NoChipsWon, 0);
+					this.server.AddChips(this.seats[i].zid, prize);
 				}
 				if (this.room.round > 0)
 				{
 					this.server.ShootoutPlaced(this.seats[i].zid, this.room.round, place);
 				}
-				this.server.Write("tournament " + this.room.id + ": " + this.seats[i].zid + " finished " + place + ", won " + prize);
+				this.server.Write("tournament " + this.room.id + ": " + this.seats[i].zid + " finished " + place + ", won " + prize + ", chips " + this.server.Chips(this.seats[i].zid));
 				this.seats[i] = null;
 				this.Broadcast("userLost", i);
 			}

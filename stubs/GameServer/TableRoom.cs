@@ -256,7 +256,6 @@ namespace GameServerStandIn
 
 		private void Sit(ClientConnection client, int seatNumber, long buyIn)
 		{
-			buyIn = this.TournamentStack(buyIn);
 			if (seatNumber < 0 || seatNumber >= this.seats.Length || this.seats[seatNumber] != null)
 			{
 				seatNumber = Array.FindIndex(this.seats, s => s == null);
@@ -266,6 +265,7 @@ namespace GameServerStandIn
 				this.Send(client, "sitTaken", seatNumber);
 				return;
 			}
+			buyIn = this.TakeBuyIn(client.zid, buyIn);
 			this.seats[seatNumber] = new Seat { client = client, zid = client.zid, stack = buyIn };
 			this.Broadcast("sitJoined", client.zid, client.userId, buyIn, seatNumber, "", client.zid, buyIn, 1, "", "", "", 0, 0, "", 0, "", this.server.Level(client.zid), 1, 0, "standin", 0, 0, "");
 			this.BroadcastLeaguesUserInfo();
@@ -286,8 +286,7 @@ namespace GameServerStandIn
 			{
 				this.Fold(seatNumber);
 			}
-			this.seats[seatNumber] = null;
-			this.Broadcast("userLost", seatNumber);
+			this.Leave(seatNumber);
 		}
 
 		private int Next(int from, Func<Seat, bool> which)
@@ -310,8 +309,7 @@ namespace GameServerStandIn
 				// A player gone (not at a tournament's table), or one with no chips left, is not dealt in: it stands up.
 				if (this.seats[i] != null && (this.seats[i].client != null && !this.isTournament && !this.Users().Contains(this.seats[i].client) || this.seats[i].stack == 0))
 				{
-					this.seats[i] = null;
-					this.Broadcast("userLost", i);
+					this.Leave(i);
 				}
 			}
 			if (this.seats.Count(s => s != null && s.stack > 0) < 2 || !this.TournamentReady())

@@ -2,6 +2,7 @@
 //  - findRoom with a buy-in (the tournament fee) asks for a Sit-n-Go table: the first "Tournament" room with those
 //    stakes, seats and fee that has not started and has a free seat, else a new one. It starts when all its seats
 //    are taken, and each player who runs out of chips is out with the prize of its place (TableRoom.Tournament.cs).
+//    A fee above the user's chips gets findRoomFailure.
 //  - hyperFindJumpRoom {smallBlind} asks for a Jump table of that small blind other than the one the user sits at
 //    (a folding player moves on to another table of the pool): the first with a free seat, else a new one.
 // Both are answered with findRoom; the client then joins the room.
@@ -32,6 +33,12 @@ namespace GameServerStandIn
 			long bigBlind = jump ? 2 * smallBlind : Number(data, "bigBlind");
 			int seats = jump ? JumpTableSeats : Number(data, "maxPlayers");
 			long fee = jump ? 0 : Number(data, "buyIn");
+			if (fee > this.Chips(client.zid))
+			{
+				this.Write("Sit-n-Go fee " + fee + " refused: " + client.zid + " has " + this.Chips(client.zid));
+				client.Send(Xt("findRoomFailure", -1, string.Empty));
+				return true;
+			}
 			Room found;
 			lock (this.clients)
 			{

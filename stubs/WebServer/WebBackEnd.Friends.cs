@@ -129,15 +129,18 @@ namespace WebServer
 		/// <summary>
 		/// Sends a command about the zid to the game-server stand-in (the first --sfx server) as the client's JSON
 		/// extension messages go, and answers the fields of its answer, "%xt%command%-1%…%"; none when it can't be reached.
+		/// Each ask carries the Sit-n-Go prizes lever, which the game server pays by.
 		/// </summary>
-		private string[] AskGameServer(string command, string zid, string buddy)
+		private string[] AskGameServer(string command, string zid, string buddy, long chips = 0)
 		{
 			if (smartFoxServers.Count == 0) return new string[0];
 			try
 			{
 				using (TcpClient tcp = new TcpClient((string)smartFoxServers[0]["sfx"], (int)smartFoxServers[0]["port"]))
 				{
-					Dictionary<string, object> operation = new Dictionary<string, object> { { "commandName", command }, { "zid", zid }, { "buddy", buddy ?? string.Empty } };
+					Dictionary<string, object> operation = new Dictionary<string, object> { { "commandName", command }, { "zid", zid }, { "buddy", buddy ?? string.Empty }, { "chips", chips } };
+					string prizes;
+					if (levers.TryGetValue("feature.UnifiedClient.SitNGoPrizeDistribution", out prizes)) operation["prizes"] = prizes;
 					byte[] message = Encoding.UTF8.GetBytes(JsonSerializer.Serialize(new Dictionary<string, object> { { "t", "xt" }, { "b", new Dictionary<string, object> { { "x", "buddies" }, { "r", -1 }, { "o", operation } } } }) + "\0");
 					tcp.GetStream().Write(message, 0, message.Length);
 					List<byte> answer = new List<byte>();

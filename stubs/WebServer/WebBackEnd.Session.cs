@@ -1,8 +1,11 @@
 // Stand-in for the game's web back end, the session part (not the real server): ep.php requests carry no user of
 // their own, so, as a web session would, a login answer sets the cookie "zid" on the client's HTTP connection and
-// later requests name their user by it. Each user's chip balance is kept here; it starts at startingChips.
+// later requests name their user by it. Each user's chip balance is the game-server stand-in's (the first --sfx
+// server, which it asks: addChips, Chips.cs), which the slots and tables change too; only when no game server answers
+// is it kept here, starting at startingChips.
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Net;
 
 namespace WebServer
@@ -12,24 +15,26 @@ namespace WebServer
 		public const string SessionCookie = "zid";
 		/// <summary>The key under which the request's parameters hold the session's zid (not a client key).</summary>
 		private const string SessionZidKey = "@session.zid";
-		/// <summary>The balance a user starts with; the game server's stand-in starts its slots room from the same.</summary>
+		/// <summary>The balance a user starts with when no game server keeps it.</summary>
 		public long startingChips = 5000;
 
 		private readonly Dictionary<string, long> balances = new Dictionary<string, long>();
 
-		/// <summary>The chip balance the back end keeps for a zid.</summary>
+		/// <summary>The chip balance of a zid.</summary>
 		public long Balance(string zid)
 		{
-			lock (balances)
-			{
-				long chips;
-				return balances.TryGetValue(zid, out chips) ? chips : startingChips;
-			}
+			return AddChips(zid, 0);
 		}
 
 		private long AddChips(string zid, long chips)
 		{
-			lock (balances) return balances[zid] = Balance(zid) + chips;
+			string[] fields = AskGameServer("addChips", zid, null, chips);
+			if (fields.Length > 5) return long.Parse(fields[5], CultureInfo.InvariantCulture);
+			lock (balances)
+			{
+				long balance;
+				return balances[zid] = (balances.TryGetValue(zid, out balance) ? balance : startingChips) + chips;
+			}
 		}
 
 		/// <summary>Puts the zid of the request's session among its parameters.</summary>

@@ -1,7 +1,8 @@
 // Stand-in for the game's web back end, table choice (not the real server):
 //  - ep.php "getTableList": for each kind of table the stakes it is played at, as the game-server stand-in holds
 //    them: "normal" (size, smBlind, bgBlind, buyIn: the least buy-in, 20 big blinds), "sitngo" (size, fee, smBlind,
-//    bgBlind: the stakes the Sit-n-Go table selector offers, the first the Sit-n-Go feature's own default) and
+//    bgBlind, buyIn: the stakes the Sit-n-Go table selector offers, the first the Sit-n-Go feature's own default; the
+//    buy-in is the chips each player starts the tournament with, the fee what the player's balance pays) and
 //    "unifiedJump" (smBlind, buyIn).
 //  - api/ "LobbyFtueGetGrantAmount": the first-time lobby grant, lobbyFtueGrantChips once per user
 //    ({"grantSuccessful","grantAmount"}); later asks, and asks without a session, get none.
@@ -12,6 +13,8 @@ namespace WebServer
 	public partial class WebBackEnd
 	{
 		public long lobbyFtueGrantChips = 5000;
+		/// <summary>The chips each Sit-n-Go player starts with at the game-server stand-in (its tournamentStack).</summary>
+		private const long SitNGoStack = 1000;
 
 		private readonly HashSet<string> lobbyFtueGranted = new HashSet<string>();
 
@@ -27,8 +30,8 @@ namespace WebServer
 			if (command != "getTableList") return false;
 			reply["normal"] = new List<object> {
 				Stakes("size", 9, "smBlind", 50, "bgBlind", 100, "buyIn", 2000), Stakes("size", 5, "smBlind", 500, "bgBlind", 1000, "buyIn", 20000) };
-			reply["sitngo"] = new List<object> { Stakes("size", 9, "fee", 10, "smBlind", 3, "bgBlind", 6), Stakes("size", 9, "fee", 100, "smBlind", 25, "bgBlind", 50),
-				Stakes("size", 9, "fee", 1000, "smBlind", 250, "bgBlind", 500), Stakes("size", 2, "fee", 100, "smBlind", 50, "bgBlind", 100) };
+			reply["sitngo"] = new List<object> { Stakes("size", 9, "fee", 10, "smBlind", 3, "bgBlind", 6, "buyIn", SitNGoStack), Stakes("size", 9, "fee", 100, "smBlind", 25, "bgBlind", 50, "buyIn", SitNGoStack),
+				Stakes("size", 9, "fee", 1000, "smBlind", 250, "bgBlind", 500, "buyIn", SitNGoStack), Stakes("size", 2, "fee", 100, "smBlind", 50, "bgBlind", 100, "buyIn", SitNGoStack) };
 			reply["unifiedJump"] = new List<object> { Stakes("smBlind", 50, "buyIn", 2000) };
 			return true;
 		}

@@ -146,7 +146,7 @@ namespace Wellezo.Tests
 			Assert.True(StandInPlayer.Run(() => answered, 10f), "no spin answer");
 			Assert.Null(model.spinResponse);
 			Assert.Equal(chips, SlotsUserData.Instance.chips);
-			Assert.Equal(GameServer.SlotsStartingChips, game.SlotsChips("slots-1"));
+			Assert.Equal(game.startingChips, game.Chips("slots-1"));
 		}
 
 		[Fact]
@@ -181,7 +181,7 @@ namespace Wellezo.Tests
 				Assert.Equal(chips + result.payout - result.bet, SlotsUserData.Instance.chips);
 			}
 			Assert.True(model.spinResponse.payout > 0, "no winning spin");
-			Assert.Equal(GameServer.SlotsStartingChips + SlotsUserData.Instance.chips - start, game.SlotsChips("slots-1"));
+			Assert.Equal(game.startingChips + SlotsUserData.Instance.chips - start, game.Chips("slots-1"));
 		}
 	}
 
@@ -215,8 +215,9 @@ namespace Wellezo.Tests
 				Assert.Equal(100, SlotsSession.Instance.roomId);
 				Assert.Equal("Caesar", SlotsSession.Instance.machineTheme);
 				Assert.Equal(100, spin.bet);
-				Assert.Equal(GameServer.SlotsStartingChips - spin.bet + spin.payout, game.SlotsChips(CasinoApp.Instance.user.userData.zid));
-				Assert.Equal(GameServer.SlotsStartingChips, new SlotsUserData().chips);
+				Assert.Equal(game.startingChips - spin.bet + spin.payout, game.Chips(CasinoApp.Instance.user.userData.zid));
+				Assert.Equal(game.Chips(CasinoApp.Instance.user.userData.zid), web.Balance(CasinoApp.Instance.user.userData.zid));
+				Assert.Equal(game.startingChips, new SlotsUserData().chips);
 			}
 			finally
 			{

@@ -48,6 +48,7 @@ namespace Wellezo.Tests
 		{
 			StandInPlayer.Reset();
 			web.AddSmartFoxServer("127.0.0.1:" + game.Port);
+			web.levers[SitNGoFeature.FirstPrizeLeverName] = "60,25,15";
 			HttpTests.PointClientAt(web);
 			LobbyFeatureTests.Guest();
 			session = new PokerSession();
@@ -194,7 +195,9 @@ namespace Wellezo.Tests
 				Assert.True(StandInPlayer.Run(() => started, 10f), "not started");
 				Assert.Equal(TableRoom.TournamentGameType, MyRoom().gameType);
 				Assert.True(StandInPlayer.Run(() => place > 0, 30f), "not over");
-				Assert.Equal(place == 1 ? 100 : 60, prize);
+				// The prizes are the web stand-in's lever's share of the two fees of 100, paid into the balance that paid the fee.
+				Assert.Equal(place == 1 ? 120 : 50, prize);
+				Assert.Equal(game.startingChips - 100 + prize, web.Balance(CasinoApp.Instance.user.userData.zid));
 				TournamentOverPopup shown = null;
 				Assert.True(StandInPlayer.Run(() => (shown = UnityEngine.Object.FindObjectsOfType<TournamentOverPopup>().FirstOrDefault(p => p.subTitleLabel.text != null)) != null, 5f), "no banner");
 				Assert.Equal(place == 1 ? "You finished 1st" : "You finished 2nd", shown.subTitleLabel.text);

@@ -51,8 +51,12 @@ namespace Wellezo.Tests
 					&& Enumerable.Range(0, 9).Any(seat => feature.tableStateMachine.table.GetPlayerAtSeat(seat) != null && feature.tableStateMachine.table.GetPlayerAtSeat(seat).zid == "guest-1"), 10f), "not seated");
 				Assert.IsType<AtTableState>(session.stateMachine.currentState);
 				PlayerData me = Enumerable.Range(0, 9).Select(seat => feature.tableStateMachine.table.GetPlayerAtSeat(seat)).First(player => player != null && player.zid == "guest-1");
-				Assert.Equal(100L * 100, me.tableStack + me.currentBet);
+				// It buys in at the maximum with all its chips, which the web stand-in's balance then lacks until it stands up.
 				Assert.Equal(100L * 100, feature.lastBuyInAmount);
+				Assert.Equal(game.startingChips, me.tableStack + me.currentBet);
+				Assert.Equal(0, web.Balance("guest-1"));
+				feature.StandUp();
+				Assert.True(StandInPlayer.Run(() => web.Balance("guest-1") == me.tableStack, 10f), "the balance is not the stack left with");
 				feature.TearDownTable();
 			}
 			finally
