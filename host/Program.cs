@@ -5,14 +5,15 @@
 //       [--friends] [--buddy ZID] [--console] [--automation-port PORT] [--goto NAME] [--play CARD] [--feedback RATING] [--slots THEME [--spins N] [--max-bet]]
 //       [--windows-store SKU:NAME:PRICE ...] [--buy SKU] [--avatar N] [--daily-drip] [--profile ZID] [--gift ZID] [--inbox]
 //       [--leagues-opt-out] [--pause-at SECONDS] [--delete-credentials] [--setting OPTION=on|off ...] [--sitngo-stake N]
-//       [--guest-name NAME] [--private-chat ZID TEXT]
+//       [--guest-name NAME] [--private-chat ZID TEXT] [--stand-up]
 // --prefs keeps the player's preferences (stored credentials among them) in FILE from one start to the next;
 // --guest does what the player does on the Login screen to play as a guest, --facebook ID what the player does there
 // to log in with Facebook as the Facebook user ID (the Facebook SDK stand-in's setting; "" cancels the login);
 // --table, what the player does in the lobby to sit at a table with the most chips the table takes, opens the chat
 // window of the table screen and says a line,
 // and then calls or checks on each turn; after each hand it prints what the table screen's views (TableScene) show;
-// --tip taps the dealer's Tip The Dealer button once it shows, --all-in raises all in on each turn.
+// --tip taps the dealer's Tip The Dealer button once it shows, --all-in raises all in on each turn; --stand-up leaves
+// the table (PokerTableFeature.LeaveTable, its stand up) when the time is up.
 // --goto does what a lobby button does: it asks the router for the named destination once the lobby shows (and its
 // cards, LobbyScene, have loaded their features, which register the lobby's destinations); --play CARD presses the play
 // button of the lobby's jump, sitngo or shootout card (--sitngo-stake N first picks that stake in the Sit-n-Go's table
@@ -74,6 +75,7 @@ namespace Host
 			bool guest = false;
 			bool facebook = false;
 			bool table = false;
+			bool standUp = false;
 			string destination = null;
 			string lobbyCard = null;
 			bool friends = false;
@@ -93,6 +95,7 @@ namespace Host
 					case "--table": table = true; break;
 					case "--tip": TableScene.tip = true; break;
 					case "--all-in": TableScene.allIn = true; break;
+					case "--stand-up": standUp = true; break;
 					case "--goto": destination = args[++i]; break;
 					case "--play": lobbyCard = args[++i]; break;
 					case "--sitngo-stake": SitNGoScene.stake = int.Parse(args[++i]); break;
@@ -143,7 +146,7 @@ namespace Host
 				}
 				PokerRouter.Instance.BeginAuthFlow();
 			}
-			if ((destination != null || lobbyCard != null) && StandInPlayer.Run(() => LobbyScene.current != null, end - Time.realtimeSinceStartup))
+			if ((destination != null || lobbyCard != null || SitNGoScene.stake >= 0) && StandInPlayer.Run(() => LobbyScene.current != null, end - Time.realtimeSinceStartup))
 			{
 				LobbyScene lobby = LobbyScene.current;
 				lobby.WaitForTheCards(end);
@@ -235,6 +238,12 @@ namespace Host
 				}
 			}
 			StandInPlayer.Run(console ? TypeIntoTheConsole() : null, end - Time.realtimeSinceStartup);
+			if (standUp && PokerTableFeature.CurrentTable != null && PokerTableFeature.CurrentTable.hasUserSeated)
+			{
+				Console.WriteLine("[Host] Stand up and leave the table with a stack of {0}", PokerTableFeature.CurrentTable.GetPlayerAtSeat(PokerTableFeature.CurrentTable.userSeat).tableStack);
+				CasinoApp.Instance.features.GetFeature<PokerTableFeature>().LeaveTable();
+				StandInPlayer.Run(null, 1f);
+			}
 			if (!StandInPlayer.quitRequested)
 			{
 				Application.Quit();

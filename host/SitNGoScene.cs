@@ -1,8 +1,8 @@
 // The start (not part of the game): the Sit-n-Go's prefabs as the game's resources would hold them, and what the
 // player does with them. The table selector (SitNGoTableSelectorPopup: its stakes, buy-in and fee, and the first,
-// second and third prizes labels, its stakes slider with the prefab loader of its Fine Tunable Slider, its close
-// button) prints each stake it offers; --sitngo-stake N picks the stake N there (0 is the first) and closes it, as the
-// player does with the lobby card's edit button. At the table (the table screen holds the TournamentOverNotification),
+// second and third prizes labels, its stakes slider with the prefab loader of its Fine Tunable Slider, its close, Play
+// Now and Buy Chips buttons) prints each stake it offers; --sitngo-stake N picks the stake N there (0 is the first) and
+// closes it, as the player does with the lobby card's edit button, or taps Buy Chips when the play button is disabled. At the table (the table screen holds the TournamentOverNotification),
 // the host calls or checks on each turn, prints the tournament's start and, on its end, the place and prize with what
 // the tournament-over banner (TournamentOverPopup) shows. The prefabs are engine assets and are not written.
 using System;
@@ -53,6 +53,8 @@ namespace Host
 			popup.secondPlaceLabel = NGUITools.AddChild(selector).AddComponent<UILabel>();
 			popup.thirdPlaceLabel = NGUITools.AddChild(selector).AddComponent<UILabel>();
 			popup.closeWindowButton = NGUITools.AddChild(selector);
+			popup.playNowButton = NGUITools.AddChild(selector).AddComponent<UIButton>();
+			popup.buyChipsButton = NGUITools.AddChild(selector).AddComponent<UIButton>();
 			selector.AddComponent<SitNGoScene>();
 			StandInPlayer.AddAsset(selector.name, selector);
 
@@ -122,15 +124,16 @@ namespace Host
 			for (int i = 0; i < steps; i++)
 			{
 				slider.value = steps > 1 ? i / (float)(steps - 1) : 0f;
-				Console.WriteLine("[Host] Sit-n-Go selector, stake {0}: buy-in + fee {1}; prizes {2}, {3}, {4}", i, selector.stakesLabel.text, selector.firstPlaceLabel.text,
-					selector.secondPlaceLabel.text, selector.thirdPlaceLabel.text);
+				Console.WriteLine("[Host] Sit-n-Go selector, stake {0}: buy-in + fee {1}; prizes {2}, {3}, {4}; play button enabled {5}, Buy Chips shown {6}", i, selector.stakesLabel.text,
+					selector.firstPlaceLabel.text, selector.secondPlaceLabel.text, selector.thirdPlaceLabel.text, selector.playNowButton.isEnabled, selector.buyChipsButton.gameObject.activeSelf);
 			}
 			slider.value = shown;
 			if (stake >= 0)
 			{
 				slider.value = steps > 1 ? stake / (float)(steps - 1) : 0f;
-				Console.WriteLine("[Host] Pick stake {0} and close the selector", stake);
-				selector.closeWindowButton.SendMessage("OnClick");
+				bool canPlay = selector.playNowButton.isEnabled;
+				Console.WriteLine(canPlay ? "[Host] Pick stake {0} and close the selector" : "[Host] Pick stake {0}: the play button is disabled; tap Buy Chips", stake);
+				(canPlay ? selector.closeWindowButton : selector.buyChipsButton.gameObject).SendMessage("OnClick");
 			}
 		}
 	}

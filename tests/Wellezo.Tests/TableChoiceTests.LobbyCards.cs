@@ -6,6 +6,7 @@ using Wellezo.Casino.SmartLobby.UI;
 using Wellezo.Poker;
 using Wellezo.Poker.Features.Shootout;
 using Wellezo.Poker.Features.SitNGo;
+using Wellezo.Poker.Slots.Common.Auth;
 using Wellezo.Poker.Smartfox.States;
 using Wellezo.Poker.Navigation;
 using Wellezo.Poker.UI;
@@ -76,9 +77,9 @@ namespace Wellezo.Tests
 			card.OnEditPressed();
 			SitNGoTableSelectorPopup selector = null;
 			Assert.True(StandInPlayer.Run(() => (selector = Object.FindObjectsOfType<SitNGoTableSelectorPopup>().FirstOrDefault(p => p.tableStakeSlider.isInitialized)) != null, 10f), "no selector");
-			Assert.Equal(new[] { "$0 + $10", "$45", "$27", "$18" }, new[] { selector.stakesLabel.text, selector.firstPlaceLabel.text, selector.secondPlaceLabel.text, selector.thirdPlaceLabel.text });
+			Assert.Equal(new[] { "$1,000 + $10", "$45", "$27", "$18" }, new[] { selector.stakesLabel.text, selector.firstPlaceLabel.text, selector.secondPlaceLabel.text, selector.thirdPlaceLabel.text });
 			selector.tableStakeSlider.slider.value = 1f;
-			Assert.Equal(new[] { "$0 + $1,000", "$4,500", "$2,700", "$1,800" }, new[] { selector.stakesLabel.text, selector.firstPlaceLabel.text, selector.secondPlaceLabel.text, selector.thirdPlaceLabel.text });
+			Assert.Equal(new[] { "$1,000 + $1,000", "$4,500", "$2,700", "$1,800" }, new[] { selector.stakesLabel.text, selector.firstPlaceLabel.text, selector.secondPlaceLabel.text, selector.thirdPlaceLabel.text });
 			selector.closeWindowButton.SendMessage("OnClick");
 			Assert.True(StandInPlayer.Run(() => card.buyInAndFeeLabel.text == "$1,000", 5f), "the card kept " + card.buyInAndFeeLabel.text);
 			Assert.Equal("$4,500", card.firstPlaceRewardLabel.text);
@@ -87,6 +88,27 @@ namespace Wellezo.Tests
 			Assert.True(StandInPlayer.Run(() => session.stateMachine.currentState is AtTableState && MyRoom() != null, 10f), "not at a table");
 			Assert.Equal(1000, MyRoom().fee);
 			Assert.Equal(500, MyRoom().bigBlind);
+		}
+
+		[Fact]
+		public void AStakeWhoseFeeIsAboveThePlayersChipsDisablesPlayAndBuyChipsOpensTheBuyPage()
+		{
+			INavigationController router = new PokerRouter();
+			bool buyPage = false;
+			router.AddDestination(GetChipsButton.GetChipsDestination, (destination, data) => buyPage = true);
+			SlotsUserData.Instance.SetChips(500);
+			Host.SitNGoScene.Add();
+			Feature<SitNGoFeature>(SitNGoFeature.Name);
+
+			router.NavigateTo(SitNGoFeature.SelectorDestinationName, null);
+			SitNGoTableSelectorPopup selector = null;
+			Assert.True(StandInPlayer.Run(() => (selector = Object.FindObjectsOfType<SitNGoTableSelectorPopup>().FirstOrDefault(p => p.tableStakeSlider.isInitialized)) != null, 10f), "no selector");
+			Assert.True(selector.playNowButton.isEnabled);
+			selector.tableStakeSlider.slider.value = 1f;
+			Assert.False(selector.playNowButton.isEnabled);
+			Assert.True(selector.buyChipsButton.gameObject.activeSelf);
+			selector.buyChipsButton.SendMessage("OnClick");
+			Assert.True(StandInPlayer.Run(() => buyPage, 5f), "no buy page");
 		}
 	}
 }

@@ -9,6 +9,7 @@ using Wellezo.Poker.Auth;
 using Wellezo.Poker.Features.SitNGo;
 using Wellezo.Poker.Lobby;
 using Wellezo.Poker.Navigation;
+using Wellezo.Poker.Slots.Common.Auth;
 using Wellezo.Poker.UI.Screens;
 using Wellezo.Poker.Unity;
 
@@ -17,7 +18,8 @@ namespace Wellezo.Poker.UI.Popups
 	/// <summary>
 	/// The Sit-n-Go table selector (the lobby card's edit popup): its stakes slider steps through the table list's
 	/// Sit-n-Go stakes of the feature's player count; each shows its buy-in and fee and the first, second and third
-	/// prizes of the feature's prize distribution. Play Now finds a Sit-n-Go at the stakes shown.
+	/// prizes of the feature's prize distribution. Play Now finds a Sit-n-Go at the stakes shown while the player's chips
+	/// pay their fee; else Buy Chips shows, which opens the buy page.
 	/// </summary>
 	public class SitNGoTableSelectorPopup : Casino.Unity.UI.Popups.Popup
 	{
@@ -64,6 +66,14 @@ namespace Wellezo.Poker.UI.Popups
 			if (this.closeWindowButton != null)
 			{
 				UIEventListener.Get(this.closeWindowButton).onClick += this.OnCloseButtonClicked;
+			}
+			if (this.playNowButton != null)
+			{
+				UIEventListener.Get(this.playNowButton.gameObject).onClick += go => this.OnPlayNowButtonClicked();
+			}
+			if (this.buyChipsButton != null)
+			{
+				UIEventListener.Get(this.buyChipsButton.gameObject).onClick += go => this.OnBuyChipsButtonClicked();
 			}
 			CasinoApp.Instance.features.Request<SitNGoFeature>(SitNGoFeature.Name, this.FeatureInitialized);
 		}
@@ -181,13 +191,30 @@ namespace Wellezo.Poker.UI.Popups
 			this.DismissOnNextFrame();
 		}
 
+		/// <summary>
+		/// Keeps the stakes and opens the buy page (the Get Chips button's destination).
+		/// </summary>
 		private void BuyButtonClicked()
 		{
-
+			this.SavePreferences();
+			Service.Get<INavigationController>().NavigateTo(GetChipsButton.GetChipsDestination, null);
+			this.DismissOnNextFrame();
 		}
 
+		/// <summary>
+		/// The play button plays while the player's chips pay the stakes' fee; else it is disabled and Buy Chips shows.
+		/// </summary>
 		private void DeterminePlayButtonState(TableStakesSliderValue sliderValue)
 		{
+			bool canPlay = SlotsUserData.Instance.chips >= sliderValue.fee.GetValueOrDefault();
+			if (this.playNowButton != null)
+			{
+				this.playNowButton.isEnabled = canPlay;
+			}
+			if (this.buyChipsButton != null)
+			{
+				this.buyChipsButton.gameObject.SetActive(!canPlay);
+			}
 		}
 
 		/// <summary>
@@ -219,6 +246,7 @@ namespace Wellezo.Poker.UI.Popups
 
 		private void OnBuyChipsButtonClicked()
 		{
+			this.BuyButtonClicked();
 		}
 
 		private void OnSpeedChanged()
