@@ -2,9 +2,10 @@
 // player does with them. The table selector (SitNGoTableSelectorPopup: its stakes, buy-in and fee, and the first,
 // second and third prizes labels, its stakes slider with the prefab loader of its Fine Tunable Slider, its close, Play
 // Now and Buy Chips buttons) prints each stake it offers; --sitngo-stake N picks the stake N there (0 is the first) and
-// closes it, as the player does with the lobby card's edit button, or taps Buy Chips when the play button is disabled. At the table (the table screen holds the TournamentOverNotification),
-// the host calls or checks on each turn, prints the tournament's start and, on its end, the place and prize with what
-// the tournament-over banner (TournamentOverPopup) shows. The prefabs are engine assets and are not written.
+// closes it, as the player does with the lobby card's edit button, or taps Buy Chips when the play button is disabled.
+// At the table (the table screen holds the TournamentOverNotification), the host calls or checks on each turn, prints
+// the tournament's start and, on its end, the place and prize with what the tournament-over banner
+// (TournamentOverPopup) shows. The prefabs are engine assets and are not written.
 using System;
 using System.Collections;
 using UnityEngine;
