@@ -97,7 +97,8 @@ namespace GameServerStandIn
 				{
 					this.server.ShootoutPlaced(this.seats[i].zid, this.room.round, place);
 				}
-				this.server.Write("tournament " + this.room.id + ": " + this.seats[i].zid + " finished " + place + ", won " + prize + ", chips " + this.server.Chips(this.seats[i].zid));
+				this.server.Write("tournament " + this.room.id + ": " + this.seats[i].zid + " finished " + place + ", won " + prize
+					+ (this.seats[i].client != null ? ", chips " + this.server.Chips(this.seats[i].zid) : string.Empty));
 				this.seats[i] = null;
 				this.Broadcast("userLost", i);
 			}
