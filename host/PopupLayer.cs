@@ -1,7 +1,7 @@
 // The start (not part of the game): the scene's popup layer as the first scene would hold it: the displayer
 // (PopupDisplayer) with the popup queue its inspector names as its collection, and the scene's popup context; and the
 // prefabs of the popups the lobby opens by name through the popup factory: the buy page (BuyPagePopup with its package
-// list, BuyPageTableDataSource), the feedback popup (its option list, rating slider and submit button), the
+// list, BuyPageTableDataSource, and its custom load), the feedback popup (its option list, rating slider and submit button), the
 // shootout's status popup (ShootoutPopup, with its Play Now), the messaging popup (title, body and OK button, which the
 // player presses), the terms update popup (TOSUpdatePopup: title, body and its confirm button, which the player presses,
 // with the lobby's main menu animator it tells), the settings menu (the preferences' toggles) and the popup without
@@ -40,6 +40,9 @@ namespace Host
 		/// <summary>The settings menu's toggles the player taps, by their preference option (--setting m=off).</summary>
 		public static readonly Dictionary<string, bool> settingTaps = new Dictionary<string, bool>();
 
+		/// <summary>The popup the displayer showed last.</summary>
+		public static Popup lastShown;
+
 		public static void Add()
 		{
 			GameObject root = new GameObject("Popups");
@@ -59,6 +62,7 @@ namespace Host
 			BuyPagePopup popup = buyPage.AddComponent<BuyPagePopup>();
 			popup.headlineLabel = buyPage.AddComponent<UILabel>();
 			popup.buyPageItemsDataSource = NGUITools.AddChild(buyPage).AddComponent<BuyPageTableDataSource>();
+			buyPage.AddComponent<BuyPageCustomLoad>().buypagepopup = popup;
 			buyPage.AddComponent<PopupLayer>();
 			StandInPlayer.AddAsset(BuyPagePopup.Name, buyPage);
 
@@ -183,6 +187,7 @@ namespace Host
 		private IEnumerator Shown(Popup popup)
 		{
 			Console.WriteLine("[Host] Popup shown: " + popup.name);
+			lastShown = popup;
 			if (popup is InfinitePopup)
 			{
 				Console.WriteLine("[Host] Popup without buttons: {0} / {1}", popup.PopupTitle, popup.Body);
@@ -219,14 +224,10 @@ namespace Host
 				(confirm ?? message.transform.Find("ok")).gameObject.SendMessage("OnPress", confirm != null);
 				yield break;
 			}
-			bool buyPageInitialized = false;
-			if (buyPage != null)
-			{
-				buyPage.onBuyPageInitialized += () => buyPageInitialized = true;
-			}
+			// The buy page shows once its custom load has seen it initialized (its packages, or none).
 			for (float end = Time.realtimeSinceStartup + 5f; Time.realtimeSinceStartup < end; )
 			{
-				if (buyPage != null && (buyPageInitialized || buyPage.ztrackErrorMessage != null))
+				if (buyPage != null)
 				{
 					List<string> packages = new List<string>();
 					for (int i = 0; i < buyPage.buyPageItemsDataSource.GetCellCount(); i++)

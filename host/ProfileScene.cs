@@ -126,7 +126,7 @@ namespace Host
 				Console.WriteLine("[Host] Inbox button: badge {0} ({1})", button.notificationLabel.text, button.notification.gameObject.activeSelf ? "shown" : "hidden");
 				button.gameObject.SendMessage("OnPress", false);
 				ChipGiftsTableDataSource list = null;
-				StandInPlayer.Run(() => (list = UnityEngine.Object.FindObjectOfType<ChipGiftsTableDataSource>()) != null && list.IsInitialized() && list.GetScrollView().GetComponentsInChildren<ChipGiftsMessageHandler>().Length == list.GetCellCount(), end - Time.realtimeSinceStartup);
+				StandInPlayer.Run(() => PopupLayer.lastShown != null && (list = PopupLayer.lastShown.GetComponentInChildren<ChipGiftsTableDataSource>()) != null && list.GetScrollView().GetComponentsInChildren<ChipGiftsMessageHandler>().Length == list.GetCellCount(), end - Time.realtimeSinceStartup);
 				Console.WriteLine("[Host] Inbox: {0} gift(s): {1}", list.GetCellCount(), string.Join(", ", Enumerable.Range(0, list.GetCellCount()).Select(index => list.GetTableCellDataAtIndex(index).GetString(ChipGiftsTableDataSource.GiftIdKey))));
 				ChipGiftsMessageHandler first = list.GetScrollView().GetComponentsInChildren<ChipGiftsMessageHandler>().FirstOrDefault(cell => cell.GetComponent<DynamicTableCell>().dataIndex == 0);
 				if (first != null)
@@ -315,7 +315,7 @@ namespace Host
 			StandInPlayer.AddAsset(popupObject.name, popupObject);
 		}
 
-		/// <summary>Hands the player the inbox popup's prefab (its gift list: scroll view, data source, table view) and the list's cell.</summary>
+		/// <summary>Hands the player the inbox popup's prefab (the popup, its custom load and its gift list: scroll view, data source, table view) and the list's cell.</summary>
 		public static void AddInboxPopup()
 		{
 			GameObject holder = Holder();
@@ -327,6 +327,7 @@ namespace Host
 			StandInPlayer.AddAsset(cell.name, cell);
 			GameObject popupObject = NGUITools.AddChild(holder);
 			popupObject.name = "Inbox";
+			popupObject.AddComponent<OneButtonPopup>();
 			GameObject scroll = NGUITools.AddChild(popupObject);
 			scroll.AddComponent<UIPanel>().baseClipRegion = new Vector4(0f, 0f, 300f, 500f);
 			GameObject source = NGUITools.AddChild(popupObject);
@@ -335,6 +336,8 @@ namespace Host
 			TableScene.Field(list, "cellPrefabName", cell.name);
 			source.AddComponent<ChipGifts>().dataSource = list;
 			NGUITools.AddChild(popupObject).AddComponent<DynamicTableView>().dataSource = list;
+			popupObject.AddComponent<DynamicTableViewPopupCustomLoad>().dynamicTableDataSource = list;
+			popupObject.AddComponent<PopupLayer>();
 			StandInPlayer.AddAsset(popupObject.name, popupObject);
 		}
 

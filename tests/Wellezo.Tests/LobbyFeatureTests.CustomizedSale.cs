@@ -30,7 +30,11 @@ namespace Wellezo.Tests
 			new Wellezo.Poker.PokerRouter();
 			UiFrameworkTests.MakeLobbyPopupScene();
 			AddPrefab<CustomizedSalePopup>(CustomizedSaleFeature.PopupName, (root, popup) => popup.otherOffersLabel = Child(root, "Other offers").AddComponent<UILabel>());
-			AddPrefab<BuyPagePopup>(BuyPagePopup.Name, (root, popup) => { });
+			AddPrefab<BuyPagePopup>(BuyPagePopup.Name, (root, popup) =>
+			{
+				root.AddComponent<BuyPageCustomLoad>().buypagepopup = popup;
+				popup.fsm = root.AddComponent<PlayMakerFSM>();
+			});
 			GameObject getChips = new GameObject("GetChips");
 			getChips.SetActive(false);
 			GetChipsButton button = getChips.AddComponent<GetChipsButton>();
@@ -49,7 +53,9 @@ namespace Wellezo.Tests
 			button.OnPress(true);
 			Assert.Empty(Shown<BuyPagePopup>());
 			button.OnPress(false);
-			Assert.True(StandInPlayer.Run(() => Shown<BuyPagePopup>().Length == 1, 10f), "no buy page");
+			// Its custom load shows it once it is initialized: the web back end has no packages on sale.
+			Assert.True(StandInPlayer.Run(() => Shown<BuyPagePopup>().Any(p => p.fsm.Fsm.EventsSent.Contains("POPUP_DISPLAYED")), 10f), "no buy page");
+			Assert.Equal(BuyPagePopup.NoProducts, Shown<BuyPagePopup>().Single().ztrackErrorMessage);
 			Assert.Empty(Shown<CustomizedSalePopup>());
 		}
 

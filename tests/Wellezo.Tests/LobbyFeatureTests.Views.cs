@@ -65,6 +65,7 @@ namespace Wellezo.Tests
 
 			Guest(receiverToken);
 			new Wellezo.Poker.PokerRouter();
+			UiFrameworkTests.MakeLobbyPopupScene();
 			Host.ProfileScene.AddInboxPopup();
 			InboxButton button = new GameObject("InboxButton").AddComponent<InboxButton>();
 			button.notification = NGUITools.AddChild(button.gameObject).AddComponent<UISprite>();
@@ -72,7 +73,9 @@ namespace Wellezo.Tests
 			Assert.True(StandInPlayer.Run(() => button.notificationLabel.text == "2", 10f));
 			button.OnPress(false);
 			ChipGiftsTableDataSource list = null;
-			Assert.True(StandInPlayer.Run(() => (list = UnityEngine.Object.FindObjectOfType<ChipGiftsTableDataSource>()) != null && Cells<ChipGiftsMessageHandler>(list).Length == 2, 10f));
+			// The inbox shows once its custom load has seen its gift list initialized.
+			Assert.True(StandInPlayer.Run(() => (list = UnityEngine.Object.FindObjectOfType<ChipGiftsTableDataSource>()) != null && Host.PopupLayer.lastShown == list.GetComponentInParent<Wellezo.Casino.Unity.UI.Popups.Popup>(), 10f), "the inbox was not shown");
+			Assert.True(StandInPlayer.Run(() => Cells<ChipGiftsMessageHandler>(list).Length == 2, 10f));
 			Assert.Equal("chipGifts.defaultChipGiftMessage", list.GetTableCellDataAtIndex(0).GetString(ChipGiftsTableDataSource.ChipGiftFriendMessageKey));
 
 			string accepted = list.GetTableCellDataAtIndex(0).GetString(ChipGiftsTableDataSource.GiftIdKey);

@@ -143,9 +143,11 @@ namespace Wellezo.Poker.UI.Popups
 			if (!successful || this.saleItemsFeature == null)
 			{
 				this.SetDisplayStatus(NoProducts, DisplaySuccess.Fail);
-				return;
 			}
-			this.UpdateProductPage(desiredPurchaseCategory);
+			else
+			{
+				this.UpdateProductPage(desiredPurchaseCategory);
+			}
 			this.isBuyPageInitialized = true;
 			if (this.onBuyPageInitialized != null)
 			{

@@ -51,6 +51,10 @@ namespace Wellezo.Poker.Unity.ChipGifts
 		void Awake()
 		{
 			friendList = Wellezo.Casino.CasinoApp.Instance.features.GetFeature (FriendListFeature.Name) as FriendListFeature;
+		}
+
+		void Start()
+		{
 			Wellezo.Casino.CasinoApp.Instance.features.Request<ChipGiftsFeature> (ChipGiftsFeature.Name, OnFriendFeatureInitialized);
 		}
 

@@ -16,11 +16,17 @@ namespace Wellezo.Casino.Unity.UI.DynamicTable
 		}
 
 		/// <summary>
-		/// Shows the rows in cells of the named prefab, the first cell nudged by the given amount.
+		/// Shows the rows in cells of the named prefab, the first cell nudged by the given amount; the first build
+		/// tells the listeners that the source is initialized.
 		/// </summary>
 		protected void RebuildTable<T>(string cellPrefabName, float firstCellPositionNudge, List<CheckableDictionary> rows, float cellBufferRatio) where T : DynamicTableDataSource
 		{
+			bool initialized = visibleTable.isBuilt;
 			visibleTable.RebuildTable(cellPrefabName, firstCellPositionNudge, rows, cellBufferRatio);
+			if (!initialized)
+			{
+				NotifyInitialized();
+			}
 		}
 
 		/// <summary>
