@@ -41,6 +41,8 @@ namespace Wellezo.Tests
 		[Fact]
 		public void TheServersCampaignsShowAsPopupsOneAfterTheOtherUntilThePlayerAcceptsThem()
 		{
+			// A campaign whose prefab does not load is passed over; the others still show.
+			server.AddMessage("6|NoSuchPopup|Bad|Prefab");
 			server.AddMessage("7|MessagingPopup|Weekend bonus|Double chips today");
 			server.AddMessage("8|MessagingPopup|New tables|Try Jump poker");
 			string zid = Guest();
@@ -68,6 +70,7 @@ namespace Wellezo.Tests
 			manager.RequestPopupFromTrigger(new MessagingTrigger(MessagingTrigger.TriggerType.AuthenticationComplete));
 			StandInPlayer.Run(() => false, 1f);
 			Assert.Equal(new[] { prefab }, UnityEngine.Object.FindObjectsOfType<MessagingPopup>().Select(p => p.gameObject));
+			Assert.False(server.messageActions[zid].ContainsKey(6));
 		}
 	}
 }

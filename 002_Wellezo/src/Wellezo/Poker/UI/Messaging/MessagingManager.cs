@@ -233,8 +233,14 @@ namespace Wellezo.Poker.UI.Messaging
             UnityPrefabLoader.Load(prefabName, this.OnPopupLoaded);
         }
 
+        /// <summary> A campaign whose prefab does not load (no popup in it: missing art is a blank object) is logged and passed over; the others still show. </summary>
         private void OnPopupLoaded(string assetName, object asset)
         {
+            if (((GameObject)asset).GetComponentInChildren<Popup>(true) == null)
+            {
+                Wellezo.Core.Util.Log.Warning(Channel, "no popup prefab {0}: its campaign is passed over", assetName);
+                return;
+            }
             PopupFactory.Instance.CreatePopup((GameObject)asset, this.OnPopupCreated);
         }
 
