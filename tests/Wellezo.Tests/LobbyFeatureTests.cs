@@ -238,7 +238,7 @@ namespace Wellezo.Tests
 			Assert.Equal("Bob", profile.playerName);
 			Assert.Equal(UserProfile.ProfileType.Opponent, profile.profileType);
 			Assert.Equal(0ul, profile.handsPlayed);
-			Assert.Equal(new[] { "Bob", "1" }, popup.GetComponentsInChildren<DictionaryLabelTextUpdater>(true).Take(2).Select(label => label.label.text));
+			Assert.Equal(new[] { "Bob", "0" }, popup.GetComponentsInChildren<DictionaryLabelTextUpdater>(true).Take(2).Select(label => label.label.text));
 			Assert.True(popup.GetComponentInChildren<BuddyButton>(true).isActive);
 
 			popup.GetComponentInChildren<LikeButton>(true).SendLikeRequest();
