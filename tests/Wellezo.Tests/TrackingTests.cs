@@ -60,7 +60,8 @@ namespace Wellezo.Tests
 			new ZTrackTracker().TrackEvent("second", "lobby", "click");
 			new ZTrackTracker().TrackEvent("third", "lobby", "click");
 
-			Assert.True(StandInPlayer.Run(() => server.trackedBatches.Sum(b => b.Count) == 3, 10f));
+			// The web stand-in adds the batches on its own threads, under their lock.
+			Assert.True(StandInPlayer.Run(() => { lock (server.trackedBatches) return server.trackedBatches.Sum(b => b.Count) == 3; }, 10f));
 			Assert.Equal(new[] { "first", "second" }, Counters(0));
 			Assert.Equal(new[] { "third" }, Counters(1));
 			Assert.Equal("lobby", server.trackedBatches[0][0]["kingdom"].GetString());
