@@ -31,6 +31,8 @@ namespace Wellezo.Tests
 			TableGiftingController controller = scene.OpenGifts(0);
 			Assert.True(controller != null && StandInPlayer.Run(() => controller.dataSource.IsInitialized(), Seconds), "no gifts in the popup");
 			this.tearDown += controller.OnDismissed; // what its dismissal does once the popup has gone (it listens to the table)
+			// The hand's blinds are in (a turn is marked) before my stack is read; no one plays my turn.
+			Assert.True(StandInPlayer.Run(() => this.model.seatWithAction != Wellezo.Poker.Table.PokerTableModel.NoTableAction, Seconds), "no turn after the blinds");
 			long stack = this.model.GetPlayerAtSeat(this.model.userSeat).tableStack;
 			TableScene.SendGift(controller, 1);
 
