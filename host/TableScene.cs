@@ -188,7 +188,21 @@ namespace Host
 			}
 			current = new TableScene(screen.gameObject);
 			System.Console.WriteLine("[Host] The table screen was loaded again: its views are built on it");
+			// Once the views have started, the player opens the chat window again and takes the turn that waited for them.
+			StandInPlayer.Post(() =>
+			{
+				current.chatButton.ShowChatWindow("chat", null);
+				System.Action turn = waitingTurn;
+				waitingTurn = null;
+				if (turn != null)
+				{
+					turn();
+				}
+			});
 		}
+
+		/// <summary>My turn that came while the table screen was loaded again, before its views were built; null when none waits.</summary>
+		private static System.Action waitingTurn;
 
 		/// <summary>
 		/// What the bet controls show when they open again on the user's turn (as the screen's state machine opens
@@ -274,10 +288,17 @@ namespace Host
 		public void Play()
 		{
 			int turns = 0;
-			TableState.PlayerWithActionUpdated += (player, seconds) =>
+			TableState.MarkTurnHandler onMyTurn = null;
+			onMyTurn = (player, seconds) =>
 			{
 				if (player == null || player.seatNumber != PokerTableFeature.CurrentTable.userSeat)
 				{
+					return;
+				}
+				if (current.root == null)
+				{
+					// A reconnect loads the table screen anew: the player acts on the screen shown, once its views are built.
+					waitingTurn = () => onMyTurn(player, seconds);
 					return;
 				}
 				System.Console.WriteLine("[Host] Bet controls: {0}", current.ShowBetControls());
@@ -301,6 +322,7 @@ namespace Host
 						break;
 				}
 			};
+			TableState.PlayerWithActionUpdated += onMyTurn;
 			// The views print once they have heard the event too (a table screen loaded again hears it after the host).
 			TableState.PlayerWithActionUpdated += (player, seconds) => { if (player != null) StandInPlayer.Post(() => System.Console.WriteLine("[Host] Acting seat {0}: its chiclet {1}", player.seatNumber, LastEvent(current.chiclets[player.seatNumber]))); };
 			TableState.TimeoutWarning += (missed, max) => System.Console.WriteLine("[Host] Time-out warning banner: {0}", current.TimeoutBanner());
