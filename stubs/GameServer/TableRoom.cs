@@ -20,7 +20,7 @@
 //   winners       count, then per winner: seat, stack, hole cards (4), hand description, chips won, best hand (10)
 //   defaultWinner seat, stack, pot ids…         updateChips  per player: seat, chips, points
 //   clear         -                             userLost   seat
-//   tableState    (to a seated user who comes back) one JSON data object: players (with their levels), pots, hole and community cards,
+//   tableState    (to a seated user who comes back, after its sitStructure, which names the players) one JSON data object: players (with their levels), pots, hole and community cards,
 //                 dealer, seat with action, call and raise amounts, blinds, whether a hand is in progress, and
 //                 unreachableProtectInfo {handCompleted, chipDelta, …} when a hand ended while its connection was gone
 // Cards are rank 2..14 (ace high) and suit 0..3. Bets go into one pot. It is not a game server.
@@ -117,13 +117,10 @@ namespace GameServerStandIn
 				{
 					case "replayState":
 						Seat mine = table.seats.FirstOrDefault(s => s != null && s.client == client);
+						table.SendSitStructure(client);
 						if (mine != null)
 						{
 							table.SendTableState(client, mine);
-						}
-						else
-						{
-							table.SendSitStructure(client);
 						}
 						break;
 					case "sit":

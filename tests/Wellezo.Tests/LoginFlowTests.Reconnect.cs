@@ -62,6 +62,8 @@ namespace Wellezo.Tests
 
 			game.rooms.Find(r => r.isGame && r.users.Exists(u => u.zid == zid)).users.Find(u => u.zid == zid).Close();
 			Assert.True(StandInPlayer.Run(() => reconnected && TableScene.current.root != null && TableScene.current.root != first, 20f), "no views on the table screen loaded again");
+			// The table knows its players' names again (the sit structure before the table state): the new chiclets show them.
+			Assert.StartsWith("standin1 ", TableScene.current.Shown(0));
 
 			// On my next turn I raise with the new screen's raise button (a turn that times out only checks or folds).
 			bool raised = false;

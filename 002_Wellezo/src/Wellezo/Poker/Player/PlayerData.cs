@@ -178,7 +178,7 @@ namespace Wellezo.Poker.Player
 		public string name
 		{
 			get { return m_name; }
-			private set { m_name = value; }
+			internal set { m_name = value; }
 		}
 		public int chatId
 		{

@@ -83,6 +83,15 @@ public partial class PokerTableModel
 
   private void ProccessTableState(PokerTableData tableData)
   {
+    // The table state names no one: a player the sit structure named keeps its name.
+    foreach(Player.PlayerData player in tableData.players)
+    {
+      Player.PlayerData known = GetPlayerAtSeat(player.seatNumber);
+      if(known != null && known.zid == player.zid)
+      {
+        player.name = known.name;
+      }
+    }
     IndexPlayers(tableData.players);
     dealerSeat = tableData.dealerSeatNumber;
     ProcessUserSeatChanged(tableData.userSeatNumber);

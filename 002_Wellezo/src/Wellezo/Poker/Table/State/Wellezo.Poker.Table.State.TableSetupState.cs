@@ -46,7 +46,10 @@ namespace Wellezo.Poker.Table.State {
             }
             this.receivedSitStructure = true;
             this.NotifySitStructure(players);
-            this.Complete(this.handStart == null ? null : Response.DealHoleCards.Command, this.handStart);
+            // A user the table seats already (its table set up again after a reconnect) gets the table as it stands next.
+            if (!this.model.hasUserSeated) {
+                this.Complete(this.handStart == null ? null : Response.DealHoleCards.Command, this.handStart);
+            }
             return true;
         }
 
