@@ -128,7 +128,7 @@ namespace Host
 			LobbyScene.BuildWhenShown(lobbyCard != "shootout");
 			SitNGoScene.Add();
 			LoginPopups.Add();
-			StartScene();
+			StartScene(GameObject.Find("Popups"), GameObject.Find("MainMenuScreenNew"), GameObject.Find("Lobby scene builder"));
 			// With stored credentials the router goes to the lobby without the Login screen: log in only when it shows.
 			if ((guest || facebook) && StandInPlayer.Run(() => ScreenShown(LoginScreen.Name) || ScreenShown(LobbyScreen.Name), seconds) && ScreenShown(LoginScreen.Name))
 			{
@@ -298,10 +298,11 @@ namespace Host
 		/// <summary>
 		/// The first scene: one root object, Root (the console's tree starts from it), holding the bootstrap
 		/// and the reachability monitor it is given, the debug console's commands, and the automation server
-		/// when its port is set; its components wake together when the scene is loaded. The scene's crash
-		/// reporter uses the device log and the online tracker.
+		/// when its port is set; its components wake together when the scene is loaded. The scene's other
+		/// objects (the host's popup layer, the lobby's main menu and the lobby's builder) then stand under it.
+		/// The scene's crash reporter uses the device log and the online tracker.
 		/// </summary>
-		public static GameObject StartScene()
+		public static GameObject StartScene(params GameObject[] sceneObjects)
 		{
 			Wellezo.Casino.Tracking.CrashReporter.Instance.useDeviceLog = true;
 			Wellezo.Casino.Tracking.CrashReporter.Instance.useOnlineTracker = true;
@@ -316,6 +317,10 @@ namespace Host
 				root.AddComponent<PokerHierarchyManager>();
 			}
 			root.SetActive(true);
+			foreach (GameObject sceneObject in sceneObjects)
+			{
+				sceneObject.transform.parent = root.transform;
+			}
 			return root;
 		}
 	}
