@@ -173,6 +173,11 @@ namespace GameServerStandIn
 			lock (table)
 			{
 				seat.client = client;
+				// A next hand whose timer fired while no one was in the room never started: the player's return starts one.
+				if (!table.handInProgress)
+				{
+					table.ScheduleNextHand();
+				}
 			}
 			server.Write("table " + table.room.id + ": " + client.zid + " is back");
 			server.Join(client, table.room.id);
@@ -256,7 +261,6 @@ namespace GameServerStandIn
 
 		private void Sit(ClientConnection client, int seatNumber, long buyIn)
 		{
-			buyIn = this.TournamentStack(buyIn);
 			if (seatNumber < 0 || seatNumber >= this.seats.Length || this.seats[seatNumber] != null)
 			{
 				seatNumber = Array.FindIndex(this.seats, s => s == null);
@@ -266,6 +270,7 @@ namespace GameServerStandIn
 				this.Send(client, "sitTaken", seatNumber);
 				return;
 			}
+			buyIn = this.TakeBuyIn(client.zid, buyIn);
 			this.seats[seatNumber] = new Seat { client = client, zid = client.zid, stack = buyIn };
 			this.Broadcast("sitJoined", client.zid, client.userId, buyIn, seatNumber, "", client.zid, buyIn, 1, "", "", "", 0, 0, "", 0, "", this.server.Level(client.zid), 1, 0, "standin", 0, 0, "");
 			this.BroadcastLeaguesUserInfo();
@@ -286,8 +291,7 @@ namespace GameServerStandIn
 			{
 				this.Fold(seatNumber);
 			}
-			this.seats[seatNumber] = null;
-			this.Broadcast("userLost", seatNumber);
+			this.Leave(seatNumber);
 		}
 
 		private int Next(int from, Func<Seat, bool> which)
@@ -310,8 +314,7 @@ namespace GameServerStandIn
 				// A player gone (not at a tournament's table), or one with no chips left, is not dealt in: it stands up.
 				if (this.seats[i] != null && (this.seats[i].client != null && !this.isTournament && !this.Users().Contains(this.seats[i].client) || this.seats[i].stack == 0))
 				{
-					this.seats[i] = null;
-					this.Broadcast("userLost", i);
+					this.Leave(i);
 				}
 			}
 			if (this.seats.Count(s => s != null && s.stack > 0) < 2 || !this.TournamentReady())
@@ -365,7 +368,9 @@ namespace GameServerStandIn
 			this.PostBlind(bigBlind, this.room.bigBlind);
 			this.currentBet = this.room.bigBlind;
 			this.lastRaise = this.room.bigBlind;
-			this.MarkTurn(this.Next(bigBlind, s => s.inHand));
+			// The first turn goes to the next player after the big blind with chips behind (one all in on its blind has none).
+			this.turn = bigBlind;
+			this.Advance();
 		}
 
 		private int Draw()
@@ -595,10 +600,15 @@ namespace GameServerStandIn
 			this.Broadcast("clear");
 			this.handInProgress = false;
 			this.turn = -1;
-			if (this.TournamentHandOver())
+			if (!this.TournamentHandOver())
 			{
-				return;
+				this.ScheduleNextHand();
 			}
+		}
+
+		/// <summary>Deals the next hand after a pause, if someone is in the room then.</summary>
+		private void ScheduleNextHand()
+		{
 			if (this.nextHand != null)
 			{
 				this.nextHand.Dispose();

@@ -9,6 +9,7 @@
 //  - api/ "removeBuddy" ("snid", "uid": the friend's uid, which is its zid here): ends the buddyship both ways, here
 //    and on the game-server stand-in (endBuddies); a buddy who is no --friend friend leaves the friend list.
 //  - api/ "FriendPresence_FriendPresence": the friend-presence settings under "FP_Key" (FP_Show, FP_Join).
+// A user's level is the one the game-server stand-in keeps (levelOf), which the login answer and getUserProfile carry.
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -126,18 +127,28 @@ namespace WebServer
 			return friends;
 		}
 
+		/// <summary>The user's level as the game-server stand-in keeps it (levelOf); 0 when it can't be reached.</summary>
+		private int LevelOf(string zid)
+		{
+			string[] fields = AskGameServer("levelOf", zid, null);
+			return fields.Length > 5 ? int.Parse(fields[5], CultureInfo.InvariantCulture) : 0;
+		}
+
 		/// <summary>
 		/// Sends a command about the zid to the game-server stand-in (the first --sfx server) as the client's JSON
 		/// extension messages go, and answers the fields of its answer, "%xt%command%-1%…%"; none when it can't be reached.
+		/// Each ask carries the Sit-n-Go prizes lever, which the game server pays by.
 		/// </summary>
-		private string[] AskGameServer(string command, string zid, string buddy)
+		private string[] AskGameServer(string command, string zid, string buddy, long chips = 0)
 		{
 			if (smartFoxServers.Count == 0) return new string[0];
 			try
 			{
 				using (TcpClient tcp = new TcpClient((string)smartFoxServers[0]["sfx"], (int)smartFoxServers[0]["port"]))
 				{
-					Dictionary<string, object> operation = new Dictionary<string, object> { { "commandName", command }, { "zid", zid }, { "buddy", buddy ?? string.Empty } };
+					Dictionary<string, object> operation = new Dictionary<string, object> { { "commandName", command }, { "zid", zid }, { "buddy", buddy ?? string.Empty }, { "chips", chips } };
+					string prizes;
+					if (levers.TryGetValue("feature.UnifiedClient.SitNGoPrizeDistribution", out prizes)) operation["prizes"] = prizes;
 					byte[] message = Encoding.UTF8.GetBytes(JsonSerializer.Serialize(new Dictionary<string, object> { { "t", "xt" }, { "b", new Dictionary<string, object> { { "x", "buddies" }, { "r", -1 }, { "o", operation } } } }) + "\0");
 					tcp.GetStream().Write(message, 0, message.Length);
 					List<byte> answer = new List<byte>();
