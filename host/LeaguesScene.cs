@@ -131,9 +131,9 @@ namespace Host
 			if (shown != null)
 			{
 				printed = true;
-				Console.WriteLine("[Host] Leagues ranking: {0}, tier {1}; bucket: {2}; new week effect {3}", shown.currentWeekLabel.text, shown.userTierLabel.text,
+				Console.WriteLine("[Host] Leagues ranking: {0}, tier {1}; bucket: {2}; new week effect {3}; the popup's league points: {4}", shown.currentWeekLabel.text, shown.userTierLabel.text,
 					string.Join(", ", shown.bucketSource.scrollView.GetComponentsInChildren<DynamicTableCell>().Select(c => c.GetComponent<UILabel>().text)),
-					button.endOfWeekEffectsRoot.activeSelf ? "shown" : "hidden");
+					button.endOfWeekEffectsRoot.activeSelf ? "shown" : "hidden", FindObjectOfType<LeaguesContainerPopup>().leaguePointsLabel.text);
 				shown.FriendButtonPressed();
 				if (optOut)
 				{

@@ -1,6 +1,6 @@
 // Stand-in for the game's web back end, the customized sale (not the real server):
 //  - Ajax "getCustomizedSale": the catalog's packages as the sale's "packages" (each with its "imageUrls" main image)
-//    (a placeholder under the server's /images/sale/) and "saleDetails" {"title", "body", "otherOffers"} as localization keys;
+//    (a placeholder under the server's /images/sale/) and "saleDetails" {"title", "body", "otherOffers"}, the texts the sale shows;
 //    an empty catalog answers no packages: then there is no sale, and the Get Chips button shows the buy page.
 using System.Collections.Generic;
 
@@ -22,8 +22,8 @@ namespace WebServer
 				}
 			}
 			reply["packages"] = items;
-			reply["saleDetails"] = new Dictionary<string, object> { { "title", "customizedSale.popup.title" }, { "body", "customizedSale.popup.body" },
-				{ "otherOffers", "customizedSale.popup.noThanksOtherOffers" } };
+			reply["saleDetails"] = new Dictionary<string, object> { { "title", "Chip Sale" }, { "body", "More chips for your money, for a short time" },
+				{ "otherOffers", "No thanks, show me other offers" } };
 			return true;
 		}
 	}

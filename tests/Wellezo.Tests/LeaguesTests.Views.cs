@@ -107,6 +107,7 @@ namespace Wellezo.Tests
 			Assert.True(StandInPlayer.Run(() => popup.viewRoot.childCount > 0, 10f), "no view");
 			Assert.StartsWith("LeaguesRankingView", popup.viewRoot.GetChild(0).name);
 			Assert.Equal(LeaguesFeature.UserStatus.PlacedInTier, leagues.LeagueUserStatus);
+			Assert.StartsWith("Rank ", popup.leaguePointsLabel.text);
 		}
 
 		[Fact]

@@ -19,7 +19,7 @@ namespace Wellezo.Tests
 			CasinoApp.Instance.features.Request(CustomizedSaleFeature.Name, (feature, name, successful) => sale = successful ? (CustomizedSaleFeature)feature : null);
 			Assert.True(StandInPlayer.Run(() => sale != null, 10f));
 			Assert.Equal(EconomyTests.Sku, Assert.Single(sale.saleItems).id);
-			Assert.Equal("customizedSale.popup.noThanksOtherOffers", sale.otherOffersText);
+			Assert.Equal("No thanks, show me other offers", sale.otherOffersText);
 			Assert.Equal("C_Payments_SpecialOffer", sale.atlasName);
 		}
 
@@ -72,7 +72,7 @@ namespace Wellezo.Tests
 			button.OnPress(false);
 			Assert.True(StandInPlayer.Run(() => Shown<CustomizedSalePopup>().Length == 1, 10f), "no sale");
 			CustomizedSalePopup sale = Shown<CustomizedSalePopup>().Single();
-			Assert.Equal("customizedSale.popup.noThanksOtherOffers", sale.otherOffersLabel.text);
+			Assert.Equal("No thanks, show me other offers", sale.otherOffersLabel.text);
 			Assert.Empty(Shown<BuyPagePopup>());
 
 			sale.OnStandardBuyPageClick();

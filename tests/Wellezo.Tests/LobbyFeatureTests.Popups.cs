@@ -106,7 +106,7 @@ namespace Wellezo.Tests
 			// The popup shows once its custom load has set it up with the feature and the machine's JSON asset.
 			Assert.True(StandInPlayer.Run(() => Shown<LuckyBonus>().Any(p => p.fsm.Fsm.EventsSent.Contains("POPUP_DISPLAYED")), 10f), "not shown");
 			LuckyBonus bonus = Shown<LuckyBonus>().Single();
-			Assert.Equal(LuckyBonus.FreeSpinReadyBannerKey, bonus.bannerLabel.text);
+			Assert.Equal("Your free spin is ready!", bonus.bannerLabel.text);
 			LuckyBonusFeature feature = CasinoApp.Instance.features.GetFeature<LuckyBonusFeature>();
 
 			bonus.Spin();
