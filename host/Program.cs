@@ -166,7 +166,7 @@ namespace Host
 				}
 				if (lobbyCard == "sitngo")
 				{
-					SitNGoScene.AtTheTable(() => ScreenShown(HoldemScreen.Name), end);
+					SitNGoScene.AtTheTable();
 				}
 			}
 			if (slots != null && StandInPlayer.Run(() => ScreenShown(LobbyScreen.Name), end - Time.realtimeSinceStartup))

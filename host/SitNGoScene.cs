@@ -78,15 +78,27 @@ namespace Host
 			Console.WriteLine("[Host] Sit-n-Go card: fee {0}, first prize {1}", lobby.sitngo.buyInAndFeeLabel.text, lobby.sitngo.firstPlaceRewardLabel.text);
 		}
 
-		/// <summary>At the Sit-n-Go's table: the table screen's tournament-over notification, and the player calls or checks on each turn.</summary>
-		public static void AtTheTable(Func<bool> tableShown, float end)
+		/// <summary>
+		/// At the Sit-n-Go's table: the table screen holds the tournament-over notification from its scene's load on (a
+		/// tournament may end in the frame the screen is shown), and the player calls or checks on each turn.
+		/// </summary>
+		public static void AtTheTable()
 		{
 			TableState.TournamentStarted += () => Console.WriteLine("[Host] Tournament started");
 			TableState.TournamentOver += (place, chips, experience) => tournamentOver = string.Format("place {0}, prize {1}", place, chips);
 			TableState.PlayerWithActionUpdated += Program.CallOnMyTurn;
-			if (StandInPlayer.Run(tableShown, end - Time.realtimeSinceStartup))
+			DontDestroyOnLoad(new GameObject("Table scene builder", typeof(TableSceneBuilder)));
+		}
+
+		/// <summary>Builds the table screen's object as its scene holds it, with the tournament-over notification.</summary>
+		private class TableSceneBuilder : MonoBehaviour
+		{
+			private void OnLevelWasLoaded(int level)
 			{
-				FindObjectOfType<HoldemScreen>().gameObject.AddComponent<TournamentOverNotification>();
+				if (Application.loadedLevelName == HoldemScreen.Name)
+				{
+					new GameObject(HoldemScreen.Name, typeof(TournamentOverNotification));
+				}
 			}
 		}
 
