@@ -42,7 +42,8 @@ namespace GameServerStandIn
 			Room found;
 			lock (this.clients)
 			{
-				found = this.rooms.Find(r => r.gameType == gameType && !r.started && !r.users.Contains(client) && r.users.Count < r.maxUsers
+				// The stand-in's player takes one of the seats (TableRoom).
+				found = this.rooms.Find(r => r.gameType == gameType && !r.started && !r.users.Contains(client) && r.users.Count < r.maxUsers - 1
 					&& r.smallBlind == smallBlind && r.bigBlind == bigBlind && r.maxUsers == seats && r.fee == fee);
 				if (found == null)
 				{
