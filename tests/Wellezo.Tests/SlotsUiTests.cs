@@ -144,6 +144,26 @@ namespace Wellezo.Tests
 			Assert.True(reels.Sum(reel => reel.GetComponentsInChildren<ReelSymbol>(true).Length) < Host.SlotsScene.PooledSymbol.retrieved, "no symbol went back to its pool");
 		}
 
+		[Fact]
+		public void AMachineWhoseInfoComesAgainJoinsNoSecondGameAndItsSpinPlays()
+		{
+			SlotsUIFSMManager ui = OpenMachine("Caesar");
+			SlotMachineModel model = ui.slotsUIStateMachine.slotMachineModel;
+			int joins = 0;
+			game.Log += line => { if (line.Contains(" plays Caesar as ")) joins++; };
+			bool again = false;
+			model.MachineTypeChanged += (oldInfo, newInfo) => again = true;
+			// As when a table's screen came between the machine's load and the room's join: the machine's info answers again.
+			model.SetMachineType("Caesar");
+			Assert.True(StandInPlayer.Run(() => again, 10f), "no second answer");
+
+			IList<string> uiStates = ui.GetComponent<PlayMakerFSM>().Fsm.EventsSent;
+			int shown = uiStates.Count;
+			ui.slotsUIStateMachine.SendSlotsEvent("DidInitiateSpin");
+			Assert.True(StandInPlayer.Run(() => uiStates.Count > shown + 2 && uiStates.Last() == "ReadyToSpin", 10f), "the spin did not end: " + string.Join(",", uiStates));
+			Assert.Equal(0, joins);
+		}
+
 		/// <summary>
 		/// The lucky bonus paytable answers its title label (a LocalizeLabelFromDataSource) with the mega lucky
 		/// bonus title while it shows the mega bonus, and with the plain one otherwise.

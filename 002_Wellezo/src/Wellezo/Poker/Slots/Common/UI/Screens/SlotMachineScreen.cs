@@ -13,7 +13,8 @@ namespace Wellezo.Poker.Slots.Common.UI.Screens
 		
 		/// <summary>
 		/// The machine of the card chosen comes up: the model of the screen's slots UI loads that
-		/// machine, then joins its game in the room joined.
+		/// machine, then joins its game in the room joined, once (a second answer for the machine,
+		/// as when a table's screen came between, joins no second game).
 		/// </summary>
 		public override void Awake()
 		{
@@ -22,7 +23,9 @@ namespace Wellezo.Poker.Slots.Common.UI.Screens
 			if (manager != null)
 			{
 				SlotMachineModel model = manager.slotsUIStateMachine.slotMachineModel;
-				model.MachineTypeChanged += delegate { model.JoinGame(); };
+				SlotMachineModel.PropertyChangedEventHandler<SlotMachineInfo> join = null;
+				join = delegate { model.MachineTypeChanged -= join; model.JoinGame(); };
+				model.MachineTypeChanged += join;
 				model.SetMachineType(SlotsSession.Instance.machineTheme);
 			}
 		}
