@@ -65,7 +65,8 @@ namespace Wellezo.Tests
 
 			// On my next turn I raise with the new screen's raise button (a turn that times out only checks or folds).
 			bool raised = false;
-			game.Log += line => raised |= line.Contains(": raise " + PokerTableFeature.CurrentTable.userSeat + ",");
+			string myRaise = ": raise " + PokerTableFeature.CurrentTable.userSeat + ",";
+			game.Log += line => raised |= line.Contains(myRaise);
 			TableState.MarkTurnHandler turn = (player, seconds) =>
 			{
 				if (player != null && player.seatNumber == PokerTableFeature.CurrentTable.userSeat)
