@@ -29,7 +29,7 @@ namespace Host
 			StandInPlayer.SendToAll("OnApplicationPause", true);
 			foreach (CasinoLocalNotification notification in CasinoNotificationManager.Instance.platformWrapper.RetrieveLocalNotifications())
 			{
-				Console.WriteLine("[Host] Local notification in {0:0} s: {1}", (notification.fireDate - DateTime.Now).TotalSeconds, notification.alertBody);
+				Console.WriteLine("[Host] Local notification in {0:0} s: {1} / {2}", (notification.fireDate - DateTime.Now).TotalSeconds, notification.alertTitle, notification.alertBody);
 			}
 			Console.WriteLine("[Host] Local notifications scheduled: " + CasinoNotificationManager.Instance.platformWrapper.RetrieveLocalNotifications().Count);
 		}

@@ -5,7 +5,8 @@
 // shootout's status popup (ShootoutPopup, with its Play Now), the messaging popup (title, body and OK button, which the
 // player presses), the terms update popup (TOSUpdatePopup: title, body and its confirm button, which the player presses,
 // with the lobby's main menu animator it tells), the settings menu (the preferences' toggles) and the popup without
-// buttons (NoButtonPopup: title and body; the game-unavailable message). The prefabs
+// buttons (NoButtonPopup: title and body; the game-unavailable message), the one-button popup (OneButtonPopup: title,
+// body and its OK button; e.g. a table not found) and the loading overlay (a blank placeholder). The prefabs
 // are engine assets and are not written. Both outlive the scene loads. Each popup the displayer shows prints what it shows.
 using System;
 using System.Collections;
@@ -102,6 +103,26 @@ namespace Host
 
 			AddSettingsMenu(holder).gameObject.AddComponent<PopupLayer>();
 			AddNoButtonPopup(holder);
+
+			// The one-button popup (title, body and the arrangement its button prefab goes in) and its OK button.
+			GameObject oneButton = NGUITools.AddChild(holder);
+			oneButton.name = "OneButtonPopup";
+			OneButtonPopup oneButtonPopup = oneButton.AddComponent<OneButtonPopup>();
+			oneButtonPopup.titleLabel = NGUITools.AddChild(oneButton).AddComponent<UILabel>();
+			oneButtonPopup.bodyLabel = NGUITools.AddChild(oneButton).AddComponent<UILabel>();
+			NGUITools.AddChild(oneButton).name = "-ButtonArrangement";
+			oneButton.AddComponent<PopupLayer>();
+			StandInPlayer.AddAsset(oneButton.name, oneButton);
+			GameObject okButton = NGUITools.AddChild(holder);
+			okButton.name = "PopupWhiteButton";
+			okButton.AddComponent<OneButtonGrid>().button1Label = okButton.AddComponent<UILabel>();
+			StandInPlayer.AddAsset(okButton.name, okButton);
+
+			// The loading overlay the spinners and the popup factory show while something loads: a blank placeholder.
+			GameObject loadingOverlay = NGUITools.AddChild(holder);
+			loadingOverlay.name = "LoadingOverlay";
+			loadingOverlay.AddComponent<UIWidget>();
+			StandInPlayer.AddAsset(loadingOverlay.name, loadingOverlay);
 		}
 
 		/// <summary>The popup without buttons (NoButtonPopup, an InfinitePopup: title and body), which the router shows while the game is unavailable.</summary>
@@ -191,6 +212,13 @@ namespace Host
 			if (popup is InfinitePopup)
 			{
 				Console.WriteLine("[Host] Popup without buttons: {0} / {1}", popup.PopupTitle, popup.Body);
+				yield break;
+			}
+			if (popup is OneButtonPopup)
+			{
+				// The player reads it and closes it with its OK button; the next popup comes after it.
+				Console.WriteLine("[Host] One-button popup: {0} / {1}; screen {2}; OK", popup.titleLabel.text, popup.bodyLabel.text, Wellezo.Casino.Unity.UI.ScreenManager.Instance.toScreen);
+				popup.Dismiss();
 				yield break;
 			}
 			BuyPagePopup buyPage = popup as BuyPagePopup;

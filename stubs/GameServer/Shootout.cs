@@ -4,7 +4,8 @@
 //  - getShootoutConfig → shootoutConfig {"id","version","rounds","buyIn","players","winners"} (per round: the seats
 //    of a round's table and how many of them go on to the next round)
 //  - pickRoom → roomPicked (room, bucket 0): a "Shootout" table of the user's round (round 1 for a user not in the
-//    shootout), found or opened like a Sit-n-Go table. When it is over (TableRoom.Tournament.cs), a user placed
+//    shootout), found or opened like a Sit-n-Go table; a user not in the shootout whose chips are below its buy-in gets
+//    findRoomFailure. When it is over (TableRoom.Tournament.cs), a user placed
 //    among the round's winners goes on to the next round (after the last one it has won the shootout: a win, and
 //    round 0); the others are out (round 0).
 using System.Collections.Generic;
@@ -57,6 +58,12 @@ namespace GameServerStandIn
 							ShootoutId, ShootoutVersion, this.shootoutPlayersPerRound.Length, this.shootoutBuyIn, string.Join(",", this.shootoutPlayersPerRound), string.Join(",", this.shootoutWinnersPerRound)));
 						return true;
 					case "pickRoom":
+						if (state.round == 0 && this.Chips(client.zid) < this.shootoutBuyIn)
+						{
+							this.Write("Shootout buy-in " + this.shootoutBuyIn + " refused: " + client.zid + " has " + this.Chips(client.zid));
+							client.Send(Xt("findRoomFailure", -1, string.Empty));
+							return true;
+						}
 						state.round = state.round == 0 ? 1 : state.round;
 						state.playing = true;
 						Room found;

@@ -4,7 +4,8 @@
 //    are taken, and each player who runs out of chips is out with the prize of its place (TableRoom.Tournament.cs).
 //    A fee above the user's chips gets findRoomFailure.
 //  - hyperFindJumpRoom {smallBlind} asks for a Jump table of that small blind other than the one the user sits at
-//    (a folding player moves on to another table of the pool): the first with a free seat, else a new one.
+//    (a folding player moves on to another table of the pool): the first with a free seat, else a new one. A user at
+//    no table whose chips are below JumpBigBlinds big blinds (the Jump's buy-in) gets findRoomFailure.
 // Both are answered with findRoom; the client then joins the room.
 using System.Collections.Generic;
 using System.Linq;
@@ -15,6 +16,7 @@ namespace GameServerStandIn
 	{
 		public const string JumpGameType = "Jump";
 		public const int JumpTableSeats = 6;
+		public const int JumpBigBlinds = 20;
 
 		/// <summary>The chips each tournament player starts with.</summary>
 		public long tournamentStack = 1000;
@@ -36,6 +38,17 @@ namespace GameServerStandIn
 			if (fee > this.Chips(client.zid))
 			{
 				this.Write("Sit-n-Go fee " + fee + " refused: " + client.zid + " has " + this.Chips(client.zid));
+				client.Send(Xt("findRoomFailure", -1, string.Empty));
+				return true;
+			}
+			bool seated;
+			lock (this.clients)
+			{
+				seated = this.rooms.Exists(r => r.isGame && r.users.Contains(client));
+			}
+			if (jump && !seated && this.Chips(client.zid) < JumpBigBlinds * bigBlind)
+			{
+				this.Write("Jump buy-in " + JumpBigBlinds * bigBlind + " refused: " + client.zid + " has " + this.Chips(client.zid));
 				client.Send(Xt("findRoomFailure", -1, string.Empty));
 				return true;
 			}

@@ -14,6 +14,7 @@ namespace UnityEngine.iOS
 	public class LocalNotification
 	{
 		public DateTime fireDate;
+		public string alertTitle;
 		public string alertBody;
 		public string alertLaunchImage;
 		public int applicationIconBadgeNumber;

@@ -49,6 +49,7 @@ namespace Wellezo.Tests
 			CasinoNotificationManager.RegisterLocalNotifications();
 
 			CasinoLocalNotification scheduled = Assert.Single(CasinoNotificationManager.Instance.platformWrapper.RetrieveLocalNotifications());
+			Assert.Equal("Play Now", scheduled.alertTitle);
 			Assert.Equal("Your daily bonus is waiting", scheduled.alertBody);
 			Assert.InRange((scheduled.fireDate - DateTime.Now).TotalSeconds, 3500, 3600);
 			Assert.Equal("2", scheduled.userInfo["type"]);

@@ -10,6 +10,8 @@ using Wellezo.Casino.Platform.SmartFox.Packets.Request;
 using Wellezo.Casino.Session;
 using Wellezo.Casino.Unity;
 using Wellezo.Casino.Unity.Dispatcher;
+using Wellezo.Casino.Utility;
+using Wellezo.Poker;
 using Wellezo.Poker.Smartfox;
 using Wellezo.Poker.Smartfox.States;
 using WebServer;
@@ -112,7 +114,7 @@ namespace Wellezo.Tests
 			{
 				if (key == PokerStateMachine.FindTableFailure)
 				{
-					failure = (string)data;
+					failure = ((CheckableDictionary)data).GetValueOrDefault<string>(PokerRouter.FindTableFailureReasonKey);
 				}
 			};
 

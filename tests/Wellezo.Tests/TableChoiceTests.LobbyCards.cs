@@ -2,6 +2,8 @@ using System.Linq;
 using UnityEngine;
 using GameServerStandIn;
 using Wellezo.Casino;
+using Wellezo.Casino.Unity.UI;
+using Wellezo.Casino.Unity.UI.Popups;
 using Wellezo.Casino.SmartLobby.UI;
 using Wellezo.Poker;
 using Wellezo.Poker.Features.Shootout;
@@ -109,6 +111,36 @@ namespace Wellezo.Tests
 			Assert.True(selector.buyChipsButton.gameObject.activeSelf);
 			selector.buyChipsButton.SendMessage("OnClick");
 			Assert.True(StandInPlayer.Run(() => buyPage, 5f), "no buy page");
+		}
+
+		/// <summary>A find the game server refuses is told once, with the texts its finder names (a Sit-n-Go's) or the router's (a cash table's), in the lobby.</summary>
+		[Fact]
+		public void ARefusedFindShowsOnePopupWithItsFindersTextsOrTheRoutersInTheLobby()
+		{
+			Service.Set<INavigationController>(PokerRouter.Instance);
+			Host.PopupLayer.Add();
+			Host.PopupLayer.lastShown = null;
+			ScreenManager.Instance.RequestScreenAsync(LobbyScreen.Name);
+			Assert.True(StandInPlayer.Run(() => !ScreenManager.Instance.isScreenLoading, 5f), "no lobby");
+			string zid = CasinoApp.Instance.user.userData.zid;
+			game.AddChips(zid, 500 - game.Chips(zid));
+			CasinoApp.Instance.levers.Set("meta.sitngotable.config.tournamentFee", 1000);
+			Feature<SitNGoFeature>(SitNGoFeature.Name);
+			NavigationDestinationData lobbyStakes = new NavigationDestinationData();
+			lobbyStakes.AddColumn("overridePrefs", "true");
+
+			PokerRouter.Instance.NavigateTo(SitNGoFeature.FindSitNGoDestinationName, lobbyStakes);
+			Assert.True(StandInPlayer.Run(() => Host.PopupLayer.lastShown is OneButtonPopup, 10f), "no popup");
+			Popup shown = Host.PopupLayer.lastShown;
+			Assert.Equal("No Sit-n-Go Found|We could not seat you at a Sit-n-Go. Please try again.", shown.titleLabel.text + "|" + shown.bodyLabel.text);
+			StandInPlayer.Run(null, 0.5f);
+			Assert.Same(shown, Host.PopupLayer.lastShown);
+			Assert.IsType<LobbyState>(session.stateMachine.currentState);
+			Assert.Equal(LobbyScreen.Name, ScreenManager.Instance.toScreen);
+
+			session.JoinRoom(9, 1, 2, "normal");
+			Assert.True(StandInPlayer.Run(() => !ReferenceEquals(Host.PopupLayer.lastShown, shown), 10f), "no second popup");
+			Assert.Equal("No Table Found", Host.PopupLayer.lastShown.titleLabel.text);
 		}
 	}
 }

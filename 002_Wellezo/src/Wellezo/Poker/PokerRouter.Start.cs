@@ -81,7 +81,7 @@ namespace Wellezo.Poker
             }
             else if (destination == LobbyDestination)
             {
-                ReturnToLobby();
+                ReturnToLobby(destination, data);
             }
             else
             {
@@ -247,8 +247,16 @@ namespace Wellezo.Poker
             ReturnToLobby(LobbyDestination, null);
         }
 
+        /// <summary>
+        /// Goes to the Lobby screen; data with the texts of a failure (NavigationDestinationData) tells the player of it.
+        /// </summary>
         public void ReturnToLobby(string destination, object data)
         {
+            Wellezo.Poker.Navigation.NavigationDestinationData failure = data as Wellezo.Poker.Navigation.NavigationDestinationData;
+            if (failure != null && failure.genericFailureTitleKey != null)
+            {
+                ShowFindTableFailurePopup(failure.genericFailureTitleKey, failure.genericFailureBodyKey);
+            }
             Wellezo.Casino.Unity.UI.ScreenManager.Instance.RequestScreenAsync(LobbyScreenName);
         }
     }

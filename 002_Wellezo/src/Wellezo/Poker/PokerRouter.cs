@@ -505,16 +505,58 @@ namespace Wellezo.Poker
             }
         }
 
+        /// <summary>
+        /// The events of the poker machine's table finding state that the router takes.
+        /// </summary>
         public void Execute(State requestingState, string eventKey, object eventData)
         {
+            switch (eventKey)
+            {
+                case PokerStateMachine.FindTableFailure:
+                    OnFindTableFailed(requestingState, eventData);
+                    break;
+                case PokerStateMachine.FindingTableStateExit:
+                    OnFindingTableStateExit();
+                    break;
+            }
         }
 
+        /// <summary>
+        /// Tells the player, with the router's texts, that no table was found.
+        /// </summary>
         public void ShowFindTableFailurePopup(StateMachine requestingStateMachine, string failureReason)
         {
+            ShowFindTableFailurePopup(FindRoomErrorTitle, FindRoomErrorBody);
         }
 
+        private void ShowFindTableFailurePopup(string titleKey, string bodyKey)
+        {
+            PopupFactory.Instance.CreateOneButtonPopup(Wellezo.Casino.Localization.LocalizationService.Get(titleKey), Wellezo.Casino.Localization.LocalizationService.Get(bodyKey));
+        }
+
+        /// <summary>
+        /// A finder that registered a destination under the event that started the find and FindTableFailureDestinationSuffix
+        /// is handed the failure's reason; the failures of any other find show the router's popup. A failure that kicks
+        /// the user goes back to the lobby.
+        /// </summary>
         private void OnFindTableFailed(State requestingState, object eventData)
         {
+            CheckableDictionary failure = eventData as CheckableDictionary ?? new CheckableDictionary();
+            failureReason = failure.GetValueOrDefault(FindTableFailureReasonKey, FindTableFailureReasonUnknown);
+            string destination = failure.GetValueOrDefault<string>(PokerStateMachine.EventNameKey) + FindTableFailureDestinationSuffix;
+            ZLog.Warning(Channel, "{0}: no table found ({1})", destination, failureReason);
+            if (failure.GetValueOrDefault(FindTableFailureKickUserFlagKey, false))
+            {
+                ReturnToLobby();
+            }
+            if (destinationDelegates.ContainsKey(destination))
+            {
+                RequestDestination(destination, failureReason);
+            }
+            else
+            {
+                ShowFindTableFailurePopup(requestingState.parentStateMachine, failureReason);
+            }
         }
 
         /// <summary>
@@ -524,8 +566,12 @@ namespace Wellezo.Poker
         {
         }
 
+        /// <summary>
+        /// The find is over: the failure kept of it goes.
+        /// </summary>
         private void OnFindingTableStateExit()
         {
+            failureReason = FindTableFailureReasonUnknown;
         }
 
         public void JoinTable(int maxPlayers)

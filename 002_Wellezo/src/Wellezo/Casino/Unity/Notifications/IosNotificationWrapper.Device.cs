@@ -29,7 +29,7 @@ namespace Wellezo.Casino.Unity.Notifications
 			List<CasinoLocalNotification> notifications = new List<CasinoLocalNotification>();
 			foreach (LocalNotification scheduled in NotificationServices.scheduledLocalNotifications)
 			{
-				notifications.Add(new CasinoLocalNotification { alertBody = scheduled.alertBody, fireDate = scheduled.fireDate, alertLaunchImage = scheduled.alertLaunchImage, applicationIconBadgeNumber = scheduled.applicationIconBadgeNumber, hasAction = scheduled.hasAction, soundName = scheduled.soundName, timeZone = scheduled.timeZone, userInfo = scheduled.userInfo });
+				notifications.Add(new CasinoLocalNotification { alertTitle = scheduled.alertTitle, alertBody = scheduled.alertBody, fireDate = scheduled.fireDate, alertLaunchImage = scheduled.alertLaunchImage, applicationIconBadgeNumber = scheduled.applicationIconBadgeNumber, hasAction = scheduled.hasAction, soundName = scheduled.soundName, timeZone = scheduled.timeZone, userInfo = scheduled.userInfo });
 			}
 			return notifications;
 		}

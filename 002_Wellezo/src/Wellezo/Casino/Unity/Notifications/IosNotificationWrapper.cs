@@ -59,7 +59,7 @@ namespace Wellezo.Casino.Unity.Notifications
 
 		public override void ScheduleLocalNotification(CasinoLocalNotification localNotification)
 		{
-			UnityEngine.iOS.NotificationServices.ScheduleLocalNotification(new UnityEngine.iOS.LocalNotification { alertBody = localNotification.alertBody, fireDate = localNotification.fireDate, alertLaunchImage = localNotification.alertLaunchImage, applicationIconBadgeNumber = localNotification.applicationIconBadgeNumber, hasAction = localNotification.hasAction, soundName = localNotification.soundName, timeZone = localNotification.timeZone, userInfo = localNotification.userInfo });
+			UnityEngine.iOS.NotificationServices.ScheduleLocalNotification(new UnityEngine.iOS.LocalNotification { alertTitle = localNotification.alertTitle, alertBody = localNotification.alertBody, fireDate = localNotification.fireDate, alertLaunchImage = localNotification.alertLaunchImage, applicationIconBadgeNumber = localNotification.applicationIconBadgeNumber, hasAction = localNotification.hasAction, soundName = localNotification.soundName, timeZone = localNotification.timeZone, userInfo = localNotification.userInfo });
 		}
 
 		public override void SetAppBadgeNumber(int badgeNumber)

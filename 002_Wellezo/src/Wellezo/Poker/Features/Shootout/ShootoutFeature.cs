@@ -260,7 +260,7 @@ namespace Wellezo.Poker.Features.Shootout
                 genericFailureBodyKey = "shootout.findfailedmessage"
             };
             data2.AddColumn<string, string>("reason", SFSDataConverter.GetString(data, "shootoutFailed"));
-            Service.Get<INavigationController>().NavigateTo("FindShootoutFailed", data2);
+            Service.Get<INavigationController>().NavigateTo(PokerRouter.LobbyDestination, data2);
         }
 
         /// <summary>

@@ -162,7 +162,7 @@ namespace Wellezo.Poker.Features.SitNGo
                 genericFailureBodyKey = "sitngo.findfailedmessage"
             };
             data2.AddColumn<string, string>("reason", SFSDataConverter.GetString(data, "sitngoFailed"));
-            Service.Get<INavigationController>().NavigateTo("FindSitNGoFailed", data2);
+            Service.Get<INavigationController>().NavigateTo(PokerRouter.LobbyDestination, data2);
         }
 
         private void OnJoinSitNGoTableZTrack(string commandName, ISmartFoxPacket packet)

@@ -80,6 +80,8 @@ namespace Wellezo.Poker.Smartfox.States
 
 		override public void OnEnter()
 		{
+			this.AddEventHandler(PokerStateMachine.FindTableFailure, PokerRouter.Instance);
+			this.AddEventHandler(PokerStateMachine.FindingTableStateExit, PokerRouter.Instance);
 			this.session.AddResponseHandler(Wellezo.Casino.Platform.SmartFox.Packets.Response.FindRoom.Command, this.OnFindRoom);
 			this.session.AddResponseHandler(FindRoomFailure.Command, this.OnFindRoomFailure);
 			this.session.AddResponseHandler(RoomPicked.Command, this.OnRoomPicked);
@@ -402,13 +404,18 @@ namespace Wellezo.Poker.Smartfox.States
 		}
 		
 		/// <summary>
-		/// Goes back to the state that asked for the table, then reports the failure to the machine's listeners.
+		/// Reports the failure, with the event that started the find, to the router, then goes back to the state that
+		/// asked for the table.
 		/// </summary>
 		private void NotifyFailure(string failureReason) 
 		{
 			StateMachine machine = this.parentStateMachine;
+			CheckableDictionary failure = new CheckableDictionary();
+			failure.Add(PokerStateMachine.EventNameKey, this.initiatingEventKey);
+			failure.Add(PokerRouter.FindTableFailureReasonKey, failureReason);
+			failure.Add(PokerRouter.FindTableFailureKickUserFlagKey, this.kickUserToLobbyOnJoinFail);
+			machine.SendEvent(PokerStateMachine.FindTableFailure, failure);
 			machine.RequestState(this.previousState ?? new LobbyState());
-			machine.SendEvent(PokerStateMachine.FindTableFailure, failureReason);
 		}
 
 		private void TrackCounter(string kingdom, string family, string genus, string milestone)

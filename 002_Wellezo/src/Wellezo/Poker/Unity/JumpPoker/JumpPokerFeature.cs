@@ -116,11 +116,13 @@ namespace Wellezo.Poker.Unity.JumpPoker
 		private void AddDestinationHandlers()
 		{
 			Service.Get<INavigationController>().AddDestination(JumpNowDestination, this.HandleJumpNowDestination);
+			Service.Get<INavigationController>().AddDestination(JumpFailedDestination, this.HandleJumpFailedDestination);
 		}
 
 		private void RemoveDestinationHandlers()
 		{
 			Service.Get<INavigationController>().RemoveDestination(JumpNowDestination, this.HandleJumpNowDestination);
+			Service.Get<INavigationController>().RemoveDestination(JumpFailedDestination, this.HandleJumpFailedDestination);
 		}
 
 		private void JoinedJump(State requestingState, string eventKey, object eventData)
@@ -135,8 +137,14 @@ namespace Wellezo.Poker.Unity.JumpPoker
 		{
 		}
 
+		/// <summary>
+		/// The jump found no table: the player is jumping no more, and the router tells why.
+		/// </summary>
 		private void HandleJumpFailedDestination(string destination, object data)
 		{
+			this.isJumpingToAnotherTable = false;
+			this.jumpFailureReason = data as string;
+			PokerRouter.Instance.ShowFindTableFailurePopup(((PokerSession)SmartfoxConnectionManager.Instance.activeSession).stateMachine, this.jumpFailureReason);
 		}
 
 		private void HandleBustOutDestination(string destination, object data)
