@@ -89,8 +89,8 @@ namespace Wellezo.Tests
 		[Fact]
 		public void TheFriendsButtonCountsTheUnreadPrivateConversationsOnItsBadge()
 		{
-			OpenTheFriendListAsTheFirstGuest();
-			ZoomSession friend = FriendComesOnline("10002", "10001");
+			FriendPresenceFeature feature = OpenTheFriendListAsTheFirstGuest();
+			ZoomSession friend = FriendOnline(feature);
 			new GameObject("FriendsButton").AddComponent<FriendPresenceButton>();
 			PresenceBadgeRefreshFeature badges = PresenceBadgeRefreshFeature.GetFeatureInstance();
 			Assert.True(StandInPlayer.Run(() => badges.BadgeValues.ContainsKey(FriendPresenceButton.PrivateChatFeatureLever), 10f), "no badge");
