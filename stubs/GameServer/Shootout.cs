@@ -58,10 +58,8 @@ namespace GameServerStandIn
 							ShootoutId, ShootoutVersion, this.shootoutPlayersPerRound.Length, this.shootoutBuyIn, string.Join(",", this.shootoutPlayersPerRound), string.Join(",", this.shootoutWinnersPerRound)));
 						return true;
 					case "pickRoom":
-						if (state.round == 0 && this.Chips(client.zid) < this.shootoutBuyIn)
+						if (state.round == 0 && this.RefusedAboveChips(client, "Shootout buy-in", this.shootoutBuyIn))
 						{
-							this.Write("Shootout buy-in " + this.shootoutBuyIn + " refused: " + client.zid + " has " + this.Chips(client.zid));
-							client.Send(Xt("findRoomFailure", -1, string.Empty));
 							return true;
 						}
 						state.round = state.round == 0 ? 1 : state.round;

@@ -35,21 +35,8 @@ namespace GameServerStandIn
 			long bigBlind = jump ? 2 * smallBlind : Number(data, "bigBlind");
 			int seats = jump ? JumpTableSeats : Number(data, "maxPlayers");
 			long fee = jump ? 0 : Number(data, "buyIn");
-			if (fee > this.Chips(client.zid))
+			if (jump ? !this.IsSeated(client) && this.RefusedAboveChips(client, "Jump buy-in", JumpBigBlinds * bigBlind) : this.RefusedAboveChips(client, "Sit-n-Go fee", fee))
 			{
-				this.Write("Sit-n-Go fee " + fee + " refused: " + client.zid + " has " + this.Chips(client.zid));
-				client.Send(Xt("findRoomFailure", -1, string.Empty));
-				return true;
-			}
-			bool seated;
-			lock (this.clients)
-			{
-				seated = this.rooms.Exists(r => r.isGame && r.users.Contains(client));
-			}
-			if (jump && !seated && this.Chips(client.zid) < JumpBigBlinds * bigBlind)
-			{
-				this.Write("Jump buy-in " + JumpBigBlinds * bigBlind + " refused: " + client.zid + " has " + this.Chips(client.zid));
-				client.Send(Xt("findRoomFailure", -1, string.Empty));
 				return true;
 			}
 			Room found;
@@ -66,6 +53,27 @@ namespace GameServerStandIn
 				}
 			}
 			this.SendFindRoom(client, found);
+			return true;
+		}
+
+		private bool IsSeated(ClientConnection client)
+		{
+			lock (this.clients)
+			{
+				return this.rooms.Exists(r => r.isGame && r.users.Contains(client));
+			}
+		}
+
+		/// <summary>A find whose buy-in or fee is above the user's chips gets findRoomFailure.</summary>
+		private bool RefusedAboveChips(ClientConnection client, string what, long amount)
+		{
+			long chips = this.Chips(client.zid);
+			if (amount <= chips)
+			{
+				return false;
+			}
+			this.Write(what + " " + amount + " refused: " + client.zid + " has " + chips);
+			client.Send(Xt("findRoomFailure", -1, string.Empty));
 			return true;
 		}
 	}
