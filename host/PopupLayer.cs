@@ -214,9 +214,10 @@ namespace Host
 				Console.WriteLine("[Host] Popup without buttons: {0} / {1}", popup.PopupTitle, popup.Body);
 				yield break;
 			}
-			if (popup is OneButtonPopup)
+			if (popup.GetType() == typeof(OneButtonPopup) && popup.titleLabel != null)
 			{
-				// The player reads it and closes it with its OK button; the next popup comes after it.
+				// The plain one-button popup (not the buy page, which derives from it, nor the inbox, which shows a list in it):
+				// the player reads it and closes it with its OK button; the next popup comes after it.
 				Console.WriteLine("[Host] One-button popup: {0} / {1}; screen {2}; OK", popup.titleLabel.text, popup.bodyLabel.text, Wellezo.Casino.Unity.UI.ScreenManager.Instance.toScreen);
 				popup.Dismiss();
 				yield break;
