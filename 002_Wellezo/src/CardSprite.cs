@@ -49,10 +49,11 @@ public class CardSprite : Behavior
     int largeFaceObjectDepthDelta = 0;
     public UIWidget[] extraWidgets;
     /// <summary>
-    /// Filled by SetStartingDepth with each extra widget's depth at that moment, then added back in
-    /// SetCard.
+    /// Filled by the first SetStartingDepth call with each extra widget's depth at that moment, then
+    /// added back in SetCard.
     /// </summary>
     int[] extraWidgetDepthDeltas;
+    int extraWidgetStartingDepth;
     #endregion
     #region Card Front Toggle
     public Wellezo.Casino.Unity.UI.ToggleObjects cardFrontToggle;
@@ -237,6 +238,7 @@ public class CardSprite : Behavior
         }
         else if (cardDefinition.IsFace)
         {
+            this.SetRank(cardDefinition, isRed);
             // Set according to suit.
             if (cardDefinition.IsClub)
             {
@@ -306,7 +308,7 @@ public class CardSprite : Behavior
         // this loop moves them to 103 and 106.
         for (int extraWidgetIndex = 0; extraWidgetIndex < extraWidgets.Length; extraWidgetIndex++)
         {
-            extraWidgets[extraWidgetIndex].depth += extraWidgetDepthDeltas[extraWidgetIndex];
+            extraWidgets[extraWidgetIndex].depth = extraWidgetStartingDepth + extraWidgetIndex + extraWidgetDepthDeltas[extraWidgetIndex];
         }
     }
 
@@ -515,8 +517,8 @@ public class CardSprite : Behavior
     #endregion
 
     /// <summary>
-    /// Lays out the card's widgets from startingCardDepth and records each extra widget's current
-    /// depth for SetCard to add later. It must run before SetCard, which needs the array created
+    /// Lays out the card's widgets from startingCardDepth and, on the first call, records each extra
+    /// widget's depth for SetCard to add later. It must run before SetCard, which needs the array created
     /// here.
     /// </summary>
     public void SetStartingDepth(int startingCardDepth)
@@ -546,13 +548,21 @@ public class CardSprite : Behavior
             largeFaceObject.depth = startingCardDepth + largeFaceObjectDepthDelta;
         }
 
-        // Recreated on every call, so the saved depths are those the extra widgets had just before
-        // this call.
-        extraWidgetDepthDeltas = new int[extraWidgets.Length];
+        // Created on the first call only, so the saved depths are those the extra widgets had before
+        // any layout.
+        extraWidgetStartingDepth = startingCardDepth;
+        bool recordDeltas = extraWidgetDepthDeltas == null;
+        if (recordDeltas)
+        {
+            extraWidgetDepthDeltas = new int[extraWidgets.Length];
+        }
 
         for (int extraWidgetIndex = 0; extraWidgetIndex < extraWidgets.Length; extraWidgetIndex++)
         {
-            extraWidgetDepthDeltas[extraWidgetIndex] = extraWidgets[extraWidgetIndex].depth;
+            if (recordDeltas)
+            {
+                extraWidgetDepthDeltas[extraWidgetIndex] = extraWidgets[extraWidgetIndex].depth;
+            }
             // Extra widgets get consecutive depths from the start depth, so with start 100,
             // widgets 0, 1 and 2 get 100, 101 and 102.
             extraWidgets[extraWidgetIndex].depth = startingCardDepth + extraWidgetIndex;
