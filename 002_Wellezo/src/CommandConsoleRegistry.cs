@@ -8,9 +8,11 @@ public class CommandConsoleRegistry : MonoBehaviour {
 
 	void Start () {
 	
-		// This handler returns Application.dataPath for any argument, including an empty one.
+		// This handler returns Application.dataPath for the argument "datapath", otherwise Application.version.
 		GConsole.AddCommand("version", (string inputString) => {
-            return Application.dataPath; },
+            if (inputString == "datapath")
+                return Application.dataPath;
+            return Application.version; },
 			"Empty string will get the version, otherwise pass \"datapath\" to get the data path.");
         
 		// Each command object is created once here and its Run method bound, so one instance

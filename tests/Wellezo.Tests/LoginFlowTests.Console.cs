@@ -15,7 +15,8 @@ namespace Wellezo.Tests
 		{
 			StartApp();
 
-			Assert.Equal(Application.dataPath, GConsole.Eval("version"));
+			Assert.Equal(Application.version, GConsole.Eval("version"));
+			Assert.Equal(Application.dataPath, GConsole.Eval("version datapath"));
 			Assert.Equal("No player logged in.", GConsole.Eval("player_info"));
 			// The scene's root object, which the host's scene names Root as the game's scene does.
 			new GameObject("Panel").transform.parent = GameObject.Find("Root").transform;
@@ -27,7 +28,7 @@ namespace Wellezo.Tests
 			Assert.False(Logger.IsChannelEnabled("WWW", Logger.Level.LOG));
 			Assert.Equal("WWW logging on", GConsole.Eval("log on WWW"));
 			Assert.StartsWith("Command Malformed", GConsole.Eval("log WWW"));
-			Assert.Equal(Application.dataPath, GConsole.Eval("evaluate version"));
+			Assert.Equal(Application.version, GConsole.Eval("evaluate version"));
 			Assert.Equal("Smart Hammer is not running.", GConsole.Eval("kill_smarthammer"));
 			Assert.Equal("No Zoom session.", GConsole.Eval("zoom {\"request\":\"hb\"}"));
 			Assert.Equal("Showing popup PlayerInfoDialog", GConsole.Eval("popup PlayerInfoDialog"));
