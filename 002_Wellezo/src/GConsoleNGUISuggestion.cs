@@ -42,9 +42,9 @@ public class GConsoleNGUISuggestion : MonoBehaviour {
             myStyle.fontSize = box.fontSize;
             label.transform.localPosition = new Vector3(label.transform.localPosition.x + (myStyle.CalcSize(new GUIContent(name)).x), label.transform.localPosition.y, label.transform.localPosition.z);
          }
-        else if(label.text.Length == 0)
+        else
         {
-            // Reached only when the new suggestion is empty and the label already holds no text.
+            // Reached when the new suggestion is null or empty; any earlier text is cleared.
             label.text = "";
             label.gameObject.SetActive(false);
         }
