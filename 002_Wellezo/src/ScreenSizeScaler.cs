@@ -27,7 +27,7 @@ public class ScreenSizeScaler : Wellezo.Casino.Unity.Behavior
 
 	private void ApplyScales()
 	{
-		const float screenSizeMultiplier = 20;
+		const float screenSizeMultiplier = 1;
 
 		float fourByThreeScale;
 		float widescreenScale;
