@@ -44,7 +44,7 @@ public class TrackSliderThumb : Behavior
 			
 			localToRoot = parent.worldToLocalMatrix;
 			thumbToRoot = parentRect.cachedTransform.localToWorldMatrix;
-			Vector3 worldPos = thumbToRoot.MultiplyPoint3x4(parent.localPosition);
+			Vector3 worldPos = thumbToRoot.MultiplyPoint3x4(pos);
 			pos = localToRoot.MultiplyPoint3x4(worldPos);
 			pos.z = myTransform.localPosition.z;
 			
