@@ -73,6 +73,7 @@ namespace Wellezo.Casino.Platform.SmartFox
 			for(int i = 0; i < dataObjects.Count; i++)
 			{
 				// index
+				if (i > 0) builder.Append(",");
 				builder.Append("{");
 				builder.Append("\"_cls\":").Append("\"").Append(i).Append("\", "); // class not used in AS3 .. could be made optional
 				dataObjects[i].AppendValuesAsJson(builder,urlEncode);
