@@ -130,8 +130,6 @@ namespace Wellezo.Casino.Scripts.UI.Popups
 
         private void OnGetResponse(Feature feature, string name, bool success)
         {
-            this.HandleInitialFiniteStateMachineTransition();
-
             string zclass = ZtrackPhylumInitial;
 
             PurchaseResult result = null;
