@@ -68,6 +68,22 @@ namespace Wellezo.Tests
 		}
 
 		[Fact]
+		public void AnItemWaitingWhenTheAppPausesIsSentOnceAfterItResumes()
+		{
+			StartDispatcher();
+			new ZTrackTracker().TrackEvent("waiting", "lobby");
+			ZTrackDispatcher.Instance.OnAppPaused();
+			ZTrackDispatcher.Instance.OnAppResumed();
+
+			Assert.True(StandInPlayer.Run(() => { lock (server.trackedBatches) return server.trackedBatches.Count > 0; }, 10f));
+			StandInPlayer.Run(() => false, 1f);
+			lock (server.trackedBatches)
+			{
+				Assert.Equal(new[] { "waiting" }, server.trackedBatches.SelectMany(b => b).Select(item => item["counter"].GetString()));
+			}
+		}
+
+		[Fact]
 		public void ItemsThatFailToSendAreStoredAndSentAfterARestart()
 		{
 			StartDispatcher();

@@ -122,7 +122,8 @@ namespace Wellezo.Casino.Tracking.ZTrack.Unity
 				List<string> trimmedValues = new List<string>();
 				
 				int maximumItemCount = Math.Min(this.itemPool.Count, this.configuration.maxItemCountStorage);
-				for (int itemIndex = 0; itemIndex < maximumItemCount; ++itemIndex)
+				int itemIndex = 0;
+				for (; itemIndex < this.itemPool.Count && trimmedKeys.Count < maximumItemCount; ++itemIndex)
 				{
 					ZTrackItem item = this.itemPool[itemIndex];
 					if (item.lapsedTimeInSeconds < this.configuration.lapsedTimeThresholdInSeconds)
@@ -160,6 +161,10 @@ namespace Wellezo.Casino.Tracking.ZTrack.Unity
 
 						Log.Info("Saving " + trimmedKeys.Count + " tracking items");
 						GameStorage.StoreValue(StorageKey, stream.ToArray());
+						if (isPausing)
+						{
+							this.itemPool.RemoveRange(0, itemIndex);
+						}
 					}
 				}
 			}
@@ -401,7 +406,19 @@ namespace Wellezo.Casino.Tracking.ZTrack.Unity
 			}
 			else
 			{
-				this.SaveToDisk(false);
+				lock (this.poolLock)
+				{
+					if (!this.wasLastResponseSuccessful)
+					{
+						this.itemPool.AddRange(this.inflightRequest.ztrackItems);
+						this.inflightRequest.ztrackItems.Clear();
+					}
+					this.inflightRequest.Dispose();
+					this.inflightRequest = null;
+				}
+				
+				this.RestoreFromDisk(false);
+				this.SaveToDisk(true);
 			}
 			
 			if (this.wasLastResponseSuccessful)
