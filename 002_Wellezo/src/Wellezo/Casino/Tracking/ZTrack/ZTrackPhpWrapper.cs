@@ -152,7 +152,7 @@ namespace Wellezo.Casino.Tracking.ZTrack
 				GetStringOrDefault(phylum, DefaultPhylum),
 				GetStringOrDefault(className, DefaultClassName),
 				GetStringOrDefault(family, DefaultFamily),
-				GetStringOrDefault(genus, DefaultGenus),
+				GetStringOrNull(genus),
 				GetStringOrNull(milestone),
 				GetStringOrNull(timestamp));
 		}
