@@ -98,7 +98,7 @@ namespace Wellezo.Casino.Tracking.ZTrack
 					if (item.ZTrackKeys.Count != item.ZTrackValues.Count)
 					{
 						Log.Error("Mismatch in tracking data count");
-						break;
+						continue;
 					}
 					
 					Dictionary<string, object> data = new Dictionary<string, object>();
@@ -147,8 +147,9 @@ namespace Wellezo.Casino.Tracking.ZTrack
 					this.callback(success, errorCode, rawData);
 				}
 			}
-			catch (Exception)
+			catch (Exception e)
 			{
+				Log.Error("ZTrack response callback threw: " + e);
 			}
 			
 			this.Dispose();
