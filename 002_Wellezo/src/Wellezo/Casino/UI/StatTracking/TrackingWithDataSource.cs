@@ -83,21 +83,30 @@ namespace Wellezo.Casino.UI.StatTracking
 
 		void SendTrackCall()
 		{
+			string counterVal = counter.value;
+			string valueVal = value.value;
+			string kingdomVal = kingdom.value;
+			string phylumVal = phylum.value;
+			string classVal = classValue.value;
+			string familyVal = family.value;
+			string genusVal = genus.value;
+			string milestoneVal = milestone.value;
+
 			if(dataSource != null)
 			{
-				counter.value = counter.getFromDataSource?   dataSource.GetValueAsString(counter.value):          counter.value;
-				value.value = value.getFromDataSource?       dataSource.GetValueAsString(value.value):            value.value;
-				kingdom.value = kingdom.getFromDataSource?   dataSource.GetValueAsString(kingdom.value):          kingdom.value;
-				phylum.value = phylum.getFromDataSource?     dataSource.GetValueAsString(phylum.value):           phylum.value;
-				classValue.value = classValue.getFromDataSource ? dataSource.GetValueAsString(classValue.value):  classValue.value;
-				family.value = family.getFromDataSource?     dataSource.GetValueAsString(family.value):           family.value;
-				genus.value = genus.getFromDataSource?       dataSource.GetValueAsString(genus.value):            genus.value;
-				milestone.value = milestone.getFromDataSource? dataSource.GetValueAsString(milestone.value):      milestone.value;
+				counterVal = counter.getFromDataSource?   dataSource.GetValueAsString(counter.value):          counter.value;
+				valueVal = value.getFromDataSource?       dataSource.GetValueAsString(value.value):            value.value;
+				kingdomVal = kingdom.getFromDataSource?   dataSource.GetValueAsString(kingdom.value):          kingdom.value;
+				phylumVal = phylum.getFromDataSource?     dataSource.GetValueAsString(phylum.value):           phylum.value;
+				classVal = classValue.getFromDataSource ? dataSource.GetValueAsString(classValue.value):  classValue.value;
+				familyVal = family.getFromDataSource?     dataSource.GetValueAsString(family.value):           family.value;
+				genusVal = genus.getFromDataSource?       dataSource.GetValueAsString(genus.value):            genus.value;
+				milestoneVal = milestone.getFromDataSource? dataSource.GetValueAsString(milestone.value):      milestone.value;
 			}
 
 			StatsManager.Instance.LogHierarchyWithSampling(
-				counter.value,       value.value,        kingdom.value,        phylum.value,
-				classValue.value,    family.value,        genus.value,         milestone.value, 
+				counterVal,       valueVal,        kingdomVal,        phylumVal,
+				classVal,    familyVal,        genusVal,         milestoneVal, 
 				sampleDenominator);
 		}
 	}
