@@ -48,12 +48,15 @@ namespace Wellezo.Casino.UI
 				var countVerts = verts.size;
 				
 				int count = 0;
+				int[] remap = new int[particle.mesh.Verticies.Count];
 				for (int ix = 0; ix < particle.mesh.Verticies.Count; ++ix)
 				{
 					Vector3 newVert = matrix.MultiplyPoint3x4(particle.mesh.Verticies[ix]);
+					remap[ix] = -1;
 
 					if (enableRectClipping == false || clipping.adjustVertex(ref newVert) == false)
 					{
+						remap[ix] = countVerts + count;
 						verts.Add(newVert);
 
 						uvs.Add(particle.mesh.UVs[ix]);
@@ -66,11 +69,18 @@ namespace Wellezo.Casino.UI
 				{
 					UpdateRenderQueue(panel.startingRenderQueue + renderQueueNudge + particle.material.renderQueue);
 					
-					for (int ix = 0, offset = countVerts, len = particle.mesh.Indicies.Count; ix < len; )
+					for (int ix = 0, len = particle.mesh.Indicies.Count; ix < len; )
 					{
-						indices.Add(particle.mesh.Indicies[ix++] + offset);
-						indices.Add(particle.mesh.Indicies[ix++] + offset);
-						indices.Add(particle.mesh.Indicies[ix++] + offset);
+						int a = remap[particle.mesh.Indicies[ix++]];
+						int b = remap[particle.mesh.Indicies[ix++]];
+						int c = remap[particle.mesh.Indicies[ix++]];
+						if (a < 0 || b < 0 || c < 0)
+						{
+							continue;
+						}
+						indices.Add(a);
+						indices.Add(b);
+						indices.Add(c);
 					}
 				}
 			}
