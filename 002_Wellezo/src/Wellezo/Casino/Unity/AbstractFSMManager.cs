@@ -89,11 +89,6 @@ namespace Wellezo.Casino.Unity
 					{
 						subscribedStateMachine.Fsm.Event(eventName);
 						SetFSMVariables(subscribedStateMachine, data);
-						
-						if (this.onlyBroadcastToSubscribedFsms == true)
-						{
-							break;
-						}
 					}
 				}
 				else if (this.onlyBroadcastToSubscribedFsms == false)
@@ -126,11 +121,6 @@ namespace Wellezo.Casino.Unity
 						subscribedStateMachine.FsmVariables.GetFsmInt(variableName).Value = val;						
 						subscribedStateMachine.Fsm.Event(eventName);
 						SetFSMVariables(subscribedStateMachine, data);
-						
-						if (this.onlyBroadcastToSubscribedFsms == true)
-						{
-							break;
-						}
 					}
 				}
 				else if (this.onlyBroadcastToSubscribedFsms == false)
@@ -169,11 +159,6 @@ namespace Wellezo.Casino.Unity
 						subscribedStateMachine.FsmVariables.GetFsmBool(variableName).Value = val;						
 						subscribedStateMachine.Fsm.Event(eventName);
 						SetFSMVariables(subscribedStateMachine, data);
-						
-						if (this.onlyBroadcastToSubscribedFsms == true)
-						{
-							break;
-						}
 					}
 				}
 				else if (this.onlyBroadcastToSubscribedFsms == false)
@@ -212,11 +197,6 @@ namespace Wellezo.Casino.Unity
 						subscribedStateMachine.FsmVariables.GetFsmString(variableName).Value = val;						
 						subscribedStateMachine.Fsm.Event(eventName);
 						SetFSMVariables(subscribedStateMachine, data);
-						
-						if (this.onlyBroadcastToSubscribedFsms == true)
-						{
-							break;
-						}
 					}
 				}
 				else if (this.onlyBroadcastToSubscribedFsms == false)
