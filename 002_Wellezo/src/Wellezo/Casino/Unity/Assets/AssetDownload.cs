@@ -30,9 +30,7 @@ namespace Wellezo.Casino.Unity.Assets
 				{
 					if (!IsDone())
 					{
-						while (!IsDone())
-						{
-						}
+						return null;
 					}
 
 					return storeResult;
