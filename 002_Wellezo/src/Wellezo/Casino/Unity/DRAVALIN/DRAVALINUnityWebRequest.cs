@@ -69,6 +69,11 @@ namespace Wellezo.Casino.Unity.DRAVALIN
 			// Check to see if Dispose has already been called.
 			if (!this.disposed)
 			{
+				if (disposing && request != null)
+				{
+					request.Dispose();
+					request = null;
+				}
 				// Note disposing has been done.
 				disposed = true;
 			}
