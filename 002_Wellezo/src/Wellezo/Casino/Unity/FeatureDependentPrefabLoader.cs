@@ -45,6 +45,16 @@ namespace Wellezo.Casino.Unity
 		private bool haveStartedPrefabLoad = false;
 
 		/// <summary>
+		/// Whether every feature request finished so far was successful.
+		/// </summary>
+		private bool allFeaturesSuccessful = true;
+
+		/// <summary>
+		/// Whether a feature marked as required to load has failed.
+		/// </summary>
+		private bool requiredFeatureFailed = false;
+
+		/// <summary>
 		/// Start this instance.
 		/// </summary>
 		private void Start()
@@ -147,6 +157,15 @@ namespace Wellezo.Casino.Unity
 		{
 			// Count the number of times we've called a feature requested.
 			finishedFeatureRequests++;
+
+			if (!successful)
+			{
+				allFeaturesSuccessful = false;
+				if (genericFeature.RequiredToLoad)
+				{
+					requiredFeatureFailed = true;
+				}
+			}
 			
 			// If all are finished...
 			// Do a check to make sure we've finished all feature initialized calls before continuing on to loading prefab.
@@ -154,14 +173,14 @@ namespace Wellezo.Casino.Unity
 			{
 				haveStartedPrefabLoad = true;
 
-				if (genericFeature.RequiredToLoad && !successful)
+				if (requiredFeatureFailed)
 				{
 					//if a feature is marked as required and is not successful then hide the normal modal
 					ModalWindow.instance.HideImmediate();
 				}
 
 				// Do prefab creation after the features are all loaded.
-				DoPrefabCreation(successful);
+				DoPrefabCreation(allFeaturesSuccessful);
 			}
 		}
 		
