@@ -207,10 +207,13 @@ namespace Wellezo.Casino.Unity.UI.DynamicTable
 				scrollView = dataSource.GetScrollView();
 			}
 			// Add a screen state listener to enable/disable the table view when its screen becomes active or inactive.
-			ScreenManager.Instance.ActiveScreenChanged += delegate(string[] currentScreen, List<string> screenStack) {
-				enabled = (ScreenState)ScreenManager.Instance.GetScreen(currentScreen[0]).currentScreenState == ScreenState.ACTIVE;
-				NGUITools.SetActive(gameObject, enabled);
-			};
+			ScreenManager.Instance.ActiveScreenChanged += HandleActiveScreenChanged;
+		}
+
+		private void HandleActiveScreenChanged(string[] currentScreen, List<string> screenStack)
+		{
+			enabled = (ScreenState)ScreenManager.Instance.GetScreen(currentScreen[0]).currentScreenState == ScreenState.ACTIVE;
+			NGUITools.SetActive(gameObject, enabled);
 		}
 		
 		private void Start()
@@ -231,13 +234,17 @@ namespace Wellezo.Casino.Unity.UI.DynamicTable
 			EnableLoadingSpinner(true);
 			
 			// Create the bounds loader.
-			CreateBoundsCell();					
+			if(boundsCell == null)
+			{
+				CreateBoundsCell();
+			}
 			
 			// Listen for the scroll view's drag event finish, so we can
 			//	continue to scroll, if we dragged far enough, otherwise snap
 			//	back to the closest cell to center
 			if(scrollView != null)
 			{
+				scrollView.onDragFinished -= OnDragFinished;
 				scrollView.onDragFinished += OnDragFinished;
 			}
 		}
@@ -247,6 +254,8 @@ namespace Wellezo.Casino.Unity.UI.DynamicTable
 		/// </summary>
 		private void OnDestroy()
 		{
+			ScreenManager.Instance.ActiveScreenChanged -= HandleActiveScreenChanged;
+
 			if(scrollView != null)
 			{
 				// Unregister the listener.
@@ -476,7 +485,7 @@ namespace Wellezo.Casino.Unity.UI.DynamicTable
 			
 			// Check to see if the cells are loading, if they are, then we
 			// wait until as such if they're not then we can set up the events.
-			if (loadingSpinner == null || cellsLoadedCount == totalCells)
+			if (loadingSpinner == null || cellsLoadedCount == Mathf.Min(totalCells, numberOfColumns * (maxCellCount / numberOfColumns)))
 			{
 				OnAllCellsLoaded();
 			}
@@ -488,7 +497,10 @@ namespace Wellezo.Casino.Unity.UI.DynamicTable
 		private void OnAllCellsLoaded()
 		{
 			firstCellIndex = 0;
-			cells[0].dataIndex = 0;
+			if (cells.Count > 0)
+			{
+				cells[0].dataIndex = 0;
+			}
 
 			HandleDataRefresh(dataSource);
 			
