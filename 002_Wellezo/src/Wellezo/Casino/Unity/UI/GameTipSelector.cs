@@ -74,6 +74,7 @@ namespace Wellezo.Casino.Unity.UI
 		{
 			LocalizeKeys();
 			ResetActiveIndices();
+			hasStarted = true;
 		}
 
 		/// <summary>
@@ -133,6 +134,10 @@ namespace Wellezo.Casino.Unity.UI
 		private IEnumerator RandomDisplayStringRoutine()
 		{
 			isUpdating = true;
+			while (!hasStarted)
+			{
+				yield return null;
+			}
 			CheckCrashedLastRun();
 
 			while (true)
