@@ -17,6 +17,7 @@ namespace Wellezo.Casino.Unity.UI.Popups
 
 		public override void Start()
 		{
+			base.Start();
 			if (this.textInput != null)
 			{
 				// Mobile devices dont handle the select very well
