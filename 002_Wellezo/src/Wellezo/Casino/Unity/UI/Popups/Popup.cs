@@ -322,11 +322,8 @@ namespace Wellezo.Casino.Unity.UI.Popups
 				}
 			}
 			
-			if (waitBehavior == WaitBehavior.Wait)
-			{
-				//Destroy the game object
-				Destroy(gameObject);
-			}
+			//Destroy the game object
+			Destroy(gameObject);
 		}
 
 		private void OnLoaded()
