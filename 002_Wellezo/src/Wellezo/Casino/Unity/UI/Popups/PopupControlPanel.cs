@@ -41,6 +41,12 @@ namespace Wellezo.Casino.Unity.UI.Popups
 		/// </summary>
 		protected override void DismissAfterAnimation()
 		{
+			if (animationController == null)
+			{
+				HideAnimationEnded();
+				return;
+			}
+
 			animationController.Hide();
 		}
 
