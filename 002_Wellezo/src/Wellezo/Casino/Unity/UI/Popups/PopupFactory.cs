@@ -613,7 +613,7 @@ namespace Wellezo.Casino.Unity.UI.Popups
 		{
 			bool isErrorSceneOverlay = (name == LoadingOverlayPrefabName ? false : true);
 
-			if (this.loadingOverlay != null && isErrorSceneOverlay)
+			if (this.loadingOverlay != null)
 			{
 				UnityEngine.Object.Destroy(this.loadingOverlay);
 				this.loadingOverlay = null;	
