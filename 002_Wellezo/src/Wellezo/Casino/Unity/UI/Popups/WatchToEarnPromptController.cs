@@ -92,6 +92,7 @@ namespace Wellezo.Casino.Unity.UI.Popups
 		{
 			MOTDController.instance.rewardedVideo.VideoAvailabilityChanged -= VideoAvailabilityChanged;
 			MOTDController.instance.rewardedVideo.VideoFinished -= VideoFinished;
+			CasinoApp.Instance.features.GetFeature("RV_MOTD").FeatureInitialized -= OnFeatureInitialized;
 		}
 
 		private void OnFeatureInitialized(Feature feature, string name, bool success)
@@ -129,7 +130,15 @@ namespace Wellezo.Casino.Unity.UI.Popups
 			// add conditional on right zone to prevent other instances from responding to this event.
 			if(isContentAvailable == true && MOTDController.instance.rewardedVideo.zoneID == zoneId)
 			{
-				UpdateControlState();
+				if(controllerState == VideoState.NoContentAvailable)
+				{
+					watchButton.isEnabled = true;
+					ChangeState(VideoState.PlayFirstVideo);
+				}
+				else
+				{
+					UpdateControlState();
+				}
 			}
 		}
 
@@ -138,6 +147,10 @@ namespace Wellezo.Casino.Unity.UI.Popups
 			if(adWasShown == true)
 			{
 				ChangeState(VideoState.PlayFirstVideo);
+			}
+			else if(controllerState == VideoState.VideoLoading)
+			{
+				ChangeState(MOTDController.instance.rewardedVideo.isContentAvailable == true ? VideoState.PlayFirstVideo : VideoState.NoContentAvailable);
 			}
 		}
 
