@@ -36,7 +36,7 @@ namespace Wellezo.Casino.Unity.UI
 				ascLogger.Log.Error("Attempting to pool object which is not poolable: " + prefab);
 			}
 
-			if (PrefabPool.GetQueue(prefab.name) == null)
+			if (poolable != null && PrefabPool.GetQueue(prefab.name) == null)
 			{
 				// Prefab not yet cloned & pooled, spawn our first clone:
 				GameObject clone = GameObject.Instantiate(prefab) as GameObject;
