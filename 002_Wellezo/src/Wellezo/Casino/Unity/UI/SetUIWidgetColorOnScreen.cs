@@ -12,6 +12,8 @@ namespace Wellezo.Casino.Unity.UI
 		// Variables
 		public UIWidget widget;
 		public List<string> screenNames;
+		private Color originalColor;
+		private bool originalColorSaved;
 		
 		#region Methods of Behavior
 		public void Start()
@@ -27,9 +29,19 @@ namespace Wellezo.Casino.Unity.UI
 				screenName = Application.loadedLevelName;
 			}
 			
+			if (!originalColorSaved)
+			{
+				originalColor = widget.color;
+				originalColorSaved = true;
+			}
+			
 			if (screenNames.Contains(screenName))
 			{
 				widget.color = Color.black;
+			}
+			else
+			{
+				widget.color = originalColor;
 			}
 		}
 		#endregion
