@@ -37,6 +37,7 @@ namespace Wellezo.Casino.Unity.UI
 				this.uvRect = tempInner;
 			}
 			
+			int vertStart = verts.size, uvStart = uvs.size, colStart = cols.size;
 			base.OnFill(verts, uvs, cols);
 			
 			Rect tempOuter = uvRect;
@@ -56,6 +57,7 @@ namespace Wellezo.Casino.Unity.UI
 			// Step 1: Stretch largest part of Rect.
 			Rect sizedRect = tempOuter;
 			uvRect = sizedRect;
+			verts.size = vertStart; uvs.size = uvStart; cols.size = colStart;
 			base.OnFill (verts, uvs, cols);
 			
 			// Step 2: Reset UI back to normalize size. Track width of pieces.
@@ -64,6 +66,7 @@ namespace Wellezo.Casino.Unity.UI
 			tempOuter.width -= tempInner.x;
 			tempOuter.height -= tempInner.y;
 			uvRect = tempOuter;
+			verts.size = vertStart; uvs.size = uvStart; cols.size = colStart;
 			base.OnFill (verts, uvs, cols);
 		}
 		#endregion
