@@ -149,7 +149,14 @@ namespace Wellezo.Casino.Unity.UI
 				}
 			};
 			
-			childDrawer.OnInitialized += handler;
+			if (childDrawer.isInitialized)
+			{
+				handler();
+			}
+			else
+			{
+				childDrawer.OnInitialized += handler;
+			}
 			
 			Debug.Log ("Handler added for " + childDrawer.gameObject.name);
 		}
