@@ -263,6 +263,10 @@ namespace Wellezo.Poker.Features.Zade
             if (this.adCache.ContainsKey(adSlotName))
             {
                 AdStorage cachedAdStorage = this.adCache[adSlotName];
+                if (cachedAdStorage.Ad == null)
+                {
+                    return;
+                }
                 ScreenManager.ScreenLoad onScreenLoadCallback = null;
                 onScreenLoadCallback = delegate(string screenName)
                 {
@@ -289,7 +293,11 @@ namespace Wellezo.Poker.Features.Zade
                 new InventoryToken(adSlotName, this.token)
             });
             call.OnReceive = this.OnReceivedAd;
-            call.OnError = this.OnReceivedError;
+            call.OnError = delegate(AdError error)
+            {
+                this.newAdSlotName = adSlotName;
+                this.OnReceivedError(error);
+            };
             adStorage.Call = call;
             ZAP.Instance.RequestAd(adSlotName, call);
         }
@@ -297,7 +305,15 @@ namespace Wellezo.Poker.Features.Zade
         private void OnReceivedAd(Ad ad)
         {
             Debug.Log("\n\n!!!ZADE VIEW: onReceivedAdCallback Tag for ad in callback is " + ad.AdTag);
-            this.adCache[ad.AdSlot.Name].Ad = ad;
+            AdStorage adStorage;
+            if (this.adCache.TryGetValue(ad.AdSlot.Name, out adStorage))
+            {
+                adStorage.Ad = ad;
+                if (adStorage.OnReceivedAdCallback != null)
+                {
+                    adStorage.OnReceivedAdCallback(ad, adStorage.Texture);
+                }
+            }
         }
 
         private void OnReceivedError(AdError error)
