@@ -96,15 +96,15 @@ namespace Wellezo.Poker.Slots.Common.UI.PlayMaker
 			
 			if (property.PropertyType == typeof(bool))
 			{
-				Fsm.GetFsmBool(this.Fsm.GetOwnerDefaultTarget(this.ownerGameObject).name).Value = (bool) property.GetValue(this.cachedUIStateMachine.loggedInPlayerModel.spinResponseReceived, null);
+				Fsm.GetFsmBool(this.responsePropertyName.Value).Value = (bool) property.GetValue(this.cachedUIStateMachine.loggedInPlayerModel.spinResponseReceived, null);
 			}
 			else if (property.PropertyType == typeof(int))
 			{
-				Fsm.GetFsmInt(this.Fsm.GetOwnerDefaultTarget(this.ownerGameObject).name).Value = (int) property.GetValue(this.cachedUIStateMachine.loggedInPlayerModel.spinResponseReceived, null);
+				Fsm.GetFsmInt(this.responsePropertyName.Value).Value = (int) property.GetValue(this.cachedUIStateMachine.loggedInPlayerModel.spinResponseReceived, null);
 			}
 			else if (property.PropertyType == typeof(string))
 			{
-				Fsm.GetFsmString(this.Fsm.GetOwnerDefaultTarget(this.ownerGameObject).name).Value = (string) property.GetValue(this.cachedUIStateMachine.loggedInPlayerModel.spinResponseReceived, null);
+				Fsm.GetFsmString(this.responsePropertyName.Value).Value = (string) property.GetValue(this.cachedUIStateMachine.loggedInPlayerModel.spinResponseReceived, null);
 			}
 		}
 	}
