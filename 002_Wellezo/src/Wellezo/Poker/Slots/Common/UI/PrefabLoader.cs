@@ -63,7 +63,7 @@ namespace Wellezo.Poker.Slots.Common.UI
 			}
 			else
 			{
-				com = go.transform.GetComponentInChildren(typeof(Component)) as Component;
+				com = go.transform.GetComponentInChildren(typeof(View)) as Component ?? go.transform;
 			}
 			
 			if (com is View)
@@ -75,7 +75,7 @@ namespace Wellezo.Poker.Slots.Common.UI
 			if (this.setViewDepth)
 			{
 				View thisView = transform.parent.GetComponentInChildren<View>();
-				View loadedView = com.transform.parent.GetComponentInChildren<View>();
+				View loadedView = (com.transform.parent != null ? com.transform.parent : com.transform).GetComponentInChildren<View>();
 				
 				// ReSharper disable once RedundantCheckBeforeAssignment.
 				if (thisView.Depth != loadedView.Depth)
