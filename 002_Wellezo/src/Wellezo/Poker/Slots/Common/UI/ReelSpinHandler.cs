@@ -187,7 +187,9 @@ namespace Wellezo.Poker.Slots.Common.UI
 						(SwarmDelegate) delegate
 						{
 							spinner.OnReelStopped += OnAnticipationStop;
+							spinner.OnReelStopped += OnReelsStopped;
 							spinner.reelSpeedMultiplier = 0.25f;
+							spinner.StopReel();
 						},
 						(inDelay + (reelStopDelay * i))
 					);
