@@ -133,6 +133,7 @@ namespace Wellezo.Poker.Slots.Common.UI
 			// verify we've cleaned everything up
 			if (!hasBeenDestroyed)
 			{
+				List<ReelSymbol> reclaimedSymbols = new List<ReelSymbol>();
 				foreach (SlotMachineInfo.Symbol currentSymbol in symbols)
 				{
 					ObjectPool pool = ObjectPool.pools[currentSymbol.Name];
@@ -156,7 +157,11 @@ namespace Wellezo.Poker.Slots.Common.UI
 						
 					foreach (ReelSymbol reelSymbol in reelSymbols)
 					{
-						pool.ReclaimObject(reelSymbol.gameObject);
+						if (reelSymbol.symbolName == currentSymbol.Name && !reclaimedSymbols.Contains(reelSymbol))
+						{
+							reclaimedSymbols.Add(reelSymbol);
+							pool.ReclaimObject(reelSymbol.gameObject);
+						}
 					}
 				}
 				hasBeenDestroyed = true;
@@ -561,12 +566,15 @@ namespace Wellezo.Poker.Slots.Common.UI
 				World.Pool.ReclaimObject(symbolA.gameObject);
 				winSymbolBuffer.RemoveAt(0);
 				
-				ReelSymbol symbolB = spinSymbolBuffer.First.Value;
-				double translatedSymbolOffset = spinBufferGameObjectCachedTransform.localPosition.y + symbolB.transform.localPosition.y;
-				S3Debug.Log("Symbol At " + translatedSymbolOffset + " with no tween is " + symbolB.name);
-				symbolB.gameObject.SetActive(false);
-				World.Pool.ReclaimObject(symbolB.gameObject);
-				spinSymbolBuffer.RemoveFirst();
+				if (spinSymbolBuffer.Count > 0)
+				{
+					ReelSymbol symbolB = spinSymbolBuffer.First.Value;
+					double translatedSymbolOffset = spinBufferGameObjectCachedTransform.localPosition.y + symbolB.transform.localPosition.y;
+					S3Debug.Log("Symbol At " + translatedSymbolOffset + " with no tween is " + symbolB.name);
+					symbolB.gameObject.SetActive(false);
+					World.Pool.ReclaimObject(symbolB.gameObject);
+					spinSymbolBuffer.RemoveFirst();
+				}
 			}
 			
 			stopping = false;
@@ -637,6 +645,7 @@ namespace Wellezo.Poker.Slots.Common.UI
 									&& spinSymbol.transform.localPosition.y <= reelHeight)
 								{
 									lockedReelSymbol = spinSymbol;
+									spinSymbolBuffer.Remove(spinSymbol);
 									break;
 								}
 							}
@@ -696,12 +705,22 @@ namespace Wellezo.Poker.Slots.Common.UI
 						break;
 					}
 				}
+
+				ReelSymbol unlockedSymbol = lockedSymbols[index];
+				lockedSymbols.Remove(index);
+				if (!lockedSymbols.ContainsValue(unlockedSymbol))
+				{
+					unlockedSymbol.Unlock();
+					unlockedSymbol.transform.parent = null;
+					World.Pool.ReclaimObject(unlockedSymbol.gameObject);
+				}
 			}
 		}
 
 		public void UnlockAllSymbols()
 		{
 			List<int> reserveLockedSymbols = new List<int>();
+			List<ReelSymbol> reclaimedLockedSymbols = new List<ReelSymbol>();
 
 			foreach (KeyValuePair<int, ReelSymbol> lockedSymbol in lockedSymbols)
 			{
@@ -711,7 +730,12 @@ namespace Wellezo.Poker.Slots.Common.UI
 					lockedSymbol.Value.transform.parent = null;
 					winSymbolBuffer.Remove(lockedSymbol.Value);
 					
-					World.Pool.ReclaimObject(lockedSymbol.Value.gameObject);
+					if (!reclaimedLockedSymbols.Contains(lockedSymbol.Value))
+					{
+						reclaimedLockedSymbols.Add(lockedSymbol.Value);
+						lockedSymbol.Value.Unlock();
+						World.Pool.ReclaimObject(lockedSymbol.Value.gameObject);
+					}
 				}
 			}
 
