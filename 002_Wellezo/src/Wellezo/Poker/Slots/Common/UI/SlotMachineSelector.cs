@@ -70,6 +70,10 @@ namespace Wellezo.Poker.Slots.Common.UI
 			
 				World.PrefabManager.LoadAsset(cardPrefabPath, delegate(string name, Object asset)
 				{
+					if (cardPrefabs == null)
+					{
+						return;
+					}
 					GameObject loadedPrefab = (GameObject)asset;
 					cardPrefabs[theme] = loadedPrefab;
 				
