@@ -29,8 +29,6 @@ namespace Wellezo.Poker.Slots.Common.UI
 				
 			slotsSession.machineTheme = cardName;
 			slotsSession.JoinRoomAsync(roomId, 0, OnJoinRoomSuccess);
-
-			World.Loading.LoadLevel("Offline_Tweens");
 		}
 		
 		public void OnJoinRoomSuccess()
