@@ -12,10 +12,15 @@ namespace Wellezo.Poker.Slots.Common.UI
 	public class SlotsBackgroundAssets : Behavior
 	{
 		public string prefabName;
+		private bool assetsInstantiated;
 
 		private void OnEnable()
 		{
-			InstantiateAssets();
+			if (!assetsInstantiated)
+			{
+				assetsInstantiated = true;
+				InstantiateAssets();
+			}
 		}
 
 		private void OnDestroy()
