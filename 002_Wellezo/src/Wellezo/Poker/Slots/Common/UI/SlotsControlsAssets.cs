@@ -25,7 +25,7 @@ namespace Wellezo.Poker.Slots.Common.UI
 		{
 			if (controlsPrefabName != null)
 			{
-				InstantiateControl(controlsPrefabName, World.PrefabManager.Instantiate(controlsPrefabName) as GameObject);
+				InstantiateControl(controlsPrefabName, World.PrefabManager.Load(controlsPrefabName) as GameObject);
 			}
 		}
 
