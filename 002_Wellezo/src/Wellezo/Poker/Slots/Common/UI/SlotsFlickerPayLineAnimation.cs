@@ -13,6 +13,8 @@ namespace Wellezo.Poker.Slots.Common.UI
 		public float alpha						= 1.0f;
 		public bool loop						= true;
 		
+		private Coroutine animateRoutine;
+		
 		protected override void Start()
 		{
 			base.Start();
@@ -20,14 +22,14 @@ namespace Wellezo.Poker.Slots.Common.UI
 		
 		protected override void PlayOnce()
 		{
-			if (this.isPlaying) StopCoroutine("Animate");
-			StartCoroutine(this.Animate());
+			if (this.isPlaying && this.animateRoutine != null) StopCoroutine(this.animateRoutine);
+			this.animateRoutine = StartCoroutine(this.Animate());
 		}
 		
 		protected override void PlayLoop()
 		{
-			if (this.isPlaying)	StopCoroutine("Animate");
-			StartCoroutine(this.Animate());
+			if (this.isPlaying && this.animateRoutine != null) StopCoroutine(this.animateRoutine);
+			this.animateRoutine = StartCoroutine(this.Animate());
 		}
 		
 		protected override void Stop()
