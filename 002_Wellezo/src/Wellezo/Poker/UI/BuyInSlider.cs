@@ -82,7 +82,11 @@ namespace Wellezo.Poker.UI
                     this.stepValue = minValue;
                 }
 
-                this.FinishInitialization();
+                // If the slider prefab has not arrived yet, initialization waits for PrefabLoaded.
+                if (this.buyInSlider != null)
+                {
+                    this.FinishInitialization();
+                }
             }
         }
 
