@@ -150,6 +150,7 @@ namespace Wellezo.Poker.UI.Chat
                         chatWindow.SendChatMessage(activeKeyboard.text, PlayerChatWindow.ChatMessageType.CustomMessage);
 
                         DisableKeyboard();
+                        activeKeyboard = null;
                     }
                 }
             }
