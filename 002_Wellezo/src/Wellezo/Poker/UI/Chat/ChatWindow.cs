@@ -91,7 +91,7 @@ namespace Wellezo.Poker.UI.Chat
             // Counted after the new row is added, so it includes that row.
             int chatMessageCount = this.chatTable.transform.childCount;
 
-            if (this.numberOfChatMessages > 10)
+            if (chatMessageCount > 10)
             {
                 scrollView.panel.transform.localPosition = new Vector3(0, 97.5f, 0);
             }
