@@ -72,9 +72,13 @@ namespace Wellezo.Poker.UI.Chat
             int oldListCount = chatMacroButtons.Count;
             for (int i = 0; i < 12; ++i)
             {
-                // The index is clamped to the last button, so the loop always visits 12 slots even
-                // when fewer buttons exist.
-                ChatMacro chatMacro = chatMacroButtons[i < oldListCount ? i : oldListCount - 1];
+                // Slots past the existing buttons get a new button, so the loop always visits 12 slots
+                // even when fewer buttons exist.
+                if (i >= oldListCount)
+                {
+                    this.AddMacro(string.Empty);
+                }
+                ChatMacro chatMacro = chatMacroButtons[i];
 
                 // Slots beyond the macro count get the translated default text at font size 20.
                 if (i >= newListCount)
