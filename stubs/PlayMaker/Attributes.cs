@@ -4,7 +4,7 @@ using System;
 
 namespace HutongGames.PlayMaker
 {
-	public enum ActionCategory { Audio, Device, Logic, Math }
+	public enum ActionCategory { Audio, Debug, Device, Logic, Math }
 
 	public enum UIHint { Variable, FsmInt, FsmString }
 

@@ -2,7 +2,7 @@ using HutongGames.PlayMaker;
 
 namespace Wellezo.Poker.UI.PlayMaker.Actions
 {
-	[ActionCategory(ActionCategory.Audio)]
+	[ActionCategory(ActionCategory.Debug)]
 	[Tooltip("Logs a message using the Casino logging system.")]
 	public class LogMessage : FsmStateAction
 	{
