@@ -54,7 +54,8 @@ namespace Wellezo.Poker.UI.Popups
                 }
             }
 
-            Animator mainMenuAnimator = GameObject.Find("MainMenuScreenNew").GetComponent<Animator>();
+            GameObject mainMenu = GameObject.Find("MainMenuScreenNew");
+            Animator mainMenuAnimator = mainMenu != null ? mainMenu.GetComponent<Animator>() : null;
             if (mainMenuAnimator != null)
             {
                 mainMenuAnimator.SetBool("displayClubPopupTOS", false);
@@ -87,7 +88,8 @@ namespace Wellezo.Poker.UI.Popups
                 }
             }
 
-            Animator mainMenuAnimator = GameObject.Find("MainMenuScreenNew").GetComponent<Animator>();
+            GameObject mainMenu = GameObject.Find("MainMenuScreenNew");
+            Animator mainMenuAnimator = mainMenu != null ? mainMenu.GetComponent<Animator>() : null;
             if (mainMenuAnimator != null)
             {
                 mainMenuAnimator.SetBool("displayClubPopupTOS", false);
