@@ -19,10 +19,10 @@ namespace Wellezo.Poker.UI.Popups
 
         private void OnFriendListRetrieved(Feature feature, string name, bool success)
         {
-            UpdateReward(null);
             SmartfoxTablePanel table = Find<SmartfoxTablePanel>();
             string spinsToAwardPerInvite =
                 Service.Get<NewXPManager>().GetChallengeActionValue(table.packetData.HandId, "POPUP_INVITE_TO_TABLE");
+            UpdateReward(spinsToAwardPerInvite);
         }
 
         /// <summary>
