@@ -48,7 +48,7 @@ namespace Wellezo.Poker.UI.Tracking
 			
 			this.shouldKeepTiming = false;
 			
-			yield return waitSeconds;
+			yield return new WaitForSeconds(waitSeconds);
 		}
 		
 		private void SendZTrackCall(float currentTime) {
