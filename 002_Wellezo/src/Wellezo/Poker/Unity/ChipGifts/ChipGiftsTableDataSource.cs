@@ -62,6 +62,8 @@ namespace Wellezo.Poker.Unity.ChipGifts
 		{
 			chipGiftAccepted = null;
 
+			if (chipGiftsFeature != null) chipGiftsFeature.FeatureReady -= ChipGiftsFeatureReady;
+
 			chipGiftsData = null;
 		}
 
