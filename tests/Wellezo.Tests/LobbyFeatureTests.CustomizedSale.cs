@@ -1,6 +1,8 @@
+using System.Collections.Generic;
 using System.Linq;
 using UnityEngine;
 using Wellezo.Casino;
+using Wellezo.Casino.Unity.Utility;
 using Wellezo.Poker.UI.Popups;
 using Wellezo.Poker.UI.Screens;
 using Wellezo.Poker.Unity.CustomizedSale;
@@ -14,11 +16,14 @@ namespace Wellezo.Tests
 		public void TheCustomizedSaleLoadsItsPackagesAndTextsFromTheBackEnd()
 		{
 			server.AddPackage(EconomyTests.Sku + ":1000:0.99");
+			server.AddPackage("sku2:5000:4.99");
 			Guest();
 			CustomizedSaleFeature sale = null;
 			CasinoApp.Instance.features.Request(CustomizedSaleFeature.Name, (feature, name, successful) => sale = successful ? (CustomizedSaleFeature)feature : null);
 			Assert.True(StandInPlayer.Run(() => sale != null, 10f));
-			Assert.Equal(EconomyTests.Sku, Assert.Single(sale.saleItems).id);
+			Assert.Equal(new[] { EconomyTests.Sku, "sku2" }, sale.saleItems.Select(item => item.id));
+			// Each package's own image is asked for.
+			Assert.All(sale.saleItems, item => Assert.Contains(((Dictionary<string, object>)item.imageUrls["main"])["default"].ToString(), ImageManager.instance.requestedImages.Keys));
 			Assert.Equal("No thanks, show me other offers", sale.otherOffersText);
 			Assert.Equal("C_Payments_SpecialOffer", sale.atlasName);
 		}

@@ -138,6 +138,7 @@ namespace Wellezo.Poker.Unity.CustomizedSale {
 			}
 
 			string url = null;
+			List<string> urls = new List<string>();
 
 			//Add each sale item to the array.
 			for (int i = 0; i < packages.Count; i++)
@@ -145,6 +146,9 @@ namespace Wellezo.Poker.Unity.CustomizedSale {
 				PurchaseableItem item = new PurchaseableItem(packages[i] as Dictionary<string, object>);
 				
 				url = (item.imageUrls["main"] as Dictionary<string, object>)["default"].ToString();
+				if (!urls.Contains(url)) {
+					urls.Add(url);
+				}
 				saleItems.Add (item);
 			}
 			
@@ -165,11 +169,15 @@ namespace Wellezo.Poker.Unity.CustomizedSale {
 			Dictionary<string, string> loadPaths = new Dictionary<string, string>();
 			
 			List<ImageTrackingSource> trackingSources = new List<ImageTrackingSource>();
-			loadPaths.Add(url, url);
+			foreach (string u in urls) {
+				loadPaths.Add(u, u);
+			}
 
 			//Request only the texture required for the deal list.
 			ImageManager.instance.AsyncImageLoader(trackingSources, loadPaths);
-			ImageManager.instance.AddAssetBundleNamesAndUrl(url, null);
+			foreach (string u in urls) {
+				ImageManager.instance.AddAssetBundleNamesAndUrl(u, null);
+			}
 			
 			AssetBundleManager.shared().RequestAssetBundle(atlasName, 
 			                                               AssetBundlePathHelper.shared().GetPlatformPackagePath(), 
