@@ -84,6 +84,9 @@ namespace Wellezo.Tests
 			OneImageBanner joined = null;
 			Assert.True(StandInPlayer.Run(() => (joined = Object.FindObjectsOfType<OneImageBanner>().FirstOrDefault(b => b.name.StartsWith("FriendJoinedBannerPopup") && b.rightnameLabel.text != null)) != null, 10f), "no joined banner");
 			Assert.Equal("Friend", joined.topnameLabel.text);
+			// A tap on the banner closes it.
+			joined.backgroundButton.OnClick();
+			Assert.True(StandInPlayer.Run(() => joined == null, 5f), "the joined banner stays");
 		}
 
 		[Fact]

@@ -214,7 +214,7 @@ namespace Wellezo.Poker.Unity.FriendPresence
 			this.LoadProfilePic(banner);
 			banner.topnameLabel.text = this.zoomFriendData.firstName;
 			banner.rightnameLabel.text = Wellezo.Casino.Localization.LocalizationService.Get(FriendJoinedLocKey);
-			banner.backgroundButton.onClick = this.DisplayBuddyJoinedBanner;
+			banner.backgroundButton.onClick = banner.BackgroundPressed;
 			this.liveJoinPopup = null;
 
 			this.LogLiveJoinBannerEvent(Analytics.Genus.BuddyRoomJoined.ToString().ToLower());
@@ -226,7 +226,7 @@ namespace Wellezo.Poker.Unity.FriendPresence
 			this.LoadProfilePic(banner);
 			banner.topnameLabel.text = this.zoomFriendData.firstName;
 			banner.rightnameLabel.text = Wellezo.Casino.Localization.LocalizationService.Get(FriendAbsentLocKey);
-			banner.backgroundButton.onClick = delegate { this.DisplayBuddyAbsentOnLiveJoinBanner(this.zoomFriendData.snUid); };
+			banner.backgroundButton.onClick = banner.BackgroundPressed;
 			this.liveJoinPopup = null;
 		}
 		
@@ -236,7 +236,7 @@ namespace Wellezo.Poker.Unity.FriendPresence
 			this.LoadProfilePic(banner);
 			banner.topnameLabel.text = this.zoomFriendData.firstName;
 			banner.rightnameLabel.text = Wellezo.Casino.Localization.LocalizationService.Get(FriendSpectatingLocKey);
-			banner.backgroundButton.onClick = delegate { this.DisplayBuddySpectatingBanner(this.zoomFriendData.snUid); };
+			banner.backgroundButton.onClick = banner.BackgroundPressed;
 			this.liveJoinPopup = null;
 		}
 		
@@ -278,7 +278,8 @@ namespace Wellezo.Poker.Unity.FriendPresence
 			this.LoadProfilePic(banner);
 			banner.topnameLabel.text = this.zoomFriendData.firstName;
 			banner.rightnameLabel.text = string.Format(Wellezo.Casino.Localization.LocalizationService.Get(FriendInvitationKey), this.zoomFriendData.firstName);
-			banner.backgroundButton.onClick = this.DisplayInvitationBanner;
+			string friendSnUid = this.zoomFriendData.snUid;
+			banner.backgroundButton.onClick = delegate { FriendPresenceFeature.Instance.JoinFriend(friendSnUid); };
 			this.liveJoinPopup = null;
 		}
 
