@@ -64,7 +64,7 @@ namespace Wellezo.Poker.Unity.FriendPresence
 		{
 			Preferences generalPreferences = Wellezo.Poker.Features.Preferences.PreferencesManager.GetPreference(PreferencesConstants.GeneralPreferenceSetKey);
 			generalPreferences.Set(PreferencesConstants.FriendPresenceBadgeTimestampKey, 0L, true);
-			FriendListFeature.GetSafe((feature, name2, successful2) => 	{ CreateZTrackCall(); });
+			FriendListFeature.GetSafe((feature, name2, successful2) => 	{ });
 		}
 		
 		public void OnClose()
