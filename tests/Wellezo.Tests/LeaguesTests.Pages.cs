@@ -270,6 +270,9 @@ namespace Wellezo.Tests
 
 			Assert.True(StandInPlayer.Run(() => server.leaguesOptedOut.Count > 0, 10f), "not opted out");
 			Assert.False(toggle.value);
+			// The confirmation closes; the settings that hold the toggle stay.
+			Assert.True(settings != null, "the settings went");
+			Assert.Empty(Wellezo.Casino.Unity.Scene.Instance.Container.GetComponentsInChildren<LeagueableToggleNotificationRenderer>());
 		}
 	}
 }

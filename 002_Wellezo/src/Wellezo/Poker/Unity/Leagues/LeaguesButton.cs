@@ -211,6 +211,8 @@ namespace Wellezo.Poker.Unity.Leagues
 
     private bool resettingToggleState;
 
+    private GameObject notificationPopup;
+
     public void Awake()
     {
       toggle.permanent = false;
@@ -245,6 +247,7 @@ namespace Wellezo.Poker.Unity.Leagues
 
     private void OnNotificationPopupLoaded(GameObject popupObj)
     {
+      notificationPopup = popupObj;
       popupObj.transform.parent = Scene.Instance.Container.transform;
       popupObj.transform.localScale = Vector3.one;
       popupObj.transform.localPosition = Vector3.zero;
@@ -261,7 +264,8 @@ namespace Wellezo.Poker.Unity.Leagues
 
     private void CloseButtonClicked()
     {
-      Destroy(transform.parent.gameObject);
+      Destroy(notificationPopup);
+      notificationPopup = null;
 
       ResetToggleChange();
     }
