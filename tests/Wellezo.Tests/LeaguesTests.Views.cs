@@ -105,6 +105,7 @@ namespace Wellezo.Tests
 			popup.leaguePointsLabel = popup.gameObject.AddComponent<UILabel>();
 
 			Assert.True(StandInPlayer.Run(() => popup.viewRoot.childCount > 0, 10f), "no view");
+			Assert.Equal(1, popup.viewRoot.childCount);
 			Assert.StartsWith("LeaguesRankingView", popup.viewRoot.GetChild(0).name);
 			Assert.Equal(LeaguesFeature.UserStatus.PlacedInTier, leagues.LeagueUserStatus);
 			Assert.StartsWith("Rank ", popup.leaguePointsLabel.text);

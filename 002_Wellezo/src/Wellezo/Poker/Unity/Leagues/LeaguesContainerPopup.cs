@@ -145,7 +145,14 @@ namespace Wellezo.Poker.Unity.Leagues
     {
       if (null != view)
       {
-        GameObject viewCopy = Instantiate(view) as GameObject;
+        if (null != currentView && currentView != view)
+        {
+          Destroy(currentView);
+        }
+
+        currentView = view;
+
+        GameObject viewCopy = view;
 
         viewCopy.transform.parent = viewRoot;
 
