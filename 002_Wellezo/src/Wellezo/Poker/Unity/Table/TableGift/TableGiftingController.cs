@@ -424,6 +424,11 @@ namespace Wellezo.Poker.Unity.Table.TableGift
 
         private void SetBuyButtonsState()
         {
+            if (!PokerUser.mainPlayer.HasSeat())
+            {
+                return;
+            }
+
             if (buyMoreChips && !buyMoreChips.gameObject.activeSelf)
             {
                 ShowSendGiftAndBuyMoreChips();
