@@ -218,7 +218,7 @@ namespace Wellezo.Poker.Unity.Table.TableGift
         public void DeselectAllGifts()
         {
             HandleCellsDeselected(null);
-            scrollView.currentMomentum -= (2000 * scrollView.currentMomentum);
+            scrollView.currentMomentum = Vector3.zero;
             scrollView.transform.localPosition = new Vector3(0, scrollView.transform.localPosition.y, 0.0f);
         }
         
