@@ -141,10 +141,10 @@ namespace Wellezo.Poker.Unity.UserList
 
         public void AddPreSelection(List<string> zids)
         {
-            PopulateUsers();
-            SetUsers(null);
-
             preSelectedUserZids = zids;
+            PopulateUsers();
+            SetUsers(preFilterUsers);
+
             FireUsersAddedEvent(); 
         }
 
@@ -171,7 +171,7 @@ namespace Wellezo.Poker.Unity.UserList
                 usersByZid.Add(zid, user);
             }
 
-            SetUsers(users);
+            userZids = _userZids;
             FireUsersAddedEvent();
         }
 
@@ -337,7 +337,7 @@ namespace Wellezo.Poker.Unity.UserList
 
                 foreach (CheckableDictionary user in preFilterUsers)
                 {
-                    var userName = user.GetValue<string>(NameKey).ToLower();
+                    var userName = LocalizationService.RemoveAccents(user.GetValue<string>(NameKey).ToLower());
                     var filterText = LocalizationService.RemoveAccents(name.ToLower());
 
                     foreach (var namePart in Regex.Split(userName, @"\s+"))
@@ -392,6 +392,7 @@ namespace Wellezo.Poker.Unity.UserList
                 }
             }
 
+            preFilterUsers = filteredUsers;
             SetUsers(filteredUsers);
         }
     }
