@@ -15,13 +15,20 @@ namespace Wellezo.Casino.Unity.UI
 
 		private void Start()
 		{
-			ScreenManager.Instance.ActiveScreenChanged += (currentScreenName, screenStack) =>
+			ScreenManager.Instance.ActiveScreenChanged += HandleActiveScreenChanged;
+		}
+
+		private void HandleActiveScreenChanged(string[] currentScreenName, List<string> screenStack)
+		{
+			if (screensOnWhichToDisable != null)
 			{
-				if (screensOnWhichToDisable != null)
-				{
-					gameObject.SetActive(!currentScreenName.Intersect(screensOnWhichToDisable).Any());
-				}
-			};
+				gameObject.SetActive(!currentScreenName.Intersect(screensOnWhichToDisable).Any());
+			}
+		}
+
+		private void OnDestroy()
+		{
+			ScreenManager.Instance.ActiveScreenChanged -= HandleActiveScreenChanged;
 		}
 	}
 }
