@@ -29,7 +29,7 @@ namespace Wellezo.Casino.Utility
 
 		public static void InvokeOnNextFrame(object requester, InvocationHandler handler)
 		{
-			TimerProcess timer = new TimerProcess(CalculateFramesFromSeconds(Time.deltaTime), requester);
+			TimerProcess timer = new TimerProcess(CalculateMillisecondsFromSeconds(Time.deltaTime), requester);
 			
 			timer.onSuccess += delegate(ProcessEvent evt)
 			{

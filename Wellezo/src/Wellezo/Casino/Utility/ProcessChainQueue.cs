@@ -78,7 +78,7 @@ namespace Wellezo.Casino.Utility
 		/// <summary>
 		/// The time of the given seconds as the timer processes count it (milliseconds), at least one.
 		/// </summary>
-		private static int CalculateFramesFromSeconds(float seconds)
+		private static int CalculateMillisecondsFromSeconds(float seconds)
 		{
 			return Mathf.Max(1, (int)(seconds * 1000f));
 		}
