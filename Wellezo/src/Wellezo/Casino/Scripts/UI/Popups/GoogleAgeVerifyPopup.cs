@@ -105,7 +105,7 @@ namespace Wellezo.Casino.Scripts.UI.Popups
         }
         protected override void OnDismissAction(GameObject button)
         {
-            // Trap in the popup until we get rid of the messaging popup arch, per TFS 11134
+            // Trap in the popup until we get rid of the messaging popup arch
             
         }
 
