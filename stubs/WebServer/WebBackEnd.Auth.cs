@@ -1,4 +1,4 @@
-// Stand-in for the game's web back end, part 2 (not the real server): the guest and secure-guest logins of ep.php.
+// Stand-in for the game's web back end (not the real server): the guest and secure-guest logins of ep.php.
 //  - "guestAuth": without "ug_access_token" a new guest is made (a new zid and new credentials); with a token it
 //    gave out before, that guest logs in again; an unknown token is refused (InvalidCredential).
 //  - "secureGuestAuth": "sguest_email" and "sguest_pwd" of an account added with AddSecureGuest; an empty or absent

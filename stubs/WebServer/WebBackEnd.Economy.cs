@@ -1,4 +1,4 @@
-// Stand-in for the game's web back end, part 3 (not the real server): the economy library's requests, POSTed as
+// Stand-in for the game's web back end (not the real server): the economy library's requests, POSTed as
 // JSON to <base>/economy/<action> with the player's "zid", and the hex SHA-256 of the body in "X-Economy-Hash"
 // (checked as the client computes it; a body that does not match is refused with 400); each is printed ("economy:
 // <action> (zid <zid>)").

@@ -1,4 +1,4 @@
-// Stand-in for the game's web back end, part 3 (not the real server): the Facebook login of ep.php.
+// Stand-in for the game's web back end (not the real server): the Facebook login of ep.php.
 //  - "facebookAuth": "fbUid" and "fbAccessToken", the Facebook user and the token its SDK gave; an empty or absent
 //    one is refused (MissingParams). The first login of a Facebook uid makes its account (a new zid); later logins of
 //    that uid log in the same account. The sign-in service is not reachable here, so the token is taken as given.

@@ -1,4 +1,4 @@
-// Stand-in for the game's web back end, part 3 (not the real server): friends and the presence link.
+// Stand-in for the game's web back end (not the real server): friends and the presence link.
 //  - ep.php "getZoomConnection" ("zid"): the presence server's "host" and "port" (--zoom host:port) and the user's
 //    "hash" as "<hash>:<timestamp>", the hash being the one the presence stand-in checks (SHA-256 of
 //    "zid:timestamp:key"). Without a presence server set the command fails (InvalidCommand).

@@ -1,4 +1,4 @@
-// Stand-in for the game's web back end, part 3 (not the real server): the casino services.
+// Stand-in for the game's web back end (not the real server): the casino services.
 //  - any path under /images/: the file asked for, as an empty placeholder (no art here); its path is kept in servedFiles.
 //  - /track/ZTrackUC.php (ZTrackRequest): POST "data", the base64 of {"data":[<item>...]}, each item the base64 of
 //    {"data":{<tracked keys and values>}}; the batches are kept in trackedBatches, in the order they came.

@@ -1,4 +1,4 @@
-// Stand-in for the game's web back end, part 3 (not the real server): the slots room's Ajax action.
+// Stand-in for the game's web back end (not the real server): the slots room's Ajax action.
 //  - "slotsGetMachineInfo": the setup of the machine whose themeName or machineType is "machineName" (reels,
 //    symbols, paylines, bet steps, win states) under "machineInfo"; an unknown name fails (code 404). The machines
 //    are those of the game server's stand-in (stubs/GameServer/SlotMachines.json).
