@@ -11,7 +11,7 @@ namespace WebServer
 {
 	public partial class WebBackEnd
 	{
-		private bool SlotsEndpoint(string action, JsonElement ajax, Dictionary<string, object> reply)
+		private bool SlotsAjax(string action, JsonElement ajax, Dictionary<string, object> reply)
 		{
 			if (action != "slotsGetMachineInfo")
 			{

@@ -177,7 +177,7 @@ namespace WebServer
 						break;
 					}
 					if (ProfileAjax(action, parameters, ajax, reply) || BonusAjax(action, parameters, ajax, reply)
-						|| TablesAjax(action, parameters, reply) || ShootoutAjax(action, parameters, reply) || SlotsEndpoint(action, ajax, reply)
+						|| TablesAjax(action, parameters, reply) || ShootoutAjax(action, parameters, reply) || SlotsAjax(action, ajax, reply)
 						|| EconomyAjax(action, ajax, reply) || LeaguesAjax(action, parameters, ajax, reply)
 						|| MessagingAjax(action, parameters, ajax, reply) || AdsAjax(action, parameters, ajax, reply) || CustomizedSaleAjax(action, reply)
 						|| FeedbackAjax(action, parameters, ajax, reply) || ZadeAjax(action, ajax, reply) || LikesAjax(action, parameters, ajax, reply)
