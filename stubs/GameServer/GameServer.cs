@@ -211,7 +211,7 @@ namespace GameServerStandIn
 		}
 
 		/// <summary>
-		/// The answer to one message, or null when it needs none.
+		/// Answers one message; a message that needs no answer gets none.
 		/// </summary>
 		internal void Handle(ClientConnection client, string message)
 		{
@@ -368,8 +368,8 @@ namespace GameServerStandIn
 				}
 			}
 			string vars = string.Format(CultureInfo.InvariantCulture,
-				"<vars><var n='gameType' t='s'>{0}</var><var n='maxPlayers' t='n'>{1}</var><var n='smallBlind' t='n'>{2}</var><var n='bigBlind' t='n'>{3}</var><var n='maxBuyin' t='n'>{4}</var><var n='turnTimeout' t='n'>20</var><var n='sitsFilled' t='n'>0</var><var n='numberOfPlayers' t='n'>{5}</var><var n='tableType' t='s'>{6}</var><var n='serverName' t='s'>stand-in</var></vars>",
-				room.gameType ?? string.Empty, room.maxUsers, room.smallBlind, room.bigBlind, room.bigBlind * 100, room.users.Count, room.isGame ? "game" : "lobby");
+				"<vars><var n='gameType' t='s'>{0}</var><var n='maxPlayers' t='n'>{1}</var><var n='smallBlind' t='n'>{2}</var><var n='bigBlind' t='n'>{3}</var><var n='maxBuyin' t='n'>{4}</var><var n='turnTimeout' t='n'>{7}</var><var n='sitsFilled' t='n'>0</var><var n='numberOfPlayers' t='n'>{5}</var><var n='tableType' t='s'>{6}</var><var n='serverName' t='s'>stand-in</var></vars>",
+				room.gameType ?? string.Empty, room.maxUsers, room.smallBlind, room.bigBlind, room.bigBlind * 100, room.users.Count, room.isGame ? "game" : "lobby", TableRoom.TurnTimeout);
 			client.Send(Sys("joinOK", room.id, "<pid id='" + (room.users.Count - 1) + "' />" + vars + "<uLs r='" + room.id + "'>" + users + "</uLs>"));
 			if (room.isLobby)
 			{
