@@ -18,8 +18,7 @@ namespace Wellezo.Tests
 		public void TheStandInsTipFromAHandItWonShowsTheTipTheDealerButtonTheFirstTimeAndItsTapTipsFromMyStack()
 		{
 			this.server.standInTips = true;
-			TableScene scene = new TableScene();
-			DealerScript dealer = scene.dealer;
+			DealerScript dealer = new TableScene().dealer;
 			StandInPlayer.Frame();
 			Assert.False(dealer.tipTheDealer.activeSelf);
 
