@@ -47,7 +47,7 @@ namespace Wellezo.Poker.UI.Screens
 			Service.Get<Wellezo.Poker.Navigation.INavigationController>().RemoveDestination(settingsMenuDestination, ShowSettingsMenu);
 		}
         
-		public void ShowSettingsMenu (string destinatio, object datan)
+		public void ShowSettingsMenu (string destination, object data)
 		{
 			PopupFactory.Instance.CreatePopup(settingsMenuDestination, PopupCreated);
 		}
