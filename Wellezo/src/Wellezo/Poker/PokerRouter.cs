@@ -252,7 +252,7 @@ namespace Wellezo.Poker
         }
 
         /// <summary>
-        /// Tracks a similar PLAYERCENTRIC-68 event from REST
+        /// Tracks a similar event from REST
         /// </summary>
         /// <param name='user'>
         /// User.

@@ -88,7 +88,7 @@ namespace Wellezo.Poker.Unity
       }
 
       /// <summary>
-      /// The core asset bundle comes with the asset issue; until then there is none to wait for.
+      /// No core asset bundle is loaded here, so there is none to wait for.
       /// </summary>
       private void LoadCoreAssetBundle()
       {
