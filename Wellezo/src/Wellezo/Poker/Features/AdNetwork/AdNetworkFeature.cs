@@ -309,14 +309,10 @@ namespace Wellezo.Poker.Features.AdNetwork
 		{
 			if (adNetwork != null)
 			{
-				Wellezo.Casino.AdNetwork.AdNetwork obj = adNetwork;
-				obj.OnV4VCResult = (Action<bool, string, int>)Delegate.Combine(obj.OnV4VCResult, new Action<bool, string, int>(OnAdNetworkV4VCResult));
-				Wellezo.Casino.AdNetwork.AdNetwork obj2 = adNetwork;
-				obj2.OnVideoStarted = (Action)Delegate.Combine(obj2.OnVideoStarted, new Action(OnAdNetworkVideoStarted));
-				Wellezo.Casino.AdNetwork.AdNetwork obj3 = adNetwork;
-				obj3.OnVideoFinished = (Action<bool>)Delegate.Combine(obj3.OnVideoFinished, new Action<bool>(OnAdNetworkVideoFinished));
-				Wellezo.Casino.AdNetwork.AdNetwork obj4 = adNetwork;
-				obj4.OnAdAvailabilityChanged = (Action<bool, string>)Delegate.Combine(obj4.OnAdAvailabilityChanged, new Action<bool, string>(OnAdNetworkAdAvailabilityChanged));
+				adNetwork.OnV4VCResult += OnAdNetworkV4VCResult;
+				adNetwork.OnVideoStarted += OnAdNetworkVideoStarted;
+				adNetwork.OnVideoFinished += OnAdNetworkVideoFinished;
+				adNetwork.OnAdAvailabilityChanged += OnAdNetworkAdAvailabilityChanged;
 			}
 		}
 
@@ -328,14 +324,10 @@ namespace Wellezo.Poker.Features.AdNetwork
 		{
 			if (adNetwork != null)
 			{
-				Wellezo.Casino.AdNetwork.AdNetwork obj = adNetwork;
-				obj.OnAdAvailabilityChanged = (Action<bool, string>)Delegate.Remove(obj.OnAdAvailabilityChanged, new Action<bool, string>(OnAdNetworkAdAvailabilityChanged));
-				Wellezo.Casino.AdNetwork.AdNetwork obj2 = adNetwork;
-				obj2.OnVideoFinished = (Action<bool>)Delegate.Remove(obj2.OnVideoFinished, new Action<bool>(OnAdNetworkVideoFinished));
-				Wellezo.Casino.AdNetwork.AdNetwork obj3 = adNetwork;
-				obj3.OnVideoStarted = (Action)Delegate.Remove(obj3.OnVideoStarted, new Action(OnAdNetworkVideoStarted));
-				Wellezo.Casino.AdNetwork.AdNetwork obj4 = adNetwork;
-				obj4.OnV4VCResult = (Action<bool, string, int>)Delegate.Remove(obj4.OnV4VCResult, new Action<bool, string, int>(OnAdNetworkV4VCResult));
+				adNetwork.OnAdAvailabilityChanged -= OnAdNetworkAdAvailabilityChanged;
+				adNetwork.OnVideoFinished -= OnAdNetworkVideoFinished;
+				adNetwork.OnVideoStarted -= OnAdNetworkVideoStarted;
+				adNetwork.OnV4VCResult -= OnAdNetworkV4VCResult;
 			}
 		}
 
