@@ -43,8 +43,7 @@ namespace Wellezo.Poker.UI
 		{
 			checkResult = true;
 			dependenciesToCheck = dependencies.Length;
-			DependencyInfo[] array = dependencies;
-			foreach (DependencyInfo dependency in array)
+			foreach (DependencyInfo dependency in dependencies)
 			{
 				dependency.check.CheckForSuccess(delegate(bool result)
 				{
