@@ -160,9 +160,7 @@ namespace Wellezo.Poker.Features.Zade
         public void RequestLobbyBannerAd()
         {
             this.newAdSlotName = "lobbyBannerAdSlot";
-            System.Action<Ad, Texture2D> call1 = this.OnLobbyImageAdReceived;
-            Action<AdError> call2 = this.OnAdError;
-            this.RequestAd("lobbyBannerAdSlot", call1, call2);
+            this.RequestAd("lobbyBannerAdSlot", this.OnLobbyImageAdReceived, this.OnAdError);
         }
 
         public void RequestInterstitialAd()
