@@ -188,17 +188,17 @@ namespace Wellezo.Poker.Features.SitNGo
         {
             this.ztrackKingdom = Service.Get<INavigationController>().activeNavState.currentState;
             this.tournamentFee = PlayerPrefs.GetInt(TableSelectorConfig.SitNGoFeeKey, 10);
-            TableSelectorConfig.GameSpeed gameSpeed = (TableSelectorConfig.GameSpeed)((long)this.zoomFeature.GetGameConfigVariableAsInt("meta.sitngotable.default.config.speed", 0x7fff));
+            TableSelectorConfig.GameSpeed gameSpeed = (TableSelectorConfig.GameSpeed)this.zoomFeature.GetGameConfigVariableAsInt("meta.sitngotable.default.config.speed", 0x7fff);
             if (TableSelectorConfig.InternalGameSpeedValueValid(gameSpeed))
             {
                 this.internalGameSpeed = gameSpeed;
             }
             else
             {
-                this.internalGameSpeed = (TableSelectorConfig.GameSpeed)((long)PlayerPrefs.GetInt(TableSelectorConfig.SitNGoGameSpeedKey, 2));
+                this.internalGameSpeed = (TableSelectorConfig.GameSpeed)PlayerPrefs.GetInt(TableSelectorConfig.SitNGoGameSpeedKey, 2);
             }
-            this.smallBlind = this.zoomFeature.GetGameConfigVariableAsInt("meta.sitngotable.default.config.smallBlind", (int)PlayerPrefs.GetInt(TableSelectorConfig.SitNGoSmallBlindKey, 3));
-            this.bigBlind = this.zoomFeature.GetGameConfigVariableAsInt("meta.sitngotable.default.config.bigBlind", (int)PlayerPrefs.GetInt(TableSelectorConfig.SitNGoBigBlindKey, 6));
+            this.smallBlind = this.zoomFeature.GetGameConfigVariableAsInt("meta.sitngotable.default.config.smallBlind", PlayerPrefs.GetInt(TableSelectorConfig.SitNGoSmallBlindKey, 3));
+            this.bigBlind = this.zoomFeature.GetGameConfigVariableAsInt("meta.sitngotable.default.config.bigBlind", PlayerPrefs.GetInt(TableSelectorConfig.SitNGoBigBlindKey, 6));
             this.playerCount = PlayerPrefs.GetInt(TableSelectorConfig.SitNGoPlayerCountKey, 9);
             this.firstPlacePrize = this.PrizeOfPlace(1);
             this.usingDefaultValues = true;
@@ -208,7 +208,7 @@ namespace Wellezo.Poker.Features.SitNGo
         {
             this.usingDefaultValues = false;
             this.tournamentFee = this.zoomFeature.GetGameConfigVariableAsInt("meta.sitngotable.config.tournamentFee", 10);
-            this.gameSpeed = (TableSelectorConfig.GameSpeed)((long)this.zoomFeature.GetGameConfigVariableAsInt("meta.sitngotable.config.speed", 2147));
+            this.gameSpeed = (TableSelectorConfig.GameSpeed)this.zoomFeature.GetGameConfigVariableAsInt("meta.sitngotable.config.speed", 2147);
             this.smallBlind = this.zoomFeature.GetGameConfigVariableAsInt("meta.sitngotable.config.smallBlind", 3);
             this.bigBlind = this.zoomFeature.GetGameConfigVariableAsInt("meta.sitngotable.config.bigBlind", 6);
             this.playerCount = this.zoomFeature.GetGameConfigVariableAsInt("meta.sitngotable.config.playerCount", 9);
