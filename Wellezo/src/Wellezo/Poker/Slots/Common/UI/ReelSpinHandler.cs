@@ -92,7 +92,7 @@ namespace Wellezo.Poker.Slots.Common.UI
 				
 				ReelSpinner spinner = spinners[i];
 				StartCoroutine(
-					(SwarmDelegate) delegate
+					delegate
 					{
 						spinner.StartReel();
 					},
@@ -127,7 +127,7 @@ namespace Wellezo.Poker.Slots.Common.UI
 				
 				ReelSpinner spinner = spinners[i];
 				StartCoroutine(
-					(SwarmDelegate) delegate
+					delegate
 					{
 						spinner.OnReelStopped += OnReelsStopped;
 						spinner.StopReel();
@@ -165,7 +165,7 @@ namespace Wellezo.Poker.Slots.Common.UI
 				if (!anticipationReels.Contains(i+1))
 				{
 					StartCoroutine(
-						(SwarmDelegate) delegate
+						delegate
 						{
 							spinner.OnReelStopped += OnReelsStopped;
 							spinner.StopReel();
@@ -176,7 +176,7 @@ namespace Wellezo.Poker.Slots.Common.UI
 				else
 				{
 					StartCoroutine(
-						(SwarmDelegate) delegate
+						delegate
 						{
 						spinner.reelSpeedMultiplier = 0.5f;
 						},
@@ -184,7 +184,7 @@ namespace Wellezo.Poker.Slots.Common.UI
 					);
 
 					StartCoroutine(
-						(SwarmDelegate) delegate
+						delegate
 						{
 							spinner.OnReelStopped += OnAnticipationStop;
 							spinner.OnReelStopped += OnReelsStopped;

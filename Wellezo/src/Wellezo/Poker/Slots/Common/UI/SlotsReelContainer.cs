@@ -79,7 +79,7 @@ namespace Wellezo.Poker.Slots.Common.UI
 			{
 				ReelSpinner spinner = spinList[i];
 				StartCoroutine(
-					(SwarmDelegate) delegate
+					delegate
 					{
 						spinner.StopReel();
 					},
@@ -103,7 +103,7 @@ namespace Wellezo.Poker.Slots.Common.UI
 					: offset;
 
 				StartCoroutine(
-					(SwarmDelegate) delegate
+					delegate
 					{
 						spinner.StopReelAtIndex(cellIndex);
 					},
