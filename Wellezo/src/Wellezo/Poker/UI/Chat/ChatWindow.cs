@@ -69,7 +69,7 @@ namespace Wellezo.Poker.UI.Chat
         {
             MyPlayer.AddChatMessage(name,message);
             // The row is added as the last child, so child 0 is always the oldest row.
-            GameObject messageObject = (GameObject)NGUITools.AddChild(this.chatTable.gameObject, this.chatGridObject);
+            GameObject messageObject = NGUITools.AddChild(this.chatTable.gameObject, this.chatGridObject);
             ChatGridItem chatGridItem = messageObject.GetComponent<ChatGridItem>();
 
             this.AddObjectToDisplay(messageObject);

@@ -100,7 +100,7 @@ namespace Wellezo.Poker.UI.Chat
 
         private void AddMacro(string text)
         {
-            GameObject macroObject = (GameObject)NGUITools.AddChild(macroGrid.gameObject, chatMacroPrefab);
+            GameObject macroObject = NGUITools.AddChild(macroGrid.gameObject, chatMacroPrefab);
 
             ChatMacro chatMacro = macroObject.GetComponent<ChatMacro>();
             chatMacro.SetMacroText(text);

@@ -181,7 +181,7 @@ namespace Wellezo.Poker.UI.DailyDrip
                     {
                         // The multiplier becomes a whole percentage rounded up. Example: 1.25
                         // gives 125, and 0.333 gives 34.
-                        long multiplierPercent = (long)Mathf.CeilToInt(xpRampFeature.XPMultiplier * 100.0f);
+                        long multiplierPercent = Mathf.CeilToInt(xpRampFeature.XPMultiplier * 100.0f);
                         this.xpMultiplierLabel.text = string.Format(Wellezo.Casino.Localization.LocalizationService.Get("n_percent_xp"), multiplierPercent);
                     }
 

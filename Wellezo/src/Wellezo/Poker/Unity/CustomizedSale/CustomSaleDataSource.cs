@@ -139,21 +139,21 @@ namespace Wellezo.Poker.Unity.CustomizedSale
 					{
 						if(index == 0)
 						{
-							smallDollarBonusAmount = (double)feat.ActiveSpecialPromo.purchaseBonusPercentageTiers[0];
+							smallDollarBonusAmount = feat.ActiveSpecialPromo.purchaseBonusPercentageTiers[0];
 							oldPI.trackingData["bonus_percentage_tier3"] = feat.ActiveSpecialPromo.purchaseBonusPercentageTiers[2];
 							oldPI.trackingData["bonus_percentage_tier2"] = feat.ActiveSpecialPromo.purchaseBonusPercentageTiers[1];
 							oldPI.trackingData["bonus_percentage_tier1"] = feat.ActiveSpecialPromo.purchaseBonusPercentageTiers[0];
 						}
 						else if(index == 1)
 						{
-							mediumDollarBonusAmount = (double)feat.ActiveSpecialPromo.purchaseBonusPercentageTiers[1];
+							mediumDollarBonusAmount = feat.ActiveSpecialPromo.purchaseBonusPercentageTiers[1];
 							oldPI.trackingData["bonus_percentage_tier3"] = feat.ActiveSpecialPromo.purchaseBonusPercentageTiers[2];
 							oldPI.trackingData["bonus_percentage_tier2"] = feat.ActiveSpecialPromo.purchaseBonusPercentageTiers[1];
 							oldPI.trackingData["bonus_percentage_tier1"] = feat.ActiveSpecialPromo.purchaseBonusPercentageTiers[0];
 						}
 						else
 						{
-							largeDollarBonusAmount = (double)feat.ActiveSpecialPromo.purchaseBonusPercentageTiers[2];
+							largeDollarBonusAmount = feat.ActiveSpecialPromo.purchaseBonusPercentageTiers[2];
 							oldPI.trackingData["bonus_percentage_tier3"] = feat.ActiveSpecialPromo.purchaseBonusPercentageTiers[2];
 							oldPI.trackingData["bonus_percentage_tier2"] = feat.ActiveSpecialPromo.purchaseBonusPercentageTiers[1];
 							oldPI.trackingData["bonus_percentage_tier1"] = feat.ActiveSpecialPromo.purchaseBonusPercentageTiers[0];
