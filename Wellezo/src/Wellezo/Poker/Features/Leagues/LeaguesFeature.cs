@@ -378,9 +378,9 @@ namespace Wellezo.Poker.Features.Leagues
             this.seasonOfLastViewedInterval = -1;
             this.latestError = LeaguesFeature.Error.None;
             this.lastViewedSeasonPerformanceId = -1;
-            this.oldRank = -1;
+            this.oldRank = LeaguesFeature.NoRank;
             this.bucketRankDelta = 0;
-            this.targetTier = -1;
+            this.targetTier = LeaguesFeature.NoTier;
             this.interval = null;
             this.seasonLeaguesPoints = 0UL;
             this.previousSeasonLeaguePoints = ulong.MaxValue;
@@ -1228,7 +1228,7 @@ namespace Wellezo.Poker.Features.Leagues
                 if (didUserWin)
                 {
                     LeaguesFeature.handWinSinceLastUpdate = LeaguesFeature.endOfHandSinceLastUpdate;
-                    CasinoApp.Instance.features.StartCoroutine(this.UpdateAfterHandWon(30));
+                    CasinoApp.Instance.features.StartCoroutine(this.UpdateAfterHandWon(DefaultHandWonUpdateDelayInSeconds));
                 }
             }
         }

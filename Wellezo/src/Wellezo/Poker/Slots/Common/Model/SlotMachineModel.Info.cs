@@ -275,7 +275,7 @@ namespace Wellezo.Poker.Slots.Common.Model
                 // A missing reels section yields exactly one empty reel of height 3. A section
                 // that is present but holds an empty list yields no reels at all.
                 Reel reel = new Reel();
-                reel.height = 3;
+                reel.height = Reel.HeightDefault;
                 reel.symbols = new List<string>();
                 reels.Add(reel);
             }
