@@ -1,4 +1,3 @@
-using Spm = Wellezo.Poker.Features.TableGifts.GiftInfo;
 using System.Collections.Generic;
 
 using Wellezo.Casino.FeatureFramework;
@@ -116,9 +115,9 @@ namespace Wellezo.Poker.Unity.Table.TableGift
 
         private void ProcessSendTableGiftsZtrack()
         {
-            Spm premiumItemsData = PokerShoutoutShopData.PremiumItemData;
-            Spm chipsData = PokerShoutoutShopData.ChipsData;
-            Spm xpData = PokerShoutoutShopData.XpData;
+            GiftInfo premiumItemsData = PokerShoutoutShopData.PremiumItemData;
+            GiftInfo chipsData = PokerShoutoutShopData.ChipsData;
+            GiftInfo xpData = PokerShoutoutShopData.XpData;
                         
             Zybit.TableGifts.SendGift()
             .Tracking(new ZTrackBehaviouralICodes(Zybit.TableGifts.SendGiftICode, null))
