@@ -130,17 +130,17 @@ namespace Wellezo.Poker.Features.Shootout
                 this.isJoiningAShootoutTable = false;
                 this.placeAtStartOfResit = Service.Get<CasinoApp>().PlayerTournamentPlace;
                 this.roundAtStartOfResit = Service.Get<CasinoApp>().PlayerTournamentRound.ToString();
-                NavigationDestinationData data2 = new NavigationDestinationData();
-                data2.AddColumn<string, int>("rank", data.Rank);
-                data2.AddColumn<string, int>("score", data.Score);
-                data2.AddColumn<string, int>("round", data.Round);
-                data2.AddColumn<string, bool>("playing_now", data.PlayingNow);
-                data2.AddColumn<string, int>("tries_left", data.TriesLeft);
-                data2.AddColumn<string, int>("rank", data.Rank);
-                data2.AddColumn<string, int>("tournament_size", data.TournamentSize);
-                data2.AddColumn<string, int>("global_rank", data.GlobalRank);
+                NavigationDestinationData destinationData = new NavigationDestinationData();
+                destinationData.AddColumn<string, int>("rank", data.Rank);
+                destinationData.AddColumn<string, int>("score", data.Score);
+                destinationData.AddColumn<string, int>("round", data.Round);
+                destinationData.AddColumn<string, bool>("playing_now", data.PlayingNow);
+                destinationData.AddColumn<string, int>("tries_left", data.TriesLeft);
+                destinationData.AddColumn<string, int>("rank", data.Rank);
+                destinationData.AddColumn<string, int>("tournament_size", data.TournamentSize);
+                destinationData.AddColumn<string, int>("global_rank", data.GlobalRank);
                 Service.Get<CasinoApp>().ClearAllMessages();
-                Service.Get<INavigationController>().NavigateTo("ShootoutStatusPopup", data2);
+                Service.Get<INavigationController>().NavigateTo("ShootoutStatusPopup", destinationData);
                 if (!this.isTrackingResit)
                 {
                     ShootoutStatTracking.Instance.tournamentPlace = data.Rank;
@@ -254,13 +254,13 @@ namespace Wellezo.Poker.Features.Shootout
 
         private void FindTableFailed(string destination, object data)
         {
-            NavigationDestinationData data2 = new NavigationDestinationData
+            NavigationDestinationData destinationData = new NavigationDestinationData
             {
                 genericFailureTitleKey = "shootout.findfailedtitle",
                 genericFailureBodyKey = "shootout.findfailedmessage"
             };
-            data2.AddColumn<string, string>("reason", SFSDataConverter.GetString(data, "shootoutFailed"));
-            Service.Get<INavigationController>().NavigateTo(PokerRouter.LobbyDestination, data2);
+            destinationData.AddColumn<string, string>("reason", SFSDataConverter.GetString(data, "shootoutFailed"));
+            Service.Get<INavigationController>().NavigateTo(PokerRouter.LobbyDestination, destinationData);
         }
 
         /// <summary>

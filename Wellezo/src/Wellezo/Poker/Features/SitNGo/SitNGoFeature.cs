@@ -156,19 +156,18 @@ namespace Wellezo.Poker.Features.SitNGo
 
         private void FindTableFailed(string destination, object data)
         {
-            NavigationDestinationData data2 = new NavigationDestinationData
+            NavigationDestinationData destinationData = new NavigationDestinationData
             {
                 genericFailureTitleKey = "sitngo.findfailedtitle",
                 genericFailureBodyKey = "sitngo.findfailedmessage"
             };
-            data2.AddColumn<string, string>("reason", SFSDataConverter.GetString(data, "sitngoFailed"));
-            Service.Get<INavigationController>().NavigateTo(PokerRouter.LobbyDestination, data2);
+            destinationData.AddColumn<string, string>("reason", SFSDataConverter.GetString(data, "sitngoFailed"));
+            Service.Get<INavigationController>().NavigateTo(PokerRouter.LobbyDestination, destinationData);
         }
 
         private void OnJoinSitNGoTableZTrack(string commandName, ISmartFoxPacket packet)
         {
-            PlayedQuickTablePacket packet2 = packet as PlayedQuickTablePacket;
-            if (packet2 != null)
+            if (packet is PlayedQuickTablePacket)
             {
                 this.zoomFeature.session.RemoveResponseHandler(JoinOk.Command, new SmartfoxSession.ResponseHandler(this.OnJoinSitNGoTableZTrack));
             }
