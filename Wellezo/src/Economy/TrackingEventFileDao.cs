@@ -21,8 +21,7 @@ namespace Economy
 
 		public void DeleteEventsFromQueue(List<TrackingEvent> events)
 		{
-			object obj = eventLock;
-			lock (obj) {
+			lock (eventLock) {
 				foreach (TrackingEvent current in events) {
 					RemoveEventFromQueue(current);
 				}
@@ -32,8 +31,7 @@ namespace Economy
 
 		private void RemoveEventFromQueue(TrackingEvent current)
 		{
-			object obj = eventLock;
-			lock (obj) {
+			lock (eventLock) {
 				eventsCached.Remove(current.eventCode);
 				eventsHaveChanged = true;
 			}
@@ -41,8 +39,7 @@ namespace Economy
 
 		public void AddEventToQueue(TrackingEvent current)
 		{
-			object obj = eventLock;
-			lock (obj) {
+			lock (eventLock) {
 				eventsCached[current.eventCode] = current;
 				eventsHaveChanged = true;
 			}
@@ -50,8 +47,7 @@ namespace Economy
 
 		public void UpdateEventInQueue(TrackingEvent current)
 		{
-			object obj = eventLock;
-			lock (obj) {
+			lock (eventLock) {
 				eventsCached[current.eventCode] = current;
 				eventsHaveChanged = true;
 			}
@@ -59,11 +55,8 @@ namespace Economy
 
 		public void DeleteAllEvents()
 		{
-			Dictionary<string, TrackingEvent> events;
-			object obj = eventLock;
-			lock (obj) {
-				events = new Dictionary<string, TrackingEvent>();
-				eventsCached = events;
+			lock (eventLock) {
+				eventsCached = new Dictionary<string, TrackingEvent>();
 				eventsHaveChanged = true;
 			}
 		}
