@@ -175,9 +175,9 @@ public class CardSprite : Behavior
     {
         // Color is a struct, so the modified copy must be written back for the change to reach the
         // sprite.
-        Color color1 = sprite.color;
-        color1.a = 1f;
-        sprite.color = color1;
+        Color color = sprite.color;
+        color.a = 1f;
+        sprite.color = color;
     }
     #endregion
 

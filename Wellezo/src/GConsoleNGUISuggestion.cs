@@ -29,18 +29,18 @@ public class GConsoleNGUISuggestion : MonoBehaviour {
             GConsoleBox box = GameObject.FindObjectOfType(typeof(GConsoleBox)) as GConsoleBox;
             // Only text before the caret counts, so the label follows the cursor rather than the
             // end of the input.
-            string s1 = box.textOfInputField.Substring(0, box.caret);
+            string textBeforeCaret = box.textOfInputField.Substring(0, box.caret);
 
-            int lastSpaceIndex = s1.LastIndexOf(" ");
+            int lastSpaceIndex = textBeforeCaret.LastIndexOf(" ");
             // For "log WW" with the caret at the end, the prefix is "log", and the label shifts
             // right by its width; with no space the prefix is empty and there is no shift.
-            string name = lastSpaceIndex >= 0 ? s1.Substring(0, lastSpaceIndex) : "";
+            string prefix = lastSpaceIndex >= 0 ? textBeforeCaret.Substring(0, lastSpaceIndex) : "";
             // A GUIStyle with the console's font and size measures the prefix as it is drawn.
             GUIStyle myStyle = new GUIStyle();
 
             myStyle.font = box.font;
             myStyle.fontSize = box.fontSize;
-            label.transform.localPosition = new Vector3(label.transform.localPosition.x + (myStyle.CalcSize(new GUIContent(name)).x), label.transform.localPosition.y, label.transform.localPosition.z);
+            label.transform.localPosition = new Vector3(label.transform.localPosition.x + (myStyle.CalcSize(new GUIContent(prefix)).x), label.transform.localPosition.y, label.transform.localPosition.z);
          }
         else
         {
