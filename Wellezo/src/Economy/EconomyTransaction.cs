@@ -10,7 +10,7 @@ namespace Economy {
 		private String transactionIdentifier = null;
 		private TransactionRecord transactionRecord = null;
 
-		private static TransactionStatus Status = TransactionStatus.Intermediate;
+		private static TransactionStatus initialStatus = TransactionStatus.Intermediate;
 
 		private bool isSet = false;
 
@@ -95,7 +95,7 @@ namespace Economy {
 		}
 		
 		public void BeginTransaction(Purchase purchase, string reason, int checkpoint, int track, Snid receiverSnid, string receiverZid, bool transfer, bool isSet) {
-			transactionRecord = new TransactionRecord(transactionIdentifier, DateTime.UtcNow, Status, purchase, reason, checkpoint, track, receiverSnid, receiverZid, transfer, null);
+			transactionRecord = new TransactionRecord(transactionIdentifier, DateTime.UtcNow, initialStatus, purchase, reason, checkpoint, track, receiverSnid, receiverZid, transfer, null);
 			this.isSet = isSet;
 			inTransaction = true;
 		}
@@ -125,7 +125,7 @@ namespace Economy {
 		}
 
 		public static void SetInitialStatus(TransactionStatus status) {
-			Status = status;
+			initialStatus = status;
 		}
 	}
 }

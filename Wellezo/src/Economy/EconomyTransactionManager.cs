@@ -170,18 +170,18 @@ namespace Economy {
 			FinishedSendingTransactions(new List<TransactionRecord> { transaction }, success);
 		}
 
-		public void FinishedSendingTransactions(List<TransactionRecord> successfulTransactions, bool success) {
+		public void FinishedSendingTransactions(List<TransactionRecord> transactions, bool success) {
 			lock (transactionQueueLock) {
-				foreach (TransactionRecord transaction in successfulTransactions) {
+				foreach (TransactionRecord transaction in transactions) {
 					transactionQueue.Remove(transaction);
 				}
 			}
-			EconomyManager.Instance.LocalStorage.TransactionsSent(successfulTransactions);
+			EconomyManager.Instance.LocalStorage.TransactionsSent(transactions);
 			lock (sendTransactionsToServerLock) {
 				isSendingTransactionsToServer = false;
 			}
 			if (success) {
-				foreach (TransactionRecord transaction in successfulTransactions) {
+				foreach (TransactionRecord transaction in transactions) {
 					EconomyManager.Instance.Listener.OnTransactionFinished(transaction);
 				}
 			}
