@@ -38,7 +38,7 @@ public class AutomationRefreshCommand : IAutomationServerResponse
     /// example reply.
     /// </summary>
     protected List<Dictionary<string, object>> roots;
-    protected string globeString;
+    protected string answerJson;
     /// <summary>
     /// An array of scene GameObjects, kept as a field so that traversal methods can share it during
     /// one refresh.
@@ -77,8 +77,8 @@ public class AutomationRefreshCommand : IAutomationServerResponse
         Dictionary<string, object> answer = new Dictionary<string, object>();
         answer["IDENTIFIER"] = RESPONSE_NAME;
         answer["DATA"] = roots;
-        globeString = JsonMapper.ToJson(answer);
-        callback(globeString);
+        answerJson = JsonMapper.ToJson(answer);
+        callback(answerJson);
         yield break;
     }
 
