@@ -243,10 +243,6 @@ namespace Wellezo.Casino.AdNetwork
 		{
 		}
 
-		public static void TrackLP20822()
-		{
-		}
-
 		private static void TrackAdNetworkFailure(string failureCase)
 		{
 		}
