@@ -166,7 +166,7 @@ namespace Wellezo.Tests
 			Assert.Equal(1, lastPot.numberOfPots);
 
 			Winners winners = packets.OfType<Winners>().Single();
-			Assert.Equal(winners.someNumber, winners.winners.Count);
+			Assert.Equal(winners.numberOfWinners, winners.winners.Count);
 			long won = 0;
 			foreach (Winners.Winner winner in winners.winners)
 			{

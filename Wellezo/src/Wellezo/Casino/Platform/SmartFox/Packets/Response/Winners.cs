@@ -19,7 +19,7 @@ namespace Wellezo.Casino.Platform.SmartFox.Packets.Response
 		}
 
         [SPath(4)]
-		public int someNumber;
+		public int numberOfWinners;
 		public long someNumber2;
 
 		public List<Winner> winners
@@ -36,7 +36,7 @@ namespace Wellezo.Casino.Platform.SmartFox.Packets.Response
 		protected internal override void ParseData(string[] data)
 		{
 			this.winners = new List<Winner>();
-			for (int i = 0, index = WinnersStartingIndex; i < this.someNumber && index + Winner.BlockLength <= data.Length; i++, index += Winner.BlockLength)
+			for (int i = 0, index = WinnersStartingIndex; i < this.numberOfWinners && index + Winner.BlockLength <= data.Length; i++, index += Winner.BlockLength)
 			{
 				this.winners.Add(new Winner(data, index));
 			}
