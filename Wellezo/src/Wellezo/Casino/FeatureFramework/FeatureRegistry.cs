@@ -124,11 +124,11 @@ namespace Wellezo.Casino.FeatureFramework
 
         public void RemoveInitializationHandlerForFeature(string featureName, FeatureInitializedHandler handler)
         {
-            FeatureInitializedHandler handler2;
-            if (this.events.TryGetValue(featureName + "_delegate", out handler2))
+            FeatureInitializedHandler existingHandler;
+            if (this.events.TryGetValue(featureName + "_delegate", out existingHandler))
             {
-                handler2 = (FeatureInitializedHandler) Delegate.Remove(handler2, handler);
-                this.events[featureName + "_delegate"] = handler2;
+                existingHandler = (FeatureInitializedHandler) Delegate.Remove(existingHandler, handler);
+                this.events[featureName + "_delegate"] = existingHandler;
             }
         }
 

@@ -86,15 +86,13 @@ namespace Wellezo.Casino.Network
                     {
                         if (!this.validatorCallback(response))
                         {
-                            string str2;
-                            if (response.responseData.TryGetValueAs<string>("code", "null", out str2))
+                            string code;
+                            if (response.responseData.TryGetValueAs<string>("code", "null", out code))
                             {
                                 this.HandleFailure(response);
                                 return;
                             }
-                            string str3 = "Unexpected action: " + this.actionName + " Response= ";
-                            str2 = str3 + response.responseData.ToJson();
-                            Logger.Log(Logger.DefaultChannel, str2);
+                            Logger.Log(Logger.DefaultChannel, "Unexpected action: " + this.actionName + " Response= " + response.responseData.ToJson());
                         }
                     }
                     if (this.successCallback != null)
@@ -109,8 +107,7 @@ namespace Wellezo.Casino.Network
                 errorData["success"] = false;
                 errorData["code"] = -24;
                 errorData["message"] = EncodingUtil.GetString(rawData);
-                AjaxResponse response2 = new AjaxResponse(errorData);
-                this.HandleFailure(response2);
+                this.HandleFailure(new AjaxResponse(errorData));
             }
         }
 
