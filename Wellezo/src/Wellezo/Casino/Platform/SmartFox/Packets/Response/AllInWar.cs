@@ -33,28 +33,28 @@ namespace Wellezo.Casino.Platform.SmartFox.Packets.Response
 
             public Hand(string[] dataObj, int startingIndex)
             {
-                foreach (MemberInfo current in base.GetType().GetFields())
+                foreach (MemberInfo field in base.GetType().GetFields())
                 {
-                    foreach (object current2 in current.GetCustomAttributes(false))
+                    foreach (object customAttribute in field.GetCustomAttributes(false))
                     {
-                        Attribute attribute = current2 as Attribute;
-                        if (!AllInWar.Hand.attributeCache.ContainsKey(current))
+                        Attribute attribute = customAttribute as Attribute;
+                        if (!AllInWar.Hand.attributeCache.ContainsKey(field))
                         {
-                            AllInWar.Hand.attributeCache.Add(current, attribute);
+                            AllInWar.Hand.attributeCache.Add(field, attribute);
                         }
                     }
                 }
                 int i = 0;
-                foreach (MemberInfo current3 in AllInWar.Hand.attributeCache.Keys)
+                foreach (MemberInfo field in AllInWar.Hand.attributeCache.Keys)
                 {
-                    if (AllInWar.Hand.attributeCache[current3] is SPath)
+                    if (AllInWar.Hand.attributeCache[field] is SPath)
                     {
-                        SPath sPath = AllInWar.Hand.attributeCache[current3] as SPath;
+                        SPath sPath = AllInWar.Hand.attributeCache[field] as SPath;
                         ISmartFoxParser smartFoxParser;
-                        if (!SmartFoxParserFactory.TryGetParserForType(((FieldInfo)current3).FieldType, out smartFoxParser))
+                        if (!SmartFoxParserFactory.TryGetParserForType(((FieldInfo)field).FieldType, out smartFoxParser))
                         {
                             decimal num;
-                            if (!decimal.TryParse(dataObj[startingIndex + sPath.Path - 0], out num))
+                            if (!decimal.TryParse(dataObj[startingIndex + sPath.Path], out num))
                             {
                                 string text = string.Empty;
                                 if (dataObj != null)
@@ -64,22 +64,22 @@ namespace Wellezo.Casino.Platform.SmartFox.Packets.Response
                                         text = text + str + ",";
                                     }
                                  }
-                                 throw new Exception("No Parser has been registered for type: " + ((FieldInfo)current3).FieldType.FullName + ", attempting to parse allinwar packet, data object: " + text + ", player " + i);
+                                 throw new Exception("No Parser has been registered for type: " + ((FieldInfo)field).FieldType.FullName + ", attempting to parse allinwar packet, data object: " + text + ", player " + i);
                             }
                         }
                         else
                         {
-                            smartFoxParser.ParseAndFillInDestinationObject(startingIndex + sPath.Path, dataObj, current3, this);
+                            smartFoxParser.ParseAndFillInDestinationObject(startingIndex + sPath.Path, dataObj, field, this);
                         }
                         i++;
                     }
                 }
                 this.holeCards = new List<Card>();
-                for (int j = startingIndex + i + 0; j + 1 < dataObj.Length; j = j + 2 + 0)
+                for (int j = startingIndex + i; j + 1 < dataObj.Length; j = j + 2)
                 {
                     this.holeCards.Add(new Card(Convert.ToInt32(dataObj[j]), Convert.ToInt32(dataObj[j + 1])));
                 }
-                this.holeCards = this.holeCards.OrderByDescending(new Func<Card, int>((Card c) => c.GetRank())).ToList<Card>();
+                this.holeCards = this.holeCards.OrderByDescending((Card c) => c.GetRank()).ToList();
             }
         }
 

@@ -52,28 +52,27 @@ namespace Wellezo.Casino.Platform.SmartFox.Packets.Response
 
             public Pot(string[] dataObject, int startingIndex)
             {
-                foreach (MemberInfo current in base.GetType().GetFields())
+                foreach (MemberInfo field in base.GetType().GetFields())
                 {
-                    object[] customAttributes = current.GetCustomAttributes(false);
+                    object[] customAttributes = field.GetCustomAttributes(false);
                     for (int i = 0; i < customAttributes.Length; i++)
                     {
-                        object obj = customAttributes[i];
-                        Attribute attribute = obj as Attribute;
-                        if (!MakePot.Pot.attributeCache.ContainsKey(current))
+                        Attribute attribute = customAttributes[i] as Attribute;
+                        if (!MakePot.Pot.attributeCache.ContainsKey(field))
                         {
-                            MakePot.Pot.attributeCache.Add(current, attribute);
+                            MakePot.Pot.attributeCache.Add(field, attribute);
                         }
                     }
                 }
-                foreach (MemberInfo current2 in MakePot.Pot.attributeCache.Keys)
+                foreach (MemberInfo field in MakePot.Pot.attributeCache.Keys)
                 {
-                    if (MakePot.Pot.attributeCache[current2] is SPath)
+                    if (MakePot.Pot.attributeCache[field] is SPath)
                     {
-                        SPath sPath = MakePot.Pot.attributeCache[current2] as SPath;
+                        SPath sPath = MakePot.Pot.attributeCache[field] as SPath;
                         ISmartFoxParser smartFoxParser;
-                        if (SmartFoxParserFactory.TryGetParserForType(((FieldInfo)current2).FieldType, out smartFoxParser))
+                        if (SmartFoxParserFactory.TryGetParserForType(((FieldInfo)field).FieldType, out smartFoxParser))
                         {
-                            smartFoxParser.ParseAndFillInDestinationObject(startingIndex + sPath.Path, dataObject, current2, this);
+                            smartFoxParser.ParseAndFillInDestinationObject(startingIndex + sPath.Path, dataObject, field, this);
                         }
                     }
                 }
