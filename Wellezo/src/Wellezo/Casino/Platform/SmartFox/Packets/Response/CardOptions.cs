@@ -51,29 +51,29 @@ namespace Wellezo.Casino.Platform.SmartFox.Packets.Response
 
         private void DetermineBuddyRequestStatus()
         {
-            bool flag = false;
+            bool statusRecognized = false;
             if (!this.isRawBuddyRequestParsed && !string.IsNullOrEmpty(this.rawBuddyRequestStatus))
             {
                 this.isRawBuddyRequestParsed = true;
                 if (RequestIgnored.Equals(this.rawBuddyRequestStatus))
                 {
                     this.internalBuddyRequestStatus = BuddyRequestStatus.RequestIgnored;
-                    flag = true;
+                    statusRecognized = true;
                 }
                 else
                 {
                     if (PossibleBuddy.Equals(this.rawBuddyRequestStatus))
                     {
                         this.internalBuddyRequestStatus = BuddyRequestStatus.PossibleBuddy;
-                        flag = true;
+                        statusRecognized = true;
                     }
                     else if (IgnoringAllRequests.Equals(this.rawBuddyRequestStatus))
                     {
                         this.internalBuddyRequestStatus = BuddyRequestStatus.IgnoringAllRequests;
-                        flag = true;
+                        statusRecognized = true;
                     }
                  }
-                if (flag)
+                if (statusRecognized)
                 {
                     return;
                 }
