@@ -214,7 +214,7 @@ namespace Wellezo.Casino.Scripts.UI.Popups
                     // check the age right here, derp
                     string yearString = this.component.Data["age_selected"].ToString();
                     int enteredAge = Convert.ToInt32(yearString);
-                    int minimumAgeLimit = CasinoApp.Instance.levers.Get<int>(GoogleAgeVerifyPopup.MinimumAgeString, 18);
+                    int minimumAgeLimit = CasinoApp.Instance.levers.Get<int>(GoogleAgeVerifyPopup.MinimumAgeString, DefaultMinimumAge);
                     if (enteredAge >= minimumAgeLimit)
                     {
                         // save off the original age locally

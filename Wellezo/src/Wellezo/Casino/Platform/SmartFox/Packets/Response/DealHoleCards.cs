@@ -39,7 +39,7 @@ namespace Wellezo.Casino.Platform.SmartFox.Packets.Response
 
         public DealHoleCards()
         {
-            this.holeCards = new Card[2];
+            this.holeCards = new Card[TableResponse.HoleCardCount];
         }
 
         protected internal override void ParseData(string[] data)

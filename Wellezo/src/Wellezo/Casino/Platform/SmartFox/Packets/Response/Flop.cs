@@ -30,7 +30,7 @@ namespace Wellezo.Casino.Platform.SmartFox.Packets.Response
 
         public Flop()
         {
-            this.cards = new Card[3];
+            this.cards = new Card[CardCount];
         }
 
         protected internal override void ParseData(string[] data)
