@@ -80,7 +80,7 @@ namespace Wellezo.Casino.Utility
 		/// </summary>
 		private static int CalculateMillisecondsFromSeconds(float seconds)
 		{
-			return Mathf.Max(1, (int)(seconds * 1000f));
+			return Mathf.Max(1, (int)(seconds * ScientificConstants.MillisecondsInASecond));
 		}
 	}
 }

@@ -304,7 +304,7 @@ namespace Wellezo.Casino.Zoom
             this.connectionRetryAttempt = 0;
             Logger.Log(ZoomSession.Channel, "connected");
             this.SendConnectionRequest();
-            int period = CasinoApp.Instance.levers.Get(HeartbeatLever, DefaultHeartbeatSeconds) * 1000;
+            int period = CasinoApp.Instance.levers.Get(HeartbeatLever, DefaultHeartbeatSeconds) * Utility.ScientificConstants.MillisecondsInASecond;
             this.StopHeartbeat();
             this.heartbeatTimer = new Timer(delegate { this.SendHeartbeatRequest(); }, null, period, period);
         }

@@ -102,7 +102,7 @@ namespace Wellezo.Casino.Unity.Dispatcher
 
     private static long NowMillis()
     {
-      return (long)(Time.realtimeSinceStartup * 1000);
+      return (long)(Time.realtimeSinceStartup * ScientificConstants.MillisecondsInASecond);
     }
 
     #endregion
