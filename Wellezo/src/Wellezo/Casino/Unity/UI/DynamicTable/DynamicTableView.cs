@@ -485,7 +485,7 @@ namespace Wellezo.Casino.Unity.UI.DynamicTable
 			
 			// Check to see if the cells are loading, if they are, then we
 			// wait until as such if they're not then we can set up the events.
-			if (loadingSpinner == null || cellsLoadedCount == Mathf.Min(totalCells, numberOfColumns * (maxCellCount / numberOfColumns)))
+			if (loadingSpinner == null || cellsLoadedCount == Mathf.Min(totalCells, maxCellCount))
 			{
 				OnAllCellsLoaded();
 			}
