@@ -138,7 +138,7 @@ namespace Wellezo.Poker.Unity.CustomizedSale {
 			}
 
 			string url = null;
-			List<string> urls = new List<string>();
+			Dictionary<string, string> loadPaths = new Dictionary<string, string>();
 
 			//Add each sale item to the array.
 			for (int i = 0; i < packages.Count; i++)
@@ -146,9 +146,7 @@ namespace Wellezo.Poker.Unity.CustomizedSale {
 				PurchaseableItem item = new PurchaseableItem(packages[i] as Dictionary<string, object>);
 				
 				url = (item.imageUrls["main"] as Dictionary<string, object>)["default"].ToString();
-				if (!urls.Contains(url)) {
-					urls.Add(url);
-				}
+				loadPaths[url] = url;
 				saleItems.Add (item);
 			}
 			
@@ -166,16 +164,11 @@ namespace Wellezo.Poker.Unity.CustomizedSale {
 				otherOffersText = "No Other Offers";
 			}
 
-			Dictionary<string, string> loadPaths = new Dictionary<string, string>();
-			
 			List<ImageTrackingSource> trackingSources = new List<ImageTrackingSource>();
-			foreach (string u in urls) {
-				loadPaths.Add(u, u);
-			}
 
 			//Request only the texture required for the deal list.
 			ImageManager.instance.AsyncImageLoader(trackingSources, loadPaths);
-			foreach (string u in urls) {
+			foreach (string u in loadPaths.Keys) {
 				ImageManager.instance.AddAssetBundleNamesAndUrl(u, null);
 			}
 			
