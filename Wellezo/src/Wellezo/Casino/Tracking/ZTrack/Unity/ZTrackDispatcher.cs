@@ -412,13 +412,12 @@ namespace Wellezo.Casino.Tracking.ZTrack.Unity
 					{
 						this.itemPool.AddRange(this.inflightRequest.ztrackItems);
 						this.inflightRequest.ztrackItems.Clear();
+						this.RestoreFromDisk(false);
+						this.SaveToDisk(true);
 					}
 					this.inflightRequest.Dispose();
 					this.inflightRequest = null;
 				}
-				
-				this.RestoreFromDisk(false);
-				this.SaveToDisk(true);
 			}
 			
 			if (this.wasLastResponseSuccessful)
