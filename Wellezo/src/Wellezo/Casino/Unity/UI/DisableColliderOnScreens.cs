@@ -24,8 +24,12 @@ namespace Wellezo.Casino.Unity.UI
 		/// </summary>
 		public void Start()
 		{
-			ScreenManager.Instance.ActiveScreenChanged += (names, stack) => 
-			{
+			ScreenManager.Instance.ActiveScreenChanged -= HandleActiveScreenChanged;
+			ScreenManager.Instance.ActiveScreenChanged += HandleActiveScreenChanged;
+		}
+
+		private void HandleActiveScreenChanged(string[] names, List<string> stack)
+		{
 				if(colliderToDisable != null)
 				{	
 					bool disable = false;
@@ -40,7 +44,11 @@ namespace Wellezo.Casino.Unity.UI
 
 					colliderToDisable.enabled = !disable;
 				}
-			};
+		}
+
+		private void OnDestroy()
+		{
+			ScreenManager.Instance.ActiveScreenChanged -= HandleActiveScreenChanged;
 		}
 	}
 }
