@@ -115,7 +115,7 @@ namespace Wellezo.Tests
 		public void FailuresReachTheFailurePath()
 		{
 			AjaxResponse unreachable = null, forbidden = null, notJson = null;
-			EPResponse epError = null;
+			EPResponse epError = null, epNotJson = null;
 			List<string> logged = new List<string>();
 			Application.LogCallback log = (text, stack, type) => { lock (logged) logged.Add(text); };
 			Application.logMessageReceived += log;
@@ -132,8 +132,11 @@ namespace Wellezo.Tests
 				new TestEPRequest("noSuchCommand").Send(null, r => Assert.Fail("EP error succeeded"), r => epError = r);
 				// A body that isn't JSON: a path the back end doesn't serve.
 				new TestAjaxRequest("getLevers", "/no/such/path/").Send(null, r => Assert.Fail("404 succeeded"), r => notJson = r);
+				ServerConfig.activeServer = new LoopbackServer(server.baseUrl + "/no/such/path");
+				new TestEPRequest("getSfxServers").Send(null, r => Assert.Fail("EP 404 succeeded"), r => epNotJson = r);
+				ServerConfig.activeServer = new LoopbackServer(server.baseUrl);
 
-				Assert.True(StandInPlayer.Run(() => unreachable != null && forbidden != null && epError != null && notJson != null
+				Assert.True(StandInPlayer.Run(() => unreachable != null && forbidden != null && epError != null && notJson != null && epNotJson != null
 					&& logged.Exists(l => l.Contains("Code: 403 Forbidden")), 10f));
 			}
 			finally
@@ -145,6 +148,7 @@ namespace Wellezo.Tests
 			Assert.Equal(403, forbidden.code);
 			Assert.Equal("getLevers", forbidden.action);
 			Assert.Equal((int)EPErrorCode.InvalidCommand, epError.errorCode);
+			Assert.Equal((int)EPErrorCode.GenericFailure, epNotJson.errorCode);
 			Assert.Equal(-24, notJson.code);
 			Assert.StartsWith("Not Found", notJson.message);
 		}

@@ -74,6 +74,9 @@ namespace Wellezo.Casino.Network
                 string message = "Exception occured while parsing response of command: " + this.commandName + "\nRequestData=\n" + JsonUtils.ToUnformattedJson(new CheckableDictionary(this.parameters));
                 message = message + "\nResponseData=\n" + new UTF8Encoding().GetString(rawData) + "\n" + exception.ToString();
                 Logger.Log(Logger.DefaultChannel, message);
+                CheckableDictionary errorData = new CheckableDictionary();
+                errorData[EPResponse.ErrorKey] = (int)EPErrorCode.GenericFailure;
+                this.HandleFailure(new EPResponse(errorData));
             }
         }
 
