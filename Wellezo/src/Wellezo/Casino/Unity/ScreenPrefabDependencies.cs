@@ -84,6 +84,7 @@ namespace Wellezo.Casino.Unity
 
 				InstantiatePrefabExtras extras = new InstantiatePrefabExtras(true, parentView.transform, InstantiatePrefabExtras.PositioningMode.RESET_TO_IDENTITY, parentView);
 				GameObject viewObject = (GameObject)GameObject.Instantiate(loadedObject, extras.LocalPosition, Quaternion.identity);	// cast to a game object first
+				viewObject.transform.SetParent(this.gameObject.transform, false);
 
 				Destroy(marker.gameObject);
 				viewObject.name = marker.prefabName;
