@@ -101,10 +101,17 @@ namespace Wellezo.Casino.Unity.UI
 
 		void OnFeatureLoaded(Feature feature, string name, bool successful)
 		{
+			bool requiredFeatureFailed = !successful && requiredFeaturesPending.Contains(name);
 			allFeaturesPending.Remove(name);
 			requiredFeaturesPending.Remove(name);
 			FeatureInitializedHandler handler = OnFeatureLoaded;
 			CasinoApp.Instance.features.RemoveInitializationHandlerForFeature(name, handler);
+
+			if (requiredFeatureFailed)
+			{
+				FeaturesFailedToLoad();
+				return;
+			}
 
 			if (allFeaturesPending.Count == 0)
 			{
@@ -151,6 +158,7 @@ namespace Wellezo.Casino.Unity.UI
 			if (OnFeaturesLoaded != null)
 			{
 				OnFeaturesLoaded(objectName);
+				OnFeaturesLoaded = null;
 				RemoveAllInitializationHandlers();
 			}
 
@@ -163,7 +171,7 @@ namespace Wellezo.Casino.Unity.UI
 			if (featureLoadFailedHandler != null)
 			{
 				featureLoadFailedHandler(objectName);
-				featureLoadFailedHandler -= OnFeaturesFailedToLoad; // Remove further event listeners
+				OnFeaturesFailedToLoad -= featureLoadFailedHandler; // Remove further event listeners
 				RemoveAllInitializationHandlers();
 			}
 		}
