@@ -139,6 +139,23 @@ namespace Wellezo.Tests
 		}
 
 		[Fact]
+		public void TheLoadingBarsSpriteStepsOnceForEachShareOfTheProgress()
+		{
+			Wellezo.Casino.UI.LoadingProgress progress = new GameObject("Loading").AddComponent<Wellezo.Casino.UI.LoadingProgress>();
+			progress.progressLabel = progress.gameObject.AddComponent<UILabel>();
+			progress.progressSprite = progress.gameObject.AddComponent<UISprite>();
+			progress.spriteNames = new[] { "bar0", "bar1", "bar2", "bar3" };
+			StandInPlayer.Frame();
+			Assert.Equal("bar0", progress.progressSprite.spriteName);
+
+			progress.UpdateProgressByPercent(0.3f);
+			Assert.Equal("bar1", progress.progressSprite.spriteName);
+			progress.UpdateProgressByPercent(0.05f);
+			Assert.Equal("bar1", progress.progressSprite.spriteName);
+			Assert.Equal("35%", progress.progressLabel.text);
+		}
+
+		[Fact]
 		public void ATableMakesOneCellPerRowThatItsFilterKeepsInItsSortersOrder()
 		{
 			Assert.Equal(new[] { "Ann", "Cy" }, TableOf(Player("Cy", true), Player("Bo", false), Player("Ann", true)));

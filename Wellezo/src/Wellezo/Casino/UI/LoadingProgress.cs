@@ -63,8 +63,8 @@ namespace Wellezo.Casino.UI
 			if ((int)currentSprite < spriteNames.Length)
 			{
 				progressSprite.spriteName = spriteNames[currentSprite];
-				CalculateNextProgressImageChange();
 				currentSprite += 1u;
+				CalculateNextProgressImageChange();
 			}
 		}
 
