@@ -124,6 +124,7 @@ namespace Wellezo.Tests
 			SlotMachineModel model = ui.slotsUIStateMachine.slotMachineModel;
 			ReelSymbolContainer[] reels = scenes.machine.GetComponentsInChildren<ReelSymbolContainer>(true);
 			Assert.Equal(3, reels.Length);
+			Assert.Contains(scenes.machine.GetComponentInChildren<SlotsMachineInfoProvider>().reelSymbolContainer, reels);
 			int stopped = 0;
 			foreach (ReelSymbolContainer reel in reels)
 			{

@@ -42,17 +42,17 @@ namespace Wellezo.Poker.Slots.Common.UI
 
 		private void InstantiateAsset(GameObject prefab)
 		{
-			if (prefab.GetComponent<SlotsReelContainer>() != null)
-			{
-				gameObject.GetComponent<SlotsMachineInfoProvider>().reelSymbolContainer = 
-					gameObject.GetComponentInChildren<ReelSymbolContainer>();
-			}
-			
 			GameObject instance = Instantiate(prefab) as GameObject;
 			instance.transform.parent = gameObject.transform;
 			instance.transform.localPosition = Vector3.zero;
 			instance.transform.localScale = Vector3.one;
 			instance.transform.rotation = Quaternion.identity;
+
+			if (prefab.GetComponent<SlotsReelContainer>() != null)
+			{
+				gameObject.GetComponent<SlotsMachineInfoProvider>().reelSymbolContainer = 
+					gameObject.GetComponentInChildren<ReelSymbolContainer>();
+			}
 			
 			S3Debug.Log("Reel/Payline Prefab Loaded: " + prefab.name);
 		}
