@@ -90,6 +90,19 @@ namespace Wellezo.Tests
 		}
 
 		[Fact]
+		public void AFriendWhoComesOnlineWhileTheUserIsAtAnotherTableGetsNoBanner()
+		{
+			OpenTheFriendListAsTheFirstGuest();
+			FriendsPopup.Add();
+			StandInPlayer.Run(null, 0.2f);
+			CasinoApp.Instance.UserData.LobbyInfo = new LobbyInfo { tableId = 5 }.ToJson();
+
+			FriendComesOnline("10002", "10001");
+			Assert.True(StandInPlayer.Run(() => Object.FindObjectsOfType<OneImageBanner>().Any(), 10f), "no banner made");
+			Assert.True(StandInPlayer.Run(() => !Object.FindObjectsOfType<OneImageBanner>().Any(), 5f), "an empty banner stays");
+		}
+
+		[Fact]
 		public void TheFriendsButtonCountsTheUnreadPrivateConversationsOnItsBadge()
 		{
 			FriendPresenceFeature feature = OpenTheFriendListAsTheFirstGuest();

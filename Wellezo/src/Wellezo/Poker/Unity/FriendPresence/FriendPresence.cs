@@ -266,12 +266,14 @@ namespace Wellezo.Poker.Unity.FriendPresence
 					//    exception until the client realizes that it's not in the table.
 					if (table != null && (playerZid == zoomFriendData.zid))
 					{
+						banner.Dismiss();
 						return;
 					}
 				}
 			}
 			else if (info.tableId != zoomFriendData.roomIdAsLong)
 			{
+				banner.Dismiss();
 				return;
 			}
 			
