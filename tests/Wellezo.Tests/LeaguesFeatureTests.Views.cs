@@ -109,6 +109,16 @@ namespace Wellezo.Tests
 			Assert.StartsWith("LeaguesRankingView", popup.viewRoot.GetChild(0).name);
 			Assert.Equal(LeaguesFeature.UserStatus.PlacedInTier, leagues.LeagueUserStatus);
 			Assert.StartsWith("Rank ", popup.leaguePointsLabel.text);
+
+			// Once the popup is gone, the bucket's updates no longer reach it.
+			Object.Destroy(popup.gameObject);
+			StandInPlayer.Frame();
+			popup.leaguePointsLabel.text = string.Empty;
+			bool updated = false;
+			leagues.OnScoreUpdateForSignificantIntervalEvent.For(() => updated = true);
+			leagues.GetBucketLeaderboard(true);
+			Assert.True(StandInPlayer.Run(() => updated, 10f), "no bucket update");
+			Assert.Equal(string.Empty, popup.leaguePointsLabel.text);
 		}
 
 		[Fact]

@@ -52,6 +52,14 @@ namespace Wellezo.Poker.Unity.Leagues
 
       CasinoApp.Instance.features.RemoveInitializationHandlerForFeature(LeaguesFeature.PrefabName, LeaguesFeatureInitialized);
 
+      LeaguesFeature leaguesFeature = CasinoApp.Instance.features.GetFeature(LeaguesFeature.PrefabName) as LeaguesFeature;
+      if (null != leaguesFeature)
+      {
+        leaguesFeature.OnNewLeagueStatus.Remove(OnNewLeagueUserStatus);
+        leaguesFeature.GetBucketLeaderboard().OnScoreChanged.Remove(OnBucketLeaderboardChanged);
+        leaguesFeature.GetCurrentUserLeaguesInfo().OnScoreUpdateForSignificantIntervalEvent.Remove(OnBucketLeaderboardChanged);
+      }
+
       DataMonitor.Instance.CloseView(LeaguesFeature.PrefabName);
     }
 
