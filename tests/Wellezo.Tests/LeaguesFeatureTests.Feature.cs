@@ -81,6 +81,20 @@ namespace Wellezo.Tests
 			leagues.RequestSweepstakesRulesText(1, text => rules = text);
 			Assert.True(StandInPlayer.Run(() => rules != null, 10f), "no rules");
 
+			// A request that fails is sent again on the next ask.
+			bool failed = false;
+			Application.LogCallback log = (text, stack, type) => failed |= text.Contains("Sweepstakes Rules");
+			Application.logMessageReceived += log;
+			ServerConfig.Server live = ServerConfig.activeServer;
+			ServerConfig.activeServer = new HttpTests.LoopbackServer("http://127.0.0.1:" + HttpTests.FreePort());
+			leagues.RequestSweepstakesRulesText(2, text => { });
+			ServerConfig.activeServer = live;
+			Assert.True(StandInPlayer.Run(() => failed, 10f), "the request did not fail");
+			Application.logMessageReceived -= log;
+			string secondSeason = null;
+			leagues.RequestSweepstakesRulesText(2, text => secondSeason = text);
+			Assert.True(StandInPlayer.Run(() => secondSeason != null, 10f), "the failed request was not sent again");
+
 			server.Stop();
 			string cached = null;
 			leagues.RequestSweepstakesRulesText(1, text => cached = text);

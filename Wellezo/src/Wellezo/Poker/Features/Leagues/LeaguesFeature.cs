@@ -811,7 +811,8 @@ namespace Wellezo.Poker.Features.Leagues
                 CheckableDictionary previousSeasonTierConfig = leaguesData.GetObject<CheckableDictionary>("pstc");
                 if (previousSeasonTierConfig.ContainsKey("t"))
                 {
-                    this.previousSeasonEliteUserCount = ((LeaguesSubTierData)previousSeasonTierConfig.GetArrayList("t")[previousSeasonTierConfig.GetArrayList("t").Count - 1]).eliteUsers;
+                    LeaguesSubTierData.Init(previousSeasonTierConfig.GetArrayList("t"));
+                    this.previousSeasonEliteUserCount = LeaguesSubTierData.subTiers[LeaguesSubTierData.subTiers.Count - 1].eliteUsers;
                 }
                 else
                 {
@@ -1155,7 +1156,7 @@ namespace Wellezo.Poker.Features.Leagues
                 Log.Info("dev_scheduler Leagues removing from idling scheduler");
                 Scheduling.RemoveTask(this, this.PeriodicUpdate, true);
             }
-            else if (!this.hasRegisteredForUpdates && shouldUpdate)
+            else if (shouldUpdate)
             {
                 Log.Info("dev_scheduler Leagues adding to idling scheduler");
                 Scheduling.CheckTask(this, new Scheduling.TaskHandler(this.PeriodicUpdate), 180000f, true, Scheduling.StartupDelay.Zero);
@@ -1258,7 +1259,11 @@ namespace Wellezo.Poker.Features.Leagues
             else
             {
                 this.inProgressSweepstakesRequests[seasonId] = new LeaguesFeature.SweepstakesRulesCallback(callback);
-                new GetSweepstakesRulesRequest(UserData.Instance.zid, seasonId).Send(null, HandleSuccessfulSweepstakesRulesRequest, HandleFailedSweepstakesRulesRequest);
+                new GetSweepstakesRulesRequest(UserData.Instance.zid, seasonId).Send(null, HandleSuccessfulSweepstakesRulesRequest, delegate(AjaxResponse response)
+                {
+                    this.inProgressSweepstakesRequests.Remove(seasonId);
+                    this.HandleFailedSweepstakesRulesRequest(response);
+                });
             }
         }
 
