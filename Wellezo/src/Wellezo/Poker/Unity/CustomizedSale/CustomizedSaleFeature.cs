@@ -168,8 +168,8 @@ namespace Wellezo.Poker.Unity.CustomizedSale {
 
 			//Request only the texture required for the deal list.
 			ImageManager.instance.AsyncImageLoader(trackingSources, loadPaths);
-			foreach (string u in loadPaths.Keys) {
-				ImageManager.instance.AddAssetBundleNamesAndUrl(u, null);
+			foreach (string imageUrl in loadPaths.Keys) {
+				ImageManager.instance.AddAssetBundleNamesAndUrl(imageUrl, null);
 			}
 			
 			AssetBundleManager.shared().RequestAssetBundle(atlasName, 
